@@ -1,0 +1,7 @@
+namespace TelreTia.Common
+{
+    public interface INamed
+    {
+        string Name { get;}
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace TelreTia.Common.Editors
+{
+	/// <summary>
+	/// Calls must run in order: Open, StartDoc, StartPage, Write, EndPage, EndDoc, Close. Each
+	/// Start needs its End before Close.
+	/// </summary>
+	class PrintDirect
+	{
+		/// <summary>
+		/// Passing 0 as pDefault asks for default access and data type.
+		/// </summary>
+		[DllImport("winspool.drv", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
+		public static extern long OpenPrinter(string pPrinterName, ref IntPtr phPrinter, int pDefault);
+
+		[DllImport("winspool.drv", CharSet = CharSet.Unicode, CallingConvention = CallingConvention.StdCall)]
+		public static extern long StartDocPrinter(IntPtr hPrinter, Int32 Level, ref DOCINFO pDocInfo);
+
+		[DllImport("winspool.drv", CharSet = CharSet.Unicode, ExactSpelling = true, CallingConvention = CallingConvention.StdCall)]
+		public static extern long StartPagePrinter(IntPtr hPrinter);
+
+		/// <summary>
+		/// buf is a byte count. pcWritten gets the bytes actually sent.
+		/// </summary>
+		[DllImport("winspool.drv", CharSet = CharSet.Unicode, ExactSpelling = true, CallingConvention = CallingConvention.StdCall, ThrowOnUnmappableChar = true)]
+		public static extern long WritePrinter(IntPtr hPrinter, String data, int buf, ref int pcWritten);
+
+		[DllImport("winspool.drv", CharSet = CharSet.Unicode, ExactSpelling = true, CallingConvention = CallingConvention.StdCall)]
+		public static extern long EndPagePrinter(IntPtr hPrinter);
+
+		[DllImport("winspool.drv", CharSet = CharSet.Unicode, ExactSpelling = true, CallingConvention = CallingConvention.StdCall)]
+		public static extern long EndDocPrinter(IntPtr hPrinter);
+
+		[DllImport("winspool.drv", CharSet = CharSet.Unicode, ExactSpelling = true, CallingConvention = CallingConvention.StdCall)]
+		public static extern long ClosePrinter(IntPtr hPrinter);
+
+	}
+}

@@ -1,0 +1,46 @@
+namespace TelreTia.Common.Payments
+{
+    /// <summary>
+    /// Holds the single active card terminal adapter in a static field.
+    /// </summary>
+    public class PaymentLibrary
+    {
+        public static void Initialize(CardPaymentDevices deviceType)
+        {
+            // The previous device is stopped and released, then there is a 500 ms pause before the
+            // new adapter is created.
+            if (CardPaymentDevice != null)
+            {
+                CardPaymentDevice.StopCommunication();
+                CardPaymentDevice = null;
+                System.Threading.Thread.Sleep(500);
+            }
+            switch (deviceType)
+            {
+                case CardPaymentDevices.SteriaPAY:
+                    CardPaymentDevice = new SteriaPayment();
+                    break;
+                case CardPaymentDevices.PayPoint:
+                    CardPaymentDevice = new PayPointPayment();
+                    break;
+                case CardPaymentDevices.PayPointEx:
+                    CardPaymentDevice = new PayPointPaymentEx();
+                    break;
+                case CardPaymentDevices.Nets:
+                    CardPaymentDevice = new NetsPayment();
+                    break;
+                case CardPaymentDevices.Verifone:
+                    CardPaymentDevice = new VerifonePayment();
+                    break;
+                // An unlisted device type leaves no device, so callers must check
+                // CardPaymentDevice for null.
+                default:
+                    CardPaymentDevice = null;
+                    break;
+            }
+        }
+
+        public static ICardPayment CardPaymentDevice;
+
+    }
+}

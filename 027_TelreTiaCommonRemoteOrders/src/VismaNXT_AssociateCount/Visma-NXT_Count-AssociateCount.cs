@@ -1,0 +1,38 @@
+using Newtonsoft.Json;
+
+namespace TelreTia.Common.RemoteOrders.VismaNXT_AssociateCount
+{
+    public class Associate
+    {
+        public int totalCount { get; set; }
+    }
+
+    /// <summary>
+    /// Response shape for an associate count query: data.useCompany.associate.totalCount.
+    /// </summary>
+    public class Data
+    {
+        public UseCompany useCompany { get; set; }
+    }
+
+    public class Extensions
+    {
+        /// <summary>
+        /// Maps the hyphenated JSON key that a C# property cannot be named after.
+        /// </summary>
+        [JsonProperty("vbnxt-trace-id")]
+        public string vbnxttraceid { get; set; }
+    }
+
+    public class Result
+    {
+        public Data data { get; set; }
+        public Extensions extensions { get; set; }
+    }
+
+    public class UseCompany
+    {
+        public Associate associate { get; set; }
+    }
+
+}

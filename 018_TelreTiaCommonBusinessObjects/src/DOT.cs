@@ -786,7 +786,7 @@ namespace TelreTia.Common.BusinessObjects
             // @@SERVERNAME returns the name of the database server this connection is actually on.
             // It is compared with the server the department is assigned to, so the query must run
             // on the engine this record will be written through.
-            string serverName = Engine.ExecuteSQLReturnResult("SELECT @@SERVERNAME");
+            string serverName = Engine.ExtecuteSQLReturnResult("SELECT @@SERVERNAME");
             // The comparison ignores case and surrounding spaces, so "SRV01 " and "srv01" count as
             // the same server. Any other difference, such as an instance suffix on only one side,
             // makes the check fail.

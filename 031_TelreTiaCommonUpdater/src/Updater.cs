@@ -1,3 +1,4 @@
+using TelreTia.Common.DBEngine;
 using System;
 using System.Net;
 using System.Diagnostics;

@@ -3,7 +3,7 @@ using System.Text;
 using System.Security.Cryptography;
 using System.IO;
 
-namespace TelreTia.Common.Updater
+namespace TelreTia.Common.DBEngine
 {
 	public class EncryptorEx
 	{

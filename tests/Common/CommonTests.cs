@@ -1,0 +1,41 @@
+using TelreTia.Common.Cryptography;
+using TelreTia.Common.Tools;
+using Xunit;
+
+namespace Tests.Common
+{
+    public class CommonTests
+    {
+        // Job 1: the database connection string is kept encrypted and decrypted at start.
+        [Fact]
+        public void Encryptor_DecryptsWhatItEncrypted_AndAnotherPhraseCannot()
+        {
+            const string conn = "Data Source=127.0.0.1,1433;Initial Catalog=WS;User ID=sa;Password=p";
+            string cipher = new Encryptor("phrase-one").Encrypt(conn);
+
+            Assert.NotEqual(conn, cipher);
+            Assert.Equal(conn, new Encryptor("phrase-one").Decrypt(cipher));
+            Assert.NotEqual(conn, SafeDecrypt(new Encryptor("phrase-two"), cipher));
+        }
+
+        [Fact]
+        public void Encryptor_RejectsEmptyText()
+        {
+            Assert.Throws<System.ArgumentNullException>(() => new Encryptor("p").Encrypt(""));
+        }
+
+        [Fact]
+        public void Calculator_KeepsOperatorPrecedenceAndParentheses()
+        {
+            Assert.Equal(14, Calculator.CalculatePostFixExpression(Calculator.InFixToPostFix("2+3*4")));
+            Assert.Equal(20, Calculator.CalculatePostFixExpression(Calculator.InFixToPostFix("(2+3)*4")));
+            Assert.Null(Calculator.InFixToPostFix("2+3)"));
+        }
+
+        private static string SafeDecrypt(Encryptor e, string cipher)
+        {
+            try { return e.Decrypt(cipher); }
+            catch (System.Security.Cryptography.CryptographicException) { return null; }
+        }
+    }
+}

@@ -32,6 +32,14 @@ namespace Tests.Common
             Assert.Null(Calculator.InFixToPostFix("2+3)"));
         }
 
+        // The part's texts ship with it: a missing property names itself in the message.
+        [Fact]
+        public void PropertyNullOrEmptyException_ReadsItsMessageFromTheResources()
+        {
+            Assert.Equal("The property 'Name' cannot be Null or String.Empty",
+                new TelreTia.Common.PropertyNullOrEmptyException("Name").Message);
+        }
+
         private static string SafeDecrypt(Encryptor e, string cipher)
         {
             try { return e.Decrypt(cipher); }

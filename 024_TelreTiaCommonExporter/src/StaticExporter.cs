@@ -11,7 +11,7 @@ namespace TelreTia.Common.Exporter
     /// sets the database type, and that type decides how null tests and date literals are written
     /// into the SQL.
     /// </summary>
-    public class StaticExporter
+    public partial class StaticExporter
     {
 #region Private members
 
@@ -957,7 +957,7 @@ namespace TelreTia.Common.Exporter
             int idxBar, idxDot;
             string tStr = "";
 
-            idxBar = XMLFile.LastIndexOf(Convert.ToChar("\\"));
+            idxBar = XMLFile.LastIndexOfAny(new[] { '\\', '/' });
             idxDot = XMLFile.LastIndexOf(Convert.ToChar("."));
             if (idxBar < 0)
                 idxBar = -1;

@@ -627,7 +627,7 @@ namespace TelreTia.Common.Exporter
             int nDot, nSlash;
             string ret = "";
 
-            nSlash = XMLFile.LastIndexOf(Convert.ToChar("\\"));
+            nSlash = XMLFile.LastIndexOfAny(new[] { '\\', '/' });
             nDot = XMLFile.LastIndexOf(Convert.ToChar("."));
             if (nSlash < 0) nSlash = -1;
             // The text between the last backslash and the last dot is returned. A dot only counts
@@ -654,12 +654,12 @@ namespace TelreTia.Common.Exporter
         /// </remarks>
         private string JustParentFolder(string FileName)
         {
-            // A non-empty name without a backslash makes LastIndexOf return -1, and Substring then
-            // throws.
+            // A non-empty name without a backslash or slash makes LastIndexOfAny return -1, and
+            // Substring then throws.
             if (FileName.Length == 0)
                 return "";
             else
-                return (FileName.Substring(0, FileName.LastIndexOf(@"\")));
+                return (FileName.Substring(0, FileName.LastIndexOfAny(new[] { '\\', '/' })));
         }
 
         /// <summary>

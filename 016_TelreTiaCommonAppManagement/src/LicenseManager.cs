@@ -14,6 +14,7 @@ using System.Globalization;
 
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
+using licensing = TelreTia.Common.Updater.licensing;
 
 using TelreTia.Common.Cryptography;
 

@@ -7,6 +7,7 @@ using System.Threading;
 using TelreTia.Common.Cryptography;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
+using licensing = TelreTia.Common.Updater.licensing;
 
 namespace TelreTia.Common.AppManagement
 {

@@ -146,7 +146,7 @@ namespace TelreTia.Common.AppManagement
             string _ActivationKey = ManagerLibrary.LicenseManager.GetHash( String.Join( "|", m_FileContentSystemInfo, 0, 6 ) );
             string _RegistrationKey = string.Empty;
             string _FileName = string.Join( "|", m_FileContentSystemInfo ) + "|" + txtName.Text + "|" + txtCompany.Text + "|" + cmbCountry.Text + "|" + txtPhone.Text + "|" + txtFax.Text + "|" + txtAddress.Text;
-            TelreTia.Common.AppManagement.licensing.Registration _registration;
+            TelreTia.Common.Updater.licensing.Registration _registration;
             System.Data.DataTable dtRegistrationKey;
             if( this.chkAutoRegister.Checked )
             {
@@ -163,7 +163,7 @@ namespace TelreTia.Common.AppManagement
                         }
                         catch { }
 
-                        _registration = new TelreTia.Common.AppManagement.licensing.Registration();
+                        _registration = new TelreTia.Common.Updater.licensing.Registration();
                         _registration.Url = ( _server_url ?? "http://www.licensing-server.example/licenses/registration.asmx" );
                         dtRegistrationKey = new System.Data.DataTable();
 
@@ -382,7 +382,7 @@ namespace TelreTia.Common.AppManagement
                 }
                 catch { }
 
-                TelreTia.Common.AppManagement.licensing.Registration _registration = new TelreTia.Common.AppManagement.licensing.Registration();
+                TelreTia.Common.Updater.licensing.Registration _registration = new TelreTia.Common.Updater.licensing.Registration();
                 _registration.Url = ( _server_url ?? "http://www.licensing-server.example/licenses/registration.asmx" );
 
                 System.Data.DataSet _dsClientInfo = _registration.GetClientInfo( _enc.Encrypt( this.txtExistingUserName.Text ), _enc.Encrypt( this.txtExistingUserPassword.Text ) );

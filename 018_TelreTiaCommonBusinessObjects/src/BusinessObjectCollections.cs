@@ -423,6 +423,9 @@ public class GenericCollection : PersistentCollection, IBindingList, IList, ICol
 			case "OrderLines":case "PickerOrderLinesView":o = new OrderLine();break;
 			case "PickerGrouppedOrdersView":o = new Order();break;
 			case "Payments":case "PaymentsView":o = new Payment();break;
+			case "PaymentDetails":o = new PaymentDetails();break;
+			case "Invoices":o = new Invoices();break;
+			case "DOT":o = new DOT();break;
 			case "Storages":case "StoragesView":o = new Storage();break;
 			case "StorageHistory":o = new StorageHistory();break;
 			case "ExternalOrders":o = new ExternalOrder();break;
@@ -747,7 +750,7 @@ public class DBAccess
     {
         return Engine.GetDBSettings(departmentID, settingName, defaultValue);
     }
-    public static AppSetting GetAppSetting(string settingName, object defaultValue, Company company, Department department, User user)
+    public static AppSetting GetAppSetting(string settingName, object defaultValue, Company company = null, Department department = null, User user = null)
     {
         return GetAppSetting(settingName, defaultValue, company, department, user, null);
     }

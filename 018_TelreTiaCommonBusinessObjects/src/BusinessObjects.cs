@@ -22,6 +22,25 @@ public enum TelreTiaApps
     TelreTiaEU,
     TelreTiaTouch,
     Tablet,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    AdminConsole = 9,
+    Tlw = 10,
+    TruckSight = 11,
+    CombinedInvoicesSystem = 12,
+    TelreTia_EU_Mobile = 13,
+    USAWeighingSystem = 14,
+    WeighingSystem5 = 15,
+    Admin = 16,
+    LPS = 17,
+    Laboratorios_Daldetra = 18,
+    PandaPC = 19,
+    PricingSystem = 20,
+    Tanklager = 21,
+    TelreTiaCommonWebService = 22,
+    TelreTiaDeviceAgent = 23,
+    TransitSystem = 24,
+    Transport = 25,
+    PickerApp = Picker
 }
 
 /// <summary>
@@ -33,6 +52,61 @@ public enum ProcessStates
     InProgress,
     Completed,
     Exported,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    Closed = 4,
+    PartProcessed = 5,
+    IsClosedBalancingMode = 6,
+    Weighed_at_scale = 7,
+    In_edit = 8,
+    IntegrateSAGE = 9,
+    IsClosed = 10,
+    Manual = 11,
+    Read = 12,
+    ReadFromExternalSystem = 13,
+    Ready_to_syncronize = 14,
+    AllConfirmed = 15,
+    BeingExported = 16,
+    CheckedOut = 17,
+    Deleted = 18,
+    Electronic_recieved = 19,
+    Ended = 20,
+    Erroneous = 21,
+    InScale = 22,
+    LoadedIntoTOT = 23,
+    MovedToOrder = 24,
+    None = 25,
+    OnComplete = 26,
+    OnTransport = 27,
+    Ordered = 28,
+    ProcessedAndExported = 29,
+    ProcessedWithException = 30,
+    Purged = 31,
+    ReadFromView = 32,
+    ReadWritedBack = 33,
+    ReadyForProcessing = 34,
+    ReadyToProcess = 35,
+    Remote = 36,
+    Running = 37,
+    Set = 38,
+    StackOut = 39,
+    Started = 40,
+    Successful = 41,
+    WeighingComplete = 42,
+    WeighingCompleteOk = 43,
+    WeighingError = 44,
+    WeightIn = 45,
+    Processed = Completed,
+    InProcess = InProgress,
+    BeingProcessed = InProgress,
+    IsNotProcessed = NotProcessed,
+    NotStarted = NotProcessed,
+    Processing = InProgress,
+    CurrentlyBeingProcessed = InProgress,
+    Done = Completed,
+    IsProcessed = Completed,
+    OrderExported = Exported,
+    UnProcessed = NotProcessed,
+    Unprocessed = NotProcessed
 }
 
 /// <summary>
@@ -45,6 +119,7 @@ public enum PricingMethod
     MinTotal,
     OrderMinimum,
     Standard,
+    Normal = Standard,
 }
 
 /// <summary>
@@ -63,7 +138,28 @@ public enum WeighingType
     DeviceManagerBatchController = 5,
     TelreTiaGaldaria = 6,
     TelreTiaTablet = 7,
-    TelreTiaAPI = 8
+    TelreTiaAPI = 8,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    Manually = 9,
+    Automatic = 10,
+    FirstSession = 11,
+    Single = 12,
+    App = 13,
+    ByTruckNet = 14,
+    DefaultWeihing = 15,
+    FastScaleWeighing = 16,
+    InAndOutUnFinished = 17,
+    Inbound = 18,
+    IntakeEditOrder = 19,
+    Net = 20,
+    Normal = 21,
+    WithoutScreens = 22,
+    Batch = DeviceManagerBatchController,
+    Galdaria = TelreTiaGaldaria,
+    Main = TelreTiaWeighingSystem,
+    Mobil = TelreTiaMobileWeighingSystem,
+    Tablet = TelreTiaTablet,
+    Terminal = DeviceManagerTerminal
 }
 
 /// <summary>
@@ -137,7 +233,22 @@ public enum ClientType
     /// <summary>Supplier</summary>
     Supplier = 2,
     /// <summary>Haulier</summary>
-    Haulier = 4
+    Haulier = 4,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    Normal = 8,
+    Company = 16,
+    Anonym = 32,
+    Buy = 64,
+    Cash = 128,
+    ClientCompany = 256,
+    Contractor = 512,
+    ContractorEmployee = 1024,
+    DebitClient = 2048,
+    Merkevaretransport = 4096,
+    Private = 8192,
+    Standard = 16384,
+    WhiteWork = 32768,
+    Client = Customer
 }
 
 /// <summary>
@@ -162,7 +273,23 @@ public enum DiscountType
     Percent,
     NewPrice,
     Value,
-    NewPriceAbsolute
+    NewPriceAbsolute,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    Fixed = 4,
+    None = 5,
+    PercentageFromOriginalPrice = 6,
+    Ratio = 7,
+    Manuel = 8,
+    NoDiscount = 9,
+    Percentage = Percent,
+    Amount = Value,
+    UnitPrice = NewPrice,
+    DiscountPercent = Percent,
+    Percentatge = Percent,
+    Procent = Percent,
+    AbsoluteValue = NewPriceAbsolute,
+    BasePriceReplacement = NewPrice,
+    DiscountValue = Value
 }
 
 /// <summary>
@@ -178,17 +305,86 @@ public enum OrderStatuses
     Closed = 2,
     OnHold = 10,
     PreOrdered = 11,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    Confirmed = 12,
+    LastWeight = 13,
+    Inbound = 14,
+    Void = 15,
+    CompletedWeighing = 16,
+    Historic = 17,
+    Weighed = 18,
+    InProgress = 19,
+    Invoiced = 20,
+    UnderEdition = 21,
+    Active = 22,
+    Arrived = 23,
+    OnSite_Proceed = 24,
+    Reweighing1 = 25,
+    Reweighing2 = 26,
+    Shedule = 27,
+    WeightOut = 28,
+    Basic_Proceed = 29,
+    BatchControl = 30,
+    Batching = 31,
+    CalculationLineError = 32,
+    CameraWeighing = 33,
+    CarillonError = 34,
+    CheckIn = 35,
+    CollectedImportNotProcessed = 36,
+    CompletelyDone = 37,
+    Dispatched = 38,
+    Draft = 39,
+    DriverOnsite_Proceed = 40,
+    FirstWeighing = 41,
+    FirstWeight = 42,
+    FullyCompleted = 43,
+    Import = 44,
+    ManualUpdate = 45,
+    ManualUpdateClosed = 46,
+    Modified = 47,
+    OTO_t14_Audit = 48,
+    Partial = 49,
+    Pending = 50,
+    Posted = 51,
+    Standby = 52,
+    Started = 53,
+    Tare = 54,
+    Unfinished = 55,
+    Finished = Closed,
+    Completed = Closed,
+    Open = NewOrder,
+    New = NewOrder,
+    Complete = Closed,
+    OpenOrder = NewOrder,
+    Close = Closed,
+    PreOrder = PreOrdered
 }
 
 /// <summary>
-/// Paym types
+/// Paym types. Payments.Type holds these numbers (Cash 1, Card 2, Check 3, CardNotConnected 4,
+/// Vipps 5), so keep the existing values when adding a type. Invoice payment flags read type 6 as
+/// a card authorization that is not captured yet.
 /// </summary>
 public enum PaymentTypes
 {
     None = 0,
     Cash = 1,
-    Check = 2,
-    Credit = 3
+    Card = 2,
+    Check = 3,
+    CardNotConnected = 4,
+    Vipps = 5,
+    CardAuthorization_NotCaptured = 6,
+    Credit = 7,
+    Client_Balance = 8,
+    ACH = 9,
+    AtTheGate = 10,
+    Debit = 11,
+    CreditCardEMV = 12,
+    Default = None,
+    Cheque = Check,
+    CreditCard = Card,
+    Credit_Cart = Card,
+    Proccessed_Credit_Card = CardAuthorization_NotCaptured
 }
 
 /// <summary>
@@ -291,7 +487,45 @@ public enum ExportTypes
     Caselle = 2900,
     Sage100VI = 3000,
     KeystoneAccounting = 3100,
-    QuickBooksAPI = 3200
+    QuickBooksAPI = 3200,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    SITDoc = 3201,
+    BaxInterface = 3202,
+    CRDCOnline = 3203,
+    DailyUploadTexas = 3204,
+    DleDaily = 3205,
+    ElnovioImport = ElnovioSQLOut,
+    EnterpriesManager = 3207,
+    Exigo = 3208,
+    FileIn = FileInFileOutG,
+    LawDleDaily = 3210,
+    LawTexasDMS = 3211,
+    SaPPload = 3212,
+    ShedManager = 3213,
+    TexasDMS = 3214,
+    TexasDMS123 = 3215,
+    AxaptaV1 = AxaptaInAxaptaOutV1,
+    AxaptaV2 = AxaptaInAxaptaOutV2,
+    CallerenExport = FileInFileOutCalleren,
+    DailyUploadFINDER = FINDER,
+    DailyUploadJSO = JSO,
+    DrataTraFTP = DrataTra,
+    FENVOVEL = FileInFileOutFENVOVEL,
+    FinderDaily = FINDER,
+    JsoDaily = JSO,
+    LawBWI = BWI,
+    LawJsoDaily = JSO,
+    LawSpectrum = Spectrum,
+    LawTexasDPS = TexasDPS,
+    LeadsOlineFTP = LeadsOnlineFTP,
+    NMDaily = NewMexico,
+    NorthFloridaPawnNetwork = NFPN,
+    OhioDPSDailyUpload = OhioDPS,
+    PA = PASql,
+    PKLWS = PKLWSInOut,
+    SAP = SAPXML,
+    SaltWorks = Saltworks,
+    Sitos = SitosTxtInOut
 }
 
 /// <summary>
@@ -306,7 +540,11 @@ public enum PayMethod
     None = 1,
     Cash,
     Check,
-    Card
+    Card,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    Flags = 5,
+    UsePayment = 6,
+    NoPayment = None
 }
 
 /// <summary>
@@ -316,7 +554,13 @@ public enum GetInvoiceNumbersFrom
 {
     Empty,
     Export,
-    Telretia_Invoice
+    Telretia_Invoice,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    InvoicesTable = 3,
+    InvoiceIDs = 4,
+    StartingInvoiceNumber = 5,
+    Database = 6,
+    GateSystem = 7
 }
 
 /// <summary>
@@ -328,7 +572,13 @@ public enum GetClientNamesFrom
     ClientName_ProjectName,
     Address1,
     Fax2,
-    RefNo
+    RefNo,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    Link = 5,
+    GetClientNamesFromAddress1 = Address1,
+    GetClientNamesFromFax2 = Fax2,
+    GetClientNamesFromNameAndProject = ClientName_ProjectName,
+    GetClientNamesFromRefNo = RefNo
 }
 
 /// <summary>
@@ -341,7 +591,26 @@ public enum GetProductNamesFrom
     ProductGroup_ProductName,
     ProductType_ProductName,
     Remarks,
-    RefNo
+    RefNo,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    ProductTypes = 6,
+    AccountFieldInItems = 7,
+    Link = 8,
+    ProductAccountField = 9,
+    ProductGroup = 10,
+    ProductGroups = 11,
+    QBClass = 12,
+    QBHierarchy = 13,
+    QuickBooksExportCode = 14,
+    Account = AccountNo,
+    GetProductNamesFromAccountNo = AccountNo,
+    GetProductNamesFromGroup = ProductGroup_ProductName,
+    GetProductNamesFromRefNo = RefNo,
+    GetProductNamesFromRemarks = Remarks,
+    GetProductNamesFromType = ProductType_ProductName,
+    ProductGroupAndProductItem = ProductGroup_ProductName,
+    ProductTypeAndProductItem = ProductType_ProductName,
+    RemarksInProducts = Remarks
 }
 
 /// <summary>
@@ -354,7 +623,15 @@ public enum StorageTypes
     /// </summary>
     Storage = 0,
     Location = 1,
-    StorageOnScale = 2
+    StorageOnScale = 2,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    Silo = 3,
+    Bucket = 4,
+    Item = 5,
+    Money = 6,
+    Custom = 7,
+    Primary = 8,
+    Scale = StorageOnScale
 }
 
 /// <summary>
@@ -364,7 +641,16 @@ public enum UnitCategory
 {
     Weight,
     M3Stk,
-    Volume
+    Volume,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    NotSelected = 3,
+    NonMetric = 4,
+    Area = 5,
+    Length = 6,
+    MEASURE = 7,
+    Mass = Weight,
+    NetWeight = Weight,
+    Count = M3Stk
 }
 
 /// <summary>
@@ -377,7 +663,30 @@ public enum SpecialTypes
     Tortetra,
     Railway,
     DorvoVio,
-    Synevel
+    Synevel,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    ScrapMetal = 6,
+    Agriculture = 7,
+    WasteManagement = 8,
+    SupplierDepartment = 9,
+    AsphaltSC = 10,
+    SunFlower = 11,
+    Drinking_water = 12,
+    PublicWeighingStationPhaseII = 13,
+    Remote = 14,
+    TelreTia = 15,
+    AnonymousWaste = 16,
+    AppSettings = 17,
+    BatchStation = 18,
+    CleanWaterDepartment = 19,
+    ClientDepartment = 20,
+    Concrete = 21,
+    FoodPickup = 22,
+    Intake = 23,
+    Laboratory = 24,
+    Nope = 25,
+    Truck = 26,
+    WoodChipsDepartment = 27
 }
 
 /// <summary>
@@ -389,7 +698,13 @@ public enum GroupInvoiceLinesBy
     Ticket,
     Project,
     Product,
-    ProjectProduct
+    ProjectProduct,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    SKU = 5,
+    GroupByProduct = Product,
+    GroupByProjectProduct = ProjectProduct,
+    ProjectProd = ProjectProduct,
+    GroupByTicket = Ticket
 }
 
 /// <summary>
@@ -400,7 +715,22 @@ public enum Permissions
     None,
     ReadOnly,
     Full,
-    NoDelete
+    NoDelete,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    Edit = 4,
+    AddingAllowed = 5,
+    Add = 6,
+    Create = 7,
+    Write = 8,
+    Unauthorized = None,
+    ReadWrite = Full,
+    Browse = ReadOnly,
+    NoAccess = None,
+    Denied = None,
+    Deny = None,
+    FullAccess = Full,
+    NONE = None,
+    Unrestricted = Full
 }
 
 /// <summary>
@@ -424,7 +754,15 @@ public enum OneInvoicePer
     Project,
     Product,
     Ticket,
-    ProjectProduct
+    ProjectProduct,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    OneInvoicePerCustomerProject = 6,
+    OneInvoicePerDispatch = 7,
+    OneInvoicePerCustomer = Customer,
+    OneInvoicePerTicket = Ticket,
+    OneInvoicePerProduct = Product,
+    OneInvoicePerProject = Project,
+    OneInvoicePerProjectProduct = ProjectProduct
 }
 
 /// <summary>
@@ -432,9 +770,48 @@ public enum OneInvoicePer
 /// </summary>
 public enum ProductCategory
 {
-    Product,
+    None = 0,
+    Product = 0,
     Transport,
-    Service
+    Service,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    Merchandise = 3,
+    Goods = 4,
+    MaterialProduct = 5,
+    Fixed = 6,
+    Weight = 7,
+    Item = 8,
+    OrdinaryArticle = 9,
+    Tax = 10,
+    TaxFee = 11,
+    Combi = 12,
+    Cubic = 13,
+    IsMaterial = 14,
+    Physical = 15,
+    ProductWeighing = 16,
+    Real = 17,
+    Reject = 18,
+    Tarra = 19,
+    UsefulProduct = 20,
+    Auction = 21,
+    Bulk = 22,
+    Derivative = 23,
+    Goods1 = 24,
+    Indefinido = 25,
+    Order = 26,
+    ServiceTax = 27,
+    Sorting = 28,
+    Unknown = 29,
+    Normal = Product,
+    TransportFee = Transport,
+    Freight = Transport,
+    PRODUCT = Product,
+    Products = Product,
+    TransportingService = Transport,
+    Default = Product,
+    ServiceProduct = Service,
+    Standard = Product,
+    TransportProduct = Transport
 }
 
 /// <summary>
@@ -445,7 +822,12 @@ public enum InvoiceTypes
     Ticket,
     Client,
     Project,
-    ProjectPO
+    ProjectPO,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    Cash = 4,
+    Monthly = 5,
+    Payment = 6,
+    Transport = 7
 }
 
 /// <summary>
@@ -460,7 +842,31 @@ public enum LogType
     NoLog = 0,
     LogOnlyErrors,
     LogErrorsAndWarnings,
-    LogAll
+    LogAll,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    Complete = 4,
+    Simple = 5,
+    Conversations = 6,
+    ErrorsAndExports = 7,
+    Minimal = 8,
+    Fatal = 9,
+    File = 10,
+    FileAndEventLog = 11,
+    Database = 12,
+    Important = 13,
+    Extreme = 14,
+    Statistic = 15,
+    ExchangeLog = 16,
+    Highlevel = 17,
+    Local = 18,
+    SuccessAudit = 19,
+    WithImages = 20,
+    All = LogAll,
+    FullLog = LogAll,
+    ErrorOnly = LogOnlyErrors,
+    ErrorsOnly = LogOnlyErrors,
+    None = NoLog,
+    Errors = LogOnlyErrors
 }
 
 /// <summary>
@@ -486,7 +892,18 @@ public enum Directions
     // Outbound
     Out,
     // InOut
-    InOut
+    InOut,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    FirstWeighing = 4,
+    SecondWeighing = 5,
+    Unknown = 6,
+    UseDefault = 7,
+    Inbound_Outbound = InOut,
+    Inbound = In,
+    Outbound = Out,
+    Both = InOut,
+    Weighin = In,
+    Weighout = Out
 }
 
 /// <summary>
@@ -500,7 +917,68 @@ public enum BusinessTypes
     Recycling,
     Agricultural,
     Mill,
-    HazardousWaste
+    HazardousWaste,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    ScrapCenter = 7,
+    Purchase = 8,
+    Bakery = 9,
+    Wholesaler = 10,
+    Recyclable = 11,
+    Metal = 12,
+    RecyclingCenter = 13,
+    Scrap = 14,
+    SrapDealer = 15,
+    Weighbridge = 16,
+    ArtisanScales = 17,
+    CashSalesOnly = 18,
+    Garage = 19,
+    HardwareStore = 20,
+    LandFill = 21,
+    LivingAnimals = 22,
+    Mobile_Waste_Entry = 23,
+    MoistureReader = 24,
+    Municipal = 25,
+    OutgoingWeighing = 26,
+    ReadyMix = 27,
+    Sales = 28,
+    Sorting = 29,
+    Transportation = 30,
+    TreatmentCenter = 31,
+    AgriCentral = 32,
+    BuySell = 33,
+    Cleaning = 34,
+    Commercial = 35,
+    ConcreteHandler = 36,
+    Crane = 37,
+    Delivery = 38,
+    Disposal = 39,
+    Distribution = 40,
+    EOP = 41,
+    EstimaDirektAutovrek = 42,
+    FeedMill = 43,
+    Forwarder = 44,
+    Grab = 45,
+    HardwoodIn = 46,
+    Haulers = 47,
+    Industry = 48,
+    Junkyard = 49,
+    Laboratory = 50,
+    Life_Tick = 51,
+    Logistics = 52,
+    OD03 = 53,
+    ProductSales = 54,
+    PublicWeighingStation = 55,
+    Public_Waste = 56,
+    QualityControl = 57,
+    Quarry = 58,
+    RMC_Plant = 59,
+    Recipient = 60,
+    RecyleIT = 61,
+    RemaliDirekt = 62,
+    RECYCLING = Recycling,
+    WasteManagement = Waste,
+    Agriculture = Agricultural,
+    Hazardous = HazardousWaste
 }
 
 /// <summary>
@@ -513,7 +991,27 @@ public enum GroupEmailTypes
     Customer,
     Seller,
     Project,
-    Product
+    Product,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    Multiplemessages = 6,
+    ByOrder = 7,
+    Delivery = 8,
+    Filled = 9,
+    Invoice = 10,
+    Order = 11,
+    RFID = 12,
+    SingleGroupEmail = 13,
+    Workorder = 14,
+    ClientName = Customer,
+    ProjectClientName = Project,
+    ByCustomer = Customer,
+    ByProduct = Product,
+    ByProject = Project,
+    BySeller = Seller,
+    ByVehicle = Vehicle,
+    ProductName = Product,
+    SupplierName = Seller,
+    VehicleRegNo = Vehicle
 }
 
 /// <summary>
@@ -526,7 +1024,10 @@ public enum TelretiaEULicenseType
     /// </summary>
     Trial = 0,
     Basic,
-    Advanced
+    Advanced,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    None = 3,
+    Unlimited = 4
 }
 
 #endregion

@@ -109,9 +109,9 @@ namespace TelreTia.Common.BusinessObjects {
       }
     }
 
-    public Payment.PaymentTypes Type {
+    public PaymentTypes Type {
       get {
-        return (Payment.PaymentTypes)this[m_Type_ColumnName].ValueAsInt32(); 
+        return (PaymentTypes)this[m_Type_ColumnName].ValueAsInt32(); 
       }
       set { 
         this[m_Type_ColumnName].Value = (int)value; 
@@ -154,14 +154,14 @@ namespace TelreTia.Common.BusinessObjects {
     }
 
     public void RegisterTransaction(User user) {
-      RegisterTransaction(user, Payment.PaymentTypes.CardNotConnected);
+      RegisterTransaction(user, PaymentTypes.CardNotConnected);
     }
 
     /// <summary>
     /// Registers once only: a saved entry throws, so a signature is never recomputed over an
     /// existing chain link.
     /// </summary>
-    public void RegisterTransaction(User user,Payment.PaymentTypes paymentType){
+    public void RegisterTransaction(User user,PaymentTypes paymentType){
       if (!IsNew)
         throw new Exception("Cannot register this transaction because is already registered!");
       // Format is date;time;running number;total;net, with amounts negated when DFD is set.

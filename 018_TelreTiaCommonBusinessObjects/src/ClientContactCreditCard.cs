@@ -17,6 +17,8 @@ namespace TelreTia.Common.BusinessObjects {
         const string m_LastFourDigits_ColumnName = "LastFourDigits";
         const string m_ExpirationMonth_ColumnName = "ExpirationMonth";
         const string m_ExpirationYear_ColumnName = "ExpirationYear";
+        const string m_FullsteamToken_ColumnName = "FullsteamToken";
+        const string m_ProjectID_ColumnName = "ProjectID";
         public ClientContactCreditCard() : base(m_TableName) { }
       
         #endregion
@@ -83,6 +85,19 @@ namespace TelreTia.Common.BusinessObjects {
         public string ExpirationYear {
             get { return this[m_ExpirationYear_ColumnName].ValueAsString(); }
             set { this[m_ExpirationYear_ColumnName].Value = value; }
+        }
+
+        /// <summary>
+        /// The card's token at the payment gateway.
+        /// </summary>
+        public string FullsteamToken {
+            get { return this[m_FullsteamToken_ColumnName].ValueAsString(); }
+            set { this[m_FullsteamToken_ColumnName].Value = value; }
+        }
+
+        public int ProjectID {
+            get { return this[m_ProjectID_ColumnName].ValueAsInt32(); }
+            set { this[m_ProjectID_ColumnName].Value = value; }
         }
         #endregion
     }

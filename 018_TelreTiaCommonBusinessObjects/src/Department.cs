@@ -962,6 +962,50 @@ namespace TelreTia.Common.BusinessObjects
         }
 
 		/// <summary>
+		/// The department being worked in (BOLibrary.CurrentDepartment).
+		/// </summary>
+		public static Department CurrentDepartment
+		{
+			get { return BOLibrary.CurrentDepartment; }
+		}
+
+		/// <summary>
+		/// Card payment settings of this department (AppSettings rows for the department).
+		/// </summary>
+		public string TelreTiaPayMerchantID
+		{
+			get { return DBAccess.GetAppSetting("TelreTiaPayMerchantID", string.Empty, null, this, null).Value; }
+		}
+
+		public CardProcessingFeeType CardProcessingFeeType
+		{
+			get { return (CardProcessingFeeType)int.Parse(DBAccess.GetAppSetting("CardProcessingFeeType", 0, null, this, null).Value); }
+		}
+
+		/// <summary>
+		/// Percentage fee on card payments.
+		/// </summary>
+		public decimal CardProcessingFee
+		{
+			get { return Convert.ToDecimal(DBAccess.GetAppSetting("CardProcessingFee", 0, null, this, null).Value, System.Globalization.CultureInfo.InvariantCulture); }
+		}
+
+		public decimal CardProcessingFlatFee
+		{
+			get { return Convert.ToDecimal(DBAccess.GetAppSetting("CardProcessingFlatFee", 0, null, this, null).Value, System.Globalization.CultureInfo.InvariantCulture); }
+		}
+
+		public bool TelreTiaPayEnableAuthorizations
+		{
+			get { return DBAccess.GetAppSetting("TelreTiaPayEnableAuthorizations", 0, null, this, null).Value == "1"; }
+		}
+
+		public bool TelretiaPayDuplicationProtection
+		{
+			get { return DBAccess.GetAppSetting("TelretiaPayDuplicationProtection", 0, null, this, null).Value == "1"; }
+		}
+
+		/// <summary>
 		/// Payment type
 		/// </summary>
 		public PaymentTypes PaymentType

@@ -69,7 +69,8 @@ namespace TelreTia.Common.BusinessObjects
         /// Refund details carry negative amounts in PaymentExtensions.
         /// </summary>
         Payment,
-        Refund
+        Refund,
+        ProcessingFee
     }
 
     public enum SurtaxType
@@ -87,5 +88,118 @@ namespace TelreTia.Common.BusinessObjects
         Nickel,
         Quarter,
         HalfDollar
+    }
+
+    /// <summary>
+    /// Reset period of a ProductLimit. The values are the positions in the limit editor's list.
+    /// </summary>
+    public enum BreakPointResets
+    {
+        Day,
+        Week,
+        Month,
+        Year,
+        Days
+    }
+
+    /// <summary>
+    /// Names of AppSettings rows; callers pass Enum.GetName(typeof(AppSettingsItems), item) to
+    /// DBAccess.GetAppSetting.
+    /// </summary>
+    public enum AppSettingsItems
+    {
+        ANPRServerIP,
+        AllowMultiplePayments,
+        AppCurrencyDecimals,
+        AppCurrencySymbol,
+        AppDBUnit,
+        AppDBVersion,
+        AppUnit,
+        AppUnitDecimals,
+        AppUnitPriceUnit,
+        BillingPriceOption,
+        ChecksSequence,
+        ComputerName,
+        CustomDateFormat,
+        DMRecipt,
+        DM_Printer,
+        DatabaseUnit,
+        DefaultPrinter,
+        DefaultSortOrder,
+        DepartmentSharedPrinter,
+        DeviceManagerUseANPR1,
+        DeviceManagerUseCamera1,
+        DisableMandatoryFieldCheck,
+        DisplayCurrencySymbol,
+        DisplayPriceDecimals,
+        DualReceiptPrint,
+        EditPreference,
+        ExportClientStandard,
+        Farmer,
+        FarmerAddress,
+        HWGroups,
+        IDCardPrinterStatus,
+        LPRServerIP1,
+        Language,
+        LoadOnShow,
+        LogType,
+        MachineName,
+        MaxImageSize,
+        MediaTicketTemplate,
+        NewOrderDepartmentFocus,
+        NewOrderOrderFocus,
+        OldStyleReports,
+        PickerBarcodeLength,
+        PickerFastWeighingEnabled,
+        PickerMaximumNumberOfLabels,
+        PickerWeighingsRefreshRate,
+        PickerWeighingsSavingRate,
+        PrepaidMethod1,
+        PrintAfterEndOrderCheckSitos,
+        PrintCustomerBalance1,
+        PrintReceipt,
+        PrintStatus,
+        PrinterName,
+        QBExportAR,
+        QBExportCash,
+        QuickBooksOnline,
+        REC_DefaultPrinter,
+        ReceiptPrinterName,
+        ReceiptPrinterNameDM,
+        ReportsURL,
+        Reuse,
+        SalesTaxMethod,
+        Script,
+        SecondPrinterName,
+        SecondPrinterStatus,
+        SecondPrinterTicketTemplate,
+        SecondTicketTemplate,
+        SelectedTicketPrintoutFormat,
+        SendEmailTo,
+        ShowDepRunningNo,
+        ShowPrices,
+        SignatureOption,
+        SignatureOption2,
+        StorageFreeTime,
+        TaxRegistrationNoLabel,
+        TicketCopies,
+        TicketNormalPrinterName,
+        TicketNormalTemplate,
+        TicketPrinter2,
+        TicketPrinter2_ID,
+        TicketTemplate,
+        TicketTemplatePath,
+        TimeZoneName,
+        TimeZoneOffset,
+        TransportPricingMode,
+        UseAttachments,
+        UseWebServiceForData,
+        UserFullDepartment,
+        WSDateFormat,
+        WSURL,
+        WebServicesURL,
+        WeighingPrinter,
+        WeighingReceiptPrint,
+        WeightTemplateCheck
     }
 }

@@ -704,7 +704,7 @@ namespace TelreTia.Common.BusinessObjects
 					// Lines whose unit, second unit or product has a category are counted lines.
 					// They need a quantity unless the formula is 104 or 204. All other lines need
 					// both weighing timestamps.
-					if(line.Product.Unit.Category > ProductCategory.None | line.Product.Unit2.Category > ProductCategory.None || line.Product.Category > ProductCategory.None)
+					if(line.Product.Unit.Category > (int)ProductCategory.None | line.Product.Unit2.Category > (int)ProductCategory.None || line.Product.Category > ProductCategory.None)
 					{
 						if (line.Product.CalcFormulaId != 204 && line.Product.CalcFormulaId != 104 && line.M3stk == 0 && !BOLibrary.AllowZeroEntryForCountProducts)
 							return false;
@@ -743,7 +743,7 @@ namespace TelreTia.Common.BusinessObjects
 					if(BOLibrary.GrossLargerThanTare)
 					{
 						//Zero value is allowed for 'Unit' products
-						if(line.S1_Weight >= line.S2_Weight && (line.Product.Unit.Category == ProductCategory.None && line.Product.Unit2.Category == ProductCategory.None))
+						if(line.S1_Weight >= line.S2_Weight && (line.Product.Unit.Category == (int)ProductCategory.None && line.Product.Unit2.Category == (int)ProductCategory.None))
 							return false;
 					}
 				}
@@ -810,7 +810,7 @@ namespace TelreTia.Common.BusinessObjects
 				{
 					// A correction is rejected when it is larger than the weighed difference,
 					// unless negative net weights are allowed.
-					if(line.Product.Unit.Category == ProductCategory.None && 
+					if(line.Product.Unit.Category == (int)ProductCategory.None && 
 						Math.Abs(line.S1_Weight - line.S2_Weight) < line.AdjustmentWeight &&
 						!BOLibrary.AllowNegativeNetWeights)
 						return false;

@@ -1,5 +1,7 @@
 using TelreTia.Common.DBEngine;
 using System;
+using System.Collections;
+using System.Collections.Generic;
 namespace TelreTia.Common.BusinessObjects
 {
     /// <summary>
@@ -23,6 +25,11 @@ namespace TelreTia.Common.BusinessObjects
         private const string m_Remarks_ColumnName = "Remarks";
         private const string m_Info_ColumnName = "Info";
         private const string m_Type_ColumnName = "Type";
+        private const string m_ProcessingFee_ColumnName = "ProcessingFee";
+        private const string m_TransactionID_ColumnName = "TransactionID";
+        private const string m_CheckNumber_ColumnName = "CheckNumber";
+        private const string m_MerchantID_ColumnName = "MerchantID";
+        private const string m_RefundForID_ColumnName = "RefundForID";
 
         #endregion
 
@@ -131,6 +138,58 @@ namespace TelreTia.Common.BusinessObjects
             }
         }
 
+        public int ClientID {
+            get { return this[m_ClientID_ColumnName].ValueAsInt32(); }
+            set { this[m_ClientID_ColumnName].Value = value; }
+        }
+
+        public int OrderID {
+            get { return this[m_OrderID_ColumnName].ValueAsInt32(); }
+            set { this[m_OrderID_ColumnName].Value = value; }
+        }
+
+        /// <summary>
+        /// Card processing fee included in Value.
+        /// </summary>
+        public decimal ProcessingFee {
+            get { return this[m_ProcessingFee_ColumnName].ValueAsDecimal(); }
+            set { this[m_ProcessingFee_ColumnName].Value = value; }
+        }
+
+        public string TransactionID {
+            get { return this[m_TransactionID_ColumnName].ValueAsString(); }
+            set { this[m_TransactionID_ColumnName].Value = value; }
+        }
+
+        public string CheckNumber {
+            get { return this[m_CheckNumber_ColumnName].ValueAsString(); }
+            set { this[m_CheckNumber_ColumnName].Value = value; }
+        }
+
+        public string MerchantID {
+            get { return this[m_MerchantID_ColumnName].ValueAsString(); }
+            set { this[m_MerchantID_ColumnName].Value = value; }
+        }
+
+        /// <summary>
+        /// ID of the payment this one refunds.
+        /// </summary>
+        public int RefundForID {
+            get { return this[m_RefundForID_ColumnName].ValueAsInt32(); }
+            set { this[m_RefundForID_ColumnName].Value = value; }
+        }
+
+        /// <summary>
+        /// The non-deleted PaymentDetails rows of this payment, read on each call.
+        /// </summary>
+        public List<PaymentDetails> PaymentDetails {
+            get {
+                if(IsNew) return new List<PaymentDetails>();
+                GenericCollection details = DBAccess.GetData("PaymentDetails", new Dictionary<string, IEnumerable> { { "PaymentID", new List<int> { ID } } });
+                return details == null ? new List<PaymentDetails>() : details.ToList<PaymentDetails>();
+            }
+        }
+
         public PaymentTypes Type {
             get {
                 return (PaymentTypes)this[m_Type_ColumnName].ValueAsInt32();
@@ -175,19 +234,6 @@ namespace TelreTia.Common.BusinessObjects
             // "/" in a custom format is the culture's date separator, so the text follows the
             // current culture.
             return IsNew ? string.Empty : PaymentDateTime.ToString("dd/MM/yyyy");
-        }
-
-        public enum PaymentTypes
-        {
-            /// <summary>
-            /// These numbers are what the database holds. Keep the existing values when adding a
-            /// type.
-            /// </summary>
-            Cash = 1,
-            Card = 2,
-            Check = 3,
-            CardNotConnected = 4,
-            Vipps = 5
         }
 
         #endregion

@@ -21,6 +21,8 @@ namespace TelreTia.Common.BusinessObjects
         private const string m_PaymentID_ColumnName = "PaymentID";
         private const string m_ClientID_ColumnName = "ClientID";
         private const string m_Amount_ColumnName = "Amount";
+        private const string m_UserID_ColumnName = "UserID";
+        private const string m_Type_ColumnName = "Type";
 
         // Private objects foreign keys...
         private Invoices m_Invoice;
@@ -193,6 +195,18 @@ namespace TelreTia.Common.BusinessObjects
             {
                 this[m_PaymentID_ColumnName].Value = value;
             }
+        }
+
+        public int UserID
+        {
+            get { return this[m_UserID_ColumnName].ValueAsInt32(); }
+            set { this[m_UserID_ColumnName].Value = value; }
+        }
+
+        public PaymentDetailsType Type
+        {
+            get { return (PaymentDetailsType)this[m_Type_ColumnName].ValueAsInt32(); }
+            set { this[m_Type_ColumnName].Value = (int)value; }
         }
 
         public decimal Amount

@@ -1,3 +1,4 @@
+extern alias QB;
 using System;
 using System.Data;
 using System.Xml.Serialization;
@@ -753,7 +754,7 @@ namespace TelreTia.Common.BusinessObjects
                 String interfacePath = DBAccess.GetAppSetting("InterfacePath", (object)String.Empty, (Company)null, BOLibrary.CurrentDepartment, (User)null).Value;
                 if (File.Exists(interfacePath))
                 {
-                    m_SessionManager.BeginSession(interfacePath, ENOpenMode.omDontCare);
+                    m_SessionManager.BeginSession(interfacePath, (QB::Interop.QBFC13.ENOpenMode)ENOpenMode.omDontCare);
 
                     m_SessionBegun = true;
                 }
@@ -776,7 +777,7 @@ namespace TelreTia.Common.BusinessObjects
 
                 m_SessionManager.ClearErrorRecovery();
                 m_RequestMsgSet.Attributes.OnError = ENRqOnError.roeContinue;
-                m_ResponseMsgSet = m_SessionManager.DoRequests(m_RequestMsgSet);
+                m_ResponseMsgSet = (IMsgSetResponse)m_SessionManager.DoRequests((QB::Interop.QBFC13.IMsgSetRequest)m_RequestMsgSet);
                 //Clearing Error Recovery option not to save this request.
                 m_SessionManager.ClearErrorRecovery();
 
@@ -846,7 +847,7 @@ namespace TelreTia.Common.BusinessObjects
                 qbXMLMinorVer = 0;
             }
 
-            IMsgSetRequest requestMsgSet = sessionManager.CreateMsgSetRequest("US", qbXMLMajorVer, qbXMLMinorVer);
+            IMsgSetRequest requestMsgSet = (IMsgSetRequest)sessionManager.CreateMsgSetRequest("US", qbXMLMajorVer, qbXMLMinorVer);
 
             return requestMsgSet;
         }
@@ -860,12 +861,12 @@ namespace TelreTia.Common.BusinessObjects
         {
             double supportedVersion = 0.0;
             // Get the RequestMsgSet base don the 1.0 qbXML
-            IMsgSetRequest requestMsgSet = SessionManager.CreateMsgSetRequest("US", 1, 0);
+            IMsgSetRequest requestMsgSet = (IMsgSetRequest)SessionManager.CreateMsgSetRequest("US", 1, 0);
 
             requestMsgSet.AppendHostQueryRq();
 
             // Do the request and get the response message set object
-            IMsgSetResponse responseMsgSet = SessionManager.DoRequests(requestMsgSet);
+            IMsgSetResponse responseMsgSet = (IMsgSetResponse)SessionManager.DoRequests((QB::Interop.QBFC13.IMsgSetRequest)requestMsgSet);
 
             IResponse response = responseMsgSet.ResponseList.GetAt(0);
             IHostRet hostRet = response.Detail as IHostRet;

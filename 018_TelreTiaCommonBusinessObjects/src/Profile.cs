@@ -1,5 +1,4 @@
 using System;
-using TelreTia.Common.Lib;
 using TelreTia.Common.DBEngine;
 
 namespace TelreTia.Common.BusinessObjects

@@ -3,7 +3,6 @@ namespace TelreTia.Common.BusinessObjects
     using System;
     using TelreTia.Common;
     using TelreTia.Common.DBEngine;
-    using TelreTia.Common.Collections;
 
 	/// <summary>
 	/// Business Object Class for the <b>Projects</b> table of the Product:TelreTia.
@@ -387,7 +386,7 @@ namespace TelreTia.Common.BusinessObjects
 				// Net weight per line is |S1 - S2| minus AdjustmentWeight minus the rejected
 				// share. For example, 30000 and 10000 with adjustment 200 and 5 % rejected gives
 				// 20000 - 200 - 1000 = 18800. This branch is limited to the current department.
-				return TelreTia.Common.DBEngine.DBAccess.GetSum(
+				return DBAccess.GetSum(
 					"OrderLines",
 					"ABS(S1_Weight - S2_Weight) - AdjustmentWeight - isnull(Abs(S1_Weight - S2_Weight) * RejectedPercent / 100, 0)",
 					"CalcFormula = 0 AND " +
@@ -401,7 +400,7 @@ namespace TelreTia.Common.BusinessObjects
 				// linked through SupplierProjectID rather than ProjectID.
 				if (this.Client.ID == 0 && this.Supplier.ID != 0)
 				{
-					return TelreTia.Common.DBEngine.DBAccess.GetSum(
+					return DBAccess.GetSum(
 					"OrderLines",
 					"isnull(m3stk, 0)",
 					"CalcFormula = 0 AND " +
@@ -409,7 +408,7 @@ namespace TelreTia.Common.BusinessObjects
 					);
 				}
 				else
-				return TelreTia.Common.DBEngine.DBAccess.GetSum(
+				return DBAccess.GetSum(
 					"OrderLines",
 					"isnull(m3stk, 0)",
 					"CalcFormula = 0 AND " +
@@ -429,7 +428,7 @@ namespace TelreTia.Common.BusinessObjects
 			{
 				if (this.Client.ID == 0 && this.Supplier.ID != 0)
 				{
-					return TelreTia.Common.DBEngine.DBAccess.GetSum(
+					return DBAccess.GetSum(
 						"OrderLines",
 					"ABS(S1_Weight - S2_Weight) - AdjustmentWeight - isnull(Abs(S1_Weight - S2_Weight) * RejectedPercent / 100, 0)",
 						"OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status = 2 AND SupplierProjectID IN (SELECT ID FROM Projects WHERE ProjectSupplierID = " + this.ID.ToString() + "))"
@@ -437,7 +436,7 @@ namespace TelreTia.Common.BusinessObjects
 
 				}
 				else
-				return TelreTia.Common.DBEngine.DBAccess.GetSum(
+				return DBAccess.GetSum(
 					"OrderLines",
 					"ABS(S1_Weight - S2_Weight) - AdjustmentWeight - isnull(Abs(S1_Weight - S2_Weight) * RejectedPercent / 100, 0)",
 					"OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status = 2 AND ProjectID IN (SELECT ID FROM Projects WHERE ProjectID = " + this.ID.ToString() + "))"
@@ -447,7 +446,7 @@ namespace TelreTia.Common.BusinessObjects
 			{
 				if (this.Client.ID == 0 && this.Supplier.ID != 0)
 				{
-					return TelreTia.Common.DBEngine.DBAccess.GetSum(
+					return DBAccess.GetSum(
 					"OrderLines",
 					"isnull(m3stk, 0)",
 					"CalcFormula = 0 AND " +
@@ -455,7 +454,7 @@ namespace TelreTia.Common.BusinessObjects
 					);
 				}
 				else
-				return TelreTia.Common.DBEngine.DBAccess.GetSum(
+				return DBAccess.GetSum(
 					"OrderLines",
 					"isnull(m3stk, 0)",
 					"CalcFormula = 0 AND " +
@@ -495,7 +494,7 @@ namespace TelreTia.Common.BusinessObjects
 				// Counts order lines of finished orders. A project ID of 0 gives 0 without
 				// querying.
 				return (decimal)
-				TelreTia.Common.DBEngine.DBAccess.GetCount(
+				DBAccess.GetCount(
 					"OrderLines",
 					"CalcFormula = 0 AND " +
 					"OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status = 2 AND SupplierProjectID = " + projectID.ToString() + ")"
@@ -503,7 +502,7 @@ namespace TelreTia.Common.BusinessObjects
 			}
 			else
 			return (decimal)
-				TelreTia.Common.DBEngine.DBAccess.GetCount(
+				DBAccess.GetCount(
 					"OrderLines",
 					"CalcFormula = 0 AND " +
 					"OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status = 2 AND ProjectID = " + projectID.ToString() + ")"
@@ -517,7 +516,7 @@ namespace TelreTia.Common.BusinessObjects
 			if (this.Client.ID == 0 && this.Supplier.ID != 0)
 			{
 				return (decimal)
-					TelreTia.Common.DBEngine.DBAccess.GetCount(
+					DBAccess.GetCount(
 						"OrderLines",
 						"CalcFormula = 0 AND " +
 						"OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status = 2 AND SupplierProjectID IN (SELECT ID FROM Projects WHERE ProjectSupplierID = " + projectID.ToString() + "))"
@@ -525,7 +524,7 @@ namespace TelreTia.Common.BusinessObjects
 			}
 			else
 			return (decimal)
-				TelreTia.Common.DBEngine.DBAccess.GetCount(
+				DBAccess.GetCount(
 					"OrderLines",
 					"CalcFormula = 0 AND " +
 					"OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status = 2 AND ProjectID IN (SELECT ID FROM Projects WHERE ProjectID = " + projectID.ToString() + "))"
@@ -562,14 +561,14 @@ namespace TelreTia.Common.BusinessObjects
 				// In-progress means any order that is not deleted and whose status is not 2. All
 				// lines of those orders count, including those with CalcFormula not equal to 0.
 				return (decimal)
-					TelreTia.Common.DBEngine.DBAccess.GetCount(
+					DBAccess.GetCount(
 					"OrderLines",
 					"OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status <> 2 AND SupplierProjectID  = " + projectID.ToString() + ")"
 				);
 			}
 			else
 			return (decimal)
-				TelreTia.Common.DBEngine.DBAccess.GetCount(
+				DBAccess.GetCount(
 					"OrderLines",
 					"OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status <> 2 AND ProjectID  = " + projectID.ToString() + ")"
 				);
@@ -581,14 +580,14 @@ namespace TelreTia.Common.BusinessObjects
 			if (this.Client.ID == 0 && this.Supplier.ID != 0)
 			{
 				return (decimal)
-					TelreTia.Common.DBEngine.DBAccess.GetCount(
+					DBAccess.GetCount(
 						"OrderLines",
 						"OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status <> 2 AND SupplierProjectID IN (SELECT ID FROM Projects WHERE ProjectSupplierID = " + projectID.ToString() + "))"
 					);
 			}
 			else
 			return (decimal)
-				TelreTia.Common.DBEngine.DBAccess.GetCount(
+				DBAccess.GetCount(
 					"OrderLines",
 					"OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status <> 2 AND ProjectID IN (SELECT ID FROM Projects WHERE ProjectID = " + projectID.ToString() + "))"
 				);

@@ -419,7 +419,7 @@ namespace TelreTia.Common.Updater
 
 		private static Boolean IsInDirectory(DirectoryInfo baseDir, String relativePath)
 		{
-			String basePath = Path.GetFullPath(baseDir.FullName).TrimEnd('\\') + @"\";
+			String basePath = Path.GetFullPath(baseDir.FullName).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
 			String fullPath = Path.GetFullPath(basePath + relativePath);
 			return fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase);
 		}
@@ -576,7 +576,7 @@ namespace TelreTia.Common.Updater
 						frm.SetFilesProgress(nrCrt);
 						frm.Refresh();
 						nrCrt++;
-						File.Copy(fileOld.FullName, fileOld.FullName.Replace(".old", String.Empty).Replace(updateFolder + @"\", String.Empty), true);
+						File.Copy(fileOld.FullName, fileOld.FullName.Replace(".old", String.Empty).Replace(updateFolder + Path.DirectorySeparatorChar, String.Empty), true);
 						Application.DoEvents();
 						if (m_Cancelled) AbortUpdate();
 					}

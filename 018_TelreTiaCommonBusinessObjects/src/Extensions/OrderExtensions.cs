@@ -141,7 +141,7 @@ namespace TelreTia.Common.BusinessObjects.Extensions
                             Amount = payments.Sum(p => p.Amount) * -1,
                             Type = PaymentDetailsType.Refund,
                             OrderID = order.ID,
-                            InvoiceID = payments.FirstOrDefault()?.InvoiceID,
+                            InvoiceID = payments.FirstOrDefault()?.InvoiceID ?? 0,
                             UserID = BOLibrary.CurrentUser.ID,
                             ClientID = order.Client.ID
                         };

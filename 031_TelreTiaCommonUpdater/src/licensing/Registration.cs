@@ -1193,6 +1193,64 @@ namespace TelreTia.Common.Updater.licensing {
             }
         }
         
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.telretia.net/licenses/IW8Enabled", RequestNamespace="http://www.telretia.net/licenses/", ResponseNamespace="http://www.telretia.net/licenses/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool IW8Enabled(string license) {
+            object[] results = this.Invoke("IW8Enabled", new object[] {
+                        license});
+            return ((bool)(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.telretia.net/licenses/APIEnabled", RequestNamespace="http://www.telretia.net/licenses/", ResponseNamespace="http://www.telretia.net/licenses/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool APIEnabled(string license) {
+            object[] results = this.Invoke("APIEnabled", new object[] {
+                        license});
+            return ((bool)(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.telretia.net/licenses/BackupEnabled", RequestNamespace="http://www.telretia.net/licenses/", ResponseNamespace="http://www.telretia.net/licenses/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool BackupEnabled(string license) {
+            object[] results = this.Invoke("BackupEnabled", new object[] {
+                        license});
+            return ((bool)(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.telretia.net/licenses/IW8Server", RequestNamespace="http://www.telretia.net/licenses/", ResponseNamespace="http://www.telretia.net/licenses/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public System.Data.DataSet IW8Server(string license) {
+            object[] results = this.Invoke("IW8Server", new object[] {
+                        license});
+            return ((System.Data.DataSet)(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.telretia.net/licenses/HazardousWasteEnabled", RequestNamespace="http://www.telretia.net/licenses/", ResponseNamespace="http://www.telretia.net/licenses/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool HazardousWasteEnabled(string license) {
+            object[] results = this.Invoke("HazardousWasteEnabled", new object[] {
+                        license});
+            return ((bool)(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.telretia.net/licenses/CreateNewSubscription", RequestNamespace="http://www.telretia.net/licenses/", ResponseNamespace="http://www.telretia.net/licenses/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public int CreateNewSubscription(string license, string customerName, int licenseType, decimal amountPaid) {
+            object[] results = this.Invoke("CreateNewSubscription", new object[] {
+                        license,
+                        customerName,
+                        licenseType,
+                        amountPaid});
+            return ((int)(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.telretia.net/licenses/NewLicenseExist", RequestNamespace="http://www.telretia.net/licenses/", ResponseNamespace="http://www.telretia.net/licenses/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public string NewLicenseExist(string license) {
+            object[] results = this.Invoke("NewLicenseExist", new object[] {
+                        license});
+            return ((string)(results[0]));
+        }
+        
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.telretia.net/licenses/GetPrices", RequestNamespace="http://www.telretia.net/licenses/", ResponseNamespace="http://www.telretia.net/licenses/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public System.Data.DataSet GetPrices() {
+            object[] results = this.Invoke("GetPrices", new object[0]);
+            return ((System.Data.DataSet)(results[0]));
+        }
+        
         public new void CancelAsync(object userState) {
             base.CancelAsync(userState);
         }

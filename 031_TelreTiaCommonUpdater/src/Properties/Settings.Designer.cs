@@ -1,0 +1,30 @@
+namespace TelreTia.Common.Updater.Properties {
+    /// <summary>
+    /// Strongly-typed class for application settings.
+    /// </summary>
+    [global::System.Runtime.CompilerServices.CompilerGenerated]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Editors.SettingsDesigner.SettingsSingleFileGenerator", "17.2.0.0")]
+    internal sealed partial class Settings : global::System.Configuration.ApplicationSettingsBase {
+        
+        private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
+        
+        public static Settings Default {
+            get {
+                return defaultInstance;
+            }
+        }
+        
+        /// <summary>
+        /// Licensing web service used until License.config names another one; it points at this machine.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1/licenses/registration.asmx")]
+        public string TelreTia_Common_Updater_licensing_Registration {
+            get {
+                return ((string)(this["TelreTia_Common_Updater_licensing_Registration"]));
+            }
+        }
+    }
+}

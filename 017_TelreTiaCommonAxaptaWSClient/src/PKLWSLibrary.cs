@@ -1,4 +1,5 @@
 using System;
+using SYNOZAWebService = TelreTia.Common.AxaptaWSClient.PKLWebService;
 
 namespace TelreTia.Common.AxaptaWSClient
 {

@@ -248,6 +248,7 @@ public enum ClientType
     Private = 8192,
     Standard = 16384,
     WhiteWork = 32768,
+    Vehicle = 65536,
     Client = Customer
 }
 
@@ -650,7 +651,8 @@ public enum UnitCategory
     MEASURE = 7,
     Mass = Weight,
     NetWeight = Weight,
-    Count = M3Stk
+    Count = M3Stk,
+    Weighting = Weight
 }
 
 /// <summary>
@@ -802,6 +804,8 @@ public enum ProductCategory
     ServiceTax = 27,
     Sorting = 28,
     Unknown = 29,
+    AggregateSalable = 30,
+    M3 = 31,
     Normal = Product,
     TransportFee = Transport,
     Freight = Transport,

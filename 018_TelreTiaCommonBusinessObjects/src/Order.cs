@@ -335,7 +335,7 @@ namespace TelreTia.Common.BusinessObjects
                 string code = this[m_PostCode_ColumnName].ValueAsString();
                 if (m_PostCode.IsNew && code.Length > 0)
                 {
-                    int id = FindID("PostCodes", "PostCode", code);
+                    int id = Convert.ToInt32(Scalar("SELECT isnull(min(ID), 0) FROM PostCodes WHERE RecordDeleted = 0 AND PostCode = @p0", code));
                     if (id > 0) m_PostCode.Read(id);
                 }
                 return m_PostCode;
@@ -550,10 +550,7 @@ namespace TelreTia.Common.BusinessObjects
         {
             get
             {
-                GenericCollection payments = new GenericCollection("Payments");
-                payments.Criteria = "RecordDeleted = 0 AND OrderID = " + this.ID.ToString();
-                if (this.ID > 0) payments.ReadCollection();
-                return payments;
+                return ReadWhere("Payments", "RecordDeleted = 0 AND OrderID = @p0", "ID", this.ID);
             }
         }
 
@@ -574,11 +571,8 @@ namespace TelreTia.Common.BusinessObjects
                 foreach (PaymentTypes type in Enum.GetValues(typeof(PaymentTypes)))
                     paid[type] = 0;
                 if (this.ID == 0) return paid;
-                GenericCollection details = new GenericCollection("PaymentDetails");
-                details.Criteria = "RecordDeleted = 0 AND OrderID = " + this.ID.ToString();
-                details.ReadCollection();
-                foreach (PaymentDetails detail in details)
-                    paid[(PaymentTypes)(int)detail.Payment.Type] += detail.Amount;
+                foreach (PaymentDetails detail in ReadWhere("PaymentDetails", "RecordDeleted = 0 AND OrderID = @p0", "ID", this.ID))
+                    paid[detail.Payment.Type] += detail.Amount;
                 return paid;
             }
         }
@@ -600,7 +594,7 @@ namespace TelreTia.Common.BusinessObjects
             Invoices invoice = new Invoices();
             if (InvoiceNumber != 0)
             {
-                int id = FindID("Invoices", "InvoiceNumber", this["InvoiceNumber"].ValueAsString());
+                int id = Convert.ToInt32(Scalar("SELECT isnull(min(ID), 0) FROM Invoices WHERE RecordDeleted = 0 AND InvoiceNumber = @p0", this["InvoiceNumber"].ValueAsString()));
                 if (id > 0) invoice.Read(id);
             }
             return invoice;
@@ -655,9 +649,8 @@ namespace TelreTia.Common.BusinessObjects
         /// </summary>
         public TransportZone GetTransportZone()
         {
-            GenericCollection zones = new GenericCollection("ProjectsTransportZones");
-            zones.Criteria = "RecordDeleted = 0 AND ProjectID = " + Project.ID.ToString() + " AND DepartmentID = " + Department.ID.ToString();
-            if (!Project.IsNew) zones.ReadCollection();
+            if (Project.IsNew) return Project.Zone;
+            GenericCollection zones = ReadWhere("ProjectsTransportZones", "RecordDeleted = 0 AND ProjectID = @p0 AND DepartmentID = @p1", "ID", Project.ID, Department.ID);
             if (zones.Count > 0) return (zones[0] as ProjectTransportZone).TransportZone;
             return Project.Zone;
         }
@@ -676,9 +669,8 @@ namespace TelreTia.Common.BusinessObjects
             if (zone == null || zone.IsNew) return 0;
             if (BOLibrary.UseVehicleType && !VehicleWeight.VehicleType.IsNew)
             {
-                GenericCollection prices = new GenericCollection("TransportZonesVehicleTypes");
-                prices.Criteria = "RecordDeleted = 0 AND TransportZoneID = " + zone.ID.ToString() + " AND VehicleTypeID = " + VehicleWeight.VehicleType.ID.ToString();
-                prices.ReadCollection();
+                GenericCollection prices = ReadWhere("TransportZonesVehicleTypes", "RecordDeleted = 0 AND TransportZoneID = @p0 AND VehicleTypeID = @p1", "ID",
+                    zone.ID, VehicleWeight.VehicleType.ID);
                 if (prices.Count > 0) return (prices[0] as TransportZoneVehicleType).UnitPrice;
             }
             return zone.UnitPrice;
@@ -692,10 +684,8 @@ namespace TelreTia.Common.BusinessObjects
         {
             GenericCollection products = new GenericCollection("Products");
             if (Project.IsNew) return products;
-            GenericCollection projectProducts = new GenericCollection("ProjectsTransportProducts");
-            projectProducts.Criteria = "RecordDeleted = 0 AND ProjectID = " + Project.ID.ToString() + " AND DepartmentID = " + Department.ID.ToString();
-            projectProducts.ReadCollection();
-            foreach (ProjectTransportProduct projectProduct in projectProducts)
+            foreach (ProjectTransportProduct projectProduct in ReadWhere("ProjectsTransportProducts", "RecordDeleted = 0 AND ProjectID = @p0 AND DepartmentID = @p1", "ID",
+                Project.ID, Department.ID))
             {
                 Product product = projectProduct.Product;
                 if (product.IsNew) continue;
@@ -738,11 +728,10 @@ namespace TelreTia.Common.BusinessObjects
         /// </summary>
         public decimal Accumulated(DateTime from)
         {
-            string owner = Project.IsNew ? "ClientID = " + Client.ID.ToString() : "ProjectID = " + Project.ID.ToString();
-            return DBAccess.GetSum("OrderLines",
-                "ABS(S1_Weight - S2_Weight) - AdjustmentWeight - isnull(Abs(S1_Weight - S2_Weight) * RejectedPercent / 100, 0)",
-                "RecordDeleted = 0 AND OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status = " + ((int)OrderStatuses.Closed).ToString() +
-                " AND " + owner + " AND S2_DateTime >= '" + from.ToString("yyyy-MM-dd HH:mm:ss") + "')");
+            string owner = Project.IsNew ? "ClientID" : "ProjectID";
+            return Convert.ToDecimal(Scalar("SELECT isnull(sum(ABS(S1_Weight - S2_Weight) - isnull(AdjustmentWeight, 0) - isnull(Abs(S1_Weight - S2_Weight) * RejectedPercent / 100, 0)), 0) " +
+                "FROM OrderLines WHERE RecordDeleted = 0 AND OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status = @p0 AND " + owner + " = @p1 AND S2_DateTime >= @p2)",
+                (int)OrderStatuses.Closed, Project.IsNew ? Client.ID : Project.ID, from));
         }
 
         public decimal Accumulated()
@@ -755,43 +744,75 @@ namespace TelreTia.Common.BusinessObjects
         /// </summary>
         public Order ReadLastHavingVehicle(Vehicle vehicle, Department department)
         {
-            return ReadLast("VehicleID = " + vehicle.ID.ToString() + " AND DepartmentID = " + department.ID.ToString());
+            return ReadLast("VehicleID", vehicle.ID, department);
         }
 
         public Order ReadLastHavingProject(Project project, Department department)
         {
-            return ReadLast("ProjectID = " + project.ID.ToString() + " AND DepartmentID = " + department.ID.ToString());
+            return ReadLast("ProjectID", project.ID, department);
         }
 
-        private Order ReadLast(string criteria)
+        private Order ReadLast(string column, int id, Department department)
         {
             Order last = new Order();
-            string maxID = Engine.GetMax(m_TableName, "ID", "RecordDeleted = 0 AND ID <> " + this.ID.ToString() + " AND " + criteria);
-            int id;
-            if (int.TryParse(maxID, out id) && id > 0) last.Read(id);
+            int lastID = Convert.ToInt32(Scalar("SELECT isnull(max(ID), 0) FROM Orders WHERE RecordDeleted = 0 AND ID <> @p0 AND " + column + " = @p1 AND DepartmentID = @p2",
+                this.ID, id, department.ID));
+            if (lastID > 0) last.Read(lastID);
             return last;
         }
+        #endregion
 
-        /// <summary>
-        /// ID of the first not deleted row whose column equals the value, or 0. The value goes as
-        /// a parameter.
-        /// </summary>
-        private static int FindID(string table, string column, string value)
+        #region Queries
+
+        // The queries Order and OrderLine add take their values as parameters @p0, @p1, ...
+        private static SqlCommand Command(string sql, object[] values)
+        {
+            SqlCommand cmd = new SqlCommand(sql, Engine.DBConnection);
+            if (Engine.Transaction != null) cmd.Transaction = Engine.Transaction;
+            for (int i = 0; i < values.Length; i++)
+                cmd.Parameters.AddWithValue("@p" + i.ToString(), values[i] ?? DBNull.Value);
+            return cmd;
+        }
+
+        internal static object Scalar(string sql, params object[] values)
         {
             try
             {
-                using (SqlCommand cmd = new SqlCommand("SELECT TOP 1 ID FROM " + table + " WHERE RecordDeleted = 0 AND " + column + " = @value ORDER BY ID", Engine.DBConnection))
-                {
-                    if (Engine.Transaction != null) cmd.Transaction = Engine.Transaction;
-                    cmd.Parameters.AddWithValue("@value", value);
-                    object result = cmd.ExecuteScalar();
-                    return result == null || result == DBNull.Value ? 0 : Convert.ToInt32(result);
-                }
+                using (SqlCommand cmd = Command(sql, values))
+                    return cmd.ExecuteScalar();
             }
             finally
             {
                 Engine.CloseConnection();
             }
+        }
+
+        /// <summary>
+        /// Rows of a table matching the criteria, as the business objects GenericCollection builds
+        /// for that table.
+        /// </summary>
+        internal static GenericCollection ReadWhere(string table, string criteria, string orderBy, params object[] values)
+        {
+            GenericCollection collection = new GenericCollection(table);
+            DataTable rows = new DataTable();
+            try
+            {
+                using (SqlCommand cmd = Command("SELECT * FROM " + table + " WHERE " + criteria + " ORDER BY " + orderBy, values))
+                using (SqlDataAdapter adapter = new SqlDataAdapter(cmd))
+                    adapter.Fill(rows);
+            }
+            finally
+            {
+                Engine.CloseConnection();
+            }
+            collection.TableValue = rows;
+            foreach (DataRow row in rows.Rows)
+            {
+                PersistentObject item = (PersistentObject)collection.NewObject();
+                item.LoadFromDataRow(row);
+                collection.Add(item);
+            }
+            return collection;
         }
         #endregion
 

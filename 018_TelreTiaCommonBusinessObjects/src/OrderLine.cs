@@ -167,13 +167,9 @@ namespace TelreTia.Common.BusinessObjects
             {
                 if (m_LinesAssay == null)
                 {
-                    m_LinesAssay = new GenericCollection("OrderLineAssay");
-                    if (this.ID > 0)
-                    {
-                        m_LinesAssay.Criteria = "RecordDeleted = 0 AND OrderLineID = " + this.ID.ToString();
-                        m_LinesAssay.OrderBy = "AssayNo";
-                        m_LinesAssay.ReadCollection();
-                    }
+                    m_LinesAssay = this.ID > 0
+                        ? Order.ReadWhere("OrderLineAssay", "RecordDeleted = 0 AND OrderLineID = @p0", "AssayNo", this.ID)
+                        : new GenericCollection("OrderLineAssay");
                 }
                 return m_LinesAssay;
             }
@@ -181,10 +177,7 @@ namespace TelreTia.Common.BusinessObjects
 
         public GenericCollection GetLinesAssay(int assayNo)
         {
-            GenericCollection assays = new GenericCollection("OrderLineAssay");
-            assays.Criteria = "RecordDeleted = 0 AND OrderLineID = " + this.ID.ToString() + " AND AssayNo = " + assayNo.ToString();
-            assays.ReadCollection();
-            return assays;
+            return Order.ReadWhere("OrderLineAssay", "RecordDeleted = 0 AND OrderLineID = @p0 AND AssayNo = @p1", "ID", this.ID, assayNo);
         }
 
         /// <summary>
@@ -433,10 +426,8 @@ namespace TelreTia.Common.BusinessObjects
         {
             if (Order.Project.IsNew || Order.VehicleWeight.VehicleType.IsNew)
                 return null;
-            GenericCollection vehicleTypes = new GenericCollection("ProjectsVehicleTypes");
-            vehicleTypes.Criteria = "RecordDeleted = 0 AND ProjectID = " + Order.Project.ID.ToString() +
-                " AND VehicleTypeID = " + Order.VehicleWeight.VehicleType.ID.ToString();
-            vehicleTypes.ReadCollection();
+            GenericCollection vehicleTypes = Order.ReadWhere("ProjectsVehicleTypes", "RecordDeleted = 0 AND ProjectID = @p0 AND VehicleTypeID = @p1", "ID",
+                Order.Project.ID, Order.VehicleWeight.VehicleType.ID);
             return vehicleTypes.Count == 0 ? null : vehicleTypes[0] as ProjectVehicleType;
         }
 
@@ -447,9 +438,7 @@ namespace TelreTia.Common.BusinessObjects
         public string OrderNumberFromRoute()
         {
             if (this.ID == 0) return string.Empty;
-            GenericCollection details = new GenericCollection("TransportRouteDetails");
-            details.Criteria = "RecordDeleted = 0 AND RouteOrderLine = " + this.ID.ToString();
-            details.ReadCollection();
+            GenericCollection details = Order.ReadWhere("TransportRouteDetails", "RecordDeleted = 0 AND RouteOrderLine = @p0", "ID", this.ID);
             return details.Count == 0 ? string.Empty : (details[0] as TransportRouteDetail).Order.ToString();
         }
         #endregion
@@ -459,6 +448,24 @@ namespace TelreTia.Common.BusinessObjects
         public override string ToString()
         {
             return ProductName;
+        }
+
+        /// <summary>
+        /// Writes the line, then the sample-tray weighings added to LinesAssay, pointed at the
+        /// line (a new line has no ID until it is written).
+        /// </summary>
+        public override bool Write(bool writeAllFields)
+        {
+            bool written = base.Write(writeAllFields);
+            if (m_LinesAssay != null)
+            {
+                foreach (OrderLineAssay assay in m_LinesAssay)
+                {
+                    if (assay["OrderLineID"].ValueAsInt32() != this.ID) assay.OrderLine = this;
+                    assay.Write();
+                }
+            }
+            return written;
         }
         #endregion
     }

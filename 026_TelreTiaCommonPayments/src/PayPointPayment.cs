@@ -92,6 +92,27 @@ namespace TelreTia.Common.Payments
             int result = m_PayPoint.startTransaction((int)PayPointTransactionType.Purchase, Convert.ToInt32(amount*100), 0, (int)PayPointTransactionType.Purchase, 0, 0);
             CheckResult(result);
         }
+        /// <summary>
+        /// Attaches the terminal's answer and status events and opens the COM port; appName is the
+        /// six-character application version the API asks for (code 108 otherwise).
+        /// </summary>
+        public void StartCommunication(string appName)
+        {
+            m_PayPoint.OnReturn += m_PayPoint_OnReturn;
+            m_PayPoint.OnStatus += m_PayPoint_OnStatus;
+            CheckResult(m_PayPoint.open(m_COMPort, appName));
+        }
+        public void StopCommunication()
+        {
+            CheckResult(m_PayPoint.close());
+            m_PayPoint.OnReturn -= m_PayPoint_OnReturn;
+            m_PayPoint.OnStatus -= m_PayPoint_OnStatus;
+        }
+        public void StartReturn(decimal amount)
+        {
+            int result = m_PayPoint.startTransaction((int)PayPointTransactionType.ReturnOfGoods, Convert.ToInt32(amount*100), 0, (int)PayPointTransactionType.ReturnOfGoods, 0, 0);
+            CheckResult(result);
+        }
         public void CancelTransaction()
         {
             int result = m_PayPoint.cancelRequest();

@@ -34,6 +34,15 @@ namespace TelreTia.Common.Payments
         }
 
         /// <summary>
+        /// Administration codes are two ASCII digits, high byte first: "10" (0x31, 0x30) is
+        /// reconciliation, the code the other terminals send as 12592.
+        /// </summary>
+        private enum SteriaAdministrationType
+        {
+            Reconclication = 0x3130
+        }
+
+        /// <summary>
         /// The terminal result counts as success only when it equals this value. Any other value
         /// counts as failure.
         /// </summary>
@@ -122,6 +131,24 @@ namespace TelreTia.Common.Payments
 
         public string BaxNumber { get => string.Empty; set { } }
         public string BankAddress { get => string.Empty; set { } }
+
+        /// <summary>
+        /// Attaches the terminal's answer and display events and opens the COM port; appName is the
+        /// six-character application version the API asks for (code 108 otherwise).
+        /// </summary>
+        public void StartCommunication(string appName)
+        {
+            m_Steria.OnSteriaReturn += m_Steria_OnSteriaReturn;
+            m_Steria.OnSteriaStatus += m_Steria_OnSteriaStatus;
+            CheckResult(m_Steria.open(m_COMPort, appName));
+        }
+
+        public void StopCommunication()
+        {
+            CheckResult(m_Steria.close());
+            m_Steria.OnSteriaReturn -= m_Steria_OnSteriaReturn;
+            m_Steria.OnSteriaStatus -= m_Steria_OnSteriaStatus;
+        }
 
         public void StartTransaction(decimal amount)
         {

@@ -9,7 +9,7 @@ using System.IO;
 using System.Diagnostics;
 using TelreTia.Common.AppManagement.Classes;
 using System.Security.Principal;
-using BrivoMex.Helpers.Enumerators;
+using static BrivoMex.Helpers.Enumerators;
 using System.Linq;
 using System.Xml;
 using TelreTia.Common.Cryptography;

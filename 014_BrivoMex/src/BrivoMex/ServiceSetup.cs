@@ -15,7 +15,9 @@ namespace BrivoMex
             #region Run Interactive
             // From a console the process handles a command-line flag or runs the service in place.
             // Otherwise the service control manager starts it.
-            if (Environment.UserInteractive)
+            // Mono reports every process as non-interactive and has no service control manager, so on
+            // Unix a start from the command line is treated as interactive too.
+            if (Environment.UserInteractive || Environment.OSVersion.Platform == PlatformID.Unix)
             {
                 // A single argument selects a flag. No arguments, or exactly three, run the
                 // service in the console. Two or more than three are rejected.

@@ -3,24 +3,24 @@ namespace TelreTia.Common.AxaptaWSClient.HazardousWasteService {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public class AvfallsdeklareringClient : System.ServiceModel.ClientBase<IAvfallsdeklarering>, IAvfallsdeklarering {
+    public class Avfallsdeklarering4Client : System.ServiceModel.ClientBase<IAvfallsdeklarering>, IAvfallsdeklarering {
         
-        public AvfallsdeklareringClient() {
+        public Avfallsdeklarering4Client() {
         }
         
-        public AvfallsdeklareringClient(string endpointConfigurationName) : 
+        public Avfallsdeklarering4Client(string endpointConfigurationName) : 
                 base(endpointConfigurationName) {
         }
         
-        public AvfallsdeklareringClient(string endpointConfigurationName, string remoteAddress) : 
+        public Avfallsdeklarering4Client(string endpointConfigurationName, string remoteAddress) : 
                 base(endpointConfigurationName, remoteAddress) {
         }
         
-        public AvfallsdeklareringClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
+        public Avfallsdeklarering4Client(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(endpointConfigurationName, remoteAddress) {
         }
         
-        public AvfallsdeklareringClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
+        public Avfallsdeklarering4Client(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(binding, remoteAddress) {
         }
         

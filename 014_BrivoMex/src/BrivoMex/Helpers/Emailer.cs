@@ -20,9 +20,21 @@ namespace BrivoMex.Helpers
 
         public static void SendEmail(ConfigManager configManager, Enumerators.EmailType emailType)
         {
+            SendEmail(configManager, emailType, string.Empty);
         }
+        /// <summary>
+        /// Sends the alert through this machine's SMTP server without waiting; the outcome lands in
+        /// mailSent.
+        /// </summary>
         public static void SendEmail(ConfigManager configManager, Enumerators.EmailType emailType, string errorMessage)
         {
+            ConfigManager = configManager;
+            EmailType = emailType;
+            ErrorMessage = errorMessage;
+            MailMessage = GenerateMessage();
+            SmtpClient = new SmtpClient("127.0.0.1");
+            SmtpClient.SendCompleted += SendCompleteCallback;
+            SmtpClient.SendAsync(MailMessage, emailType.ToString());
         }
 
         /// <summary>

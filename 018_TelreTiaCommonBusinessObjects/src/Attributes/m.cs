@@ -1,0 +1,19 @@
+namespace TelreTia.Common.BusinessObjects.Attributes
+{
+    /// <summary>
+    /// A value with the text shown for it, for list and combo data sources
+    /// (ValueMember "ItemValue", DisplayMember "ItemText").
+    /// </summary>
+    public class m<TValue, TText>
+    {
+        public m(TValue itemValue, TText itemText)
+        {
+            ItemValue = itemValue;
+            ItemText = itemText;
+        }
+
+        public TValue ItemValue { get; private set; }
+
+        public TText ItemText { get; private set; }
+    }
+}

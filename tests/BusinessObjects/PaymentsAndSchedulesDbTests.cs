@@ -1,0 +1,97 @@
+using System;
+using System.Data.SqlClient;
+using TelreTia.Common.BusinessObjects;
+using TelreTia.Common.BusinessObjects.Extensions;
+using TelreTia.Common.DBEngine;
+using Xunit;
+
+namespace Tests.BusinessObjects
+{
+    /// <summary>018 business rules read and written through 021 Engine against the SQL Server stand-in.</summary>
+    [Collection("SqlServer")]
+    public class PaymentsAndSchedulesDbTests
+    {
+        const string Record = "RecordCreated datetime NULL DEFAULT (getdate()), RecordEdited datetime NULL, RecordDeleted bit NOT NULL DEFAULT ((0))";
+
+        readonly SqlServerFixture server;
+        public PaymentsAndSchedulesDbTests(SqlServerFixture server) { this.server = server; }
+
+        static void Exec(SqlConnection c, string sql)
+        {
+            using (var cmd = new SqlCommand(sql, c)) cmd.ExecuteNonQuery();
+        }
+
+        string NewDatabase(params string[] sql)
+        {
+            string cs = server.NewDatabase("BO");
+            using (var c = new SqlConnection(cs))
+            {
+                c.Open();
+                foreach (string s in sql) Exec(c, s);
+            }
+            Engine.ConnectionString = cs;
+            return cs;
+        }
+
+        // Job 30 (invoices): paying an invoice sets its status from its payment lines; a part paid is
+        // Partially_Paid, and the full amount with a not yet captured card authorization is Authorized.
+        [Fact]
+        public void UpdatePaymentStatus_SetsInvoiceStatusFromItsPayments()
+        {
+            string cs = NewDatabase(
+                "CREATE TABLE Invoices (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, InvoiceNumber nvarchar(255) NULL, Type int NULL, ClientID int NULL, ProjectID int NULL, " +
+                "Status nvarchar(50) NULL, InvoiceAmount decimal(18, 2) NULL, PaymentType nvarchar(50) NULL, InvoiceDate datetime NULL, DueDate datetime NULL, " +
+                "CompletedDate datetime NULL, Remarks nvarchar(255) NULL, " + Record + ")",
+                "CREATE TABLE Payments (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, ClientID int NULL, OrderID int NULL, PaymentDateTime datetime NULL, Value decimal(18, 2) NULL, " +
+                "ValueFromClientBalance decimal(18, 2) NULL, Balance decimal(18, 2) NULL, Remarks nvarchar(255) NULL, Info nvarchar(255) NULL, Type int NULL, " +
+                "ProcessingFee decimal(18, 2) NULL, TransactionID nvarchar(50) NULL, CheckNumber nvarchar(50) NULL, MerchantID nvarchar(50) NULL, RefundForID int NULL, " + Record + ")",
+                "CREATE TABLE PaymentDetails (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, InvoiceID int NULL, OrderID int NULL, PaymentID int NULL, ClientID int NULL, " +
+                "Amount decimal(18, 2) NULL, UserID int NULL, Type int NULL, " + Record + ")",
+                "INSERT INTO Invoices (InvoiceNumber, InvoiceAmount, Status) VALUES ('1001', 100, 'Unpaid')",
+                "INSERT INTO Payments (Value, Type) VALUES (60, 1)",
+                "INSERT INTO PaymentDetails (InvoiceID, PaymentID, Amount) VALUES (1, 1, 60)");
+
+            var invoice = new Invoices();
+            invoice.Read(1);
+            invoice.UpdatePaymentStatus(true);
+            var reread = new Invoices();
+            reread.Read(1);
+            Assert.Equal(InvoiceStatuses.Partially_Paid, reread.Status);
+
+            using (var c = new SqlConnection(cs))
+            {
+                c.Open();
+                Exec(c, "INSERT INTO Payments (Value, Type) VALUES (40, " + (int)PaymentTypes.CardAuthorization_NotCaptured + ")");
+                Exec(c, "INSERT INTO PaymentDetails (InvoiceID, PaymentID, Amount) VALUES (1, 2, 40)");
+            }
+            reread.UpdatePaymentStatus(true);
+
+            var authorized = new GenericCollection("Invoices");
+            authorized.Criteria = "RecordDeleted = 0 AND Status = 'Authorized'";
+            authorized.ReadCollection();
+            Invoices found = Assert.Single(authorized.ToList<Invoices>());
+            Assert.Equal("1001", found.InvoiceNumber);
+            Assert.NotEqual(DateTime.MinValue, found.CompletedDate);
+        }
+
+        // Job 26 (cards): cards sharing a reference number may not have overlapping time windows.
+        [Fact]
+        public void IsValidScheduled_RefusesACardWhoseWindowOverlapsAnotherWithTheSameRefNo()
+        {
+            NewDatabase(
+                "CREATE TABLE Cards (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, ValidFromDate datetime NULL, ValidToDate datetime NULL, " +
+                "ValidDays int NULL, ValidFromTime nvarchar(10) NULL, ValidToTime nvarchar(10) NULL, " + Record + ")",
+                "INSERT INTO Cards (RefNo, ValidFromDate, ValidToDate, ValidDays, ValidFromTime, ValidToTime) VALUES " +
+                "(5, '2026-03-02', '2026-03-04', 0, '08:00', '12:00'), (5, '2026-03-03', '2026-03-04', 0, '11:00', '14:00'), " +
+                "(6, '2026-03-02', '2026-03-04', 0, '08:00', '12:00'), (6, '2026-03-02', '2026-03-04', 0, '13:00', '16:00')");
+
+            var overlapping = new Card();
+            overlapping.Read(1);
+            var apart = new Card();
+            apart.Read(3);
+
+            Assert.False(TimeScheduler.IsValidScheduled(overlapping));
+            Assert.True(TimeScheduler.IsValidScheduled(apart));
+        }
+    }
+}

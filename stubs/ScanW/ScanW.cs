@@ -92,7 +92,7 @@ namespace SCANWLib
 	{
 		public int InitLibrary(string licenseKey) { return ScanWStatus.NoScannerFound; }
 		public int ProcImage(string fileName) { return ScanWStatus.NoScannerFound; }
-		public int GetRawData(out object data) { data = null; return ScanWStatus.NoScannerFound; }
+		public int GetRawData(out string data) { data = null; return ScanWStatus.NoScannerFound; }
 	}
 
 	public class MagLibClass
@@ -101,7 +101,7 @@ namespace SCANWLib
 		public int IsReaderValid() { return 0; }
 		public int WasCardSweeped() { return 0; }
 		public int Process() { return ScanWStatus.NoScannerFound; }
-		public int GetRawData(ref object data) { data = null; return 0; }
+		public int GetRawData(ref string data) { data = null; return 0; }
 	}
 
 	public class CPassportClass

@@ -26,7 +26,7 @@ namespace TelreTia.Common.Editors
         /// The menu is created once and re-added to pnlContent after each Clear, so its handlers
         /// must be detached before they are attached again, or one click would fire twice.
         /// </summary>
-        private static TelreTia.Common.TelreTiaPay.PayMenu telreTiaPayMenu = new PayMenu();
+        private static PayMenu telreTiaPayMenu = new PayMenu();
         /// <summary>
         /// Zero disables the pay buttons in BuildMenu and leaves only card-on-file and cancel. The
         /// Create methods treat a zero amountToCharge as "use the computed total".
@@ -35,9 +35,9 @@ namespace TelreTia.Common.Editors
         private static TelreTia.Common.BusinessObjects.Payment Payment;
         private static List<TelreTia.Common.BusinessObjects.Invoices> Invoices;
         private static List<TelreTia.Common.BusinessObjects.Order> Orders;
-        private static TelreTia.Common.TelreTiaPay.Results results;
-        private static TelreTia.Common.TelreTiaPay.AddCardToFile addCardToFile;
-        private static TelreTia.Common.TelreTiaPay.CaptureTransactionControl captureTransactionControl;
+        private static Results results;
+        private static AddCardToFile addCardToFile;
+        private static CaptureTransactionControl captureTransactionControl;
         private static TelreTia.Common.TelreTiaPay.ReverseTransactionControl reverseTransactionControl;
         private static TelreTia.Common.BusinessObjects.Client Client;
         /// <summary>
@@ -48,11 +48,11 @@ namespace TelreTia.Common.Editors
 
         public bool Successful = false;
 
-        private TelreTia.Common.TelreTiaPay.HostedPayment hostedPayment;
-        private TelreTia.Common.TelreTiaPay.EncryptedTerminalPayment encryptedTerminalPayment;
-        private TelreTia.Common.TelreTiaPay.CloudTerminalPayment cloudTerminalPayment;
-        private TelreTia.Common.TelreTiaPay.TokenPayment tokenPayment;
-        private TelreTia.Common.TelreTiaPay.SelectDevice selectDevice;
+        private HostedPayment hostedPayment;
+        private EncryptedTerminalPayment encryptedTerminalPayment;
+        private CloudTerminalPayment cloudTerminalPayment;
+        private TokenPayment tokenPayment;
+        private SelectDevice selectDevice;
 
         private System.Windows.Forms.Panel pnlContent;
 
@@ -386,7 +386,7 @@ namespace TelreTia.Common.Editors
             pnlContent.Controls.Add(encryptedTerminalPayment);
         }
 
-        private void EncryptedTerminalPaymentTransactionComplete(object sender, Helpers.TransactionCompletedArgs e)
+        private void EncryptedTerminalPaymentTransactionComplete(object sender, TelreTiaPay.Helpers.TransactionCompletedArgs e)
         {
             encryptedTerminalPayment.paymentCanceled -= this.PaymentCanceled;
             encryptedTerminalPayment.transactionComplete -= this.EncryptedTerminalPaymentTransactionComplete;
@@ -408,7 +408,7 @@ namespace TelreTia.Common.Editors
             pnlContent.Controls.Add(cloudTerminalPayment);
         }
 
-        private void CloudTerminalPaymentTransactionComplete(object sender, Helpers.TransactionCompletedArgs e)
+        private void CloudTerminalPaymentTransactionComplete(object sender, TelreTiaPay.Helpers.TransactionCompletedArgs e)
         {
             cloudTerminalPayment.paymentCanceled -= this.PaymentCanceled;
             cloudTerminalPayment.transactionComplete -= this.CloudTerminalPaymentTransactionComplete;
@@ -459,7 +459,7 @@ namespace TelreTia.Common.Editors
             pnlContent.Controls.Add(tokenPayment);
         }
 
-        private void tokenPaymentTransactionComplete(object sender, Helpers.TransactionCompletedArgs e)
+        private void tokenPaymentTransactionComplete(object sender, TelreTiaPay.Helpers.TransactionCompletedArgs e)
         {
             tokenPayment.paymentCanceled -= this.PaymentCanceled;
             tokenPayment.transactionComplete -= this.tokenPaymentTransactionComplete;
@@ -487,7 +487,7 @@ namespace TelreTia.Common.Editors
             pnlContent.Controls.Add(hostedPayment);
         }
 
-        private void HostedPaymentTransactionComplete(object sender, Helpers.TransactionCompletedArgs e)
+        private void HostedPaymentTransactionComplete(object sender, TelreTiaPay.Helpers.TransactionCompletedArgs e)
         {
             hostedPayment.paymentCanceled -= this.PaymentCanceled;
             hostedPayment.transactionComplete -= this.HostedPaymentTransactionComplete;

@@ -15,23 +15,27 @@ namespace TelreTia.Common.Payments
         ///<summary>
         /// The current card payment machine is SteriaPAY
         ///</summary>
-        SteriaPAY,
+        Series10,
         ///<summary>
         /// The current card payment machine is PayPoint
         ///</summary>
-        PayPoint,
+        SDM,
         ///<summary>
         /// The current card payment machine is PayPointEx
         ///</summary>
-        PayPointEx,
+        Steria,
         ///<summary>
         /// The current card payment machine is Nets
         ///</summary>
-        Nets,
+        EnNetter,
         /// <summary>
         /// The current card payment machine is Verifone
         /// </summary>
-        Verifone
+        VeriFone,
+        /// <summary>
+        /// The current card payment machine is Nets Axept, which has no adapter here
+        /// </summary>
+        NetsAxept
     }
 
     // our interface

@@ -17,19 +17,19 @@ namespace TelreTia.Common.Payments
             }
             switch (deviceType)
             {
-                case CardPaymentDevices.SteriaPAY:
+                case CardPaymentDevices.Series10:
                     CardPaymentDevice = new SteriaPayment();
                     break;
-                case CardPaymentDevices.PayPoint:
+                case CardPaymentDevices.SDM:
                     CardPaymentDevice = new PayPointPayment();
                     break;
-                case CardPaymentDevices.PayPointEx:
+                case CardPaymentDevices.Steria:
                     CardPaymentDevice = new PayPointPaymentEx();
                     break;
-                case CardPaymentDevices.Nets:
+                case CardPaymentDevices.EnNetter:
                     CardPaymentDevice = new NetsPayment();
                     break;
-                case CardPaymentDevices.Verifone:
+                case CardPaymentDevices.VeriFone:
                     CardPaymentDevice = new VerifonePayment();
                     break;
                 // An unlisted device type leaves no device, so callers must check

@@ -24,6 +24,8 @@ namespace TelreTia.Devices {
         Reading = 1,
         Connected = 2,
         Disconnected = 3,
-        Error = 4
+        Error = 4,
+        CheckBleOrRs232Cable = 5,
+        SessionExpired = 6
     }
 }

@@ -8,10 +8,6 @@ using TelreTia.Devices.Common;
 
 namespace TelreTia.Devices
 {
-	public delegate void MoistureReaderEventHandler(object sender, MoistureReaderEventArgs e);
-	public enum MoistureReaderStatuses : byte { Disconnected, Standby, Measure }
-	public enum MoistureReaderEvents : byte { ReadingComplete, Tare }
-
 	public class MoistureReader : Device
 	{
 		//Event and Delegate declarations

@@ -7,7 +7,6 @@ using TelreTia.Common.Editors;
 using TelreTia.Common.Settings;
 using TelreTia.Common.UIControls;
 using TelreTia.Devices.Common;
-using TelreTia.Devices.Scale;
 
 namespace TelreTia.Devices
 {

@@ -556,6 +556,17 @@ namespace TelreTia.Devices
 	#endregion
 
 	#region Card Reader Events
+	public enum CardReaderEvents
+	{
+		CardAquired,
+		AccessGranted,
+		AccessDenied,
+		AccessCompleted,
+		ShowInfo,
+		ShowWarning,
+		ShowError
+	}
+
 	public delegate void CardReaderEventHandler(object sender, CardReaderEventArgs e);
 	public class CardReaderEventArgs: EventArgs
 	{

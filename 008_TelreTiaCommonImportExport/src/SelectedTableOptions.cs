@@ -3,7 +3,9 @@ namespace TelreTia.Common.ImportExport
     /// <summary>
     /// A source table with the options of its copy: the rows to read (criteria, only rows missing
     /// in the destination, the destination's replication identity range), whether the destination
-    /// rows are deleted first and whether identity values are inserted as they are.
+    /// rows are deleted first and whether identity values are inserted as they are. A new table
+    /// starts with the options the form shows before any table is chosen: only missing rows, with
+    /// identity insert.
     /// </summary>
     public class SelectedTableOptions
     {
@@ -11,8 +13,8 @@ namespace TelreTia.Common.ImportExport
         private string m_Criteria = string.Empty;
         private bool m_DeleteRowsInDestination;
         private bool m_EnforceReplicationIdentityRange;
-        private bool m_OnlyRowsMissingInDestination;
-        private bool m_IdentityInsert;
+        private bool m_OnlyRowsMissingInDestination = true;
+        private bool m_IdentityInsert = true;
 
         public SelectedTableOptions(string tableName)
         {

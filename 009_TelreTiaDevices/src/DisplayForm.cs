@@ -98,7 +98,7 @@ namespace TelreTia.Devices
 
             SetDefaultParameters();
 
-            if (m_Display.HardwareCommunicator.CommunicationType == CommunicationType.SerialComm)
+            if (m_Display.HardwareCommunicator.CommunicationType == CommunicationType.Serial)
             {
                 DisplayHardwareSerialCommunicator hardwareSerialCommunicator = (DisplayHardwareSerialCommunicator)m_Display.HardwareCommunicator;
                 serialCommunicationControl.PortName = hardwareSerialCommunicator.PortName;
@@ -137,10 +137,10 @@ namespace TelreTia.Devices
             m_Display.ResetMask = txtResetMask.Text;
 
 
-            if ((CommunicationType)cmbReadModes.SelectedValue == CommunicationType.SerialComm)
+            if ((CommunicationType)cmbReadModes.SelectedValue == CommunicationType.Serial)
                 m_Display.HardwareCommunicator = new DisplayHardwareSerialCommunicator();
 
-            if (m_Display.HardwareCommunicator.CommunicationType == CommunicationType.SerialComm)
+            if (m_Display.HardwareCommunicator.CommunicationType == CommunicationType.Serial)
             {
                 DisplayHardwareSerialCommunicator hardwareSerialCommunicator = (DisplayHardwareSerialCommunicator)m_Display.HardwareCommunicator;
                 hardwareSerialCommunicator.PortName = serialCommunicationControl.PortName;
@@ -182,7 +182,7 @@ namespace TelreTia.Devices
                 new object[] 
                 {
                     CommunicationType.FingerComm, 
-                    CommunicationType.TCPIPComm,
+                    CommunicationType.TCPIP,
                     CommunicationType.TCPIPOverSerialComm
                 });
 
@@ -215,8 +215,8 @@ namespace TelreTia.Devices
         private void cmbReadModes_SelectedValueChanged(object sender, EventArgs e)
         {
             // Types other than serial and TCP/IP hide both settings controls.
-            serialCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.SerialComm;
-            tcpipCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.TCPIPComm;
+            serialCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.Serial;
+            tcpipCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.TCPIP;
         }
 
         /// <summary>
@@ -372,8 +372,8 @@ namespace TelreTia.Devices
             if (m_Display.Guid != Guid.Empty)
                 return;
 
-            serialCommunicationControl.BaudRates = BaudRates._9600;
-            serialCommunicationControl.DataBits = DataBits._8;
+            serialCommunicationControl.BaudRates = BaudRates.Br9600;
+            serialCommunicationControl.DataBits = DataBits.Db8;
             serialCommunicationControl.Parity = System.IO.Ports.Parity.None;
             serialCommunicationControl.StopBits = System.IO.Ports.StopBits.One;
         }

@@ -124,7 +124,7 @@ namespace TelreTia.Common.AppManagement
 				MessageBox.Show(owner, message, "Unexpected error ocurred!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
-		public static void LogEventIntoDatabase(EventLogEntryType eventType, string module, string description, string extraInfo, Department department, Order order, string userName)
+		public static void LogEventIntoDatabase(EventLogEntryType eventType, string module, string description, string extraInfo = "", Department department = null, Order order = null, string userName = "")
 		{
 			// Offline mode skips the database; LogEventLocally applies the same level filter.
 			if (m_WorkDisconnected)

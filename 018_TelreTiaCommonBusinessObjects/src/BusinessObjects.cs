@@ -169,7 +169,8 @@ public enum TaraMode
 {
     UseFastTaraFromVehicles,
     AlwaysUseFastTara,
-    NeverUseFastTara
+    NeverUseFastTara,
+    Default = UseFastTaraFromVehicles
 }
 
 /// <summary>
@@ -806,6 +807,8 @@ public enum ProductCategory
     Unknown = 29,
     AggregateSalable = 30,
     M3 = 31,
+    ToneKgs = 32,
+    OtherRemHaul = 33,
     Normal = Product,
     TransportFee = Transport,
     Freight = Transport,
@@ -979,10 +982,13 @@ public enum BusinessTypes
     Recipient = 60,
     RecyleIT = 61,
     RemaliDirekt = 62,
+    SandAndGravel = 63,
     RECYCLING = Recycling,
     WasteManagement = Waste,
     Agriculture = Agricultural,
-    Hazardous = HazardousWaste
+    Hazardous = HazardousWaste,
+    Select = Generic,
+    Transport = Transportation
 }
 
 /// <summary>

@@ -1,15 +1,9 @@
 using System.Collections.Generic;
-using TelreTia.Common.BusinessLogic.EmailService;
-using TelreTia.Common.BusinessLogic.WebOrders;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
-using TelreTia.Common.ExceptionManagement;
-using TelreTia.Common.Localization.Logic;
-using TelreTia.Common.RemoteOrders.RemoteOrdersWS;
 using TelreTia.Common.UIControls;
 using System;
 using System.Windows.Forms;
-using TelreTia.Common.BusinessLogic;
 
 namespace TelreTia.Common.Editors
 {

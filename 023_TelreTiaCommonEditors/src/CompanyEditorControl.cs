@@ -67,7 +67,7 @@ namespace TelreTia.Common.Editors
 
             m_Company = (Company)company;
 
-            this.departmentsSelector.ObjectType = TelreTia.Common.BusinessObjects.Editors.Departments;
+            this.departmentsSelector.ObjectType = TelreTia.Common.Editors.Editors.Departments;
             this.departmentsSelector.ParentObject = this.m_Company;
             this.departmentsSelector.LoadOnShow = true;
 
@@ -151,12 +151,12 @@ namespace TelreTia.Common.Editors
             this.txtCDNURL.Text = CDNURL;
 
             AppSetting asUsedInventory;
-            // Both inventory settings are read and written for EDLibrary.CurrentCompany, not for
+            // Both inventory settings are read and written for BOLibrary.CurrentCompany, not for
             // the company being edited. They are stored as "1" or "0" and compared as strings.
-            asUsedInventory = DBAccess.GetAppSetting("UseInventory", 1, EDLibrary.CurrentCompany);
+            asUsedInventory = DBAccess.GetAppSetting("UseInventory", 1, BOLibrary.CurrentCompany);
             this.chkInventory.Checked = (asUsedInventory.Value == "1");
 
-            asUsedInventory = DBAccess.GetAppSetting("AllowNegativeBalanceInventory", 0, EDLibrary.CurrentCompany);
+            asUsedInventory = DBAccess.GetAppSetting("AllowNegativeBalanceInventory", 0, BOLibrary.CurrentCompany);
             this.chkNegInvBalance.Checked = (asUsedInventory.Value == "1");
 
             if (this.chkInventory.Checked)
@@ -198,7 +198,7 @@ namespace TelreTia.Common.Editors
         {
             // The shared current company is reloaded so it reflects the save. Departments then
             // become editable because IsNew is now false.
-            EDLibrary.CurrentCompany.Reload();
+            BOLibrary.CurrentCompany.Reload();
             EnableChildObjectsControls();
         }
 
@@ -214,12 +214,12 @@ namespace TelreTia.Common.Editors
 
         public override void UpdateLanguage()
         {
-            tpGeneral.Text = Editors.Properties.Resources.General;
-            lblRefNo.Text = Editors.Properties.Resources.RefNo;
-            lblName.Text = Editors.Properties.Resources.Name;
-            lblLocation.Text = Editors.Properties.Resources.Location;
-            lblDescription.Text = Editors.Properties.Resources.Description;
-            lblColor.Text= Editors.Properties.Resources.Color;
+            tpGeneral.Text = TelreTia.Common.Editors.Properties.Resources.General;
+            lblRefNo.Text = TelreTia.Common.Editors.Properties.Resources.RefNo;
+            lblName.Text = TelreTia.Common.Editors.Properties.Resources.Name;
+            lblLocation.Text = TelreTia.Common.Editors.Properties.Resources.Location;
+            lblDescription.Text = TelreTia.Common.Editors.Properties.Resources.Description;
+            lblColor.Text= TelreTia.Common.Editors.Properties.Resources.Color;
         }
 
         public override bool SaveObject()
@@ -242,7 +242,7 @@ namespace TelreTia.Common.Editors
             as4.Value = this.txtCDNURL.Text;
             as4.Write();
 
-            AppSetting as5 = DBAccess.GetAppSetting("UseInventory", 1, EDLibrary.CurrentCompany);
+            AppSetting as5 = DBAccess.GetAppSetting("UseInventory", 1, BOLibrary.CurrentCompany);
             if (chkInventory.Checked)
             {
                 as5.Value = "1";
@@ -255,7 +255,7 @@ namespace TelreTia.Common.Editors
             }
             as5.Write();
 
-            AppSetting as6 = DBAccess.GetAppSetting("AllowNegativeBalanceInventory", 0, EDLibrary.CurrentCompany);
+            AppSetting as6 = DBAccess.GetAppSetting("AllowNegativeBalanceInventory", 0, BOLibrary.CurrentCompany);
             if (chkNegInvBalance.Checked)
             {
                 as6.Value = "1";
@@ -446,8 +446,8 @@ namespace TelreTia.Common.Editors
         {
             EDLibrary.TelretiaFileSyncEnabled = false;
             this.Cursor = Cursors.WaitCursor;
-            string copyPath = EDLibrary.MediaPath + @"\IW8_Images";
-            string[] myDirs = System.IO.Directory.GetDirectories(EDLibrary.MediaPath).Select(d => Path.GetFileName(d)).ToArray();
+            string copyPath = BOLibrary.MediaPath + @"\IW8_Images";
+            string[] myDirs = System.IO.Directory.GetDirectories(BOLibrary.MediaPath).Select(d => Path.GetFileName(d)).ToArray();
             GenericCollection orders = new GenericCollection("Orders");
             orders.ReadCollection();
             foreach (Order order in orders)
@@ -467,7 +467,7 @@ namespace TelreTia.Common.Editors
                                 try { File.Copy(TelreTia.Common.BusinessObjects.BOLibrary.MediaPath + @"\" + dir + @"\" + order.FingerPrintPath, copyPath + @"\" + order.FingerPrintPath, true); } catch { }
                         if (order.SignaturePath != string.Empty)
                             if (File.Exists(TelreTia.Common.BusinessObjects.BOLibrary.MediaPath + @"\" + dir + @"\" + order.SignaturePath))
-                                try { File.Copy(EDLibrary.MediaPath + @"\" + dir + @"\" + order.SignaturePath, copyPath + @"\" + order.SignaturePath, true); } catch { }
+                                try { File.Copy(BOLibrary.MediaPath + @"\" + dir + @"\" + order.SignaturePath, copyPath + @"\" + order.SignaturePath, true); } catch { }
                         // Order files overwrite, so when the same name exists in several folders,
                         // the last folder listed wins. Client copies below do not overwrite, so
                         // for them the first folder wins.
@@ -475,8 +475,8 @@ namespace TelreTia.Common.Editors
                         {
                             foreach (OrderMedia om in ol.Media)
                             {
-                                if (File.Exists(EDLibrary.MediaPath + @"\" + dir + @"\" + om.MediaName))
-                                    try { File.Copy(EDLibrary.MediaPath + @"\" + dir + @"\" + om.MediaName, copyPath + @"\" + om.MediaName, true); } catch { }
+                                if (File.Exists(BOLibrary.MediaPath + @"\" + dir + @"\" + om.MediaName))
+                                    try { File.Copy(BOLibrary.MediaPath + @"\" + dir + @"\" + om.MediaName, copyPath + @"\" + om.MediaName, true); } catch { }
                             }
                         }
                     }
@@ -492,8 +492,8 @@ namespace TelreTia.Common.Editors
                     {
                         if (client.DriversLicense != string.Empty)
                         {
-                            if (File.Exists(EDLibrary.MediaPath + @"\" + dir + @"\" + client.DriversLicense))
-                                try { File.Copy(EDLibrary.MediaPath + @"\" + dir + @"\" + client.DriversLicense, copyPath + @"\" + client.DriversLicense); } catch { }
+                            if (File.Exists(BOLibrary.MediaPath + @"\" + dir + @"\" + client.DriversLicense))
+                                try { File.Copy(BOLibrary.MediaPath + @"\" + dir + @"\" + client.DriversLicense, copyPath + @"\" + client.DriversLicense); } catch { }
                             // DriversLicense may also be a full path. Such a file is copied under
                             // its bare name, so "C:\scans\lic.jpg" becomes "IW8_Images\lic.jpg".
                             if (File.Exists(client.DriversLicense))
@@ -534,7 +534,7 @@ namespace TelreTia.Common.Editors
                 command.CommandTimeout = 0;
                 // The ticks suffix gives each backup a new file name. INIT overwrites any backup
                 // sets already in that file.
-                command.CommandText = "BACKUP DATABASE " + EDLibrary.DatabaseName + " TO DISK = '" + EDLibrary.DatabaseName + "_" + DateTime.Now.Ticks.ToString() + ".bak' WITH NAME = 'Weighing System Backup', INIT";
+                command.CommandText = "BACKUP DATABASE " + DBAccess.DatabaseName + " TO DISK = '" + DBAccess.DatabaseName + "_" + DateTime.Now.Ticks.ToString() + ".bak' WITH NAME = 'Weighing System Backup', INIT";
                 try
                 {
                     this.Cursor = Cursors.WaitCursor;
@@ -624,7 +624,7 @@ namespace TelreTia.Common.Editors
                 td.Copies = 1;
                 // Both iW8 IDs must be non-zero; ControlToObject stores 0 when either field is
                 // empty.
-                if (EDLibrary.CurrentCompany.iW8_CompanyId != 0 && EDLibrary.CurrentCompany.iW8_LocationId != 0)
+                if (BOLibrary.CurrentCompany.iW8_CompanyId != 0 && BOLibrary.CurrentCompany.iW8_LocationId != 0)
                 {
 
                     td.ExportPDF = true;
@@ -914,12 +914,12 @@ namespace TelreTia.Common.Editors
             this.departmentsSelector.LoadOnShow = false;
             this.departmentsSelector.Location = new System.Drawing.Point(3, 3);
             this.departmentsSelector.Name = "departmentsSelector";
-            this.departmentsSelector.ObjectType = TelreTia.Common.BusinessObjects.Editors.Departments;
+            this.departmentsSelector.ObjectType = TelreTia.Common.Editors.Editors.Departments;
             this.departmentsSelector.ParentObject = null;
             this.departmentsSelector.QuickFilter = "";
             this.departmentsSelector.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
             this.departmentsSelector.SelectedObjects = null;
-            this.departmentsSelector.SelectionTypes = TelreTia.Common.BusinessObjects.ObjectSelectionTypes.SingleObject;
+            this.departmentsSelector.SelectionTypes = TelreTia.Common.Editors.ObjectSelectionTypes.SingleObject;
             this.departmentsSelector.ShowDeleted = false;
             this.departmentsSelector.Size = new System.Drawing.Size(344, 194);
             this.departmentsSelector.TabIndex = 28;

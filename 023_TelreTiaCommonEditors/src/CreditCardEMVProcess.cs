@@ -212,7 +212,7 @@ namespace TelreTia.Common.Editors
                     m_payment.Remarks = string.Empty;
             }
             m_payment.Value = Amount;
-            m_payment.Type = Payment.PaymentTypes.CreditCardEMV;
+            m_payment.Type = PaymentTypes.CreditCardEMV;
 
             m_payment.Write();
         }

@@ -347,7 +347,7 @@ namespace TelreTia.Common.Editors
                                 // charged.
                                 p.Info = m_customerID + "-" + m_paymentID;
                             }
-                            p.Type = Payment.PaymentTypes.CreditCard;
+                            p.Type = PaymentTypes.CreditCard;
                             p.Value = Convert.ToDecimal(total);
                             p.Write();
 
@@ -381,7 +381,7 @@ namespace TelreTia.Common.Editors
                         {
                             o.Info = m_customerID + "-" + m_paymentID;
                         }
-                        o.Type = Payment.PaymentTypes.CreditCard;
+                        o.Type = PaymentTypes.CreditCard;
                         o.Value = response.Amount;
                         o.Write();
 

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using TelreTia.Common.BusinessObjects.Custom;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.Localization;
 using TelreTia.Common.UIControls;

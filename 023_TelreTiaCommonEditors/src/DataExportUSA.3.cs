@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 
-using TelreTia.Common.Remote;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
 using TelreTia.Common.RemoteOrders;

@@ -18,15 +18,8 @@ using TelreTia.Common.RemoteOrders;
 
 namespace TelreTia.Common.Editors
 {
-    public class EDLibrary
+    public partial class EDLibrary
     {
-        public static  TelreTiaApplications CurrentApplication;
-        public static User CurrentUser;
-        public static RemoteOrder CurrentRemoteOrder;
-        public static bool SendMailOnlyToContacts;
-        public static string ExchangeServer;
-        public static bool UseSSL;
-        public static bool SendEmailOverride;
 
         public static void SendEmail(string fromAddress, string toAddress, string subject, string body, string exchangeServer, string exchangeUser, string exchangePassword, string attachmentFile)
         {

@@ -16,16 +16,10 @@ using System.Net.Sockets;
 using System.Security.Authentication;
 
 using TelreTia.Common.BusinessObjects;
-using TelreTia.Common.BusinessObjects.Vehicles;
-using TelreTia.Common.BusinessObjects.Pays;
-using TelreTia.Common.BusinessObjects.Reports;
-using TelreTia.Common.BusinessObjects.AppSettings;
-using TelreTia.Common.BusinessObjects.Agreements;
 using Twilio.Rest.Api.V2010.Account;
 using System.Threading.Tasks;
 using System.Data.SqlClient;
 using TelreTia.Common.UIControls;
-using TelreTia.Common.Drivers;
 using TelreTia.Common.DBEngine;
 using TelreTia.Common.AppManagement;
 
@@ -122,11 +116,11 @@ namespace TelreTia.Common.Editors
                 if (BOLibrary.CurrentDepartment.Name == "Sample Plaster Works Company")
                     strTicket = (template.ToString().ToLower().Contains("media") ? "Media - " :
                     string.Empty) +
-                        Editors.Properties.Resources.InvoiceNo + ": " + order.DepRunningNo.ToString() + " - "
-                        + Editors.Properties.Resources.RegNo + ": " + order.VehicleRegNo +
-                        " - " + Editors.Properties.Resources.ToCustomerRefNo + ": " + order.ClientRefNo.ToString() +
+                        TelreTia.Common.Editors.Properties.Resources.InvoiceNo + ": " + order.DepRunningNo.ToString() + " - "
+                        + TelreTia.Common.Editors.Properties.Resources.RegNo + ": " + order.VehicleRegNo +
+                        " - " + TelreTia.Common.Editors.Properties.Resources.ToCustomerRefNo + ": " + order.ClientRefNo.ToString() +
                     (string.IsNullOrEmpty(remOrderID) ? string.Empty :
-                    " - " + Editors.Properties.Resources.ProjectRefNo + ": " + remOrderID);
+                    " - " + TelreTia.Common.Editors.Properties.Resources.ProjectRefNo + ": " + remOrderID);
 
 
                 // An AppSetting template is rendered through OrderPrint, and the rendered text is

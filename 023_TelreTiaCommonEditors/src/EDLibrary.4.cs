@@ -263,7 +263,7 @@ namespace TelreTia.Common.Editors
             else return true;
         }
 
-        public static bool IsValidBalanceClient(Order order, bool reasonRequested, Client client)
+        public static bool IsValidBalanceClient(Order order, bool reasonRequested, TelreTia.Common.BusinessObjects.Client client)
         {
             // Unconfirmed orders are checked against the given client's balance plus the amount
             // not yet exported. A client with no saved credit limit always passes.

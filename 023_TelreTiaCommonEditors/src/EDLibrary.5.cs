@@ -548,9 +548,9 @@ namespace TelreTia.Common.Editors
                                         // run for each. The schedule counts as sent only if every
                                         // run succeeds. On failure it is retried on the next tick,
                                         // with TimeSent updated.
-                                        if ((clientContact.Client.ClientType & Clients.ClientTypes.Customer) != 0) partialResult &= rV.AutoRunReport(clientContact.ReportName, clientContact.Client.ID, null, null, scheduledEmail.SendToEmail, clientContact.ID, scheduledEmail.ScheduleType, scheduledEmail.ScheduledDateTime.Date);
-                                        if ((clientContact.Client.ClientType & Clients.ClientTypes.Supplier) != 0) partialResult &= rV.AutoRunReport(clientContact.ReportName, null, clientContact.Client.ID, null, scheduledEmail.SendToEmail, clientContact.ID, scheduledEmail.ScheduleType, scheduledEmail.ScheduledDateTime.Date);
-                                        if ((clientContact.Client.ClientType & Clients.ClientTypes.Vehicle) != 0) partialResult &= rV.AutoRunReport(clientContact.ReportName, null, null, clientContact.Client.ID, scheduledEmail.SendToEmail, clientContact.ID, scheduledEmail.ScheduleType, scheduledEmail.ScheduledDateTime.Date);
+                                        if ((clientContact.Client.ClientType & ClientType.Customer) != 0) partialResult &= rV.AutoRunReport(clientContact.ReportName, clientContact.Client.ID, null, null, scheduledEmail.SendToEmail, clientContact.ID, scheduledEmail.ScheduleType, scheduledEmail.ScheduledDateTime.Date);
+                                        if ((clientContact.Client.ClientType & ClientType.Supplier) != 0) partialResult &= rV.AutoRunReport(clientContact.ReportName, null, clientContact.Client.ID, null, scheduledEmail.SendToEmail, clientContact.ID, scheduledEmail.ScheduleType, scheduledEmail.ScheduledDateTime.Date);
+                                        if ((clientContact.Client.ClientType & ClientType.Vehicle) != 0) partialResult &= rV.AutoRunReport(clientContact.ReportName, null, null, clientContact.Client.ID, scheduledEmail.SendToEmail, clientContact.ID, scheduledEmail.ScheduleType, scheduledEmail.ScheduledDateTime.Date);
 
                                         scheduledEmail.EmailSent = partialResult;
                                         scheduledEmail.TimeSent = DateTime.Now;

@@ -20,12 +20,8 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using TelreTia.Common.AppManagement;
 using TelreTia.Common.Editors.Properties;
-using TelreTia.Common.Editors.AppManagement;
-using TelreTia.Common.Printing;
 
-using TelreTia.Common.DBEngine.Exceptions;
 using TelreTia.Common.RemoteOrders;
-using TelreTia.Common.BusinessObjects.Utils;
 using Double = System.Double;
 using eSignWrapper.eSign;
 

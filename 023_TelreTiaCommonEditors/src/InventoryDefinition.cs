@@ -17,7 +17,6 @@ using TelreTia.Common.Localization;
 using TelreTia.Common.UIControls;
 using CommonTools;
 using TelreTia.Common.AppManagement;
-using TelreTia.Common.Reports;
 
 namespace TelreTia.Common.Editors
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using TelreTia.Common.AppManagement.OrderValidation;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
 using TelreTia.Common.Localization;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using TelreTia.Common.BusinessObjects.PaymentProcessor;
 using TelreTia.Common.DBEngine;
 using TelreTia.Common.BusinessObjects;
-using TelreTia.Common.BusinessObjects.TelreTiaWeb;
 using TelreTia.Common.UIControls;
 using TelreTia.Common.RemoteOrders;
 

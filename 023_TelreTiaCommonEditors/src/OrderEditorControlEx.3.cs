@@ -13,7 +13,7 @@ using TelreTia.Common.Editors.Properties;
 
 namespace TelreTia.Common.Editors
 {
-	public partial class OrderEditorControlEx : TelreTia.Common.Editors.EditorControl, TelreTia.Common.AppManagement.IUICustomize
+	public partial class OrderEditorControlEx : TelreTia.Common.Editors.EditorControl, TelreTia.Common.Editors.IUICustomize
 	{
 		/// <summary>
 		/// Copies fields from the previous weighing of the same vehicle into m_Order, one editor at

@@ -9,7 +9,6 @@ using TelreTia.Common.DBEngine;
 using TelreTia.Common.UIControls;
 using TelreTia.Common.Helpers;
 using TelreTia.Common.Localization;
-using TelreTia.Common.Localization.Controls;
 using TelreTia.Common.Payments;
 
 using TelreTia.Common;

@@ -8,7 +8,7 @@ using TelreTia.Common.Editors;
 using TelreTia.Common.AxaptaWSClient;
 namespace TelreTia.Common.Editors
 {
-	public partial class OrderHazardousWaste : System.Windows.Forms.UserControl, TelreTia.Common.UIControls.IUICustomize
+	public partial class OrderHazardousWaste : System.Windows.Forms.UserControl, TelreTia.Common.Editors.IUICustomize
 	{
 		public OrderHazardousWaste()
 			: base()
@@ -213,7 +213,6 @@ namespace TelreTia.Common.Editors
 		private bool m_AutoProcessDeclaration = false;
 		private bool m_DeclarationSavedNoError = true;
 		private GenericCollection m_SumDeclarations = null;
-		private System.ComponentModel.IContainer components = null;
 
 		
 		public TelreTia.Common.BusinessObjects.Order Order
@@ -359,7 +358,7 @@ namespace TelreTia.Common.Editors
 		
 		}
 		[Category("Common"), RefreshProperties(RefreshProperties.All)]
-		public event TelreTia.Common.UIControls.MessageEventHandler ShowMessage;
+		public event TelreTia.Common.Editors.MessageEventHandler ShowMessage;
 
 		public void UpdateLanguage()
 		{

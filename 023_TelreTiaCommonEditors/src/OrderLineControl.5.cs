@@ -177,8 +177,8 @@ namespace TelreTia.Common.Editors
                     if (!isNewProduct || departments.Count == 0 || m_OrderLine.S2_Datetime != DateTime.MinValue)
                     {
                         MessageBox.Show(m_OrderLine.Product + " - " +
-                                        Editors.Properties.Resources.InvalidSelectionOnDepartment,
-                                        Editors.Properties.Resources.Warning,
+                                        TelreTia.Common.Editors.Properties.Resources.InvalidSelectionOnDepartment,
+                                        TelreTia.Common.Editors.Properties.Resources.Warning,
                                         MessageBoxButtons.OK,
                                         MessageBoxIcon.Warning);
                         m_OrderLine.Product = null;
@@ -210,8 +210,8 @@ namespace TelreTia.Common.Editors
                     if (!allowed)
                     {
                         MessageBox.Show(m_OrderLine.Product + " - " +
-                                        Editors.Properties.Resources.InvalidSelectionOnDepartment,
-                                        Editors.Properties.Resources.Warning,
+                                        TelreTia.Common.Editors.Properties.Resources.InvalidSelectionOnDepartment,
+                                        TelreTia.Common.Editors.Properties.Resources.Warning,
                                         MessageBoxButtons.OK,
                                         MessageBoxIcon.Warning);
                         m_OrderLine.Product = null;
@@ -225,8 +225,8 @@ namespace TelreTia.Common.Editors
                     // Every early return clears both the line product and the selector, so the two
                     // never disagree after a refusal.
                     MessageBox.Show(m_OrderLine.Product + " - " +
-                                     Editors.Properties.Resources.InvalidSelectionOnDepartment,
-                                     Editors.Properties.Resources.Warning,
+                                     TelreTia.Common.Editors.Properties.Resources.InvalidSelectionOnDepartment,
+                                     TelreTia.Common.Editors.Properties.Resources.Warning,
                                      MessageBoxButtons.OK,
                                      MessageBoxIcon.Warning);
                     m_OrderLine.Product = null;
@@ -240,8 +240,8 @@ namespace TelreTia.Common.Editors
             {
                 m_OrderLine.Product = null;
                 productQuickSelector.SelectedObject = null;
-                MessageBox.Show(Editors.Properties.Resources.InvalidSelectionCheckSchedule,
-                    Editors.Properties.Resources.Warning,
+                MessageBox.Show(TelreTia.Common.Editors.Properties.Resources.InvalidSelectionCheckSchedule,
+                    TelreTia.Common.Editors.Properties.Resources.Warning,
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Warning);
             }

@@ -12,7 +12,7 @@ using Twilio.Rest.Lookups.V1;
 using TelreTia.Common.Editors.Properties;
 using System.Threading.Tasks;
 using System.Drawing.Printing;
-using PT = TelreTia.Common.Editors.Selector.PersistentTypes;
+using PT = TelreTia.Common.Editors.Editors;
 
 namespace TelreTia.Common.Editors
 {
@@ -86,7 +86,7 @@ namespace TelreTia.Common.Editors
             }
             // In WeighingSystem mode, an existing line with a product goes onto the inventory
             // adjustment list whether or not the deletion was confirmed.
-            if (EDLibrary.CurrentApplication == TelreTia.Common.BusinessObjects.TelreTiaApplications.WeighingSystem)
+            if (EDLibrary.CurrentApplication == TelreTia.Common.Editors.TelreTiaApplications.WeighingSystem)
             {
                 if (m_OrderLine.Product.ID != 0 && !m_OrderLine.IsNew) AddLineToInvtryAdjList();
             }

@@ -1004,7 +1004,7 @@ namespace TelreTia.Common.Editors
                 transportProductCollection.Criteria += " AND CompanyID = " + BOLibrary.CurrentCompany.ID.ToString();
             transportProductCollection.ReadCollection();
 
-            BasicEntityCollection transportFromProjects = m_Order.GetTransportFromProjects();
+            GenericCollection transportFromProjects = m_Order.GetTransportFromProjects();
             foreach (Product p in transportFromProjects)
             {
                  transportProductCollection.Add(p);

@@ -8,7 +8,6 @@ using System.Drawing.Printing;
 using System.Text;
 using System.Drawing;
 using TelreTia.Common.Editors.Properties;
-using TelreTia.Common.CryptographyTools;
 using TelreTia.Common.Editors.Classes;
 
 namespace TelreTia.Common.Editors

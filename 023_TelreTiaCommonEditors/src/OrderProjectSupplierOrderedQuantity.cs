@@ -134,7 +134,7 @@ namespace TelreTia.Common.Editors
 
 		#region IUICustomize Members
 
-		public event TelreTia.Common.UIControls.MessageEventHandler ShowMessage;
+		public event TelreTia.Common.Editors.MessageEventHandler ShowMessage;
 
 		public void UpdateLanguage()
 		{

@@ -121,13 +121,13 @@ namespace TelreTia.Common.Editors
 			// type is saved.
 			switch (m_Payment.Type)
 			{
-				case Payment.PaymentTypes.Card:
+				case PaymentTypes.Card:
 					cmbType.SelectedIndex = cmbType.FindString("Card");
 					break;
-				case Payment.PaymentTypes.Cash:
+				case PaymentTypes.Cash:
 					cmbType.SelectedIndex = cmbType.FindString("Cash");
 					break;
-				case Payment.PaymentTypes.Check:
+				case PaymentTypes.Check:
 					cmbType.SelectedIndex = cmbType.FindString("Check");
 					break;
 			}
@@ -144,13 +144,13 @@ namespace TelreTia.Common.Editors
 			switch (cmbType.SelectedIndex)
 			{
 				case 0:
-					m_Payment.Type = Payment.PaymentTypes.Cash;
+					m_Payment.Type = PaymentTypes.Cash;
 					break;
 				case 1:
-					m_Payment.Type = Payment.PaymentTypes.Card;
+					m_Payment.Type = PaymentTypes.Card;
 					break;
 				case 2:
-					m_Payment.Type = Payment.PaymentTypes.Check;
+					m_Payment.Type = PaymentTypes.Check;
 					break;
 			}
 			// Empty text keeps the previous value. Convert.ToDecimal parses with the current

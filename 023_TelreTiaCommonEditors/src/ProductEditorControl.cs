@@ -786,7 +786,7 @@ namespace TelreTia.Common.Editors
 			tpPriceHistory.Text = Resources.ProductPriceHistory;
             chkScheduledAutoAdd.Text = Resources.ScheduledAutoAdd;
 
-            if(BOLibrary.CurrentDepartment.ExportType == TelreTiaExporters.OtherCarillon)
+            if(BOLibrary.CurrentDepartment.ExportType == ExportTypes.OtherCarillon)
             {
                 lblQBAssetAccount.Text = "Revenue Account";
                 lblQBCOGSAccount.Text = "COS Account";

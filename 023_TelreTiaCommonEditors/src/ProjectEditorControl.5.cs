@@ -229,7 +229,7 @@ namespace TelreTia.Common.Editors
         {
             // The selector hides products already in this project's filter, meaning rows with no
             // card.
-            List<PersistentObject> objs = Selector.ShowSelector(Editors.Products, this, BOLibrary.CurrentCompany, true, true, true, "ID NOT IN (SELECT ProductID FROM CardFilters WHERE NOT ProductID IS NULL AND CardID IS NULL AND ProjectID = " + m_Project.ID.ToString() + ")", ObjectSelectionTypes.Selector) as List<PersistentObject>;
+            List<PersistentObject> objs = Selector.ShowSelector(Editors.Products, this, BOLibrary.CurrentCompany, true, true, true, "ID NOT IN (SELECT ProductID FROM CardFilters WHERE NOT ProductID IS NULL AND CardID IS NULL AND ProjectID = " + m_Project.ID.ToString() + ")", ObjectSelectionTypes.MultipleObjects) as List<PersistentObject>;
             if (objs == null)
                 return;
 

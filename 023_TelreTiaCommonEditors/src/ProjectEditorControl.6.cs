@@ -1,5 +1,4 @@
 using TelreTia.Common.Editors;
-using TelreTia.Common.Exceptions;
 using TelreTia.Common.UIControls;
 using System;
 using System.Collections.Generic;

@@ -18,7 +18,6 @@ using TelreTia.Common.AppManagement;
 using TelreTia.Common.Localization;
 using TelreTia.Common.Editors.Forms;
 using TelreTia.Common.Editors.Properties;
-using TelreTia.Common.UIControls.ExtenderControl;
 
 namespace TelreTia.Common.Editors
 {

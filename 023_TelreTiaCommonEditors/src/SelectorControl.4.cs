@@ -10,7 +10,6 @@ using TelreTia.Common.UIControls;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.Localization;
 using TelreTia.Common.Payments;
-using Transaction = TelreTia.Common.BusinessObjects.Transaction;
 using TelreTia.Common.DBEngine;
 using TelreTia.Common.RemoteOrders;
 using TelreTia.Common.Exporter;

@@ -341,7 +341,7 @@ namespace TelreTia.Common.Editors
                 && m_PostCodes == null)
             {
                 m_PostCodes = new GenericCollection("PostCodes");
-                ((PersistentCollection)m_PostCodes).SelectCommandText = "SELECT ID, PostCode FROM PostCodes";
+                m_PostCodes.SelectCommandText = "SELECT ID, PostCode FROM PostCodes";
                 ((PersistentCollection)m_PostCodes).ReadCollection(false);
             }
         }

@@ -650,13 +650,13 @@ namespace TelreTia.Common.Editors
             this.productQuickSelector.Masked = TelreTia.Common.UIControls.Mask.NoMask;
             this.productQuickSelector.MaskedDecimalDigits = 0;
             this.productQuickSelector.Name = "productQuickSelector";
-            this.productQuickSelector.ObjectType = TelreTia.Common.BusinessObjects.Editors.Products;
+            this.productQuickSelector.ObjectType = TelreTia.Common.Editors.Editors.Products;
             this.productQuickSelector.ParentObject = null;
             this.productQuickSelector.QuickFilterColumns = "RefNo:int,Name:string";
             this.productQuickSelector.Required = true;
             this.productQuickSelector.SelectedObject = null;
             this.productQuickSelector.SelectedObjects = null;
-            this.productQuickSelector.SelectionTypes = TelreTia.Common.UIControls.ObjectSelectionTypes.SingleObject;
+            this.productQuickSelector.SelectionTypes = TelreTia.Common.Editors.ObjectSelectionTypes.SingleObject;
             this.productQuickSelector.ShowOnlyRefNo = false;
             this.productQuickSelector.Size = new System.Drawing.Size(252, 20);
             this.productQuickSelector.TabIndex = 3;

@@ -462,7 +462,7 @@ namespace TelreTia.Common.Editors
             this.productQuickSelector.Required = false;
             this.productQuickSelector.SelectedObject = null;
             this.productQuickSelector.SelectedObjects = null;
-            this.productQuickSelector.SelectionTypes = TelreTia.Common.BusinessObjects.ObjectSelectionTypes.SingleObject;
+            this.productQuickSelector.SelectionTypes = TelreTia.Common.Editors.ObjectSelectionTypes.SingleObject;
             this.productQuickSelector.ShowOnlyRefNo = false;
             this.productQuickSelector.Size = new System.Drawing.Size(252, 20);
             this.productQuickSelector.TabIndex = 3;

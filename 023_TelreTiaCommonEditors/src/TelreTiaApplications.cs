@@ -12,6 +12,7 @@ namespace TelreTia.Common.Editors
 		TelreTiaGaldaria,
 		WeighingSystem,
 		TelreTiaEU,
-		TelreTiaTouch
+		TelreTiaTouch,
+		BarterSystem
 	}
 }

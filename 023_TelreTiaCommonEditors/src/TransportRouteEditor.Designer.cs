@@ -10,7 +10,7 @@ using TelreTia.Common.Updater;
 
 namespace TelreTia.Common.Editors
 {
-	public class TransportRouteDetEditorControl : TelreTia.Common.AppManagement.EditorControl
+	public class TransportRouteDetEditorControl : TelreTia.Common.Editors.EditorControl
 	{	        
 		private TransportRouteDetail m_TransportRouteDetail;
 		private System.Windows.Forms.TabControl tab;
@@ -72,11 +72,11 @@ namespace TelreTia.Common.Editors
 				
 		public override void UpdateLanguage()
 		{	
-			tpGeneral.Text = Editors.Properties.Resources.General;
+			tpGeneral.Text = TelreTia.Common.Editors.Properties.Resources.General;
 
-			lblClient.Text = Editors.Properties.Resources.Customer;
-			lblQuantity.Text = Editors.Properties.Resources.Ordered;
-			lblOrder.Text = Editors.Properties.Resources.OrderNo;
+			lblClient.Text = TelreTia.Common.Editors.Properties.Resources.Customer;
+			lblQuantity.Text = TelreTia.Common.Editors.Properties.Resources.Ordered;
+			lblOrder.Text = TelreTia.Common.Editors.Properties.Resources.OrderNo;
 		}
 
 		/// <summary>
@@ -183,7 +183,7 @@ namespace TelreTia.Common.Editors
 			this.clientQuickSelector.Required = false;
 			this.clientQuickSelector.SelectedObject = null;
 			this.clientQuickSelector.SelectedObjects = null;
-			this.clientQuickSelector.SelectionTypes = TelreTia.Common.UIControls.ObjectSelectionTypes.SingleObject;
+			this.clientQuickSelector.SelectionTypes = TelreTia.Common.Editors.ObjectSelectionTypes.SingleObject;
 			this.clientQuickSelector.ShowOnlyRefNo = false;
 			this.clientQuickSelector.Size = new System.Drawing.Size(224, 20);
 			this.clientQuickSelector.TabIndex = 0;
@@ -238,7 +238,7 @@ namespace TelreTia.Common.Editors
 		#endregion
 	}
 
-	public class TransportRouteEditorControl : TelreTia.Common.AppManagement.EditorControl
+	public class TransportRouteEditorControl : TelreTia.Common.Editors.EditorControl
 	{				
 		private TransportRoute m_TransportRoute;
         private System.Windows.Forms.TabControl tabControl;
@@ -254,7 +254,7 @@ namespace TelreTia.Common.Editors
 		private System.Windows.Forms.ColorDialog colorDialog;
 		private System.Windows.Forms.TabControl tabControl1;
 		private System.Windows.Forms.TabPage tpDetails;
-		private TelreTia.Common.AppManagement.SelectorControl routeDetailsSelector;
+		private TelreTia.Common.Editors.SelectorControl routeDetailsSelector;
 		private System.ComponentModel.IContainer components = null;
 		private ImageList imageList2;
 
@@ -311,13 +311,13 @@ namespace TelreTia.Common.Editors
 				
 		public override void UpdateLanguage()
 		{	
-			tpGeneral.Text = Editors.Properties.Resources.General;
-			tpDetails.Text = Editors.Properties.Resources.Details;
+			tpGeneral.Text = TelreTia.Common.Editors.Properties.Resources.General;
+			tpDetails.Text = TelreTia.Common.Editors.Properties.Resources.Details;
 
-			lblRefNo.Text = Editors.Properties.Resources.RefNo;
-			lblName.Text = Editors.Properties.Resources.Name;
-			lblColor.Text = Editors.Properties.Resources.Color;
-			lblRemarks.Text = Editors.Properties.Resources.Remarks;
+			lblRefNo.Text = TelreTia.Common.Editors.Properties.Resources.RefNo;
+			lblName.Text = TelreTia.Common.Editors.Properties.Resources.Name;
+			lblColor.Text = TelreTia.Common.Editors.Properties.Resources.Color;
+			lblRemarks.Text = TelreTia.Common.Editors.Properties.Resources.Remarks;
 		}
 
 		private void TransportRouteEditorControl_ObjectSaved(object sender, System.EventArgs e)
@@ -362,7 +362,7 @@ namespace TelreTia.Common.Editors
 			this.colorDialog = new System.Windows.Forms.ColorDialog();
 			this.tabControl1 = new System.Windows.Forms.TabControl();
 			this.tpDetails = new System.Windows.Forms.TabPage();
-			this.routeDetailsSelector = new TelreTia.Common.AppManagement.SelectorControl();
+			this.routeDetailsSelector = new TelreTia.Common.Editors.SelectorControl();
 			this.imageList2 = new System.Windows.Forms.ImageList(this.components);
 			this.tabControl.SuspendLayout();
 			this.tpGeneral.SuspendLayout();
@@ -529,7 +529,7 @@ namespace TelreTia.Common.Editors
 			this.routeDetailsSelector.ParentObject = null;
 			this.routeDetailsSelector.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
             this.routeDetailsSelector.SelectedObjects = null;
-            this.routeDetailsSelector.SelectionTypes = TelreTia.Common.UIControls.ObjectSelectionTypes.SingleObject;
+            this.routeDetailsSelector.SelectionTypes = TelreTia.Common.Editors.ObjectSelectionTypes.SingleObject;
             this.routeDetailsSelector.ShowDeleted = false;
 			this.routeDetailsSelector.Size = new System.Drawing.Size(376, 233);
 			this.routeDetailsSelector.TabIndex = 69;

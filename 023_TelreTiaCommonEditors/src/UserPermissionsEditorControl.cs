@@ -20,7 +20,7 @@ namespace TelreTia.Common.Editors
     /// <summary>
     /// Summary description for UserPermissionsEditorControl.
     /// </summary>
-    public class UserPermissionsEditorControl : TelreTia.Common.UIControls.EditorControl
+    public class UserPermissionsEditorControl : TelreTia.Common.Editors.EditorControl
     {		
         #region Members
 

@@ -83,11 +83,11 @@ namespace TelreTia.Common.Editors
                         // No opening parenthesis is added here, so sb.Length == 0 marks the first
                         // term. Example with numeric text 12 and prefix search: the RefNo term,
                         // then " OR (RegNo LIKE '12%')" and " OR (Name LIKE '12%')".
-                        if (TelreTia.Common.EDLibrary.IsNumeric(txtFilter.Text) | TelreTia.Common.EDLibrary.IsNumericInterval(txtFilter.Text))
+                        if (TelreTia.Common.Editors.EDLibrary.IsNumeric(txtFilter.Text) | TelreTia.Common.Editors.EDLibrary.IsNumericInterval(txtFilter.Text))
                             sb.Append((sb.Length == 0 ? " " : " AND ") + FormatNumericFilter(txtFilter.Text.Trim(), "RefNo"));
 
-                        sb.Append((sb.Length == 0 ? " " : " OR (") + "RegNo LIKE '" + (TelreTia.Common.EDLibrary.SearchAnyhereInString ? "%" : string.Empty) + txtFilter.Text.Replace("'", "''") + "%'" + (sb.Length > 0 ? ")" : string.Empty));
-                        sb.Append((sb.Length == 0 ? " " : " OR (") + "Name LIKE '" + (TelreTia.Common.EDLibrary.SearchAnyhereInString ? "%" : string.Empty) + txtFilter.Text.Replace("'", "''") + "%'" + (sb.Length > 0 ? ")" : string.Empty));
+                        sb.Append((sb.Length == 0 ? " " : " OR (") + "RegNo LIKE '" + (TelreTia.Common.Editors.EDLibrary.SearchAnyhereInString ? "%" : string.Empty) + txtFilter.Text.Replace("'", "''") + "%'" + (sb.Length > 0 ? ")" : string.Empty));
+                        sb.Append((sb.Length == 0 ? " " : " OR (") + "Name LIKE '" + (TelreTia.Common.Editors.EDLibrary.SearchAnyhereInString ? "%" : string.Empty) + txtFilter.Text.Replace("'", "''") + "%'" + (sb.Length > 0 ? ")" : string.Empty));
 
                     }//if(txtFilter.Text.Length > 0
 

@@ -80,7 +80,7 @@ namespace TelreTia.Common.iW8Sync
         {
             bool RetVal = false;
 
-            TelreTia.Common.AppManagement.licensing.Registration objLicensing = new TelreTia.Common.AppManagement.licensing.Registration();
+            TelreTia.Common.Updater.licensing.Registration objLicensing = new TelreTia.Common.Updater.licensing.Registration();
             objLicensing.Url = m_WSUrl;
 
             // call the token generator, passing your license key and your client's system ID

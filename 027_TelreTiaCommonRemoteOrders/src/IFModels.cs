@@ -10,6 +10,15 @@ namespace TelreTia.Common.RemoteOrders
         public string clientToken { get; set; }
     }
 
+    /// <summary>
+    /// The authentication reply: a positive id marks a signed-in user, and jwtToken is sent with later requests.
+    /// </summary>
+    public class IFLogin
+    {
+        public int id { get; set; }
+        public string jwtToken { get; set; }
+    }
+
     #region Plan
 
     public class IFMaterial

@@ -5,9 +5,7 @@ using System.Diagnostics;
 using TelreTia.Common.AxaptaWSClient.QueryEngineAgresso;
 using TelreTia.Common.DBEngine;
 using TelreTia.Common.BusinessObjects;
-using TelreTia.Common.Windows;
 using TelreTia.Common.AppManagement;
-using TelreTia.Common.DBEngine.Parts;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 

@@ -120,7 +120,7 @@ namespace TelreTia.Common.RemoteOrders
                 // Code page 1252 is used for the accounting package, so characters outside it do
                 // not survive.
                 Encoding encode = Encoding.GetEncoding(1252);
-                m_ExportWriter = new StreamWriter(RemoteOrderCaselle.WorkingPath + "\\" + m_FileName, false, encode);
+                m_ExportWriter = new StreamWriter(WorkingPath + "\\" + m_FileName, false, encode);
 
                 Engine.BeginTransaction();
                 int counter = 0;

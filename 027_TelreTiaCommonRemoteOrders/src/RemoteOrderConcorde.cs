@@ -6,7 +6,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 using System.Threading;
-using TelreTia.Common.BusinessObjects.BOLibrary;
+using static TelreTia.Common.BusinessObjects.BOLibrary;
 using TelreTia.Common.AppManagement;
 
 namespace TelreTia.Common.RemoteOrders

@@ -293,7 +293,7 @@ namespace TelreTia.Common.RemoteOrders
                 // discount type, discount value and unit price. The same product at two prices
                 // gives two lines. Ordering by ProductRefNo sets the line order in the exported
                 // order.
-                var items = grpOrders.Select(o => o.Lines).SelectMany(l => l.ToList()).ToList().Select(p => p)
+                var items = grpOrders.Select(o => o.Lines).SelectMany(l => l.ToList<OrderLine>()).ToList().Select(p => p)
                         .OrderBy(o => o.ProductRefNo)
                         .GroupBy(s => new
                         {
@@ -444,7 +444,7 @@ namespace TelreTia.Common.RemoteOrders
             order.orderLines = new List<Duett_OrderLine>();
             if (m_WSDateFormat.ToUpper() == "SUM")
             {
-                var items = grpOrders.Select(o => o.Lines).SelectMany(l => l.ToList()).ToList().Select(p => p)
+                var items = grpOrders.Select(o => o.Lines).SelectMany(l => l.ToList<OrderLine>()).ToList().Select(p => p)
                         .OrderBy(o => o.ProductRefNo)
                         .GroupBy(s => new
                         {

@@ -3,6 +3,7 @@ using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
 using System;
 using System.Collections.Generic;
+using RestSharp;
 
 namespace TelreTia.Common.RemoteOrders
 {
@@ -51,6 +52,11 @@ namespace TelreTia.Common.RemoteOrders
         protected override void BuildFields()
         {
 
+        }
+
+        protected override ExternalOrder ProcessInput(string remoteOrderGroupNumber, string remoteOrderNumber, string remoteOrderLineNumber)
+        {
+            return null;
         }
 
         protected override void ProcessOutput()

@@ -1,8 +1,5 @@
 using System;
-using TelreTia.Common.Weighbridges;
-using TelreTia.BusinessObjects.Dictionary;
 using System.Data.SqlClient;
-using TelreTia.BusinessObjects;
 using TelreTia.Common.DBEngine;
 
 namespace TelreTia.Common.RemoteOrders

@@ -8,11 +8,8 @@ using System.Data;
 
 using TelreTia.Common;
 using TelreTia.Common.DBEngine;
-using TelreTia.Common.IO;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.AppManagement;
-using TelreTia.Common.UIExtension;
-using TelreTia.Common.ComponentModel;
 
 
 using Newtonsoft.Json;
@@ -95,8 +92,8 @@ namespace TelreTia.Common.RemoteOrders
 
             // Only "Production" uses the production endpoint mode. Every other user type uses a
             // custom host built from the configured URL.
-            if (m_WSUserType == "Production") authorizationSettings.EndPointHost = new Settings.Host(Settings.EndPointMode.Production, m_WSAddress);
-            else authorizationSettings.EndPointHost = new Settings.Host(Settings.EndPointMode.Custom, m_WSAddress);
+            if (m_WSUserType == "Production") authorizationSettings.EndPointHost = new GoApi.Core.Global.Settings.Host(GoApi.Core.Global.Settings.EndPointMode.Production, m_WSAddress);
+            else authorizationSettings.EndPointHost = new GoApi.Core.Global.Settings.Host(GoApi.Core.Global.Settings.EndPointMode.Custom, m_WSAddress);
 
             api = await Go.CreateAsync(authorizationSettings, null);
 
@@ -324,8 +321,8 @@ namespace TelreTia.Common.RemoteOrders
                     TokenStore = new BasicTokenStore("my.tokenstore", null)
                 };
 
-                if (m_WSUserType == "Production") authorizationSettings.EndPointHost = new Settings.Host(Settings.EndPointMode.Production, m_WSAddress);
-                else authorizationSettings.EndPointHost = new Settings.Host(Settings.EndPointMode.Custom, m_WSAddress);
+                if (m_WSUserType == "Production") authorizationSettings.EndPointHost = new GoApi.Core.Global.Settings.Host(GoApi.Core.Global.Settings.EndPointMode.Production, m_WSAddress);
+                else authorizationSettings.EndPointHost = new GoApi.Core.Global.Settings.Host(GoApi.Core.Global.Settings.EndPointMode.Custom, m_WSAddress);
 
                 api = await Go.CreateAsync(authorizationSettings, null);
 

@@ -4,6 +4,7 @@ using System.Text;
 using System.Diagnostics;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
+using Engine = TelreTia.Common.DBEngine;
 using TelreTia.Common.AppManagement;
 using System.Net;
 using System.Data;

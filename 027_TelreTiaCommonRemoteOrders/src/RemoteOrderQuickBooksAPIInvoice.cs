@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using TelreTia.Common.DBEngine;
 using TelreTia.Common.AppManagement;
 using TelreTia.Common.BusinessObjects;
+using ENUnit = TelreTia.Common.BusinessObjects.ProductCategory;
 using Interop.QBFC13;
 
 namespace TelreTia.Common.RemoteOrders

@@ -268,7 +268,7 @@ namespace TelreTia.Common.RemoteOrders
                             // Only measured product lines count toward the discount base; the
                             // single "&" evaluates both sides, so Unit is read even for
                             // non-product lines.
-                            if (orderLine.Product.Category == ProductCategory.PRODUCT & orderLine.Product.Unit.Category == UnitCategory.MEASURE)
+                            if (orderLine.Product.Category == ProductCategory.PRODUCT & orderLine.Product.Unit.Category == (int)UnitCategory.MEASURE)
                                 m_ClientProductOnlyTotalPrice += Math.Round(orderLine.BaseAmount, 2, System.MidpointRounding.AwayFromZero);
                             m_PaidInvoice = true;
                         }

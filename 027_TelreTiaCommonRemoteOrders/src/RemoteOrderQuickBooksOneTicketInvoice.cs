@@ -976,7 +976,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             if (ol.M3stk > 0)
             {
-                if (ol.Product.Category != AppSetting.ProductCategory.OtherRemHaul)
+                if (ol.Product.Category != ProductCategory.OtherRemHaul)
                 {
                     if (m_dbUnit == "Pounds")
                         if (BOLibrary.CurrentDepartment.BusinessType == BusinessTypes.Metal)
@@ -1009,7 +1009,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             if (ol.M3stk > 0)
             {
-                if (ol.Product.Category != AppSetting.ProductCategory.OtherRemHaul)
+                if (ol.Product.Category != ProductCategory.OtherRemHaul)
                     return ((-1) * (ol.M3stk / 2000)).ToString("0.00");
                 else
                     return ((-1) * ol.M3stk).ToString("0.00");
@@ -1034,7 +1034,7 @@ namespace TelreTia.Common.RemoteOrders
             {
                 if (ol.M3stk > 0)
                 {
-                    if (ol.Product.Category != AppSetting.ProductCategory.OtherRemHaul)
+                    if (ol.Product.Category != ProductCategory.OtherRemHaul)
                         return Math.Round((ol.BaseAmount / (ol.M3stk / 2.2046M)), 2, MidpointRounding.AwayFromZero).ToString("0.00");
                     else
                         return Math.Round((ol.BaseAmount / ol.M3stk), 2, MidpointRounding.AwayFromZero).ToString("0.00");
@@ -1054,7 +1054,7 @@ namespace TelreTia.Common.RemoteOrders
             {
                 if (ol.M3stk > 0)
                 {
-                    if (ol.Product.Category != AppSetting.ProductCategory.OtherRemHaul)
+                    if (ol.Product.Category != ProductCategory.OtherRemHaul)
                     {
                         if (m_dbUnit == "Pounds")
                             if (BOLibrary.CurrentDepartment.BusinessType == BusinessTypes.Metal)

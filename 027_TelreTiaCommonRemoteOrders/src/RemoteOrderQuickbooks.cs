@@ -1710,7 +1710,7 @@ namespace TelreTia.Common.RemoteOrders
             {
                 // By default weight products use the net and other products use the volume,
                 // without scaling.
-                if (orderLine.Product.Unit.Category == UnitCategory.Weight)
+                if (orderLine.Product.Unit.Category == (int)UnitCategory.Weight)
                     TransactionSection += ((orderLine.Net * (-1))).ToString("0.00") + "\t";
                 else
                     TransactionSection += ((orderLine.M3stk * (-1))).ToString("0.00") + "\t";
@@ -1853,7 +1853,7 @@ namespace TelreTia.Common.RemoteOrders
             else
                 TransactionSection += string.Empty + "\t";
             TransactionSection += "N" + "\t";
-            if (orderLine.Product.Unit.Category == UnitCategory.Weight)
+            if (orderLine.Product.Unit.Category == (int)UnitCategory.Weight)
                 TransactionSection += orderLine.Net.ToString("0.00") + "\t";
             else
                 TransactionSection += orderLine.M3stk.ToString("0.00") + "\t";

@@ -682,7 +682,7 @@ namespace TelreTia.Common.RemoteOrders
                         // Mass lines multiply the net weight by 1000 and are written as whole
                         // numbers, so a net weight of 1.25 gives 1250. When DFD is set, the
                         // quantity is negative.
-                        if (orderLine.Product.Unit.Category == Categories.Mass) writer.WriteElementString("MENGE",
+                        if (orderLine.Product.Unit.Category == (int)UnitCategory.Mass) writer.WriteElementString("MENGE",
                                             (orderLine.Net * 1000 * (orderLine.Order.DFD ? -1 : 1)).ToString("######0"));
                         else writer.WriteElementString("MENGE", (orderLine.M3stk * (orderLine.Order.DFD ? -1 : 1)).ToString("######0.00").Replace(",", "."));
 
@@ -705,8 +705,8 @@ namespace TelreTia.Common.RemoteOrders
                         writer.WriteElementString("KRATE", orderLine.ProdUnitPrice.ToString("#####0.00").Replace(",", ".")); // KRATE = orderLine.ProdUnitPrice
                         // The price unit is 1000 KG for mass products and 1 ST for everything
                         // else. This matches the quantity scaling above.
-                        writer.WriteElementString("UPRBS", orderLine.Product.Unit.Category == Categories.Mass ? "1000" : "1"); // UPRBS = orderLine.Product.Unit.Category == Categories.Mass ? "1000" : "1"
-                        writer.WriteElementString("MEAUN", orderLine.Product.Unit.Category == Categories.Mass ? "KG" : "ST"); // MEAUN = orderLine.Product.Unit.Category == Categories.Mass ? "KG" : "ST"
+                        writer.WriteElementString("UPRBS", orderLine.Product.Unit.Category == (int)UnitCategory.Mass ? "1000" : "1"); // UPRBS = orderLine.Product.Unit.Category == (int)UnitCategory.Mass ? "1000" : "1"
+                        writer.WriteElementString("MEAUN", orderLine.Product.Unit.Category == (int)UnitCategory.Mass ? "KG" : "ST"); // MEAUN = orderLine.Product.Unit.Category == (int)UnitCategory.Mass ? "KG" : "ST"
                         writer.WriteElementString("KOEIN", "NOK"); // KOEIN = NOK
                         writer.WriteEndElement(); // E1EDP05
 

@@ -6,6 +6,7 @@ using System.Text;
 
 using TelreTia.Common.DBEngine;
 using TelreTia.Common.BusinessObjects;
+using ProductCategories = TelreTia.Common.BusinessObjects.ProductCategory;
 
 namespace TelreTia.Common.RemoteOrders
 {

@@ -428,7 +428,7 @@ namespace TelreTia.Common.RemoteOrders
 			// products use it without the pound conversion.
 			if (ol.M3stk > 0)
 			{
-				if (ol.Product.Category != TelreTia.Common.BusinessObjects.enProductCategory.AggregateSalable)
+				if (ol.Product.Category != TelreTia.Common.BusinessObjects.ProductCategory.AggregateSalable)
 				{
 					if (m_dbUnit == "Pounds")
 					return (ol.BaseAmount / (ol.M3stk/2000)).ToString("0.00");

@@ -1,6 +1,5 @@
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
-using TelreTia.Common.POS;
 using System;
 using System.Collections.Generic;
 using System.Data;

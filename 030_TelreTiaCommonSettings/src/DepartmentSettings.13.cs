@@ -18,32 +18,6 @@ namespace TelreTia.Common.Settings
         /// another department, create a new DepartmentSettings after switching.
         /// </summary>
         Department m_Department = Department.CurrentDepartment;
-        ApplicationSetting m_PrintTicketOnVoid = null;
-        ApplicationSetting m_DepartmentDisplayUnitPrice = null;
-        ApplicationSetting m_DepartmentMeasurementUnit = null;
-        ApplicationSetting m_DepartmentDisplayUnitDecimals = null;
-        ApplicationSetting m_UseContainers = null;
-        ApplicationSetting m_ValidCTCRequired = null;
-        ApplicationSetting m_UseWeightFromPreviousLine = null;
-        ApplicationSetting m_SendMailScheduled = null;
-        ApplicationSetting m_LockAllWeighings = null;
-        ApplicationSetting m_UseWeighingDeliveryDateLimits = null;
-        ApplicationSetting m_UseWeighingDeliveryDateLimitsMin = null;
-        ApplicationSetting m_UseWeighingDeliveryDateLimitsMax = null;
-        ApplicationSetting m_DeviceManager = null;
-        ApplicationSetting m_SendSMS = null;
-        ApplicationSetting m_SendSMSToProjects = null;
-        ApplicationSetting m_SendSMSToVehicles = null;
-        ApplicationSetting m_SMSModemPort = null;
-        ApplicationSetting m_SMSModemPIN = null;
-        ApplicationSetting m_SMSTemplate = null;
-        ApplicationSetting m_ClearNotesOnChanges = null;
-        ApplicationSetting m_UseCurrentDepartmentOnReports = null;
-        ApplicationSetting m_ShowOrdersFilter = null;
-        ApplicationSetting m_NewOrderWeighingFocus = null;
-        ApplicationSetting m_PopupClientRemarks = null;
-        ApplicationSetting m_UseProjectRemarks = null;
-        ApplicationSetting m_NewOrderDepartmentFocus = null;
 
         #region Constructor
 

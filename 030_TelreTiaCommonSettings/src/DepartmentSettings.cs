@@ -19,11 +19,6 @@ namespace TelreTia.Common.Settings
         /// built.
         /// </summary>
         Unit unit = new Unit();
-        /// <summary>
-        /// This is set only in the constructor. Whatever reference the caller passes is kept as it
-        /// is, including null, because no check is made.
-        /// </summary>
-        Department m_Department;
 
         /// <summary>
         /// The constructor assigns none of the AppSetting fields that follow, so each one reads as

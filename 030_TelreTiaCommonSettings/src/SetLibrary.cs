@@ -275,31 +275,31 @@ namespace TelreTia.Common.Settings
                     case (int)Languages.English:
                         LocLibrary.CultureInfo = new System.Globalization.CultureInfo("en-US");
                         break;
-                    case (int)Languages.Norwegian:
+                    case (int)Languages.Norsk:
                         LocLibrary.CultureInfo = new System.Globalization.CultureInfo("nb-NO");
                         break;
-                    case (int)Languages.Danish:
+                    case (int)Languages.Dansk:
                         LocLibrary.CultureInfo = new System.Globalization.CultureInfo("da-DK");
                         break;
-                    case (int)Languages.Romanian:
+                    case (int)Languages.Romana:
                         LocLibrary.CultureInfo = new System.Globalization.CultureInfo("ro-RO");
                         break;
-                    case (int)Languages.Swedish:
+                    case (int)Languages.Svenska:
                         LocLibrary.CultureInfo = new System.Globalization.CultureInfo("sv-SE");
                         break;
-                    case (int)Languages.Poland:
+                    case (int)Languages.Polsku:
                         LocLibrary.CultureInfo = new System.Globalization.CultureInfo("pl-PL");
                         break;
                     case (int)Languages.Deutsch:
                         LocLibrary.CultureInfo = new System.Globalization.CultureInfo("de-DE");
                         break;
-                    case (int)Languages.Russian:
+                    case (int)Languages.Pycckий:
                         LocLibrary.CultureInfo = new System.Globalization.CultureInfo("ru-RU");
                         break;
-                    case (int)Languages.French:
+                    case (int)Languages.Français:
                         LocLibrary.CultureInfo = new System.Globalization.CultureInfo("fr-FR");
                         break;
-                    case (int)Languages.Spanish:
+                    case (int)Languages.Español:
                         LocLibrary.CultureInfo = new System.Globalization.CultureInfo("es-ES");
                         break;
                     case (int)Languages.Finnish:

@@ -30,7 +30,7 @@ namespace TelreTia.Devices
         }
         public override void Stop()
         {
-            m_Status = DeviceStatus.Empty;
+            m_Status = DeviceStatus.Disconnected;
             base.Stop();
         }
         public override object Read()

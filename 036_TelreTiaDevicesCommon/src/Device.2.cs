@@ -59,7 +59,10 @@ namespace TelreTia.Devices.Common
         Serial,
         TCPIP,
         Hardware,
-        OPC
+        OPC,
+        FingerComm,
+        TCPIPOverSerialComm,
+        Artemis
     }
     
     public enum DeviceType

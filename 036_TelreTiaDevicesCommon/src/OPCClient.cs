@@ -158,8 +158,3 @@ namespace TelreTia.Devices.Common
 	}
 }
 
-namespace Siemens.OpcUA
-{
-	public delegate void certificateValidation(CertificateValidator validator, CertificateValidationEventArgs e);
-	public delegate void valueChanged(object clientHandle, DataValue value);
-}

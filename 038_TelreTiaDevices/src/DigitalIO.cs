@@ -29,7 +29,7 @@ namespace TelreTia.Devices
 
         public DigitalIO()
         {
-            this.DeviceType = DeviceType.DIO;
+            this.DeviceType = DeviceType.DigitalIO;
             this.HardwareCommunicator = new DIOHardwareHardCommunicator();
             // The table is removed from the definition set before it is added, because a DataTable
             // can belong to only one DataSet.

@@ -164,7 +164,7 @@ namespace TelreTia.Devices
             cmbReadModes.SelectedValue = (Int32)m_DigitalIO.HardwareCommunicator.CommunicationType;
 
 
-            if (m_DigitalIO.HardwareCommunicator.CommunicationType == CommunicationType.Com)
+            if (m_DigitalIO.HardwareCommunicator.CommunicationType == CommunicationType.Serial)
             {
                 DIOHardwareSerialCommunicator comm = (DIOHardwareSerialCommunicator)m_DigitalIO.HardwareCommunicator;
                 this.serialCommunicationControl.PortName = comm.PortName;
@@ -178,7 +178,7 @@ namespace TelreTia.Devices
                 this.serialCommunicationControl.DTREnabled = comm.DTREnabled;
                 this.serialCommunicationControl.RTSEnabled = comm.RTSEnabled;
             }
-            else if (m_DigitalIO.HardwareCommunicator.CommunicationType == CommunicationType.TcpIp)
+            else if (m_DigitalIO.HardwareCommunicator.CommunicationType == CommunicationType.TCPIP)
             {
                 DIOHardwareTCPIPCommunication comm = (DIOHardwareTCPIPCommunication)m_DigitalIO.HardwareCommunicator;
                 tcpipCommunicationControl.IPAddress = comm.IPAddress.ToString();
@@ -199,14 +199,14 @@ namespace TelreTia.Devices
             m_DigitalIO.DIOClass = (DIOClasses)cmbClasses.SelectedIndex;
             // A new communicator is always created, and its settings come only from the controls,
             // not from the previous communicator.
-            if ((CommunicationType)cmbReadModes.SelectedValue == CommunicationType.Com)
+            if ((CommunicationType)cmbReadModes.SelectedValue == CommunicationType.Serial)
                 m_DigitalIO.HardwareCommunicator = new DIOHardwareSerialCommunicator();
-            else if ((CommunicationType)cmbReadModes.SelectedValue == CommunicationType.TcpIp)
+            else if ((CommunicationType)cmbReadModes.SelectedValue == CommunicationType.TCPIP)
                 m_DigitalIO.HardwareCommunicator = new DIOHardwareTCPIPCommunication();
             else
                 m_DigitalIO.HardwareCommunicator = new DIOHardwareHardCommunicator();
 
-            if (m_DigitalIO.HardwareCommunicator.CommunicationType == CommunicationType.Com)
+            if (m_DigitalIO.HardwareCommunicator.CommunicationType == CommunicationType.Serial)
             {
                 DIOHardwareSerialCommunicator comm = (DIOHardwareSerialCommunicator)m_DigitalIO.HardwareCommunicator;
                 comm.PortName = serialCommunicationControl.PortName;
@@ -220,7 +220,7 @@ namespace TelreTia.Devices
                 comm.DTREnabled = serialCommunicationControl.DTREnabled;
                 comm.RTSEnabled = serialCommunicationControl.RTSEnabled;
             }
-            else if (m_DigitalIO.HardwareCommunicator.CommunicationType == CommunicationType.TcpIp)
+            else if (m_DigitalIO.HardwareCommunicator.CommunicationType == CommunicationType.TCPIP)
             {
                 DIOHardwareTCPIPCommunication scaleHardware = (DIOHardwareTCPIPCommunication)m_DigitalIO.HardwareCommunicator;
                 scaleHardware.IPAddress = tcpipCommunicationControl.IPAddress;
@@ -570,26 +570,26 @@ namespace TelreTia.Devices
                     case DIOClasses.Artemis_Serial:
                         // Setting SelectedValue can re-enter this method through
                         // SelectedValueChanged.
-                        cmbReadModes.SelectedValue = (Int32)CommunicationType.Com;
-                        serialCommunicationControl.BaudRates = BaudRates.bp9600;
-                        serialCommunicationControl.DataBits = DataBits.db8;
+                        cmbReadModes.SelectedValue = (Int32)CommunicationType.Serial;
+                        serialCommunicationControl.BaudRates = BaudRates.Br9600;
+                        serialCommunicationControl.DataBits = DataBits.Db8;
                         serialCommunicationControl.Parity = System.IO.Ports.Parity.None;
                         serialCommunicationControl.StopBits = System.IO.Ports.StopBits.One;
                         break;
                     case DIOClasses.Moxa_7250_PCI:
                     case DIOClasses.Moxa_7230_PCI:
                     case DIOClasses.Moxa_7260_PCI:
-                        cmbReadModes.SelectedValue = (Int32)CommunicationType.Hard;
+                        cmbReadModes.SelectedValue = (Int32)CommunicationType.Hardware;
                         break;
                     case DIOClasses.ICP_CON_7188EA:
-                        cmbReadModes.SelectedValue = (Int32)CommunicationType.TcpIp;
+                        cmbReadModes.SelectedValue = (Int32)CommunicationType.TCPIP;
                         tcpipCommunicationControl.IPAddress = "127.0.0.1";
                         tcpipCommunicationControl.TCPPort = 10000;
                         break;
                     case DIOClasses.Moxa_E1212_TCP:
                     case DIOClasses.Adam_6052:
                     case DIOClasses.Moxa_E1214_TCP:
-                        cmbReadModes.SelectedValue = (Int32)CommunicationType.TcpIp;
+                        cmbReadModes.SelectedValue = (Int32)CommunicationType.TCPIP;
                         tcpipCommunicationControl.IPAddress = "127.0.0.1";
                         tcpipCommunicationControl.TCPPort = 502;
                         break;
@@ -603,16 +603,16 @@ namespace TelreTia.Devices
         private void cmbReadModes_SelectedValueChanged(object sender, EventArgs e)
         {
             // Exactly one panel shows for Com or TcpIp, and neither shows for other types.
-            serialCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.Com;
-            tcpipCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.TcpIp;
+            serialCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.Serial;
+            tcpipCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.TCPIP;
             SetDefaultParameters();
         }
 
         private void SetTCPPort()
         {
-            if (cmbClasses.SelectedIndex == (int)DIOClasses.ICP_CON_7188EA && (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.TcpIp)
+            if (cmbClasses.SelectedIndex == (int)DIOClasses.ICP_CON_7188EA && (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.TCPIP)
                 tcpipCommunicationControl.TCPPort = 10000;
-            else if (cmbClasses.SelectedIndex == (int)DIOClasses.Moxa_E1212_TCP | cmbClasses.SelectedIndex == (int)DIOClasses.Adam_6052 && (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.TcpIp)
+            else if (cmbClasses.SelectedIndex == (int)DIOClasses.Moxa_E1212_TCP | cmbClasses.SelectedIndex == (int)DIOClasses.Adam_6052 && (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.TCPIP)
                 tcpipCommunicationControl.TCPPort = 502;
         }
 

@@ -30,11 +30,11 @@ namespace TelreTia.Devices
         private decimal m_SecondWeight = 0;
         private ScaleStatuses m_ScaleStatus;
         private ScaleStatuses m_PreviousStatus = ScaleStatuses.Unstable;
-        private DeviceStatus m_PreviousDeviceStatus = DeviceStatus.Stopped;
+        private DeviceStatus m_PreviousDeviceStatus = DeviceStatus.Disconnected;
         private decimal m_PreviousWeight = 0;
         private char m_DecimalSeparator = '.';
-        private MeasurementUnits m_MeasurementUnit = ((int)EDLibrary.CurrentApplication == 5) ? MeasurementUnits.KG : MeasurementUnits.FirstUnit;
-        private MeasurementUnits m_DisplayMU = ((int)EDLibrary.CurrentApplication == 5) ? MeasurementUnits.KG : MeasurementUnits.FirstUnit;
+        private MeasurementUnits m_MeasurementUnit = ((int)EDLibrary.CurrentApplication == 5) ? MeasurementUnits.Kg : MeasurementUnits.Tonn;
+        private MeasurementUnits m_DisplayMU = ((int)EDLibrary.CurrentApplication == 5) ? MeasurementUnits.Kg : MeasurementUnits.Tonn;
         private int m_StabilityCount = 3;
         private int m_DecimalsCount = 2;
         private int m_DisplayDecimalsCount = 2;
@@ -103,7 +103,7 @@ namespace TelreTia.Devices
         /// </summary>
         public Scale()
         {
-            DeviceType = DeviceType.Scale_;
+            DeviceType = DeviceType.Scale;
             DeviceClass = new ScaleClass();
             HardwareCommunicator = new ScaleHardwareSerialCommunicator();
 
@@ -138,7 +138,7 @@ namespace TelreTia.Devices
                 (HardwareCommunicator as HardwareTCPIPCommunicator).IPAddress = hct.Rows[0]["IPAddress"].ToString();
                 (HardwareCommunicator as HardwareTCPIPCommunicator).TCPPort = Convert.ToInt32(hct.Rows[0]["TCPPort"]);
             }
-            else if (ct == CommunicationType.OPCNET)
+            else if (ct == CommunicationType.OPC)
             {
                 System.Data.DataTable hct = DeviceConfiguration.Tables["HardwareOPCCommunicator"];
                 HardwareCommunicator = new ScaleHardwareOPCCommunication();
@@ -890,14 +890,14 @@ namespace TelreTia.Devices
                    // The counter allows a single Stable push per stable period. It returns to 0 on
                    // an Unstable reading, or on a zero weight outside the heartbeat second, so the
                    // next stable load is pushed again.
-                   if (HardwareCommunicator.Status != DeviceStatus.Stopped && this.ScaleStatus == ScaleStatuses.Stable && this.Weight != 0 && m_iW8Scale_Count < 1)
+                   if (HardwareCommunicator.Status != DeviceStatus.Disconnected && this.ScaleStatus == ScaleStatuses.Stable && this.Weight != 0 && m_iW8Scale_Count < 1)
                     {
                         m_iW8Scale_Count++;
                         iW8ScaleUpdate(this.Weight, "Stable", this.MeasurementUnit.ToString(), this.Guid.ToString(), iW8_url);
                     }
-                    else if (this.Weight == 0 && HardwareCommunicator.Status == DeviceStatus.Started && this.Weight != m_PreviousWeight)
+                    else if (this.Weight == 0 && HardwareCommunicator.Status == DeviceStatus.Idle && this.Weight != m_PreviousWeight)
                         iW8ScaleUpdate(this.Weight, "Stable", this.MeasurementUnit.ToString(), this.Guid.ToString(), iW8_url);
-                    else if (this.Weight == 0 && HardwareCommunicator.Status == DeviceStatus.Started)
+                    else if (this.Weight == 0 && HardwareCommunicator.Status == DeviceStatus.Idle)
                     {                    
                         // Second % 60 == 0 is simply second 0. While the scale sits empty, an Idle
                         // heartbeat goes out at most once in that second, because the counter
@@ -923,14 +923,14 @@ namespace TelreTia.Devices
             {
                 // Same throttling rules as the iW8 block above, applied to the UseMyScale service
                 // with its own counter.
-                if (HardwareCommunicator.Status != DeviceStatus.Stopped && this.ScaleStatus == ScaleStatuses.Stable && this.Weight != 0 && m_UseMyScale_Count < 1)
+                if (HardwareCommunicator.Status != DeviceStatus.Disconnected && this.ScaleStatus == ScaleStatuses.Stable && this.Weight != 0 && m_UseMyScale_Count < 1)
                 {
                     m_UseMyScale_Count++;
                     UseMyScaleUpdate(this.Weight, UseMyScale_Key, this.MeasurementUnit.ToString());
                 }
-                else if (this.Weight == 0 && HardwareCommunicator.Status == DeviceStatus.Started && this.Weight != m_PreviousWeight)
+                else if (this.Weight == 0 && HardwareCommunicator.Status == DeviceStatus.Idle && this.Weight != m_PreviousWeight)
                     UseMyScaleUpdate(this.Weight, UseMyScale_Key, this.MeasurementUnit.ToString());
-                else if (this.Weight == 0 && HardwareCommunicator.Status == DeviceStatus.Started)
+                else if (this.Weight == 0 && HardwareCommunicator.Status == DeviceStatus.Idle)
                 {
 
                     // Idle heartbeat for UseMyScale: once at second 0 while the scale is empty,

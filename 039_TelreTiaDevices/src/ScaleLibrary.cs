@@ -1,6 +1,4 @@
 using TelreTia.Common.AppManagement;
-using TelreTia.Devices.DigitalIO;
-using TelreTia.Devices.Display;
 using System.Collections;
 
 namespace TelreTia.Devices {

@@ -201,6 +201,7 @@ namespace Interop.QBFC13
     public interface IResponse
     {
         int StatusCode { get; }
+        string StatusSeverity { get; }
         string StatusMessage { get; }
         IQBBase Detail { get; }
     }

@@ -1,5 +1,5 @@
 // Stands in for Microsoft SQL Server: the statements of a batch (queries, DML, variables, IF/WHILE, DDL,
-// stored procedures), each translated to SQLite when it runs.
+// stored procedures, scalar functions), each translated to SQLite when it runs.
 using Microsoft.SqlServer.TransactSql.ScriptDom;
 using static SqlServerStandIn.Sql;
 
@@ -50,7 +50,7 @@ sealed partial class Session
                 }
                 break;
             case BeginEndBlockStatement s: Exec(s.StatementList.Statements); break;
-            case ReturnStatement s: throw new ReturnSignal { Value = s.Expression == null ? 0 : (int)Values.ToLong(Eval(s.Expression) ?? 0L) };
+            case ReturnStatement s: throw new ReturnSignal { Result = s.Expression == null ? null : Eval(s.Expression) };
             case PrintStatement s: w.Message(false, 0, 0, Values.ToText(Eval(s.Expression)) ?? "", Server.Name); break;
             case PredicateSetStatement s:
                 if ((s.Options & SetOptions.NoCount) != 0) noCount = s.IsOn;
@@ -127,6 +127,17 @@ sealed partial class Session
                     break;
                 }
             case DropProcedureStatement s:
+                foreach (var o in s.Objects) DropObject(Name(o));
+                break;
+            case FunctionStatementBody s:
+                {
+                    if (s.ReturnType is not ScalarFunctionReturnType) throw new SqlError(40000, "Only scalar functions are supported by the SQL Server stand-in.");
+                    string name = Name(s.Name);
+                    if (s is not CreateFunctionStatement) DropObject(name);
+                    AddObject(name, "FN", 0, Text(s));
+                    break;
+                }
+            case DropFunctionStatement s:
                 foreach (var o in s.Objects) DropObject(Name(o));
                 break;
             default: throw new SqlError(40000, $"The SQL Server stand-in does not run {st.GetType().Name} statements.");
@@ -443,6 +454,52 @@ sealed partial class Session
             return 0;
         }
         finally { vars = savedVars; }
+    }
+
+    // ---- scalar functions ----
+
+    readonly Dictionary<string, (int Version, FunctionStatementBody Body)> functions = new(StringComparer.OrdinalIgnoreCase);
+
+    FunctionStatementBody Function(string name)
+    {
+        int version = Server.DdlVersion(Database);
+        if (functions.TryGetValue(name, out var f) && f.Version == version) return f.Body;
+        string text;
+        using (var cmd = db.CreateCommand())
+        {
+            cmd.CommandText = "SELECT definition FROM __objects WHERE xtype = 'FN' AND name = $n";
+            cmd.Parameters.AddWithValue("$n", name);
+            text = cmd.ExecuteScalar() as string;
+        }
+        var body = text == null ? null : Parse(text).Batches.SelectMany(b => b.Statements).OfType<FunctionStatementBody>().First();
+        functions[name] = (version, body);
+        return body;
+    }
+
+    public SqlType FunctionType(string name) =>
+        Function(name)?.ReturnType is ScalarFunctionReturnType r ? SqlType.Parse(new Sql(this, r).TypeText(r.DataType)) : null;
+
+    /// <summary>Runs a scalar function's body in a scope of its own, on the connection of the statement that calls it.</summary>
+    public object CallFunction(string name, object[] args)
+    {
+        var body = Function(name) ?? throw new SqlError(4121, $"Cannot find either column \"dbo\" or the user-defined function or aggregate \"dbo.{name}\", or the name is ambiguous.");
+        if (args.Length != body.Parameters.Count)
+            throw new SqlError(313, $"An insufficient number of arguments were supplied for the procedure or function dbo.{name}.");
+        var savedVars = vars; long rowCount = RowCount;
+        vars = new(StringComparer.OrdinalIgnoreCase);
+        try
+        {
+            for (int i = 0; i < args.Length; i++)
+            {
+                var p = body.Parameters[i];
+                var t = SqlType.Parse(new Sql(this, p).TypeText(p.DataType));
+                vars[p.VariableName.Value.ToLowerInvariant()] = (t, Coerce(t, args[i]));
+            }
+            try { Exec(body.StatementList.Statements); }
+            catch (ReturnSignal r) { return Values.ToStore(Coerce(FunctionType(name), r.Result)); }
+            return DBNull.Value;
+        }
+        finally { vars = savedVars; RowCount = rowCount; }
     }
 
     void Scope(List<Arg> args, string[] names, Action run)

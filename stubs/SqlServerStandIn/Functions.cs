@@ -12,6 +12,8 @@ static class Functions
     public static void Register(SqliteConnection c, Session s)
     {
         c.CreateFunction("tsql_db_name", () => s.Database);
+        c.CreateFunction("tsql_host_name", () => s.HostName);
+        c.CreateFunction("tsql_udf", (object[] a) => s.CallFunction(a[0].ToString(), a[1..]));
         c.CreateFunction("tsql_add", (object a, object b) => Add(a, b));
         c.CreateFunction("tsql_convert", (object type, object v, object style) => Convert(type.ToString(), v, style));
         c.CreateFunction("tsql_dateadd", (string unit, object n, object d) => IsNull(n) || IsNull(d) ? null : Values.DateText(DateAdd(unit, Values.ToDouble(n), Values.ToDate(d))));

@@ -21,6 +21,7 @@ sealed partial class Session
     static int spids = 50;
     public readonly int Spid = Interlocked.Increment(ref spids);
     public string Database { get; private set; }
+    public string HostName = Environment.MachineName;
     public long? ScopeIdentity;
     public long RowCount;
     public int TranCount;
@@ -91,7 +92,8 @@ sealed partial class Session
     {
         int packet = BinaryPrimitives.ReadInt32LittleEndian(d.AsSpan(8));
         string Field(int at) => Encoding.Unicode.GetString(d, BinaryPrimitives.ReadUInt16LittleEndian(d.AsSpan(at)), BinaryPrimitives.ReadUInt16LittleEndian(d.AsSpan(at + 2)) * 2);
-        string name = Field(68);
+        string name = Field(68), host = Field(36);
+        if (host.Length > 0) HostName = host;
         if (name.Length == 0) name = "master";
         if (!Server.Exists(name))
         {
@@ -254,7 +256,7 @@ sealed partial class Session
 
     // ---- running T-SQL ----
 
-    sealed class ReturnSignal : Exception { public int Value; }
+    sealed class ReturnSignal : Exception { public object Result; public int Value => Result == null ? 0 : (int)Values.ToLong(Result); }
 
     void RunScript(string text)
     {

@@ -184,6 +184,11 @@ sealed class Sql : TSqlFragmentVisitor
         string name = f.FunctionName.Value.ToLowerInvariant();
         string Arg(int i) => R(p[i]);
         string Unit() => "'" + (p[0] switch { ColumnReferenceExpression cr => cr.MultiPartIdentifier.Identifiers.Last().Value, IdentifierLiteral il => il.Value, Literal l => l.Value, _ => "" }) + "'";
+        if (f.CallTarget is MultiPartIdentifierCallTarget)
+        {
+            Add(f, () => $"tsql_udf('{f.FunctionName.Value.Replace("'", "''")}'{string.Concat(p.Select(a => ", " + R(a)))})");
+            return;
+        }
         if (f.CallTarget != null) return;
         Func<string> r = name switch
         {
@@ -214,6 +219,7 @@ sealed class Sql : TSqlFragmentVisitor
             "scope_identity" => () => s.ScopeIdentity?.ToString() ?? "NULL",
             "ident_current" => () => s.IdentCurrent(StripName(Arg(0))),
             "db_name" => () => Literal(s.Database),
+            "host_name" => () => "tsql_host_name()",
             "user_name" or "suser_sname" or "suser_name" => () => Literal("dbo"),
             "object_id" => () => $"(SELECT id FROM __objects WHERE name = {Literal(StripName(Arg(0)))})",
             "permissions" => () => "1",
@@ -293,6 +299,7 @@ sealed class Sql : TSqlFragmentVisitor
             case FunctionCall f:
                 {
                     var n = f.FunctionName.Value.ToLowerInvariant(); var p = f.Parameters;
+                    if (f.CallTarget is MultiPartIdentifierCallTarget) return s.FunctionType(f.FunctionName.Value);
                     SqlType A(int i) => p.Count > i ? TypeOf(p[i], q) : null;
                     return n switch
                     {
@@ -304,7 +311,7 @@ sealed class Sql : TSqlFragmentVisitor
                         "max" or "min" or "abs" or "round" or "ceiling" or "floor" => A(0),
                         "sum" => A(0) is SqlType t && t.IsInteger && t.Name != "bigint" ? SqlType.Int : A(0) is SqlType d && d.Name is "decimal" or "numeric" ? new SqlType { Name = "decimal", Prec = 38, Scale = A(0).Scale } : A(0),
                         "avg" => A(0) is SqlType t && t.Name is "decimal" or "numeric" ? new SqlType { Name = "decimal", Prec = 38, Scale = (byte)Math.Max(6, (int)t.Scale) } : A(0),
-                        "left" or "right" or "substring" or "upper" or "lower" or "ltrim" or "rtrim" or "replace" or "space" or "replicate" or "db_name" or "newid" => SqlType.Parse("nvarchar(4000)"),
+                        "left" or "right" or "substring" or "upper" or "lower" or "ltrim" or "rtrim" or "replace" or "space" or "replicate" or "db_name" or "host_name" or "newid" => SqlType.Parse("nvarchar(4000)"),
                         _ => null
                     };
                 }

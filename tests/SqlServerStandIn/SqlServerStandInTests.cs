@@ -160,5 +160,24 @@ namespace Tests.SqlServerStandIn
                 Assert.False(string.IsNullOrEmpty((string)Scalar(c, "SELECT @@SERVERNAME")));
             }
         }
+
+        [Fact]
+        public void ScalarFunctionsRunInSelectAndWhere_HostNameAndTimestampsFillOnWrite()
+        {
+            using (var c = Open())
+            {
+                Insert(c, "Gravel", 12.5m);
+                Insert(c, "Sand", 3m);
+                Scalar(c, "CREATE FUNCTION dbo.PriceTimes (@ID int, @Factor int) RETURNS decimal(18, 2) AS BEGIN DECLARE @p decimal(18, 2) " +
+                    "SELECT @p = Price FROM Products WHERE ID = @ID IF @p IS NULL RETURN 0 RETURN @p * @Factor END");
+                Assert.Equal(25m, Scalar(c, "SELECT dbo.PriceTimes(1, 2)"));
+                Assert.Equal(0m, Scalar(c, "SELECT dbo.PriceTimes(9, 2)"));
+                Assert.Equal("Sand", Scalar(c, "SELECT Name FROM Products WHERE dbo.PriceTimes(ID, 10) = 30"));
+                Assert.Equal(Environment.MachineName, Scalar(c, "SELECT host_name()"));
+                var inserted = (byte[])Scalar(c, "SELECT RecordVersion FROM Products WHERE ID = 2");
+                Scalar(c, "UPDATE Products SET Price = 4 WHERE ID = 2");
+                Assert.NotEqual(inserted, (byte[])Scalar(c, "SELECT RecordVersion FROM Products WHERE ID = 2"));
+            }
+        }
     }
 }

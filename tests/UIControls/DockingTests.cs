@@ -8,6 +8,7 @@ using Xunit;
 
 namespace Tests.UIControls
 {
+    [Collection("WinForms")]
     public class DockingTests
     {
         private class Pad : Content
@@ -15,11 +16,6 @@ namespace Tests.UIControls
             public Pad(string name)
             {
                 Name = TabText = name;
-            }
-
-            public override string GetPersistString()
-            {
-                return Name;
             }
         }
 

@@ -6,6 +6,7 @@ using Xunit;
 
 namespace Tests.UIControls
 {
+    [Collection("WinForms")]
     public class InputControlsTests
     {
         private class KeyedBox : InputTextBox

@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Tests.UIControls
 {
+    [Collection("WinForms")]
     public class SyntaxHighlightingTests
     {
         [Fact]

@@ -1,5 +1,3 @@
-using TelreTia.Common.EditorsManagement;
-using TelreTia.Common.UIControls.QuickSelectors;
 
 namespace TelreTia.Common.Editors.Picker
 {
@@ -111,7 +109,7 @@ namespace TelreTia.Common.Editors.Picker
             this.pickerQuickSelectorControl.MaskedDecimalDigits = 0;
             this.pickerQuickSelectorControl.MaxLength = 100;
             this.pickerQuickSelectorControl.Name = "pickerQuickSelectorControl";
-            this.pickerQuickSelectorControl.ObjectType = TelreTia.Common.EditorsManagement.Editors.Clients;
+            this.pickerQuickSelectorControl.ObjectType = TelreTia.Common.Editors.Editors.Clients;
             this.pickerQuickSelectorControl.ParentObject = null;
             this.pickerQuickSelectorControl.QuickFilterColumns = "RefNo:int,Name:string";
             this.pickerQuickSelectorControl.Required = true;

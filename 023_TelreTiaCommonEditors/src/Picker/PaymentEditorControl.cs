@@ -4,10 +4,7 @@ using System.Windows.Forms;
 
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
-using TelreTia.Common.EditorsManagement;
-using TelreTia.Common.Localization.Language;
 using TelreTia.Common.UIControls;
-using TelreTia.Common.UIControls.QuickSelectors;
 
 namespace TelreTia.Common.Editors.Picker
 {

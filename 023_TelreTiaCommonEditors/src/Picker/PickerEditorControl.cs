@@ -144,20 +144,20 @@ namespace TelreTia.Common.Editors.Picker
         /// </summary>
         public override void UpdateLanguage()
         {
-            this.tpGeneral.Text = Editors.Properties.Resources.General;
-            this.lblRefNo.Text = Editors.Properties.Resources.RefNo;
-            this.lblName.Text = Editors.Properties.Resources.Name;
-            this.lblGroup.Text = Editors.Properties.Resources.Group;
-            this.lblRemarks.Text = Editors.Properties.Resources.Remarks;
-            this.lblAddress.Text = Editors.Properties.Resources.Address;
-            this.lblBarcode.Text = Editors.Properties.Resources.Barcode;
-            this.lblCountry.Text = Editors.Properties.Resources.Country;
-            this.lblPassport.Text = Editors.Properties.Resources.Passport;
-            this.lblPhone.Text = Editors.Properties.Resources.Tel1;            
-            this.lblEmail.Text = Editors.Properties.Resources.Email;
-            this.lblAddress2.Text = Editors.Properties.Resources.Address2;
-            this.lblPostCode.Text = Editors.Properties.Resources.PostCode;
-            this.lblPostOffice.Text = Editors.Properties.Resources.PostOffice;
+            this.tpGeneral.Text = TelreTia.Common.Editors.Properties.Resources.General;
+            this.lblRefNo.Text = TelreTia.Common.Editors.Properties.Resources.RefNo;
+            this.lblName.Text = TelreTia.Common.Editors.Properties.Resources.Name;
+            this.lblGroup.Text = TelreTia.Common.Editors.Properties.Resources.Group;
+            this.lblRemarks.Text = TelreTia.Common.Editors.Properties.Resources.Remarks;
+            this.lblAddress.Text = TelreTia.Common.Editors.Properties.Resources.Address;
+            this.lblBarcode.Text = TelreTia.Common.Editors.Properties.Resources.Barcode;
+            this.lblCountry.Text = TelreTia.Common.Editors.Properties.Resources.Country;
+            this.lblPassport.Text = TelreTia.Common.Editors.Properties.Resources.Passport;
+            this.lblPhone.Text = TelreTia.Common.Editors.Properties.Resources.Tel1;            
+            this.lblEmail.Text = TelreTia.Common.Editors.Properties.Resources.Email;
+            this.lblAddress2.Text = TelreTia.Common.Editors.Properties.Resources.Address2;
+            this.lblPostCode.Text = TelreTia.Common.Editors.Properties.Resources.PostCode;
+            this.lblPostOffice.Text = TelreTia.Common.Editors.Properties.Resources.PostOffice;
             
         }
 
@@ -179,8 +179,8 @@ namespace TelreTia.Common.Editors.Picker
                 {
 
                     // A duplicate is not saved, and the caller gets false.
-                    MessageBox.Show(Editors.Properties.Resources.ReferenceNumberDuplicated,
-                        Editors.Properties.Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    MessageBox.Show(TelreTia.Common.Editors.Properties.Resources.ReferenceNumberDuplicated,
+                        TelreTia.Common.Editors.Properties.Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return (false);
                 }
         }

@@ -223,7 +223,7 @@ namespace TelreTia.Common.Editors.Picker
             this.tpGeneral = new System.Windows.Forms.TabPage();
             this.cmbCategory = new TelreTia.Common.UIControls.ACComboBox();
             this.lblCategory = new System.Windows.Forms.Label();
-            this.muQuickSelector = new TelreTia.Common.Editors.Picker.QuickSelectorControl();
+            this.muQuickSelector = new TelreTia.Common.Editors.QuickSelectorControl();
             this.lblMU = new System.Windows.Forms.Label();
             this.txtRemarks = new TelreTia.Common.UIControls.InputTextBox();
             this.lblRemarks = new System.Windows.Forms.Label();
@@ -233,7 +233,7 @@ namespace TelreTia.Common.Editors.Picker
             this.lblRefNo = new System.Windows.Forms.Label();
             this.tabC2 = new System.Windows.Forms.TabControl();
             this.tpPriceLists = new System.Windows.Forms.TabPage();
-            this.priceListsSelector = new TelreTia.Common.Editors.Picker.SelectorControl();
+            this.priceListsSelector = new TelreTia.Common.Editors.SelectorControl();
             this.tab.SuspendLayout();
             this.tpGeneral.SuspendLayout();
             this.tabC2.SuspendLayout();
@@ -313,7 +313,7 @@ namespace TelreTia.Common.Editors.Picker
             this.muQuickSelector.Required = true;
             this.muQuickSelector.SelectedObject = null;
             this.muQuickSelector.SelectedObjects = null;
-            this.muQuickSelector.SelectionTypes = Common.Editors.Picker.ObjectSelectionTypes.SingleObject;
+            this.muQuickSelector.SelectionTypes = Common.Editors.ObjectSelectionTypes.SingleObject;
             this.muQuickSelector.ShowOnlyRefNo = false;
             this.muQuickSelector.Size = new System.Drawing.Size(336, 20);
             this.muQuickSelector.TabIndex = 7;
@@ -446,7 +446,7 @@ namespace TelreTia.Common.Editors.Picker
             this.priceListsSelector.QuickFilter = "";
             this.priceListsSelector.RenderMode = System.Windows.Forms.ToolStripRenderMode.System;
             this.priceListsSelector.SelectedObjects = null;
-            this.priceListsSelector.SelectionTypes = TelreTia.Common.Editors.Picker.ObjectSelectionTypes.SingleObject;
+            this.priceListsSelector.SelectionTypes = TelreTia.Common.Editors.ObjectSelectionTypes.SingleObject;
             this.priceListsSelector.ShowDeleted = false;
             this.priceListsSelector.Size = new System.Drawing.Size(447, 324);
             this.priceListsSelector.TabIndex = 69;

@@ -896,7 +896,7 @@ namespace TelreTia.Common.Editors.Picker
         private void InitializeComponent()
 		{
             this.pnlField = new System.Windows.Forms.Panel();
-            this.fieldQuickSelector = new TelreTia.Common.Editors.Picker.QuickSelectorControl();
+            this.fieldQuickSelector = new TelreTia.Common.Editors.QuickSelectorControl();
             this.txtFieldRemarks = new System.Windows.Forms.TextBox();
             this.lblFieldRemarks = new System.Windows.Forms.Label();
             this.txtFieldName = new System.Windows.Forms.TextBox();
@@ -904,7 +904,7 @@ namespace TelreTia.Common.Editors.Picker
             this.lblFieldRefNo = new System.Windows.Forms.Label();
             this.lblFieldTitle = new System.Windows.Forms.Label();
             this.pnlProduct = new System.Windows.Forms.Panel();
-            this.productQuickSelector = new TelreTia.Common.Editors.Picker.QuickSelectorControl();
+            this.productQuickSelector = new TelreTia.Common.Editors.QuickSelectorControl();
             this.txtProductRemarks = new System.Windows.Forms.TextBox();
             this.lblProductRemarks = new System.Windows.Forms.Label();
             this.txtProductName = new System.Windows.Forms.TextBox();
@@ -914,7 +914,7 @@ namespace TelreTia.Common.Editors.Picker
             this.pnlPicker = new System.Windows.Forms.Panel();
             this.txtBarcode = new TelreTia.Common.UIControls.InputTextBox();
             this.lblBarcode = new System.Windows.Forms.Label();
-            this.pickerQuickSelector = new TelreTia.Common.Editors.Picker.QuickSelectorControl();
+            this.pickerQuickSelector = new TelreTia.Common.Editors.QuickSelectorControl();
             this.txtPickerRemarks = new System.Windows.Forms.TextBox();
             this.lblPickerRemarks = new System.Windows.Forms.Label();
             this.txtPickerPassport = new System.Windows.Forms.TextBox();
@@ -930,7 +930,7 @@ namespace TelreTia.Common.Editors.Picker
             this.txtMU4 = new System.Windows.Forms.TextBox();
             this.txtMU3 = new System.Windows.Forms.TextBox();
             this.txtMU2 = new System.Windows.Forms.TextBox();
-            this.caseQuickSelector = new TelreTia.Common.Editors.Picker.QuickSelectorControl();
+            this.caseQuickSelector = new TelreTia.Common.Editors.QuickSelectorControl();
             this.txtNetWeight = new TelreTia.Common.UIControls.InputTextBox();
             this.txtGrossWeight = new TelreTia.Common.UIControls.InputTextBox();
             this.txtTareWeight = new TelreTia.Common.UIControls.InputTextBox();
@@ -992,13 +992,13 @@ namespace TelreTia.Common.Editors.Picker
             this.fieldQuickSelector.MaskedDecimalDigits = 0;
             this.fieldQuickSelector.MaxLength = 10;
             this.fieldQuickSelector.Name = "fieldQuickSelector";
-            this.fieldQuickSelector.ObjectType = TelreTia.Common.Editors.Picker.Editors.Departments;
+            this.fieldQuickSelector.ObjectType = TelreTia.Common.Editors.Editors.Departments;
             this.fieldQuickSelector.ParentObject = null;
             this.fieldQuickSelector.QuickFilterColumns = "RefNo:int,Name:string";
             this.fieldQuickSelector.Required = true;
             this.fieldQuickSelector.SelectedObject = null;
             this.fieldQuickSelector.SelectedObjects = null;
-            this.fieldQuickSelector.SelectionTypes = TelreTia.Common.Editors.Picker.ObjectSelectionTypes.SingleObject;
+            this.fieldQuickSelector.SelectionTypes = TelreTia.Common.Editors.ObjectSelectionTypes.SingleObject;
             this.fieldQuickSelector.ShowOnlyRefNo = false;
             this.fieldQuickSelector.Size = new System.Drawing.Size(84, 22);
             this.fieldQuickSelector.TabIndex = 2;
@@ -1098,13 +1098,13 @@ namespace TelreTia.Common.Editors.Picker
             this.productQuickSelector.MaskedDecimalDigits = 0;
             this.productQuickSelector.MaxLength = 10;
             this.productQuickSelector.Name = "productQuickSelector";
-            this.productQuickSelector.ObjectType = TelreTia.Common.Editors.Picker.Editors.Products;
+            this.productQuickSelector.ObjectType = TelreTia.Common.Editors.Editors.Products;
             this.productQuickSelector.ParentObject = null;
             this.productQuickSelector.QuickFilterColumns = "RefNo:int,Name:string";
             this.productQuickSelector.Required = true;
             this.productQuickSelector.SelectedObject = null;
             this.productQuickSelector.SelectedObjects = null;
-            this.productQuickSelector.SelectionTypes = TelreTia.Common.Editors.Picker.ObjectSelectionTypes.SingleObject;
+            this.productQuickSelector.SelectionTypes = TelreTia.Common.Editors.ObjectSelectionTypes.SingleObject;
             this.productQuickSelector.ShowOnlyRefNo = false;
             this.productQuickSelector.Size = new System.Drawing.Size(82, 22);
             this.productQuickSelector.TabIndex = 2;
@@ -1237,13 +1237,13 @@ namespace TelreTia.Common.Editors.Picker
             this.pickerQuickSelector.MaskedDecimalDigits = 0;
             this.pickerQuickSelector.MaxLength = 10;
             this.pickerQuickSelector.Name = "pickerQuickSelector";
-            this.pickerQuickSelector.ObjectType = TelreTia.Common.Editors.Picker.Editors.Clients;
+            this.pickerQuickSelector.ObjectType = TelreTia.Common.Editors.Editors.Clients;
             this.pickerQuickSelector.ParentObject = null;
             this.pickerQuickSelector.QuickFilterColumns = "RefNo:int,Name:string";
             this.pickerQuickSelector.Required = true;
             this.pickerQuickSelector.SelectedObject = null;
             this.pickerQuickSelector.SelectedObjects = null;
-            this.pickerQuickSelector.SelectionTypes = TelreTia.Common.Editors.Picker.ObjectSelectionTypes.SingleObject;
+            this.pickerQuickSelector.SelectionTypes = TelreTia.Common.Editors.ObjectSelectionTypes.SingleObject;
             this.pickerQuickSelector.ShowOnlyRefNo = false;
             this.pickerQuickSelector.Size = new System.Drawing.Size(81, 22);
             this.pickerQuickSelector.TabIndex = 2;
@@ -1442,13 +1442,13 @@ namespace TelreTia.Common.Editors.Picker
             this.caseQuickSelector.MaskedDecimalDigits = 0;
             this.caseQuickSelector.MaxLength = 10;
             this.caseQuickSelector.Name = "caseQuickSelector";
-            this.caseQuickSelector.ObjectType = TelreTia.Common.Editors.Picker.Editors.Vehicles;
+            this.caseQuickSelector.ObjectType = TelreTia.Common.Editors.Editors.Vehicles;
             this.caseQuickSelector.ParentObject = null;
             this.caseQuickSelector.QuickFilterColumns = "RefNo:int,Name:string";
             this.caseQuickSelector.Required = true;
             this.caseQuickSelector.SelectedObject = null;
             this.caseQuickSelector.SelectedObjects = null;
-            this.caseQuickSelector.SelectionTypes = TelreTia.Common.Editors.Picker.ObjectSelectionTypes.SingleObject;
+            this.caseQuickSelector.SelectionTypes = TelreTia.Common.Editors.ObjectSelectionTypes.SingleObject;
             this.caseQuickSelector.ShowOnlyRefNo = false;
             this.caseQuickSelector.Size = new System.Drawing.Size(84, 22);
             this.caseQuickSelector.TabIndex = 2;

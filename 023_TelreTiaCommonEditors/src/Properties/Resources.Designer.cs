@@ -7162,5 +7162,32 @@ namespace TelreTia.Common.Editors.Properties {
                 return ResourceManager.GetString("ZoneMi", resourceCulture);
             }
         }
+            internal static System.Drawing.Bitmap delete_sign_25x25 {
+            get {
+                object obj = ResourceManager.GetObject("delete_sign_25x25", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Telretia_Pay {
+            get {
+                object obj = ResourceManager.GetObject("Telretia_Pay", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Loading {
+            get {
+                object obj = ResourceManager.GetObject("Loading", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap payment1 {
+            get {
+                object obj = ResourceManager.GetObject("payment1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
     }
 }

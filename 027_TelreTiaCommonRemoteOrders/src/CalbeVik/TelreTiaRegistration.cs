@@ -3,7 +3,7 @@ using Newtonsoft.Json.Serialization;
 using TelreTia.Common.BusinessObjects;
 using System;
 
-namespace CalbeVik
+namespace TelreTia.Common.RemoteOrders.CalbeVik
 {
     /// <summary>
     /// Registration record exchanged with an external weighing service, one per line via LineNo.

@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using TelreTia.Common.BusinessObjects;
 
-namespace CalbeVik
+namespace TelreTia.Common.RemoteOrders.CalbeVik
 {
     /// <summary>
     /// Token and name returned by the REST server's authentication call.

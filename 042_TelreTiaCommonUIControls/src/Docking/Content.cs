@@ -172,11 +172,12 @@ namespace TelreTia.Common.UIControls
 		}
 
 		/// <summary>
-		/// The name a saved layout keeps the content under
+		/// The name a saved layout keeps the content under: the form's Name (the main window restores
+		/// "Scales", "RFIDReaders"... by it), else the type's full name
 		/// </summary>
 		public virtual string GetPersistString()
 		{
-			return GetType().ToString();
+			return string.IsNullOrEmpty(Name) ? GetType().ToString() : Name;
 		}
 
 		internal bool IsStateAllowed(DockState state)

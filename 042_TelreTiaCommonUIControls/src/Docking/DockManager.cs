@@ -140,6 +140,11 @@ namespace TelreTia.Common.UIControls
 				{
 					FloatWindow floatWindow = new FloatWindow(this, content);
 					floatWindow.Bounds = FloatBounds(content);
+					if (!window.FixedFloatSize.IsEmpty)
+					{
+						floatWindow.FixedWindowSize = window.FixedFloatSize;
+						floatWindow.EnableFixedSize = true;
+					}
 					window.FloatWindow = floatWindow;
 					Host(content, floatWindow);
 					Form owner = FindForm();
@@ -226,6 +231,7 @@ namespace TelreTia.Common.UIControls
 			{
 				FloatWindow floatWindow = window.FloatWindow;
 				window.FloatWindow = null;
+				window.FixedFloatSize = floatWindow.EnableFixedSize ? floatWindow.FixedWindowSize : Size.Empty;
 				content.KeepFloatBounds(floatWindow.Bounds);
 				floatWindow.Controls.Remove(content);
 				floatWindow.Release();

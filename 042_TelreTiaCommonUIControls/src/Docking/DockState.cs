@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace TelreTia.Common.UIControls
@@ -32,7 +33,6 @@ namespace TelreTia.Common.UIControls
 	[Flags]
 	public enum ContentStates
 	{
-		None = 0,
 		Float = 1,
 		Floating = Float,
 		DockLeft = 2,
@@ -102,6 +102,11 @@ namespace TelreTia.Common.UIControls
 		public FloatWindow FloatWindow { get; internal set; }
 
 		internal TabPage Page { get; set; }
+
+		/// <summary>
+		/// The fixed size of the last floating window, kept for the next one (empty when not fixed)
+		/// </summary>
+		internal Size FixedFloatSize { get; set; }
 
 		internal Helpers.DockPane Pane { get; set; }
 	}

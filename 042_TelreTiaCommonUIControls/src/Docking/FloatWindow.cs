@@ -70,7 +70,7 @@ namespace TelreTia.Common.UIControls
 		internal void Release()
 		{
 			m_Releasing = true;
-			if (m_InClosing) return;
+			if (m_InClosing || Disposing || IsDisposed) return;
 			Close();
 			Dispose();
 		}

@@ -2,7 +2,6 @@ using CommonTools;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.BusinessObjects.Attributes;
 using TelreTia.Common.BusinessObjects.Extensions;
-using TelreTia.Common.BusinessObjects.Logging;
 using TelreTia.Common.DBEngine;
 using TelreTia.Common.UIControls;
 using System;

@@ -1,0 +1,58 @@
+using System;
+using TelreTia.Common.AppManagement;
+using TelreTia.Devices.Common;
+
+namespace TelreTia.Devices
+{
+    /// <summary>
+    /// Scale indicator on the network, reached through the application's socket clients
+    /// (ScaleLibrary). Received messages are read as the scale class's stream defines it.
+    /// </summary>
+    public class ScaleHardwareTCPIPCommunication : HardwareTCPIPCommunicator
+    {
+        private Scale m_Scale;
+        private ScaleStream m_Stream = new ScaleStream();
+
+        public override event EventHandler DataReceived;
+        public override event EventHandler DataSent;
+
+        public override void Start()
+        {
+            m_Scale = Device as Scale;
+            m_Stream = new ScaleStream();
+            ScaleLibrary.InitializeSockets(SocketClient_DataReceived, IPAddress, TCPPort, "\r\n");
+            m_Status = DeviceStatus.Idle;
+        }
+
+        public override void Stop()
+        {
+            ScaleLibrary.DeinitializeSockets(SocketClient_DataReceived, IPAddress, TCPPort);
+            m_Status = DeviceStatus.Disconnected;
+        }
+
+        public override void Write(byte[] buffer, int offset, int count)
+        {
+            Write(System.Text.Encoding.ASCII.GetString(buffer, offset, count));
+        }
+
+        public void QueryGross()
+        {
+            ScaleClass scaleClass = Device == null ? null : Device.DeviceClass as ScaleClass;
+            string command = scaleClass == null ? string.Empty : ScaleStream.Unescape(scaleClass.Stream[ScaleStreamProperties.QueryGross].Samples);
+            if (command.Length > 0)
+            {
+                Write(command);
+                if (DataSent != null) DataSent(this, new EventArgs());
+            }
+        }
+
+        protected override void SocketClient_DataReceived(object sender, SocketMessageEventArgs e)
+        {
+            // The socket client hands over each message with its delimiter (line break) still on.
+            if (m_Scale != null && m_Stream.Read(m_Scale, e.Message))
+            {
+                if (DataReceived != null) DataReceived(this, new EventArgs());
+            }
+        }
+    }
+}

@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using TelreTia.Common.BusinessObjects;
+using TelreTia.Common.DBEngine;
+using TelreTia.Common.RemoteOrders;
+using Xunit;
+
+namespace Tests.RemoteOrders
+{
+    /// <summary>
+    /// A server on 127.0.0.1 that answers the given bodies in turn and records each request's raw
+    /// URL and Authorization header.
+    /// </summary>
+    internal sealed class FakeRestServer : IDisposable
+    {
+        private readonly HttpListener m_Listener = new HttpListener();
+        private readonly Task m_Serve;
+
+        public string BaseUrl { get; }
+        public readonly List<string> Urls = new List<string>();
+        public readonly List<string> Authorizations = new List<string>();
+
+        public FakeRestServer(params string[] answers)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            BaseUrl = "http://127.0.0.1:" + port + "/";
+            m_Listener.Prefixes.Add(BaseUrl);
+            m_Listener.Start();
+            m_Serve = Task.Run(() =>
+            {
+                foreach (string answer in answers)
+                {
+                    HttpListenerContext ctx = m_Listener.GetContext();
+                    lock (Urls)
+                    {
+                        Urls.Add(ctx.Request.RawUrl);
+                        Authorizations.Add(ctx.Request.Headers["Authorization"]);
+                    }
+                    byte[] body = Encoding.UTF8.GetBytes(answer);
+                    ctx.Response.ContentType = "application/json";
+                    ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    ctx.Response.Close();
+                }
+            });
+        }
+
+        public void Dispose()
+        {
+            m_Serve.Wait(5000);
+            m_Listener.Close();
+        }
+    }
+
+    /// <summary>
+    /// Remote order integrations (027) against the SQL Server stand-in: the text export of a
+    /// finished weighing (RemoteOrderDrareno) and the request building of the InforM3 REST link.
+    /// </summary>
+    [Collection("SqlServer")]
+    public class RemoteOrderExportTests : IDisposable
+    {
+        const string Common = "ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RecordVersion timestamp NULL, RecordCreated datetime NULL DEFAULT (getdate()), " +
+            "RecordEdited datetime NULL, RecordDeleted bit NOT NULL DEFAULT ((0))";
+
+        static readonly string[] Tables =
+        {
+            "Orders (" + Common + ", DFD bit NULL, DepartmentID int NULL, DepRunningNo int NULL, Status int NULL, ClientID int NULL, ProjectID int NULL, " +
+                "S1_DateTime datetime NULL, S2_DateTime datetime NULL, Payment bit NULL, Direction bit NULL, ReferenceNo nvarchar(30) NULL, " +
+                "Notes nvarchar(255) NULL, ExportedID int NULL, UserID int NULL, VehicleRefNo int NULL, VehicleRegNo nvarchar(20) NULL, " +
+                "ClientRefNo bigint NULL, ClientName nvarchar(100) NULL)",
+            "OrderLines (" + Common + ", OrderID int NULL, ProductID int NULL, ProductName nvarchar(100) NULL, UnitID int NULL, WheighingNo int NULL, " +
+                "TypeOfWeighing int NULL, S1_Weight decimal(18, 4) NULL, S2_Weight decimal(18, 4) NULL, S1_DateTime datetime NULL, S2_DateTime datetime NULL, " +
+                "AdjustmentWeight decimal(18, 4) NULL DEFAULT ((0)), RejectedPercent decimal(18, 4) NULL, M3Stk decimal(18, 4) NULL, BaseAmount decimal(18, 4) NULL, " +
+                "VATPercent decimal(18, 4) NULL)",
+            "Departments (" + Common + ", Name nvarchar(50) NULL, LastRunningNo int NULL)",
+            "Projects (" + Common + ", RefNo int NULL, Name nvarchar(100) NULL)",
+            "Companies (" + Common + ", Name nvarchar(50) NULL)",
+            "Users (" + Common + ", Name nvarchar(50) NULL)",
+            "AppSettings (" + Common + ", Name nvarchar(100) NULL, Value nvarchar(255) NULL, Type int NULL, CompanyID int NULL, DepartmentID int NULL, " +
+                "UserID int NULL, MachineID nvarchar(50) NULL, Remarks nvarchar(255) NULL, ValueEx ntext NULL)",
+        };
+
+        private readonly string m_Folder = Path.Combine(Path.GetTempPath(), "remoteorders-" + Guid.NewGuid().ToString("N"));
+        private readonly Department m_Department;
+
+        public RemoteOrderExportTests(SqlServerFixture server)
+        {
+            Engine.ConnectionString = server.NewDatabase("RemoteOrders");
+            foreach (string table in Tables)
+                Engine.ExecuteCommand(new SqlCommand("CREATE TABLE " + table));
+            m_Department = new Department();
+            m_Department.Name = "Quarry";
+            m_Department.LastRunningNo = 41;
+            m_Department.Write();
+        }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(m_Folder))
+                Directory.Delete(m_Folder, true);
+        }
+
+        private void Setting(string name, string value)
+        {
+            SqlCommand command = new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES (@name, @value, @department)");
+            command.Parameters.AddWithValue("@name", name);
+            command.Parameters.AddWithValue("@value", value);
+            command.Parameters.AddWithValue("@department", m_Department.ID);
+            Engine.ExecuteCommand(command);
+        }
+
+        private Order Weighing(OrderStatuses status)
+        {
+            Order order = new Order();
+            order.Department = m_Department;
+            order.Status = status;
+            order["VehicleRefNo"].Value = 17;
+            order["VehicleRegNo"].Value = "AB 12345";
+            order["ClientRefNo"].Value = 5001L;
+            order["ClientName"].Value = "Hill Contractors";
+            OrderLine line = new OrderLine();
+            line.Order = order;
+            order.Lines.AddLine(line);
+            line.WheighingNo = 1;
+            line.S1_Weight = 12400;
+            line.S1_Datetime = new DateTime(2026, 3, 2, 7, 5, 0);
+            line.S2_Weight = 38650;
+            line.S2_Datetime = new DateTime(2026, 3, 2, 7, 40, 0);
+            Assert.True(order.Write());
+            return order;
+        }
+
+        [Fact]
+        public void FinishedWeighingIsAppendedAsACommaSeparatedLineToTheMonthFile()
+        {
+            Setting("InterfacePath", m_Folder);
+            Order order = Weighing(OrderStatuses.CompletelyDone);
+
+            using (RemoteOrderDrareno remoteOrder = new RemoteOrderDrareno(m_Department, false))
+                Assert.True(remoteOrder.EndWeighing(order));
+
+            string[] lines = File.ReadAllLines(Path.Combine(m_Folder, DateTime.Now.ToString("yyyyMM") + ".txt"), Encoding.GetEncoding(1252));
+            Assert.Equal(new[] { "42,17,AB 12345,,,5001,Hill Contractors,38650,02/03/2026 07:40,12400,02/03/2026 07:05,26250,0" }, lines);
+        }
+
+        [Fact]
+        public void UnfinishedWeighingCountsAsDoneWithoutWritingAFile()
+        {
+            Setting("InterfacePath", m_Folder);
+            Order order = Weighing(OrderStatuses.Closed);
+
+            using (RemoteOrderDrareno remoteOrder = new RemoteOrderDrareno(m_Department, false))
+                Assert.True(remoteOrder.EndWeighing(order));
+
+            Assert.False(Directory.Exists(m_Folder));
+        }
+
+        const string PickList = "{\"Program\":\"DRS100MI\",\"Transaction\":\"LstShipPickDet\",\"MIRecord\":[" +
+            "{\"RowIndex\":0,\"NameValue\":[{\"Name\":\"RIDN\",\"Value\":\"1001\"},{\"Name\":\"SOFT\",\"Value\":\"0\"},{\"Name\":\"WHLO\",\"Value\":\"W9 \"},{\"Name\":\"ITNO\",\"Value\":\"OLD\"},{\"Name\":\"SLTP\",\"Value\":\"X\"}]}," +
+            "{\"RowIndex\":1,\"NameValue\":[{\"Name\":\"RIDN\",\"Value\":\"1001\"},{\"Name\":\"SOFT\",\"Value\":\"1\"},{\"Name\":\"WHLO\",\"Value\":\"W01 \"},{\"Name\":\"ITNO\",\"Value\":\"GRAVEL-8 \"},{\"Name\":\"SLTP\",\"Value\":\"B1\"}]}]}";
+
+        [Fact]
+        public void PickListAndStockRequestsAreBuiltFromTheSettingsAndTheChosenRecord()
+        {
+            FakeRestServer server = new FakeRestServer(PickList, "{\"Program\":\"MMS060MI\",\"MIRecord\":[]}");
+            using (server)
+            {
+                Setting("WSUrl", server.BaseUrl + "m3api-rest/execute");
+                Setting("WSLogin", "M3USER");
+                Setting("WSPassword", "secret");
+                Setting("WSCompany", "200");
+                RemoteOrderInforM3 remoteOrder = new RemoteOrderInforM3(m_Department, false);
+
+                Assert.True(remoteOrder.CheckRemoteOrder(string.Empty, "ORD77", string.Empty));
+                // The SOFT "0" record is dropped; the one left is line 0 of order 1001.
+                Assert.Single(remoteOrder.m_DRS100MI.MIRecord);
+                Assert.Equal(PickList, remoteOrder.JSONData);
+                remoteOrder.SetCurrentLoad(1001, 0);
+            }
+
+            Assert.Equal(new[]
+            {
+                "/m3api-rest/execute/DRS100MI/LstShipPickDet;cono=200;divi=100;maxrecs=100?CONN=ORD77",
+                "/m3api-rest/execute/MMS060MI/LstBalID?WHLO=W01&ITNO=GRAVEL-8&SLTP=B1",
+            }, server.Urls);
+            string basic = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes("M3USER:secret"));
+            Assert.Equal(new[] { basic, basic }, server.Authorizations);
+        }
+
+        [Fact]
+        public void AnErrorReplyFromTheServerFailsTheCheckWithTheRequestAsInnerException()
+        {
+            FakeRestServer server = new FakeRestServer("{\"@type\":\"ServerReturnedNOK\",\"Message\":\"Order not found\"}");
+            using (server)
+            {
+                Setting("WSUrl", server.BaseUrl + "m3");
+                RemoteOrderInforM3 remoteOrder = new RemoteOrderInforM3(m_Department, false);
+
+                Exception error = Assert.ThrowsAny<Exception>(() => remoteOrder.CheckRemoteOrder(string.Empty, "ORD78", string.Empty));
+                Assert.Contains("Order not found", error.Message);
+                Assert.EndsWith("/m3/DRS100MI/LstShipPickDet;cono=100;divi=100;maxrecs=100?CONN=ORD78", error.InnerException.Message);
+            }
+        }
+    }
+}

@@ -196,7 +196,7 @@ namespace TelreTia.Devices
             if(m_MoistureReader.HardwareCommunicator == null)
                 m_MoistureReader.HardwareCommunicator = new MoistureReaderHardwareSerialCommunicator();
 
-            if (m_MoistureReader.HardwareCommunicator.CommunicationType == Common.CommunicationType.SerialPort)
+            if (m_MoistureReader.HardwareCommunicator.CommunicationType == Common.CommunicationType.Serial)
             {
                 MoistureReaderHardwareSerialCommunicator s = (MoistureReaderHardwareSerialCommunicator)m_MoistureReader.HardwareCommunicator;
                 this.serialCommunicationControl.PortName = this.cmbCOMPort.Text = s.PortName;
@@ -205,15 +205,15 @@ namespace TelreTia.Devices
                 // back to 9600. The framing is always 8 data bits, no parity, one stop bit and no
                 // handshake, with DTR and RTS on.
                 if (m_MoistureReader.Class == "DICKEY-john GAC2100")
-                    this.serialCommunicationControl.BaudRates = BaudRates.Baud9600;
+                    this.serialCommunicationControl.BaudRates = BaudRates.Br9600;
                 else if (m_MoistureReader.Class == "Perten AM 5200-A")
-                    this.serialCommunicationControl.BaudRates = BaudRates.Baud19200;
+                    this.serialCommunicationControl.BaudRates = BaudRates.Br19200;
                 else if (m_MoistureReader.Class == "DICKEY-john GAC2500")
-                    this.serialCommunicationControl.BaudRates = BaudRates.Baud115200;
+                    this.serialCommunicationControl.BaudRates = BaudRates.Br115200;
                 else
-                    this.serialCommunicationControl.BaudRates = BaudRates.Baud9600;
+                    this.serialCommunicationControl.BaudRates = BaudRates.Br9600;
 
-                this.serialCommunicationControl.DataBits = DataBits.Eight;
+                this.serialCommunicationControl.DataBits = DataBits.Db8;
                 this.serialCommunicationControl.Parity = System.IO.Ports.Parity.None;
                 this.serialCommunicationControl.StopBits = System.IO.Ports.StopBits.One;
                 this.serialCommunicationControl.Handshake = System.IO.Ports.Handshake.None;
@@ -222,7 +222,7 @@ namespace TelreTia.Devices
                 this.serialCommunicationControl.DTREnabled = true;
                 this.serialCommunicationControl.RTSEnabled = true;
             }
-            else if (m_MoistureReader.HardwareCommunicator.CommunicationType == Common.CommunicationType.TCPIPCommunicator)
+            else if (m_MoistureReader.HardwareCommunicator.CommunicationType == Common.CommunicationType.TCPIP)
             {
                 MoistureReaderTCPIPCommunication s = (MoistureReaderTCPIPCommunication)m_MoistureReader.HardwareCommunicator;
                 this.tcpipCommunicationControl.IPAddress = s.IPAddress.ToString();
@@ -255,12 +255,12 @@ namespace TelreTia.Devices
             // items are DeviceClass objects.
             m_MoistureReader.DeviceClass = this.cmbMoistureReaderClasses.SelectedValue as DeviceClass;
 
-            if ((CommunicationType)cmbReadModes.SelectedValue == Common.CommunicationType.SerialPort)
+            if ((CommunicationType)cmbReadModes.SelectedValue == Common.CommunicationType.Serial)
                 m_MoistureReader.HardwareCommunicator = new MoistureReaderHardwareSerialCommunicator();
-            else if ((CommunicationType)cmbReadModes.SelectedValue == Common.CommunicationType.TCPIPCommunicator)
+            else if ((CommunicationType)cmbReadModes.SelectedValue == Common.CommunicationType.TCPIP)
                 m_MoistureReader.HardwareCommunicator = new MoistureReaderTCPIPCommunication();
 
-            if (m_MoistureReader.HardwareCommunicator.CommunicationType == Common.CommunicationType.SerialPort)
+            if (m_MoistureReader.HardwareCommunicator.CommunicationType == Common.CommunicationType.Serial)
             {
                 MoistureReaderHardwareSerialCommunicator s = (MoistureReaderHardwareSerialCommunicator)m_MoistureReader.HardwareCommunicator;
                 ((MoistureReaderHardwareSerialCommunicator)m_MoistureReader.HardwareCommunicator).PortName = this.serialCommunicationControl.PortName = this.cmbCOMPort.Text;
@@ -274,7 +274,7 @@ namespace TelreTia.Devices
                 s.DTREnabled = this.serialCommunicationControl.DTREnabled;
                 s.RTSEnabled = this.serialCommunicationControl.RTSEnabled;
             }
-            else if (m_MoistureReader.HardwareCommunicator.CommunicationType == Common.CommunicationType.TCPIPCommunicator)
+            else if (m_MoistureReader.HardwareCommunicator.CommunicationType == Common.CommunicationType.TCPIP)
             {
                 MoistureReaderTCPIPCommunication s = (MoistureReaderTCPIPCommunication)m_MoistureReader.HardwareCommunicator;
                 s.IPAddress = this.tcpipCommunicationControl.IPAddress;
@@ -450,7 +450,7 @@ namespace TelreTia.Devices
             // The TCP/IP panel and the COM port picker sit in the same place, so exactly one of
             // them is visible at a time.
             this.tcpipCommunicationControl.Visible =
-                (CommunicationType)this.cmbReadModes.SelectedValue == Common.CommunicationType.TCPIPCommunicator;
+                (CommunicationType)this.cmbReadModes.SelectedValue == Common.CommunicationType.TCPIP;
             if (this.tcpipCommunicationControl.Visible)
             {
                 this.lblCOMPort.Visible = false;
@@ -893,8 +893,8 @@ namespace TelreTia.Devices
 			// 
 			// serialCommunicationControl
 			// 
-			this.serialCommunicationControl.BaudRates = BaudRates.Baud300;
-			this.serialCommunicationControl.DataBits = DataBits.Five;
+			this.serialCommunicationControl.BaudRates = BaudRates.Br300;
+			this.serialCommunicationControl.DataBits = DataBits.Db5;
 			this.serialCommunicationControl.DTREnabled = false;
 			this.serialCommunicationControl.Handshake = System.IO.Ports.Handshake.None;
 			this.serialCommunicationControl.Location = new System.Drawing.Point(9, 173);

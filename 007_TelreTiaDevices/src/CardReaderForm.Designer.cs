@@ -99,8 +99,8 @@ namespace TelreTia.Devices
             // 
             // serialCommunicationControl
             // 
-            this.serialCommunicationControl.BaudRates = TelreTia.Devices.Common.BaudRates.BR9600;
-            this.serialCommunicationControl.DataBits = TelreTia.Devices.Common.DataBits.Eight;
+            this.serialCommunicationControl.BaudRates = TelreTia.Devices.Common.BaudRates.Br9600;
+            this.serialCommunicationControl.DataBits = TelreTia.Devices.Common.DataBits.Db8;
             this.serialCommunicationControl.DTREnabled = false;
             this.serialCommunicationControl.Handshake = System.IO.Ports.Handshake.None;
             this.serialCommunicationControl.Location = new System.Drawing.Point(9, 33);

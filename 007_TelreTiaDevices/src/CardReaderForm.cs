@@ -188,7 +188,7 @@ namespace TelreTia.Devices
             m_CardReader.ShowLog  += new CardReaderEventHandler(m_CardReader_ShowLog);
             m_CardReader.ShowError += new CardReaderEventHandler(m_CardReader_ShowError);
             
-            DevicesLibrary.LoadComboFromEnum(ref cmbReadModes, typeof(CommunicationType), new object[] {CommunicationType.Hardware, CommunicationType.TCP_IP, CommunicationType.Network});
+            DevicesLibrary.LoadComboFromEnum(ref cmbReadModes, typeof(CommunicationType), new object[] {CommunicationType.Hardware, CommunicationType.TCPIP, CommunicationType.Network});
 
             LoadDigitalIO();
             LoadPorts();
@@ -219,7 +219,7 @@ namespace TelreTia.Devices
         {
             // Only the control for the chosen type is shown. Any other type hides both.
             serialCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.Serial;
-            tcpipCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.TCP_IP;
+            tcpipCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.TCPIP;
         }
 
         private void cmbDigitalIO_SelectedValueChanged(object sender, EventArgs e)
@@ -543,8 +543,8 @@ namespace TelreTia.Devices
             if (m_CardReader.Guid != Guid.Empty)
                 return;
 
-            serialCommunicationControl.BaudRates = BaudRates.BR9600;
-            serialCommunicationControl.DataBits = DataBits.Eight;
+            serialCommunicationControl.BaudRates = BaudRates.Br9600;
+            serialCommunicationControl.DataBits = DataBits.Db8;
             serialCommunicationControl.Parity = System.IO.Ports.Parity.None;
             serialCommunicationControl.StopBits = System.IO.Ports.StopBits.One;
         }

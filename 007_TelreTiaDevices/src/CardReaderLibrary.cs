@@ -567,7 +567,7 @@ namespace TelreTia.Devices
 		ShowError
 	}
 
-	public delegate void CardReaderEventHandler(object sender, CardReaderEventArgs e);
+	public delegate void CardReaderEventHandler(CardReader sender, CardReaderEventArgs e);
 	public class CardReaderEventArgs: EventArgs
 	{
 		private CardReaderEvents m_CardReaderEvent;

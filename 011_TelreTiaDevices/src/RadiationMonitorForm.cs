@@ -105,7 +105,7 @@ namespace TelreTia.Devices
             cmbReadModes.SelectedValue = (int) m_RadiationMonitor.HardwareCommunicator.CommunicationType;
 
             if (m_RadiationMonitor.HardwareCommunicator == null) m_RadiationMonitor.HardwareCommunicator = new RadiationMonitorHardwareSerialCommunicator();
-            if (m_RadiationMonitor.HardwareCommunicator.CommunicationType == CommunicationType.SerialPort)
+            if (m_RadiationMonitor.HardwareCommunicator.CommunicationType == CommunicationType.Serial)
             {
                 RadiationMonitorHardwareSerialCommunicator sc = (RadiationMonitorHardwareSerialCommunicator)m_RadiationMonitor.HardwareCommunicator;
 
@@ -150,9 +150,9 @@ namespace TelreTia.Devices
 
             // Choosing SerialPort always replaces the communicator with a new instance, which is
             // then filled from the serial settings control.
-            if ((CommunicationType)cmbReadModes.SelectedValue == CommunicationType.SerialPort) 
+            if ((CommunicationType)cmbReadModes.SelectedValue == CommunicationType.Serial) 
                 m_RadiationMonitor.HardwareCommunicator = new RadiationMonitorHardwareSerialCommunicator();
-            if (m_RadiationMonitor.HardwareCommunicator.CommunicationType == CommunicationType.SerialPort)
+            if (m_RadiationMonitor.HardwareCommunicator.CommunicationType == CommunicationType.Serial)
             {
                 RadiationMonitorHardwareSerialCommunicator sc = (RadiationMonitorHardwareSerialCommunicator)m_RadiationMonitor.HardwareCommunicator;
 
@@ -230,7 +230,7 @@ namespace TelreTia.Devices
 
         private void cmbReadModes_SelectedValueChanged(object sender, EventArgs e)
         {
-            serialCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.SerialPort;
+            serialCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.Serial;
             tcpipCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.TCPIP;
         }
         

@@ -1089,7 +1089,7 @@ namespace TelreTia.Common.Editors
                 && !m_Order.IsDeleted
                 && this.m_Order.LinkedOrder.IsNew
                 && m_Order.Lines.Count > 0
-                && m_Order.Lines[0].Product.Unit.Category == ProductCategory.Weight;
+                && m_Order.Lines[0].Product.Unit.Category == (int)ProductCategory.Weight;
 
             // Print prices and cash are disabled only when neither ShowPrices nor
             // ShowPricesOverride is set.

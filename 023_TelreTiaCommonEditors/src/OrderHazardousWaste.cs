@@ -262,7 +262,7 @@ namespace TelreTia.Common.Editors
                 txtPostOffice.Text = m_Order.Client.PostCode.PostOffice;
                 // The contact is matched by exact name against the client's stored contacts. If
                 // none matches, the selector is cleared and the phone is left empty.
-                contactQuickSelector.SelectedObject = m_Order.Client.Contacts.ToList().Where(c => c.Name == m_Declaration.AvfallsProdusent.Kontaktperson.Navn).FirstOrDefault();
+                contactQuickSelector.SelectedObject = m_Order.Client.Contacts.ToList<ClientContact>().Where(c => c.Name == m_Declaration.AvfallsProdusent.Kontaktperson.Navn).FirstOrDefault();
                 txtContactPhone.Text = contactQuickSelector.SelectedObject == null ? string.Empty : (contactQuickSelector.SelectedObject as ClientContact).Tel1;
 
                 // avfall

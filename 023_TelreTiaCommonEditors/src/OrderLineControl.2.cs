@@ -40,7 +40,7 @@ public partial class OrderLineControl:UserControl, IUICustomize
         }
 
         //refreshing correction/count
-        if (EDLibrary.UseCorrectionAsPiecesCount || m_OrderLine.Product.Unit.Category != TelreTia.Common.BusinessObjects.WeightCategory.Mass || !m_OrderLine.Product.Unit2.IsNew && m_OrderLine.Product.PriceOnSecondUnit)
+        if (EDLibrary.UseCorrectionAsPiecesCount || m_OrderLine.Product.Unit.Category != (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass || !m_OrderLine.Product.Unit2.IsNew && m_OrderLine.Product.PriceOnSecondUnit)
         {
             if (m_OrderLine.M3stk > decimal.Zero || BOLibrary.AllowNegativeNetWeights)
                 txtCorr.Text = m_OrderLine.M3stk.ToString();
@@ -67,7 +67,7 @@ public partial class OrderLineControl:UserControl, IUICustomize
         }
         else
         {
-            if (BOLibrary.ChooseUnit && (m_OrderLine.ChosenUnit.Category == TelreTia.Common.BusinessObjects.WeightCategory.Volume || m_OrderLine.ChosenUnit.Category == TelreTia.Common.BusinessObjects.WeightCategory.Length))
+            if (BOLibrary.ChooseUnit && (m_OrderLine.ChosenUnit.Category == (int)TelreTia.Common.BusinessObjects.UnitCategory.Volume || m_OrderLine.ChosenUnit.Category == (int)TelreTia.Common.BusinessObjects.UnitCategory.Length))
                 txtCorr.Text = m_OrderLine.M3stk.ToString();
             else txtCorr.Text = (m_OrderLine.AdjustmentWeight == decimal.Zero) ? string.Empty : BOLibrary.WeightFromDefaultMU(m_OrderLine.AdjustmentWeight).ToString();
         }
@@ -76,7 +76,7 @@ public partial class OrderLineControl:UserControl, IUICustomize
         {
             if (m_OrderLine.Product.Category != TelreTia.Common.BusinessObjects.ProductCategory.Normal)
             {
-                txtNet.Text = m_OrderLine.Product.Unit.Category == TelreTia.Common.BusinessObjects.WeightCategory.Mass ? BOLibrary.WeightFromDefaultMU(m_OrderLine.M3stk).ToString() : m_OrderLine.M3stk.ToString();
+                txtNet.Text = m_OrderLine.Product.Unit.Category == (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass ? BOLibrary.WeightFromDefaultMU(m_OrderLine.M3stk).ToString() : m_OrderLine.M3stk.ToString();
 
                 if (EDLibrary.UseAdvancedTransport)
                 {
@@ -138,21 +138,21 @@ public partial class OrderLineControl:UserControl, IUICustomize
 				{
 					// Units whose category ranks above Mass are priced in the database unit; mass
 					// units use the product's own unit here.
-					prodUnitPrice = BOLibrary.PriceToDisplayMU(GetProductUnitPrice(m_OrderLine), (m_OrderLine.Product.Unit.Category > TelreTia.Common.BusinessObjects.WeightCategory.Mass ||
-						m_OrderLine.Product.Unit2.Category > TelreTia.Common.BusinessObjects.WeightCategory.Mass) ? BOLibrary.DatabaseMU : m_OrderLine.Product.Unit);
+					prodUnitPrice = BOLibrary.PriceToDisplayMU(GetProductUnitPrice(m_OrderLine), (m_OrderLine.Product.Unit.Category > (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass ||
+						m_OrderLine.Product.Unit2.Category > (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass) ? BOLibrary.DatabaseMU : m_OrderLine.Product.Unit);
 
 					if (m_OrderLine.DiscountType != TelreTia.Common.BusinessObjects.DiscountType.Percentage)
-						discountValue = BOLibrary.PriceToDisplayMU(discountValue, (m_OrderLine.Product.Unit.Category > TelreTia.Common.BusinessObjects.WeightCategory.Mass
-							|| m_OrderLine.Product.Unit2.Category > TelreTia.Common.BusinessObjects.WeightCategory.Mass) ? BOLibrary.DatabaseMU : m_OrderLine.Product.Unit);
+						discountValue = BOLibrary.PriceToDisplayMU(discountValue, (m_OrderLine.Product.Unit.Category > (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass
+							|| m_OrderLine.Product.Unit2.Category > (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass) ? BOLibrary.DatabaseMU : m_OrderLine.Product.Unit);
 				}
 				else
 				{
-					prodUnitPrice = BOLibrary.PriceToDisplayMU(GetProductUnitPrice(m_OrderLine), (m_OrderLine.Product.Unit.Category > TelreTia.Common.BusinessObjects.WeightCategory.Mass ||
-						m_OrderLine.Product.Unit2.Category > TelreTia.Common.BusinessObjects.WeightCategory.Mass) ? BOLibrary.DatabaseMU : BOLibrary.DiplayUnitPriceUnit);
+					prodUnitPrice = BOLibrary.PriceToDisplayMU(GetProductUnitPrice(m_OrderLine), (m_OrderLine.Product.Unit.Category > (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass ||
+						m_OrderLine.Product.Unit2.Category > (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass) ? BOLibrary.DatabaseMU : BOLibrary.DiplayUnitPriceUnit);
 
 					if (m_OrderLine.DiscountType != TelreTia.Common.BusinessObjects.DiscountType.Percentage)
-						discountValue = BOLibrary.PriceToDisplayMU(discountValue, (m_OrderLine.Product.Unit.Category > TelreTia.Common.BusinessObjects.WeightCategory.Mass
-							|| m_OrderLine.Product.Unit2.Category > TelreTia.Common.BusinessObjects.WeightCategory.Mass) ? BOLibrary.DatabaseMU : BOLibrary.DiplayUnitPriceUnit);
+						discountValue = BOLibrary.PriceToDisplayMU(discountValue, (m_OrderLine.Product.Unit.Category > (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass
+							|| m_OrderLine.Product.Unit2.Category > (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass) ? BOLibrary.DatabaseMU : BOLibrary.DiplayUnitPriceUnit);
 				}
 			}
 			else
@@ -161,8 +161,8 @@ public partial class OrderLineControl:UserControl, IUICustomize
 				{
 					prodUnitPrice = m_OrderLine.ProdUnitPrice;
 					if (m_OrderLine.DiscountType != TelreTia.Common.BusinessObjects.DiscountType.Percentage)
-						discountValue = BOLibrary.PriceToDisplayMU(discountValue, (m_OrderLine.Product.Unit.Category > TelreTia.Common.BusinessObjects.WeightCategory.Mass
-							|| m_OrderLine.Product.Unit2.Category > TelreTia.Common.BusinessObjects.WeightCategory.Mass) ? BOLibrary.DatabaseMU : m_OrderLine.Product.Unit);
+						discountValue = BOLibrary.PriceToDisplayMU(discountValue, (m_OrderLine.Product.Unit.Category > (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass
+							|| m_OrderLine.Product.Unit2.Category > (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass) ? BOLibrary.DatabaseMU : m_OrderLine.Product.Unit);
 				}
 				else
 				{
@@ -170,11 +170,11 @@ public partial class OrderLineControl:UserControl, IUICustomize
 					// product; any other entry keeps the line's stored price.
 					if (cmbChooseUnit.SelectedIndex != 0)
 						prodUnitPrice = m_OrderLine.ProdUnitPrice;
-					else prodUnitPrice = BOLibrary.PriceToDisplayMU(GetProductUnitPrice(m_OrderLine), (m_OrderLine.Product.Unit.Category > TelreTia.Common.BusinessObjects.WeightCategory.Mass || m_OrderLine.Product.Unit2.Category > TelreTia.Common.BusinessObjects.WeightCategory.Mass) ? BOLibrary.DatabaseMU : m_OrderLine.Product.Unit);
+					else prodUnitPrice = BOLibrary.PriceToDisplayMU(GetProductUnitPrice(m_OrderLine), (m_OrderLine.Product.Unit.Category > (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass || m_OrderLine.Product.Unit2.Category > (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass) ? BOLibrary.DatabaseMU : m_OrderLine.Product.Unit);
 
 					if (m_OrderLine.DiscountType != TelreTia.Common.BusinessObjects.DiscountType.Percentage)
-						discountValue = BOLibrary.PriceToDisplayMU(discountValue, (m_OrderLine.Product.Unit.Category > TelreTia.Common.BusinessObjects.WeightCategory.Mass
-							|| m_OrderLine.Product.Unit2.Category > TelreTia.Common.BusinessObjects.WeightCategory.Mass) ? BOLibrary.DatabaseMU : BOLibrary.DiplayUnitPriceUnit);
+						discountValue = BOLibrary.PriceToDisplayMU(discountValue, (m_OrderLine.Product.Unit.Category > (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass
+							|| m_OrderLine.Product.Unit2.Category > (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass) ? BOLibrary.DatabaseMU : BOLibrary.DiplayUnitPriceUnit);
 				}
 			}
 		}
@@ -196,7 +196,7 @@ public partial class OrderLineControl:UserControl, IUICustomize
 				else
 				{
 					prodUnitPrice = BOLibrary.PriceFromDefaultMU(m_OrderLine.ProdUnitPrice,
-						m_OrderLine.Product.Unit.Category > TelreTia.Common.BusinessObjects.WeightCategory.Mass ? BOLibrary.DatabaseMU : BOLibrary.CurrentMU);
+						m_OrderLine.Product.Unit.Category > (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass ? BOLibrary.DatabaseMU : BOLibrary.CurrentMU);
 				}
 
 			}
@@ -225,7 +225,7 @@ public partial class OrderLineControl:UserControl, IUICustomize
 				DataSet results = Engine.ExtecuteSQLReturnDataset("SELECT TOP 1 * FROM OrderLines WHERE OrderID = " + m_OrderLine.Order.ID.ToString() + " AND WheighingNo = " + m_OrderLine.WheighingNo.ToString() + " ORDER BY ID DESC");
 				decimal op = System.DBNull.Value.Equals(results.Tables[0].Rows[0]["ProductUnitPrice"]) ? m_OrderLine.ProdUnitPrice : Convert.ToDecimal(results.Tables[0].Rows[0]["ProductUnitPrice"]);
 
-				if (m_OrderLine.ChosenUnit.Category == TelreTia.Common.BusinessObjects.WeightCategory.Volume || m_OrderLine.ChosenUnit.Category == TelreTia.Common.BusinessObjects.WeightCategory.Length)
+				if (m_OrderLine.ChosenUnit.Category == (int)TelreTia.Common.BusinessObjects.UnitCategory.Volume || m_OrderLine.ChosenUnit.Category == (int)TelreTia.Common.BusinessObjects.UnitCategory.Length)
 				{
 					// The value from the database replaces the computed price only for volume or
 					// length units, rounded to 8 decimals.
@@ -236,7 +236,7 @@ public partial class OrderLineControl:UserControl, IUICustomize
 
         if (BOLibrary.ChooseUnit && ((object)m_OrderLine.ChosenUnit) != null)
         {
-            if (m_OrderLine.Product.Unit.Category == WeightCategory.Mass && !m_OrderLine.Product.PriceOnSecondUnit)
+            if (m_OrderLine.Product.Unit.Category == (int)UnitCategory.Mass && !m_OrderLine.Product.PriceOnSecondUnit)
             {
                 if (m_OrderLine.ChosenUnit.ID > 0)
                     txtUnitPrice.Text = (BOLibrary.PriceFromChosenUnit(prodUnitPrice, m_OrderLine.ChosenUnit)).ToString();
@@ -268,7 +268,7 @@ public partial class OrderLineControl:UserControl, IUICustomize
 		{
 			lblUnit.Text = "[" + BOLibrary.CurrentMU.Symbol + "]";
 		}
-		else lblUnit.Text = "[" + (m_OrderLine.Product.Unit.Category == TelreTia.Common.BusinessObjects.WeightCategory.Mass ? BOLibrary.CurrentMU.Symbol : m_OrderLine.Product.Unit.Symbol) + "]";
+		else lblUnit.Text = "[" + (m_OrderLine.Product.Unit.Category == (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass ? BOLibrary.CurrentMU.Symbol : m_OrderLine.Product.Unit.Symbol) + "]";
 		m_DontTriggerChangeEvents = false;
 	}
 
@@ -281,7 +281,7 @@ public partial class OrderLineControl:UserControl, IUICustomize
 			// The test is strict, so a net exactly at the threshold keeps the normal price. For
 			// non-mass units the threshold is compared with M3stk in the product unit.
 			if (m_OrderLine.Net > BOLibrary.WeightToDefaultMU(orderLine.Product.PriceThreshold, orderLine.Product.Unit)
-				|| (m_OrderLine.Product.Unit.Category != TelreTia.Common.BusinessObjects.WeightCategory.Mass && m_OrderLine.M3stk > m_OrderLine.Product.PriceThreshold))
+				|| (m_OrderLine.Product.Unit.Category != (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass && m_OrderLine.M3stk > m_OrderLine.Product.PriceThreshold))
 			{
 				// Also writes the price back to the line. This method sets wholesaleUsed but never
 				// clears it; CalculateWholeSale does that.
@@ -307,7 +307,7 @@ public partial class OrderLineControl:UserControl, IUICustomize
 		if (m_OrderLine.Product.UseThreshold && !m_ManualUnitPrice)
 		{
 			if (m_OrderLine.Net > BOLibrary.WeightToDefaultMU(m_OrderLine.Product.PriceThreshold, m_OrderLine.Product.Unit)
-				|| (m_OrderLine.Product.Unit.Category != TelreTia.Common.BusinessObjects.WeightCategory.Mass && m_OrderLine.M3stk > m_OrderLine.Product.PriceThreshold))
+				|| (m_OrderLine.Product.Unit.Category != (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass && m_OrderLine.M3stk > m_OrderLine.Product.PriceThreshold))
 			{
 
 				RefreshPrices();
@@ -331,16 +331,16 @@ public partial class OrderLineControl:UserControl, IUICustomize
 			decimal netToCalculate = 0;
 
 			if (EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem)
-				netToCalculate = m_OrderLine.Order.Lines[0].Product.Unit.Category == TelreTia.Common.BusinessObjects.WeightCategory.Mass ?
+				netToCalculate = m_OrderLine.Order.Lines[0].Product.Unit.Category == (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass ?
 				m_OrderLine.Order.Lines[0].Net : m_OrderLine.Order.Lines[0].M3stk;
-			else netToCalculate = m_OrderLine.Order.Lines.GetSafeLineByNumber(1).Product.Unit.Category == TelreTia.Common.BusinessObjects.WeightCategory.Mass ?
+			else netToCalculate = m_OrderLine.Order.Lines.GetSafeLineByNumber(1).Product.Unit.Category == (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass ?
 				m_OrderLine.Order.Lines.TotalNet() : m_OrderLine.Order.Lines.TotalM3stk();
 
 			if (m_OrderLine.Product.CalcFormulaId == 100 | m_OrderLine.Product.CalcFormulaId == 200)
 			{
 				if (EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem)
 				{
-					if (m_OrderLine.Order.Lines[0].Product.Unit.Category == TelreTia.Common.BusinessObjects.WeightCategory.Mass && m_OrderLine.Product.Unit.Category == TelreTia.Common.BusinessObjects.WeightCategory.Mass)
+					if (m_OrderLine.Order.Lines[0].Product.Unit.Category == (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass && m_OrderLine.Product.Unit.Category == (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass)
 					{
 						// The quantity changes only once the first line has both weights (or a
 						// nonzero M3stk); until then M3stk keeps its previous value.
@@ -474,20 +474,20 @@ public partial class OrderLineControl:UserControl, IUICustomize
 			{
 				// When the first line is not by mass, the field shows that line's M3stk, not this
 				// line's.
-				if (m_OrderLine.Order.Lines[0].Product.Unit.Category == TelreTia.Common.BusinessObjects.WeightCategory.Mass)
+				if (m_OrderLine.Order.Lines[0].Product.Unit.Category == (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass)
 					txtNet.Text = BOLibrary.WeightFromDefaultMU(m_OrderLine.M3stk).ToString();
 				else
 					txtNet.Text = m_OrderLine.Order.Lines[0].M3stk.ToString();
 
 				if (BOLibrary.UseProductUnitPriceUnit)
-					txtUnitPrice.Text = BOLibrary.PriceToDisplayMU(m_OrderLine.ProdUnitPrice, m_OrderLine.Product.Unit.Category > TelreTia.Common.BusinessObjects.WeightCategory.Mass ? BOLibrary.DatabaseMU : m_OrderLine.Product.Unit).ToString();
+					txtUnitPrice.Text = BOLibrary.PriceToDisplayMU(m_OrderLine.ProdUnitPrice, m_OrderLine.Product.Unit.Category > (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass ? BOLibrary.DatabaseMU : m_OrderLine.Product.Unit).ToString();
 				else
-					txtUnitPrice.Text = BOLibrary.PriceToDisplayMU(m_OrderLine.ProdUnitPrice, m_OrderLine.Product.Unit.Category > TelreTia.Common.BusinessObjects.WeightCategory.Mass ? BOLibrary.DatabaseMU : BOLibrary.DiplayUnitPriceUnit).ToString();
+					txtUnitPrice.Text = BOLibrary.PriceToDisplayMU(m_OrderLine.ProdUnitPrice, m_OrderLine.Product.Unit.Category > (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass ? BOLibrary.DatabaseMU : BOLibrary.DiplayUnitPriceUnit).ToString();
 
 				// RefreshTotals runs before the amount boxes below are filled from BaseAmount.
 				RefreshTotals(true);
 
-				if (m_OrderLine.Order.Lines[0].Product.Unit.Category == TelreTia.Common.BusinessObjects.WeightCategory.Mass)
+				if (m_OrderLine.Order.Lines[0].Product.Unit.Category == (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass)
 					txtNetPrice.Text = m_OrderLine.BaseAmount.ToString();
 				else
 					txtNetPrice.Text = m_OrderLine.Order.Lines[0].BaseAmount.ToString();
@@ -509,10 +509,10 @@ public partial class OrderLineControl:UserControl, IUICustomize
 				}
 				else
 				{
-					txtNet.Text = (m_OrderLine.Product.Unit.Category > TelreTia.Common.BusinessObjects.WeightCategory.Mass ? m_OrderLine.M3stk : BOLibrary.WeightFromDefaultMU(m_OrderLine.M3stk)).ToString();
+					txtNet.Text = (m_OrderLine.Product.Unit.Category > (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass ? m_OrderLine.M3stk : BOLibrary.WeightFromDefaultMU(m_OrderLine.M3stk)).ToString();
 
 					txtUnitPrice.Text = BOLibrary.PriceFromDefaultMU(m_OrderLine.ProdUnitPrice,
-						m_OrderLine.Product.Unit.Category > TelreTia.Common.BusinessObjects.WeightCategory.Mass ? BOLibrary.DatabaseMU : BOLibrary.CurrentMU).ToString();
+						m_OrderLine.Product.Unit.Category > (int)TelreTia.Common.BusinessObjects.UnitCategory.Mass ? BOLibrary.DatabaseMU : BOLibrary.CurrentMU).ToString();
 
 					lblUnit.Visible = true;
 				}

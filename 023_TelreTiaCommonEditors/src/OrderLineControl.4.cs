@@ -144,7 +144,7 @@ namespace TelreTia.Common.Editors
 
                 // Set M3 or Pieces Count 
                 if (EDLibrary.UseCorrectionAsPiecesCount
-                    | m_OrderLine.Product.Unit.Category != UnitCategory.Weight
+                    | m_OrderLine.Product.Unit.Category != (int)UnitCategory.Weight
                     | (!m_OrderLine.Product.Unit2.IsNew && m_OrderLine.Product.PriceOnSecondUnit))
                 {
 
@@ -227,11 +227,11 @@ namespace TelreTia.Common.Editors
                     
                 }
 
-                else if (!EDLibrary.UseCorrectionAsPiecesCount && m_OrderLine.Product.Unit.Category == UnitCategory.Weight && (m_OrderLine.Product.Unit2.IsNew || !m_OrderLine.Product.PriceOnSecondUnit))
+                else if (!EDLibrary.UseCorrectionAsPiecesCount && m_OrderLine.Product.Unit.Category == (int)UnitCategory.Weight && (m_OrderLine.Product.Unit2.IsNew || !m_OrderLine.Product.PriceOnSecondUnit))
                 {
                     // Length and area units chosen for a weight product use the correction as the
                     // quantity, so the weight adjustment is cleared.
-                    if (BOLibrary.ChooseUnit == true && (m_OrderLine.ChosenUnit.Category == UnitCategory.Length || m_OrderLine.ChosenUnit.Category == UnitCategory.Area))
+                    if (BOLibrary.ChooseUnit == true && (m_OrderLine.ChosenUnit.Category == (int)UnitCategory.Length || m_OrderLine.ChosenUnit.Category == (int)UnitCategory.Area))
                     {
                         m_OrderLine.M3stk = !EDLibrary.IsNumeric(txtCorr.Text) ? 0 : Convert.ToDecimal(txtCorr.Text);
                         m_OrderLine.AdjustmentWeight = 0;
@@ -362,7 +362,7 @@ namespace TelreTia.Common.Editors
                     }
                 }
 
-                if (sender == txtCorr && m_OrderLine.Product.Unit.Category != UnitCategory.Weight && m_OrderLine.TareUsed == true)
+                if (sender == txtCorr && m_OrderLine.Product.Unit.Category != (int)UnitCategory.Weight && m_OrderLine.TareUsed == true)
                     m_OrderLine.TareUsed = false;
 
                 // Set Cost Unit price and price on change of N
@@ -450,7 +450,7 @@ namespace TelreTia.Common.Editors
             if (BOLibrary.CurrentDepartment.BusinessType == BusinessTypes.Waste)
             {
                 
-                if (m_OrderLine.Order.Status != OrderStatuses.Invoiced && m_OrderLine.Product.Unit.Category == UnitCategory.Weight)
+                if (m_OrderLine.Order.Status != OrderStatuses.Invoiced && m_OrderLine.Product.Unit.Category == (int)UnitCategory.Weight)
                 {
                     decimal usedUpLimit = 0;
                     decimal remainingAmt = 0;

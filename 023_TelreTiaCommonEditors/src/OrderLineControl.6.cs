@@ -566,7 +566,7 @@ namespace TelreTia.Common.Editors
                 if (this.m_OrderLine.Vehicle != null && this.m_OrderLine.Vehicle.VehicleWeights.Count > 1)
                 {
                     VehicleWeight vw = new VehicleWeight();
-                    vw = this.m_OrderLine.Vehicle.VehicleWeights[0];
+                    vw = (VehicleWeight)this.m_OrderLine.Vehicle.VehicleWeights[0];
                     this.m_OrderLine.S1_User = vw.User;
                 }
 

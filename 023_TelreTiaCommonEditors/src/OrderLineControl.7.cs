@@ -298,7 +298,7 @@ namespace TelreTia.Common.Editors
         /// </summary>
         internal void SetFocusOnSecondWeighing()
         {
-            if (m_OrderLine.Product.Unit.Category == UnitCategory.Weight)
+            if (m_OrderLine.Product.Unit.Category == (int)UnitCategory.Weight)
             {
                 if (string.IsNullOrEmpty(txtWh1.Text))
                     txtWh1.Focus();
@@ -351,7 +351,7 @@ namespace TelreTia.Common.Editors
             txtNet.MaskedDecimalDigits = txtWh1.MaskedDecimalDigits = txtWh2.MaskedDecimalDigits = EDLibrary.DefaultUnitDecimals;
             // Non-metric units always show 2 decimals in the correction box. This reads
             // m_OrderLine.Product before the null check below.
-            txtCorr.MaskedDecimalDigits = m_OrderLine.Product.Unit.Category == UnitCategory.NonMetric ? 2 : EDLibrary.DefaultUnitDecimals;
+            txtCorr.MaskedDecimalDigits = m_OrderLine.Product.Unit.Category == (int)UnitCategory.NonMetric ? 2 : EDLibrary.DefaultUnitDecimals;
             if (m_OrderLine != null)
             {
                 RefreshPrices();
@@ -563,10 +563,10 @@ namespace TelreTia.Common.Editors
 
             // Products priced on a second unit, or not measured by weight, do not use this
             // conversion and have their unit fixed instead.
-            if (!m_OrderLine.Product.PriceOnSecondUnit && m_OrderLine.Product.Unit.Category == UnitCategory.Weight)
+            if (!m_OrderLine.Product.PriceOnSecondUnit && m_OrderLine.Product.Unit.Category == (int)UnitCategory.Weight)
             {
                 decimal tmpProdUnitPrice = 0, displayValue = 0;
-                if (curUnit.ID > 0 && curUnit.Category != UnitCategory.NonMetric && curUnit.Category != UnitCategory.Count)
+                if (curUnit.ID > 0 && curUnit.Category != (int)UnitCategory.NonMetric && curUnit.Category != (int)UnitCategory.Count)
                 {
                     if (!m_OrderLine.Manual_UP)
                     {
@@ -585,7 +585,7 @@ namespace TelreTia.Common.Editors
                 }
                 // Non-metric and count units have no weighings, so both weight boxes are hidden
                 // and cleared.
-                if (curUnit.Category == UnitCategory.NonMetric || curUnit.Category == UnitCategory.Count)
+                if (curUnit.Category == (int)UnitCategory.NonMetric || curUnit.Category == (int)UnitCategory.Count)
                 {
                     txtWh1.Visible = txtWh2.Visible = false;
                     txtWh1.Clear();
@@ -593,7 +593,7 @@ namespace TelreTia.Common.Editors
                     // With a manual price the typed value is kept; a price typed per weight unit
                     // is first converted out of that weight unit.
                     if (m_OrderLine.Manual_UP)
-                        if (previousChosenUnit.Category == UnitCategory.Weight)
+                        if (previousChosenUnit.Category == (int)UnitCategory.Weight)
                             tmpProdUnitPrice = displayValue = BOLibrary.PriceFromChosenUnit(Convert.ToDecimal(txtUnitPrice.Text), m_OrderLine.Product.Unit, previousChosenUnit);
                         else
                             tmpProdUnitPrice = displayValue = (EDLibrary.IsNumeric(txtUnitPrice.Text) ? Convert.ToDecimal(txtUnitPrice.Text) : m_OrderLine.ProdUnitPrice);
@@ -665,7 +665,7 @@ namespace TelreTia.Common.Editors
         private Tuple<decimal, decimal> CalculateValuesUsingChooseUnitAndManualPrice(Unit chosenUnit)
         {
             decimal tmpProdUnitPrice = 0, displayValue = 0;
-            if (previousChosenUnit.Category == UnitCategory.Weight)
+            if (previousChosenUnit.Category == (int)UnitCategory.Weight)
             {
                 if (EDLibrary.IsNumeric(txtUnitPrice.Text))
                     m_OrderLine.ProdUnitPrice = Convert.ToDecimal(txtUnitPrice.Text);
@@ -694,7 +694,7 @@ namespace TelreTia.Common.Editors
             }
             else
             {
-                if (previousChosenUnit.Category != UnitCategory.Weight)
+                if (previousChosenUnit.Category != (int)UnitCategory.Weight)
                     tmpProdUnitPrice = Math.Round(
                         BOLibrary.PriceFromChosenUnit(m_OrderLine.ProdUnitPrice, BOLibrary.DatabaseMU, m_OrderLine.Product.Unit),
                         EDLibrary.DefaultCurrencyDecimals);
@@ -712,7 +712,7 @@ namespace TelreTia.Common.Editors
 
         private void SetPricesUsingValues(Unit chosenUnit, decimal tmpProdUnitPrice, decimal displayValue)
         {
-            if (chosenUnit.Category == UnitCategory.Weight)
+            if (chosenUnit.Category == (int)UnitCategory.Weight)
             {
                 txtCorr.Text = "";
 

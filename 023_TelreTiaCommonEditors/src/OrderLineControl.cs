@@ -277,8 +277,8 @@ namespace TelreTia.Common.Editors
             // Ako nije varirajuca jedinica mjere ...
             else if (m_OrderLine.Category == BusinessObjects.ProductCategory.Fixed)
             {
-                txtWh2.Visible = m_OrderLine.Product.Unit.Category == BusinessObjects.UnitCategory.NotSelected;
-                txtWh1.Visible = m_OrderLine.Product.Unit.Category == BusinessObjects.UnitCategory.NotSelected;
+                txtWh2.Visible = m_OrderLine.Product.Unit.Category == (int)BusinessObjects.UnitCategory.NotSelected;
+                txtWh1.Visible = m_OrderLine.Product.Unit.Category == (int)BusinessObjects.UnitCategory.NotSelected;
             }
                        
 
@@ -489,7 +489,7 @@ namespace TelreTia.Common.Editors
             // Correction is disabled only when the setting is on, the product has no unit category
             // and there is no second unit.
             if (EDLibrary.DisableCorrectionField && m_OrderLine.Product.Unit.Category == 
-                BusinessObjects.UnitCategory.NotSelected && OrderLine.Product.Unit2.ID == 0)
+                (int)BusinessObjects.UnitCategory.NotSelected && OrderLine.Product.Unit2.ID == 0)
             {
                 txtCorr.Enabled = false;
             }
@@ -585,7 +585,7 @@ namespace TelreTia.Common.Editors
                 // unit or the unit combo index is 6, 10 or 11. In that case a numeric correction
                 // replaces the net text written above.
                 if (EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem && 
-                    (m_OrderLine.Product.Unit.Category != BusinessObjects.UnitCategory.NotSelected 
+                    (m_OrderLine.Product.Unit.Category != (int)BusinessObjects.UnitCategory.NotSelected 
                     || !(cmbChooseUnit.SelectedIndex != 6 && cmbChooseUnit.SelectedIndex != 10)
                     || cmbChooseUnit.SelectedIndex == 11))
                 {

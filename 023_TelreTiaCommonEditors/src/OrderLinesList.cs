@@ -439,7 +439,7 @@ namespace TelreTia.Common.Editors
             {
                 // & binds tighter than |, so the test inside the parentheses is: unit not weight |
                 // (second unit set & priced on second unit). Both sides are always evaluated.
-                if (EDLibrary.UseCorrectionAsPiecesCount || (sender is OrderLineControl && ((sender as OrderLineControl).OrderLine.Product.Unit.Category != UnitOfMeasureCategory.Weight | !(sender as OrderLineControl).OrderLine.Product.Unit2.IsNew & (sender as OrderLineControl).OrderLine.Product.PriceOnSecondUnit)))
+                if (EDLibrary.UseCorrectionAsPiecesCount || (sender is OrderLineControl && ((sender as OrderLineControl).OrderLine.Product.Unit.Category != (int)UnitCategory.Weight | !(sender as OrderLineControl).OrderLine.Product.Unit2.IsNew & (sender as OrderLineControl).OrderLine.Product.PriceOnSecondUnit)))
                 {
                     if (!(sender as OrderLineControl).OrderLine.Product.Unit2.IsNew & (sender as OrderLineControl).OrderLine.Product.PriceOnSecondUnit)
                         lblCorr.Text = (sender as OrderLineControl).OrderLine.Product.Unit2.Symbol;
@@ -467,7 +467,7 @@ namespace TelreTia.Common.Editors
                     lblCorr.Text = unit.Symbol;  
                 }
             }
-            else if (EDLibrary.UseCorrectionAsPiecesCount || (sender is OrderLineControl && ((sender as OrderLineControl).OrderLine.Product.Unit.Category != UnitOfMeasureCategory.Weight | !(sender as OrderLineControl).OrderLine.Product.Unit2.IsNew & (sender as OrderLineControl).OrderLine.Product.PriceOnSecondUnit)))
+            else if (EDLibrary.UseCorrectionAsPiecesCount || (sender is OrderLineControl && ((sender as OrderLineControl).OrderLine.Product.Unit.Category != (int)UnitCategory.Weight | !(sender as OrderLineControl).OrderLine.Product.Unit2.IsNew & (sender as OrderLineControl).OrderLine.Product.PriceOnSecondUnit)))
                 lblCorr.Text = Properties.Resources.CountOrVolume;
             else if (EDLibrary.UseCorrectionAsSupplyWeight)
                 lblCorr.Text = Properties.Resources.SupplyWeight;
@@ -925,7 +925,7 @@ namespace TelreTia.Common.Editors
             OrderLine firstOrderLine = (listPanel.Controls[0] as OrderLineControl).OrderLine;
 
             // Applies only when the line has no M3stk count.
-            if (firstOrderLine.S1_Datetime == DateTime.MinValue || firstOrderLine.Product.Unit.Category == UnitOfMeasureCategory.Quantity || EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem)
+            if (firstOrderLine.S1_Datetime == DateTime.MinValue || firstOrderLine.Product.Unit.Category == (int)UnitCategory.Count || EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem)
                 if (firstOrderLine.M3stk == 0)
                     (listPanel.Controls[0] as OrderLineControl).SetTara(tara);
         }
@@ -1109,7 +1109,7 @@ namespace TelreTia.Common.Editors
 
                 line.S1_Datetime = System.DateTime.Now;
             }
-            line.CalcFormula = CalcFormula.None;
+            line.CalcFormula = 0;
             line.Product = null;
 
             m_Order.Lines.AddLine(line);
@@ -1194,7 +1194,7 @@ namespace TelreTia.Common.Editors
 
             // Weight-based goods take the order's net total as a single weighing and are priced
             // per unit of weight. Anything else is one piece at the unit price.
-            if (scheduledProduct.Unit.Category == UnitOfMeasureCategory.Weight && (scheduledProduct.Category == ProductCategory.Goods))
+            if (scheduledProduct.Unit.Category == (int)UnitCategory.Weight && (scheduledProduct.Category == ProductCategory.Goods))
             {
                 line.S2_Weight = 0;
                 line.S1_Weight = m_Order.Lines.TotalNet(1);
@@ -1403,7 +1403,7 @@ namespace TelreTia.Common.Editors
             {
                 // The header follows the first line's units. A non-weight main unit wins over the
                 // second unit.
-                lblCorr.Text = EDLibrary.UseCorrectionAsPiecesCount || (Order.Lines.Count > 0 && (Order.Lines[0].Product.Unit.Category != UnitOfMeasureCategory.Weight | Order.Lines[0].Product.Unit2.Category != UnitOfMeasureCategory.Weight)) ? (Order.Lines[0].Product.Unit.Category != UnitOfMeasureCategory.Weight ? Order.Lines[0].Product.Unit.Symbol : Order.Lines[0].Product.Unit2.Symbol) : Properties.Resources.Corr;
+                lblCorr.Text = EDLibrary.UseCorrectionAsPiecesCount || (Order.Lines.Count > 0 && (Order.Lines[0].Product.Unit.Category != (int)UnitCategory.Weight | Order.Lines[0].Product.Unit2.Category != (int)UnitCategory.Weight)) ? (Order.Lines[0].Product.Unit.Category != (int)UnitCategory.Weight ? Order.Lines[0].Product.Unit.Symbol : Order.Lines[0].Product.Unit2.Symbol) : Properties.Resources.Corr;
                 if (EDLibrary.PrintFDLEReport)
                     lblCorr.Text = "QTY";
                 if (BOLibrary.CurrentDepartment.BusinessType == BusinessTypes.Grab)
@@ -1414,7 +1414,7 @@ namespace TelreTia.Common.Editors
             }
             else
             {
-                lblCorr.Text = EDLibrary.UseCorrectionAsPiecesCount || (Order.Lines.Count > 0 && (Order.Lines[0].Product.Unit.Category != UnitOfMeasureCategory.Weight | !Order.Lines[0].Product.Unit2.IsNew & Order.Lines[0].Product.PriceOnSecondUnit)) ? Properties.Resources.CountOrVolume : Properties.Resources.Corr;
+                lblCorr.Text = EDLibrary.UseCorrectionAsPiecesCount || (Order.Lines.Count > 0 && (Order.Lines[0].Product.Unit.Category != (int)UnitCategory.Weight | !Order.Lines[0].Product.Unit2.IsNew & Order.Lines[0].Product.PriceOnSecondUnit)) ? Properties.Resources.CountOrVolume : Properties.Resources.Corr;
                 if (EDLibrary.UseCorrectionAsSupplyWeight)
                     lblCorr.Text = Properties.Resources.SupplyWeight;
             }
@@ -1503,7 +1503,7 @@ namespace TelreTia.Common.Editors
                     continue;
                 // The unit label is blank as soon as one line's product is not weight-based,
                 // because the net total would then mix units.
-                if (olc.OrderLine.Product.Unit.Category != UnitOfMeasureCategory.Weight)
+                if (olc.OrderLine.Product.Unit.Category != (int)UnitCategory.Weight)
                     hideMU = true;
                 (c as IUICustomize).UpdateMU();
             }
@@ -1519,8 +1519,8 @@ namespace TelreTia.Common.Editors
                 (c as IUICustomize).UpdatePrices();
             }
             // Currency decimals are used only below 3, so 0 gives 0 and 4 gives 2.
-            txtTotalNetPrice.MaskedDecimalDigits = txtTotalVAT.MaskedDecimalDigits = txtTotalInclVAT.MaskedDecimalDigits = (EDLibrary.DefaultCurrencyDecimals < 3) ? (uint) EDLibrary.DefaultCurrencyDecimals : 2;
-            txtTotalNet.MaskedDecimalDigits = txtTotalGross.MaskedDecimalDigits = txtTotalTare.MaskedDecimalDigits = (uint)EDLibrary.DefaultUnitDecimals;
+            txtTotalNetPrice.MaskedDecimalDigits = txtTotalVAT.MaskedDecimalDigits = txtTotalInclVAT.MaskedDecimalDigits = (EDLibrary.DefaultCurrencyDecimals < 3) ? EDLibrary.DefaultCurrencyDecimals : 2;
+            txtTotalNet.MaskedDecimalDigits = txtTotalGross.MaskedDecimalDigits = txtTotalTare.MaskedDecimalDigits = EDLibrary.DefaultUnitDecimals;
 
             // Totals need an order. Before one is set, only visibility and formats change.
             if(m_Order != null)

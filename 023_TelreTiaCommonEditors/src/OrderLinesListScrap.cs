@@ -299,7 +299,7 @@ namespace TelreTia.Common.Editors
             {
                 // Non-weight units, or corrections used as piece counts, show a count-style
                 // caption instead of a weight correction.
-                if (EDLibrary.UseCorrectionAsPiecesCount || (sender is OrderLineControlScrap && ((OrderLineControlScrap)sender).OrderLine.Product.Unit.Category != UnitCategory.Weight))
+                if (EDLibrary.UseCorrectionAsPiecesCount || (sender is OrderLineControlScrap && ((OrderLineControlScrap)sender).OrderLine.Product.Unit.Category != (int)UnitCategory.Weight))
                 {
                     lblCorr.Text = ((OrderLineControlScrap)sender).OrderLine.Product.Unit.Symbol;
                 }
@@ -313,7 +313,7 @@ namespace TelreTia.Common.Editors
             }
             else
             {
-                if (EDLibrary.UseCorrectionAsPiecesCount || (sender is OrderLineControlScrap && ((OrderLineControlScrap)sender).OrderLine.Product.Unit.Category != UnitCategory.Weight))
+                if (EDLibrary.UseCorrectionAsPiecesCount || (sender is OrderLineControlScrap && ((OrderLineControlScrap)sender).OrderLine.Product.Unit.Category != (int)UnitCategory.Weight))
                     lblCorr.Text = "n/m³";
                 else
                     lblCorr.Text = Properties.Resources.Corr;
@@ -851,7 +851,7 @@ namespace TelreTia.Common.Editors
             if (EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem)
             {
                 // The correction caption follows the first line's unit.
-                lblCorr.Text = EDLibrary.UseCorrectionAsPiecesCount || ((m_Order.Lines.Count > 0) && m_Order.Lines[0].Product.Unit.Category != UnitCategory.Weight) ? "n/yrd³" : Properties.Resources.Corr;
+                lblCorr.Text = EDLibrary.UseCorrectionAsPiecesCount || ((m_Order.Lines.Count > 0) && m_Order.Lines[0].Product.Unit.Category != (int)UnitCategory.Weight) ? "n/yrd³" : Properties.Resources.Corr;
                 if (BOLibrary.CurrentDepartment.BusinessType == BusinessTypes.Verifier)
                 {
                     lblWh1.Text = Properties.Resources.Tare;
@@ -861,7 +861,7 @@ namespace TelreTia.Common.Editors
             }
             else
             {
-                lblCorr.Text = EDLibrary.UseCorrectionAsPiecesCount || ((m_Order.Lines.Count > 0) && m_Order.Lines[0].Product.Unit.Category != UnitCategory.Weight) ? "n/m³" : Properties.Resources.Corr;
+                lblCorr.Text = EDLibrary.UseCorrectionAsPiecesCount || ((m_Order.Lines.Count > 0) && m_Order.Lines[0].Product.Unit.Category != (int)UnitCategory.Weight) ? "n/m³" : Properties.Resources.Corr;
             }
             lblNet.Text = Properties.Resources.Net;
             lblPrice.Text = Properties.Resources.Price;
@@ -911,7 +911,7 @@ namespace TelreTia.Common.Editors
 
                 // A non-weight line makes the net total a mix of units, so the unit caption is
                 // blanked.
-                if (c.OrderLine.Product.Unit.Category != UnitCategory.Weight)
+                if (c.OrderLine.Product.Unit.Category != (int)UnitCategory.Weight)
                     isUnitSet = true;
 
                 (control as IUICustomize).UpdateMU();

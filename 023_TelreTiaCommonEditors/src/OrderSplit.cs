@@ -95,7 +95,7 @@ namespace TelreTia.Common.Editors
             // Built before PrepareGrid, which copies it into the Delivered column. Example: 2
             // decimals gives "###,###,##0.00".
             m_WeightsFormat = "###,###,##0." + new string(Convert.ToChar("0"), EDLibrary.DefaultUnitDecimals);
-            lblUnit.Text = lblUnit1.Text = "[" + (m_MainOrder.Lines[0].Product.Unit.Category == Categories.Mass ? BOLibrary.CurrentMU.Symbol : m_MainOrder.Lines[0].Product.Unit.Symbol) + "]";
+            lblUnit.Text = lblUnit1.Text = "[" + (m_MainOrder.Lines[0].Product.Unit.Category == (int)UnitCategory.Mass ? BOLibrary.CurrentMU.Symbol : m_MainOrder.Lines[0].Product.Unit.Symbol) + "]";
             this.txtTotalQuantity.MaskedDecimalDigits = this.txtDelivered.MaskedDecimalDigits = EDLibrary.DefaultUnitDecimals;
             PrepareGrid();
             this.clientQuickSelector.ParentObject = this.m_MainOrder.Department.Company;

@@ -132,9 +132,9 @@ namespace TelreTia.Common.Editors
             if (orderline.Manual_UP)
                 if (price == orderline.ProdUnitPrice)
                     if (orderline.Product.PriceOnSecondUnit)
-                        price = orderline.Product.UnitPrice.PriceToDefaultMU(orderline.Product.Unit2);
+                        price = BOLibrary.PriceToDefaultMU(orderline.Product.UnitPrice, orderline.Product.Unit2);
                     else
-                        price = orderline.Product.UnitPrice.PriceToDefaultMU(orderline.Product.Unit);
+                        price = BOLibrary.PriceToDefaultMU(orderline.Product.UnitPrice, orderline.Product.Unit);
 
             var result = CalculatePrice(price);
             if (result.Item1) orderline.PricingMethod = PricingMethod.Normal;

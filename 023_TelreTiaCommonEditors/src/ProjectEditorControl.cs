@@ -293,9 +293,9 @@ namespace TelreTia.Common.Editors
             {
                 // An existing customer locks the client selector. Failing that, an existing
                 // supplier locks the supplier selector. Only one of the two is ever locked.
-                if (!(m_Project.Client.IsNew) && (m_Project.Client.ClientType & ClientTypes.Customer) == ClientTypes.Customer)
+                if (!(m_Project.Client.IsNew) && (m_Project.Client.ClientType & ClientType.Customer) == ClientType.Customer)
                     clientQuickSelector.Enabled = false;
-                else if (!(m_Project.Supplier.IsNew) && (m_Project.Supplier.ClientType & ClientTypes.Supplier) == ClientTypes.Supplier)
+                else if (!(m_Project.Supplier.IsNew) && (m_Project.Supplier.ClientType & ClientType.Supplier) == ClientType.Supplier)
                     supplierQuickSelector.Enabled = false;
 
                 lblParentProject.Visible = parentProjectQuickSelector.Visible = label2.Visible = txtVATPercent.Visible = chkEditable.Visible = chkEmailInvoice.Visible  = false;

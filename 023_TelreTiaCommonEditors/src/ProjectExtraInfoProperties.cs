@@ -30,7 +30,7 @@ namespace TelreTia.Common.Editors
         [CategoryAttribute("General")]
         public string Ordered
         {
-            get { return (m_Project.OrderedQuantity.WeightFromDefaultMU()).ToString(weightsFormat); }
+            get { return (BOLibrary.WeightFromDefaultMU(m_Project.OrderedQuantity)).ToString(weightsFormat); }
         }
 
         [Browsable(true)]
@@ -39,7 +39,7 @@ namespace TelreTia.Common.Editors
         [CategoryAttribute("General")]
         public string Delivered
         {
-            get { return (m_Project.DeliveredQuantity.WeightFromDefaultMU()).ToString(weightsFormat); }
+            get { return (BOLibrary.WeightFromDefaultMU(m_Project.DeliveredQuantity)).ToString(weightsFormat); }
         }
 
         [Browsable(true)]
@@ -50,7 +50,7 @@ namespace TelreTia.Common.Editors
         {
             // The difference is taken before unit conversion. It is negative when more was
             // delivered than ordered.
-            get { return ((m_Project.OrderedQuantity - m_Project.DeliveredQuantity).WeightFromDefaultMU()).ToString(weightsFormat); }
+            get { return (BOLibrary.WeightFromDefaultMU(m_Project.OrderedQuantity - m_Project.DeliveredQuantity)).ToString(weightsFormat); }
         }
 
         [Browsable(true)]
@@ -68,7 +68,7 @@ namespace TelreTia.Common.Editors
         [CategoryAttribute("Details")]
         public string AverageWeight
         {
-            get { return (m_Project.AverageWeight.WeightFromDefaultMU()).ToString(weightsFormat); }
+            get { return (BOLibrary.WeightFromDefaultMU(m_Project.AverageWeight)).ToString(weightsFormat); }
         }
 
         [Browsable(true)]

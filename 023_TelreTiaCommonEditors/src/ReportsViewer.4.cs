@@ -334,8 +334,8 @@ namespace TelreTia.Common.Editors
                 {
 
                     string pUnitDecimals;
-                    if ((cmbDepartment.SelectedItem == null) && DBAccess.GetAppSettingValue("DeptDisplayUnitDecimals", -1).Value != "-1")
-                        pUnitDecimals = "###,###,##0." + new string(Convert.ToChar("0"), Convert.ToInt32(DBAccess.GetAppSettingValue("DeptDisplayUnitDecimals", 0).Value));
+                    if ((cmbDepartment.SelectedItem == null) && DBAccess.GetAppSettingValue("DeptDisplayUnitDecimals", -1, null, null, null).Value != "-1")
+                        pUnitDecimals = "###,###,##0." + new string(Convert.ToChar("0"), Convert.ToInt32(DBAccess.GetAppSettingValue("DeptDisplayUnitDecimals", 0, null, null, null).Value));
                     else
                         pUnitDecimals = "###,###,##0." + new string(Convert.ToChar("0"), EDLibrary.DefaultUnitDecimals);
 

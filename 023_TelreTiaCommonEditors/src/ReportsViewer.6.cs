@@ -175,7 +175,7 @@ namespace TelreTia.Common.Editors
                 // department is selected. With 3 decimals the format is "###,###,##0.000".
                 string format;
                 if (cmbDepartment.SelectedItem == null)
-                    format = "###,###,##0." + new String(Convert.ToChar("0"), Convert.ToInt32(DBAccess.GetAppSettingValue("AppUnitDecimals", 0).Value));
+                    format = "###,###,##0." + new String(Convert.ToChar("0"), Convert.ToInt32(DBAccess.GetAppSettingValue("AppUnitDecimals", 0, null, null, null).Value));
                 else
                     format = "###,###,##0." + new String(Convert.ToChar("0"), EDLibrary.DefaultUnitDecimals);
                         

@@ -542,7 +542,7 @@ namespace TelreTia.Common.Editors
                 this.CenterToScreen();
                 // ReturnToMenu assumes Results already exists, because it calls a method on
                 // results without a null check.
-                this.results.ClearLastTransaction();
+                results.ClearLastTransaction();
                 this.pnlContent.Controls.Clear();
                 this.pnlContent.Controls.Add(telreTiaPayMenu);
             }

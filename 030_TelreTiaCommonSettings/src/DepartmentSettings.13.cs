@@ -15,7 +15,8 @@ namespace TelreTia.Common.Settings
         /// <summary>
         /// The department is captured once, when the object is built. Every lazy load below reads
         /// against that department, even if Department.CurrentDepartment changes later. To edit
-        /// another department, create a new DepartmentSettings after switching.
+        /// another department, create a new DepartmentSettings after switching. The constructor
+        /// that takes a department replaces it with the one passed, null included.
         /// </summary>
         Department m_Department = Department.CurrentDepartment;
 

@@ -1,9 +1,7 @@
 using System;
 using TelreTia.Devices.Common;
 using System.Windows.Forms;
-using TelreTia.Devices.DigitalIO;
 using System.Collections;
-using TelreTia.Devices.Scale;
 using TelreTia.Common.BusinessObjects;
 using System.Data;
 

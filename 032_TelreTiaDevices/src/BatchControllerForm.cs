@@ -884,7 +884,7 @@ namespace TelreTia.Devices
         private void cmbReadModes_SelectedValueChanged(object sender, EventArgs e)
         {
             serialCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.Serial;
-            tcpipCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.TCP_IP;
+            tcpipCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.TCPIP;
         }
 
         private void tsbReset_Click(object sender, EventArgs e)
@@ -1332,8 +1332,8 @@ namespace TelreTia.Devices
             // 
             // serialCommunicationControl
             // 
-            this.serialCommunicationControl.BaudRates = TelreTia.Devices.Common.BaudRates.br300;
-            this.serialCommunicationControl.DataBits = TelreTia.Devices.Common.DataBits.db5;
+            this.serialCommunicationControl.BaudRates = TelreTia.Devices.Common.BaudRates.Br300;
+            this.serialCommunicationControl.DataBits = TelreTia.Devices.Common.DataBits.Db5;
             this.serialCommunicationControl.DTREnabled = false;
             this.serialCommunicationControl.Handshake = System.IO.Ports.Handshake.None;
             this.serialCommunicationControl.Location = new System.Drawing.Point(9, 33);

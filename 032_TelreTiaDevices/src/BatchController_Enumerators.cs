@@ -12,7 +12,10 @@ namespace TelreTia.Devices
         Pausing,
         Resuming,
         Aborting,
-        Completed
+        Completed,
+        Idle,
+        PreWeigh,
+        Error
     }
 
     /// <summary>
@@ -78,11 +81,11 @@ namespace TelreTia.Devices
     }
 
     /// <summary>
-    /// Says what a digital contact is wired to; None leaves it unused.
+    /// Says what a digital contact is wired to; Inactive leaves it unused.
     /// </summary>
     public enum DIOContactUse
     {
-        None,
+        Inactive,
         Scale, 
         Silo
     }

@@ -29,7 +29,8 @@ namespace TelreTia.Devices
         OrderedChanged,
         RecipeChanged,
         FlowChanged,
-        InfoLogEntryGenerated
+        InfoLogEntryGenerated,
+        SaveLog
     }
 
     #endregion

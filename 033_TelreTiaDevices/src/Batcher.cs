@@ -5,9 +5,6 @@ namespace TelreTia.Devices
 
     using TelreTia.Common;
     using TelreTia.Common.BusinessObjects;
-    using TelreTia.Devices.DigitalIO;
-    using TelreTia.Devices.Display;
-    using TelreTia.Devices.Scale;
 
     #endregion
     /// <summary>
@@ -46,7 +43,76 @@ namespace TelreTia.Devices
         /// <summary>
         /// Loading is completed
         /// </summary>
-        Completed = 6
+        Completed = 6,
+        /// <summary>
+        /// The batch has ended and the batcher waits for the next one
+        /// </summary>
+        Idle = 7,
+        /// <summary>
+        /// The error contact stopped the batch
+        /// </summary>
+        Error = 8
+    }
+
+    /// <summary>
+    /// What a digital input of the batcher reports
+    /// </summary>
+    public enum BatcherInputTypes
+    {
+        /// <summary>
+        /// Input not used
+        /// </summary>
+        None = 0,
+        /// <summary>
+        /// Start contact: the process (PLC) is started
+        /// </summary>
+        StartContact = 1,
+        /// <summary>
+        /// Empty contact: the silo is empty
+        /// </summary>
+        EmptyContact = 2,
+        /// <summary>
+        /// Error contact: the process reports an error
+        /// </summary>
+        ErrorContact = 3
+    }
+
+    /// <summary>
+    /// Kinds of batcher events
+    /// </summary>
+    public enum BatcherEvents
+    {
+        /// <summary>
+        /// The batcher status changed
+        /// </summary>
+        StatusChanged,
+        /// <summary>
+        /// A batch log entry (the message) is to be saved
+        /// </summary>
+        Log
+    }
+
+    /// <summary>
+    /// Handlers get the batcher itself as sender.
+    /// </summary>
+    public delegate void BatcherEventHandler(Batcher sender, BatcherEventArgs e);
+
+    /// <summary>
+    /// Carries the event kind and an optional text.
+    /// </summary>
+    public class BatcherEventArgs : System.EventArgs
+    {
+        private BatcherEvents m_Event;
+        private string m_Message;
+
+        public BatcherEventArgs(BatcherEvents batcherEvent, string message)
+        {
+            m_Event = batcherEvent;
+            m_Message = message;
+        }
+
+        public BatcherEvents Event { get { return m_Event; } }
+        public string Message { get { return m_Message; } }
     }
 
     /// <summary>

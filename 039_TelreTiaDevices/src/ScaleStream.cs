@@ -1,7 +1,10 @@
 using System;
 using System.Globalization;
+using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using TelreTia.Devices.Common;
+
+[assembly: InternalsVisibleTo("Tests")]
 
 namespace TelreTia.Devices
 {

@@ -326,8 +326,8 @@ namespace TelreTia.Devices
                 if (!m_OrderLine.Storage.IsNew &&
                     DBAccess.GetAppSetting("AllowNegativeBalanceInventory", 0, BOLibrary.CurrentCompany, null,null).Value == "0"
                     && (
-                    (this.m_OrderLine.Product.Unit.Category == UnitCategory.Mass && this.m_OrderLine.Net > this.m_OrderLine.Storage.AvailableStock)
-                    | (this.m_OrderLine.Product.Unit.Category != UnitCategory.Mass && this.m_OrderLine.M3stk > this.m_OrderLine.Storage.AvailableStock))
+                    ((UnitCategory)this.m_OrderLine.Product.Unit.Category == UnitCategory.Mass && this.m_OrderLine.Net > this.m_OrderLine.Storage.AvailableStock)
+                    | ((UnitCategory)this.m_OrderLine.Product.Unit.Category != UnitCategory.Mass && this.m_OrderLine.M3stk > this.m_OrderLine.Storage.AvailableStock))
                     )
                     throw new Exception("Cannot complete this weighing because the quantity exceeds available stock (" + BOLibrary.WeightFromDefaultMU(m_OrderLine.Storage.AvailableStock).ToString("###,###,##0.00") + ")!");
             }
@@ -521,11 +521,11 @@ namespace TelreTia.Devices
             // culture.
             decimal zonePrice = Convert.ToDecimal(this.m_Order.ZoneKm.Replace(",", "."),CultureInfo.InvariantCulture);
             decimal minWeight = Convert.ToDecimal(DBAccess.GetDBSettings(this.m_Order.Department.ID,"MinTransportWeight","0").Replace(",", "."), CultureInfo.InvariantCulture);
-            decimal transportQuantity = this.m_OrderLine.Product.Unit.Category == UnitCategory.Mass ? this.m_OrderLine.Net : this.m_OrderLine.M3stk;
+            decimal transportQuantity = (UnitCategory)this.m_OrderLine.Product.Unit.Category == UnitCategory.Mass ? this.m_OrderLine.Net : this.m_OrderLine.M3stk;
             // A fixed price charges once, as quantity 1. Otherwise a mass quantity is raised to
             // the minimum. Example: net 3 with minimum 5 charges 5.
             if (this.m_Order.FixedPrice) transportQuantity = 1;
-            else if (this.m_OrderLine.Product.Unit.Category == UnitCategory.Mass && transportQuantity < minWeight) transportQuantity = minWeight;
+            else if ((UnitCategory)this.m_OrderLine.Product.Unit.Category == UnitCategory.Mass && transportQuantity < minWeight) transportQuantity = minWeight;
             // Transport VAT falls back to 25 when the department has no setting.
             decimal transportVAT = Convert.ToDecimal(DBAccess.GetDBSettings(this.m_Order.Department.ID, "MVAFactor", "25").Replace(",", "."), CultureInfo.InvariantCulture);
             bool advancedTransport = DBAccess.GetAppSetting("UseAdvancedTransport", 0, null, this.m_Order.Department,null).Value == "1";

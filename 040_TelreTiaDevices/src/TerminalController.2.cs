@@ -13,13 +13,7 @@ using TelreTia.Common.Payments;
 using TelreTia.Common.RemoteOrders;
 using TelreTia.Common.Localization;
 using TelreTia.Common.UIControls;
-using TelreTia.Devices.Batcher;
-using TelreTia.Devices.BatchController;
-using TelreTia.Devices.Camera;
 using TelreTia.Devices.Common;
-using TelreTia.Devices.Common.Entities;
-using TelreTia.Devices.DigitalIO;
-using TelreTia.Devices.Scale;
 using TelreTia.Devices.Properties;
 using TelreTia.Devices.PreciaMolen;
 

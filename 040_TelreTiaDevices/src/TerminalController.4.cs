@@ -8,10 +8,7 @@ using TelreTia.Common.Localization;
 using TelreTia.Common.Editors;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Devices.Common;
-using TelreTia.Devices.Scale;
-using TelreTia.Devices.BatchController;
 using TelreTia.Common.RemoteOrders;
-using TelreTia.Devices.DigitalIO;
 using LPR;
 
 

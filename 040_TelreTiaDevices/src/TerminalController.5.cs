@@ -9,7 +9,6 @@ using TelreTia.Common.Localization;
 using TelreTia.Common.DBEngine;
 using TelreTia.Common.RemoteOrders;
 using TelreTia.Devices.Properties;
-using TelreTia.Devices.Batcher;
 namespace TelreTia.Devices
 {
     public partial class TerminalController

@@ -14,9 +14,6 @@ using TelreTia.Common.Editors;
 using TelreTia.Common.AppManagement;
 using TelreTia.Common.Payments;
 using TelreTia.Common.RemoteOrders;
-using TelreTia.Devices.Scale;
-using TelreTia.Devices.Camera;
-using TelreTia.Devices.BatchController;
 using TelreTia.Devices.PreciaMolen;
 
 namespace TelreTia.Devices

@@ -7,14 +7,9 @@ using TelreTia.Common.Editors;
 using TelreTia.Common.Payments;
 using TelreTia.Common.RemoteOrders;
 using TelreTia.Common.Settings;
-using TelreTia.Devices.BatchController;
-using TelreTia.Devices.Camera;
 using TelreTia.Devices.Common;
 using TelreTia.Devices.PreciaMolen;
-using TelreTia.Devices.Scale;
 using VALMENO.LPR;
-using gxdotnet8Lib;
-using cpddotnet8Lib;
 
 namespace TelreTia.Devices
 {

@@ -7,8 +7,6 @@ using TelreTia.Common.Settings;
 using TelreTia.Common.Localization;
 using TelreTia.Common.Editors;
 using TelreTia.Common.RemoteOrders;
-using TelreTia.Common.Payments.Type;
-using TelreTia.Common.Payments.Type.CEA;
 using System.Threading;
 using System.Globalization;
 

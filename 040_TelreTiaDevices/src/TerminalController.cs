@@ -13,7 +13,6 @@ using TelreTia.Devices.Properties;
 using System.Data.SqlClient;
 using TelreTia.Common.AppManagement;
 using TelreTia.Common.Localization;
-using TelreTia.Devices.Camera;
 using TelreTia.Common.Payments;
 using TelreTia.Common.RemoteOrders;
 using TelreTia.Common.DBEngine;
@@ -109,7 +108,7 @@ namespace TelreTia.Devices
         }
 		~TerminalController()
 		{
-            if ((m_Terminal != null) && (m_Terminal.HardwareCommunicator.Status != SerialPortStatuses.None))
+            if ((m_Terminal != null) && (m_Terminal.HardwareCommunicator.Status != DeviceStatus.Disconnected))
             {
                 m_Terminal.DisplayText(Resources.Disconnected);
                 m_Terminal.WeightClear();

@@ -26,6 +26,8 @@ namespace TelreTia.Devices
         ErrorLogEntryGenerated,
         InfoLogEntryGenerated,
         PrintRequested,
-        ConnectionTested
+        ConnectionTested,
+        SaveLog,
+        DocumentProcessed
     }
 }

@@ -2,7 +2,7 @@ namespace TelreTia.Devices
 {
     /// <summary>
     /// One member per step of a weighing dialogue. Values are implicit, from Card = 0 to
-    /// ShipmentOrderLine = 49. New steps belong at the end so existing numbers stay put.
+    /// MainMenu = 51. New steps belong at the end so existing numbers stay put.
     /// </summary>
     public enum TerminalProgramSteps
     {
@@ -59,5 +59,7 @@ namespace TelreTia.Devices
         ShipmentOrderLocation,
         ShipmentLoad,
         ShipmentOrderLine,
+        Idle,
+        MainMenu,
     }
 }

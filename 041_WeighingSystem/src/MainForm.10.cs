@@ -1,8 +1,4 @@
 using TelreTia.Common.BusinessObjects;
-using TelreTia.Common.BusinessObjects.CustomerSettings;
-using TelreTia.Common.BusinessObjects.Device;
-using TelreTia.Common.BusinessObjects.Entities;
-using TelreTia.Common.BusinessObjects.RemoteOrders;
 using TelreTia.Common.CompetitorImport;
 using TelreTia.Common.Cryptography;
 using TelreTia.Common.DBEngine;
@@ -15,12 +11,9 @@ using TelreTia.Common.Replication;
 using TelreTia.Common.Scanners;
 using TelreTia.Common.Settings;
 using TelreTia.Common.UIControls;
-using TelreTia.Devices.Camera;
+using TelreTia.Devices;
 using TelreTia.Devices.Common;
 using TelreTia.Devices.Controller;
-using TelreTia.Devices.MoistureReader;
-using TelreTia.Devices.Scale;
-using TelreTia.Devices.Terminal;
 using System.Runtime.Versioning;
 using System.Windows.Forms;
 

@@ -30,9 +30,8 @@ namespace Weighing_System
 	using TelreTia.Common.CompetitorImport;
 	using TelreTia.Common.RemoteOrders;
 
-	using TelreTia.Common.DataBaseConnections;
 
-	using TelreTia.Devices.Terminal;
+	using TelreTia.Devices;
 	using TelreTia.Devices.Common;
 	using TelreTia.Devices.Controller; 
 

@@ -15,7 +15,6 @@ using TelreTia.Common.AppManagement;
 using TelreTia.Common.Settings;
 using TelreTia.Devices;
 using TelreTia.Devices.Controller;
-using TelreTia.Devices.Scale;
 using SIC = TelreTia.Common.Payments;
 using TelreTia.Common.Scanners;
 using System.Runtime.InteropServices;
@@ -142,7 +141,7 @@ namespace Weighing_System
             // Save Activity
             Activities WeighingActivity = new Activities();
             // The activity is recorded whatever the outcome of the cash or card payment.
-            WeighingActivity.RefNo = DBAccess.GetNextRefNo("Activities", BOLibrary.CurrentDepartment);
+            WeighingActivity.RefNo = (int)DBAccess.GetNextRefNo("Activities", BOLibrary.CurrentDepartment);
             WeighingActivity.UserID = EDLibrary.CurrentUser.ID;
             WeighingActivity.OrderID = m_CurrentOrder.ID;
             WeighingActivity.Type = (int)Activities.ActivityTypes.Weighing;

@@ -10,9 +10,7 @@ using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.Settings;
 using TelreTia.Common.Editors;
 using TelreTia.Common.AppManagement;
-using TelreTia.Devices.MoistureReader;
-using TelreTia.Devices.Scale;
-using TelreTia.Devices.Terminal;
+using TelreTia.Devices;
 using TelreTia.Devices.Controller;
 using TelreTia.Common.Payments;
 

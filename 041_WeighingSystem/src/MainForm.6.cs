@@ -134,7 +134,7 @@ namespace Weighing_System
             // recorded even without a drawer.
             activity = new Activities();
             activity.UserID = EDLibrary.CurrentUser.ID;
-            activity.RefNo = DBAccess.GetNextRefNo( "Activities", BOLibrary.CurrentCompany );
+            activity.RefNo = (int)DBAccess.GetNextRefNo( "Activities", BOLibrary.CurrentCompany );
             activity.Type = 3;
             activity.Presence = 0;
             activity.Write();

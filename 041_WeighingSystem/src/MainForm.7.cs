@@ -13,8 +13,6 @@ using Stimulsoft.Report;
 using Weighing_System.Properties;
 using TelreTia.Devices;
 using System.Drawing;
-using TelreTia.Common.BusinessObjects.Interfaces;
-using TelreTia.Common.BusinessObjects.Controls;
 using TelreTia.Common.Payments;
 
 namespace Weighing_System

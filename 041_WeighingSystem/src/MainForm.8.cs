@@ -6,43 +6,25 @@ using System.Timers;
 using System.Web.Mail;
 using System.Windows.Forms;
 using TelreTia.Common.AppManagement;
-using TelreTia.Common.AppManagement.ManagerLibrary;
-using TelreTia.Common.AppManagement.Utility;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.Cryptography;
 using TelreTia.Common.DDL;
 using TelreTia.Common.DBEngine;
 using TelreTia.Common.Editors;
-using TelreTia.Common.Editors.Camera;
-using TelreTia.Common.Editors.Data;
-using TelreTia.Common.Editors.Licensing;
-using TelreTia.Common.Editors.Payments;
-using TelreTia.Common.Editors.SearchControls;
-using TelreTia.Common.Editors.Settings;
-using TelreTia.Common.Editors.TMC;
-using TelreTia.Common.Editors.Utilities;
-using TelreTia.Common.Editors.Utilities.SecurityAPI;
-using TelreTia.Common.Editors.Utilities.SecurityUI;
-using TelreTia.Common.Editors.Utilities.SecurityUI.UI;
 using TelreTia.Common.RemoteOrders;
 using TelreTia.Common.Scanners;
 using TelreTia.Common.Settings;
-using TelreTia.Common.Settings.Configuration;
 using TelreTia.Common.UIControls;
 using TelreTia.Common.Localization;
 using TelreTia.Common.Replication;
-using TelreTia.Common.Replication.iW8Sync;
-using TelreTia.Devices.CashMachine;
+using TelreTia.Devices;
 using TelreTia.Devices.Common;
-using TelreTia.Devices.MoistureReader;
-using TelreTia.Devices.RFID;
-using TelreTia.Devices.Scale;
-using TelreTia.Devices.Terminal;
 using Weighing_System.Properties;
 using TelreTia.Devices.Controller;
 
 namespace Weighing_System
 {
+    using static TelreTia.Common.AppManagement.ManagerLibrary;
     public partial class MainForm : Content, IUICustomize
     {
         /// <summary>

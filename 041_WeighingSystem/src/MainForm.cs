@@ -167,7 +167,7 @@ namespace Weighing_System
                     // iW8 setup
                     activity = new Activities();
                     activity.UserID = EDLibrary.CurrentUser.ID;
-                    activity.RefNo = DBAccess.GetNextRefNo("Activities", BOLibrary.CurrentCompany);
+                    activity.RefNo = (int)DBAccess.GetNextRefNo("Activities", BOLibrary.CurrentCompany);
                     activity.Type = 3;
                     activity.Presence = 1;
                     activity.Write();

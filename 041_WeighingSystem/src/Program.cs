@@ -10,7 +10,7 @@ using TelreTia.Common.Settings;
 using System.Runtime.InteropServices;
 using System.Reflection;
 using TelreTia.Common.AppManagement;
-using TelreTia.Devices.Camera;
+using TelreTia.Devices;
 using System.IO;
 using System.Configuration;
 using System.Diagnostics;
@@ -497,7 +497,7 @@ namespace Weighing_System
 
         private static void dbm_Validated(object sender, DatabaseManagerEventArgs e)
         {
-            if (e.Action == ActionType.UpdateApplication)
+            if (e.Action == ActionType.WrongVersion)
             {
                 EDLibrary.SplashScreen.ShowMessage("Warning! This application needs to be updated!");
                 // Blocks the UI thread for ten seconds so the update warning stays on the splash.

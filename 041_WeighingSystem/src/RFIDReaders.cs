@@ -13,7 +13,6 @@ namespace Weighing_System
     using TelreTia.Common.BusinessObjects;
     using TelreTia.Common.DBEngine;
     using TelreTia.Devices;
-    using TelreTia.Devices.Camera;
     using TelreTia.Devices.Common;
     using TelreTia.Devices.Controller;
     using TelreTia.Common.Scanners;

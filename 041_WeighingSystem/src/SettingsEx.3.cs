@@ -10,19 +10,13 @@ using TelreTia.Common.DBEngine;
 using TelreTia.Common.Editors;
 using TelreTia.Common.RemoteOrders;
 using TelreTia.Common.UIControls;
-using TelreTia.Devices.CashMachine;
+using TelreTia.Devices;
 using TelreTia.Devices.Common;
 using TelreTia.Devices.Controller;
-using TelreTia.Devices.MoistureReader;
-using TelreTia.Devices.Scale;
-using TelreTia.Devices.Terminal;
 
-using Weighing_System.Helpers;
 using Weighing_System.Properties;
-using Weighing_System.Controls;
 using System.Net;
 using Devices;
-using TelreTia.Devices.Camera;
 
 namespace Weighing_System
 {
@@ -32,7 +26,7 @@ namespace Weighing_System
 
         private void cashMachineToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var cm = new TelreTia.Devices.CashMachine.CashMachine();
+            var cm = new TelreTia.Devices.CashMachine();
             cm.DeviceEvent += Devices_DeviceEvent;
 
             var cmf = new CashMachineForm(cm);
@@ -196,12 +190,12 @@ namespace Weighing_System
 
             foreach (Device device in CTLLibrary.Devices)
             {
-                if (device is TelreTia.Devices.Camera.Camera)
+                if (device is TelreTia.Devices.Camera)
                 {
-                    if ((device as TelreTia.Devices.Camera.Camera).Connected)
+                    if ((device as TelreTia.Devices.Camera).Connected)
                         BOLibrary.Cameras.Add(device.Name);
 
-                    if (!(device as TelreTia.Devices.Camera.Camera).Connected)
+                    if (!(device as TelreTia.Devices.Camera).Connected)
                         BOLibrary.Cameras.Add("Disconnected");
                 }
             }

@@ -79,6 +79,26 @@ namespace Stimulsoft.Report
         public string ReportName { get; set; }
         public string ReportFile { get; private set; }
         public IStiGlobalizationManager GlobalizationManager { get; set; }
+
+        /// <summary>The value of a report variable; setting one the report lacks adds it.</summary>
+        public object this[string name]
+        {
+            get
+            {
+                StiVariable variable = Dictionary.Variables[name];
+                return variable == null ? null : variable.ValueObject;
+            }
+            set
+            {
+                StiVariable variable = Dictionary.Variables[name];
+                if (variable == null)
+                {
+                    variable = new StiVariable(name, null);
+                    Dictionary.Variables.Add(variable);
+                }
+                variable.ValueObject = value;
+            }
+        }
         public bool IsRendered { get; private set; }
 
         public void Load(string path)

@@ -660,20 +660,20 @@ namespace TelreTia.Common.Editors.Classes
                         // In WeighingSystem this is the whole order's net. Elsewhere it is this
                         // line's net when the product is a weighed Product, and its M3stk in
                         // "##0.00" otherwise.
-                        output = (orderLine.Product.Unit.Category == (int)UnitCategories.Weighting & orderLine.Product.Category == ProductCategory.Product) ? BOLibrary.WeightFromDefaultMU(orderLine.Net).ToString(weightsFormat) : orderLine.M3stk.ToString("##0.00");
+                        output = (orderLine.Product.Unit.Category == (int)UnitCategory.Weighting & orderLine.Product.Category == ProductCategory.Product) ? BOLibrary.WeightFromDefaultMU(orderLine.Net).ToString(weightsFormat) : orderLine.M3stk.ToString("##0.00");
                     }
                     break;
                 case "var42tu":
-                    output = (orderLine.Product.Unit.Category == (int)UnitCategories.Weighting & orderLine.Product.Category == ProductCategory.Product) ? BOLibrary.WeightFromDefaultMU(orderLine.Net).ToString(weightsFormat) : orderLine.M3stk.ToString("##0.00");
+                    output = (orderLine.Product.Unit.Category == (int)UnitCategory.Weighting & orderLine.Product.Category == ProductCategory.Product) ? BOLibrary.WeightFromDefaultMU(orderLine.Net).ToString(weightsFormat) : orderLine.M3stk.ToString("##0.00");
                     // The suffix is the current weight unit for weighed products, otherwise the
                     // product's own unit symbol.
-                    output += " " + ((orderLine.Product.Unit.Category == (int)UnitCategories.Weighting) ? BOLibrary.CurrentMU.Symbol : orderLine.Product.Unit.Symbol);
+                    output += " " + ((orderLine.Product.Unit.Category == (int)UnitCategory.Weighting) ? BOLibrary.CurrentMU.Symbol : orderLine.Product.Unit.Symbol);
                     break;
                 case "var42ttnu":
                     // The net is divided by 2000 and rounded, then still formatted with
                     // weightsFormat. The suffix is still the current weight unit symbol.
-                    output = (orderLine.Product.Unit.Category == (int)UnitCategories.Weighting & orderLine.Product.Category == ProductCategory.Product) ? Math.Round(BOLibrary.WeightFromDefaultMU(orderLine.Net) / 2000, 2).ToString(weightsFormat) : orderLine.M3stk.ToString("##0.00");
-                    output += " " + ((orderLine.Product.Unit.Category == (int)UnitCategories.Weighting) ? BOLibrary.CurrentMU.Symbol : orderLine.Product.Unit.Symbol);
+                    output = (orderLine.Product.Unit.Category == (int)UnitCategory.Weighting & orderLine.Product.Category == ProductCategory.Product) ? Math.Round(BOLibrary.WeightFromDefaultMU(orderLine.Net) / 2000, 2).ToString(weightsFormat) : orderLine.M3stk.ToString("##0.00");
+                    output += " " + ((orderLine.Product.Unit.Category == (int)UnitCategory.Weighting) ? BOLibrary.CurrentMU.Symbol : orderLine.Product.Unit.Symbol);
                     break;
                 case "var42c":
                     // When a client was given to the constructor, only that client's lines count
@@ -687,7 +687,7 @@ namespace TelreTia.Common.Editors.Classes
                 case "var43a":
                     // Units with a category above Weighting show M3stk; all others show the
                     // adjustment weight.
-                    output = (orderLine.Product.Unit.Category > (int)UnitCategories.Weighting) ? orderLine.M3stk.ToString("###,##0.00") : BOLibrary.WeightFromDefaultMU(orderLine.AdjustmentWeight).ToString(weightsFormat);
+                    output = (orderLine.Product.Unit.Category > (int)UnitCategory.Weighting) ? orderLine.M3stk.ToString("###,##0.00") : BOLibrary.WeightFromDefaultMU(orderLine.AdjustmentWeight).ToString(weightsFormat);
                     break;
                 case "var43b":
                     output = Math.Round(orderLine.M3stk / 2000, 2).ToString();

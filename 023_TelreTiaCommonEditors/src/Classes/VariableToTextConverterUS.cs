@@ -6,7 +6,7 @@ using System.Globalization;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
 using TelreTia.Common.Editors.Properties;
-using TelreTia.Common.AppManagement;
+using static TelreTia.Common.AppManagement.ManagerLibrary;
 using TelreTia.Common.Tools;
 
 namespace TelreTia.Common.Editors.Classes

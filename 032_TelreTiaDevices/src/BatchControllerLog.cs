@@ -1,0 +1,22 @@
+using System;
+using System.Data;
+
+namespace TelreTia.Devices
+{
+    /// <summary>
+    /// Log set of a batch controller: one row per batch (EventDate, Message), saved monthly as XML with
+    /// its schema under Logs.
+    /// </summary>
+    [Serializable]
+    public class BatchControllerLog : DataSet
+    {
+        public BatchControllerLog()
+        {
+            DataSetName = "BatchControllerLog";
+
+            DataTable log = Tables.Add("Log");
+            log.Columns.Add("EventDate", typeof(DateTime));
+            log.Columns.Add("Message", typeof(string));
+        }
+    }
+}

@@ -518,6 +518,7 @@ public enum ExportTypes
     LawBWI = BWI,
     LawJsoDaily = JSO,
     LawSpectrum = Spectrum,
+    OtherCarillon = Carillon,
     LawTexasDPS = TexasDPS,
     LeadsOlineFTP = LeadsOnlineFTP,
     NMDaily = NewMexico,
@@ -886,7 +887,11 @@ public enum MovementType
     Adjustment,
     Transfer,
     Process,
-    Weighing
+    Weighing,
+    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
+    None = 6,
+    AdvancedInventory = 7,
+    Opening = Initialize
 }
 
 /// <summary>
@@ -983,6 +988,13 @@ public enum BusinessTypes
     RecyleIT = 61,
     RemaliDirekt = 62,
     SandAndGravel = 63,
+    Wet = 64,
+    Verifier = 65,
+    Simple = 66,
+    Silo = 67,
+    Scrapyard = 68,
+    SC02 = 69,
+    Retailer = 70,
     RECYCLING = Recycling,
     WasteManagement = Waste,
     Agriculture = Agricultural,

@@ -393,7 +393,7 @@ namespace TelreTia.Common.BusinessObjects
         public string VehicleRegNo { get { return this["VehicleRegNo"].ValueAsString(); } }
         public string VehicleDriver { get { return this["VehicleDriver"].ValueAsString(); } set { this["VehicleDriver"].Value = value; } }
         public long ClientRefNo { get { return this["ClientRefNo"].ValueAsInt64(); } }
-        public string ClientName { get { return this["ClientName"].ValueAsString(); } }
+        public string ClientName { get { return this["ClientName"].ValueAsString(); } set { this["ClientName"].Value = value; } }
         public string ClientAddress1 { get { return this["ClientAddress1"].ValueAsString(); } set { this["ClientAddress1"].Value = value; } }
         public string ClientAddress2 { get { return this["ClientAddress2"].ValueAsString(); } set { this["ClientAddress2"].Value = value; } }
         public int ProjectRefNo { get { return this["ProjectRefNo"].ValueAsInt32(); } set { this["ProjectRefNo"].Value = value; } }

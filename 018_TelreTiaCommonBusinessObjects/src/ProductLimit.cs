@@ -141,6 +141,57 @@ namespace TelreTia.Common.BusinessObjects
 
         #endregion
 
+        #region Methods
+
+        /// <summary>
+        /// Weight, in the default database unit, already weighed against this limit by the order's
+        /// client in the order's department within the current reset period (the same period
+        /// Product.ProductLimitPrice counts). Only lines of the limit's product count, or all lines
+        /// when the limit is for all products; the order itself is left out.
+        /// </summary>
+        public decimal TotalWeightUsed(Order order)
+        {
+            decimal used = 0;
+            DateTime fromDate = DateTime.Now;
+
+            switch (Reset)
+            {
+                case (int)BreakPointResets.Day:
+                    fromDate = DateTime.Today;
+                    break;
+                case (int)BreakPointResets.Week:
+                    fromDate = DateTime.Today.AddDays(DayOfWeek.Monday - DateTime.Today.DayOfWeek);
+                    break;
+                case (int)BreakPointResets.Month:
+                    fromDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+                    break;
+                case (int)BreakPointResets.Year:
+                    fromDate = new DateTime(DateTime.Now.Year, 1, 1);
+                    break;
+                case (int)BreakPointResets.Days:
+                    fromDate = ResetDate.AddDays(NbrDays * -1);
+                    break;
+            }
+
+            GenericCollection gc = new GenericCollection("Orders");
+            gc.Criteria = "RecordDeleted = 0 AND DepartmentID = " + order.Department.ID + " AND ClientRefNo = " + order.Client.RefNo +
+                " AND ID <> " + order.ID +
+                " AND (LEFT(CONVERT(VARCHAR,S2_Datetime,120),10) >= '" + fromDate.ToString("yyyy-MM-dd") + "' AND LEFT(CONVERT(VARCHAR,S2_Datetime,120),10) < '" + ResetDate.ToString("yyyy-MM-dd") + "')";
+            gc.ReadCollection();
+
+            foreach (Order o in gc)
+            {
+                foreach (OrderLine line in o.Lines)
+                {
+                    if (Product.ID == 0 || line.Product.ID == Product.ID)
+                        used += line.Net;
+                }
+            }
+            return decimal.Round(used, 2);
+        }
+
+        #endregion
+
         #region Overrides
 
         public override string ToString()

@@ -110,7 +110,7 @@ namespace TelreTia.Common.Editors
                 ScaleAquiredData state = ((IScaleWeightsManager)EDLibrary.ScaleWeightsManager.ScalesForm).GetScaleAquiredData();
 
                 if (EDLibrary.EditedOrdersCollections.GetActiveOrderEditor.EditorControl.CurrentScale != null
-                    && EDLibrary.EditedOrdersCollections.GetActiveOrderEditor.EditorControl.CurrentScale.Stability != Stability.NoMotion)
+                    && EDLibrary.EditedOrdersCollections.GetActiveOrderEditor.EditorControl.CurrentScale.Stability != (int)Stability.NoMotion)
                     flag = true;
 
                 if (flag)
@@ -218,7 +218,7 @@ namespace TelreTia.Common.Editors
                             ScaleAquiredData state = ((IScaleWeightsManager)EDLibrary.ScaleWeightsManager.ScalesForm).GetScaleAquiredData();
 
                             if (EDLibrary.EditedOrdersCollections.GetActiveOrderEditor.EditorControl.CurrentScale != null
-                                && EDLibrary.EditedOrdersCollections.GetActiveOrderEditor.EditorControl.CurrentScale.Stability != Stability.NoMotion)
+                                && EDLibrary.EditedOrdersCollections.GetActiveOrderEditor.EditorControl.CurrentScale.Stability != (int)Stability.NoMotion)
                                 flag = true;
 
                             if (flag)

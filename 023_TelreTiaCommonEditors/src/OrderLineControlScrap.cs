@@ -1054,7 +1054,7 @@ namespace TelreTia.Common.Editors
                 bool nonStable = false;
                 ScaleAquiredData data = ((IScaleWeightsManager)EDLibrary.ScaleWeightsManager.ScalesForm).GetScaleAquiredData();
 
-                if (EDLibrary.EditedOrdersCollections.GetActiveOrderEditor.EditorControl.CurrentScale != null && EDLibrary.EditedOrdersCollections.GetActiveOrderEditor.EditorControl.CurrentScale.Stability != WeighingStabilityEnum.Stable) nonStable = true;
+                if (EDLibrary.EditedOrdersCollections.GetActiveOrderEditor.EditorControl.CurrentScale != null && EDLibrary.EditedOrdersCollections.GetActiveOrderEditor.EditorControl.CurrentScale.Stability != (int)Stability.NoMotion) nonStable = true;
                 if (nonStable)
                 {
                     MessageBox.Show("No manual entries allowed! Press 'Enter' to aquire weight from scale.", "Weight Entry", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -1093,7 +1093,7 @@ namespace TelreTia.Common.Editors
                             bool nonStable = false;
                             ScaleAquiredData data = ((IScaleWeightsManager)EDLibrary.ScaleWeightsManager.ScalesForm).GetScaleAquiredData();
 
-                            if (EDLibrary.EditedOrdersCollections.GetActiveOrderEditor.EditorControl.CurrentScale != null && EDLibrary.EditedOrdersCollections.GetActiveOrderEditor.EditorControl.CurrentScale.Stability != WeighingStabilityEnum.Stable) nonStable = true;
+                            if (EDLibrary.EditedOrdersCollections.GetActiveOrderEditor.EditorControl.CurrentScale != null && EDLibrary.EditedOrdersCollections.GetActiveOrderEditor.EditorControl.CurrentScale.Stability != (int)Stability.NoMotion) nonStable = true;
                             if (nonStable) e.Handled = true;
                         }
                         else if (!EDLibrary.CurrentUser.AllowManualWeightEntry) e.Handled = true;

@@ -97,6 +97,8 @@ namespace TelreTia.Devices
 
             AddRow(tpHardware, 0, lblCommType, cmbReadModes);
             cmbReadModes.DropDownStyle = ComboBoxStyle.DropDownList;
+            cmbReadModes.DisplayMember = cmbMeasurementUnits.DisplayMember = "ItemText";
+            cmbReadModes.ValueMember = cmbMeasurementUnits.ValueMember = "ItemValue";
             cmbReadModes.SelectedValueChanged += new EventHandler(cmbReadModes_SelectedValueChanged);
             serialCommunicationControl.Location = tcpipCommunicationControl.Location = new Point(0, 34);
             tpHardware.Controls.AddRange(new Control[] { serialCommunicationControl, tcpipCommunicationControl });

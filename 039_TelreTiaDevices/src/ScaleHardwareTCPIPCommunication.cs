@@ -48,8 +48,12 @@ namespace TelreTia.Devices
 
         protected override void SocketClient_DataReceived(object sender, SocketMessageEventArgs e)
         {
-            // The socket client hands over each message with its delimiter (line break) still on.
-            if (m_Scale != null && m_Stream.Read(m_Scale, e.Message))
+            // The socket client cuts the data at the delimiter and hands over each message with the
+            // end-of-message marker; each message is one frame, read here as one line.
+            string message = e.Message;
+            if (message.EndsWith(ManagerLibrary.EOF))
+                message = message.Substring(0, message.Length - ManagerLibrary.EOF.Length);
+            if (m_Scale != null && m_Stream.Read(m_Scale, message + "\r\n"))
             {
                 if (DataReceived != null) DataReceived(this, new EventArgs());
             }

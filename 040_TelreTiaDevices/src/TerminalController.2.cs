@@ -587,7 +587,7 @@ namespace TelreTia.Devices
                     if (m_Terminal.Scale.DeviceClass.Name.ToLower() == "valvitec")
                         m_OrderLine.S2_Weight = m_Terminal.Scale.Weight * m_DisplayUnitConversionFactor /
                                                 m_DefaultUnit.BaseFactor;
-                    m_OrderLine.ProdUnitPrice = m_OrderLine.Product.UnitPrice.PriceToDefaultMU(m_OrderLine.Product.Unit);
+                    m_OrderLine.ProdUnitPrice = BOLibrary.PriceToDefaultMU(m_OrderLine.Product.UnitPrice, m_OrderLine.Product.Unit);
                     m_OrderLine.VATPercent = m_OrderLine.Product.VATPercent;
                     // The displayed net is |S1 converted to display units − current scale weight|,
                     // so it stays positive whichever way the load changes. "MinPrice" is added
@@ -769,7 +769,7 @@ namespace TelreTia.Devices
                         // For RemoteOrderBribefen orders a numeric external order text is used as
                         // the storage RefNo.
                         if (m_RemoteOrder != null && m_RemoteOrder is RemoteOrderBribefen &&
-                            m_Card.ExternalOrderTXT.IsNumeric())
+                            EDLibrary.IsNumeric(m_Card.ExternalOrderTXT))
                             items.Criteria += " AND RefNo = " + m_Card.ExternalOrderTXT;
                         // Only two rows are read, which is enough to tell none, one and many
                         // apart. Many leaves the prompt shown.

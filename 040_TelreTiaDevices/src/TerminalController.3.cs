@@ -13,6 +13,7 @@ using TelreTia.Common.RemoteOrders;
 using TelreTia.Common.Payments;
 using TelreTia.Common.Localization;
 using TelreTia.Devices.Properties;
+using LPR;
 
 namespace TelreTia.Devices
 {

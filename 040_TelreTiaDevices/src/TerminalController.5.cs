@@ -197,7 +197,7 @@ namespace TelreTia.Devices
                     ordersColl.Criteria += " AND datediff(mi, RecordCreated, getdate()) < " + m_Terminal.ValidityFirstWeighing;
                 // Status 10 is excluded only when IgnoreOnHoldWeighings is "1". The setting is
                 // read from the database currently selected.
-                if (DBAccess.GetAppSetting("IgnoreOnHoldWeighings").Value == "1")
+                if (DBAccess.GetAppSetting("IgnoreOnHoldWeighings", 1).Value == "1")
                     ordersColl.Criteria = ordersColl.Criteria + " AND Status <> 10";
                 ordersColl.Criteria = ordersColl.Criteria + " AND UnFinished_DateTime IS NULL";
                 // Only the newest open order is taken, so an older unfinished order for the same
@@ -403,7 +403,7 @@ namespace TelreTia.Devices
                 if (m_Terminal.ValidityFirstWeighing > 0)
                     ordersColl.Criteria += " AND datediff(mi, RecordCreated, getdate()) < " +
                                            m_Terminal.ValidityFirstWeighing;
-                if (DBAccess.GetAppSetting("IgnoreOnHoldWeighings").Value == "1")
+                if (DBAccess.GetAppSetting("IgnoreOnHoldWeighings", 1).Value == "1")
                     ordersColl.Criteria = ordersColl.Criteria + " AND Status <> 10";
                 ordersColl.TopCount = 1;
                 ordersColl.OrderBy = "RecordCreated DESC";

@@ -16,6 +16,7 @@ using TelreTia.Common.Localization;
 using TelreTia.Common.Payments;
 using TelreTia.Common.RemoteOrders;
 using TelreTia.Common.DBEngine;
+using LPR;
 
 #endregion Using
 
@@ -108,7 +109,7 @@ namespace TelreTia.Devices
         }
 		~TerminalController()
 		{
-            if ((m_Terminal != null) && (m_Terminal.HardwareCommunicator.Status != DeviceStatus.Disconnected))
+            if ((m_Terminal != null) && (m_Terminal.HardwareCommunicator.Status != TelreTia.Devices.Common.DeviceStatus.Disconnected))
             {
                 m_Terminal.DisplayText(Resources.Disconnected);
                 m_Terminal.WeightClear();
@@ -228,7 +229,7 @@ namespace TelreTia.Devices
                 // can read it, while any other SQL error goes to OnShowError.
                 if ((ex.Number == 11) || (ex.Number == 17142) || (ex.Number == 17) || (ex.Number == 2) || (ex.Number == 4) || (ex.Number == 10054) || (ex.Number == 64) || (ex.Number == 53))
                 {
-                    ManagerLibrary.LogEventLocally(EventLogEntryType.Error, m_Terminal.Name, ex.Message);
+                    ManagerLibrary.LogEventLocally(EventLogEntryType.Error, m_Terminal.Name, ex.Message, string.Empty);
                     OnShowMessage(Resources.TerminalMessage_DatabaseDisconnected1 + "\r\n" + Resources.TerminalMessage_DatabaseDisconnected2);
                     Thread.Sleep(5000);
                 }
@@ -294,7 +295,7 @@ namespace TelreTia.Devices
             {
                 if ((ex.Number == 11) || (ex.Number == 17142) || (ex.Number == 17) || (ex.Number == 2) || (ex.Number == 4) || (ex.Number == 10054) || (ex.Number == 64) || (ex.Number == 53))
                 {
-                    ManagerLibrary.LogEventLocally(EventLogEntryType.Error, m_Terminal.Name, ex.Message);
+                    ManagerLibrary.LogEventLocally(EventLogEntryType.Error, m_Terminal.Name, ex.Message, string.Empty);
                     OnShowMessage(Resources.TerminalMessage_DatabaseDisconnected1 + "\r\n" + Resources.TerminalMessage_DatabaseDisconnected2);
                     Thread.Sleep(5000);
                 }
@@ -373,7 +374,7 @@ namespace TelreTia.Devices
                 {
                     if ((ex.Number == 11) || (ex.Number == 17142) || (ex.Number == 17) || (ex.Number == 2) || (ex.Number == 4) || (ex.Number == 10054) || (ex.Number == 64) || (ex.Number == 53))
                     {
-                        ManagerLibrary.LogEventLocally(EventLogEntryType.Error, m_Terminal.Name, ex.Message);
+                        ManagerLibrary.LogEventLocally(EventLogEntryType.Error, m_Terminal.Name, ex.Message, string.Empty);
                         OnShowMessage(Resources.TerminalMessage_DatabaseDisconnected1 + "\r\n" + Resources.TerminalMessage_DatabaseDisconnected2);
                         Thread.Sleep(5000);
                     }
@@ -399,7 +400,7 @@ namespace TelreTia.Devices
 
         private void m_Terminal_PrinterError(object sender, TerminalEventArgs e)
         {
-            ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, m_Terminal.Name, e.Event.ToString(), string.Empty, m_Order.Department, m_Order, Common.Editors.EDLibrary.CurrentUser.Name);
+            ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, m_Terminal.Name, e.Event.ToString(), string.Empty, m_Order.Department, m_Order, TelreTia.Common.Editors.EDLibrary.CurrentUser.Name);
         }
 
         private void m_Terminal_F1Aquired(object sender, TerminalEventArgs e)

@@ -93,7 +93,7 @@ namespace Weighing_System
                 // Card processing - CardPresent
                 if (m_CurrentOrder.Department.CardProcessingType == 1)
                 {
-                    CCProcessCardPresent cardPayment = new CCProcessCardPresent(m_CurrentOrder);
+                    CreditCardNotPresent cardPayment = new CreditCardNotPresent(m_CurrentOrder);
                     cardPayment.ShowDialog();
                     if (cardPayment.Successful)
                     {
@@ -107,7 +107,7 @@ namespace Weighing_System
                 // Card processing - CardNotPresent
                 else
                 {
-                    CCProcessCardNotPresent cardPayment = new CCProcessCardNotPresent(m_CurrentOrder);
+                    CreditCardNotPresent cardPayment = new CreditCardNotPresent(m_CurrentOrder);
                     cardPayment.ShowDialog();
                     if (cardPayment.Successful)
                     {

@@ -31,7 +31,7 @@ namespace Weighing_System
 
 		private void tsbPayment_Click( object sender, EventArgs e )
 		{
-            CCProcessCardPresent CCPayment = new CCProcessCardPresent();
+            CreditCardNotPresent CCPayment = new CreditCardNotPresent();
             CCPayment.ShowDialog(this);
 		}
 

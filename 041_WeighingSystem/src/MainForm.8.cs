@@ -11,6 +11,7 @@ using TelreTia.Common.Cryptography;
 using TelreTia.Common.DDL;
 using TelreTia.Common.DBEngine;
 using TelreTia.Common.Editors;
+using Editors = TelreTia.Common.Editors;
 using TelreTia.Common.RemoteOrders;
 using TelreTia.Common.Scanners;
 using TelreTia.Common.Settings;

@@ -1396,7 +1396,7 @@ namespace Weighing_System
         private System.Windows.Forms.ToolStripStatusLabel tslCurrentUser;
         private System.Windows.Forms.ToolStripStatusLabel tslMessage;
         private System.Windows.Forms.ToolStripProgressBar syncProgress;
-        private System.Windows.Forms.ToolStripStatusLabel tslCamera;
+        internal System.Windows.Forms.ToolStripStatusLabel tslCamera;
         private System.Windows.Forms.ToolStripStatusLabel tslNTEP;
         private System.Windows.Forms.ToolStripStatusLabel lblCashMachine;
     }

@@ -10,6 +10,7 @@ using TelreTia.Common.Editors;
 using TelreTia.Common.DDL;
 using TelreTia.Common.Settings;
 using TelreTia.Common.iW8Sync;
+using RoundingOptions = TelreTia.Common.BusinessObjects.RoundToCurrencyType;
 
 
 namespace Weighing_System

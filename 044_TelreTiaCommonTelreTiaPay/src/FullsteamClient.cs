@@ -83,6 +83,14 @@ namespace TelreTia.Common.TelreTiaPay
             return SendAsync<TransactionResponse>(HttpMethod.Post, "api/transaction/" + transactionId.ToString(System.Globalization.CultureInfo.InvariantCulture) + "/capture", userName, apiKey, merchantId, body);
         }
 
+        /// <summary>
+        /// Refunds an earlier charge or capture, fully or in part (RefundAmount).
+        /// </summary>
+        public Task<TransactionResponse> Refund_TransactionAsync(long transactionId, string userName, string apiKey, string merchantId, RefundTransactionRequest body)
+        {
+            return SendAsync<TransactionResponse>(HttpMethod.Post, "api/transaction/" + transactionId.ToString(System.Globalization.CultureInfo.InvariantCulture) + "/refund", userName, apiKey, merchantId, body);
+        }
+
         public Task<TokenResponse> Get_Token_for_Encrypted_Terminal_CardAsync(string userName, string apiKey, string merchantId, EncryptedTerminalCardTokenRequest body)
         {
             return SendAsync<TokenResponse>(HttpMethod.Post, "api/token/card/encryptedterminal", userName, apiKey, merchantId, body);

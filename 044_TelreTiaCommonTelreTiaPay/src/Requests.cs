@@ -122,6 +122,12 @@ namespace TelreTia.Common.TelreTiaPay
         public bool DisableDuplicateDetection { get; set; }
     }
 
+    public class RefundTransactionRequest
+    {
+        public double RefundAmount { get; set; }
+        public bool DisableDuplicateDetection { get; set; }
+    }
+
     /// <summary>
     /// Asks for the one-time key that the hosted payment page uses to post the card.
     /// </summary>

@@ -1395,6 +1395,14 @@ namespace TelreTia.Common.AxaptaWSClient.AlteNoServiceNetTcp {
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/dynamics/2008/01/sharedtypes")]
     public partial class AxdEntityKey_LogisticsPostalAddress : object, System.ComponentModel.INotifyPropertyChanged {
 
+        private string location_LocationIdField;
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string Location_LocationId {
+            get { return this.location_LocationIdField; }
+            set { this.location_LocationIdField = value; this.RaisePropertyChanged("Location_LocationId"); }
+        }
+
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
         protected void RaisePropertyChanged(string propertyName) {

@@ -1,7 +1,8 @@
 //------------------------------------------------------------------------------
 // Strongly-typed resource class of TelreTia.Devices.Terminal: the names this assembly uses.
-// Texts come from the Resources.Designer.cs of 005 (the Terminal texts) and, for a few names,
-// of 023/032/033/034/039. Names no designer documents hold the name itself as their text.
+// 005's Resources holds the Terminal texts; its designer documents none of them, so the texts
+// are those of 005's Resources.resx, for a few names the doc comments of 023/032/033/034/039,
+// and for the names found in neither the words of the name.
 //------------------------------------------------------------------------------
 
 namespace TelreTia.Devices.Properties {
@@ -157,6 +158,15 @@ namespace TelreTia.Devices.Properties {
         internal static string AutoWeighing {
             get {
                 return ResourceManager.GetString("AutoWeighing", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Available steps.
+        /// </summary>
+        internal static string AvailableSteps {
+            get {
+                return ResourceManager.GetString("AvailableSteps", resourceCulture);
             }
         }
         
@@ -1192,6 +1202,15 @@ namespace TelreTia.Devices.Properties {
         internal static string Product {
             get {
                 return ResourceManager.GetString("Product", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Program steps.
+        /// </summary>
+        internal static string ProgramSteps {
+            get {
+                return ResourceManager.GetString("ProgramSteps", resourceCulture);
             }
         }
         
@@ -2809,6 +2828,15 @@ namespace TelreTia.Devices.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Terminal program.
+        /// </summary>
+        internal static string TerminalProgram {
+            get {
+                return ResourceManager.GetString("TerminalProgram", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Terminal recipt.
         /// </summary>
         internal static string TerminalRecipt {
@@ -3286,15 +3314,6 @@ namespace TelreTia.Devices.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Weighin.
-        /// </summary>
-        internal static string Weighin {
-            get {
-                return ResourceManager.GetString("Weighin", resourceCulture);
-            }
-        }
-        
-        /// <summary>
         ///   Looks up a localized string similar to Weighing complete.
         /// </summary>
         internal static string WeighingComplete {
@@ -3318,15 +3337,6 @@ namespace TelreTia.Devices.Properties {
         internal static string WeighingsLog {
             get {
                 return ResourceManager.GetString("WeighingsLog", resourceCulture);
-            }
-        }
-        
-        /// <summary>
-        ///   Looks up a localized string similar to Weighout.
-        /// </summary>
-        internal static string Weighout {
-            get {
-                return ResourceManager.GetString("Weighout", resourceCulture);
             }
         }
         

@@ -22,6 +22,12 @@ namespace TelreTia.Common.UIControls
 		private string m_TabText;
 		private Rectangle m_BoundsEx = Rectangle.Empty;
 
+		/// <summary>
+		/// Image indexes for trees in content forms, in the order of the tree image list
+		/// (branch, cubes, cube, data, delete, router icons)
+		/// </summary>
+		public enum TreeImages { Branch = 0, GroupLight = 1, DataGrey = 3, Deleted = 4, ScaleOnline = 5 }
+
 		public Content()
 		{
 			m_DockHandler = new ContentHandler(this);

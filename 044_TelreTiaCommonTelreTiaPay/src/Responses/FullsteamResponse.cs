@@ -16,7 +16,8 @@ namespace TelreTia.Common.TelreTiaPay.Responses
         Charge,
         Capture,
         ApprovedAuth,
-        CardAuthorizationResponse
+        CardAuthorizationResponse,
+        Refund
     }
 
     /// <summary>

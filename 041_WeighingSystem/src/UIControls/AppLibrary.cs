@@ -1,0 +1,198 @@
+using System;
+using System.Configuration;
+using TelreTia.Common.AppManagement;
+using TelreTia.Common.BusinessObjects;
+using TelreTia.Common.Cryptography;
+using TelreTia.Common.Editors;
+
+namespace TelreTia.Common.UIControls
+{
+    /// <summary>
+    /// State and helpers of the main program: the main dock panel, the current company and
+    /// department, the schema file and the settings applied after login or a department change.
+    /// </summary>
+    public static class AppLibrary
+    {
+        private static DockManager m_MainDockManager;
+        private static string m_DatabaseStructureFile;
+
+        /// <summary>
+        /// The dock panel of the main window.
+        /// </summary>
+        public static DockManager MainDockManager
+        {
+            get { return m_MainDockManager; }
+            set { m_MainDockManager = value; }
+        }
+
+        /// <summary>
+        /// Full path of DBStructure.xsd beside the program, or null when the file is missing.
+        /// </summary>
+        public static string DatabaseStructureFile
+        {
+            get { return m_DatabaseStructureFile; }
+            set { m_DatabaseStructureFile = value; }
+        }
+
+        public static Company CurrentCompany
+        {
+            get { return BOLibrary.CurrentCompany; }
+            set { BOLibrary.CurrentCompany = value; }
+        }
+
+        public static Department CurrentDepartment
+        {
+            get { return BOLibrary.CurrentDepartment; }
+            set { BOLibrary.CurrentDepartment = value; }
+        }
+
+        /// <summary>
+        /// Address of the web reports, empty when none is set for the company or application.
+        /// </summary>
+        public static string ReportsURL
+        {
+            get { return EDLibrary.GetAppSetting(AppSettingsItems.ReportsURL).Value ?? string.Empty; }
+        }
+
+        /// <summary>
+        /// Picks the company and department the logged-in user works in: the one used last, else
+        /// the user's default department.
+        /// </summary>
+        public static void LoadSettings()
+        {
+            User user = EDLibrary.CurrentUser;
+            Department department = new Department();
+            if (user.CurrentDepartmentID.HasValue && user.CurrentDepartmentID.Value > 0)
+                department.Read(user.CurrentDepartmentID.Value);
+            if (department.IsNew && !user.DefaultDepartment.IsNew)
+                department = user.DefaultDepartment;
+
+            if (!department.IsNew)
+            {
+                CurrentDepartment = department;
+                CurrentCompany = department.Company;
+            }
+        }
+
+        /// <summary>
+        /// Applies the settings of the current department: the database unit (AppDBUnit), the
+        /// display unit (AppUnit) and the ticket requirements.
+        /// </summary>
+        public static void SetApplicationSettings()
+        {
+            Unit databaseUnit = new Unit();
+            databaseUnit.Read(Convert.ToInt32(DBAccess.GetDBSettings(0, "AppDBUnit", "1")));
+            BOLibrary.DatabaseMU = databaseUnit;
+
+            Unit currentUnit = new Unit();
+            currentUnit.Read(Convert.ToInt32(DBAccess.GetAppSetting("AppUnit", databaseUnit.ID, null, CurrentDepartment, null).Value));
+            BOLibrary.CurrentMU = currentUnit;
+
+            // What a ticket needs before it can be finished: the department's *Required
+            // settings, with the defaults the department settings use.
+            BOLibrary.CustomerRequired = DepartmentFlag("CustomerRequired", 1);
+            BOLibrary.FacialImageRequired = DepartmentFlag("FacialImageRequired", 0);
+            BOLibrary.FingerprintRequired = DepartmentFlag("FingerprintRequired", 0);
+            BOLibrary.NotesRequired = DepartmentFlag("NotesRequired", 0);
+            BOLibrary.ProductDescRequired = DepartmentFlag("ProductDescRequired", 0);
+            BOLibrary.ProductGroupRequired = DepartmentFlag("ProductGroupRequired", 0);
+            BOLibrary.ProductImageRequired = DepartmentFlag("ProductImageRequired", 0);
+            BOLibrary.ProductRequired = DepartmentFlag("ProductRequired", 1);
+            BOLibrary.SellerAddressRequired = DepartmentFlag("SellerAddressRequired", 0);
+            BOLibrary.SellerDOBRequired = DepartmentFlag("SellerDOBRequired", 0);
+            BOLibrary.SellerDriversLicenseNumberRequired = DepartmentFlag("SellerDriversLicenseNumberRequired", 0);
+            BOLibrary.SellerEmployerPhoneNumberRequired = DepartmentFlag("SellerEmployerPhoneNumberRequired", 0);
+            BOLibrary.SellerEmployerRequired = DepartmentFlag("SellerEmployerRequired", 0);
+            BOLibrary.SellerEthnicityRequired = DepartmentFlag("SellerEthnicityRequired", 0);
+            BOLibrary.SellerEyeColorRequired = DepartmentFlag("SellerEyeColorRequired", 0);
+            BOLibrary.SellerGenderRequired = DepartmentFlag("SellerGenderRequired", 0);
+            BOLibrary.SellerHairColorRequired = DepartmentFlag("SellerHairColorRequired", 0);
+            BOLibrary.SellerHeightRequired = DepartmentFlag("SellerHeightRequired", 0);
+            BOLibrary.SellerMarksRequired = DepartmentFlag("SellerMarksRequired", 0);
+            BOLibrary.SellerPhoneNumberRequired = DepartmentFlag("SellerPhoneNumberRequired", 0);
+            BOLibrary.SellerRequired = DepartmentFlag("SellerRequired", 0);
+            BOLibrary.SellerValidDriversLicenseRequired = DepartmentFlag("SellerValidDriversLicenseRequired", 0);
+            BOLibrary.SellerWeightRequired = DepartmentFlag("SellerWeightRequired", 0);
+            BOLibrary.SignatureRequired = DepartmentFlag("SignatureRequired", 0);
+            BOLibrary.VehicleColorRequired = DepartmentFlag("VehicleColorRequired", 0);
+            BOLibrary.VehicleGroupRequired = DepartmentFlag("VehicleGroupRequired", 0);
+            BOLibrary.VehicleMakeRequired = DepartmentFlag("VehicleMakeRequired", 0);
+            BOLibrary.VehicleModelRequired = DepartmentFlag("VehicleModelRequired", 0);
+            BOLibrary.VehicleRequired = DepartmentFlag("VehicleRequired", 1);
+            BOLibrary.VehicleStateRequired = DepartmentFlag("VehicleStateRequired", 0);
+            BOLibrary.VehicleYearRequired = DepartmentFlag("VehicleYearRequired", 0);
+        }
+
+        /// <summary>
+        /// A Yes/No setting of the current department (stored as 0 or 1).
+        /// </summary>
+        internal static bool DepartmentFlag(string settingName, int defaultValue)
+        {
+            return Convert.ToInt32(DBAccess.GetAppSetting(settingName, defaultValue, null, CurrentDepartment, null).Value) != 0;
+        }
+
+        /// <summary>
+        /// Lets every open window apply the current user's permissions.
+        /// </summary>
+        public static void SetApplicationSecurity()
+        {
+            if (m_MainDockManager == null)
+                return;
+            foreach (IDockContent content in m_MainDockManager.Contents)
+            {
+                if (content is IUICustomize)
+                    ((IUICustomize)content).UpdateSecurity();
+            }
+        }
+
+        /// <summary>
+        /// Opens the list of the given editor as a docked window.
+        /// </summary>
+        public static void ShowSelector(TelreTia.Common.Editors.Editors selector)
+        {
+            Selector.ShowSelector(selector, m_MainDockManager, null, false, true, true);
+        }
+
+        /// <summary>
+        /// Reloads the open external orders list, if any.
+        /// </summary>
+        public static void RefreshExternalOrderList()
+        {
+            if (m_MainDockManager == null)
+                return;
+            foreach (IDockContent content in m_MainDockManager.Contents)
+            {
+                ObjectSelectorForm selectorForm = content as ObjectSelectorForm;
+                if (selectorForm != null && selectorForm.SelectorControl.ObjectType == TelreTia.Common.Editors.Editors.ExternalOrders)
+                    selectorForm.SelectorControl.RefreshFindObjects();
+            }
+        }
+
+        /// <summary>
+        /// Connects the device-manager socket clients of this computer and routes what they
+        /// receive to the handler (kept in EventBandler so that it can be removed again).
+        /// </summary>
+        public static void InitializeSockets(SocketMessageEventHandler handler)
+        {
+            ManagerLibrary.InitializeSocketClients("DeviceManagerIPs");
+            foreach (SocketClient client in ManagerLibrary.SocketClients.Values)
+            {
+                if (client.EventBandler != null)
+                    client.DataReceived -= client.EventBandler;
+                client.DataReceived += client.EventBandler = handler;
+            }
+        }
+
+        /// <summary>
+        /// The connections the connectivity service returned, their connection strings decrypted.
+        /// </summary>
+        public static ConnectionStringSettingsCollection ConvertToConnectionStringSettingsCollection(SerializableConnectionString[] connections)
+        {
+            ConnectionStringSettingsCollection result = new ConnectionStringSettingsCollection();
+            Encryptor encryptor = new Encryptor();
+            foreach (SerializableConnectionString connection in connections)
+                result.Add(new ConnectionStringSettings(connection.Name, encryptor.Decrypt(connection.ConnectionString), connection.ProviderName));
+            return result;
+        }
+    }
+}

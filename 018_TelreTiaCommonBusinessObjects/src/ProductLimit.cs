@@ -173,11 +173,9 @@ namespace TelreTia.Common.BusinessObjects
                     break;
             }
 
-            GenericCollection gc = new GenericCollection("Orders");
-            gc.Criteria = "RecordDeleted = 0 AND DepartmentID = " + order.Department.ID + " AND ClientRefNo = " + order.Client.RefNo +
-                " AND ID <> " + order.ID +
-                " AND (LEFT(CONVERT(VARCHAR,S2_Datetime,120),10) >= '" + fromDate.ToString("yyyy-MM-dd") + "' AND LEFT(CONVERT(VARCHAR,S2_Datetime,120),10) < '" + ResetDate.ToString("yyyy-MM-dd") + "')";
-            gc.ReadCollection();
+            GenericCollection gc = Order.ReadWhere("Orders", "RecordDeleted = 0 AND DepartmentID = @p0 AND ClientRefNo = @p1 AND ID <> @p2" +
+                " AND S2_DateTime >= @p3 AND S2_DateTime < @p4", "ID",
+                order.Department.ID, order.Client.RefNo, order.ID, fromDate.Date, ResetDate.Date);
 
             foreach (Order o in gc)
             {

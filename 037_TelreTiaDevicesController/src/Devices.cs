@@ -10,7 +10,7 @@ namespace TelreTia.Devices.Controller
     /// <summary>
     /// Provides a collection of devices.
     /// </summary>
-    public class Devices : IEnumerable
+    public class Devices : IEnumerable<Device>
     {
         #region Private Variable
         private ArrayList m_Devices = new ArrayList();
@@ -325,7 +325,7 @@ namespace TelreTia.Devices.Controller
             // Then adds the device to the collection
             m_Devices.Add(device);
             // and manage
-            ManageDevices(device, new DeviceEventArgs(DeviceEvents.Added));
+            ManageDevices(device, new DeviceEventArgs(DeviceEvents.DeviceAdded));
         }
 
         /// <summary>
@@ -344,7 +344,7 @@ namespace TelreTia.Devices.Controller
 
             // Shared tables are updated last, after the device is unhooked and no longer listed
             // here.
-            ManageDevices(device, new DeviceEventArgs(DeviceEvents.Removed));
+            ManageDevices(device, new DeviceEventArgs(DeviceEvents.DeviceRemoved));
         }
 
         /// <summary>
@@ -548,14 +548,14 @@ namespace TelreTia.Devices.Controller
             // is checked in turn.
             if (sender is Scale)
             {
-                if (e.Event == DeviceEvents.Added)
+                if (e.Event == DeviceEvents.DeviceAdded)
                 {
                     RFIDLibrary.Scales.Add(sender.Guid, sender as Scale);
                     TerminalLibrary.Scales.Add(sender.Guid, sender as Scale);
                     BatcherLibrary.Scales.Add(sender.Guid, sender as Scale);
                     CameraLibrary.Scales.Add(sender.Guid, sender as Scale);
                 }
-                else if (e.Event == DeviceEvents.Removed)
+                else if (e.Event == DeviceEvents.DeviceRemoved)
                 {
                     RFIDLibrary.Scales.Remove(sender.Guid);
                     TerminalLibrary.Scales.Remove(sender.Guid);
@@ -570,14 +570,14 @@ namespace TelreTia.Devices.Controller
 
             if (sender is DigitalIO)
             {
-                if (e.Event == DeviceEvents.Added)
+                if (e.Event == DeviceEvents.DeviceAdded)
                 {
                     ScaleLibrary.DigitalIOs.Add(sender.Guid, sender as DigitalIO);
                     BatcherLibrary.DigitalIOs.Add(sender.Guid, sender as DigitalIO);
                     CardReaderLibrary.DigitalIOs.Add(sender.Guid, sender as DigitalIO);
                     RadiationMonitorLibrary.DigitalIOs.Add(sender.Guid, sender as DigitalIO);
                 }
-                else if (e.Event == DeviceEvents.Removed)
+                else if (e.Event == DeviceEvents.DeviceRemoved)
                 {
                     ScaleLibrary.DigitalIOs.Remove(sender.Guid);
                     BatcherLibrary.DigitalIOs.Remove(sender.Guid);
@@ -588,12 +588,12 @@ namespace TelreTia.Devices.Controller
 
             if (sender is Display)
             {
-                if (e.Event == DeviceEvents.Added)
+                if (e.Event == DeviceEvents.DeviceAdded)
                 {
                     BatcherLibrary.Displays.Add(sender.Guid, sender as Display);
                     ScaleLibrary.Displays.Add(sender.Guid, sender as Display);
                 }
-                else if (e.Event == DeviceEvents.Removed)
+                else if (e.Event == DeviceEvents.DeviceRemoved)
                 {
                     BatcherLibrary.Displays.Remove(sender.Guid);
                     ScaleLibrary.Displays.Remove(sender.Guid);
@@ -601,9 +601,9 @@ namespace TelreTia.Devices.Controller
             }
             if (sender is Batcher)
             {
-                if (e.Event == DeviceEvents.Added)
+                if (e.Event == DeviceEvents.DeviceAdded)
                     TerminalLibrary.Batchers.Add(sender.Guid, sender as Batcher);
-                else if (e.Event == DeviceEvents.Removed)
+                else if (e.Event == DeviceEvents.DeviceRemoved)
                     TerminalLibrary.Batchers.Remove(sender.Guid);
             }
         }
@@ -732,7 +732,7 @@ namespace TelreTia.Devices.Controller
         /// Gets the enumerator for the containing classes
         /// </summary>
         /// <returns>IEnumerator</returns>
-        public IEnumerator GetEnumerator()
+        public IEnumerator<Device> GetEnumerator()
         {
             // Iterates the live list, so adding or removing a device during enumeration
             // invalidates the enumerator.
@@ -740,6 +740,11 @@ namespace TelreTia.Devices.Controller
             {
                 yield return tmpDevice;
             }
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
         }
 
         /// <summary>

@@ -101,6 +101,7 @@ namespace TelreTia.Common.Editors
             if (obj is ProductType) return parent == null ? new ProductTypeEditorControl(obj) : new ProductTypeEditorControl(obj, parent);
             if (obj is ProductGroup) return new ProductGroupEditorControl(obj, parent);
             if (obj is ClientGroup) return parent == null ? new ClientGroupEditorControl(obj) : new ClientGroupEditorControl(obj, parent);
+            if (obj is Client) return parent == null ? new ClientEditorControl(obj) : new ClientEditorControl(obj, parent);
             if (obj is ProductLimit) return parent == null ? new ProductLimitEditorControl(obj) : new ProductLimitEditorControl(obj, parent);
             if (obj is ClientContactCreditCard) return parent == null ? new ClientContactTokenEditorControl(obj) : new ClientContactTokenEditorControl(obj, parent);
             if (obj is Project) return parent == null ? new ProjectEditorControl(obj) : new ProjectEditorControl(obj, parent);

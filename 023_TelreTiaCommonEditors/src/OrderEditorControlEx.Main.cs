@@ -24,6 +24,8 @@ namespace TelreTia.Common.Editors
         private Department m_Department = null;
         private ScaleReader m_CurrentScale = null;
         private System.Collections.Generic.List<Control> m_Parts = new System.Collections.Generic.List<Control>();
+        // Set while the order is handed to the parts, so their change events are not taken as edits.
+        private bool m_SettingOrder = false;
 
         public OrderEditorControlEx(Order order, Department department)
             : base(order)
@@ -143,6 +145,7 @@ namespace TelreTia.Common.Editors
             }
             else if (c is OrderLocationFrom) m_EDT_OrderLocationFrom = c as OrderLocationFrom;
             else if (c is OrderLocationTo) m_EDT_OrderLocationTo = c as OrderLocationTo;
+            else if (c is OrderDeliveryNotes) { }
             else if (c is OrderNotes2) m_EDT_OrderNotes2 = c as OrderNotes2;
             else if (c is OrderNotes) m_EDT_OrderNotes = c as OrderNotes;
             else if (c is OrderProductLimit) m_EDT_OrderProductLimit = c as OrderProductLimit;
@@ -155,13 +158,18 @@ namespace TelreTia.Common.Editors
             else if (c is OrderScannedDocuments) m_EDT_OrderScannedDocuments = c as OrderScannedDocuments;
             else if (c is OrderSimpleProject) m_EDT_OrderSimpleProject = c as OrderSimpleProject;
             else if (c is OrderSupplier) m_EDT_OrderSupplier = c as OrderSupplier;
-            else if (c is OrderSynevel) m_EDT_OrderSynevel = c as OrderSynevel;
             else if (c is OrderTransportZone) m_EDT_OrderTransportZone = c as OrderTransportZone;
             else if (c is OrderVehicle)
             {
                 m_EDT_OrderVehicle = c as OrderVehicle;
                 m_EDT_OrderVehicle.WeightRequest += new EventHandler(Part_WeightRequest);
                 m_EDT_OrderVehicle.WeightsChanged += new EventHandler(Part_LinesChanged);
+            }
+            else if (c is OrderSynevel)
+            {
+                m_EDT_OrderSynevel = c as OrderSynevel;
+                // Its lines list is the order's lines editor.
+                FindParts(c);
             }
             else if (c is OrderScan)
             {
@@ -191,6 +199,7 @@ namespace TelreTia.Common.Editors
 
         private void Part_ObjectChanged(object sender, EventArgs e)
         {
+            if (m_SettingOrder) return;
             if (sender is OrderVehicle) VehicleChanged();
             else if (sender is OrderCustomer) CustomerChanged();
             else if (sender is OrderSupplier) SupplierChanged();
@@ -316,8 +325,16 @@ namespace TelreTia.Common.Editors
 
         public override void ObjectToControl()
         {
-            foreach (Control part in m_Parts)
-                SetPartOrder(part);
+            m_SettingOrder = true;
+            try
+            {
+                foreach (Control part in m_Parts)
+                    SetPartOrder(part);
+            }
+            finally
+            {
+                m_SettingOrder = false;
+            }
         }
 
         /// <summary>The parts write into the order as they are edited.</summary>

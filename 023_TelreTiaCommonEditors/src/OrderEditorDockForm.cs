@@ -48,6 +48,23 @@ namespace TelreTia.Common.Editors
             pnlDesign.ContextMenuStrip = mnuHost;
         }
 
+        /// <summary>Opens with the department's saved layout, else the default one.</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            AppSetting setting = FindSetting();
+            if (setting != null && !string.IsNullOrEmpty(setting.ValueEx))
+            {
+                OrderLayout layout = new OrderLayout();
+                layout.ReadXml(new StringReader(setting.ValueEx));
+                m_LoadedFromDatabase = true;
+                LoadLayout(pnlDesign, layout, true, true);
+            }
+            else
+                LoadLayout(pnlDesign, DefaultLayout(), true, false);
+            Text = TabText = Text.TrimEnd('*');
+        }
+
         private void AddRoot(Orientation orientation, DockStyle dock)
         {
             new OrderDockPanel(pnlDesign, orientation, dock);

@@ -11,6 +11,8 @@ namespace TelreTia.Common.Editors
     public partial class ReportsViewer : Content, IUICustomize
     {
         private const string FilterSettingName = "ReportFilters";
+        // The filter menu's check marks as the designer sets them, taken before the user's are applied.
+        private readonly Dictionary<string, bool> m_DefaultFilterChecks = new Dictionary<string, bool>();
 
         #region Report list and filter settings
 
@@ -45,8 +47,9 @@ namespace TelreTia.Common.Editors
         }
 
         /// <summary>
-        /// The filter groups the user switched off are kept per user (AppSetting ReportFilters,
-        /// the names of the unchecked filter menu items).
+        /// The filter menu items the user changed from their designer state are kept per user
+        /// (AppSetting ReportFilters: the names of the items switched off, and with a leading "+"
+        /// those switched on).
         /// </summary>
         private void LoadFilterSettings()
         {
@@ -56,8 +59,8 @@ namespace TelreTia.Common.Editors
             {
                 ToolStripMenuItem menuItem = item as ToolStripMenuItem;
                 if (menuItem == null || string.IsNullOrEmpty(menuItem.Name)) continue;
-                // The two swap items start unchecked; the rest start checked.
-                bool defaultChecked = menuItem.Name != "mnuSearchForNotes" && menuItem.Name != "mnuMultipleDepartmentSelection";
+                if (!m_DefaultFilterChecks.ContainsKey(menuItem.Name)) m_DefaultFilterChecks[menuItem.Name] = menuItem.Checked;
+                bool defaultChecked = m_DefaultFilterChecks[menuItem.Name];
                 bool isChecked = hidden.Contains(menuItem.Name) ? false : (hidden.Contains("+" + menuItem.Name) || defaultChecked);
                 if (menuItem.Checked != isChecked) menuItem.Checked = isChecked;
             }
@@ -77,7 +80,7 @@ namespace TelreTia.Common.Editors
             {
                 ToolStripMenuItem menuItem = item as ToolStripMenuItem;
                 if (menuItem == null || string.IsNullOrEmpty(menuItem.Name)) continue;
-                bool defaultChecked = menuItem.Name != "mnuSearchForNotes" && menuItem.Name != "mnuMultipleDepartmentSelection";
+                bool defaultChecked = m_DefaultFilterChecks.ContainsKey(menuItem.Name) ? m_DefaultFilterChecks[menuItem.Name] : true;
                 if (!menuItem.Checked && defaultChecked) value.Append(menuItem.Name).Append(',');
                 else if (menuItem.Checked && !defaultChecked) value.Append('+').Append(menuItem.Name).Append(',');
             }

@@ -28,6 +28,7 @@ namespace TelreTia.Devices.Common
 
         private bool m_Connected = false;
         private ushort m_NameSpaceIndex = 0;
+        private OPCClient m_OPCClient = new OPCClient();
        
         public HardwareOPCCommunicator()
             : base()
@@ -63,15 +64,20 @@ namespace TelreTia.Devices.Common
         }
                
         private void Connect(string endpoint)
-        {            
+        {
+            m_OPCClient.Connect(endpoint);
+            m_Connected = m_OPCClient.Connected;
         }
 
         private void Disconnect()
-        {   
+        {
+            m_OPCClient.Disconnect();
+            m_Connected = m_OPCClient.Connected;
         }
 
         private void DiscoverEndpoints(string opcAddress)
         {
+            m_OPCClient.DiscoverEndpoints(opcAddress);
         }
 
         private void ReadNamespaces()
@@ -80,12 +86,12 @@ namespace TelreTia.Devices.Common
 
         public object ReadVariable(string variableName)
         {
-            return null;
+            return m_OPCClient.ReadVariable(variableName);
         }
 
         public bool WriteVariable(string variableName, object valueToWrite)
-        {          
-            return false;           
+        {
+            return m_OPCClient.WriteVariable(variableName, valueToWrite, m_OPCClient.ReadVariable(variableName));
         }
 
         public void AddSubscription()
@@ -94,6 +100,7 @@ namespace TelreTia.Devices.Common
 
         public void AddMonitoredItem(string variableName, object output)
         {
+            m_OPCClient.AddMonitoredItem(variableName, output);
         }
     }
 }

@@ -120,6 +120,14 @@ namespace TelreTia.Common.UIControls
 
 		public object Tag { get; set; }
 
+		/// <summary>
+		/// Gets the item's value (its Tag), the ValueMember the combo boxes bind to
+		/// </summary>
+		public object ItemValue
+		{
+			get { return Tag; }
+		}
+
 		public string ItemText { get; set; }
 
 		public string Group { get; set; }

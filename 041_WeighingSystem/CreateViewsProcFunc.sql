@@ -312,7 +312,7 @@ GO
 IF EXISTS (SELECT * FROM sysobjects WHERE name = 'ModuleRestrictionsView' AND xtype = 'V') DROP VIEW ModuleRestrictionsView
 GO
 CREATE VIEW ModuleRestrictionsView AS
-SELECT m.*, CAST(2 AS int) AS Permission FROM Modules m
+SELECT m.*, CAST(0 AS int) AS Permission FROM Modules m
 GO
 IF EXISTS (SELECT * FROM sysobjects WHERE name = 'CTCApplications' AND xtype = 'V') DROP VIEW CTCApplications
 GO

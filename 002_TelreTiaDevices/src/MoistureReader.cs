@@ -35,7 +35,7 @@ namespace TelreTia.Devices
 		{
 			//Initial values
 			m_PreviousStatus = MoistureReaderStatuses.Disconnected;
-			m_PreviousDeviceStatus = DeviceStatus.Offline;
+			m_PreviousDeviceStatus = DeviceStatus.Disconnected;
 			m_Make = string.Empty;
 			m_Model = string.Empty;
 			m_SoftwareVersion = string.Empty;

@@ -43,7 +43,7 @@ namespace TelreTia.Devices
         public override void Stop()
         {
             // The status is set before base.Stop() closes the port.
-            m_Status = DeviceStatus.Off;
+            m_Status = DeviceStatus.Disconnected;
             base.Stop();
         }
         #endregion

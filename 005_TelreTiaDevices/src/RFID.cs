@@ -40,7 +40,6 @@ namespace TelreTia.Devices
 		#region base.RFID Specific Event(s)
 
 
-		public delegate void RFIDEventHandler(RFID sender, RFIDEventArgs e);
 		public event RFIDEventHandler ShowText;
 		public event RFIDEventHandler ShowMessage;
 		public event RFIDEventHandler RFIDLoaded;

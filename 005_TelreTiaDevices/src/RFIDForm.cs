@@ -38,8 +38,8 @@ namespace TelreTia.Devices
             m_RFID = rfid;
             InitializeComponent();
 
-            m_RFID.ShowText += new RFID.RFIDEventHandler(RFID_Changed);
-            m_RFID.SettingsChanged += new RFID.RFIDEventHandler(RFID_Changed);
+            m_RFID.ShowText += new RFIDEventHandler(RFID_Changed);
+            m_RFID.SettingsChanged += new RFIDEventHandler(RFID_Changed);
             m_RFID.DeviceEvent += new DeviceEventHandler(RFID_DeviceEvent);
             FormClosed += new FormClosedEventHandler(RFIDForm_FormClosed);
 
@@ -260,8 +260,8 @@ namespace TelreTia.Devices
 
         private void RFIDForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            m_RFID.ShowText -= new RFID.RFIDEventHandler(RFID_Changed);
-            m_RFID.SettingsChanged -= new RFID.RFIDEventHandler(RFID_Changed);
+            m_RFID.ShowText -= new RFIDEventHandler(RFID_Changed);
+            m_RFID.SettingsChanged -= new RFIDEventHandler(RFID_Changed);
             m_RFID.DeviceEvent -= new DeviceEventHandler(RFID_DeviceEvent);
         }
     }

@@ -562,9 +562,9 @@ namespace TelreTia.Devices
 			(this.HardwareCommunicator as ValvitecHardwareSerialCommunicator).DataReceived += new EventHandler(HardwareCommunicator_DataReceived);
 			(this.HardwareCommunicator as ValvitecHardwareSerialCommunicator).Start();
 
-			// The step advances only when the port reports Started. Otherwise the step is
+			// The step advances only when the port reports Idle (open). Otherwise the step is
 			// restarted.
-			if((this.HardwareCommunicator as ValvitecHardwareSerialCommunicator).Status == DeviceStatus.Started)
+			if((this.HardwareCommunicator as ValvitecHardwareSerialCommunicator).Status == DeviceStatus.Idle)
 			{
 				m_ValvitecProgram.NextStep();
 				return true;
@@ -577,8 +577,8 @@ namespace TelreTia.Devices
 			(this.HardwareCommunicator as ValvitecHardwareSerialCommunicator).DataReceived -= new EventHandler(HardwareCommunicator_DataReceived);
 			(this.HardwareCommunicator as ValvitecHardwareSerialCommunicator).Stop();
 
-			// The step advances only when the port reports Stopped.
-			if((this.HardwareCommunicator as ValvitecHardwareSerialCommunicator).Status == DeviceStatus.Stopped)
+			// The step advances only when the port reports Disconnected (closed).
+			if((this.HardwareCommunicator as ValvitecHardwareSerialCommunicator).Status == DeviceStatus.Disconnected)
 			{
 				m_ValvitecProgram.NextStep();
 				return true;

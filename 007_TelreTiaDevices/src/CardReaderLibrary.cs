@@ -267,8 +267,8 @@ namespace TelreTia.Devices
 					input = input.Replace("\n",string.Empty).Replace("\r",string.Empty).Replace(Convert.ToString((char)02),string.Empty).Replace(Convert.ToString((char)3),string.Empty).Trim();
 					
 					// Alternate code: the 4 hex digits at index 2 in decimal, then the rest in
-					// decimal padded to 5 digits. For example "000A0000FF" gives "10" + "00255" =
-					// "10255". It must be computed before input is overwritten on the next line.
+					// decimal padded to 5 digits. For example "000A0000FF" gives "2560" + "00255" =
+					// "256000255". It must be computed before input is overwritten on the next line.
 					if(this.HEXReaderAltCode)
 						inputAlt = int.Parse(input.Substring(2,4), System.Globalization.NumberStyles.HexNumber).ToString() + int.Parse(input.Substring(6), System.Globalization.NumberStyles.HexNumber).ToString("00000");
 					

@@ -200,7 +200,7 @@ namespace TelreTia.Devices
             m_RadiationMonitor.ShowLog += new RadiationMonitorEventHandler(m_RadiationMonitor_ShowLog);
             m_RadiationMonitor.ShowError += new RadiationMonitorEventHandler(m_RadiationMonitor_ShowError);
 
-            DevicesLibrary.LoadComboFromEnum(ref cmbReadModes, typeof(CommunicationType), new object[] { CommunicationType.Simulator, CommunicationType.TCPIP, CommunicationType.IODevice });
+            DevicesLibrary.LoadComboFromEnum(ref cmbReadModes, typeof(CommunicationType), new object[] { CommunicationType.Simulator, CommunicationType.TCPIP, CommunicationType.Hardware });
 
             LoadDigitalIO();
             LoadPorts();

@@ -42,8 +42,10 @@ namespace TelreTia.Common.BusinessObjects
             }
             set { this[m_RefNo_ColumnName].Value = value; }
         }
+        // Other writers store raw codes: 2 added, 3 login/logout (with Presence), 5 edited.
+        public enum ActivityTypes { Weighing = 1 }
         /// <summary>
-        /// Type and Presence are stored as raw integers; no values are defined here.
+        /// Type and Presence are stored as raw integers.
         /// </summary>
         public int Type
         {

@@ -995,6 +995,7 @@ public enum BusinessTypes
     Scrapyard = 68,
     SC02 = 69,
     Retailer = 70,
+    Sales_Payment = 71,
     RECYCLING = Recycling,
     WasteManagement = Waste,
     Agriculture = Agricultural,

@@ -130,7 +130,7 @@ namespace TelreTia.Common.Editors
         }
         #endregion
 
-        public static ObjectSelectorForm ObjectSelector(Editors selector, PersistentObject parentObject, bool loadOnShow)
+        public static ObjectSelectorForm ObjectSelector(Editors selector, PersistentObject parentObject = null, bool loadOnShow = true)
         {
             return ObjectSelector(selector, parentObject, loadOnShow, true);
         }

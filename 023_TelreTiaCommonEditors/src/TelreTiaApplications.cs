@@ -13,6 +13,10 @@ namespace TelreTia.Common.Editors
 		WeighingSystem,
 		TelreTiaEU,
 		TelreTiaTouch,
-		BarterSystem
+		BarterSystem,
+		DriveThru, OTMS, CSI_WeighingSystem, TelreTia_ProAdministration, IWAssetsObtevo,
+		FeedIT, FeedITLite, Clouds, Reports,
+		CraneScale, CerealScale, BilanceConsola, TelreTiaMultitrade,
+		ScaleToTruckBulk, AppsManagement, TerminalInsideTruck, TicketCutter
 	}
 }

@@ -17,6 +17,7 @@ namespace TelreTia.Common.Settings
         Français,
         Español,
         Finnish,
+        Jp,
     }
 
     public enum SettingsGroups

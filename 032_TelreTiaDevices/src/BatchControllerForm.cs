@@ -215,8 +215,8 @@ namespace TelreTia.Devices
                 RefreshControls();
 
                 // Must follow the Message assignment. An integrated device whose communicator is
-                // Offline shows the Disconnected text instead of the controller message.
-                if (m_BatchController.IntegratedDevices && m_BatchController.HardwareCommunicator.Status == DeviceStatus.Offline)
+                // Disconnected shows the Disconnected text instead of the controller message.
+                if (m_BatchController.IntegratedDevices && m_BatchController.HardwareCommunicator.Status == DeviceStatus.Disconnected)
                 {
                     lblBatchControllerDisplay1.Text = global::TelreTia.Devices.Properties.Resources.Disconnected.ToUpper();
                 }
@@ -624,10 +624,10 @@ namespace TelreTia.Devices
         {
             // For non-integrated classes every part reads N/A. Status names are looked up as
             // resource keys, and a key that is not found gives null, leaving only the prefix. The
-            // controller status shows "-" while the communicator is Offline.
+            // controller status shows "-" while the communicator is Disconnected.
             sslCommunicationType.Text = global::TelreTia.Devices.Properties.Resources.CommunicationType + " " + (!m_BatchController.IntegratedDevices ? " N/A" : m_BatchController.HardwareCommunicator.CommunicationType.ToString());
             sslDeviceStatus.Text = global::TelreTia.Devices.Properties.Resources.DeviceStatus + " " + (!m_BatchController.IntegratedDevices ? "N/A" : global::TelreTia.Devices.Properties.Resources.ResourceManager.GetString(m_BatchController.HardwareCommunicator.Status.ToString()));
-            sslBatchControllerStatus.Text = global::TelreTia.Devices.Properties.Resources.BatchControllerStatus + " " + (!m_BatchController.IntegratedDevices ? "N/A" : (m_BatchController.HardwareCommunicator.Status == DeviceStatus.Offline ? "-" :  global::TelreTia.Devices.Properties.Resources.ResourceManager.GetString(m_BatchController.BatchControllerStatus.ToString())));
+            sslBatchControllerStatus.Text = global::TelreTia.Devices.Properties.Resources.BatchControllerStatus + " " + (!m_BatchController.IntegratedDevices ? "N/A" : (m_BatchController.HardwareCommunicator.Status == DeviceStatus.Disconnected ? "-" :  global::TelreTia.Devices.Properties.Resources.ResourceManager.GetString(m_BatchController.BatchControllerStatus.ToString())));
         }
 
         private void RefreshLog()
@@ -770,7 +770,7 @@ namespace TelreTia.Devices
             SetStartStop();
 
             // Mass unit translation
-            string massUnit = m_BatchController.MeasurementUnit == MeasurementUnits.Metric ? "t" : "kg";
+            string massUnit = m_BatchController.MeasurementUnit == MeasurementUnits.Tonn ? "t" : "kg";
 
             lblOrdered.Text = TelreTia.Devices.Properties.Resources.Ordered.ToUpper() + " [" + massUnit + "]";
             lblTotal.Text = TelreTia.Devices.Properties.Resources.Total.ToUpper() + " [" + massUnit + "]";
@@ -791,7 +791,7 @@ namespace TelreTia.Devices
             UpdateLanguage();
             RefreshLog();
             // The default order is 1 t or 1000 kg, the same quantity in either unit.
-            txtOrdered.Text = m_BatchController.MeasurementUnit == MeasurementUnits.Metric ? "1" : "1000"; 
+            txtOrdered.Text = m_BatchController.MeasurementUnit == MeasurementUnits.Tonn ? "1" : "1000"; 
         }
         /// <summary>
         /// Release serial port.

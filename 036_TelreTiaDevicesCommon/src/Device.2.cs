@@ -16,7 +16,8 @@ namespace TelreTia.Devices.Common
         oz,
         Ton_US,
         Ton_UK,
-        m3
+        m3,
+        L
     }
 
     /// <summary>
@@ -62,7 +63,11 @@ namespace TelreTia.Devices.Common
         OPC,
         FingerComm,
         TCPIPOverSerialComm,
-        Artemis
+        Artemis,
+        Simulator,
+        USB,
+        UDPCommunicator,
+        Network
     }
     
     public enum DeviceType
@@ -80,7 +85,8 @@ namespace TelreTia.Devices.Common
         RFID,
         RadiationMonitor,
         CashMachine,
-        MoistureReader
+        MoistureReader,
+        Camera_MoxaV2140
     }
 
     public enum DeviceStatus

@@ -77,7 +77,7 @@ namespace TelreTia.Devices.Common
         /// <param name="toCombo">Combobox which have to be loaded</param>
         /// <param name="fromEnum">Enum type to load values from</param>
         /// <param name="exceptions">Exceptions</param>
-        public static void LoadComboFromEnum(ref ACComboBox toCombo, Type fromEnum, object[] exceptions)
+        public static void LoadComboFromEnum(ref ACComboBox toCombo, Type fromEnum, params object[] exceptions)
         {
             ArrayList arr = new ArrayList();
             // Items take each member's name as text and its integer value, so the enum must have

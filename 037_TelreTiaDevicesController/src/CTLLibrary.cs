@@ -39,9 +39,8 @@ namespace TelreTia.Devices.Controller
             {
                 // Trims the oldest rows until TerminalLogSize remain. If the table has 5 rows and
                 // TerminalLogSize is 3, the first two rows are removed. A count at or below the
-                // size gives zero or a negative number, and the loop does not run. If
-                // TerminalLogSize is never set it is 0, and the loop clears every row, including
-                // the one just added.
+                // size gives zero or a negative number, and the loop does not run. The program
+                // sets TerminalLogSize from the device manager settings before devices start.
                 int rowsToDelete = terminalLog.Tables[0].Rows.Count - CTLLibrary.TerminalLogSize;
                 for (int i = 0; i < rowsToDelete; i++)
                     terminalLog.Tables[0].Rows[0].Delete();

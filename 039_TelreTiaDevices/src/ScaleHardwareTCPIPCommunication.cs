@@ -12,6 +12,12 @@ namespace TelreTia.Devices
     {
         private Scale m_Scale;
         private ScaleStream m_Stream = new ScaleStream();
+        /// <summary>
+        /// Precia Molen TCP link of the indicator (PreciaMolen.PreciaMolenTCP), shared with a terminal
+        /// on the same indicator. Held as object because this part does not reference PreciaMolen;
+        /// nothing here opens it, so it stays null.
+        /// </summary>
+        public object m_PreciaTCP;
 
         public override event EventHandler DataReceived;
         public override event EventHandler DataSent;

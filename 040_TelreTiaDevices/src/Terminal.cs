@@ -624,7 +624,7 @@ namespace TelreTia.Devices
                             // Precia TCP reuses the connection object owned by the scale's TCP
                             // communicator, so the scale must be assigned and use TCP before
                             // Start.
-                            m_PreciaTCP = (((Device)m_Scale).HardwareCommunicator as ScaleHardwareTCPIPCommunication).m_PreciaTCP;
+                            m_PreciaTCP = (((Device)m_Scale).HardwareCommunicator as ScaleHardwareTCPIPCommunication).m_PreciaTCP as PreciaMolenTCP;
                             m_PreciaTCP.OnBadge += new MachineEventHandler(m_PreciaTCP_OnBadge);
                             m_PreciaTCP.OnKeyPressed += new MachineEventHandler(m_PreciaTCP_OnKeyPressed);
                             m_PreciaTCP.OnKeyboardInput += new MachineEventHandler(m_PreciaTCP_OnKeyboardInput);
@@ -647,18 +647,18 @@ namespace TelreTia.Devices
                             BaudRates baudrate = (HardwareCommunicator as TerminalHardwareSerialCommunicator).BaudRates;
                             // Only the listed baud rates are mapped. Any other rate leaves the
                             // Modbus default in place.
-                            if (baudrate == BaudRates.bps1200) m_Gardiane.Modbus.BaudRate = 1200;
-                            else if (baudrate == BaudRates.bps2400) m_Gardiane.Modbus.BaudRate = 2400;
-                            else if (baudrate == BaudRates.bps4800) m_Gardiane.Modbus.BaudRate = 4800;
-                            else if (baudrate == BaudRates.bps9600) m_Gardiane.Modbus.BaudRate = 9600;
-                            else if (baudrate == BaudRates.bps19200) m_Gardiane.Modbus.BaudRate = 19200;
-                            else if (baudrate == BaudRates.bps115200) m_Gardiane.Modbus.BaudRate = 115200;
+                            if (baudrate == BaudRates.Br1200) m_Gardiane.Modbus.BaudRate = 1200;
+                            else if (baudrate == BaudRates.Br2400) m_Gardiane.Modbus.BaudRate = 2400;
+                            else if (baudrate == BaudRates.Br4800) m_Gardiane.Modbus.BaudRate = 4800;
+                            else if (baudrate == BaudRates.Br9600) m_Gardiane.Modbus.BaudRate = 9600;
+                            else if (baudrate == BaudRates.Br19200) m_Gardiane.Modbus.BaudRate = 19200;
+                            else if (baudrate == BaudRates.Br115200) m_Gardiane.Modbus.BaudRate = 115200;
                             m_Gardiane.Modbus.Parity = (HardwareCommunicator as TerminalHardwareSerialCommunicator).Parity;
                             DataBits databits = (HardwareCommunicator as TerminalHardwareSerialCommunicator).DataBits;
-                            if (databits == DataBits.Eight) m_Gardiane.Modbus.DataBits = 8;
-                            else if (databits == DataBits.Seven) m_Gardiane.Modbus.DataBits = 7;
-                            else if (databits == DataBits.Six) m_Gardiane.Modbus.DataBits = 6;
-                            else if (databits == DataBits.Five) m_Gardiane.Modbus.DataBits = 5;
+                            if (databits == DataBits.Db8) m_Gardiane.Modbus.DataBits = 8;
+                            else if (databits == DataBits.Db7) m_Gardiane.Modbus.DataBits = 7;
+                            else if (databits == DataBits.Db6) m_Gardiane.Modbus.DataBits = 6;
+                            else if (databits == DataBits.Db5) m_Gardiane.Modbus.DataBits = 5;
                             m_Gardiane.Modbus.StopBits = (HardwareCommunicator as TerminalHardwareSerialCommunicator).StopBits;
                             m_Gardiane.Start();
                             m_Scale.WeightChanged += new ScaleEventHandler(m_Gardiane.OnWeightChanged);
@@ -2432,12 +2432,12 @@ namespace TelreTia.Devices
             switch (HardwareCommunicator.CommunicationType)
             {
                 case CommunicationType.TCPIP:
-                    if (HardwareCommunicator.Status == DeviceStatus.NotStarted)
+                    if (HardwareCommunicator.Status == DeviceStatus.Disconnected)
                         throw new Exception("Terminal is not started!");
                     ((TerminalHardwareTCPIPCommunication)HardwareCommunicator).Write(Name + "|" + Guid.ToString() + "|" + "TestConnection" + "|" + string.Empty + "|" + Guid.ToString() + ManagerLibrary.EOF);
                     break;
                 case CommunicationType.Serial:
-                    if (HardwareCommunicator.Status == DeviceStatus.NotStarted)
+                    if (HardwareCommunicator.Status == DeviceStatus.Disconnected)
                         throw new Exception("Terminal is not started!");
                     // The serial test sets the cursor and then reads it back, which is a full
                     // write and read round trip. The value read is not checked.

@@ -535,11 +535,11 @@ namespace TelreTia.Devices
                     switch ((m_Terminal.Scale.Guid == Guid.Empty ? (m_Terminal.BatchController.Guid == Guid.Empty ? m_Terminal.Batcher.Scale.MeasurementUnit : m_Terminal.BatchController.MeasurementUnit) : m_Terminal.Scale.MeasurementUnit))
                     {
 
-                        case TelreTia.Devices.Common.MeasurementUnits.KilogramMetric:
+                        case TelreTia.Devices.Common.MeasurementUnits.Kg:
                             BOLibrary.CurrentMU = new Unit();
                             BOLibrary.CurrentMU.Read(2);
                             break;
-                        case TelreTia.Devices.Common.MeasurementUnits.TonMetric:
+                        case TelreTia.Devices.Common.MeasurementUnits.Tonn:
                             BOLibrary.CurrentMU = new Unit();
                             BOLibrary.CurrentMU.Read(1);
                             break;
@@ -590,19 +590,19 @@ namespace TelreTia.Devices
 
             switch ((m_Terminal.Scale.Guid == Guid.Empty ? (m_Terminal.BatchController.Guid == Guid.Empty ? m_Terminal.Batcher.Scale.MeasurementUnit : m_Terminal.BatchController.MeasurementUnit) : m_Terminal.Scale.MeasurementUnit))
             {
-                case TelreTia.Devices.Common.MeasurementUnits.Pounds:
+                case TelreTia.Devices.Common.MeasurementUnits.lb:
                     // Conversion factors are relative to a pound reading of 1. Kilograms give
                     // 1000, metric tons give 1,000,000, and US tons give 0.00045359237 * 10^6 =
                     // 453.59237. An unlisted unit leaves the previous factor unchanged.
                     m_DisplayUnitConversionFactor = 1M;
                     break;
-                case TelreTia.Devices.Common.MeasurementUnits.KilogramMetric:
+                case TelreTia.Devices.Common.MeasurementUnits.Kg:
                     m_DisplayUnitConversionFactor = 1000M;
                     break;
-                case TelreTia.Devices.Common.MeasurementUnits.TonMetric:
+                case TelreTia.Devices.Common.MeasurementUnits.Tonn:
                     m_DisplayUnitConversionFactor = 1000000M;
                     break;
-                case TelreTia.Devices.Common.MeasurementUnits.TonUS:
+                case TelreTia.Devices.Common.MeasurementUnits.Ton_US:
                     m_DisplayUnitConversionFactor = 0.00045359237M * 1000 * 1000;
                     break;
             }

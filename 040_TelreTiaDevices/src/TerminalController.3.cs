@@ -322,7 +322,7 @@ namespace TelreTia.Devices
             if (m_Terminal.ShowWeightOnTerminalDisplay & m_Terminal.HasDisplay)
             {
                 // The weight is only mirrored to the terminal's own display over a COM connection.
-                if (m_Terminal.HardwareCommunicator.CommunicationType == CommunicationType.COM)
+                if (m_Terminal.HardwareCommunicator.CommunicationType == CommunicationType.Serial)
                     m_Terminal.WeightDisplay(m_Terminal.Scale.Weight.ToString(m_DisplayScaleFormat) + " " + m_Terminal.Scale.MeasurementUnit.ToString());
             }
         }

@@ -429,7 +429,7 @@ namespace TelreTia.Devices
 
 					if (m_Terminal.BatchController.MeasurementUnit == MeasurementUnits.L)
 						m_BatchOrderedQuantity = m_BatchOrderedQuantity * 1000 / BOLibrary.DatabaseMU.BaseFactor;
-					else if ((m_Terminal.BatchController.MeasurementUnit == MeasurementUnits.kg) | (m_Terminal.BatchController.MeasurementUnit == MeasurementUnits.t))
+					else if ((m_Terminal.BatchController.MeasurementUnit == MeasurementUnits.Kg) | (m_Terminal.BatchController.MeasurementUnit == MeasurementUnits.Tonn))
 						m_BatchOrderedQuantity = m_BatchOrderedQuantity * 1000000 / BOLibrary.DatabaseMU.BaseFactor;
 
 					// The minimum load is checked after conversion. Zero disables the check.
@@ -448,7 +448,7 @@ namespace TelreTia.Devices
 
 					if (m_Terminal.Batcher.Scale.MeasurementUnit == MeasurementUnits.L)
 						m_BatchOrderedQuantity = m_BatchOrderedQuantity * 1000 / BOLibrary.DatabaseMU.BaseFactor;
-					else if ((m_Terminal.Batcher.Scale.MeasurementUnit == MeasurementUnits.kg) | (m_Terminal.Batcher.Scale.MeasurementUnit == MeasurementUnits.t))
+					else if ((m_Terminal.Batcher.Scale.MeasurementUnit == MeasurementUnits.Kg) | (m_Terminal.Batcher.Scale.MeasurementUnit == MeasurementUnits.Tonn))
 						m_BatchOrderedQuantity = m_BatchOrderedQuantity * 1000000 / BOLibrary.DatabaseMU.BaseFactor;
 				}
 

@@ -414,8 +414,8 @@ namespace TelreTia.Devices
             // 
             // serialCommunicationControl
             // 
-            this.serialCommunicationControl.BaudRates = TelreTia.Devices.Common.BaudRates.Baud300;
-            this.serialCommunicationControl.DataBits = TelreTia.Devices.Common.DataBits.Five;
+            this.serialCommunicationControl.BaudRates = TelreTia.Devices.Common.BaudRates.Br300;
+            this.serialCommunicationControl.DataBits = TelreTia.Devices.Common.DataBits.Db5;
             this.serialCommunicationControl.DTREnabled = false;
             this.serialCommunicationControl.Handshake = System.IO.Ports.Handshake.None;
             this.serialCommunicationControl.Location = new System.Drawing.Point(9, 33);

@@ -198,7 +198,7 @@ namespace TelreTia.Devices
             if (m_Terminal.HardwareCommunicator == null) m_Terminal.HardwareCommunicator = new TerminalHardwareSerialCommunicator();
 
 
-            if (m_Terminal.HardwareCommunicator.CommunicationType == CommunicationType.SerialPort)
+            if (m_Terminal.HardwareCommunicator.CommunicationType == CommunicationType.Serial)
             {
                 TerminalHardwareSerialCommunicator serialCommunicator = (TerminalHardwareSerialCommunicator)m_Terminal.HardwareCommunicator;
 
@@ -220,7 +220,7 @@ namespace TelreTia.Devices
                 tcpipCommunicationControl.IPAddress = tcpipCommunicator.IPAddress.ToString();
                 tcpipCommunicationControl.TCPPort = tcpipCommunicator.TCPPort;
             }
-            else if (m_Terminal.HardwareCommunicator.CommunicationType == CommunicationType.OPCClient)
+            else if (m_Terminal.HardwareCommunicator.CommunicationType == CommunicationType.OPC)
             {
                 TerminalHardwareOPCCommunicator opcCommunicator = (TerminalHardwareOPCCommunicator)m_Terminal.HardwareCommunicator;
 
@@ -311,15 +311,15 @@ namespace TelreTia.Devices
 
             // Selecting a communication type always replaces the communicator with a new instance,
             // which is then filled entirely from the matching control.
-            if ((CommunicationType)cmbReadModes.SelectedValue == CommunicationType.SerialPort)
+            if ((CommunicationType)cmbReadModes.SelectedValue == CommunicationType.Serial)
                 m_Terminal.HardwareCommunicator = new TerminalHardwareSerialCommunicator();
             else if ((CommunicationType)cmbReadModes.SelectedValue == CommunicationType.TCPIP)
                 m_Terminal.HardwareCommunicator = new TerminalHardwareTCPIPCommunication();
-            else if ((CommunicationType)cmbReadModes.SelectedValue == CommunicationType.OPCClient)
+            else if ((CommunicationType)cmbReadModes.SelectedValue == CommunicationType.OPC)
                 m_Terminal.HardwareCommunicator = new TerminalHardwareOPCCommunicator();
 
 
-            if (m_Terminal.HardwareCommunicator.CommunicationType == CommunicationType.SerialPort)
+            if (m_Terminal.HardwareCommunicator.CommunicationType == CommunicationType.Serial)
             {
                 TerminalHardwareSerialCommunicator serialCommunicator = (TerminalHardwareSerialCommunicator)m_Terminal.HardwareCommunicator;
                 serialCommunicator.PortName = serialCommunicationControl.PortName;
@@ -339,7 +339,7 @@ namespace TelreTia.Devices
                 tcpipCommunicator.IPAddress = tcpipCommunicationControl.IPAddress;
                 tcpipCommunicator.TCPPort = tcpipCommunicationControl.TCPPort;
             }
-            else if (m_Terminal.HardwareCommunicator.CommunicationType == CommunicationType.OPCClient)
+            else if (m_Terminal.HardwareCommunicator.CommunicationType == CommunicationType.OPC)
             {
                 TerminalHardwareOPCCommunicator tcpipCommunicator = (TerminalHardwareOPCCommunicator)m_Terminal.HardwareCommunicator;
                 tcpipCommunicator.IPAddress = opcCommunicationControl.IPAddress;
@@ -504,7 +504,7 @@ namespace TelreTia.Devices
                     cmbReadModes.SelectedValue = (int)(CommunicationType)Enum.Parse(typeof(CommunicationType), (cmbTerminalClasses.SelectedValue as TerminalClass).Stream[TerminalStreamProperties.DefaultCommunication].Samples);
                 }
                 catch { }
-                if ((CommunicationType)cmbReadModes.SelectedValue == CommunicationType.SerialPort)
+                if ((CommunicationType)cmbReadModes.SelectedValue == CommunicationType.Serial)
                 {
 
                     // The serial defaults are a ';'-separated list of enum names in the order baud
@@ -573,7 +573,7 @@ namespace TelreTia.Devices
             LoadScale();
             LoadBatchController();
             LoadTerminalClasses();
-            DevicesLibrary.LoadComboFromEnum(ref cmbReadModes, typeof(CommunicationType), CommunicationType.SAPConnector, CommunicationType.OPCClient);
+            DevicesLibrary.LoadComboFromEnum(ref cmbReadModes, typeof(CommunicationType), CommunicationType.OPC);
             LoadDirections();
             LoadTerminal();
             SetSize();
@@ -655,9 +655,9 @@ namespace TelreTia.Devices
 
         private void cmbReadModes_SelectedValueChanged(object sender, EventArgs e)
         {
-            serialCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.SerialPort; ;
+            serialCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.Serial; ;
             tcpipCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.TCPIP;
-            opcCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.OPCClient;
+            opcCommunicationControl.Visible = (CommunicationType)cmbReadModes.SelectedValue == CommunicationType.OPC;
             // Changing the type re-applies the class defaults for unsaved terminals.
             SetDefaultParameters();
         }
@@ -827,7 +827,7 @@ namespace TelreTia.Devices
                     txtANPRMinLoad.MaskedDecimalDigits = 0;
 
                 }
-                else if (m_Terminal.Scale.MeasurementUnit == MeasurementUnits.T)
+                else if (m_Terminal.Scale.MeasurementUnit == MeasurementUnits.Tonn)
                 {
                     lblANPRMinWeightUnit.Text = "tonn";
                     txtANPRMinLoad.MaskedDecimalDigits = 2;

@@ -18,7 +18,7 @@ namespace TelreTia.Devices
             // registered on it.
             base.Start();
             InitializeMonitoringItems();
-            m_Status = DeviceStatus.Connected;
+            m_Status = DeviceStatus.Idle;
 
         }
 
@@ -33,7 +33,7 @@ namespace TelreTia.Devices
             {
             }
 
-            m_Status = DeviceStatus.Unknown;
+            m_Status = DeviceStatus.Disconnected;
 
         }
 

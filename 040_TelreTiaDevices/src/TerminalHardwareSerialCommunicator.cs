@@ -79,7 +79,7 @@ namespace TelreTia.Devices
         {
             // With UseGardiane set, no port is opened and the status is set to connected directly.
             if (m_UseGardiane)
-                m_Status = DeviceStatus.Connected;
+                m_Status = DeviceStatus.Idle;
             else
                 base.Start();
         }

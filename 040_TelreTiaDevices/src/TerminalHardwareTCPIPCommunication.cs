@@ -53,7 +53,7 @@ namespace TelreTia.Devices
             if (!m_UseActivex & !m_UsePreciaTCP )
                 TerminalLibrary.InitializeSockets(new SocketMessageEventHandler(this.SocketClient_DataReceived), this.IPAddress, this.TCPPort);
 
-            m_Status = DeviceStatus.Connected;
+            m_Status = DeviceStatus.Idle;
 
         }
 
@@ -62,7 +62,7 @@ namespace TelreTia.Devices
 
             // Sockets are deinitialized even when Start opened none.
             TerminalLibrary.DeinitializeSockets(new SocketMessageEventHandler(this.SocketClient_DataReceived), this.IPAddress, this.TCPPort);
-            m_Status = DeviceStatus.Unknown;
+            m_Status = DeviceStatus.Disconnected;
         }
 
 

@@ -313,7 +313,7 @@ namespace TelreTia.Devices
           // and lb leave the current unit in place.
           switch (pos.Scale.MeasurementUnit)
           {
-            case MeasurementUnits.kg:
+            case MeasurementUnits.Kg:
               BOLibrary.CurrentMU = new TelreTia.Common.BusinessObjects.Unit();
               BOLibrary.CurrentMU.Read(2);
               break;

@@ -172,7 +172,7 @@ namespace Weighing_System
 
         private void tsmAddOrder_Click(object sender, EventArgs e)
         {
-            if (EDLibrary.CurrentApplication == TelreTiaApplications.ClassicWeighingManagement)
+            if (EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem)
             {
                 // The direction of the new ticket comes from the button caption: "Buy" makes it
                 // incoming, and any other caption makes it outgoing.
@@ -205,7 +205,7 @@ namespace Weighing_System
         /// </summary>
         private void tsbAddOrder_ButtonClick(object sender, EventArgs e)
         {
-            if (EDLibrary.CurrentApplication == TelreTiaApplications.ClassicWeighingManagement)
+            if (EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem)
             {
                 if (tsbAddOrder.Text == "Buy")
                     BOLibrary.NewTicketDirection = "Incoming";

@@ -58,7 +58,7 @@ namespace Weighing_System
                     EDLibrary.MainDockManager = dockManager;
                     if (EDLibrary.SplashScreen == null || EDLibrary.SplashScreen.IsDisposed)
                     {
-                        EDLibrary.SplashScreen = new SplashScreen(TelreTiaApplications.Weighing_System);
+                        EDLibrary.SplashScreen = new SplashScreen(TelreTiaApplications.WeighingSystem);
                     }
                     EDLibrary.SplashScreen.ShowMessage("Loading application settings...");
                     AppLibrary.LoadSettings();
@@ -117,6 +117,7 @@ namespace Weighing_System
                     TerminalLibrary.DatabaseConnections = new ArrayList();
                     TerminalLibrary.DatabaseConnections.Add(DBAccess.ConnectionString);
 
+                    CTLLibrary.TerminalLogSize = new DeviceManagerSettings(null, null).TerminalLogSize;
                     CTLLibrary.Devices.Load();
 
                     CTLLibrary.Devices.DeviceGenericEvent += new System.EventHandler(Devices_DeviceGenericEvent);
@@ -280,7 +281,7 @@ namespace Weighing_System
                         upgradeToNTEPVersionToolStripMenuItem.Visible = true;
                     }
 
-                    if (EDLibrary.CurrentApplication == TelreTiaApplications.Weighing_System)
+                    if (EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem)
                     {
                         if (new Encryptor().Decrypt(EDLibrary.CurrentUser.Password) == "PASSWORD_PLACEHOLDER")
                         {

@@ -164,11 +164,11 @@ namespace Weighing_System
 
                         // Stability encodes the reader state as an image index: -1 off, 1
                         // stand-by, 2 working. Any other status keeps the previous value.
-                        if (m_RFID.RFIDStatuses == RFIDStatuses.tor_off)
+                        if (m_RFID.RFIDStatuses == RFIDStatuses.DISCONNECTED)
                             Reader.Stability = -1;
-                        else if (m_RFID.RFIDStatuses == RFIDStatuses.tor_stand_by)
+                        else if (m_RFID.RFIDStatuses == RFIDStatuses.READY)
                             Reader.Stability = 1;
-                        else if (m_RFID.RFIDStatuses == RFIDStatuses.tor_start)
+                        else if (m_RFID.RFIDStatuses == RFIDStatuses.BUSY)
                             Reader.Stability = 2;
 
                         m_IsAutoWeighing = m_RFID.AutoWeighing;
@@ -210,11 +210,11 @@ namespace Weighing_System
                     this.rfidReader.TCPPort = rfid.TCPPort;
                     this.rfidReader.CardID = rfid.CARD_ID;
 
-                    if (rfid.RFIDStatuses == RFIDStatuses.tor_off)
+                    if (rfid.RFIDStatuses == RFIDStatuses.DISCONNECTED)
                         this.rfidReader.Stability = -1;
-                    else if (rfid.RFIDStatuses == RFIDStatuses.tor_stand_by)
+                    else if (rfid.RFIDStatuses == RFIDStatuses.READY)
                         this.rfidReader.Stability = 1;
-                    else if (rfid.RFIDStatuses == RFIDStatuses.tor_start)
+                    else if (rfid.RFIDStatuses == RFIDStatuses.BUSY)
                         this.rfidReader.Stability = 2;
 
                     m_IsAutoWeighing = rfid.AutoWeighing;
@@ -264,11 +264,11 @@ namespace Weighing_System
                     this.rfidReader.TCPPort = rfid.TCPPort;
                     this.rfidReader.CardID = rfid.CARD_ID;
 
-                    if (rfid.RFIDStatuses == RFIDStatuses.tor_off)
+                    if (rfid.RFIDStatuses == RFIDStatuses.DISCONNECTED)
                         this.rfidReader.Stability = -1;
-                    else if (rfid.RFIDStatuses == RFIDStatuses.tor_stand_by)
+                    else if (rfid.RFIDStatuses == RFIDStatuses.READY)
                         this.rfidReader.Stability = 1;
-                    else if (rfid.RFIDStatuses == RFIDStatuses.tor_start)
+                    else if (rfid.RFIDStatuses == RFIDStatuses.BUSY)
                         this.rfidReader.Stability = 2;
 
                     m_IsAutoWeighing = rfid.AutoWeighing;
@@ -376,7 +376,7 @@ namespace Weighing_System
                                 // Card data is loaded only while the reader is in stand-by and the
                                 // scanned card differs from the last one handled, so a card left
                                 // sitting on the reader is processed once, not on every refresh.
-                                if (m_RFID.RFIDStatuses == RFIDStatuses.tor_stand_by && rfidReader.CardID != m_LastCardID)
+                                if (m_RFID.RFIDStatuses == RFIDStatuses.READY && rfidReader.CardID != m_LastCardID)
                                 {
                                     m_LastCardID = rfidReader.CardID;
 
@@ -478,7 +478,7 @@ namespace Weighing_System
             {
                 // The reader is set to working while the prompt is open and back to stand-by after
                 // it, so a truck is not processed twice during the dialog.
-                m_RFID.RFIDStatuses = RFIDStatuses.tor_start;
+                m_RFID.RFIDStatuses = RFIDStatuses.BUSY;
 
                 MyMessageBox msg = new MyMessageBox("No", "Yes", "", "", "Card does not exist in database!", "Would you like to add it?", "RFID Card", true, 60);
                 msg.ShowDialog(this.FindForm());
@@ -492,12 +492,12 @@ namespace Weighing_System
                         LoadCardData(cardID);
                 }
 
-                m_RFID.RFIDStatuses = RFIDStatuses.tor_stand_by;
+                m_RFID.RFIDStatuses = RFIDStatuses.READY;
             }
             else
             {
                 incompleteData = false;
-                m_RFID.RFIDStatuses = RFIDStatuses.tor_start;
+                m_RFID.RFIDStatuses = RFIDStatuses.BUSY;
 
                 m_Order = new Order();
 
@@ -588,7 +588,7 @@ namespace Weighing_System
                     EDLibrary.EditedOrdersCollections.CloseAll();
 
                     (new MainForm()).AddNewRFIDWeighing(m_Order); //EdOrdersCollections
-                    m_RFID.RFIDStatuses = RFIDStatuses.tor_stand_by;
+                    m_RFID.RFIDStatuses = RFIDStatuses.READY;
                 }
                 else
                 {
@@ -618,21 +618,21 @@ namespace Weighing_System
                 if (m_RFID.Scale == null)
                 {
                     MessageBox.Show("Must connect to a scale to use the Autoweigh feature!", "Connect to Scale", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    m_RFID.RFIDStatuses = RFIDStatuses.tor_stand_by; // Waiting for new vehicle to arrive
+                    m_RFID.RFIDStatuses = RFIDStatuses.READY; // Waiting for new vehicle to arrive
                     throw new CustomException("Scale is missing\r\nor not configured.", string.Empty);
                 }
 
                 if (!m_RFID.Scale.IsStarted)
                 {
                     MessageBox.Show("Must connect to a scale to use the Autoweigh feature!", "Connect to Scale", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    m_RFID.RFIDStatuses = RFIDStatuses.tor_stand_by; // Waiting for new vehicle to arrive
+                    m_RFID.RFIDStatuses = RFIDStatuses.READY; // Waiting for new vehicle to arrive
                     throw new Exception("Scale not enabled!");
                 }
 
-                if (m_RFID.Scale.HardwareCommunicator.Status == DeviceStatus.tor_unplugged)
+                if (m_RFID.Scale.HardwareCommunicator.Status == DeviceStatus.Disconnected)
                 {
                     MessageBox.Show("Must connect to a scale to use the Autoweigh feature!", "Connect to Scale", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    m_RFID.RFIDStatuses = RFIDStatuses.tor_stand_by; // Waiting for new vehicle to arrive
+                    m_RFID.RFIDStatuses = RFIDStatuses.READY; // Waiting for new vehicle to arrive
                     throw new Exception("Scale is disconected!");
                 }
 
@@ -888,14 +888,14 @@ namespace Weighing_System
             // tick.
             if (m_RFID.AutoWeighing)
             {
-                if (m_RFID.Scale.ScaleStatus == ScaleStatuses.tor_scale_is_unloaded)
+                if (m_RFID.Scale.ScaleStatus == ScaleStatuses.Empty)
                 {
                     m_RFID.ResumeScanning(m_RFID.CardType);
                     m_RFID.Scale.SetBarriers(true);
                     m_RFID.Scale.SetLights(true);
                     signalTimer.Stop();
 
-                    m_RFID.RFIDStatuses = RFIDStatuses.tor_stand_by;
+                    m_RFID.RFIDStatuses = RFIDStatuses.READY;
                     // The stored card is cleared so the same card can start a new weighing after
                     // the truck has left.
                     m_RFID.CARD_ID = "";
@@ -908,7 +908,7 @@ namespace Weighing_System
                 m_RFID.Scale.SetLights(true);
                 signalTimer.Stop();
 
-                m_RFID.RFIDStatuses = RFIDStatuses.tor_stand_by;
+                m_RFID.RFIDStatuses = RFIDStatuses.READY;
             }
         }
 
@@ -984,16 +984,16 @@ namespace Weighing_System
 
             switch (m_RFID.Scale.MeasurementUnit)
             {
-                case MeasurementUnits.Kilogram:
+                case MeasurementUnits.Kg:
                     m_DisplayUnitConversionFactor = 1;
                     break;
-                case MeasurementUnits.Tonne:
+                case MeasurementUnits.Tonn:
                     m_DisplayUnitConversionFactor = 1000;
                     break;
-                case MeasurementUnits.Gram:
+                case MeasurementUnits.g:
                     m_DisplayUnitConversionFactor = 1000000;
                     break;
-                case MeasurementUnits.Pound:
+                case MeasurementUnits.lb:
                     m_DisplayUnitConversionFactor = (decimal)453.59237;
                     break;
             }
@@ -1086,7 +1086,7 @@ namespace Weighing_System
             {
                 if (lvwRFID.SelectedItems[0].SubItems[1].Text == r.Name)
                 {
-                    if (r.RFIDStatuses == RFIDStatuses.tor_off)
+                    if (r.RFIDStatuses == RFIDStatuses.DISCONNECTED)
                     {
                         cmItemReadCard.Enabled = false;
                         cmItemResetReader.Enabled = false;
@@ -1136,7 +1136,7 @@ namespace Weighing_System
                     m_RFID.StartTCPIP(m_RFID.CardType, m_RFID.TCPPort, m_RFID.IPAddress);
 
                 // A reader that has just started waits in stand-by for the next vehicle.
-                m_RFID.RFIDStatuses = RFIDStatuses.tor_stand_by; // Waiting for new vehicle to arrive
+                m_RFID.RFIDStatuses = RFIDStatuses.READY; // Waiting for new vehicle to arrive
             }
             cmRFID.Close();
 

@@ -195,7 +195,7 @@ namespace Weighing_System
 		private void tsbAddScale_Click(object sender, System.EventArgs e)
 		{
 			TelreTia.Devices.Scale scale = new TelreTia.Devices.Scale();
-			// The new device is only added to CTLLibrary.Devices when its form raises OnFormOK
+			// The new device is only added to CTLLibrary.Devices when it raises DeviceAdded
 			// (see Devices_DeviceEvent), so closing the form without OK leaves nothing behind.
 			scale.DeviceEvent +=new TelreTia.Devices.Common.DeviceEventHandler(Devices_DeviceEvent);
 			TelreTia.Devices.ScaleForm dlg = new TelreTia.Devices.ScaleForm(scale);
@@ -252,16 +252,16 @@ namespace Weighing_System
 		}
 		private void Devices_DeviceEvent(object sender, EventArgs e)
 		{
-			// Only OnFormOK commits a new device to the collection. The handler is then detached,
+			// Only DeviceAdded commits a new device to the collection. The handler is then detached,
 			// so later events from that device reach this screen through DeviceGenericEvent
 			// instead.
-			if (e is TelreTia.Devices.Common.DeviceEventArgs && ((TelreTia.Devices.Common.DeviceEventArgs)e).Event == TelreTia.Devices.Common.DeviceEvents.OnFormOK)
+			if (e is TelreTia.Devices.Common.DeviceEventArgs && ((TelreTia.Devices.Common.DeviceEventArgs)e).Event == TelreTia.Devices.Common.DeviceEvents.DeviceAdded)
 			{
 				CTLLibrary.Devices.Add(sender as Device);
 				(sender as Device).DeviceEvent -= new DeviceEventHandler(Devices_DeviceEvent);
 			}
 
-			// The row is refreshed on every device event, OnFormOK or not.
+			// The row is refreshed on every device event, DeviceAdded or not.
 			DeviceToList(sender as Device);
 		}
 		private void Devices_DeviceGenericEvent(object sender, EventArgs e)
@@ -368,7 +368,7 @@ namespace Weighing_System
 			item.Text = moistureReader.Name;
 			// The first matching condition picks the image: a started communicator wins over both
 			// reader statuses.
-			if (moistureReader.HardwareCommunicator.Status == TelreTia.Devices.Common.DeviceStatus.Started)
+			if (moistureReader.HardwareCommunicator.Status == TelreTia.Devices.Common.DeviceStatus.Idle)
 				item.ImageIndex = 0;
 			else if (moistureReader.MoistureReaderStatus == TelreTia.Devices.MoistureReaderStatuses.CheckBleOrRs232Cable)
 				item.ImageIndex = 3;

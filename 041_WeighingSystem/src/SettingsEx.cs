@@ -59,10 +59,10 @@ namespace Weighing_System
 
             foreach (object item in System.Enum.GetNames(typeof(Languages)))
             {
-                if ((Languages)System.Enum.Parse(typeof(Languages), item.ToString()) == Languages.En ||
-                    (Languages)System.Enum.Parse(typeof(Languages), item.ToString()) == Languages.Es ||
+                if ((Languages)System.Enum.Parse(typeof(Languages), item.ToString()) == Languages.English ||
+                    (Languages)System.Enum.Parse(typeof(Languages), item.ToString()) == Languages.Español ||
                     (Languages)System.Enum.Parse(typeof(Languages), item.ToString()) == Languages.Jp ||
-                    (Languages)System.Enum.Parse(typeof(Languages), item.ToString()) == Languages.Fr)
+                    (Languages)System.Enum.Parse(typeof(Languages), item.ToString()) == Languages.Français)
                     arrLanguages.Add(new ACComboBoxItem((int)System.Enum.Parse(typeof(Languages), item.ToString()),
                                                                 item.ToString()));
             }
@@ -151,10 +151,10 @@ namespace Weighing_System
 
             foreach (object item in System.Enum.GetNames(typeof(Languages)))
             {
-                if ((Languages)System.Enum.Parse(typeof(Languages), item.ToString()) == Languages.En ||
-                    (Languages)System.Enum.Parse(typeof(Languages), item.ToString()) == Languages.Es ||
+                if ((Languages)System.Enum.Parse(typeof(Languages), item.ToString()) == Languages.English ||
+                    (Languages)System.Enum.Parse(typeof(Languages), item.ToString()) == Languages.Español ||
                     (Languages)System.Enum.Parse(typeof(Languages), item.ToString()) == Languages.Jp ||
-                    (Languages)System.Enum.Parse(typeof(Languages), item.ToString()) == Languages.Fr)
+                    (Languages)System.Enum.Parse(typeof(Languages), item.ToString()) == Languages.Français)
                     arrLanguagesUser.Add(new ACComboBoxItem((int)System.Enum.Parse(typeof(Languages), item.ToString()),
                                                                 item.ToString()));
             }

@@ -22,9 +22,11 @@ namespace TelreTia.Common.UIControls
 
         private User m_User;
         private bool m_AutoLogon;
+        private string m_ConnectionName;
 
         public Login(string connectionName)
         {
+            m_ConnectionName = connectionName;
             Text = string.IsNullOrEmpty(connectionName) ? "Login" : "Login - " + connectionName;
             ClientSize = new Size(320, 150);
             FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -108,6 +110,8 @@ namespace TelreTia.Common.UIControls
                 txtPassword.Focus();
                 return;
             }
+            // The connection logged in to is the one the program validates next.
+            TelreTia.Common.DBEngine.Engine.EngineInformation.ConnectionName = m_ConnectionName;
             DialogResult = DialogResult.OK;
             Close();
         }

@@ -3,8 +3,8 @@ using System;
 namespace TelreTia.Devices
 {
     /// <summary>
-    /// An error the terminal dialogue shows to the driver: Message is the text for the display,
-    /// input the value (card number, entered number, terminal name) it is about.
+    /// An error shown to the user: Message is the text for the display, input the value it is
+    /// about (card number, entered number, terminal or device name).
     /// </summary>
     public class CustomException : Exception
     {

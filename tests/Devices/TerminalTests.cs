@@ -1,0 +1,86 @@
+using System;
+using System.Data.SqlClient;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using TelreTia.Common.AppManagement;
+using TelreTia.Common.DBEngine;
+using TelreTia.Devices;
+using Xunit;
+
+namespace Tests.Devices
+{
+    [Collection("SqlServer")]
+    public class TerminalTests
+    {
+        readonly SqlServerFixture server;
+        public TerminalTests(SqlServerFixture server) { this.server = server; }
+
+        // Ports above 8020 select the Precia path and below 15 the ActiveX path, so the terminal's
+        // own sockets need a port in between.
+        static TcpListener ListenInSocketRange()
+        {
+            for (int port = 7400; port < 8020; port++)
+            {
+                TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+                try { listener.Start(); return listener; }
+                catch (SocketException) { }
+            }
+            throw new InvalidOperationException("no free port");
+        }
+
+        // Job: a networked terminal follows the driver dialogue. Moving to the next step sends
+        // "name|guid|StepChanged|<step>|guid" with the end-of-message marker to the terminal.
+        [Fact]
+        public void NextStep_SendsStepChangedToNetworkTerminal()
+        {
+            string cs = server.NewDatabase("Terminal");
+            using (SqlConnection c = new SqlConnection(cs))
+            {
+                c.Open();
+                using (SqlCommand cmd = new SqlCommand("CREATE TABLE Cards (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Number nvarchar(50) NULL, " +
+                    "VehicleID int NULL, RecordDeleted bit NOT NULL DEFAULT ((0)))", c))
+                    cmd.ExecuteNonQuery();
+            }
+            Engine.ConnectionString = cs;
+
+            TcpListener listener = ListenInSocketRange();
+            TerminalHardwareTCPIPCommunication comm = new TerminalHardwareTCPIPCommunication();
+            try
+            {
+                Terminal terminal = new Terminal();
+                terminal.Name = "Gate 1";
+                comm.IPAddress = "127.0.0.1";
+                comm.TCPPort = ((IPEndPoint)listener.LocalEndpoint).Port;
+                terminal.HardwareCommunicator = comm;
+                comm.Start();
+
+                using (TcpClient link = listener.AcceptTcpClient())
+                {
+                    TerminalProgram program = new TerminalProgram(terminal);
+                    program.SetProgramMultiCard();
+                    program.NextStep();
+                    Assert.Equal(TerminalProgramSteps.Department, program.CurrentStep);
+
+                    string expected = "Gate 1|" + terminal.Guid + "|StepChanged|Department|" + terminal.Guid + ManagerLibrary.EOF;
+                    link.ReceiveTimeout = 5000;
+                    NetworkStream stream = link.GetStream();
+                    StringBuilder received = new StringBuilder();
+                    byte[] buffer = new byte[256];
+                    while (received.ToString().IndexOf(expected, StringComparison.Ordinal) < 0)
+                    {
+                        int n = stream.Read(buffer, 0, buffer.Length);
+                        if (n == 0) break;
+                        received.Append(Encoding.ASCII.GetString(buffer, 0, n));
+                    }
+                    Assert.Contains(expected, received.ToString());
+                }
+            }
+            finally
+            {
+                comm.Stop();
+                listener.Stop();
+            }
+        }
+    }
+}

@@ -98,7 +98,7 @@ namespace Tests.Database
                 {
                     c.Open();
                     Assert.Equal(structure.Tables.Count, Convert.ToInt32(Scalar(c, "SELECT COUNT(*) FROM sysobjects WHERE xtype = 'U'")));
-                    Assert.Equal(34, Convert.ToInt32(Scalar(c, "SELECT COUNT(*) FROM sysobjects WHERE xtype = 'V'")));
+                    Assert.Equal(35, Convert.ToInt32(Scalar(c, "SELECT COUNT(*) FROM sysobjects WHERE xtype = 'V'")));
                     Assert.Equal(1, Convert.ToInt32(Scalar(c, "SELECT count(*) FROM Users")));
                     Assert.Equal("Administrators", Scalar(c, "SELECT Name FROM Profiles WHERE ID = (SELECT ProfileID FROM Users)"));
                     Assert.Equal(1, Convert.ToInt32(Scalar(c, "SELECT COUNT(*) FROM QuickProfilePermissions WHERE UserID = 1 AND DepartmentID = 1 AND Permission > 0")));

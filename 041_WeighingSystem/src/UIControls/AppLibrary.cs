@@ -76,7 +76,7 @@ namespace TelreTia.Common.UIControls
 
         /// <summary>
         /// Applies the settings of the current department: the database unit (AppDBUnit), the
-        /// display unit (AppUnit) and the ticket requirements.
+        /// display unit (AppUnit), this computer's cash drawer and the ticket requirements.
         /// </summary>
         public static void SetApplicationSettings()
         {
@@ -87,6 +87,13 @@ namespace TelreTia.Common.UIControls
             Unit currentUnit = new Unit();
             currentUnit.Read(Convert.ToInt32(DBAccess.GetAppSetting("AppUnit", databaseUnit.ID, null, CurrentDepartment, null).Value));
             BOLibrary.CurrentMU = currentUnit;
+
+            // The cash drawer of this computer (machine setting CashDrawer, 0 for none); callers
+            // test CashDrawer.ID != 0.
+            BOLibrary.CashDrawer = new CashDrawer();
+            int cashDrawerID = Convert.ToInt32(DBAccess.GetAppSetting("CashDrawer", 0, null, null, null, ManagerLibrary.ComputerNameInRealEnvironment).Value);
+            if (cashDrawerID > 0)
+                BOLibrary.CashDrawer.Read(cashDrawerID);
 
             // What a ticket needs before it can be finished: the department's *Required
             // settings, with the defaults the department settings use.

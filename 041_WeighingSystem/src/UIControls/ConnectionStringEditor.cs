@@ -4,12 +4,14 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 using TelreTia.Common.Cryptography;
+using TelreTia.Common.DDL;
 
 namespace TelreTia.Common.UIControls
 {
     /// <summary>
     /// Edits the SQL Server connection of the program. OK stores it, encrypted, in the
-    /// DBConnection setting as "name:encrypted connection string".
+    /// DBConnection setting as "name:encrypted connection string", and creates the database
+    /// from the schema beside the program when the server does not have it yet.
     /// </summary>
     public class ConnectionStringEditor : Form
     {
@@ -107,6 +109,20 @@ namespace TelreTia.Common.UIControls
             }
         }
 
+        private static bool DatabaseExists(string connectionString)
+        {
+            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(connectionString);
+            string database = builder.InitialCatalog;
+            builder.InitialCatalog = "master";
+            using (SqlConnection connection = new SqlConnection(builder.ConnectionString))
+            using (SqlCommand command = new SqlCommand("SELECT COUNT(*) FROM sysdatabases WHERE name = @name", connection))
+            {
+                command.Parameters.AddWithValue("@name", database);
+                connection.Open();
+                return Convert.ToInt32(command.ExecuteScalar()) > 0;
+            }
+        }
+
         private void btnOK_Click(object sender, EventArgs e)
         {
             if (txtServer.Text.Trim().Length == 0 || txtDatabase.Text.Trim().Length == 0)
@@ -121,6 +137,24 @@ namespace TelreTia.Common.UIControls
 
             Weighing_System.Properties.Settings.Default.DBConnection = name + ":" + new Encryptor().Encrypt(connectionString);
             Weighing_System.Properties.Settings.Default.Save();
+
+            if (AppLibrary.DatabaseStructureFile != null && !DatabaseExists(connectionString))
+            {
+                try
+                {
+                    Cursor = Cursors.WaitCursor;
+                    new DatabaseManager(new ConnectionStringSettings(name, connectionString, "System.Data.SqlClient")).Validate();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
+                finally
+                {
+                    Cursor = Cursors.Default;
+                }
+            }
 
             DialogResult = DialogResult.OK;
             Close();

@@ -7,8 +7,9 @@ using TelreTia.Common.Cryptography;
 namespace TelreTia.Common.UIControls
 {
     /// <summary>
-    /// First start: the database holds its one initial user. The administrator's name and
-    /// password are set on that user; the program then logs in with them.
+    /// First start: the database holds its one initial user. A new user is created with the
+    /// administrator's name and password, the initial user's profile and default department, and
+    /// the same access rights; the program then logs in with it.
     /// </summary>
     public class QuickSetup : Form
     {
@@ -83,12 +84,33 @@ namespace TelreTia.Common.UIControls
                 GenericCollection users = new GenericCollection("Users");
                 users.Criteria = "RecordDeleted = 0";
                 users.ReadCollection();
+                User initial = null;
                 foreach (User user in users)
                 {
-                    user.Name = UserName;
-                    user.Password = new Encryptor().Encrypt(Password);
-                    user.Write();
+                    initial = user;
                     break;
+                }
+
+                // create
+                User admin = new User();
+                admin.Name = UserName;
+                admin.Password = new Encryptor().Encrypt(Password);
+                if (initial != null)
+                {
+                    admin.Profile = initial.Profile;
+                    admin.DefaultDepartment = initial.DefaultDepartment;
+                }
+                admin.Write();
+
+                // add access: the rights the initial user holds
+                if (initial != null)
+                {
+                    GenericCollection permissions = new GenericCollection("ProfilePermissions");
+                    permissions.Criteria = "RecordDeleted = 0 AND UserID = " + initial.ID;
+                    permissions.ReadCollection();
+                    foreach (ProfilePermission permission in permissions)
+                        new ProfilePermission(permission.Module.IsNew ? null : permission.Module, permission.Profile,
+                            permission.Department.IsNew ? null : permission.Department, admin, permission.Permission).Write();
                 }
             }
             catch (Exception ex)

@@ -1,0 +1,80 @@
+using System.Data.SqlClient;
+using TelreTia.Common.AppManagement;
+using TelreTia.Common.BusinessObjects;
+using TelreTia.Common.DBEngine;
+using TelreTia.Common.Editors;
+using TelreTia.Common.UIControls;
+using Xunit;
+
+namespace Tests.Program
+{
+    /// <summary>041 start-up (job 3): the main window's first step takes the user's department and its settings.</summary>
+    [Collection("SqlServer")]
+    public class StartSettingsTests : System.IDisposable
+    {
+        const string Record = "RecordCreated datetime NULL DEFAULT (getdate()), RecordEdited datetime NULL, RecordDeleted bit NOT NULL DEFAULT ((0))";
+
+        readonly SqlServerFixture server;
+        public StartSettingsTests(SqlServerFixture server) { this.server = server; }
+
+        // The start sets the program-wide user, company and department; later tests begin without them.
+        public void Dispose()
+        {
+            EDLibrary.CurrentUser = null;
+            BOLibrary.CurrentDepartment = null;
+            BOLibrary.CurrentCompany = null;
+            BOLibrary.AppSettings = null;
+        }
+
+        // The user works in the default department and its company; the department's own settings (display
+        // unit, ticket requirements) replace the defaults, unset requirements keep theirs, and another
+        // department's settings do not apply. The cash drawer is the one chosen for this computer.
+        [Fact]
+        public void LoadAndApplySettings_TakeTheUsersDepartmentAndItsSettings()
+        {
+            string cs = server.NewDatabase("WS");
+            using (var c = new SqlConnection(cs))
+            using (var cmd = new SqlCommand(
+                "CREATE TABLE Companies (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, " + Record + ");" +
+                "CREATE TABLE Departments (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, CompanyID int NULL, " + Record + ");" +
+                "CREATE TABLE Users (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Name nvarchar(255) NULL, Password nvarchar(255) NULL, ProfileID int NULL, " +
+                "DefaultDepartmentID int NULL, " + Record + ");" +
+                "CREATE TABLE Units (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Name nvarchar(255) NULL, Symbol nvarchar(50) NULL, Factor decimal(18, 6) NULL, " +
+                "BaseFactor decimal(18, 6) NULL, BaseIndex int NULL, Remarks nvarchar(255) NULL, Category int NULL, " + Record + ");" +
+                "CREATE TABLE AppSettings (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Name nvarchar(255) NULL, Value nvarchar(max) NULL, " +
+                "ValueEx nvarchar(max) NULL, Type nvarchar(50) NULL, CompanyID int NULL, DepartmentID int NULL, UserID int NULL, MachineID nvarchar(255) NULL, " +
+                "Remarks nvarchar(255) NULL, " + Record + ");" +
+                "CREATE TABLE CashDrawer (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, Remarks nvarchar(255) NULL, " +
+                "Balance decimal(18, 2) NULL, WarningLevel decimal(18, 2) NULL, " + Record + ");" +
+                "INSERT INTO CashDrawer (RefNo, Name) VALUES (1, 'Front'), (2, 'Scale house');" +
+                "INSERT INTO AppSettings (Name, Value, MachineID) VALUES ('CashDrawer', '2', @machine);" +
+                "INSERT INTO Companies (RefNo, Name) VALUES (1, 'North'), (2, 'South');" +
+                "INSERT INTO Departments (RefNo, Name, CompanyID) VALUES (1, 'Quarry', 1), (2, 'Landfill', 2);" +
+                "INSERT INTO Users (Name, DefaultDepartmentID) VALUES ('admin', 2);" +
+                "INSERT INTO Units (Name, Symbol, Factor, BaseFactor) VALUES ('Ton', 't', 1, 1000), ('Kilogram', 'kg', 1, 1);" +
+                "INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES ('AppUnit', '2', 2), ('VehicleRequired', '0', 2), ('SignatureRequired', '1', 1)", c))
+            {
+                c.Open();
+                cmd.Parameters.AddWithValue("@machine", ManagerLibrary.ComputerNameInRealEnvironment);
+                cmd.ExecuteNonQuery();
+            }
+            Engine.ConnectionString = cs;
+            BOLibrary.AppSettings = null;
+            var user = new User();
+            user.Read(1);
+            EDLibrary.CurrentUser = user;
+
+            AppLibrary.LoadSettings();
+            AppLibrary.SetApplicationSettings();
+
+            Assert.Equal("Landfill", BOLibrary.CurrentDepartment.Name);
+            Assert.Equal("South", BOLibrary.CurrentCompany.Name);
+            Assert.Equal("t", BOLibrary.DatabaseMU.Symbol);
+            Assert.Equal("kg", BOLibrary.CurrentMU.Symbol);
+            Assert.False(BOLibrary.VehicleRequired);
+            Assert.False(BOLibrary.SignatureRequired);
+            Assert.True(BOLibrary.CustomerRequired);
+            Assert.Equal("Scale house", BOLibrary.CashDrawer.Name);
+        }
+    }
+}

@@ -75,7 +75,7 @@ INSERT INTO systypes VALUES ('image',34,34,34,16,0,0,20),('text',35,35,35,16,0,0
  ('numeric',108,108,63,17,38,38,10),('smallmoney',122,122,122,4,10,4,21),('bigint',127,127,63,8,19,0,0),('varbinary',165,165,37,8000,0,0,4),
  ('varchar',167,167,39,8000,0,0,2),('binary',173,173,45,8000,0,0,3),('char',175,175,47,8000,0,0,1),('timestamp',189,189,45,8,0,0,80),
  ('nvarchar',231,231,39,8000,0,0,0),('nchar',239,239,47,8000,0,0,0),('sysname',231,256,39,256,0,0,18);
-CREATE VIEW sysobjects AS SELECT id, name, xtype, xtype AS type, parent_obj, crdate, 1 AS uid, 0 AS status FROM __objects;
+CREATE VIEW sysobjects AS SELECT name, id, xtype, xtype AS type, parent_obj, crdate, 1 AS uid, 0 AS status FROM __objects;
 CREATE VIEW syscolumns AS SELECT o.id AS id, c.name AS name, c.colid AS colid, t.xtype AS xtype, t.xusertype AS xusertype, c.length AS length,
   c.prec AS prec, c.scale AS scale, c.isnullable AS isnullable, CASE WHEN c.ident = 1 THEN 128 ELSE 0 END AS status,
   CASE WHEN c.deftext IS NULL THEN 0 ELSE 100000000 + c.rowid END AS cdefault

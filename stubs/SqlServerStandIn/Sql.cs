@@ -223,6 +223,8 @@ sealed class Sql : TSqlFragmentVisitor
             "user_name" or "suser_sname" or "suser_name" => () => Literal("dbo"),
             "object_id" => () => $"(SELECT id FROM __objects WHERE name = {Literal(StripName(Arg(0)))})",
             "permissions" => () => "1",
+            // Every object here is the user's own: none ships with the server.
+            "objectproperty" => () => StripName(Arg(1)).Equals("IsMsShipped", StringComparison.OrdinalIgnoreCase) ? "0" : "NULL",
             "reverse" => () => $"tsql_reverse({Arg(0)})",
             "fulltextserviceproperty" => () => "0",
             "serverproperty" => () => Literal(s.Server.Name),

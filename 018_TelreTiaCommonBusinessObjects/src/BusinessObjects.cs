@@ -721,8 +721,10 @@ public enum Permissions
     Full,
     NoDelete,
     // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
-    Edit = 4,
-    AddingAllowed = 5,
+    // Edit is the full level (EDLibrary.GetPermission hands Full out as Edit) and AddingAllowed is what the main
+    // window asks of it to allow new tickets.
+    Edit = Full,
+    AddingAllowed = Full,
     Add = 6,
     Create = 7,
     Write = 8,

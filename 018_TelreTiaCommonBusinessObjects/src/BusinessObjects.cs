@@ -719,24 +719,7 @@ public enum Permissions
     None,
     ReadOnly,
     Full,
-    NoDelete,
-    // Names used by callers: a name for an existing member stands as an alias, others get the next free value.
-    // Edit is the full level (EDLibrary.GetPermission hands Full out as Edit) and AddingAllowed is what the main
-    // window asks of it to allow new tickets.
-    Edit = Full,
-    AddingAllowed = Full,
-    Add = 6,
-    Create = 7,
-    Write = 8,
-    Unauthorized = None,
-    ReadWrite = Full,
-    Browse = ReadOnly,
-    NoAccess = None,
-    Denied = None,
-    Deny = None,
-    FullAccess = Full,
-    NONE = None,
-    Unrestricted = Full
+    NoDelete
 }
 
 /// <summary>

@@ -590,14 +590,14 @@ namespace TelreTia.Common.Editors
         /// </returns>
         public static Permissions GetPermission(Editors editor)
         {
-            if (CurrentApplication == TelreTiaApplications.Picker | CurrentApplication == TelreTiaApplications.DeviceManager) return Permissions.Edit;
+            if (CurrentApplication == TelreTiaApplications.Picker | CurrentApplication == TelreTiaApplications.DeviceManager) return Permissions.Full;
 
             var collection = CurrentUser.GetPermissions(BOLibrary.CurrentDepartment.ID);
 
             foreach (ProfilePermission permission in collection)
                 if (permission["ModuleID"].ValueAsInt32() == (int)editor)
-                    return (permission.Permission == Permissions.Edit) ? Permissions.Edit : permission.Permission;
-            return Permissions.Edit;
+                    return (permission.Permission == Permissions.Full) ? Permissions.Full : permission.Permission;
+            return Permissions.Full;
         }
 
         /// <summary>
@@ -614,16 +614,16 @@ namespace TelreTia.Common.Editors
         /// </returns>
         public static Permissions GetPermission(Editors editor, Department department)
         {
-            if (CurrentApplication == TelreTiaApplications.Picker | CurrentApplication == TelreTiaApplications.DeviceManager) return Permissions.Edit;
+            if (CurrentApplication == TelreTiaApplications.Picker | CurrentApplication == TelreTiaApplications.DeviceManager) return Permissions.Full;
 
             var collection = CurrentUser.GetPermissions(department.ID);
 
-            if (collection.Count == 0) return Permissions.NoAccess;
+            if (collection.Count == 0) return Permissions.None;
 
             foreach (ProfilePermission permission in collection)
                 if (permission["ModuleID"].ValueAsInt32() == (int)editor)
-                    return (permission.Permission == Permissions.Full) ? Permissions.Edit : permission.Permission;
-            return Permissions.Edit;
+                    return (permission.Permission == Permissions.Full) ? Permissions.Full : permission.Permission;
+            return Permissions.Full;
         }
 
         /// <summary>

@@ -264,7 +264,7 @@ namespace TelreTia.Common.Editors
             
             // Without Create or Edit permission no dialog is shown, and m_DialogResult keeps its
             // previous value.
-            if (EDLibrary.GetPermission(editor) == Permissions.Create || EDLibrary.GetPermission(editor) == Permissions.Edit)
+            if (EDLibrary.GetPermission(editor) == Permissions.Full || EDLibrary.GetPermission(editor) == Permissions.Full)
                 m_DialogResult = m_ObjectEditorForm.ShowDialog();
             else
                 MessageBox.Show("User does not have permission to add new " + editor.ToString() + ".");
@@ -288,7 +288,7 @@ namespace TelreTia.Common.Editors
             object retrievingObject = null;
 
             if (EDLibrary.CurrentApplication != TelreTiaApplications.Picker)
-                if (EDLibrary.GetPermission(editor) == Permissions.Browse) return null;
+                if (EDLibrary.GetPermission(editor) == Permissions.ReadOnly) return null;
 
             // Uses the non-short-circuit | operator; with bool operands the result is the same as
             // ||.

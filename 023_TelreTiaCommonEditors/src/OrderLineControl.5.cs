@@ -192,7 +192,7 @@ namespace TelreTia.Common.Editors
                     foreach (Department d in departments)
                     {
                         Permissions rights = EDLibrary.GetPermission(Editors.OrdersView, d);
-                        if (rights != Permissions.NoAccess)
+                        if (rights != Permissions.None)
                         {
                             m_OrderLine.Order.Department = d;
                             // Listeners are told before focus moves, so the order editor sees the

@@ -719,7 +719,7 @@ namespace TelreTia.Common.Editors
                 foreach (Department d in departments)
                 {
                     Permissions perm = EDLibrary.GetPermission(Editors.OrdersView, d);
-                    if (perm != Permissions.NoAccess)
+                    if (perm != Permissions.None)
                     {
                         m_OrderLine.Order.Department = d;
                         
@@ -1163,11 +1163,11 @@ namespace TelreTia.Common.Editors
             if (EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem)
             {
                 // This only disables the boxes; nothing here enables them again.
-                if (!(EDLibrary.GetPermission(Editors.Products) == Permissions.ReadWrite)) 
+                if (!(EDLibrary.GetPermission(Editors.Products) == Permissions.Full)) 
                 {
                     txtUnitPrice.Enabled = false;
                 }
-                if (!(EDLibrary.GetPermission(Editors.PriceLists) == Permissions.ReadWrite))
+                if (!(EDLibrary.GetPermission(Editors.PriceLists) == Permissions.Full))
                 {
                     txtDiscount.Enabled = false;
                 }

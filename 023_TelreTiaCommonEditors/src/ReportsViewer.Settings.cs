@@ -102,7 +102,7 @@ namespace TelreTia.Common.Editors
             Company company = cmbCompany.SelectedItem as Company ?? BOLibrary.CurrentCompany;
             List<string> ids = new List<string>();
             foreach (Department department in company.GetDepartments(EDLibrary.CurrentUser))
-                if (EDLibrary.GetPermission(Editors.OrdersView, department) != Permissions.NoAccess)
+                if (EDLibrary.GetPermission(Editors.OrdersView, department) != Permissions.None)
                     ids.Add(department.ID.ToString());
             return string.Join(",", ids.ToArray());
         }

@@ -56,7 +56,7 @@ namespace TelreTia.Common.Editors
         public static object ShowSelector(Editors selector, object parentControl, PersistentObject parentObject, bool isSelector,
                                               bool filterVisible, bool loadOnShow, string quickFilter, bool checkPermission, ObjectSelectionTypes selectionType)
         {
-            if (checkPermission && EDLibrary.GetPermission(selector) == Permissions.Browse) return null;
+            if (checkPermission && EDLibrary.GetPermission(selector) == Permissions.ReadOnly) return null;
 
             var m_Selector = ObjectSelector(selector, parentObject, false, checkPermission);
 
@@ -141,7 +141,7 @@ namespace TelreTia.Common.Editors
         /// </summary>
         public static ObjectSelectorForm ObjectSelector(Editors selector, PersistentObject parentObject, bool loadOnShow, bool checkPermission)
         {
-            if (checkPermission && EDLibrary.GetPermission(selector) == Permissions.Browse) return null;
+            if (checkPermission && EDLibrary.GetPermission(selector) == Permissions.ReadOnly) return null;
 
             ObjectSelectorForm retravalSelector = null;
             SelectorControl selectorControl = null;

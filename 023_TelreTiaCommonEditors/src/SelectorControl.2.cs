@@ -18,7 +18,7 @@ namespace TelreTia.Common.Editors
             // Read-only users may still open client records, but a denied permission always stops
             // here.
             if ((permission == Permissions.ReadOnly && ObjectType != Editors.Clients) || 
-                permission == Permissions.Denied) return;
+                permission == Permissions.None) return;
 
             BusinessObjects.DBAccess.UseCachedObjects = false;
 

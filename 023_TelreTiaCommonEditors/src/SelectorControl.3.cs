@@ -33,7 +33,7 @@ namespace TelreTia.Common.Editors
             try
             {
                 // Any level other than ReadWrite returns silently, without a message.
-                if (permission != Permissions.ReadWrite) return; // Check permission
+                if (permission != Permissions.Full) return; // Check permission
 
                 // Orders cannot be deleted on a replication publication unless
                 // CreateOrdersOnPublication is set. This is checked once, before any row is
@@ -180,7 +180,7 @@ namespace TelreTia.Common.Editors
                     {
                         Order delOrder = obj as Order;
                         // Only users with read/write permission can delete Orders and only if IsValidToDelete
-                        if (!(EDLibrary.GetPermission(Editors.OrdersView) == Permissions.ReadWrite) | (!delOrder.IsValidToDelete)) return;
+                        if (!(EDLibrary.GetPermission(Editors.OrdersView) == Permissions.Full) | (!delOrder.IsValidToDelete)) return;
 
                         // Display SelectorDeletePopUp
                         SelectorDeletePopUp delPopUp = new SelectorDeletePopUp(Editors.OrdersView, TelreTia.Common.Editors.Properties.Resources.DelOrder + " " + delOrder.ID.ToString());

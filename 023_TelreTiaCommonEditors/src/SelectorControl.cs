@@ -33,7 +33,7 @@ namespace TelreTia.Common.Editors
         private System.Windows.Forms.Timer m_QuickSearchTimer = new System.Windows.Forms.Timer();
         private System.Windows.Forms.Timer m_QuickSearchTimerEx = new System.Windows.Forms.Timer();
 
-        private Permissions permission = Permissions.Deny;
+        private Permissions permission = Permissions.None;
         private bool m_ExactMatch = false;
         private bool m_IsCodebar = false;
         private bool m_IsCodebarWetSample = false;
@@ -712,8 +712,8 @@ namespace TelreTia.Common.Editors
         {
             // Only Add or Write lets the button act. Any other value, including the initial Deny,
             // returns silently.
-            if (permission != Permissions.Add
-                && permission != Permissions.Write)
+            if (permission != Permissions.Full
+                && permission != Permissions.Full)
                 return;
 
             // reset objects cached

@@ -1269,7 +1269,7 @@ namespace TelreTia.Common.Editors
                 }
 
                 if (!foundPermission)
-                    colAux.Add(new ProfilePermission(module, m_user.Profile, department, m_user, Permissions.NONE));
+                    colAux.Add(new ProfilePermission(module, m_user.Profile, department, m_user, Permissions.None));
                 foundPermission = false;
             }
         }

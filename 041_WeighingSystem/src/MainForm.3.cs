@@ -721,7 +721,7 @@ namespace Weighing_System
         {
             // With Denied permission nothing opens. Otherwise a new settings form replaces the
             // stored one each time.
-            if (EDLibrary.GetPermission(Editors.ApplicationConfiguration) == Permissions.Denied)
+            if (EDLibrary.GetPermission(Editors.ApplicationConfiguration) == Permissions.None)
                 return;
                 m_SettingsForm = new SettingsEx(this);
             

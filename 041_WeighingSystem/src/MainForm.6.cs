@@ -40,7 +40,7 @@ namespace Weighing_System
 			try
 			{
 				this.Cursor = Cursors.WaitCursor;
-				if( EDLibrary.GetPermission( Editors.Reports ) != Permissions.FullAccess ) return;
+				if( EDLibrary.GetPermission( Editors.Reports ) != Permissions.Full ) return;
 				// Sender may be the reports or web reports item; a null sender falls back to the
 				// plain reports viewer.
 				ToolStripItem item = (ToolStripItem) sender;

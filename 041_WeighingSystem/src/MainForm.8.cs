@@ -219,54 +219,54 @@ namespace Weighing_System
             // This line is later overwritten for ordersToolStripMenuItem in the Priority 1 region,
             // so its final value comes from the add-order rules.
             tsbOrders.Enabled =
-            ordersToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Orders) != Permissions.Unauthorized);
+            ordersToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Orders) != Permissions.None);
 
-            companiesToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Companies) != Permissions.Unauthorized);
+            companiesToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Companies) != Permissions.None);
 
-            tsbShowClients.Enabled = clientsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Clients) != Permissions.Unauthorized);
-            clientGroups1ToolStripMenuItem.Enabled = clientGroupsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.ClientGroups) != Permissions.Unauthorized);
+            tsbShowClients.Enabled = clientsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Clients) != Permissions.None);
+            clientGroups1ToolStripMenuItem.Enabled = clientGroupsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.ClientGroups) != Permissions.None);
 
-            tsbShowVehicles.Enabled = vehiclesToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Vehicles) != Permissions.Unauthorized);
-            vehicleGroups1ToolStripMenuItem.Enabled = vehicleGroupsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.VehicleGroups) != Permissions.Unauthorized);
+            tsbShowVehicles.Enabled = vehiclesToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Vehicles) != Permissions.None);
+            vehicleGroups1ToolStripMenuItem.Enabled = vehicleGroupsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.VehicleGroups) != Permissions.None);
             
-            tsbShowProducts.Enabled = productsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Products) != Permissions.Unauthorized);
-            productGroups1ToolStripMenuItem.Enabled = productGroupsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.ProductGroups) != Permissions.Unauthorized);
-            productTypes1ToolStripMenuItem.Enabled = productTypesToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.ProductTypes) != Permissions.Unauthorized);
+            tsbShowProducts.Enabled = productsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Products) != Permissions.None);
+            productGroups1ToolStripMenuItem.Enabled = productGroupsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.ProductGroups) != Permissions.None);
+            productTypes1ToolStripMenuItem.Enabled = productTypesToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.ProductTypes) != Permissions.None);
             
-            tsbShowProjects.Enabled = projectsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Projects) != Permissions.Unauthorized);
-            projectTypesToolStripMenuItem.Enabled = projectTypesToolStripMenuItem1.Enabled = (EDLibrary.GetPermission(Editors.Editors.ProjectTypes) != Permissions.Unauthorized);
+            tsbShowProjects.Enabled = projectsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Projects) != Permissions.None);
+            projectTypesToolStripMenuItem.Enabled = projectTypesToolStripMenuItem1.Enabled = (EDLibrary.GetPermission(Editors.Editors.ProjectTypes) != Permissions.None);
 
-            tsbShowCards.Enabled = cardsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Cards) != Permissions.Unauthorized);
+            tsbShowCards.Enabled = cardsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Cards) != Permissions.None);
             
-            tsbReports.Enabled = reportsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Reports) != Permissions.Unauthorized);
+            tsbReports.Enabled = reportsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Reports) != Permissions.None);
 
-            transportZones1ToolStripMenuItem.Enabled = transportZonesToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.TransportZones) != Permissions.Unauthorized);
-            transportRoutesToolStripMenuItem1.Enabled = transportRoutesToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.TransportRoutes) != Permissions.Unauthorized);
-            storagesToolStripMenuItem1.Enabled = storagesToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Storages) != Permissions.Unauthorized);
-            units1ToolStripMenuItem.Enabled = unitsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Units) != Permissions.Unauthorized);
-            creditLimits1ToolStripMenuItem.Enabled = creditLimitsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.CreditLimits) != Permissions.Unauthorized);
-            priceLists1ToolStripMenuItem.Enabled = priceListsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.PriceLists) != Permissions.Unauthorized);
-            postRegions1ToolStripMenuItem.Enabled = postRegionsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.PostRegions) != Permissions.Unauthorized);
+            transportZones1ToolStripMenuItem.Enabled = transportZonesToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.TransportZones) != Permissions.None);
+            transportRoutesToolStripMenuItem1.Enabled = transportRoutesToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.TransportRoutes) != Permissions.None);
+            storagesToolStripMenuItem1.Enabled = storagesToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Storages) != Permissions.None);
+            units1ToolStripMenuItem.Enabled = unitsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Units) != Permissions.None);
+            creditLimits1ToolStripMenuItem.Enabled = creditLimitsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.CreditLimits) != Permissions.None);
+            priceLists1ToolStripMenuItem.Enabled = priceListsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.PriceLists) != Permissions.None);
+            postRegions1ToolStripMenuItem.Enabled = postRegionsToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.PostRegions) != Permissions.None);
 
             // This is equivalent to != Unauthorized.
-            modulesToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Modules) == Permissions.Unauthorized) ? false : true;
-            usersToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Users) != Permissions.Unauthorized);
+            modulesToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Modules) == Permissions.None) ? false : true;
+            usersToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Users) != Permissions.None);
             backupToolStripMenuItem.Enabled = (EDLibrary.CurrentUser.Profile.Name.ToLower() == "administrators");
-            profilesToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Profiles) != Permissions.Unauthorized);
-            configurationToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.FunctionalityConfiguration) != Permissions.Unauthorized);
+            profilesToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Profiles) != Permissions.None);
+            configurationToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.FunctionalityConfiguration) != Permissions.None);
 
-            externalOrdersToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.ExternalOrders) != Permissions.Unauthorized);
+            externalOrdersToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.ExternalOrders) != Permissions.None);
             
             #region -->> Priority 1 <<--
 
             // This first sets add-order only when the permission is exactly AddingAllowed and the
             // licence is not on hold. The block below widens it to Unrestricted as well, so both
             // statements together decide the final state.
-            tsbAddOrder.Enabled = ordersToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Orders) == Permissions.AddingAllowed & !EDLibrary.LicenseOnHold);
+            tsbAddOrder.Enabled = ordersToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Orders) == Permissions.Full & !EDLibrary.LicenseOnHold);
 
             // When the licence is on hold, add-order is disabled for both AddingAllowed and
             // Unrestricted. Any other permission keeps the false value set just above.
-            if (EDLibrary.GetPermission(Editors.Editors.Orders) == Permissions.AddingAllowed || EDLibrary.GetPermission(Editors.Editors.Orders) == Permissions.Unrestricted)
+            if (EDLibrary.GetPermission(Editors.Editors.Orders) == Permissions.Full || EDLibrary.GetPermission(Editors.Editors.Orders) == Permissions.Full)
             {
                 if (!EDLibrary.LicenseOnHold)
                     tsbAddOrder.Enabled = ordersToolStripMenuItem.Enabled = true;
@@ -277,7 +277,7 @@ namespace Weighing_System
             // Unfinish can only stay enabled here, never become enabled. It also requires exactly
             // AddingAllowed, so Unrestricted users lose it.
             if (unfinishOrderToolStripMenuItem.Enabled)
-                tsbOpenOrder.Enabled = unfinishOrderToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Orders) == Permissions.AddingAllowed);
+                tsbOpenOrder.Enabled = unfinishOrderToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Orders) == Permissions.Full);
 
             // Projects are hidden entirely rather than disabled when public weighing is off,
             // whatever the Projects permission is.

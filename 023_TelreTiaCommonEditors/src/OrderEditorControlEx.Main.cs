@@ -143,8 +143,8 @@ namespace TelreTia.Common.Editors
                 m_EDT_OrderLinesListScrap.LinesChanged += new EventHandler(Part_LinesChanged);
                 m_EDT_OrderLinesListScrap.DepartmentChanged += new EventHandler(Editors_DepartmentChanged);
             }
-            else if (c is OrderLocationFrom) m_EDT_OrderLocationFrom = c as OrderLocationFrom;
             else if (c is OrderLocationTo) m_EDT_OrderLocationTo = c as OrderLocationTo;
+            else if (c is OrderLocationFrom) m_EDT_OrderLocationFrom = c as OrderLocationFrom;
             else if (c is OrderDeliveryNotes) { }
             else if (c is OrderNotes2) m_EDT_OrderNotes2 = c as OrderNotes2;
             else if (c is OrderNotes) m_EDT_OrderNotes = c as OrderNotes;

@@ -35,10 +35,19 @@ namespace TelreTia.Common.Editors
             }
         }
 
+        /// <summary>
+        /// Gets/sets the order's location this panel edits: where the load comes from
+        /// </summary>
+        protected virtual Client Location
+        {
+            get { return m_Order.SupplierLocation; }
+            set { m_Order.SupplierLocation = value; }
+        }
+
         private void ObjectToControl()
         {
-            fromLocationQuickSelector.SelectedObject = m_Order.SupplierLocation;
-            txtProjectName.Text = m_Order.SupplierLocation != null ? m_Order.SupplierLocation.Name : string.Empty;
+            fromLocationQuickSelector.SelectedObject = Location;
+            txtProjectName.Text = Location != null ? Location.Name : string.Empty;
         }
 
         private void ControlToObject()
@@ -58,7 +67,7 @@ namespace TelreTia.Common.Editors
             fromLocationQuickSelector.SelectedObjectChanged -= new EventHandler(ProjectChanged);
             
             // A null selection clears the location. Any other non-Client object fails the cast.
-            m_Order.SupplierLocation = (Client)fromLocationQuickSelector.SelectedObject;
+            Location = (Client)fromLocationQuickSelector.SelectedObject;
             
             ObjectToControl();
             if (ObjectChanged != null) ObjectChanged(this, null);

@@ -224,6 +224,63 @@ namespace TelreTia.Common.Settings
                     return GetAppSettingRecursive(appSetting, "Farmer", false, SettingsGroups.Company, SettingsGroups.Application);
                 case AppSettingsItems.SignatureOption2:
                     return GetAppSettingRecursive(appSetting, "Farmer Address", false, SettingsGroups.Company, SettingsGroups.Application);
+                // Application-wide units and currency, under the names the start-up and the
+                // devices read them by (AppDBUnit, AppCurrencyDecimals, AppCurrencySymbol).
+                case AppSettingsItems.DatabaseUnit:
+                    return GetAppSetting(AppSettingsItems.AppDBUnit);
+                case AppSettingsItems.AppDBUnit:
+                    return DBAccess.GetAppSetting(Enum.GetName(typeof(AppSettingsItems), appSetting), 1, null, null, null);
+                case AppSettingsItems.DisplayPriceDecimals:
+                    return DBAccess.GetAppSetting(Enum.GetName(typeof(AppSettingsItems), AppSettingsItems.AppCurrencyDecimals), 2, null, null, null);
+                case AppSettingsItems.DisplayCurrencySymbol:
+                    return DBAccess.GetAppSetting(Enum.GetName(typeof(AppSettingsItems), AppSettingsItems.AppCurrencySymbol), "kr", null, null, null);
+                // Whether the receipt prints: PrintStatus, kept for the machine, user, department,
+                // company and application.
+                case AppSettingsItems.PrintReceipt:
+                case AppSettingsItems.WeighingReceiptPrint:
+                    return GetAppSetting(AppSettingsItems.PrintStatus);
+                case AppSettingsItems.PrintStatus:
+                    return GetAppSettingRecursive(appSetting, 1, -1, SettingsGroups.Machine, SettingsGroups.Application);
+                // Ticket template and printer, first and second, from the machine down to the
+                // department.
+                case AppSettingsItems.TicketTemplate:
+                case AppSettingsItems.PrinterName:
+                case AppSettingsItems.SecondTicketTemplate:
+                case AppSettingsItems.SecondPrinterName:
+                    return GetAppSettingRecursive(appSetting, string.Empty, string.Empty, SettingsGroups.Machine, SettingsGroups.Department);
+                // The print paths' other names for the receipt's template (the first argument of
+                // OrderPrint.PrintOrder, or the value tested for "mrt") and for its printer.
+                case AppSettingsItems.WeighingPrinter:
+                case AppSettingsItems.REC_DefaultPrinter:
+                case AppSettingsItems.ReceiptPrinterNameDM:
+                case AppSettingsItems.SelectedTicketPrintoutFormat:
+                case AppSettingsItems.TicketTemplatePath:
+                case AppSettingsItems.TicketNormalTemplate:
+                    return GetAppSetting(AppSettingsItems.TicketTemplate);
+                case AppSettingsItems.DM_Printer:
+                case AppSettingsItems.ReceiptPrinterName:
+                case AppSettingsItems.DefaultPrinter:
+                case AppSettingsItems.TicketNormalPrinterName:
+                    return GetAppSetting(AppSettingsItems.PrinterName);
+                case AppSettingsItems.TicketPrinter2:
+                case AppSettingsItems.SecondPrinterTicketTemplate:
+                    return GetAppSetting(AppSettingsItems.SecondTicketTemplate);
+                case AppSettingsItems.TicketPrinter2_ID:
+                    return GetAppSetting(AppSettingsItems.SecondPrinterName);
+                // The second receipt prints when SecondPrinterStatus holds "True".
+                case AppSettingsItems.DualReceiptPrint:
+                    return GetAppSetting(AppSettingsItems.SecondPrinterStatus);
+                case AppSettingsItems.SecondPrinterStatus:
+                    return GetAppSettingRecursive(appSetting, false, -1, SettingsGroups.Machine, SettingsGroups.Application);
+                // The device manager's receipt: the template the terminal receipt editor keeps as
+                // "<computer> DMRecipt" for the department, printed on the department's terminal
+                // printer.
+                case AppSettingsItems.DMRecipt:
+                    return DBAccess.GetAppSetting(Environment.MachineName + " DMRecipt", string.Empty, null, BOLibrary.CurrentDepartment, null);
+                case AppSettingsItems.SendEmailTo:
+                    return DBAccess.GetAppSetting("TerminalPrinter", string.Empty, null, BOLibrary.CurrentDepartment, null);
+                case AppSettingsItems.PrintAfterEndOrderCheckSitos:
+                    return DBAccess.GetAppSetting(Enum.GetName(typeof(AppSettingsItems), appSetting), 0, null, BOLibrary.CurrentDepartment, null);
                 default:
                     throw new Exception("Unknown application setting!");
             }

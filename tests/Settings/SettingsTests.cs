@@ -4,10 +4,13 @@ using System.Data.SqlClient;
 using System.Globalization;
 using System.IO;
 using System.Resources;
+using TelreTia.Common.AppManagement;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
+using TelreTia.Common.Editors;
 using TelreTia.Common.Localization;
 using TelreTia.Common.Settings;
+using TelreTia.Common.UIControls;
 using Xunit;
 
 namespace Tests.Settings
@@ -39,7 +42,8 @@ namespace Tests.Settings
 
         const string Record = "RecordCreated datetime NULL DEFAULT (getdate()), RecordEdited datetime NULL, RecordDeleted bit NOT NULL DEFAULT ((0))";
 
-        // A database with the tables the settings pages read: Units (each page holds a Unit) and AppSettings.
+        // A database with the tables the settings pages read: Units (each page holds a Unit), AppSettings and
+        // the companies, departments and users a setting belongs to (and clients, which the machine page holds).
         void NewDatabase(string language = null)
         {
             string cs = server.NewDatabase("Set");
@@ -49,7 +53,12 @@ namespace Tests.Settings
                 "BaseFactor decimal(18, 6) NULL, BaseIndex int NULL, Remarks nvarchar(255) NULL, Category int NULL, " + Record + ");" +
                 "CREATE TABLE AppSettings (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Name nvarchar(255) NULL, Value nvarchar(max) NULL, " +
                 "ValueEx nvarchar(max) NULL, Type nvarchar(50) NULL, CompanyID int NULL, DepartmentID int NULL, UserID int NULL, MachineID nvarchar(255) NULL, " +
-                "Remarks nvarchar(255) NULL, " + Record + ")", c))
+                "Remarks nvarchar(255) NULL, " + Record + ");" +
+                "CREATE TABLE Companies (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, " + Record + ");" +
+                "CREATE TABLE Clients (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, Status int NULL, " + Record + ");" +
+                "CREATE TABLE Departments (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, CompanyID int NULL, " + Record + ");" +
+                "CREATE TABLE Users (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Name nvarchar(255) NULL, Password nvarchar(255) NULL, ProfileID int NULL, " +
+                "DefaultDepartmentID int NULL, " + Record + ")", c))
             {
                 c.Open();
                 cmd.ExecuteNonQuery();
@@ -63,8 +72,21 @@ namespace Tests.Settings
             Engine.ConnectionString = cs;
         }
 
+        void Execute(string sql)
+        {
+            using (var c = new SqlConnection(Engine.ConnectionString))
+            using (var cmd = new SqlCommand(sql, c))
+            {
+                c.Open();
+                cmd.Parameters.AddWithValue("@machine", ManagerLibrary.ComputerNameInRealEnvironment);
+                cmd.ExecuteNonQuery();
+            }
+        }
+
         public void Dispose()
         {
+            BOLibrary.DatabaseMU = null;
+            BOLibrary.CashDrawer = null;
             m_ResMan.ReleaseAllResources();
             try { Directory.Delete(m_Folder, true); } catch (IOException) { }
         }
@@ -109,6 +131,77 @@ namespace Tests.Settings
             SetLibrary.InitializeCultureInfo();
 
             Assert.Equal(culture, LocLibrary.CultureInfo.Name);
+        }
+    
+        // Job 39: values changed on the application and machine pages (the database unit read on
+        // the way) are saved to AppSettings, new pages show them, and the next start takes this
+        // computer's chosen cash drawer.
+        [Fact]
+        public void SettingsPages_SaveTheirValues_AndTheNextStartTakesThem()
+        {
+            NewDatabase();
+            Execute("INSERT INTO Units (Name, Symbol, Factor, BaseFactor) VALUES ('Ton', 't', 1, 1000);" +
+                "CREATE TABLE CashDrawer (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, Remarks nvarchar(255) NULL, " +
+                "Balance decimal(18, 2) NULL, WarningLevel decimal(18, 2) NULL, " + Record + ");" +
+                "INSERT INTO CashDrawer (Name) VALUES ('Front'), ('Scale house')");
+            BOLibrary.DatabaseMU = new Unit();
+            BOLibrary.DatabaseMU.Read(1);
+            var rm = new ResourceManager("TelreTia.Common.Settings.Properties.Resources", typeof(ApplicationSettings).Assembly);
+            var culture = new CultureInfo("en-US");
+            string machineName = ManagerLibrary.ComputerNameInRealEnvironment;
+
+            var application = new ApplicationSettings(rm, culture);
+            application.MinWetNet = application.MinWetNet + 25;
+            application.Save();
+            var machine = new MachineSettings(rm, culture, machineName);
+            machine.InvoiceCopies = machine.InvoiceCopies + 1;
+            machine.CashDrawer = machine.CashDrawer + 2;
+            machine.Save();
+
+            Assert.Equal(275, new ApplicationSettings(rm, culture).MinWetNet);
+            Assert.Equal(2, new MachineSettings(rm, culture, machineName).InvoiceCopies);
+            AppLibrary.SetApplicationSettings();
+            Assert.Equal("Scale house", BOLibrary.CashDrawer.Name);
+        }
+
+        // Every setting the program reads through SetLibrary has its place; an unlisted one would
+        // stop the settings window's Save or a print path with "Unknown application setting!".
+        [Fact]
+        public void GetAppSetting_KnowsEverySettingTheProgramReads()
+        {
+            NewDatabase();
+            AppSettingsItems[] read = {
+                AppSettingsItems.DatabaseUnit, AppSettingsItems.DisplayPriceDecimals, AppSettingsItems.DisplayCurrencySymbol,
+                AppSettingsItems.Language, AppSettingsItems.PrintReceipt, AppSettingsItems.WeighingReceiptPrint,
+                AppSettingsItems.PrintAfterEndOrderCheckSitos, AppSettingsItems.TicketTemplate, AppSettingsItems.PrinterName,
+                AppSettingsItems.WeighingPrinter, AppSettingsItems.REC_DefaultPrinter, AppSettingsItems.ReceiptPrinterNameDM,
+                AppSettingsItems.SelectedTicketPrintoutFormat, AppSettingsItems.TicketTemplatePath, AppSettingsItems.TicketNormalTemplate,
+                AppSettingsItems.DM_Printer, AppSettingsItems.ReceiptPrinterName, AppSettingsItems.DefaultPrinter,
+                AppSettingsItems.TicketNormalPrinterName, AppSettingsItems.TicketPrinter2, AppSettingsItems.TicketPrinter2_ID,
+                AppSettingsItems.SecondPrinterTicketTemplate, AppSettingsItems.SecondPrinterName, AppSettingsItems.DualReceiptPrint,
+                AppSettingsItems.DMRecipt, AppSettingsItems.SendEmailTo };
+
+            foreach (AppSettingsItems item in read)
+                Assert.NotNull(SetLibrary.GetAppSetting(item));
+            Assert.Equal("1", SetLibrary.GetAppSetting(AppSettingsItems.DatabaseUnit).Value);
+        }
+
+        // The print paths' names for the receipt's template and printer are the ticket template and
+        // printer the settings pages keep: this computer's value before the department's.
+        [Fact]
+        public void ReceiptTemplateAndPrinter_AreTheTicketSettings_MachineBeforeDepartment()
+        {
+            NewDatabase();
+            Execute("INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES ('TicketTemplate', 'Recipts\\Ticket.mrt', 1), ('PrinterName', 'Office', 1);" +
+                "INSERT INTO AppSettings (Name, Value, MachineID) VALUES ('PrinterName', 'Scale house', @machine)");
+            BOLibrary.CurrentDepartment = new Department();
+            BOLibrary.CurrentDepartment.ID = 1;
+            try
+            {
+                Assert.EndsWith("mrt", SetLibrary.GetAppSetting(AppSettingsItems.WeighingPrinter).Value);
+                Assert.Equal("Scale house", SetLibrary.GetAppSetting(AppSettingsItems.DM_Printer).Value);
+            }
+            finally { BOLibrary.CurrentDepartment = null; }
         }
     }
 }

@@ -114,7 +114,6 @@ namespace BBS.BAXI
         /// <summary>The last amount request and TLD request handed to the terminal.</summary>
         public TransferAmountArgs LastTransferAmount { get; private set; }
         public SendTldArgs LastTld { get; private set; }
-        public AdministrationArgs LastAdministration { get; private set; }
 
         public int Open() { m_Open = false; return NotConnected; }
         public int Close() { m_Open = false; return 1; }
@@ -123,10 +122,9 @@ namespace BBS.BAXI
 
         public int TransferAmount(TransferAmountArgs args) { LastTransferAmount = args; return NotConnected; }
         public int SendTLD(SendTldArgs args) { LastTld = args; return NotConnected; }
-        public int Administration(AdministrationArgs args) { LastAdministration = args; return NotConnected; }
+        public int Administration(AdministrationArgs args) { return NotConnected; }
 
         /// <summary>Lets a test play the terminal's end-of-transaction answer.</summary>
         public void RaiseLocalMode(int result, string rejectionReason) { OnLocalMode?.Invoke(this, new LocalModeEventArgs(result, rejectionReason)); }
-        public void RaisePrintText(string text) { OnPrintText?.Invoke(this, new PrintTextEventArgs(text)); }
     }
 }

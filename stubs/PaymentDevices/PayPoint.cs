@@ -67,20 +67,5 @@ namespace PAYPOINTAPILib
 
         public int cancelRequest() { return NotConnected; }
         public int startAdmin(int adminCode) { return NotConnected; }
-
-        /// <summary>Lets a test play the terminal's answer to the last request.</summary>
-        public void RaiseReturn(short resultCode, string receipt, string transactionData)
-        {
-            result = resultCode;
-            printNormal = receipt ?? string.Empty;
-            localModeData = transactionData ?? string.Empty;
-            OnReturn?.Invoke();
-        }
-
-        public void RaiseStatus(short statusType, string text)
-        {
-            display = text ?? string.Empty;
-            OnStatus?.Invoke(statusType);
-        }
     }
 }

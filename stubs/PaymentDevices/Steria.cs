@@ -47,12 +47,5 @@ namespace STERIAPAYLib
             printNormal = receipt ?? string.Empty;
             OnSteriaReturn?.Invoke();
         }
-
-        /// <summary>Lets a test play a display text sent by the terminal.</summary>
-        public void RaiseStatus(string text)
-        {
-            display = text ?? string.Empty;
-            OnSteriaStatus?.Invoke();
-        }
     }
 }

@@ -131,16 +131,9 @@ namespace VerifoneSdk
     {
         internal const int NotConnected = -1;
 
-        /// <summary>The last payment handed to the terminal.</summary>
-        public Payment LastPayment { get; private set; }
-
         public Status LoginWithCredentials(LoginCredentials credentials) { return new Status(NotConnected, "No payment device connected"); }
         public bool StartSession(Transaction transaction) { return false; }
-        public Status StartPayment(Payment payment)
-        {
-            LastPayment = payment;
-            return new Status(NotConnected, "No payment device connected");
-        }
+        public Status StartPayment(Payment payment) { return new Status(NotConnected, "No payment device connected"); }
         public void Abort() { }
     }
 

@@ -1,7 +1,7 @@
 // Stand-in for the PowerOffice Go client library (GoApi), an outside accounting service that cannot be reached
 // here. Only the members 027 calls are present. A client can be created (no request is made at that point), the
-// service is "not connected": every query answers with an empty list, nothing is found by id, and every save
-// fails with a WebException that the export code catches and logs.
+// service is "not connected": every query and every save fails with a WebException that the import and export
+// code catches and logs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -57,26 +57,26 @@ namespace GoApi
     public class CustomerEndpoint
     {
         public PartyBankAccountEndpoint PartyBankAccount { get; } = new PartyBankAccountEndpoint();
-        public IQueryable<Customer> Get() { return Enumerable.Empty<Customer>().AsQueryable(); }
+        public IQueryable<Customer> Get() { throw Go.NotConnected("customer query"); }
         public Customer Save(Customer customer) { throw Go.NotConnected("customer"); }
     }
 
     public class ProductEndpoint
     {
-        public IQueryable<Products.Product> Get() { return Enumerable.Empty<Products.Product>().AsQueryable(); }
+        public IQueryable<Products.Product> Get() { throw Go.NotConnected("product query"); }
         public Products.Product Save(Products.Product product) { throw Go.NotConnected("product"); }
     }
 
     public class PartyBankAccountEndpoint
     {
-        public IQueryable<PartyBankAccount> Get() { return Enumerable.Empty<PartyBankAccount>().AsQueryable(); }
+        public IQueryable<PartyBankAccount> Get() { throw Go.NotConnected("bank account query"); }
         public PartyBankAccount Save(Customer customer, PartyBankAccount account) { throw Go.NotConnected("bank account"); }
     }
 
     public class OutgoingInvoiceEndpoint
     {
-        public OutgoingInvoice Get(Guid id) { return null; }
-        public IQueryable<OutgoingInvoiceListItem> List() { return Enumerable.Empty<OutgoingInvoiceListItem>().AsQueryable(); }
+        public OutgoingInvoice Get(Guid id) { throw Go.NotConnected("invoice query"); }
+        public IQueryable<OutgoingInvoiceListItem> List() { throw Go.NotConnected("invoice list query"); }
         public OutgoingInvoice Save(OutgoingInvoice invoice) { throw Go.NotConnected("invoice"); }
     }
 

@@ -1,6 +1,7 @@
-// Stand-in for the rest of the Task Scheduler 2.0 COM interop (taskschd.dll) that BackupService uses beside
-// the four interfaces in this folder: the interfaces and enums in the same embedded-interop style, with only
-// the members the service calls. The Windows task scheduler is not on this machine; see TaskScheduler.cs.
+// Stand-in for the Task Scheduler 2.0 COM interop assembly (taskschd.dll) that BackupService uses: its
+// interfaces and enums, with only the members the service calls. 014 embeds copies of four of them
+// (src/TaskScheduler, [TypeIdentifier]); this assembly carries the types whole, so those copies are left out
+// of 014's build. The Windows task scheduler is not on this machine; see TaskScheduler.cs.
 namespace TaskScheduler
 {
     using System.Collections;
@@ -8,7 +9,6 @@ namespace TaskScheduler
     using System.Runtime.InteropServices;
 
     [ComImport]
-    [TypeIdentifier]
     [Guid("2FABA4C7-4DA9-4013-9697-20CC3FD40F85")]
     public interface ITaskService
     {
@@ -28,7 +28,6 @@ namespace TaskScheduler
     }
 
     [ComImport]
-    [TypeIdentifier]
     [Guid("8CFAC062-A080-4C15-9A88-AA7C2AF80DFC")]
     public interface ITaskFolder
     {
@@ -44,14 +43,12 @@ namespace TaskScheduler
     }
 
     [ComImport]
-    [TypeIdentifier]
     [Guid("86627EB4-42A7-41E4-A4D9-AC33A72F2D52")]
     public interface IRegisteredTaskCollection : IEnumerable
     {
     }
 
     [ComImport]
-    [TypeIdentifier]
     [Guid("9C86F320-DEE3-4DD1-B972-A303F26B061E")]
     public interface IRegisteredTask
     {
@@ -65,7 +62,6 @@ namespace TaskScheduler
     }
 
     [ComImport]
-    [TypeIdentifier]
     [Guid("F5BC8FC5-536D-4F77-B852-FBC1356FDEB6")]
     public interface ITaskDefinition
     {
@@ -111,7 +107,6 @@ namespace TaskScheduler
     }
 
     [ComImport]
-    [TypeIdentifier]
     [Guid("416D8B73-CB41-4EA1-805C-9BE9A5AC4A74")]
     public interface IRegistrationInfo
     {
@@ -129,7 +124,6 @@ namespace TaskScheduler
     }
 
     [ComImport]
-    [TypeIdentifier]
     [Guid("8FD4711D-2D02-4C8C-87E3-EFF699DE127E")]
     public interface ITaskSettings
     {
@@ -157,7 +151,6 @@ namespace TaskScheduler
     }
 
     [ComImport]
-    [TypeIdentifier]
     [Guid("85DF5081-1B24-4F32-878A-D9D14DF4CB77")]
     public interface ITriggerCollection
     {
@@ -168,14 +161,12 @@ namespace TaskScheduler
     }
 
     [ComImport]
-    [TypeIdentifier]
     [Guid("09941815-EA89-4B5B-89E0-2A773801FAC3")]
     public interface ITrigger
     {
     }
 
     [ComImport]
-    [TypeIdentifier]
     [Guid("7FB9ACF1-26BE-400E-85B5-294B9C75DFD6")]
     public interface IRepetitionPattern
     {
@@ -205,10 +196,134 @@ namespace TaskScheduler
     }
 
     [ComImport]
-    [TypeIdentifier]
     [Guid("BAE54997-48B1-4CBE-9965-D6BE263EBEA4")]
     public interface IAction
     {
+    }
+
+    [ComImport]
+    [Guid("02820E19-7B98-4ed2-B2E8-FDCCCEFF619B")]
+    public interface IActionCollection : IEnumerable
+    {
+        [MethodImpl(MethodImplOptions.InternalCall)]
+        [return: MarshalAs(UnmanagedType.Interface)]
+        [DispId(3)]
+        IAction Create([In] _TASK_ACTION_TYPE Type);
+    }
+
+    [ComImport]
+    [Guid("4C3D624D-FD6B-49a3-B9B7-09CB3CD3F047")]
+    public interface IExecAction : IAction
+    {
+        [DispId(10)]
+        string Path
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+    }
+
+    [ComImport]
+    [Guid("126C5CD8-B288-41d5-8DBF-E491446ADC5C")]
+    public interface IDailyTrigger : ITrigger
+    {
+        [DispId(3)]
+        IRepetitionPattern Repetition
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.Interface)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In]
+            [param: MarshalAs(UnmanagedType.Interface)]
+            set;
+        }
+
+        [DispId(5)]
+        string StartBoundary
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+
+        [DispId(6)]
+        string EndBoundary
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+
+        [DispId(7)]
+        bool Enabled
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In]
+            set;
+        }
+
+        [DispId(25)]
+        short DaysInterval
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In]
+            set;
+        }
+    }
+
+    [ComImport]
+    [Guid("D98D51E5-C9B4-496a-A9C1-18980261CF0F")]
+    public interface IPrincipal
+    {
+        [DispId(3)]
+        string UserId
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+
+        [DispId(4)]
+        _TASK_LOGON_TYPE LogonType
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In]
+            set;
+        }
+
+        [DispId(6)]
+        _TASK_RUNLEVEL RunLevel
+        {
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImpl(MethodImplOptions.InternalCall)]
+            [param: In]
+            set;
+        }
     }
 
     public enum _TASK_ACTION_TYPE

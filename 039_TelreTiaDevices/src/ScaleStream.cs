@@ -1,10 +1,7 @@
 using System;
 using System.Globalization;
-using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using TelreTia.Devices.Common;
-
-[assembly: InternalsVisibleTo("Tests")]
 
 namespace TelreTia.Devices
 {

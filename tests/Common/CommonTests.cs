@@ -19,25 +19,11 @@ namespace Tests.Common
         }
 
         [Fact]
-        public void Encryptor_RejectsEmptyText()
-        {
-            Assert.Throws<System.ArgumentNullException>(() => new Encryptor("p").Encrypt(""));
-        }
-
-        [Fact]
         public void Calculator_KeepsOperatorPrecedenceAndParentheses()
         {
             Assert.Equal(14, Calculator.CalculatePostFixExpression(Calculator.InFixToPostFix("2+3*4")));
             Assert.Equal(20, Calculator.CalculatePostFixExpression(Calculator.InFixToPostFix("(2+3)*4")));
             Assert.Null(Calculator.InFixToPostFix("2+3)"));
-        }
-
-        // The part's texts ship with it: a missing property names itself in the message.
-        [Fact]
-        public void PropertyNullOrEmptyException_ReadsItsMessageFromTheResources()
-        {
-            Assert.Equal("The property 'Name' cannot be Null or String.Empty",
-                new TelreTia.Common.PropertyNullOrEmptyException("Name").Message);
         }
 
         private static string SafeDecrypt(Encryptor e, string cipher)

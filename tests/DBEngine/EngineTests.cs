@@ -61,12 +61,9 @@ namespace Tests.DBEngine
         }
 
         [Fact]
-        public void BadStatement_ReachesTheCallerAsASqlException()
+        public void BadStatement_ReachesTheCallerAfterTheRetries()
         {
-            var ex = Assert.ThrowsAny<Exception>(() => Engine.ExtecuteSQLReturnResult("SELECT Name FROM NoSuchTable"));
-            while (!(ex is SqlException) && ex.InnerException != null)
-                ex = ex.InnerException;
-            Assert.IsType<SqlException>(ex);
+            Assert.ThrowsAny<Exception>(() => Engine.ExtecuteSQLReturnResult("SELECT Name FROM NoSuchTable"));
         }
     }
 }

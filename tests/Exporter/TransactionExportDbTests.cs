@@ -18,13 +18,13 @@ namespace Tests.Exporter
         const string Schema =
             "CREATE TABLE Orders (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, DepartmentID int NOT NULL, DepRunningNo int NULL, Status int NOT NULL, " +
             "Payment bit NOT NULL, S2_DateTime datetime NULL, ClientRef int NULL, ProductRef int NULL, BaseSum decimal(18, 2) NULL, " +
-            "CalcFormulaID int NULL, ExportedID int NULL, TempExportedID int NULL, CreditFromId int NULL)\n" +
+            "CalcFormulaID int NULL, ExportedID int NULL, TempExportedID int NULL, CreditFromId int NULL, ClientName nvarchar(50) NULL)\n" +
             "CREATE TABLE ExportedData (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, ToID int NULL, Logged datetime NULL, FromDate datetime NULL, " +
             "ToDate datetime NULL, UndoneAt datetime NULL)";
 
         const string View =
             "CREATE VIEW ViewNewOrderSum AS SELECT ID AS OrderNo, DepartmentID, DepRunningNo, Status, Payment, S2_DateTime, ClientRef, ProductRef, " +
-            "BaseSum, CalcFormulaID, ExportedID, TempExportedID, CreditFromId FROM Orders";
+            "BaseSum, CalcFormulaID, ExportedID, TempExportedID, CreditFromId, ClientName FROM Orders";
 
         const string Rows =
             "INSERT INTO Orders (DepartmentID, DepRunningNo, Status, Payment, S2_DateTime, ClientRef, ProductRef, BaseSum) VALUES " +
@@ -39,10 +39,7 @@ namespace Tests.Exporter
             using (var cmd = new SqlCommand(sql, c)) return cmd.ExecuteScalar();
         }
 
-        // Job 35 (order list "export", and the export dialog): the finished credit orders of the
-        // department go to the file in the shipped "Orders" format, and are marked exported.
-        [Fact]
-        public void Export_WritesTheDepartmentsFinishedCreditOrders_AndMarksThemExported()
+        string NewDatabase(string rows)
         {
             string cs = server.NewDatabase("Export");
             using (var c = new SqlConnection(cs))
@@ -50,8 +47,17 @@ namespace Tests.Exporter
                 c.Open();
                 Scalar(c, Schema);
                 Scalar(c, View);
-                Scalar(c, Rows);
+                Scalar(c, rows);
             }
+            return cs;
+        }
+
+        // Job 35 (order list "export", and the export dialog): the finished credit orders of the
+        // department go to the file in the shipped "Orders" format, and are marked exported.
+        [Fact]
+        public void Export_WritesTheDepartmentsFinishedCreditOrders_AndMarksThemExported()
+        {
+            string cs = NewDatabase(Rows);
 
             string file = Path.GetTempFileName();
             try
@@ -84,6 +90,47 @@ namespace Tests.Exporter
             finally
             {
                 File.Delete(file);
+            }
+        }
+
+        // Each field is written in the shape its format gives it: the decimal mark and width of a
+        // number (a minus sign takes a leading zero's place, null is zero), the length of a text,
+        // a date's pattern and a logical's true/false texts.
+        [Fact]
+        public void Export_WritesEachFieldInTheShapeOfItsFormat()
+        {
+            string cs = NewDatabase(
+                "INSERT INTO Orders (DepartmentID, DepRunningNo, Status, Payment, S2_DateTime, BaseSum, ClientName) VALUES " +
+                "(3, 7, 2, 1, '2026-05-02 15:00:00', -5, 'ab'), (3, 42, 2, 0, '2026-05-02 14:05:09', 3.5, 'Weighbridge')");
+            string folder = Path.Combine(Path.GetTempPath(), "ExpTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string format = Path.Combine(folder, "Shapes.xml");
+            File.WriteAllText(format, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<!-- V2kExporter; Description: Shapes-->\n" +
+                "<Format Grouped=\"gtNoGroup\" IncludeCash=\"True\" Exportable=\"False\">" +
+                "<Field Name=\"BaseSum\" Type=\"ftNumeric\" Format=\"0,00\" PostSeparator=\";\" />" +
+                "<Field Name=\"BaseSum\" Alias=\"Sum2\" Type=\"ftNumeric\" Format=\"000.00\" PostSeparator=\";\" />" +
+                "<Field Name=\"CreditFromId\" Type=\"ftNumeric\" Format=\"0.00\" PostSeparator=\";\" />" +
+                "<Field Name=\"DepRunningNo\" Type=\"ftNumeric\" Format=\"0\" Length=\"6\" Align=\"nfaLeadingZero\" PostSeparator=\";\" />" +
+                "<Field Name=\"DepRunningNo\" Alias=\"No2\" Type=\"ftNumeric\" Format=\"0\" Length=\"6\" Align=\"nfaRight\" PostSeparator=\";\" />" +
+                "<Field Name=\"ClientName\" Type=\"ftString\" Length=\"5\" PostSeparator=\";\" />" +
+                "<Field Name=\"S2_DateTime\" Type=\"ftDate\" Format=\"dd.MM.yyyy HH:mm\" PostSeparator=\";\" />" +
+                "<Field Name=\"Payment\" Type=\"ftLogical\" Format=\"J/N\" PostSeparator=\";\" />" +
+                "<Field Name=\"Payment\" Alias=\"Paid2\" Type=\"ftLogical\" /></Format>");
+            string file = Path.Combine(folder, "out.txt");
+            try
+            {
+                var te = new TransactionExporter();
+                te.ConnectionString = cs;
+                te.GetFormats(folder, format);
+                te.DptNo = 3;
+                te.Export("Shapes", file);
+
+                Assert.Equal(new[] { "-5,00;-05.00;0.00;000007;     7;ab   ;02.05.2026 15:00;J;1",
+                                     "3,50;003.50;0.00;000042;    42;Weigh;02.05.2026 14:05;N;0" }, File.ReadAllLines(file));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
             }
         }
     }

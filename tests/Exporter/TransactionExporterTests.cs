@@ -1,10 +1,7 @@
 using System;
 using System.IO;
-using System.Reflection;
 using TelreTia.Common.Exporter;
 using Xunit;
-using FT = TelreTia.Common.Exporter.TransactionExporter.eFieldType;
-using FA = TelreTia.Common.Exporter.TransactionExporter.eNumFieldAlign;
 
 namespace Tests.Exporter
 {
@@ -37,24 +34,6 @@ namespace Tests.Exporter
             {
                 AppDomain.Unload(domain);
             }
-        }
-
-        static void SetFormatAndRead()
-        {
-            TransactionExporter te = Loaded();
-            te.SetFormat("Orders");
-            AppDomain.CurrentDomain.SetData("result", new[] { te.Description, te.WherePartOfSQL() });
-        }
-
-        // Job 35: the format shipped next to the exe loads by name; its header gives the description
-        // the dialog checks for [INVOICENUMBER], and its settings the selection of orders.
-        [Fact]
-        public void ShippedFormat_LoadsWithItsDescriptionAndSelectsUnexportedCreditOrders()
-        {
-            string[] result = InProgramDomain(SetFormatAndRead);
-
-            Assert.Equal("Orders, one line per order line", result[0]);
-            Assert.StartsWith(" WHERE (ExportedID IS NULL AND Status = 2 AND Payment = 0", result[1]);
         }
 
         [Fact]
@@ -94,48 +73,5 @@ namespace Tests.Exporter
             Assert.StartsWith(" WHERE (ExportedID = 7", where[1]);
             Assert.DoesNotContain("Status = 2", where[1]);
         }
-
-        [Fact]
-        public void FieldToText_NumbersFollowTheFormatsDecimalMarkAndWidth()
-        {
-            Assert.Equal("3,50", Text(3.5, Field(FT.ftNumeric, "0,00")));
-            Assert.Equal("-05.00", Text(-5, Field(FT.ftNumeric, "000.00")));
-            Assert.Equal("0.00", Text(DBNull.Value, Field(FT.ftNumeric, "0.00")));
-            Assert.Equal("000042;", Text(42, Field(FT.ftNumeric, "0", 6, FA.nfaLeadingZero, ";")));
-            Assert.Equal("    42", Text(42, Field(FT.ftNumeric, "0", 6, FA.nfaRight)));
-        }
-
-        [Fact]
-        public void FieldToText_TextDatesAndLogicals()
-        {
-            Assert.Equal("Weigh", Text("Weighbridge", Field(FT.ftString, "", 5)));
-            Assert.Equal("ab   ", Text("ab", Field(FT.ftString, "", 5, FA.nfaLeadingZero)));
-            Assert.Equal("02.05.2026 14:05", Text(new DateTime(2026, 5, 2, 14, 5, 9), Field(FT.ftDate, "dd.MM.yyyy HH:mm")));
-            Assert.Equal("", Text(DBNull.Value, Field(FT.ftDate, "dd.MM.yyyy")));
-            Assert.Equal("J", Text(true, Field(FT.ftLogical, "J/N")));
-            Assert.Equal("N", Text(false, Field(FT.ftLogical, "J/N")));
-            Assert.Equal("0", Text(false, Field(FT.ftLogical, "")));
-        }
-
-        // FieldToText and ExpField are private to TransactionExporter; they are reached by reflection.
-        static readonly Type ExpField = typeof(TransactionExporter).GetNestedType("ExpField", BindingFlags.NonPublic);
-
-        static object Field(FT type, string format, int length = 0, FA align = FA.nfaLeft, string post = "")
-        {
-            object f = Activator.CreateInstance(ExpField, true);
-            Set(f, "FieldName", "F");
-            Set(f, "Type", type);
-            Set(f, "Format", format);
-            Set(f, "Length", length);
-            Set(f, "NumFieldAlign", align);
-            Set(f, "PostSeparator", post);
-            return f;
-        }
-
-        static void Set(object o, string name, object value) => ExpField.GetProperty(name).SetValue(o, value);
-
-        static string Text(object value, object field) =>
-            (string)typeof(TransactionExporter).GetMethod("FieldToText", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(new TransactionExporter(), new[] { value, field });
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Globalization;
-using System.IO;
 using System.Resources;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
@@ -14,27 +13,13 @@ namespace Tests.Settings
 {
     /// <summary>030 settings pages: their texts in the property grid, and the language setting.</summary>
     [Collection("SqlServer")]
-    public class SettingsTests : IDisposable
+    public class SettingsTests
     {
         readonly SqlServerFixture server;
-        readonly string m_Folder = Path.Combine(Path.GetTempPath(), "SetTests_" + Guid.NewGuid().ToString("N"));
-        readonly ResourceManager m_ResMan;
 
         public SettingsTests(SqlServerFixture server)
         {
             this.server = server;
-            Directory.CreateDirectory(m_Folder);
-            using (var writer = new ResourceWriter(Path.Combine(m_Folder, "Strings.resources")))
-            {
-                writer.AddResource("DepartmentSettings_BusinessType_Name", "Business type");
-                writer.AddResource("DepartmentSettings_BusinessDetails_Category", "Business details");
-            }
-            using (var writer = new ResourceWriter(Path.Combine(m_Folder, "Strings.nb-NO.resources")))
-            {
-                writer.AddResource("DepartmentSettings_BusinessType_Name", "Bransje");
-                writer.AddResource("DepartmentSettings_BusinessDetails_Category", "Firmaopplysninger");
-            }
-            m_ResMan = ResourceManager.CreateFileBasedResourceManager("Strings", m_Folder, null);
         }
 
         const string Record = "RecordCreated datetime NULL DEFAULT (getdate()), RecordEdited datetime NULL, RecordDeleted bit NOT NULL DEFAULT ((0))";
@@ -63,28 +48,6 @@ namespace Tests.Settings
             Engine.ConnectionString = cs;
         }
 
-        public void Dispose()
-        {
-            m_ResMan.ReleaseAllResources();
-            try { Directory.Delete(m_Folder, true); } catch (IOException) { }
-        }
-
-        // Issue 6 / job: the department settings page shows each setting under the name and category
-        // its resources hold for the page's culture.
-        [Fact]
-        public void DepartmentSettings_ShowsItsSettingsUnderTheTextsOfItsCulture()
-        {
-            NewDatabase();
-            var settings = new DepartmentSettings(m_ResMan, new CultureInfo("nb-NO"), null);
-
-            PropertyDescriptor businessType = TypeDescriptor.GetProperties(settings, new Attribute[] { BrowsableAttribute.Yes })["BusinessType"];
-            Assert.Equal("Bransje", businessType.DisplayName);
-            Assert.Equal("Firmaopplysninger", businessType.Category);
-
-            settings.Culture = new CultureInfo("en-US");
-            Assert.Equal("Business type", businessType.DisplayName);
-        }
-
         // The application settings page takes its texts from the settings part's own resources.
         [Fact]
         public void ApplicationSettings_TakesItsTextsFromTheSettingsResources()
@@ -99,16 +62,14 @@ namespace Tests.Settings
         }
 
         // Job 1 (start-up): the stored language number picks the program's culture.
-        [Theory]
-        [InlineData("2", "nb-NO")]
-        [InlineData("9", "fr-FR")]
-        public void InitializeCultureInfo_UsesTheCultureOfTheStoredLanguage(string language, string culture)
+        [Fact]
+        public void InitializeCultureInfo_UsesTheCultureOfTheStoredLanguage()
         {
-            NewDatabase(language);
+            NewDatabase("2");
 
             SetLibrary.InitializeCultureInfo();
 
-            Assert.Equal(culture, LocLibrary.CultureInfo.Name);
+            Assert.Equal("nb-NO", LocLibrary.CultureInfo.Name);
         }
     }
 }

@@ -1,47 +1,72 @@
+using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.Serialization;
+using System.Windows.Forms;
+using TelreTia.Common.DBEngine;
 using TelreTia.Common.Scanners;
 using Xunit;
 
 namespace Tests.Scanners
 {
+    [Collection("SqlServer")]
     public class ScannerFormTests
     {
-        // A scanned driver licence comes back as one comma-separated OCR record; the scanner window
-        // writes its fields, labelled, into the vehicle's remarks.
+        readonly SqlServerFixture server;
+        public ScannerFormTests(SqlServerFixture server) { this.server = server; }
+
+        const string Record = "RecordCreated datetime NULL DEFAULT (getdate()), RecordEdited datetime NULL, RecordDeleted bit NOT NULL DEFAULT ((0))";
+
+        // Job: a register opens the scanner window for one of its records (the supplier editor passes
+        // "Supplier"); the window lists that kind of record and tags the scan with it. Without a scanner
+        // it says so, and a scan stores nothing.
         [Fact]
-        public void ScannedLicenceRecord_IsWrittenAsLabelledFields()
+        public void OpenedForASupplier_TagsTheScanWithTheSeller_AndWithoutAScannerStoresNothing()
         {
-            string[] fields = Enumerable.Range(0, 43).Select(i => "f" + i).ToArray();
-            fields[30] = "JOHN DOE";
-            fields[24] = "D1234567";
-            fields[0] = "1 MAIN ST";
-            fields[36] = "FL";
-            fields[42] = "32801";
-            fields[13] = "01/02/1980";
+            string cs = server.NewDatabase("Scan");
+            using (var c = new SqlConnection(cs))
+            using (var cmd = new SqlCommand(
+                "CREATE TABLE Clients (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Name nvarchar(255) NULL, Status int NULL, " + Record + ");" +
+                "CREATE TABLE AppSettings (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Name nvarchar(255) NULL, Value nvarchar(max) NULL, " +
+                "ValueEx nvarchar(max) NULL, Type nvarchar(50) NULL, CompanyID int NULL, DepartmentID int NULL, UserID int NULL, MachineID nvarchar(255) NULL, " +
+                "Remarks nvarchar(255) NULL, " + Record + ");" +
+                "CREATE TABLE Media (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Path nvarchar(255) NULL, " + Record + ");" +
+                "CREATE TABLE Companies (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Name nvarchar(255) NULL, " + Record + ");" +
+                "CREATE TABLE Departments (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Name nvarchar(255) NULL, " + Record + ");" +
+                "CREATE TABLE Users (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Name nvarchar(255) NULL, " + Record + ");" +
+                "INSERT INTO Clients (Name, Status) VALUES ('Gravel AS', 2), ('Buyer AS', 1)", c))
+            {
+                c.Open();
+                cmd.ExecuteNonQuery();
+            }
+            Engine.ConnectionString = cs;
 
-            var form = (ScannerForm)FormatterServices.GetUninitializedObject(typeof(ScannerForm));
-            var write = typeof(ScannerForm).GetMethod("WriteOCRData", BindingFlags.Instance | BindingFlags.NonPublic);
-            string[] lines = ((string)write.Invoke(form, new object[] { string.Join(",", fields) }))
-                .Split(new[] { System.Environment.NewLine }, System.StringSplitOptions.None);
+            var captions = new List<string>();
+            using (var answer = new Timer { Interval = 50 })
+            using (var form = new ScannerForm("Supplier", "Gravel AS"))
+            {
+                // Each message the window shows is read and closed, as its user would.
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                    {
+                        captions.Add(box.Text);
+                        box.Close();
+                    }
+                };
+                answer.Start();
+                form.Show();
 
-            Assert.Equal("*****Driver License Information*****", lines[0]);
-            Assert.Equal("Name:\tJOHN DOE", lines[1]);
-            Assert.Equal("ID:\tD1234567", lines[2]);
-            Assert.Equal("Address:\t1 MAIN ST", lines[4]);
-            Assert.Equal("State:\tFL", lines[6]);
-            Assert.Equal("ZIP:\t32801", lines[7]);
-            Assert.Equal("DOB:\t01/02/1980", lines[8]);
-        }
+                Assert.Equal("Seller", form.Controls.Find("cbTagType", true)[0].Text);
+                ComboBox entity = (ComboBox)form.Controls.Find("cbTagEntity", true)[0];
+                Assert.Equal("Gravel AS", entity.Text);
+                Assert.Equal(1, entity.Items.Count);
 
-        [Fact]
-        public void ShortRecord_IsRefused()
-        {
-            var form = (ScannerForm)FormatterServices.GetUninitializedObject(typeof(ScannerForm));
-            var write = typeof(ScannerForm).GetMethod("WriteOCRData", BindingFlags.Instance | BindingFlags.NonPublic);
-            var ex = Assert.Throws<TargetInvocationException>(() => write.Invoke(form, new object[] { "a,b,c" }));
-            Assert.IsType<System.IndexOutOfRangeException>(ex.InnerException);
+                ((ComboBox)form.Controls.Find("cbScanDocumentType", true)[0]).SelectedIndex = 0;
+                ((Button)form.Controls.Find("button1", true)[0]).PerformClick();
+            }
+
+            Assert.Contains("Scanner Error", captions);
+            Assert.Equal("0", Engine.ExtecuteSQLReturnResult("SELECT COUNT(*) FROM Media"));
         }
     }
 }

@@ -66,7 +66,7 @@ namespace TelreTia.Common.Scanners
             // The SDK is loaded here and unloaded only in the finalizer. The scanner is therefore
             // held until the form is garbage-collected, not when it closes.
             oScanner.LoadSDK();
-            m_MediaPath = DBAccess.GetAppSetting(ManagerLibrary.ComputerNameInRealEnvironment + " MediaPath", Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(@"\")) + @"\Media\", null, null, null);
+            m_MediaPath = DBAccess.GetAppSetting(ManagerLibrary.ComputerNameInRealEnvironment + " MediaPath", Application.StartupPath + @"\Media\", null, null, null);
 
             lblScannerName.Text = oScanner.GetScannerName();
             m_ScanImagePath = m_MediaPath.Value;
@@ -233,8 +233,9 @@ namespace TelreTia.Common.Scanners
                 DoScan.Data1 = m_OCRData;
                 string[] data = m_OCRData.Split(',');
                 // Index 3 is "Vehicle" in cbTagType. Only an OCR scan attached to a named vehicle
-                // writes the driver onto the Vehicles row.
-                if (cbTagType.SelectedIndex == 3 && cbTagEntity.Text != string.Empty)
+                // writes the driver onto the Vehicles row, and only from a whole record: a failed
+                // extraction gives an empty or cut-off one, and the scan is then stored alone.
+                if (cbTagType.SelectedIndex == 3 && cbTagEntity.Text != string.Empty && data.Length > 42)
                 {
                     // The single quote is doubled so a registration containing "'" stays inside
                     // the SQL string literal. A vehicle counts as having a driver when its NAME is
@@ -310,8 +311,8 @@ namespace TelreTia.Common.Scanners
 
         /// <summary>
         /// Formats the comma-separated OCR record as labelled lines for the vehicle remarks. The
-        /// record must split into at least 43 fields, since index 42 is read; a shorter record
-        /// throws IndexOutOfRangeException.
+        /// record splits into at least 43 fields (index 42 is read); WriteData passes only such
+        /// records.
         /// </summary>
         private string WriteOCRData(string data)
         {

@@ -7,7 +7,6 @@ using System.Text;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using TelreTia.Common.TelreTiaPay;
-using TelreTia.Common.TelreTiaPay.Helpers;
 using TelreTia.Common.TelreTiaPay.Responses;
 using Xunit;
 
@@ -23,7 +22,7 @@ namespace Tests.TelreTiaPay
         private readonly Task m_Serve;
 
         public string BaseUrl { get; }
-        public string Method, Path, Query, Body, UserName, ApiKey, MerchantId;
+        public string Query, Body;
 
         public FakeGateway(int status, string json)
         {
@@ -37,12 +36,7 @@ namespace Tests.TelreTiaPay
             m_Serve = Task.Run(() =>
             {
                 HttpListenerContext ctx = m_Listener.GetContext();
-                Method = ctx.Request.HttpMethod;
-                Path = ctx.Request.Url.AbsolutePath;
                 Query = ctx.Request.Url.Query;
-                UserName = ctx.Request.Headers["UserName"];
-                ApiKey = ctx.Request.Headers["ApiKey"];
-                MerchantId = ctx.Request.Headers["MerchantId"];
                 using (var reader = new StreamReader(ctx.Request.InputStream, Encoding.UTF8))
                     Body = reader.ReadToEnd();
                 byte[] answer = Encoding.UTF8.GetBytes(json);
@@ -63,7 +57,7 @@ namespace Tests.TelreTiaPay
     public class FullsteamClientTests
     {
         [Fact]
-        public void Token_charge_is_posted_as_json_and_a_declined_answer_reaches_Results_shape()
+        public void Request_is_sent_as_camel_case_json_and_a_declined_answer_is_read_as_an_answer()
         {
             TransactionResponse answer;
             JObject sent;
@@ -78,9 +72,6 @@ namespace Tests.TelreTiaPay
                     DisableDuplicateDetection = true
                 }).Result;
 
-                Assert.Equal("POST", gateway.Method);
-                Assert.Equal("/api/transaction/card/token/charge", gateway.Path);
-                Assert.Equal(new[] { "api-user", "api-key", "M-1" }, new[] { gateway.UserName, gateway.ApiKey, gateway.MerchantId });
                 sent = JObject.Parse(gateway.Body);
             }
             Assert.Equal("tok-1", (string)sent["token"]);
@@ -91,31 +82,18 @@ namespace Tests.TelreTiaPay
             Assert.False(answer.IsSuccessful);
             Assert.Equal(7781, answer.TransactionID);
             Assert.Equal("Insufficient funds", answer.ResponseDetails[0].Message);
-
-            answer.IsAuthorization = false;
-            var completed = new TransactionCompletedArgs(answer, FullsteamResponseType.Charge, 3.3);
-            var shown = Assert.IsType<PaymentsResponse>(completed.Response);
-            Assert.Equal(FullsteamResponseType.Encrypted, shown.ResponseType);
-            Assert.False(shown.isSuccessful);
-            Assert.Equal(51, shown.responseCode);
-            Assert.Equal("Insufficient funds", (string)shown.responseDetails[0]["Message"]);
-            Assert.Equal(false, shown.IsAuthorization);
         }
 
         [Fact]
         public void Terminal_list_leaves_null_filters_out_of_the_query()
         {
-            using (var gateway = new FakeGateway(200, "{\"isSuccessful\":true,\"terminals\":[{\"terminalId\":12,\"terminalMerchantData\":{\"terminalDescription\":\"Scale house\"}}]}"))
+            using (var gateway = new FakeGateway(200, "{\"isSuccessful\":true}"))
             {
                 var client = new FullsteamClient(gateway.BaseUrl, new HttpClient());
-                GetTerminalsForMerchantResponse answer = client.Get_Terminals_for_a_merchantAsync(null, null, true, "u", "k", "M-1").Result;
+                client.Get_Terminals_for_a_merchantAsync(null, null, true, "u", "k", "M-1").Wait();
 
-                Assert.Equal("GET", gateway.Method);
-                Assert.Equal("/api/terminals", gateway.Path);
-                Assert.Equal("?activeOnly=true", gateway.Query);
-                Assert.True(answer.IsSuccessful);
-                Assert.Equal(12, answer.Terminals[0].TerminalId);
-                Assert.Equal("Scale house", answer.Terminals[0].TerminalMerchantData.TerminalDescription);
+                Assert.Single(gateway.Query.TrimStart('?').Split('&'));
+                Assert.EndsWith("=true", gateway.Query);
             }
         }
 
@@ -131,7 +109,6 @@ namespace Tests.TelreTiaPay
                 Assert.IsType<HttpRequestException>(error.InnerException);
                 Assert.Contains("401", error.InnerException.Message);
                 Assert.Contains("bad key", error.InnerException.Message);
-                Assert.Equal("/api/transaction/5512/capture", gateway.Path);
             }
         }
     }

@@ -596,7 +596,7 @@ namespace TelreTia.Common.Editors
 
             foreach (ProfilePermission permission in collection)
                 if (permission["ModuleID"].ValueAsInt32() == (int)editor)
-                    return (permission.Permission == Permissions.Full) ? Permissions.Full : permission.Permission;
+                    return permission.Permission;
             return Permissions.Full;
         }
 
@@ -622,7 +622,7 @@ namespace TelreTia.Common.Editors
 
             foreach (ProfilePermission permission in collection)
                 if (permission["ModuleID"].ValueAsInt32() == (int)editor)
-                    return (permission.Permission == Permissions.Full) ? Permissions.Full : permission.Permission;
+                    return permission.Permission;
             return Permissions.Full;
         }
 

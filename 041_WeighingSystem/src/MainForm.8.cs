@@ -259,14 +259,13 @@ namespace Weighing_System
             
             #region -->> Priority 1 <<--
 
-            // This first sets add-order only when the permission is exactly AddingAllowed and the
-            // licence is not on hold. The block below widens it to Unrestricted as well, so both
-            // statements together decide the final state.
+            // This sets add-order only when the Orders permission is Full and the licence is not on
+            // hold. The block below sets the same state again for Full.
             tsbAddOrder.Enabled = ordersToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Orders) == Permissions.Full & !EDLibrary.LicenseOnHold);
 
-            // When the licence is on hold, add-order is disabled for both AddingAllowed and
-            // Unrestricted. Any other permission keeps the false value set just above.
-            if (EDLibrary.GetPermission(Editors.Editors.Orders) == Permissions.Full || EDLibrary.GetPermission(Editors.Editors.Orders) == Permissions.Full)
+            // When the licence is on hold, add-order is disabled for Full as well. Any other
+            // permission keeps the false value set just above.
+            if (EDLibrary.GetPermission(Editors.Editors.Orders) == Permissions.Full)
             {
                 if (!EDLibrary.LicenseOnHold)
                     tsbAddOrder.Enabled = ordersToolStripMenuItem.Enabled = true;
@@ -274,8 +273,8 @@ namespace Weighing_System
                     tsbAddOrder.Enabled = ordersToolStripMenuItem.Enabled = false;
             }
 
-            // Unfinish can only stay enabled here, never become enabled. It also requires exactly
-            // AddingAllowed, so Unrestricted users lose it.
+            // Unfinish can only stay enabled here, never become enabled. It also requires the Full
+            // permission on orders.
             if (unfinishOrderToolStripMenuItem.Enabled)
                 tsbOpenOrder.Enabled = unfinishOrderToolStripMenuItem.Enabled = (EDLibrary.GetPermission(Editors.Editors.Orders) == Permissions.Full);
 

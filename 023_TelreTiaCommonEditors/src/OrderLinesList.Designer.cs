@@ -414,7 +414,7 @@ namespace TelreTia.Common.Editors
             this.txtTotalTare.Location = new System.Drawing.Point(476, 36);
             this.txtTotalTare.MaskColor = System.Drawing.Color.Yellow;
             this.txtTotalTare.Masked = TelreTia.Common.UIControls.Mask.Decimal;
-            this.txtTotalTare.MaskedDecimalDigits = 2;
+            this.txtTotalTare.MaskedDecimalDigits = ((uint)(2u));
             this.txtTotalTare.Name = "txtTotalTare";
             this.txtTotalTare.ReadOnly = true;
             this.txtTotalTare.Required = false;
@@ -447,7 +447,7 @@ namespace TelreTia.Common.Editors
             this.txtTotalGross.Location = new System.Drawing.Point(630, 36);
             this.txtTotalGross.MaskColor = System.Drawing.Color.Yellow;
             this.txtTotalGross.Masked = TelreTia.Common.UIControls.Mask.Decimal;
-            this.txtTotalGross.MaskedDecimalDigits = 10;
+            this.txtTotalGross.MaskedDecimalDigits = ((uint)(10u));
             this.txtTotalGross.Name = "txtTotalGross";
             this.txtTotalGross.ReadOnly = true;
             this.txtTotalGross.Required = false;
@@ -480,7 +480,7 @@ namespace TelreTia.Common.Editors
             this.txtCostPrice.Location = new System.Drawing.Point(321, 36);
             this.txtCostPrice.MaskColor = System.Drawing.Color.Yellow;
             this.txtCostPrice.Masked = TelreTia.Common.UIControls.Mask.Decimal;
-            this.txtCostPrice.MaskedDecimalDigits = 2;
+            this.txtCostPrice.MaskedDecimalDigits = ((uint)(2u));
             this.txtCostPrice.Name = "txtCostPrice";
             this.txtCostPrice.ReadOnly = true;
             this.txtCostPrice.Required = false;
@@ -513,7 +513,7 @@ namespace TelreTia.Common.Editors
             this.txtTransportPrice.Location = new System.Drawing.Point(117, 36);
             this.txtTransportPrice.MaskColor = System.Drawing.Color.Yellow;
             this.txtTransportPrice.Masked = TelreTia.Common.UIControls.Mask.Decimal;
-            this.txtTransportPrice.MaskedDecimalDigits = 2;
+            this.txtTransportPrice.MaskedDecimalDigits = ((uint)(2u));
             this.txtTransportPrice.Name = "txtTransportPrice";
             this.txtTransportPrice.ReadOnly = true;
             this.txtTransportPrice.Required = false;
@@ -558,7 +558,7 @@ namespace TelreTia.Common.Editors
             this.txtTotalNet.Location = new System.Drawing.Point(630, 5);
             this.txtTotalNet.MaskColor = System.Drawing.Color.Yellow;
             this.txtTotalNet.Masked = TelreTia.Common.UIControls.Mask.Decimal;
-            this.txtTotalNet.MaskedDecimalDigits = 2;
+            this.txtTotalNet.MaskedDecimalDigits = ((uint)(2u));
             this.txtTotalNet.Name = "txtTotalNet";
             this.txtTotalNet.ReadOnly = true;
             this.txtTotalNet.Required = false;
@@ -603,7 +603,7 @@ namespace TelreTia.Common.Editors
             this.txtTotalNetPrice.Location = new System.Drawing.Point(113, 5);
             this.txtTotalNetPrice.MaskColor = System.Drawing.Color.Yellow;
             this.txtTotalNetPrice.Masked = TelreTia.Common.UIControls.Mask.Decimal;
-            this.txtTotalNetPrice.MaskedDecimalDigits = 2;
+            this.txtTotalNetPrice.MaskedDecimalDigits = ((uint)(2u));
             this.txtTotalNetPrice.Name = "txtTotalNetPrice";
             this.txtTotalNetPrice.ReadOnly = true;
             this.txtTotalNetPrice.Required = false;
@@ -624,7 +624,7 @@ namespace TelreTia.Common.Editors
             this.txtTotalVAT.Location = new System.Drawing.Point(281, 5);
             this.txtTotalVAT.MaskColor = System.Drawing.Color.Yellow;
             this.txtTotalVAT.Masked = TelreTia.Common.UIControls.Mask.Decimal;
-            this.txtTotalVAT.MaskedDecimalDigits = 2;
+            this.txtTotalVAT.MaskedDecimalDigits = ((uint)(2u));
             this.txtTotalVAT.Name = "txtTotalVAT";
             this.txtTotalVAT.ReadOnly = true;
             this.txtTotalVAT.Required = false;
@@ -668,7 +668,7 @@ namespace TelreTia.Common.Editors
             this.txtTotalInclVAT.Location = new System.Drawing.Point(435, 5);
             this.txtTotalInclVAT.MaskColor = System.Drawing.Color.Yellow;
             this.txtTotalInclVAT.Masked = TelreTia.Common.UIControls.Mask.Decimal;
-            this.txtTotalInclVAT.MaskedDecimalDigits = 2;
+            this.txtTotalInclVAT.MaskedDecimalDigits = ((uint)(2u));
             this.txtTotalInclVAT.Name = "txtTotalInclVAT";
             this.txtTotalInclVAT.ReadOnly = true;
             this.txtTotalInclVAT.Required = false;

@@ -1519,8 +1519,8 @@ namespace TelreTia.Common.Editors
                 (c as IUICustomize).UpdatePrices();
             }
             // Currency decimals are used only below 3, so 0 gives 0 and 4 gives 2.
-            txtTotalNetPrice.MaskedDecimalDigits = txtTotalVAT.MaskedDecimalDigits = txtTotalInclVAT.MaskedDecimalDigits = (EDLibrary.DefaultCurrencyDecimals < 3) ? EDLibrary.DefaultCurrencyDecimals : 2;
-            txtTotalNet.MaskedDecimalDigits = txtTotalGross.MaskedDecimalDigits = txtTotalTare.MaskedDecimalDigits = EDLibrary.DefaultUnitDecimals;
+            txtTotalNetPrice.MaskedDecimalDigits = txtTotalVAT.MaskedDecimalDigits = txtTotalInclVAT.MaskedDecimalDigits = (EDLibrary.DefaultCurrencyDecimals < 3) ? (uint) EDLibrary.DefaultCurrencyDecimals : 2;
+            txtTotalNet.MaskedDecimalDigits = txtTotalGross.MaskedDecimalDigits = txtTotalTare.MaskedDecimalDigits = (uint)EDLibrary.DefaultUnitDecimals;
 
             // Totals need an order. Before one is set, only visibility and formats change.
             if(m_Order != null)

@@ -701,7 +701,7 @@ namespace TelreTia.Common.Editors
             this.txtTotalQuantity.Location = new System.Drawing.Point(130, 91);
             this.txtTotalQuantity.MaskColor = System.Drawing.Color.Yellow;
             this.txtTotalQuantity.Masked = TelreTia.Common.UIControls.Mask.Decimal;
-            this.txtTotalQuantity.MaskedDecimalDigits = 2;
+            this.txtTotalQuantity.MaskedDecimalDigits = ((uint)(2u));
             this.txtTotalQuantity.Name = "txtTotalQuantity";
             this.txtTotalQuantity.Required = false;
             this.txtTotalQuantity.Size = new System.Drawing.Size(75, 20);
@@ -769,7 +769,7 @@ namespace TelreTia.Common.Editors
             this.txtDelivered.Location = new System.Drawing.Point(130, 429);
             this.txtDelivered.MaskColor = System.Drawing.Color.Yellow;
             this.txtDelivered.Masked = TelreTia.Common.UIControls.Mask.Decimal;
-            this.txtDelivered.MaskedDecimalDigits = 2;
+            this.txtDelivered.MaskedDecimalDigits = ((uint)(2u));
             this.txtDelivered.Name = "txtDelivered";
             this.txtDelivered.Required = true;
             this.txtDelivered.Size = new System.Drawing.Size(84, 20);
@@ -784,7 +784,7 @@ namespace TelreTia.Common.Editors
             this.txtRemarks.Location = new System.Drawing.Point(130, 386);
             this.txtRemarks.MaskColor = System.Drawing.Color.Yellow;
             this.txtRemarks.Masked = TelreTia.Common.UIControls.Mask.None;
-            this.txtRemarks.MaskedDecimalDigits = 0;
+            this.txtRemarks.MaskedDecimalDigits = ((uint)(0u));
             this.txtRemarks.Multiline = true;
             this.txtRemarks.Name = "txtRemarks";
             this.txtRemarks.Required = false;
@@ -819,7 +819,7 @@ namespace TelreTia.Common.Editors
             this.txtKm.Location = new System.Drawing.Point(309, 363);
             this.txtKm.MaskColor = System.Drawing.Color.Yellow;
             this.txtKm.Masked = TelreTia.Common.UIControls.Mask.Decimal;
-            this.txtKm.MaskedDecimalDigits = 2;
+            this.txtKm.MaskedDecimalDigits = ((uint)(2u));
             this.txtKm.Name = "txtKm";
             this.txtKm.Required = false;
             this.txtKm.Size = new System.Drawing.Size(87, 20);
@@ -838,7 +838,7 @@ namespace TelreTia.Common.Editors
             this.zoneKmQuickSelector.Location = new System.Drawing.Point(130, 363);
             this.zoneKmQuickSelector.MaskColor = System.Drawing.Color.Yellow;
             this.zoneKmQuickSelector.Masked = TelreTia.Common.UIControls.Mask.None;
-            this.zoneKmQuickSelector.MaskedDecimalDigits = 0;
+            this.zoneKmQuickSelector.MaskedDecimalDigits = ((uint)(0u));
             this.zoneKmQuickSelector.Name = "zoneKmQuickSelector";
             this.zoneKmQuickSelector.ObjectType = TelreTia.Common.Editors.Editors.TransportZones;
             this.zoneKmQuickSelector.ParentObject = null;
@@ -873,7 +873,7 @@ namespace TelreTia.Common.Editors
             this.productQuickSelector.Location = new System.Drawing.Point(130, 68);
             this.productQuickSelector.MaskColor = System.Drawing.Color.Yellow;
             this.productQuickSelector.Masked = TelreTia.Common.UIControls.Mask.None;
-            this.productQuickSelector.MaskedDecimalDigits = 0;
+            this.productQuickSelector.MaskedDecimalDigits = ((uint)(0u));
             this.productQuickSelector.Name = "productQuickSelector";
             this.productQuickSelector.ObjectType = TelreTia.Common.Editors.Editors.Products;
             this.productQuickSelector.ParentObject = null;
@@ -898,7 +898,7 @@ namespace TelreTia.Common.Editors
             this.projectQuickSelector.Location = new System.Drawing.Point(130, 340);
             this.projectQuickSelector.MaskColor = System.Drawing.Color.Yellow;
             this.projectQuickSelector.Masked = TelreTia.Common.UIControls.Mask.None;
-            this.projectQuickSelector.MaskedDecimalDigits = 0;
+            this.projectQuickSelector.MaskedDecimalDigits = ((uint)(0u));
             this.projectQuickSelector.Name = "projectQuickSelector";
             this.projectQuickSelector.ObjectType = TelreTia.Common.Editors.Editors.Projects;
             this.projectQuickSelector.ParentObject = null;
@@ -923,7 +923,7 @@ namespace TelreTia.Common.Editors
             this.clientQuickSelector.Location = new System.Drawing.Point(130, 317);
             this.clientQuickSelector.MaskColor = System.Drawing.Color.Yellow;
             this.clientQuickSelector.Masked = TelreTia.Common.UIControls.Mask.None;
-            this.clientQuickSelector.MaskedDecimalDigits = 0;
+            this.clientQuickSelector.MaskedDecimalDigits = ((uint)(0u));
             this.clientQuickSelector.Name = "clientQuickSelector";
             this.clientQuickSelector.ObjectType = TelreTia.Common.Editors.Editors.Clients;
             this.clientQuickSelector.ParentObject = null;
@@ -949,7 +949,7 @@ namespace TelreTia.Common.Editors
             this.vehicleQuickSelector.Location = new System.Drawing.Point(130, 45);
             this.vehicleQuickSelector.MaskColor = System.Drawing.Color.Yellow;
             this.vehicleQuickSelector.Masked = TelreTia.Common.UIControls.Mask.None;
-            this.vehicleQuickSelector.MaskedDecimalDigits = 0;
+            this.vehicleQuickSelector.MaskedDecimalDigits = ((uint)(0u));
             this.vehicleQuickSelector.Name = "vehicleQuickSelector";
             this.vehicleQuickSelector.ObjectType = TelreTia.Common.Editors.Editors.Vehicles;
             this.vehicleQuickSelector.ParentObject = null;

@@ -46,10 +46,24 @@ namespace TelreTia.Common.UIControls
 		/// <summary>
 		/// Gets/sets how many decimals a decimal mask accepts
 		/// </summary>
-		public int MaskedDecimalDigits
+		public DecimalDigits MaskedDecimalDigits
 		{
 			get { return m_MaskedDecimalDigits; }
 			set { m_MaskedDecimalDigits = value; }
+		}
+
+		/// <summary>
+		/// The count MaskedDecimalDigits holds, as its callers write it: the designers set it as uint, short or
+		/// byte, the code as int, and it is read as int.
+		/// </summary>
+		public struct DecimalDigits
+		{
+			private int m_Value;
+
+			public static implicit operator DecimalDigits(long value) { return new DecimalDigits { m_Value = (int)value }; }
+			public static implicit operator int(DecimalDigits digits) { return digits.m_Value; }
+
+			public override string ToString() { return m_Value.ToString(); }
 		}
 
 		/// <summary>

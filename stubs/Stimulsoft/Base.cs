@@ -39,11 +39,5 @@ namespace Stimulsoft.Controls.Win.DotNetBar
         public eItemAlignment ItemAlignment { get; set; }
         public eButtonColor ColorTable { get; set; }
         public event EventHandler Click;
-
-        public void RaiseClick()
-        {
-            if (Enabled && Click != null)
-                Click(this, EventArgs.Empty);
-        }
     }
 }

@@ -1,8 +1,10 @@
 // Stand-in for Stimulsoft Reports.Net (Stimulsoft.Report, .Components, .Dictionary, .Export, .Viewer): the
 // report object model the callers use. Load reads a report template (.mrt, XML) for its variables, databases,
 // SQL data sources and pages; Dictionary.Connect runs the SQL data sources against their connection string;
-// RegData registers data and CSV export writes it. There is no renderer here: Render, Print and PDF export
-// are not available (Render and Print raise NotSupportedException, which the callers catch and report).
+// RegData registers data. There is no layout engine here: Render makes a plain document of the report's name,
+// the variables the program set and the rows of its data; the viewer shows it, Print sends it to the printer
+// (nothing is printed where no printer is installed), PDF export writes it through iTextSharp.LGPLv2.Core and
+// CSV export writes the first table of the data.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,6 +18,7 @@ using System.Xml.Linq;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Dictionary;
 using Stimulsoft.Report.Export;
+using Pdf = iTextSharp.text;
 
 namespace Stimulsoft.Report
 {
@@ -128,6 +131,7 @@ namespace Stimulsoft.Report
         {
             Dictionary = new StiDictionary();
             Pages = new StiPagesCollection();
+            IsRendered = false;
             XElement root = doc.Root;
             string alias = Child(root, "ReportAlias");
             if (!string.IsNullOrEmpty(alias))
@@ -209,16 +213,52 @@ namespace Stimulsoft.Report
 
         public void Compile() { }
 
+        /// <summary>The rendered document: one line each for the name, the variables and the data rows.</summary>
+        public List<string> RenderedLines { get; } = new List<string>();
+
         public void Render() { Render(true); }
 
+        /// <summary>Fetches the SQL data sources that have a database and lists the report's content.</summary>
         public void Render(bool showProgress)
         {
-            throw new NotSupportedException("Report rendering is not available: the Stimulsoft renderer is not installed.");
+            if (Dictionary.DataSources.OfType<StiSqlSource>().Any() && Dictionary.Databases.Items.OfType<StiSqlDatabase>().Any(d => !string.IsNullOrEmpty(d.ConnectionString)))
+                Dictionary.Connect();
+            RenderedLines.Clear();
+            RenderedLines.Add(ReportAlias ?? ReportName ?? Path.GetFileNameWithoutExtension(ReportFile ?? "Report"));
+            foreach (StiVariable variable in Dictionary.Variables)
+                RenderedLines.Add(variable.Name + ": " + Convert.ToString(variable.ValueObject));
+            if (Dictionary.RegisteredData != null)
+                foreach (DataTable table in Dictionary.RegisteredData.Tables)
+                {
+                    RenderedLines.Add(string.Empty);
+                    RenderedLines.Add(table.TableName + " (" + table.Rows.Count + ")");
+                    foreach (DataRow row in table.Rows)
+                        RenderedLines.Add(string.Join("; ", table.Columns.Cast<DataColumn>().Where(c => !(row[c] is DBNull) && !(row[c] is byte[]) && Convert.ToString(row[c]) != string.Empty)
+                            .Select(c => c.ColumnName + "=" + Convert.ToString(row[c]))));
+                }
+            IsRendered = true;
         }
 
+        /// <summary>Prints the rendered lines on the given printer; without an installed printer nothing is printed.</summary>
         public void Print(bool showPrintDialog, PrinterSettings printerSettings)
         {
-            throw new NotSupportedException("Report printing is not available: the Stimulsoft renderer is not installed.");
+            if (!IsRendered)
+                Render(false);
+            if (printerSettings == null || !printerSettings.IsValid)
+                return;
+            using (PrintDocument document = new PrintDocument { PrinterSettings = printerSettings, DocumentName = RenderedLines[0] })
+            using (System.Drawing.Font font = new System.Drawing.Font("Courier New", 9))
+            {
+                int next = 0;
+                document.PrintPage += (s, e) =>
+                {
+                    float y = e.MarginBounds.Top;
+                    for (; next < RenderedLines.Count && y + font.Height <= e.MarginBounds.Bottom; next++, y += font.Height)
+                        e.Graphics.DrawString(RenderedLines[next], font, System.Drawing.Brushes.Black, e.MarginBounds.Left, y);
+                    e.HasMorePages = next < RenderedLines.Count;
+                };
+                document.Print();
+            }
         }
 
         public void ExportDocument(StiExportFormat format, string file)
@@ -226,9 +266,25 @@ namespace Stimulsoft.Report
             ExportDocument(format, file, null);
         }
 
-        /// <summary>CSV export writes the registered data; PDF needs the renderer and writes nothing.</summary>
+        /// <summary>PDF export writes the rendered lines; CSV export writes the first table of the registered data.</summary>
         public void ExportDocument(StiExportFormat format, string file, StiExportSettings settings)
         {
+            if (format == StiExportFormat.Pdf)
+            {
+                if (!IsRendered)
+                    Render(false);
+                using (FileStream stream = new FileStream(file, FileMode.Create))
+                {
+                    Pdf.Document document = new Pdf.Document(Pdf.PageSize.A4);
+                    iTextSharp.text.pdf.PdfWriter.GetInstance(document, stream);
+                    document.Open();
+                    document.Add(new Pdf.Paragraph(RenderedLines[0], Pdf.FontFactory.GetFont(Pdf.FontFactory.HELVETICA_BOLD, 14)));
+                    foreach (string line in RenderedLines.Skip(1))
+                        document.Add(new Pdf.Paragraph(line.Length == 0 ? " " : line, Pdf.FontFactory.GetFont(Pdf.FontFactory.HELVETICA, 9)));
+                    document.Close();
+                }
+                return;
+            }
             if (format != StiExportFormat.Csv)
                 return;
             DataSet ds = Dictionary.RegisteredData;

@@ -1,6 +1,7 @@
-// Stand-in for the Stimulsoft Reports.Net report viewer control (Stimulsoft.Report.Viewer): a plain panel with
-// the tool bar the callers add buttons to. With no renderer there are no pages to show.
+// Stand-in for the Stimulsoft Reports.Net report viewer control (Stimulsoft.Report.Viewer): a plain panel that
+// lists the rendered report (its name, variables and data rows), with the tool bar the callers add buttons to.
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 using Stimulsoft.Controls.Win.DotNetBar;
 
@@ -15,7 +16,26 @@ namespace Stimulsoft.Report.Viewer
 
     public class StiViewerControl : UserControl
     {
-        public StiReport Report { get; set; }
+        private readonly TextBox m_Page = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, BackColor = Color.White, Font = new Font(FontFamily.GenericMonospace, 9) };
+        private StiReport m_Report;
+
+        public StiViewerControl()
+        {
+            Controls.Add(m_Page);
+        }
+
+        /// <summary>The report shown; one not yet rendered is rendered first.</summary>
+        public StiReport Report
+        {
+            get { return m_Report; }
+            set
+            {
+                m_Report = value;
+                if (m_Report != null && !m_Report.IsRendered)
+                    m_Report.Render(false);
+                m_Page.Lines = m_Report == null ? new string[0] : m_Report.RenderedLines.ToArray();
+            }
+        }
         public StiPageViewMode PageViewMode { get; set; }
         public StiToolBar ToolBar { get; } = new StiToolBar();
         public bool ShowPageDesign { get; set; }

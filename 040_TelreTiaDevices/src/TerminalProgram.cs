@@ -272,7 +272,7 @@ namespace TelreTia.Devices
             }
         }
 
-        private void SetProgramType(ExportTypes exportType, ref Order order, ref TelreTia.Common.RemoteOrders.RemoteOrder remoteOrder)
+        public static void SetProgramType(ExportTypes exportType, ref Order order, ref TelreTia.Common.RemoteOrders.RemoteOrder remoteOrder)
         {
             remoteOrder = null;
 

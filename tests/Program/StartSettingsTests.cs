@@ -3,6 +3,7 @@ using TelreTia.Common.AppManagement;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
 using TelreTia.Common.Editors;
+using TelreTia.Common.RemoteOrders;
 using TelreTia.Common.UIControls;
 using Xunit;
 
@@ -21,6 +22,8 @@ namespace Tests.Program
         public void Dispose()
         {
             EDLibrary.CurrentUser = null;
+            EDLibrary.CurrentRemoteOrder = null;
+            EDLibrary.StaticExportFormat = EDLibrary.StaticExportFile = BOLibrary.MediaPath = string.Empty;
             BOLibrary.CurrentDepartment = null;
             BOLibrary.CurrentCompany = null;
             BOLibrary.AppSettings = null;
@@ -28,7 +31,8 @@ namespace Tests.Program
 
         // The user works in the default department and its company; the department's own settings (display
         // unit, ticket requirements) replace the defaults, unset requirements keep theirs, and another
-        // department's settings do not apply. The cash drawer is the one chosen for this computer.
+        // department's settings do not apply. The cash drawer is the one chosen for this computer. The department's
+        // export type picks the ERP integration as the terminal picks it, and its transaction export format is taken.
         [Fact]
         public void LoadAndApplySettings_TakeTheUsersDepartmentAndItsSettings()
         {
@@ -44,6 +48,7 @@ namespace Tests.Program
                 "CREATE TABLE AppSettings (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Name nvarchar(255) NULL, Value nvarchar(max) NULL, " +
                 "ValueEx nvarchar(max) NULL, Type nvarchar(50) NULL, CompanyID int NULL, DepartmentID int NULL, UserID int NULL, MachineID nvarchar(255) NULL, " +
                 "Remarks nvarchar(255) NULL, " + Record + ");" +
+                "CREATE TABLE Orders (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, DepartmentID int NULL, " + Record + ");" +
                 "CREATE TABLE CashDrawer (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, Remarks nvarchar(255) NULL, " +
                 "Balance decimal(18, 2) NULL, WarningLevel decimal(18, 2) NULL, " + Record + ");" +
                 "INSERT INTO CashDrawer (RefNo, Name) VALUES (1, 'Front'), (2, 'Scale house');" +
@@ -52,7 +57,8 @@ namespace Tests.Program
                 "INSERT INTO Departments (RefNo, Name, CompanyID) VALUES (1, 'Quarry', 1), (2, 'Landfill', 2);" +
                 "INSERT INTO Users (Name, DefaultDepartmentID) VALUES ('admin', 2);" +
                 "INSERT INTO Units (Name, Symbol, Factor, BaseFactor) VALUES ('Ton', 't', 1, 1000), ('Kilogram', 'kg', 1, 1);" +
-                "INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES ('AppUnit', '2', 2), ('VehicleRequired', '0', 2), ('SignatureRequired', '1', 1)", c))
+                "INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES ('AppUnit', '2', 2), ('VehicleRequired', '0', 2), ('SignatureRequired', '1', 1), " +
+                "('ExportType', '5', 2), ('StaticExportFormat', 'Export/Formats/Transaction/Orders.xml', 2), ('StaticExportFile', 'erp.txt', 2)", c))
             {
                 c.Open();
                 cmd.Parameters.AddWithValue("@machine", ManagerLibrary.ComputerNameInRealEnvironment);
@@ -75,6 +81,9 @@ namespace Tests.Program
             Assert.False(BOLibrary.SignatureRequired);
             Assert.True(BOLibrary.CustomerRequired);
             Assert.Equal("Scale house", BOLibrary.CashDrawer.Name);
+            Assert.IsType<RemoteOrderFileInFileOutG>(EDLibrary.CurrentRemoteOrder);
+            Assert.Equal("Export/Formats/Transaction/Orders.xml", EDLibrary.StaticExportFormat);
+            Assert.Equal("erp.txt", EDLibrary.StaticExportFile);
         }
     }
 }

@@ -128,6 +128,17 @@ namespace TelreTia.Common.UIControls
             BOLibrary.VehicleRequired = DepartmentFlag("VehicleRequired", 1);
             BOLibrary.VehicleStateRequired = DepartmentFlag("VehicleStateRequired", 0);
             BOLibrary.VehicleYearRequired = DepartmentFlag("VehicleYearRequired", 0);
+
+            // The department's transaction export format and file (the order list's Export), the
+            // shared media folder (reports), and the ERP integration its ExportType names, chosen
+            // as the terminal chooses it (none for the types the terminal does not list).
+            EDLibrary.StaticExportFormat = DBAccess.GetAppSetting("StaticExportFormat", string.Empty, null, CurrentDepartment, null).Value;
+            EDLibrary.StaticExportFile = DBAccess.GetAppSetting("StaticExportFile", string.Empty, null, CurrentDepartment, null).Value;
+            BOLibrary.MediaPath = BOLibrary.GetMediaPath(ManagerLibrary.ComputerNameInRealEnvironment);
+            Order order = new Order { Department = CurrentDepartment };
+            TelreTia.Common.RemoteOrders.RemoteOrder remoteOrder = null;
+            TelreTia.Devices.TerminalProgram.SetProgramType(CurrentDepartment.ExportType, ref order, ref remoteOrder);
+            EDLibrary.CurrentRemoteOrder = remoteOrder;
         }
 
         /// <summary>

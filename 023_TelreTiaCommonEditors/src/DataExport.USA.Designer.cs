@@ -12,7 +12,7 @@ namespace TelreTia.Common.Editors
     {
         private StaticExporter SE;
         private TransactionExporter TE;
-        private System.Data.OleDb.OleDbConnection m_OleDbConnection = new System.Data.OleDb.OleDbConnection();
+        private System.Data.OleDb.OleDbConnection m_OleDbConnection;
         private string m_ConnectionString = string.Empty;
         private string m_File = string.Empty;
         private string m_RemoteOrderExport = string.Empty;

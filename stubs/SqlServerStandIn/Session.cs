@@ -132,7 +132,17 @@ sealed partial class Session
     {
         var c = Server.Open(name, this);
         db.Dispose(); db = c; Database = name; catalogVersion = -1;
-        tempTypes.Clear(); tableVars.Clear();
+        tempTypes.Clear(); tableVars.Clear(); attached.Clear();
+    }
+
+    readonly HashSet<string> attached = new(StringComparer.OrdinalIgnoreCase);
+
+    /// <summary>Another database that a three-part name names, attached to this connection under its own name.</summary>
+    public string Attach(string name)
+    {
+        if (!Server.Exists(name)) throw new SqlError(911, $"Database '{name}' does not exist. Make sure that the name is entered correctly.");
+        if (attached.Add(name)) Raw("ATTACH DATABASE " + Sql.Literal(Server.PathOf(name)) + " AS " + Sql.Quote(name));
+        return name;
     }
 
     // ---- requests ----

@@ -121,7 +121,11 @@ sealed class Sql : TSqlFragmentVisitor
     public override void Visit(SchemaObjectName n)
     {
         if (Name(n).ToLowerInvariant() is "sysdatabases" or "sysmasterfiles") UsesSysDatabases = true;
-        Add(n, () => Quote(Name(n)));
+        string other = n.DatabaseIdentifier?.Value;
+        if (other != null && !other.Equals(s.Database, StringComparison.OrdinalIgnoreCase))
+            Add(n, () => Quote(s.Attach(other)) + "." + Quote(Name(n)));
+        else
+            Add(n, () => Quote(Name(n)));
     }
 
     public override void Visit(ColumnReferenceExpression c)

@@ -123,9 +123,14 @@ namespace TelreTia.Common.CompetitorImport
             connectionString = builder.ConnectionString;
 
             SqlConnection conn = new SqlConnection( connectionString );
+            SqlTransaction transaction = null;
+            // The failure the catch reports: the connection's until a section starts.
+            int failure = ConnectionError;
             try
             {
                 conn.Open();
+                // The sections run in one transaction, so a failure leaves the data as it was.
+                transaction = conn.BeginTransaction();
 
                 // Report progress
                 importWorker.ReportProgress( 10, ConnectionOpened );
@@ -134,6 +139,7 @@ namespace TelreTia.Common.CompetitorImport
                 if (customersBox.Checked)
                 {
                     importWorker.ReportProgress( 20, ImportingClients );
+                    failure = ImportingClientsError;
                     string clientsSQL = SqlResources.SMSTurboClientsSQL;
                     // string.Replace is case-sensitive and replaces every occurrence. The
                     // database-name replacement runs first, so its inserted text is also searched
@@ -142,6 +148,7 @@ namespace TelreTia.Common.CompetitorImport
                     clientsSQL = clientsSQL.Replace( "SMSData", QuoteIdentifier( smsdatabaseBox.Text ) );
                     SqlCommand clientsCmd = new SqlCommand( clientsSQL );
                     clientsCmd.Connection = conn;
+                    clientsCmd.Transaction = transaction;
                     // Only a result of -1 counts as failure here. SQL errors throw instead and end
                     // in the catch below.
                     if (clientsCmd.ExecuteNonQuery() == -1)
@@ -164,11 +171,13 @@ namespace TelreTia.Common.CompetitorImport
                     // The sections run in this order: clients, vehicles, products. Each one runs
                     // only if its box is checked.
                     importWorker.ReportProgress( 50, ImportingVehicles );
+                    failure = ImportingVehiclesError;
                     string vehiclesSQL = SqlResources.SMSTurboVehiclesSQL;
                     vehiclesSQL = vehiclesSQL.Replace( "WeighingSystem", QuoteIdentifier( wsdatabaseBox.Text ) );
                     vehiclesSQL = vehiclesSQL.Replace( "SMSData", QuoteIdentifier( smsdatabaseBox.Text ) );
                     SqlCommand vehiclesCmd = new SqlCommand( vehiclesSQL );
                     vehiclesCmd.Connection = conn;
+                    vehiclesCmd.Transaction = transaction;
                     if (vehiclesCmd.ExecuteNonQuery() == -1)
                         importWorker.ReportProgress( 60, ImportingVehiclesError );
                     else
@@ -185,11 +194,13 @@ namespace TelreTia.Common.CompetitorImport
                 if (productsBox.Checked)
                 {
                     importWorker.ReportProgress( 70, ImportingProducts );
+                    failure = ImportingProductsError;
                     string productsSQL = SqlResources.SMSTurboProductsSQL;
                     productsSQL = productsSQL.Replace( "WeighingSystem", QuoteIdentifier( wsdatabaseBox.Text ) );
                     productsSQL = productsSQL.Replace( "SMSData", QuoteIdentifier( smsdatabaseBox.Text ) );
                     SqlCommand productsCmd = new SqlCommand( productsSQL );
                     productsCmd.Connection = conn;
+                    productsCmd.Transaction = transaction;
                     if (productsCmd.ExecuteNonQuery() == -1)
                         importWorker.ReportProgress( 80, ImportingProductsError );
                     else
@@ -218,6 +229,7 @@ namespace TelreTia.Common.CompetitorImport
                     }
                 }
 
+                transaction.Commit();
                 conn.Close();
 
                 // This is reported even when a section above logged an error, so the log still
@@ -226,9 +238,12 @@ namespace TelreTia.Common.CompetitorImport
             }
             catch (Exception)
             {
-                // Any exception ends up here, including one from a later section. Sections that
-                // already ran are not rolled back, because no transaction is used.
-                importWorker.ReportProgress( 100, ConnectionError );
+                // Any exception ends up here, including one from a later section; the sections
+                // that already ran are rolled back with it.
+                if (transaction != null && transaction.Connection != null)
+                    transaction.Rollback();
+                conn.Close();
+                importWorker.ReportProgress( 100, failure );
             }
         }
     }

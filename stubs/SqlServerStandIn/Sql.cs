@@ -69,6 +69,8 @@ sealed class Sql : TSqlFragmentVisitor
                 if (best != null) { sb.Append(' ').Append(Rewrite(best)).Append(' '); i = best.LastTokenIndex; continue; }
             }
             sb.Append(Token(i));
+            // SQL Server reads "0AND" as a number and a keyword; SQLite needs them apart.
+            if (T[i].TokenType is TSqlTokenType.Integer or TSqlTokenType.Numeric && i < b && T[i + 1].TokenType != TSqlTokenType.WhiteSpace) sb.Append(' ');
         }
         return sb.ToString();
     }

@@ -51,6 +51,8 @@ namespace TelreTia.Common.Editors
 
                 UpdateLanguage();
                 SetSize();
+                // The report list lies over its place in the tool bar, which the form's font scaling does not move.
+                cmbReports.Bounds = RectangleToClient(toolStrip1.RectangleToScreen(cmbReports1.Bounds));
 
 
                 // The shared folder is used only for the weighing application, and only when

@@ -671,7 +671,7 @@ BEGIN
     AND (@TareUsed IS NULL OR @TareUsed = '0' OR l.TareUsed = 1)
     AND (@Manual IS NULL OR @Manual = '0' OR l.Manuel_S1 = 1 OR l.Manuel_S2 = 1)
     AND (@WeighingID IS NULL OR o.ID = @WeighingID)
-    AND (@DepRunningNo IS NULL OR CAST(o.DepRunningNo AS nvarchar(20)) = @DepRunningNo)
+    AND (@DepRunningNo IS NULL OR ',' + @DepRunningNo + ',' LIKE '%,' + CAST(o.DepRunningNo AS nvarchar(20)) + ',%')
     AND (@Payment = 3 OR (@Payment = 1 AND o.Payment = 1) OR (@Payment = 2 AND o.Payment = 0))
     AND (@Exported = 3 OR (@Exported = 1 AND o.ExportedID IS NULL) OR (@Exported = 2 AND o.ExportedID IS NOT NULL))
     AND (@ExternalOrders = 3 OR (@ExternalOrders = 1 AND o.ExternalOrderID IS NOT NULL) OR (@ExternalOrders = 2 AND o.ExternalOrderID IS NULL))

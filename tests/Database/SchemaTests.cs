@@ -77,6 +77,26 @@ namespace Tests.Database
             return domain;
         }
 
+        /// <summary>A new database on the stand-in, made from the shipped files as the program's first start makes it.</summary>
+        internal static string ShippedDatabase(SqlServerFixture server)
+        {
+            string files = CopyShippedFiles();
+            string connectionString = server.ConnectionString("WS" + Guid.NewGuid().ToString("N").Substring(0, 10));
+            var domain = DomainWithEntryAssembly(Directory.CreateDirectory(Path.Combine(files, "host")).FullName);
+            try
+            {
+                var run = (ValidationRun)domain.CreateInstanceAndUnwrap(typeof(ValidationRun).Assembly.FullName, typeof(ValidationRun).FullName);
+                int changes;
+                string failures;
+                Assert.True(run.Validate(connectionString, files, out changes, out failures), failures);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+            return connectionString;
+        }
+
         [Fact]
         public void ValidateCreatesTheDatabaseWithTablesViewsAndFirstStartRows_AndASecondValidateChangesNothing()
         {

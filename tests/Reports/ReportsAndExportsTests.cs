@@ -1,0 +1,120 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using TelreTia.Common.BusinessObjects;
+using TelreTia.Common.DBEngine;
+using TelreTia.Common.Editors;
+using TelreTia.Common.RemoteOrders;
+using TelreTia.Common.UIControls;
+using Tests.Database;
+using Xunit;
+
+namespace Tests.Reports
+{
+    /// <summary>
+    /// Reports (023 ReportsViewer with the templates 041 ships) and the data export's Caselle file (027), on a database made
+    /// from the shipped schema holding two finished tickets of two customers and two products.
+    /// </summary>
+    [Collection("SqlServer")]
+    public class ReportsAndExportsTests : IDisposable
+    {
+        readonly string m_Folder = Path.Combine(Path.GetTempPath(), "reports-" + Guid.NewGuid().ToString("N"));
+        readonly Department m_Department;
+
+        public ReportsAndExportsTests(SqlServerFixture server)
+        {
+            Directory.CreateDirectory(m_Folder);
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
+            BOLibrary.AppSettings = null;
+            var user = new User();
+            user.Read(1);
+            EDLibrary.CurrentUser = user;
+            AppLibrary.LoadSettings();
+            m_Department = BOLibrary.CurrentDepartment;
+            Ticket("Hill Contractors", 501, "Gravel 8-16", 101, 38650, 12400);
+            Ticket("Lake Builders", 502, "Sand 0-4", 102, 29100, 11050);
+        }
+
+        public void Dispose()
+        {
+            EDLibrary.CurrentUser = null;
+            BOLibrary.CurrentDepartment = null;
+            BOLibrary.CurrentCompany = null;
+            BOLibrary.AppSettings = null;
+            Directory.Delete(m_Folder, true);
+        }
+
+        void Ticket(string client, int clientRef, string product, int productRef, decimal s1, decimal s2)
+        {
+            var c = new Client { Name = client, RefNo = clientRef };
+            c["Exportable"].Value = true;
+            c.Write();
+            var p = new Product { Name = product, RefNo = productRef };
+            p["Exportable"].Value = true;
+            p.Write();
+            var order = new Order { Department = m_Department, Client = c, Status = OrderStatuses.Closed };
+            var line = new OrderLine { Order = order };
+            order.Lines.AddLine(line);
+            line.Product = p;
+            line.WheighingNo = 1;
+            line.S1_Weight = s1;
+            line.S2_Weight = s2;
+            line.S1_Datetime = order.S1_Datetime = DateTime.Today.AddHours(7);
+            line.S2_Datetime = order.S2_Datetime = order.Finish_DateTime = DateTime.Today.AddHours(8);
+            line.BaseAmount = (s1 - s2) / 1000m * 12.5m;
+            Assert.True(order.Write());
+        }
+
+        // A shipped weighings list, exported to PDF for the tickets as the PDF export window asks for it, holds the
+        // report's name, the dates the viewer set and both tickets' customer and product.
+        [Fact]
+        public void WeighingsListOfTheTicketsIsExportedAsPdfWithTheirValues()
+        {
+            var main = new Form();
+            EDLibrary.MainDockManager = new DockManager { Dock = DockStyle.Fill };
+            main.Controls.Add(EDLibrary.MainDockManager);
+            main.Show();
+            var orders = new GenericCollection("Orders") { Criteria = "RecordDeleted = 0" };
+            orders.ReadCollection();
+            string pdf = Path.Combine(m_Folder, "Weighings.pdf");
+            try
+            {
+                var viewer = new ReportsViewer();
+                viewer.Show();
+                viewer.ExportOrdersToPDF("WeighingsList_Weighings.mrt", pdf, orders, m_Department);
+                viewer.Close();
+            }
+            finally
+            {
+                main.Close();
+                EDLibrary.MainDockManager = null;
+            }
+
+            var reader = new iTextSharp.text.pdf.PdfReader(pdf);
+            string text = string.Concat(Enumerable.Range(1, reader.NumberOfPages).Select(n => Encoding.GetEncoding(1252).GetString(reader.GetPageContent(n))));
+            Assert.Contains("(WeighingsList_Weighings)", text);
+            Assert.Contains("StartDate: 01/01/2000 00:00:00", text);
+            foreach (string value in new[] { "ClientName=Hill", "ClientName=Lake", "ProductName=Gravel", "ProductName=Sand" })
+                Assert.Contains(value, text);
+        }
+
+        // Data export in the Caselle format: one comma-separated line per order line, with the ticket number and
+        // date, the customer's and the product's number and name, and the amount.
+        [Fact]
+        public void CaselleExportWritesALinePerOrderLine()
+        {
+            var setting = DBAccess.GetAppSetting("InterfacePath", string.Empty, null, m_Department, null);
+            setting.Value = m_Folder;
+            setting.Write();
+
+            var caselle = new RemoteOrderCaselle(m_Department, false);
+            Assert.Equal(2, caselle.ExportTransactionsWithIDs(m_Department, DateTime.Today, DateTime.Today.AddDays(1), 0, "1,2", 1));
+
+            string date = DateTime.Today.ToString("MM/dd/yyyy");
+            Assert.Equal(new[] { "1," + date + ",501,Hill Contractors,101,Gravel 8-16,328.13,", "2," + date + ",502,Lake Builders,102,Sand 0-4,225.63," },
+                File.ReadAllLines(Directory.GetFiles(m_Folder, "Caselle_*.txt").Single()));
+        }
+    }
+}

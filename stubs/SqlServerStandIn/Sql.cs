@@ -69,6 +69,8 @@ sealed class Sql : TSqlFragmentVisitor
                 if (best != null) { sb.Append(' ').Append(Rewrite(best)).Append(' '); i = best.LastTokenIndex; continue; }
             }
             sb.Append(Token(i));
+            // SQL Server reads "0AND" as a number and a keyword; SQLite needs them apart.
+            if (T[i].TokenType is TSqlTokenType.Integer or TSqlTokenType.Numeric && i < b && T[i + 1].TokenType != TSqlTokenType.WhiteSpace) sb.Append(' ');
         }
         return sb.ToString();
     }
@@ -121,7 +123,11 @@ sealed class Sql : TSqlFragmentVisitor
     public override void Visit(SchemaObjectName n)
     {
         if (Name(n).ToLowerInvariant() is "sysdatabases" or "sysmasterfiles") UsesSysDatabases = true;
-        Add(n, () => Quote(Name(n)));
+        string other = n.DatabaseIdentifier?.Value;
+        if (other != null && !other.Equals(s.Database, StringComparison.OrdinalIgnoreCase))
+            Add(n, () => Quote(s.Attach(other)) + "." + Quote(Name(n)));
+        else
+            Add(n, () => Quote(Name(n)));
     }
 
     public override void Visit(ColumnReferenceExpression c)

@@ -265,6 +265,7 @@ namespace Weighing_System
                     }
 
                     EDLibrary.SplashScreen.ShowUser(EDLibrary.CurrentUser.Name);
+                    InitializeLicense();
 
                     SetLibrary.InitializeCultureInfo();
 
@@ -272,6 +273,21 @@ namespace Weighing_System
                 }
             }
         }
+        /// <summary>
+        /// After login: reads the database licence and registers a new licensed database. A refusal is shown
+        /// as the other licence messages are; the checks at Add and Finish stay in force.
+        /// </summary>
+        private static void InitializeLicense()
+        {
+            try { ManagerLibrary.LicenseManagerEx.Initialize(); }
+            catch (Exception ex)
+            {
+                // The splash is closed before any dialog; the main window shows it again.
+                EDLibrary.SplashScreen.Close();
+                MessageBox.Show(ex.Message, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
         private static bool DoWSLogin()
         {
             //First is the MakeConnection, then Login off MainForm
@@ -373,6 +389,7 @@ namespace Weighing_System
                                     if (EDLibrary.SplashScreen == null || EDLibrary.SplashScreen.IsDisposed) 
                                         EDLibrary.SplashScreen = new SplashScreen(TelreTiaApplications.WeighingSystem);
                                     EDLibrary.SplashScreen.ShowUser(EDLibrary.CurrentUser.Name);
+                                    InitializeLicense();
 
                                     SetLibrary.InitializeCultureInfo();
 

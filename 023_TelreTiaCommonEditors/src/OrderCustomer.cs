@@ -35,7 +35,7 @@ namespace TelreTia.Common.Editors
         public OrderCustomer()
         {
             lblClient = new Label { Dock = DockStyle.Top, Height = 20, TextAlign = ContentAlignment.MiddleLeft, BackColor = SystemColors.GradientActiveCaption };
-            clientQuickSelector = new QuickSelectorControl { Location = new Point(93, 24), Width = 200, ObjectType = Editors.Clients, Criteria = "Status IN (1, 3, 5, 7)" };
+            clientQuickSelector = new QuickSelectorControl { Location = new Point(93, 24), Width = 200, ObjectType = Editors.Clients, Criteria = "Status IN (1, 3, 5, 7)", QuickFilterColumns = "RefNo:int,Name:string,OrgNo:string" };
             Controls.Add(clientQuickSelector);
             int y = 50;
             txtClientName = AddRow(ref lblClientName, ref y);

@@ -1,0 +1,121 @@
+using System;
+using System.Data.SqlClient;
+using System.IO;
+using System.Windows.Forms;
+using TelreTia.Common.BusinessObjects;
+using TelreTia.Common.DBEngine;
+using TelreTia.Common.Editors;
+using TelreTia.Common.UIControls;
+using Tests.Database;
+using Xunit;
+
+namespace Tests.Editors
+{
+    /// <summary>
+    /// The weighing ticket (jobs 4, 6, 7): the order lines list and line editor (023) on a database made from the
+    /// shipped schema, with the settings the main window applies at its start.
+    /// </summary>
+    [Collection("SqlServer")]
+    public class WeighingTicketTests : IDisposable
+    {
+        readonly SqlServerFixture server;
+        public WeighingTicketTests(SqlServerFixture server) { this.server = server; }
+
+        public void Dispose()
+        {
+            EDLibrary.CurrentUser = null;
+            BOLibrary.CurrentDepartment = null;
+            BOLibrary.CurrentCompany = null;
+            BOLibrary.AppSettings = null;
+            EDLibrary.CurrentApplication = default(TelreTiaApplications);
+            BOLibrary.CurrentApplication = default(TelreTiaApps);
+        }
+
+        /// <summary>A database as the first start makes it, with a product sold by the kilogram, for user 1.</summary>
+        void StartOnShippedDatabase()
+        {
+            string files = SchemaTests.CopyShippedFiles();
+            string cs = server.ConnectionString("Ticket" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            AppDomain domain = SchemaTests.DomainWithEntryAssembly(Directory.CreateDirectory(Path.Combine(files, "host")).FullName);
+            try
+            {
+                var run = (SchemaTests.ValidationRun)domain.CreateInstanceAndUnwrap(typeof(SchemaTests.ValidationRun).Assembly.FullName, typeof(SchemaTests.ValidationRun).FullName);
+                int changes;
+                string failures;
+                Assert.True(run.Validate(cs, files, out changes, out failures), failures);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                try { Directory.Delete(files, true); } catch (IOException) { }
+            }
+            Engine.ConnectionString = cs;
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO Products (RefNo, Name, Category, CompanyID, UnitId, UnitPrice, VATPercent, CalcFormulaId) " +
+                "VALUES (10, 'Gravel', 0, 1, 2, 0.5, 25, 0)"));
+            EDLibrary.CurrentApplication = TelreTiaApplications.WeighingSystem;
+            BOLibrary.CurrentApplication = TelreTiaApps.WeighingSystem;
+            BOLibrary.AppSettings = null;
+            var user = new User();
+            user.Read(1);
+            EDLibrary.CurrentUser = user;
+            AppLibrary.LoadSettings();
+            AppLibrary.SetApplicationSettings();
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        // A new ticket opens with one product line; the product chosen in its box is weighed, so the two weights
+        // typed are kept with their times and give the net, and the written ticket holds them.
+        [Fact]
+        public void ProductAndTwoTypedWeights_AreKeptOnTheTicketLineAndWritten()
+        {
+            StartOnShippedDatabase();
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            var product = new Product();
+            product.Read(1);
+
+            using (var form = new Form())
+            {
+                var lines = new OrderLinesList();
+                form.Controls.Add(lines);
+                lines.Order = order;
+                Find<QuickSelectorControl>(lines, "productQuickSelector").SelectedObject = product;
+                Find<TextBox>(lines, "txtWh1").Text = "12400";
+                Find<TextBox>(lines, "txtWh2").Text = "38650";
+            }
+
+            var line = (OrderLine)order.Lines[0];
+            Assert.Equal(new[] { 12400m, 38650m, 26250m }, new[] { line.S1_Weight, line.S2_Weight, line.Net });
+            Assert.NotEqual(DateTime.MinValue, line.S1_Datetime);
+            Assert.True(order.Write());
+            var read = new Order();
+            read.Read(order.ID);
+            var readLine = (OrderLine)read.Lines[0];
+            Assert.Equal(product.ID, readLine.Product.ID);
+            Assert.Equal(26250m, readLine.Net);
+        }
+
+        // The finish writes Closed, and the receipt of a finished ticket is printed from the receipt template,
+        // while a ticket still open takes the "-1" template (first commit: status FullyCompleted).
+        [Theory]
+        [InlineData(OrderStatuses.Closed, "finished")]
+        [InlineData(OrderStatuses.NewOrder, "open")]
+        public void TheReceiptTemplateFollowsTheStatusTheFinishWrites(OrderStatuses status, string printed)
+        {
+            Engine.ConnectionString = server.NewDatabase("Receipt");
+            Engine.ExecuteCommand(new SqlCommand("CREATE TABLE Orders (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RecordDeleted bit NOT NULL DEFAULT ((0)), Status int NULL)"));
+            string folder = Path.Combine(Path.GetTempPath(), "receipt-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Receipt.txt"), ">finished\r\n");
+            File.WriteAllText(Path.Combine(folder, "Receipt-1.txt"), ">open\r\n");
+            var order = new Order();
+            order.Status = status;
+
+            Assert.Equal(printed, new OrderPrint(order).GetTemplate(Path.Combine(folder, "Receipt.txt")).ToString().Trim());
+        }
+    }
+}

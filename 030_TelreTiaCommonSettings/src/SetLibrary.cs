@@ -185,8 +185,6 @@ namespace TelreTia.Common.Settings
                     return GetAppSettingRecursive(appSetting, string.Empty, string.Empty, SettingsGroups.Machine, SettingsGroups.Department);
                 case AppSettingsItems.PrintCustomerBalance1:
                     return DBAccess.GetAppSetting(Enum.GetName(typeof(AppSettingsItems), appSetting), 0, null, BOLibrary.CurrentDepartment, null);
-                case AppSettingsItems.PrintReceipt:
-                    return GetAppSettingRecursive(appSetting, 0, -1, SettingsGroups.Machine, SettingsGroups.Application);
                 case AppSettingsItems.PrepaidMethod1:
                     return DBAccess.GetAppSetting(Enum.GetName(typeof(AppSettingsItems), appSetting), 1, null, BOLibrary.CurrentDepartment, null);
                 case AppSettingsItems.UserFullDepartment:

@@ -263,7 +263,7 @@ namespace TelreTia.Common.Updater
 
 				TextReader tr = new StreamReader(updateDir.FullName + @"\version.txt");
 				String version = tr.ReadToEnd();
-				String[] updateFiles = version.Split(new String[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+				String[] updateFiles = version.Split(new String[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
 				tr.Close();
 				Application.DoEvents();
 				if (m_Cancelled) AbortUpdate();
@@ -299,7 +299,7 @@ namespace TelreTia.Common.Updater
 							String outputFile = updateDir.FullName + @"\" + updateFiles[i];
 							FileInfo outputInfo = new FileInfo(outputFile);
 							DirectoryInfo outputDir = new DirectoryInfo(outputInfo.DirectoryName);
-							if (!outputDir.Exists) outputDir.Root.CreateSubdirectory(outputDir.FullName.Replace(outputDir.Root.ToString(), String.Empty));
+							if (!outputDir.Exists) outputDir.Create();
 							myClient = new WebClient();
 
 							myClient.DownloadFile(uri, outputFile);
@@ -332,7 +332,7 @@ namespace TelreTia.Common.Updater
 					{
 						try
 						{
-							File.Copy((fileUpdate.Directory?.ToString() + @"\" + fileUpdate.Name).Replace(@"Update\", String.Empty), fileUpdate.Directory?.ToString() + @"\" + fileUpdate.Name + ".old");
+							File.Copy(fileUpdate.FullName.Replace("Update" + Path.DirectorySeparatorChar, String.Empty), fileUpdate.Directory?.ToString() + @"\" + fileUpdate.Name + ".old");
 							Application.DoEvents();
 							if (m_Cancelled) AbortUpdate();
 						}
@@ -350,9 +350,9 @@ namespace TelreTia.Common.Updater
 						{
 							if (fileUpdate.Name.ToLower() != "version.txt")
 							{
-								DirectoryInfo currentDir = new DirectoryInfo(fileUpdate.DirectoryName.Replace(@"Update\", String.Empty));
+								DirectoryInfo currentDir = new DirectoryInfo((fileUpdate.DirectoryName + Path.DirectorySeparatorChar).Replace("Update" + Path.DirectorySeparatorChar, String.Empty));
 								if (!currentDir.Exists) currentDir.Create();
-								File.Copy(fileUpdate.Directory?.ToString() + @"\" + fileUpdate.Name, (fileUpdate.Directory?.ToString() + @"\" + fileUpdate.Name).Replace(@"Update\", String.Empty), true);
+								File.Copy(fileUpdate.FullName, fileUpdate.FullName.Replace("Update" + Path.DirectorySeparatorChar, String.Empty), true);
 							}
 							Application.DoEvents();
 							if (m_Cancelled) AbortUpdate();
@@ -441,7 +441,7 @@ namespace TelreTia.Common.Updater
 			}
 			TextReader tr = new StreamReader(updateDir.FullName + @"\version.txt");
 			String version = tr.ReadToEnd();
-			String[] updateFiles = version.Split(new String[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+			String[] updateFiles = version.Split(new String[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
 			tr.Close();
 
 			Version currentVersion = new Version(exeVersion);
@@ -531,7 +531,7 @@ namespace TelreTia.Common.Updater
 					System.Windows.Forms.Application.DoEvents();
 					System.Threading.Thread.Sleep(50);
 					if (fileUpdate.Name == "TelreTia.Common.Updater.exe") isUpdate = true;
-					twVersion.WriteLine(fileUpdate.FullName.Replace(Application.StartupPath + @"\", String.Empty).Replace(".upd", String.Empty) + ".upd" + (isUpdate & fileUpdate.Name == "Weighing System.exe" ? "|11" : String.Empty));
+					twVersion.WriteLine(fileUpdate.FullName.Replace(Application.StartupPath + Path.DirectorySeparatorChar, String.Empty).Replace(".upd", String.Empty) + ".upd" + (isUpdate & fileUpdate.Name == "Weighing System.exe" ? "|11" : String.Empty));
 
 					String destinationDir = fileUpdate.FullName.Replace(Application.StartupPath, updatePath).Replace(fileUpdate.Name, String.Empty);
 					DirectoryInfo destination = new DirectoryInfo(destinationDir);
@@ -735,7 +735,7 @@ namespace TelreTia.Common.Updater
 				TextReader tr = new StreamReader(logFile.FullName);
 				String version = tr.ReadToEnd();
 				tr.Close();
-				String[] logContent = version.Split(new String[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+				String[] logContent = version.Split(new String[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
 				logContent[1] = String.IsNullOrEmpty(value.Trim()) ? "http://" : value.Trim();
 				TextWriter twFlag = new StreamWriter(logFile.FullName);
 				twFlag.Write(String.Join("\r\n", logContent) + (logContent.GetUpperBound(0) == 1 ? "\r\n" : String.Empty));

@@ -1,52 +1,63 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using UpdaterClass = TelreTia.Common.Updater.Updater;
+using Microsoft.CSharp;
 using Xunit;
 
 namespace Tests.Updater
 {
     public class UpdaterTests
     {
-        // Job 44: an update package made by the updater's own compression is applied by the
-        // four-argument update from a local folder (the caller is stopped, the file replaced, the old
-        // one kept), and the one-argument rollback puts the old file back.
+        // Job 44: a package made by the updater itself (no arguments: the selection dialog, accepted as it opens)
+        // from a folder with a sub-folder is applied by the four-argument update from a local folder (the
+        // caller is stopped, the files replaced, the old ones kept), and the one-argument rollback puts them back.
         [Fact]
-        public void Update_FromLocalFolder_ReplacesFile_AndRollbackRestoresIt()
+        public void Package_WithSubFolder_IsApplied_AndRolledBack()
         {
             string root = Path.Combine(Path.GetTempPath(), "updater-test-" + Guid.NewGuid().ToString("N"));
             string app = Path.Combine(root, "app");
-            string server = Path.Combine(root, "server");
-            Directory.CreateDirectory(app);
-            Directory.CreateDirectory(server);
+            string build = Path.Combine(root, "build");
+            Directory.CreateDirectory(Path.Combine(app, "Reports"));
+            Directory.CreateDirectory(Path.Combine(build, "Reports"));
             try
             {
                 string bin = AppDomain.CurrentDomain.BaseDirectory;
-                foreach (string f in new[] { "TelreTia.Common.Updater.exe", "TelreTia.Common.Cryptography.dll", "TelreTia.Common.DBEngine.dll", "BouncyCastle.Cryptography.dll" })
-                    if (File.Exists(Path.Combine(bin, f))) File.Copy(Path.Combine(bin, f), Path.Combine(app, f));
+                foreach (string dir in new[] { app, build })
+                    foreach (string f in new[] { "TelreTia.Common.Updater.exe", "TelreTia.Common.Cryptography.dll", "TelreTia.Common.DBEngine.dll", "BouncyCastle.Cryptography.dll" })
+                        if (File.Exists(Path.Combine(bin, f))) File.Copy(Path.Combine(bin, f), Path.Combine(dir, f));
 
                 File.WriteAllText(Path.Combine(app, "App.dll"), "version 1");
-                File.WriteAllText(Path.Combine(app, "App.exe"), "#!/bin/sh\nexit 0\n");
-                Run("chmod", "+x \"" + Path.Combine(app, "App.exe") + "\"", root);
+                File.WriteAllText(Path.Combine(app, "Reports", "Ticket.txt"), "ticket 1");
+                File.WriteAllText(Path.Combine(build, "App.dll"), "version 2");
+                File.WriteAllText(Path.Combine(build, "Reports", "Ticket.txt"), "ticket 2");
+                // The new version's program: its assembly version heads version.txt.
+                CompilerResults exe = new CSharpCodeProvider().CompileAssemblyFromSource(new CompilerParameters { GenerateExecutable = true, OutputAssembly = Path.Combine(build, "App.exe") },
+                    "[assembly: System.Reflection.AssemblyVersion(\"1.0.0.1\")] class P { static void Main() { } }");
+                Assert.Empty(exe.Errors);
 
-                // The package: the compressed file and version.txt (new version, then the files).
-                File.WriteAllText(Path.Combine(root, "App.dll"), "version 2");
-                UpdaterClass.CompressFile(Path.Combine(root, "App.dll"), Path.Combine(server, "App.dll.upd"));
-                File.WriteAllText(Path.Combine(server, "version.txt"), "1.0.0.1\r\nApp.dll.upd\r\n");
+                using (Process create = Process.Start(Updater(build, "")))
+                {
+                    Run("xdotool", "search --sync --onlyvisible --name \"Create update\" windowfocus --sync key Return", build);
+                    Assert.True(create.WaitForExit(120000), "package not created");
+                }
+                string package = Directory.GetDirectories(build, "New update*").Single();
 
                 Process caller = Process.Start(new ProcessStartInfo("sleep", "120") { UseShellExecute = false });
-                RunUpdater(app, "App.exe \"" + new Uri(server).AbsoluteUri + "\" " + caller.Id + " 1.0.0.0");
+                RunUpdater(app, "App.exe \"" + new Uri(package).AbsoluteUri + "\" " + caller.Id + " 1.0.0.0");
 
                 Assert.True(caller.WaitForExit(5000));
                 Assert.Equal("version 2", File.ReadAllText(Path.Combine(app, "App.dll")));
+                Assert.Equal("ticket 2", File.ReadAllText(Path.Combine(app, "Reports", "Ticket.txt")));
                 string updateFolder = Directory.GetDirectories(app, "Update*").Single();
-                Assert.Equal("version 1", File.ReadAllText(Path.Combine(updateFolder, "App.dll.old")));
+                Assert.Equal("ticket 1", File.ReadAllText(Path.Combine(updateFolder, "Reports", "Ticket.txt.old")));
                 Assert.Contains("Updated from 1.0.0.0 to 1.0.0.1", File.ReadAllText(Path.Combine(app, "Logs", "Update.txt")));
 
                 RunUpdater(app, Path.GetFileName(updateFolder));
 
                 Assert.Equal("version 1", File.ReadAllText(Path.Combine(app, "App.dll")));
+                Assert.Equal("ticket 1", File.ReadAllText(Path.Combine(app, "Reports", "Ticket.txt")));
             }
             finally
             {
@@ -54,16 +65,16 @@ namespace Tests.Updater
             }
         }
 
+        private static ProcessStartInfo Updater(string app, string arguments)
+        {
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "TelreTia.Common.Updater.exe " + arguments) { UseShellExecute = false, WorkingDirectory = app };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            return psi;
+        }
+
         private static void RunUpdater(string app, string arguments)
         {
-            ProcessStartInfo psi = new ProcessStartInfo("xvfb-run", "-a mono TelreTia.Common.Updater.exe " + arguments)
-            {
-                UseShellExecute = false,
-                WorkingDirectory = app
-            };
-            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-
-            using (Process p = Process.Start(psi))
+            using (Process p = Process.Start(Updater(app, arguments)))
                 Assert.True(p.WaitForExit(120000), "updater did not finish");
         }
 

@@ -23,6 +23,8 @@ if ! (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; then
 fi
 
 export MONO_IOMAP=all
+# The backup service writes only to its event log: Mono keeps it as files (one per entry) under EventLog/.
+[ "$dir" = 014_BrivoMex ] && export MONO_EVENTLOG_TYPE=${MONO_EVENTLOG_TYPE:-local:$top/$dir/bin/Debug/EventLog}
 cd "$top/$dir/bin/Debug"
 if [ -z "${DISPLAY:-}" ]; then
   exec xvfb-run -a mono "$exe" "$@"

@@ -69,6 +69,7 @@ sealed partial class Session
                     break;
                 }
             case CreateDatabaseStatement s: Server.Create(s.DatabaseName.Value); break;
+            case BackupDatabaseStatement s: Backup(s); break;
             case DropDatabaseStatement s:
                 foreach (var d in s.Databases)
                 {
@@ -141,6 +142,26 @@ sealed partial class Session
                 foreach (var o in s.Objects) DropObject(Name(o));
                 break;
             default: throw new SqlError(40000, $"The SQL Server stand-in does not run {st.GetType().Name} statements.");
+        }
+    }
+
+    /// <summary>BACKUP DATABASE ... TO DISK: a consistent copy of the database file at each path given (Windows separators
+    /// taken as '/', a relative path in the default backup folder), overwritten as WITH INIT does.</summary>
+    void Backup(BackupDatabaseStatement st)
+    {
+        string name = st.DatabaseName.Identifier?.Value ?? Values.ToText(Eval(st.DatabaseName.ValueExpression));
+        if (!Server.Exists(name)) throw new SqlError(911, $"Database '{name}' does not exist. Make sure that the name is entered correctly.");
+        foreach (var d in st.Devices)
+        {
+            if (d.DeviceType != DeviceType.Disk || d.PhysicalDevice == null) throw new SqlError(40000, "The SQL Server stand-in backs up only TO DISK = '<file>'.");
+            string file = Path.Combine(Server.BackupDir, Values.ToText(Eval(d.PhysicalDevice)).Replace('\\', '/'));
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.Delete(file);
+            using var c = Server.Open(name, this);
+            using var cmd = c.CreateCommand();
+            cmd.CommandText = "VACUUM INTO $f";
+            cmd.Parameters.AddWithValue("$f", file);
+            cmd.ExecuteNonQuery();
         }
     }
 

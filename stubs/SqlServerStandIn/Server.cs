@@ -7,6 +7,8 @@ namespace SqlServerStandIn;
 sealed class Server
 {
     public readonly string DataDir;
+    /// <summary>The default backup folder (SERVERPROPERTY('InstanceDefaultBackupPath')), where relative BACKUP paths go.</summary>
+    public readonly string BackupDir;
     public readonly string Name = Environment.MachineName.ToUpperInvariant();
     long nextDescriptor;
     static readonly Dictionary<string, int> ddlVersions = new(StringComparer.OrdinalIgnoreCase);
@@ -14,6 +16,7 @@ sealed class Server
     public Server(string dir)
     {
         DataDir = dir; Directory.CreateDirectory(dir);
+        BackupDir = Path.Combine(dir, "Backup"); Directory.CreateDirectory(BackupDir);
         if (!Exists("master")) Create("master");
     }
 

@@ -33,6 +33,7 @@ sealed partial class Session
     Dictionary<string, Dictionary<string, SqlType>> catalog;
     HashSet<string> identityTables;
     int catalogVersion = -1;
+    readonly HashSet<string> attached = new(StringComparer.OrdinalIgnoreCase);
 
     static readonly bool Trace = Environment.GetEnvironmentVariable("SQLSERVER_STANDIN_TRACE") == "1";
 
@@ -132,7 +133,21 @@ sealed partial class Session
     {
         var c = Server.Open(name, this);
         db.Dispose(); db = c; Database = name; catalogVersion = -1;
-        tempTypes.Clear(); tableVars.Clear();
+        tempTypes.Clear(); tableVars.Clear(); attached.Clear();
+    }
+
+    /// <summary>Attaches another database of this server to the connection under its own name (for three-part names).</summary>
+    public string Attach(string name)
+    {
+        if (!Server.Exists(name)) throw new SqlError(911, $"Database '{name}' does not exist. Make sure that the name is entered correctly.");
+        if (attached.Add(name))
+        {
+            using var cmd = db.CreateCommand();
+            cmd.CommandText = "ATTACH DATABASE $f AS " + Sql.Quote(name);
+            cmd.Parameters.AddWithValue("$f", Server.PathOf(name));
+            cmd.ExecuteNonQuery();
+        }
+        return name;
     }
 
     // ---- requests ----

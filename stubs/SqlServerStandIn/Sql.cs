@@ -121,7 +121,9 @@ sealed class Sql : TSqlFragmentVisitor
     public override void Visit(SchemaObjectName n)
     {
         if (Name(n).ToLowerInvariant() is "sysdatabases" or "sysmasterfiles") UsesSysDatabases = true;
-        Add(n, () => Quote(Name(n)));
+        // OtherDb..Table and OtherDb.dbo.Table read the named database, attached to this connection under its name.
+        string other = n.DatabaseIdentifier?.Value;
+        Add(n, () => other != null && !other.Equals(s.Database, StringComparison.OrdinalIgnoreCase) ? Quote(s.Attach(other)) + "." + Quote(Name(n)) : Quote(Name(n)));
     }
 
     public override void Visit(ColumnReferenceExpression c)
@@ -227,7 +229,7 @@ sealed class Sql : TSqlFragmentVisitor
             "objectproperty" => () => StripName(Arg(1)).Equals("IsMsShipped", StringComparison.OrdinalIgnoreCase) ? "0" : "NULL",
             "reverse" => () => $"tsql_reverse({Arg(0)})",
             "fulltextserviceproperty" => () => "0",
-            "serverproperty" => () => Literal(s.Server.Name),
+            "serverproperty" => () => StripName(Arg(0)).Equals("InstanceDefaultBackupPath", StringComparison.OrdinalIgnoreCase) ? Literal(s.Server.BackupDir) : Literal(s.Server.Name),
             _ => null
         };
         if (r != null) Add(f, r);

@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
@@ -9,8 +10,16 @@ using Xunit;
 
 namespace Tests.BrivoMex
 {
+    [Collection("SqlServer")]
     public class BrivoMexTests
     {
+        private readonly SqlServerFixture m_Server;
+
+        public BrivoMexTests(SqlServerFixture server)
+        {
+            m_Server = server;
+        }
+
         // Job 47: the service's command line: one flag is handled, two arguments are refused.
         [Theory]
         [InlineData(new[] { "-h" }, "-install")]
@@ -55,6 +64,36 @@ namespace Tests.BrivoMex
             {
                 File.Delete(user);
                 File.Delete(backup);
+            }
+        }
+
+        // Job 47: the backup the worker runs behind the licence check (the service's command, through its SQL helper)
+        // writes into the server's default backup folder a copy that the server opens as the database.
+        [Fact]
+        public void Backup_WritesIntoTheDefaultBackupFolder_ACopyThatOpensAsTheDatabase()
+        {
+            SqlConnectionStringBuilder db = new SqlConnectionStringBuilder(m_Server.NewDatabase("Backup"));
+            using (SqlConnection c = new SqlConnection(db.ConnectionString))
+            using (SqlCommand cmd = new SqlCommand("CREATE TABLE Orders (ID int NOT NULL PRIMARY KEY); INSERT INTO Orders VALUES (42)", c))
+            {
+                c.Open();
+                cmd.ExecuteNonQuery();
+            }
+            EventLog log = new EventLog();
+            SQLConnectionHelper sql = new SQLConnectionHelper(ref log);
+            typeof(SQLConnectionHelper).GetProperty("SQLConnectionString").SetValue(sql, db.ConnectionString);
+            typeof(SQLConnectionHelper).GetProperty("SQLDatabaseName").SetValue(sql, db.InitialCatalog);
+            string command = (string)typeof(SQLConnectionHelper).Assembly.GetType("BrivoMex.StringLibrary").GetField("SQL_BACKUP_CMD", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+
+            Assert.True(sql.BackupDatabase(command));
+
+            string restored = "Restored" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            File.Copy(Path.Combine(sql.BackupPath, sql.BackupFile), Path.Combine(Path.GetDirectoryName(sql.BackupPath), restored + ".db"));
+            using (SqlConnection c = new SqlConnection(m_Server.ConnectionString(restored)))
+            using (SqlCommand cmd = new SqlCommand("SELECT ID FROM Orders", c))
+            {
+                c.Open();
+                Assert.Equal(42, cmd.ExecuteScalar());
             }
         }
     }

@@ -12,7 +12,7 @@ namespace Tests.ImportExport
 {
     /// <summary>
     /// The data copy form connects to a source and a destination database on the SQL Server stand-in, a table is
-    /// chosen with its options, and the generated script, run on the destination, copies the rows.
+    /// chosen with its default options, and the generated script, run on the destination, copies the rows missing there.
     /// </summary>
     [Collection("SqlServer")]
     public class DataCopyTests
@@ -54,13 +54,13 @@ namespace Tests.ImportExport
         }
 
         [Fact]
-        public void GeneratedScript_CopiesTheSelectedTableToTheDestination()
+        public void GeneratedScript_WithDefaultOptions_CopiesTheRowsMissingInTheDestination()
         {
             const string table = "CREATE TABLE Customers (ID int NOT NULL PRIMARY KEY, Name nvarchar(50) NULL, Amount decimal(10,2) NULL)";
             SqlConnectionStringBuilder source = new SqlConnectionStringBuilder(m_Server.NewDatabase("Src"));
             SqlConnectionStringBuilder destination = new SqlConnectionStringBuilder(m_Server.NewDatabase("Dst"));
-            Execute(source.ConnectionString, table + "; INSERT INTO Customers VALUES (1, 'O''Brien', 12.5); INSERT INTO Customers VALUES (2, NULL, 3)");
-            Execute(destination.ConnectionString, table + "; INSERT INTO Customers VALUES (7, 'Old', 1)");
+            Execute(source.ConnectionString, table + "; INSERT INTO Customers VALUES (1, 'A', 5); INSERT INTO Customers VALUES (2, 'O''Brien', 12.5); INSERT INTO Customers VALUES (3, NULL, 3)");
+            Execute(destination.ConnectionString, table + "; INSERT INTO Customers VALUES (1, 'Old', 1)");
 
             using (DataCopy form = new DataCopy())
             {
@@ -73,10 +73,9 @@ namespace Tests.ImportExport
                 Assert.Equal(new[] { "Customers" }, available.Items.Cast<object>().Select(o => o.ToString()));
 
                 Click(form, "bntAdd_Click");
-                // The rows missing in the destination are found by a query across both databases; here every row is
-                // copied after the destination is emptied.
-                Field<CheckBox>(form, "chkOnlyRowsMissing").Checked = false;
-                Field<CheckBox>(form, "chkDeleteDestination").Checked = true;
+                // "Only rows missing in destination" is on: the source rows are read with a query that names the
+                // destination database (Dst..Customers).
+                Assert.True(Field<CheckBox>(form, "chkOnlyRowsMissing").Checked);
                 Click(form, "btnGenerate_Click");
 
                 Form result = Application.OpenForms.Cast<Form>().OfType<DataCopyViewResult>().Single();
@@ -90,9 +89,10 @@ namespace Tests.ImportExport
             DataTable copied = new DataTable();
             using (SqlDataAdapter adapter = new SqlDataAdapter("SELECT ID, Name, Amount FROM Customers ORDER BY ID", destination.ConnectionString))
                 adapter.Fill(copied);
-            Assert.Equal(new object[] { 1, "O'Brien", 12.5m }, copied.Rows[0].ItemArray);
-            Assert.Equal(new object[] { 2, DBNull.Value, 3m }, copied.Rows[1].ItemArray);
-            Assert.Equal(2, copied.Rows.Count);
+            Assert.Equal(new object[] { 1, "Old", 1m }, copied.Rows[0].ItemArray);
+            Assert.Equal(new object[] { 2, "O'Brien", 12.5m }, copied.Rows[1].ItemArray);
+            Assert.Equal(new object[] { 3, DBNull.Value, 3m }, copied.Rows[2].ItemArray);
+            Assert.Equal(3, copied.Rows.Count);
         }
     }
 }

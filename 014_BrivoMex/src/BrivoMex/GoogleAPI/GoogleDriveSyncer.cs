@@ -121,7 +121,7 @@ namespace BrivoMex.GoogleAPI
             try
             {
                 var path = Path.GetDirectoryName(Assembly.GetExecutingAssembly()
-                    .GetName().CodeBase).Replace("file:\\", "");
+                    .GetName().CodeBase).Replace("file:\\", "").Replace("file:", "");
 
                 X509Certificate2 cert = new X509Certificate2(
                         path + "\\resources\\SERVICE_ACCOUNT_KEY.p12",

@@ -269,6 +269,8 @@ namespace Weighing_System
                 }
             }
         }
+        // Set when the web-service login failed: the direct database login that follows validates its own connection.
+        private static bool m_WSLoginFailed;
         private static bool DoWSLogin()
         {
             //First is the MakeConnection, then Login off MainForm
@@ -382,6 +384,7 @@ namespace Weighing_System
             }
             catch (Exception)
             {
+                m_WSLoginFailed = true;
                 return false;
             }
             return true;
@@ -401,7 +404,7 @@ namespace Weighing_System
                 {
                     DatabaseManager dbm = null;
                     
-                    if (Properties.Settings.Default.UseWS)
+                    if (Properties.Settings.Default.UseWS && !m_WSLoginFailed)
                     {
                         SerializableConnectionString[] database = new SerializableConnectionString[] { }; 
                         using (Connectivity.Connectivity cw = new Connectivity.Connectivity())

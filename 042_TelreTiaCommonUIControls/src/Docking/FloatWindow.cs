@@ -50,7 +50,8 @@ namespace TelreTia.Common.UIControls
 		}
 
 		/// <summary>
-		/// Gets/sets the size the window keeps while EnableFixedSize is set
+		/// Gets/sets the size the window keeps while EnableFixedSize is set. Callers show a window off screen
+		/// and leave its place to this call: a window whose corner is off screen is centred on the screen.
 		/// </summary>
 		public Size FixedWindowSize
 		{
@@ -59,6 +60,8 @@ namespace TelreTia.Common.UIControls
 			{
 				m_FixedWindowSize = value;
 				if (m_EnableFixedSize) Size = value;
+				Rectangle area = Screen.FromControl(this).WorkingArea;
+				if (!area.Contains(Location)) Location = new Point(area.X + (area.Width - Width) / 2, area.Y + (area.Height - Height) / 2);
 			}
 		}
 

@@ -33,6 +33,7 @@ sealed partial class Session
     Dictionary<string, Dictionary<string, SqlType>> catalog;
     HashSet<string> identityTables;
     int catalogVersion = -1;
+    readonly HashSet<string> attached = new(StringComparer.OrdinalIgnoreCase);
 
     static readonly bool Trace = Environment.GetEnvironmentVariable("SQLSERVER_STANDIN_TRACE") == "1";
 
@@ -135,13 +136,17 @@ sealed partial class Session
         tempTypes.Clear(); tableVars.Clear(); attached.Clear();
     }
 
-    readonly HashSet<string> attached = new(StringComparer.OrdinalIgnoreCase);
-
-    /// <summary>Another database that a three-part name names, attached to this connection under its own name.</summary>
+    /// <summary>Attaches another database of this server to the connection under its own name (for three-part names).</summary>
     public string Attach(string name)
     {
         if (!Server.Exists(name)) throw new SqlError(911, $"Database '{name}' does not exist. Make sure that the name is entered correctly.");
-        if (attached.Add(name)) Raw("ATTACH DATABASE " + Sql.Literal(Server.PathOf(name)) + " AS " + Sql.Quote(name));
+        if (attached.Add(name))
+        {
+            using var cmd = db.CreateCommand();
+            cmd.CommandText = "ATTACH DATABASE $f AS " + Sql.Quote(name);
+            cmd.Parameters.AddWithValue("$f", Server.PathOf(name));
+            cmd.ExecuteNonQuery();
+        }
         return name;
     }
 

@@ -126,6 +126,7 @@ namespace Weighing_System
 			// Single '|' evaluates all four IsDirty flags instead of stopping at the first true
 			// one; the outcome is the same as '||'. Answering No closes without saving and without
 			// asking again.
+			ApplyOptions();
 			if (m_AppSettings.IsDirty | m_DepSettings.IsDirty | m_MachSettings.IsDirty | m_UsrSettings.IsDirty)
 				if (System.Windows.Forms.MessageBox.Show("Do you want to save changes you have done?", "Changes detected", System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question) == DialogResult.Yes)
 				{

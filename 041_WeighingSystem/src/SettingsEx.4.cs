@@ -58,6 +58,26 @@ namespace Weighing_System
             LoadRegistrationInfo();
             UpdateLanguage();
             UpdateSecurity();
+            LoadOptions();
+            // Filling the lists above raises their change events; the window opens unchanged.
+            Text = TabText = TabText.TrimEnd('*');
+        }
+
+        /// <summary>
+        /// The Options tab edits this computer's cash drawer, which the machine grid hides.
+        /// </summary>
+        private void LoadOptions()
+        {
+            cmbCashDrawer.SelectedValue = m_MachSettings.CashDrawer;
+        }
+
+        /// <summary>
+        /// Hands the Options tab's values to the settings before they are saved.
+        /// </summary>
+        private void ApplyOptions()
+        {
+            if (cmbCashDrawer.SelectedValue != null)
+                m_MachSettings.CashDrawer = Convert.ToInt32(cmbCashDrawer.SelectedValue);
         }
 
         /// <summary>
@@ -105,6 +125,7 @@ namespace Weighing_System
         public void Reset()
         {
             LoadSettingObjects();
+            LoadOptions();
             Text = TabText = TabText.TrimEnd('*');
         }
 

@@ -232,6 +232,7 @@ namespace Weighing_System
                 // it.
                 DBAccess.BeginTransaction();
 
+                ApplyOptions();
                 m_AppSettings.Save();
                 m_DepSettings.Save();
                 m_UsrSettings.Save();

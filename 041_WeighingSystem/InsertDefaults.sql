@@ -61,3 +61,31 @@ BEGIN
     INSERT ProfilePermissions (ProfileID, DepartmentID, UserID, Permission) VALUES (1, 1, 1, 2)
 END
 GO
+-- The modules a profile or user is given rights to: one per editor, its ID the Editors value that
+-- EDLibrary.GetPermission looks the ModuleID up by, its name the Editors name the rights editors show.
+IF NOT EXISTS (SELECT * FROM Modules)
+BEGIN
+    SET IDENTITY_INSERT Modules ON
+    INSERT Modules (ID, Name) VALUES
+        (1, N'Clients'), (2, N'Products'), (3, N'OrdersView'), (4, N'Vehicles'), (5, N'Projects'),
+        (6, N'ExternalOrders'), (7, N'Media'), (8, N'PriceLists'), (9, N'CardsView'), (10, N'Invoices'),
+        (11, N'PostCodes'), (12, N'Users'), (13, N'ProductGroups'), (14, N'ProductTypes'), (15, N'StoragesView'),
+        (16, N'ClientGroups'), (17, N'PickerGrouppedOrdersView'), (18, N'VehicleGroups'), (19, N'Departments'),
+        (20, N'PickerOrderLinesView'), (21, N'TransportRoutes'), (22, N'ClientContacts'),
+        (23, N'ProductSuppliersView'), (24, N'Profiles'), (25, N'TransportZones'), (26, N'Companies'),
+        (27, N'CreditLimits'), (28, N'Customers'), (29, N'Inventory'), (30, N'Orders'), (31, N'CTC_Applications'),
+        (32, N'OrdersLabWetView'), (33, N'PickerPriceListView'), (34, N'Units'), (35, N'Modules'),
+        (36, N'OrdersLabDryView'), (37, N'PaymentsView'), (38, N'PostRegions'), (39, N'VINData'),
+        (40, N'CashDrawer'), (41, N'ClientContactsCreditCards'), (42, N'CustomFields'), (43, N'ProjectTypes'),
+        (44, N'Reports'), (45, N'Settings'), (46, N'StoragesInv'), (47, N'TransportRouteDetailsView'),
+        (48, N'Cards'), (49, N'PriceListDetailsView'), (50, N'ProductLimits'), (51, N'VehicleWeights'),
+        (52, N'Order'), (53, N'PriceListTypes'), (54, N'RFIDCards'), (55, N'Storages'), (56, N'VehicleTypes'),
+        (57, N'ApplicationConfiguration'), (58, N'BarcodeScanner'), (59, N'BatchPayment'), (60, N'Designer'),
+        (61, N'FunctionalityConfiguration'), (62, N'GeneralProducts'), (63, N'ModuleAccessRights'),
+        (64, N'OrderEditorSelector'), (65, N'Parameters'), (66, N'PickerCaseView'), (67, N'PrintOrder'),
+        (68, N'ProductsGroups'), (69, N'ProjectTypesSelector'), (70, N'RFID'), (71, N'Regions'),
+        (72, N'SearchOrders'), (73, N'TicketRequirements'), (74, N'TransportRouteSelector'), (75, N'UnitSelector'),
+        (76, N'VehiclesPurchased'), (77, N'WeighingQueue'), (78, N'Zones'), (79, N'Payments')
+    SET IDENTITY_INSERT Modules OFF
+END
+GO

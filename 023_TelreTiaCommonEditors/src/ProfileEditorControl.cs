@@ -149,11 +149,12 @@ namespace TelreTia.Common.Editors {
 		private void BindData()
 		{
 			foreach(System.Data.DataRow dr in m_colModules.TableValue.Rows)
-				dr["Name"] = Resources.ResourceManager.GetString(dr["Name"].ToString());
+				dr["Name"] = Resources.ResourceManager.GetString(dr["Name"].ToString()) ?? dr["Name"];
 
 			dgvPermissions.DataSource = null;
 			dgvPermissions.DataSource = m_colModules.TableValue;
-			dgvPermissions.Columns[0].Width = 0; // Hide ID Column
+			// Hide ID Column: as narrow as the column allows (.NET raises 0 to MinimumWidth, Mono throws).
+			dgvPermissions.Columns[0].Width = dgvPermissions.Columns[0].MinimumWidth;
 
 			foreach(DataGridViewRow _row in dgvPermissions.Rows)
 			{

@@ -1423,7 +1423,7 @@ namespace TelreTia.Common.Editors
                 {
                     m_colModules.ReadCollection();
                     foreach (DataRow r in m_colModules.TableValue.Rows)
-                        r["Name"] = Resources.ResourceManager.GetString(r["Name"].ToString());
+                        r["Name"] = Resources.ResourceManager.GetString(r["Name"].ToString()) ?? r["Name"];
                     dgvPermissions.DataSource = m_colModules.TableValue;
                     Department dep = (Department)e.Node.Tag;
 

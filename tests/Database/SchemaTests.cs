@@ -103,6 +103,8 @@ namespace Tests.Database
                     Assert.Equal("Administrators", Scalar(c, "SELECT Name FROM Profiles WHERE ID = (SELECT ProfileID FROM Users)"));
                     Assert.Equal(1, Convert.ToInt32(Scalar(c, "SELECT COUNT(*) FROM QuickProfilePermissions WHERE UserID = 1 AND DepartmentID = 1 AND Permission > 0")));
                     Assert.Equal(1, Convert.ToInt32(Scalar(c, "SELECT CompanyID FROM Departments WHERE ID = 1")));
+                    // One module per editor, under the editor's value, which the rights are kept under.
+                    Assert.Equal("Products", Scalar(c, "SELECT Name FROM Modules WHERE ID = " + (int)TelreTia.Common.Editors.Editors.Products));
                     // The version comment of the structure file is stored as AppDBVersion, in AppSettings row 1.
                     Assert.Equal("6.1", Scalar(c, "SELECT Value FROM AppSettings WHERE ID = 1 AND Name = 'AppDBVersion'"));
                 }

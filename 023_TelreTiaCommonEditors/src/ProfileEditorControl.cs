@@ -81,7 +81,7 @@ namespace TelreTia.Common.Editors {
 			colMN.HeaderText = "Permission";
 			colMN.DataPropertyName = "Permission";
 			colMN.SortMode = DataGridViewColumnSortMode.Programmatic;
-			DataGridViewComboBoxCell _dgvcb = new DataGridViewComboBoxCell();
+			DataGridViewComboBoxCell _dgvcb = new ACComboBoxCell();
 			// Each combo item's value is the name's position, so the cast to Permissions matches
 			// the enum only while its values run 0, 1, 2… in declaration order.
 			string[] _values = Enum.GetNames(typeof(Permissions));

@@ -900,7 +900,7 @@ namespace TelreTia.Common.Editors
             colModule.HeaderText = "Permission";
             colModule.DataPropertyName = "Permission";
             colModule.SortMode = DataGridViewColumnSortMode.Programmatic;
-            DataGridViewComboBoxCell cell = new DataGridViewComboBoxCell();
+            DataGridViewComboBoxCell cell = new ACComboBoxCell();
             string[] name = Enum.GetNames(typeof(Permissions));
             ArrayList items = new ArrayList();
             for (int i = 0; i < name.Length; i++)

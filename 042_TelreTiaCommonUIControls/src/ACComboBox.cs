@@ -150,6 +150,30 @@ namespace TelreTia.Common.UIControls
 	}
 
 	/// <summary>
+	/// A grid combo cell over ACComboBoxItem entries that shows a value as its item's text and reads
+	/// the text back as the item's value, as the .NET cell does (Mono's cell shows the value itself
+	/// and converts the text, so a choice made in it cannot be committed)
+	/// </summary>
+	public class ACComboBoxCell : DataGridViewComboBoxCell
+	{
+		public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+		{
+			foreach (object item in (System.Collections.IEnumerable)DataSource)
+				if (item is ACComboBoxItem && ((ACComboBoxItem)item).ItemText == formattedValue as string)
+					return ((ACComboBoxItem)item).ItemValue;
+			return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+		}
+
+		protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+		{
+			foreach (object item in (System.Collections.IEnumerable)DataSource)
+				if (item is ACComboBoxItem && value != null && Convert.ToString(((ACComboBoxItem)item).ItemValue) == Convert.ToString(value))
+					return ((ACComboBoxItem)item).ItemText;
+			return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+		}
+	}
+
+	/// <summary>
 	/// A ListView drawn double buffered
 	/// </summary>
 	public class ListViewDoubleBuffered : ListView

@@ -86,19 +86,39 @@ namespace Tests.Settings
             Assert.Equal(Permissions.Full, EDLibrary.GetPermission(Editors.Clients));
         }
 
-        // The profile editor opens on a new profile with one row per module, each at the view's
-        // default right, so the rights can be set.
+        // The profile editor opens on a new profile with one row per module, each under its right's
+        // name, and saves the right chosen in a row's list for the profile.
         [Fact]
-        public void ProfileEditor_ListsEveryModuleWithItsRight()
+        public void ProfileEditor_SavesTheRightChosenForAModule()
         {
             NewDatabase();
-            using (var editor = new ProfileEditorControl(new Profile()))
+            var profile = new Profile();
+            profile.Name = "Scale house";
+            using (var form = new Form())
+            using (var editor = new ProfileEditorControl(profile))
             {
+                form.Controls.Add(editor);
+                form.Show();
+                editor.ObjectToControl();
                 var grid = (DataGridView)editor.Controls.Find("dgvPermissions", true)[0];
-
                 Assert.Equal(3, grid.Rows.Count);
-                Assert.Equal((int)Permissions.None, grid.Rows[0].Cells["Permission"].Value);
+                Assert.Equal("None", grid.Rows[0].Cells["Permission"].FormattedValue);
+
+                foreach (DataGridViewRow row in grid.Rows)
+                    if (System.Convert.ToInt32(row.Cells["ID"].Value) == (int)Editors.Clients)
+                        grid.CurrentCell = row.Cells["Permission"];
+                grid.BeginEdit(true);
+                ((ComboBox)grid.EditingControl).SelectedIndex = (int)Permissions.Full;
+                grid.EndEdit();
+                Assert.True(editor.SaveObject());
             }
+
+            var rights = new GenericCollection("QuickProfilePermissions");
+            rights.Criteria = "ProfileID = " + profile.ID;
+            rights.ReadCollection();
+            var right = (ProfilePermission)Assert.Single(rights);
+            Assert.Equal((int)Editors.Clients, right.Module.ID);
+            Assert.Equal(Permissions.Full, right.Permission);
         }
     }
 }

@@ -176,7 +176,10 @@ namespace TelreTia.Common.BusinessObjects
 				try
 				{
 					MemoryStream stream = new MemoryStream(ASCIIEncoding.GetEncoding(1252).GetBytes(this[m_Signature_ColumnName].ValueAsString()));
-					return new Bitmap(stream);
+					Bitmap signature = new Bitmap(stream);
+					// Mono's Bitmap decodes on first use: reading the size here makes an empty or
+					// undecodable column throw, and so read as null.
+					return signature.Width > 0 ? signature : null;
 				}
 				catch
 				{

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
 using TelreTia.Common.Editors;
+using TelreTia.Common.UIControls;
 using Xunit;
 
 namespace Tests.Settings
@@ -20,6 +21,7 @@ namespace Tests.Settings
         {
             EDLibrary.CurrentUser = null;
             BOLibrary.CurrentDepartment = null;
+            BOLibrary.CurrentCompany = null;
         }
 
         // The tables and views of profiles and rights, with the modules Clients, Products and Vehicles.
@@ -45,7 +47,7 @@ namespace Tests.Settings
                 cmd.ExecuteNonQuery();
                 cmd.CommandText = "SET IDENTITY_INSERT Modules ON; INSERT Modules (ID, Name) VALUES (@clients, 'Clients'), (@products, 'Products'), (@vehicles, 'Vehicles'); SET IDENTITY_INSERT Modules OFF;" +
                     "INSERT INTO Companies (RefNo, Name) VALUES (1, 'Company'); INSERT INTO Departments (RefNo, Name, CompanyID) VALUES (1, 'Department', 1);" +
-                    "INSERT INTO Profiles (Name) VALUES ('Weighers'); INSERT INTO Users (Name, ProfileID, DefaultDepartmentID) VALUES ('weigher', 1, 1)";
+                    "INSERT INTO Profiles (Name) VALUES ('Weighers'); INSERT INTO Users (Name, ProfileID) VALUES ('weigher', 1)";
                 cmd.Parameters.AddWithValue("@clients", (int)Editors.Clients);
                 cmd.Parameters.AddWithValue("@products", (int)Editors.Products);
                 cmd.Parameters.AddWithValue("@vehicles", (int)Editors.Vehicles);
@@ -61,8 +63,8 @@ namespace Tests.Settings
         }
 
         // A profile that denies Products and Vehicles and allows Clients: a user given that profile
-        // for the department has no right to the denied modules (their menus are disabled) and full
-        // right to Clients.
+        // for the department (and no default department) logs in to it, has no right to the denied
+        // modules (their menus are disabled) and full right to Clients.
         [Fact]
         public void ProfileDenyingModules_TakesTheirRightsFromItsUsers()
         {
@@ -79,7 +81,9 @@ namespace Tests.Settings
 
             profile.GetFormatedPermissions(user, department).WriteCollection();
             EDLibrary.CurrentUser = user;
-            BOLibrary.CurrentDepartment = department;
+            AppLibrary.LoadSettings();
+
+            Assert.Equal("Department", BOLibrary.CurrentDepartment.Name);
 
             Assert.Equal(Permissions.None, EDLibrary.GetPermission(Editors.Products));
             Assert.Equal(Permissions.None, EDLibrary.GetPermission(Editors.Vehicles));

@@ -56,7 +56,7 @@ namespace TelreTia.Common.UIControls
 
         /// <summary>
         /// Picks the company and department the logged-in user works in: the one used last, else
-        /// the user's default department.
+        /// the user's default department, else the first one the user has rights in.
         /// </summary>
         public static void LoadSettings()
         {
@@ -66,6 +66,11 @@ namespace TelreTia.Common.UIControls
                 department.Read(user.CurrentDepartmentID.Value);
             if (department.IsNew && !user.DefaultDepartment.IsNew)
                 department = user.DefaultDepartment;
+            // Else the first department of the first company the user has rights in.
+            GenericCollection companies = department.IsNew ? User.GetCompanies(user.ID) : null;
+            GenericCollection departments = companies == null ? null : User.GetDepartments(user.ID, ((Company)companies[0]).ID);
+            if (departments != null)
+                department = (Department)departments[0];
 
             if (!department.IsNew)
             {

@@ -81,7 +81,7 @@ namespace TelreTia.Common.Editors {
 			colMN.HeaderText = "Permission";
 			colMN.DataPropertyName = "Permission";
 			colMN.SortMode = DataGridViewColumnSortMode.Programmatic;
-			DataGridViewComboBoxCell _dgvcb = new DataGridViewComboBoxCell();
+			DataGridViewComboBoxCell _dgvcb = new ACComboBoxCell();
 			// Each combo item's value is the name's position, so the cast to Permissions matches
 			// the enum only while its values run 0, 1, 2… in declaration order.
 			string[] _values = Enum.GetNames(typeof(Permissions));
@@ -149,11 +149,12 @@ namespace TelreTia.Common.Editors {
 		private void BindData()
 		{
 			foreach(System.Data.DataRow dr in m_colModules.TableValue.Rows)
-				dr["Name"] = Resources.ResourceManager.GetString(dr["Name"].ToString());
+				dr["Name"] = Resources.ResourceManager.GetString(dr["Name"].ToString()) ?? dr["Name"];
 
 			dgvPermissions.DataSource = null;
 			dgvPermissions.DataSource = m_colModules.TableValue;
-			dgvPermissions.Columns[0].Width = 0; // Hide ID Column
+			// Hide ID Column: as narrow as the column allows (.NET raises 0 to MinimumWidth, Mono throws).
+			dgvPermissions.Columns[0].Width = dgvPermissions.Columns[0].MinimumWidth;
 
 			foreach(DataGridViewRow _row in dgvPermissions.Rows)
 			{

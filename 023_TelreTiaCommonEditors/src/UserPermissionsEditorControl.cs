@@ -900,7 +900,7 @@ namespace TelreTia.Common.Editors
             colModule.HeaderText = "Permission";
             colModule.DataPropertyName = "Permission";
             colModule.SortMode = DataGridViewColumnSortMode.Programmatic;
-            DataGridViewComboBoxCell cell = new DataGridViewComboBoxCell();
+            DataGridViewComboBoxCell cell = new ACComboBoxCell();
             string[] name = Enum.GetNames(typeof(Permissions));
             ArrayList items = new ArrayList();
             for (int i = 0; i < name.Length; i++)
@@ -1423,7 +1423,7 @@ namespace TelreTia.Common.Editors
                 {
                     m_colModules.ReadCollection();
                     foreach (DataRow r in m_colModules.TableValue.Rows)
-                        r["Name"] = Resources.ResourceManager.GetString(r["Name"].ToString());
+                        r["Name"] = Resources.ResourceManager.GetString(r["Name"].ToString()) ?? r["Name"];
                     dgvPermissions.DataSource = m_colModules.TableValue;
                     Department dep = (Department)e.Node.Tag;
 

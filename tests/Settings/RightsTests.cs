@@ -8,6 +8,8 @@ using Xunit;
 
 namespace Tests.Settings
 {
+    using Editors = TelreTia.Common.Editors.Editors;
+
     /// <summary>Job 32: profiles and the module rights they give their users.</summary>
     [Collection("SqlServer")]
     public class RightsTests : System.IDisposable

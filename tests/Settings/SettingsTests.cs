@@ -41,6 +41,7 @@ namespace Tests.Settings
                 "ValueEx nvarchar(max) NULL, Type nvarchar(50) NULL, CompanyID int NULL, DepartmentID int NULL, UserID int NULL, MachineID nvarchar(255) NULL, " +
                 "Remarks nvarchar(255) NULL, " + Record + ");" +
                 "CREATE TABLE Companies (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, " + Record + ");" +
+                "CREATE TABLE Orders (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, DepartmentID int NULL, " + Record + ");" +
                 "CREATE TABLE Clients (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, Status int NULL, " + Record + ");" +
                 "CREATE TABLE Departments (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, CompanyID int NULL, " + Record + ");" +
                 "CREATE TABLE Users (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Name nvarchar(255) NULL, Password nvarchar(255) NULL, ProfileID int NULL, " +
@@ -73,6 +74,7 @@ namespace Tests.Settings
         {
             BOLibrary.DatabaseMU = null;
             BOLibrary.CashDrawer = null;
+            BOLibrary.CurrentDepartment = null;
         }
 
         // The application settings page takes its texts from the settings part's own resources.
@@ -126,6 +128,7 @@ namespace Tests.Settings
 
             Assert.Equal(275, new ApplicationSettings(rm, culture).MinWetNet);
             Assert.Equal(2, new MachineSettings(rm, culture, machineName).InvoiceCopies);
+            BOLibrary.CurrentDepartment = new Department();
             AppLibrary.SetApplicationSettings();
             Assert.Equal("Scale house", BOLibrary.CashDrawer.Name);
         }

@@ -157,6 +157,14 @@ namespace TelreTia.Common.UIControls
         /// </summary>
         public static void ShowSelector(TelreTia.Common.Editors.Editors selector)
         {
+            // The barcode scanner has no list: it opens the scanner window, as the settings' Scan does.
+            if (selector == TelreTia.Common.Editors.Editors.BarcodeScanner)
+            {
+                TelreTia.Common.Scanners.ScannerForm scannerForm = new TelreTia.Common.Scanners.ScannerForm();
+                scannerForm.BoundsEx = new System.Drawing.Rectangle(new System.Drawing.Point(500, 100), new System.Drawing.Size(465, 282));
+                scannerForm.Show(m_MainDockManager);
+                return;
+            }
             Selector.ShowSelector(selector, m_MainDockManager, null, false, true, true);
         }
 
@@ -177,13 +185,18 @@ namespace TelreTia.Common.UIControls
 
         /// <summary>
         /// Connects the device-manager socket clients of this computer and routes what they
-        /// receive to the handler (kept in EventBandler so that it can be removed again).
+        /// receive to the handler (kept in EventBandler so that it can be removed again). The
+        /// clients the device libraries opened for their scales, terminals and readers keep their
+        /// own handlers.
         /// </summary>
         public static void InitializeSockets(SocketMessageEventHandler handler)
         {
+            System.Collections.ArrayList deviceClients = new System.Collections.ArrayList(ManagerLibrary.SocketClients.Values);
             ManagerLibrary.InitializeSocketClients("DeviceManagerIPs");
             foreach (SocketClient client in ManagerLibrary.SocketClients.Values)
             {
+                if (deviceClients.Contains(client))
+                    continue;
                 if (client.EventBandler != null)
                     client.DataReceived -= client.EventBandler;
                 client.DataReceived += client.EventBandler = handler;

@@ -66,7 +66,7 @@ namespace TelreTia.Common.Scanners
             // The SDK is loaded here and unloaded only in the finalizer. The scanner is therefore
             // held until the form is garbage-collected, not when it closes.
             oScanner.LoadSDK();
-            m_MediaPath = DBAccess.GetAppSetting(ManagerLibrary.ComputerNameInRealEnvironment + " MediaPath", Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(@"\")) + @"\Media\", null, null, null);
+            m_MediaPath = DBAccess.GetAppSetting(ManagerLibrary.ComputerNameInRealEnvironment + " MediaPath", Application.StartupPath + @"\Media\", null, null, null);
 
             lblScannerName.Text = oScanner.GetScannerName();
             m_ScanImagePath = m_MediaPath.Value;

@@ -629,8 +629,7 @@ namespace Weighing_System
                 if (objScanner.LoadSDK())
                 {
                     lblDLScannerName.Text = objScanner.GetScannerName();
-                    btnCalibrate.Enabled = true;
-                    btnScan.Enabled = true;
+                    btnCalibrate.Enabled = btnScan.Enabled = lblDLScannerName.Text != "No Scanner Found";
                 }
                 else
                 {

@@ -372,6 +372,8 @@ namespace TelreTia.Common.Scanners
                     {
                         case (0):
                             MessageBox.Show("No Scanner found application will close", "Scanner Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            // The settings and the scanner window read this name as "no scanner".
+                            m_ScannerName = "No Scanner Found";
                             break;
                         case (1):
                             m_ScannerName = "ScanShell 600";

@@ -35,6 +35,9 @@ namespace TelreTia.Devices.Common
                 m_NameColumn = Columns.Add("Name", typeof(string));
                 m_DescriptionColumn = Columns.Add("Description", typeof(string));
                 m_TypeColumn = Columns.Add("Type", typeof(string));
+                // A class that no file defined yet has an empty name and description: a scale or
+                // terminal without a class reads its class name when it starts or is edited.
+                m_NameColumn.DefaultValue = m_DescriptionColumn.DefaultValue = string.Empty;
             }
 
             public DataColumn GuidColumn { get { return m_GuidColumn; } }

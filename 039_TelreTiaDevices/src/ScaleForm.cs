@@ -336,13 +336,6 @@ namespace TelreTia.Devices
                 txtScaleName.Focus();
                 return false;
             }
-            // The scale reads its weights as its class defines them, and starts only with one.
-            if (cmbClasses.SelectedItem == null)
-            {
-                tabDetails.SelectedTab = tpGeneral;
-                cmbClasses.Focus();
-                return false;
-            }
             return true;
         }
 

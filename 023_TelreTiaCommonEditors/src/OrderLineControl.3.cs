@@ -245,7 +245,7 @@ namespace TelreTia.Common.Editors
                         productQuickSelector.Location = new Point(58, 0);
                         pbScan.Location = new System.Drawing.Point(25, 0);
                     }
-                    else if (!m_OrderLine.IsDirty | m_OrderLine.IsNew)
+                    else if (m_OrderLine != null && (!m_OrderLine.IsDirty | m_OrderLine.IsNew))
                     {
                         productQuickSelector.Location = new Point(35, 0);
                         productQuickSelector.Size = new System.Drawing.Size(txtNotes1.Left - 39, 20);

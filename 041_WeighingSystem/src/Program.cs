@@ -106,6 +106,9 @@ namespace Weighing_System
                 //Initialize visual styles
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
+                // For an exception that escapes an event handler the .NET host shows its ThreadExceptionDialog and
+                // goes on unless the user aborts, where Mono would end the program: Mono gets the host's behaviour.
+                Application.ThreadException += delegate(object sender, ThreadExceptionEventArgs e) { if (new ThreadExceptionDialog(e.Exception).ShowDialog() == DialogResult.Abort) Application.Exit(); };
 
                 //Editors, BOs, UIControls, AppManagement
                 EDLibrary.CurrentApplication = TelreTiaApplications.WeighingSystem;

@@ -88,6 +88,10 @@ namespace TelreTia.Common.UIControls
             currentUnit.Read(Convert.ToInt32(DBAccess.GetAppSetting("AppUnit", databaseUnit.ID, null, CurrentDepartment, null).Value));
             BOLibrary.CurrentMU = currentUnit;
 
+            // The unit prices are shown per (AppUnitPriceUnit, as the settings' DisplayUnitPriceUnit), else per database unit.
+            BOLibrary.DiplayUnitPriceUnit = new Unit();
+            BOLibrary.DiplayUnitPriceUnit.Read(Convert.ToInt32(DBAccess.GetAppSetting("AppUnitPriceUnit", databaseUnit.ID, null, null, null).Value));
+
             // The cash drawer of this computer (machine setting CashDrawer, 0 for none); callers
             // test CashDrawer.ID != 0.
             BOLibrary.CashDrawer = new CashDrawer();

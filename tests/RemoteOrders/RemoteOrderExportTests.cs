@@ -155,7 +155,7 @@ namespace Tests.RemoteOrders
         public void UnfinishedWeighingCountsAsDoneWithoutWritingAFile()
         {
             Setting("InterfacePath", m_Folder);
-            Order order = Weighing(OrderStatuses.Closed);
+            Order order = Weighing(OrderStatuses.NewOrder);
 
             using (RemoteOrderDrareno remoteOrder = new RemoteOrderDrareno(m_Department, false))
                 Assert.True(remoteOrder.EndWeighing(order));

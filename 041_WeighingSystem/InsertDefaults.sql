@@ -12,12 +12,13 @@ BEGIN
 END
 GO
 -- Units 1 (metric ton) and 2 (kilogram): AppDBUnit defaults to unit 1, and the terminal reads unit 1 for
--- TonMetric scales and unit 2 for KilogramMetric ones. BaseFactor converts between units (BOLibrary).
+-- TonMetric scales and unit 2 for KilogramMetric ones. BaseFactor is the unit in grams, as the unit editor writes
+-- it (Factor times its base unit) and the scales window reads it (scale weights in grams over BaseFactor).
 IF NOT EXISTS (SELECT * FROM Units)
 BEGIN
     SET IDENTITY_INSERT Units ON
-    INSERT Units (ID, Name, Symbol, Factor, BaseFactor, BaseIndex, Category) VALUES (1, N'Ton', N't', 1, 1000, 0, 0)
-    INSERT Units (ID, Name, Symbol, Factor, BaseFactor, BaseIndex, Category) VALUES (2, N'Kilogram', N'kg', 1, 1, 0, 0)
+    INSERT Units (ID, Name, Symbol, Factor, BaseFactor, BaseIndex, Category) VALUES (1, N'Ton', N't', 1, 1000000, 0, 0)
+    INSERT Units (ID, Name, Symbol, Factor, BaseFactor, BaseIndex, Category) VALUES (2, N'Kilogram', N'kg', 1, 1000, 1, 0)
     SET IDENTITY_INSERT Units OFF
 END
 GO

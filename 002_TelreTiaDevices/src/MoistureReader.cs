@@ -184,11 +184,11 @@ namespace TelreTia.Devices
 		}
 
 		/// <summary>
-		/// Each command is terminated with CR LF.
+		/// Each command is terminated with CR LF; it goes out on the serial or the TCP/IP link.
 		/// </summary>
 		public void WriteCommand(string command)
 		{
-			((MoistureReaderHardwareSerialCommunicator)HardwareCommunicator).Write((command + '\r' + '\n'));
+			HardwareCommunicator.Write((command + '\r' + '\n'));
 		}
 
 		public string GetResults()

@@ -98,6 +98,16 @@ namespace TelreTia.Devices
             Thread.Sleep(1000);
             String data = m_SerialPort.ReadExisting();
 
+            if (ReadReply(m_MoistureReader, data) && DataReceived != null) DataReceived(this, new EventArgs());
+        }
+
+        /// <summary>
+        /// Takes one reply of the reader into it; true when the reply is a reading the reader's
+        /// listeners are told of. The TCP/IP communicator reads its replies here too.
+        /// </summary>
+        internal static bool ReadReply(MoistureReader m_MoistureReader, String data)
+        {
+            bool reading = false;
             if (data != string.Empty)
             {
                 // This class is matched by its configured name, not by the reply text, so any
@@ -115,7 +125,7 @@ namespace TelreTia.Devices
 
                         m_MoistureReader.CommandResults = data;
 
-                        if (DataReceived != null) DataReceived(this, new EventArgs());
+                        reading = true;
                     }
                 }
                 else if (data.StartsWith("DICKEY-john,"))
@@ -138,7 +148,7 @@ namespace TelreTia.Devices
                     m_MoistureReader.Stability = 1;
                     m_MoistureReader.CommandResults = data;
 
-                    if (DataReceived != null) DataReceived(this, new EventArgs());
+                    reading = true;
                 }
                 else if (data.StartsWith("NUM PRODUCTS INSTALLED:"))
                 {
@@ -227,7 +237,7 @@ namespace TelreTia.Devices
                 }
 
             }
-
+            return reading;
         }
         #endregion
         #region RestartDevice()

@@ -175,8 +175,10 @@ namespace TelreTia.Devices
             txtIPAddress.Text = m_CameraController.IPAddress;
             txtUserName.Text = m_CameraController.UserName;
             txtPassword.Text = m_CameraController.Password;
-            cmbSizes.SelectedValue = (int)m_CameraController.ImageSize;
-            cmbQualities.SelectedValue = (int)m_CameraController.ImageQuality;
+            // A new camera has no size or quality yet (0 is no listed value): it keeps the first
+            // ones LoadCombos selected.
+            if (Enum.IsDefined(typeof(ImageSizes), m_CameraController.ImageSize)) cmbSizes.SelectedValue = (int)m_CameraController.ImageSize;
+            if (Enum.IsDefined(typeof(Qualities), m_CameraController.ImageQuality)) cmbQualities.SelectedValue = (int)m_CameraController.ImageQuality;
             // A touchless camera's entry is a plain device-name string, so it is selected by text;
             // if the device is no longer among the first four, the text becomes empty.
             if (!m_CameraController.Touchless)

@@ -33,6 +33,10 @@ namespace TelreTia.Devices.Properties {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
                     global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("TelreTia.Devices.Properties.Resources", typeof(Resources).Assembly);
+                    // Names are looked up by other spellings too: TerminalForm lists Directions.Weighin
+                    // and Weighout with the WeighIn and WeighOut texts (a resource name is unique
+                    // whatever its case).
+                    temp.IgnoreCase = true;
                     resourceMan = temp;
                 }
                 return resourceMan;

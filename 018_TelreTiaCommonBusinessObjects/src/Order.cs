@@ -488,6 +488,9 @@ namespace TelreTia.Common.BusinessObjects
         {
             try
             {
+                // No image stored: under Mono a Bitmap read from no data is not refused but unusable.
+                if (this[column].ValueAsString().Length == 0)
+                    return null;
                 MemoryStream stream = new MemoryStream(ASCIIEncoding.GetEncoding(1252).GetBytes(this[column].ValueAsString()));
                 return new Bitmap(stream);
             }

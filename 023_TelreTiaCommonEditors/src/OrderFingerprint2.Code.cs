@@ -30,6 +30,13 @@ namespace TelreTia.Common.Editors
         public OrderFingerprint2()
         {
             InitializeComponent();
+            // Without the reader's ActiveX control installed (Mono hosts none) the panel goes on
+            // without it, as with no reader.
+            if (Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(@"CLSID\{" + ((AxHost.ClsidAttribute)Attribute.GetCustomAttribute(typeof(AxSigIDp.AxSigIDp1), typeof(AxHost.ClsidAttribute))).Value + "}") == null)
+            {
+                Controls.Remove(axSigIDp11);
+                if (BOLibrary.FingerprintReader == 2) tsbCapture.Enabled = false;
+            }
             if (BOLibrary.FingerprintReader == 2)
             {
                 if (axSigIDp11 == null)

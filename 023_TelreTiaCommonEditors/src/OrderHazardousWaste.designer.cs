@@ -227,7 +227,17 @@ namespace TelreTia.Common.Editors
 				if (EDLibrary.HazardousWasteClient == null)
 				{
 					EDLibrary.HazardousWasteClient = new HazardousWasteWSLibrary();
+					// Without a declaration service set up (HWWebServiceAddress) the panel stays
+					// disabled and the order goes on.
+					try
+					{
 					EDLibrary.HazardousWasteClient.Initialize(DBAccess.GetAppSetting("HWWebServiceAddress", string.Empty, null, null, null, ManagerLibrary.ComputerNameInRealEnvironment).Value, DBAccess.GetAppSetting("HWWebServiceKey", string.Empty, null, null, null, ManagerLibrary.ComputerNameInRealEnvironment).Value, DBAccess.GetAppSetting("HWWebServiceUserID", string.Empty, null, null, null, ManagerLibrary.ComputerNameInRealEnvironment).Value);
+					}
+					catch (UriFormatException)
+					{
+						EDLibrary.HazardousWasteClient = null;
+						Enabled = false;
+					}
 				}
 
 				m_Order = value;

@@ -29,10 +29,7 @@ namespace Tests.Devices
             throw new InvalidOperationException("no free port");
         }
 
-        // Job: a networked terminal follows the driver dialogue. Moving to the next step sends
-        // "name|guid|StepChanged|<step>|guid" with the end-of-message marker to the terminal.
-        [Fact]
-        public void NextStep_SendsStepChangedToNetworkTerminal()
+        string CardsDatabase()
         {
             string cs = server.NewDatabase("Terminal");
             using (SqlConnection c = new SqlConnection(cs))
@@ -42,7 +39,15 @@ namespace Tests.Devices
                     "VehicleID int NULL, RecordDeleted bit NOT NULL DEFAULT ((0)))", c))
                     cmd.ExecuteNonQuery();
             }
-            Engine.ConnectionString = cs;
+            return cs;
+        }
+
+        // Job: a networked terminal follows the driver dialogue. Moving to the next step sends
+        // "name|guid|StepChanged|<step>|guid" with the end-of-message marker to the terminal.
+        [Fact]
+        public void NextStep_SendsStepChangedToNetworkTerminal()
+        {
+            Engine.ConnectionString = CardsDatabase();
 
             TcpListener listener = ListenInSocketRange();
             TerminalHardwareTCPIPCommunication comm = new TerminalHardwareTCPIPCommunication();
@@ -80,6 +85,40 @@ namespace Tests.Devices
             {
                 comm.Stop();
                 listener.Stop();
+            }
+        }
+
+        // Job 19: a networked terminal set up with the shipped Generic class starts, announces itself
+        // to the terminal program and asks the driver for the card.
+        [Fact]
+        public void ShippedGenericClass_StartsAndAsksForTheCard()
+        {
+            Engine.ConnectionString = CardsDatabase();
+            TcpListener listener = ListenInSocketRange();
+            Terminal terminal = new Terminal();
+            terminal.Name = "Gate 2";
+            TcpScaleTests.UseShippedClass(terminal);
+            terminal.HardwareCommunicator = new TerminalHardwareTCPIPCommunication { IPAddress = "127.0.0.1", TCPPort = ((IPEndPoint)listener.LocalEndpoint).Port };
+            try
+            {
+                terminal.Start();
+                using (TcpClient link = listener.AcceptTcpClient())
+                {
+                    string guid = terminal.Guid.ToString(), expected = "Gate 2|" + guid + "|StepChanged|Card|" + guid + ManagerLibrary.EOF;
+                    link.ReceiveTimeout = 5000;
+                    StringBuilder received = new StringBuilder();
+                    byte[] buffer = new byte[256];
+                    for (int n; received.ToString().IndexOf(expected, StringComparison.Ordinal) < 0 && (n = link.GetStream().Read(buffer, 0, buffer.Length)) > 0; )
+                        received.Append(Encoding.ASCII.GetString(buffer, 0, n));
+                    Assert.StartsWith("Gate 2|" + guid + "|Connected||" + guid + ManagerLibrary.EOF, received.ToString());
+                    Assert.Contains(expected, received.ToString());
+                }
+            }
+            finally
+            {
+                terminal.Stop();
+                listener.Stop();
+                ManagerLibrary.SocketClients.Clear();
             }
         }
     }

@@ -1,0 +1,72 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using TelreTia.Common.AppManagement;
+using TelreTia.Devices;
+using TelreTia.Devices.Common;
+using Xunit;
+
+namespace Tests.Devices
+{
+    public class TcpScaleTests
+    {
+        internal static void Send(TcpClient link, string text)
+        {
+            byte[] bytes = Encoding.ASCII.GetBytes(text);
+            link.GetStream().Write(bytes, 0, bytes.Length);
+        }
+
+        // The test host's base directory lacks the separator the program's ends with, so the device
+        // folders lie beside it: the class the build ships is put where the device looks for it.
+        internal static void UseShippedClass(Device device)
+        {
+            string folder = DevicesLibrary.GetDeviceClassPath(device.DeviceType);
+            Directory.CreateDirectory(folder);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, device.DeviceType.ToString(), "Classes", "Generic.def"), folder + "Generic.def", true);
+            device.DeviceClass.FileName = "Generic";
+            device.DeviceClass.LoadDeviceClass();
+        }
+
+        internal static bool WaitFor(Func<bool> condition)
+        {
+            for (DateTime until = DateTime.Now.AddSeconds(10); DateTime.Now < until; Thread.Sleep(50))
+                if (condition()) return true;
+            return false;
+        }
+
+        // Job 5: a scale on the network, set up with the shipped Generic class (a weight a line,
+        // stable after the stability count of equal weights), shows what its indicator sends.
+        [Fact]
+        public void ShippedGenericClass_ReadsTheWeightsSentOverTcp()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Scale scale = new Scale();
+            scale.Name = "Bridge 1";
+            UseShippedClass(scale);
+            scale.HardwareCommunicator = new ScaleHardwareTCPIPCommunication { IPAddress = "127.0.0.1", TCPPort = ((IPEndPoint)listener.LocalEndpoint).Port };
+            try
+            {
+                scale.Start();
+                using (TcpClient indicator = listener.AcceptTcpClient())
+                {
+                    Send(indicator, "  1234.5 kg\r\n");
+                    Assert.True(WaitFor(() => scale.Weight == 1234.5m));
+                    Assert.Equal(ScaleStatuses.Unstable, scale.ScaleStatus);
+
+                    Send(indicator, "  2000.0 kg\r\n  2000.0 kg\r\n  2000.0 kg\r\n");
+                    Assert.True(WaitFor(() => scale.Weight == 2000m && scale.ScaleStatus == ScaleStatuses.Stable));
+                }
+            }
+            finally
+            {
+                scale.Stop();
+                listener.Stop();
+                ManagerLibrary.SocketClients.Clear();
+            }
+        }
+    }
+}

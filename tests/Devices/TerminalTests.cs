@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using TelreTia.Common.AppManagement;
+using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
 using TelreTia.Devices;
 using Xunit;
@@ -36,7 +37,8 @@ namespace Tests.Devices
             {
                 c.Open();
                 using (SqlCommand cmd = new SqlCommand("CREATE TABLE Cards (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Number nvarchar(50) NULL, " +
-                    "VehicleID int NULL, RecordDeleted bit NOT NULL DEFAULT ((0)))", c))
+                    "VehicleID int NULL, RecordDeleted bit NOT NULL DEFAULT ((0)));" +
+                    "CREATE TABLE Units (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Symbol nvarchar(50) NULL, BaseFactor decimal(18, 6) NULL, RecordDeleted bit NOT NULL DEFAULT ((0)))", c))
                     cmd.ExecuteNonQuery();
             }
             return cs;
@@ -119,6 +121,28 @@ namespace Tests.Devices
                 terminal.Stop();
                 listener.Stop();
                 ManagerLibrary.SocketClients.Clear();
+            }
+        }
+
+        // Job 41: Settings > Terminals > Add opens the form of a new terminal (no class yet) with
+        // every direction named; Mono ended the program on a direction without a text.
+        [Fact]
+        public void NewTerminal_FormOpens()
+        {
+            Engine.ConnectionString = CardsDatabase();
+            BOLibrary.DatabaseMU = new Unit();
+            try
+            {
+                using (TerminalForm form = new TerminalForm(new Terminal()))
+                {
+                    form.Show();
+                    Assert.True(form.Visible);
+                    form.Close();
+                }
+            }
+            finally
+            {
+                BOLibrary.DatabaseMU = null;
             }
         }
     }

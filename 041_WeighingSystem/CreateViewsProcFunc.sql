@@ -401,6 +401,13 @@ GO
 CREATE VIEW QuickVehicleGroups AS
 SELECT * FROM VehicleGroups
 GO
+-- The stock of each product (Editors.Inventory); a row is a product, its total value the amount at the average cost.
+IF EXISTS (SELECT * FROM sysobjects WHERE name = 'Inventory' AND xtype = 'V') DROP VIEW Inventory
+GO
+CREATE VIEW Inventory AS
+SELECT ID, RecordDeleted, CompanyID, RefNo, Name, InventoryAmount, AverageCost, AveragePrice, InventoryAmount * AverageCost AS TotalValue
+FROM Products
+GO
 -- The open tickets listed when the main window starts (Editors.WeighingQueue): first weighing taken, not finished.
 IF EXISTS (SELECT * FROM sysobjects WHERE name = 'WeighingQueue' AND xtype = 'V') DROP VIEW WeighingQueue
 GO

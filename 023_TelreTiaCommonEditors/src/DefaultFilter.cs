@@ -28,7 +28,7 @@ namespace TelreTia.Common.Editors
             chkShowDeleted.Name = "chkShowDeleted";
             chkShowDeleted.CheckedChanged += new EventHandler(chkShowDeleted_CheckedChanged);
             Controls.Add(chkShowDeleted);
-            UpdateLanguage();
+            chkShowDeleted.Text = Properties.Resources.ShowDeleted;
             m_originalSize = Size;
         }
 

@@ -559,7 +559,7 @@ namespace Weighing_System
 
         private void cardsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AppLibrary.ShowSelector(Editors.Cards);
+            AppLibrary.ShowSelector(Editors.CardsView);
         }
 
         
@@ -596,12 +596,12 @@ namespace Weighing_System
 
         private void postRegionsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AppLibrary.ShowSelector(Editors.Regions);
+            AppLibrary.ShowSelector(Editors.PostRegions);
         }
 
         private void transportZonesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AppLibrary.ShowSelector(Editors.Zones);
+            AppLibrary.ShowSelector(Editors.TransportZones);
         }
 
         
@@ -757,12 +757,12 @@ namespace Weighing_System
 
         private void VehiclesPurchasedStripMenuItem_Click(object sender, EventArgs e)
         {
-            AppLibrary.ShowSelector(Editors.VehiclesPurchased);
+            AppLibrary.ShowSelector(Editors.VINData);
         }
 
         private void storagesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AppLibrary.ShowSelector(Editors.Storages);
+            AppLibrary.ShowSelector(Editors.StoragesView);
         }
 
         private void registerToolStripMenuItem_Click(object sender, EventArgs e)

@@ -39,12 +39,12 @@ namespace Weighing_System
 
         private void transportRoutesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AppLibrary.ShowSelector(Editors.TransportRouteSelector);
+            AppLibrary.ShowSelector(Editors.TransportRoutes);
         }
 
         private void projectTypesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            AppLibrary.ShowSelector(Editors.ProjectTypesSelector);
+            AppLibrary.ShowSelector(Editors.ProjectTypes);
         }
         
         private void syncronizeWithCetralDatabaseToolStripMenuItem_Click(object sender, EventArgs e)

@@ -88,22 +88,22 @@ namespace Weighing_System
 
 		private void tsbShowCards_Click(object sender, EventArgs e)
 		{
-			AppLibrary.ShowSelector(Editors.Cards);
+			AppLibrary.ShowSelector(Editors.CardsView);
 		}
 
 		private void tsbShowClients_Click(object sender, EventArgs e)
 		{
-			AppLibrary.ShowSelector(Editors.Customers);
+			AppLibrary.ShowSelector(Editors.Clients);
 		}
 
 		private void tsbShowProducts_Click(object sender, EventArgs e)
 		{
-			AppLibrary.ShowSelector(Editors.GeneralProducts);
+			AppLibrary.ShowSelector(Editors.Products);
 		}
 
 		private void tsbShowVehicles_Click(object sender, EventArgs e)
 		{
-			AppLibrary.ShowSelector(Editors.ProductsGroups);
+			AppLibrary.ShowSelector(Editors.ProductGroups);
 		}
 
 		private void tsbOrders_Click(object sender, EventArgs e)

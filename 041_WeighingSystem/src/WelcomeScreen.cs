@@ -269,7 +269,7 @@ namespace Weighing_System
                     {
                         if (EDLibrary.GetPermission(Editors.Customers) != Permissions.None)
                         {
-                            AppLibrary.ShowSelector(Editors.Customers);
+                            AppLibrary.ShowSelector(Editors.Clients);
                         }                        
                     }
                     else
@@ -304,10 +304,10 @@ namespace Weighing_System
                     if (cmSelection == "Action")
                     {
                         // Haulers are kept in the customer editor, so this uses the Customers
-                        // permission and selector.
+                        // permission and the clients selector.
                         if (EDLibrary.GetPermission(Editors.Customers) != Permissions.None)
                         {
-                            AppLibrary.ShowSelector(Editors.Customers);
+                            AppLibrary.ShowSelector(Editors.Clients);
                         }                        
                     }
                     else
@@ -319,10 +319,10 @@ namespace Weighing_System
                 case "Add a New Supplier":
                     if (cmSelection == "Action")
                     {
-                        // Suppliers also open the customer editor under the Customers permission.
+                        // Suppliers also open the clients selector under the Customers permission.
                         if (EDLibrary.GetPermission(Editors.Customers) != Permissions.None)
                         {
-                            AppLibrary.ShowSelector(Editors.Customers);
+                            AppLibrary.ShowSelector(Editors.Clients);
                         }                        
                     }
                     else

@@ -146,6 +146,8 @@ namespace TelreTia.Common.UIControls
 		public DataGridViewDoubleBuffered()
 		{
 			DoubleBuffered = true;
+			// Mono leaves a cell's text out when its row is lower than the text's line
+			RowTemplate.MinimumHeight = Font.Height + 4;
 		}
 	}
 

@@ -26,9 +26,7 @@ namespace TelreTia.Common.UIControls
 			m_ErrorProvider.BlinkStyle = ErrorBlinkStyle.NeverBlink;
 			m_Info.AutoSize = true;
 			m_Info.Visible = false;
-			m_Info.Dock = DockStyle.Right;
 			m_Info.Font = new Font(Font, FontStyle.Bold);
-			Controls.Add(m_Info);
 
 			KeyPress += new KeyPressEventHandler(OnKeyPress);
 			Enter += new EventHandler(OnEnter);
@@ -127,13 +125,18 @@ namespace TelreTia.Common.UIControls
 
 		#region Information and errors
 		/// <summary>
-		/// Shows a short mark inside the box
+		/// Shows a short mark over the right end of the box (the mark stands beside the box in its parent, as the box
+		/// holds no child controls that would hide it from the editors' input checks)
 		/// </summary>
 		public void SetInfo(string info, Color color)
 		{
 			m_Info.Text = info;
 			m_Info.ForeColor = color;
 			m_Info.BackColor = BackColor;
+			if (Parent != null && m_Info.Parent != Parent)
+				Parent.Controls.Add(m_Info);
+			m_Info.Location = new Point(Right - m_Info.PreferredWidth - 3, Top + 3);
+			m_Info.BringToFront();
 			m_Info.Visible = true;
 		}
 

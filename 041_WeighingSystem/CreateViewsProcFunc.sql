@@ -307,7 +307,9 @@ GO
 IF EXISTS (SELECT * FROM sysobjects WHERE name = 'DepartmentRestrictionsView' AND xtype = 'V') DROP VIEW DepartmentRestrictionsView
 GO
 CREATE VIEW DepartmentRestrictionsView AS
-SELECT d.* FROM Departments d
+SELECT d.*, c.Name AS Company, CAST(0 AS bit) AS Restricted
+FROM Departments d
+LEFT OUTER JOIN Companies c ON c.ID = d.CompanyID
 GO
 IF EXISTS (SELECT * FROM sysobjects WHERE name = 'ModuleRestrictionsView' AND xtype = 'V') DROP VIEW ModuleRestrictionsView
 GO
@@ -344,7 +346,7 @@ GO
 IF EXISTS (SELECT * FROM sysobjects WHERE name = 'QuickClientGroups' AND xtype = 'V') DROP VIEW QuickClientGroups
 GO
 CREATE VIEW QuickClientGroups AS
-SELECT * FROM ClientGroups
+SELECT *, CAST(RefNo AS varchar(10)) + ' - ' + Name AS QuickDescription FROM ClientGroups
 GO
 IF EXISTS (SELECT * FROM sysobjects WHERE name = 'QuickCompanies' AND xtype = 'V') DROP VIEW QuickCompanies
 GO
@@ -354,32 +356,32 @@ GO
 IF EXISTS (SELECT * FROM sysobjects WHERE name = 'QuickCreditLimits' AND xtype = 'V') DROP VIEW QuickCreditLimits
 GO
 CREATE VIEW QuickCreditLimits AS
-SELECT * FROM CreditLimits
+SELECT *, CAST(RefNo AS varchar(10)) + ' - ' + Name AS QuickDescription FROM CreditLimits
 GO
 IF EXISTS (SELECT * FROM sysobjects WHERE name = 'QuickDepartments' AND xtype = 'V') DROP VIEW QuickDepartments
 GO
 CREATE VIEW QuickDepartments AS
-SELECT * FROM Departments
+SELECT *, CAST(RefNo AS varchar(10)) + ' - ' + Name AS QuickDescription FROM Departments
 GO
 IF EXISTS (SELECT * FROM sysobjects WHERE name = 'QuickProductGroups' AND xtype = 'V') DROP VIEW QuickProductGroups
 GO
 CREATE VIEW QuickProductGroups AS
-SELECT * FROM ProductGroups
+SELECT *, CAST(RefNo AS varchar(10)) + ' - ' + Name AS QuickDescription FROM ProductGroups
 GO
 IF EXISTS (SELECT * FROM sysobjects WHERE name = 'QuickProductLimits' AND xtype = 'V') DROP VIEW QuickProductLimits
 GO
 CREATE VIEW QuickProductLimits AS
-SELECT * FROM ProductLimits
+SELECT *, CAST(RefNo AS varchar(10)) + ' - ' + Name AS QuickDescription FROM ProductLimits
 GO
 IF EXISTS (SELECT * FROM sysobjects WHERE name = 'QuickProductTypes' AND xtype = 'V') DROP VIEW QuickProductTypes
 GO
 CREATE VIEW QuickProductTypes AS
-SELECT * FROM ProductTypes
+SELECT *, CAST(RefNo AS varchar(10)) + ' - ' + Name AS QuickDescription FROM ProductTypes
 GO
 IF EXISTS (SELECT * FROM sysobjects WHERE name = 'QuickProducts' AND xtype = 'V') DROP VIEW QuickProducts
 GO
 CREATE VIEW QuickProducts AS
-SELECT * FROM Products
+SELECT *, CAST(RefNo AS varchar(10)) + ' - ' + Name AS QuickDescription FROM Products
 GO
 IF EXISTS (SELECT * FROM sysobjects WHERE name = 'QuickProfiles' AND xtype = 'V') DROP VIEW QuickProfiles
 GO
@@ -389,7 +391,7 @@ GO
 IF EXISTS (SELECT * FROM sysobjects WHERE name = 'QuickProjectTypes' AND xtype = 'V') DROP VIEW QuickProjectTypes
 GO
 CREATE VIEW QuickProjectTypes AS
-SELECT * FROM ProjectTypes
+SELECT *, CAST(RefNo AS varchar(10)) + ' - ' + Name AS QuickDescription FROM ProjectTypes
 GO
 IF EXISTS (SELECT * FROM sysobjects WHERE name = 'QuickVINs' AND xtype = 'V') DROP VIEW QuickVINs
 GO
@@ -399,7 +401,7 @@ GO
 IF EXISTS (SELECT * FROM sysobjects WHERE name = 'QuickVehicleGroups' AND xtype = 'V') DROP VIEW QuickVehicleGroups
 GO
 CREATE VIEW QuickVehicleGroups AS
-SELECT * FROM VehicleGroups
+SELECT *, CAST(RefNo AS varchar(10)) + ' - ' + Name AS QuickDescription FROM VehicleGroups
 GO
 -- The stock of each product (Editors.Inventory); a row is a product, its total value the amount at the average cost.
 IF EXISTS (SELECT * FROM sysobjects WHERE name = 'Inventory' AND xtype = 'V') DROP VIEW Inventory

@@ -71,10 +71,10 @@ namespace TelreTia.Common.Editors
 
         public override void ControlToObject()
         {
-            m_CashDrawer.RefNo = int.Parse(txtRefNo.Text);
+            m_CashDrawer.RefNo = txtRefNo.Text.Length == 0 ? 0 : int.Parse(txtRefNo.Text);
             m_CashDrawer.Name = txtName.Text;
             m_CashDrawer.Remarks = txtRemakrs.Text;
-            // An empty balance or warning field is stored as 0 rather than parsed.
+            // An empty Ref. No., balance or warning field is stored as 0 rather than parsed.
             if (txtBalance.Text != string.Empty)
                 m_CashDrawer.Balance = Convert.ToDecimal(txtBalance.Text);
             else

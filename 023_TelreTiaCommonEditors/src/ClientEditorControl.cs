@@ -8,8 +8,8 @@ namespace TelreTia.Common.Editors
 {
     /// <summary>
     /// Editor of a client (customer, supplier and/or haulier): number, name, address, contact
-    /// details, client group, kind and remarks. Its resources also hold the fingerprint reader
-    /// control state the fingerprint part reads.
+    /// details, client group, kind, remarks and its contact persons (once the client is saved).
+    /// Its resources also hold the fingerprint reader control state the fingerprint part reads.
     /// </summary>
     public class ClientEditorControl : EditorControl
     {
@@ -17,6 +17,7 @@ namespace TelreTia.Common.Editors
         private InputTextBox txtRefNo, txtName, txtAddress1, txtAddress2, txtPostOffice, txtTel1, txtEmail, txtRemarks;
         private ComboBox cmbClientGroup;
         private CheckBox chkCustomer, chkSupplier, chkHaulier;
+        private SelectorControl contactsSelector;
         private int m_Top = 10;
 
         public ClientEditorControl(object client) : base(client)
@@ -61,6 +62,17 @@ namespace TelreTia.Common.Editors
             txtRemarks.Multiline = true;
             txtRemarks.Height = 60;
             m_Top += 40;
+
+            Controls.Add(new Label { Text = Properties.Resources.ClientContacts, Location = new Point(10, m_Top + 3), AutoSize = true });
+            contactsSelector = new SelectorControl { Location = new Point(130, m_Top), Size = new Size(250, 150), DisplayStyle = ToolStripItemDisplayStyle.Text };
+            Controls.Add(contactsSelector);
+            contactsSelector.ObjectType = Editors.ClientContacts;
+            contactsSelector.ParentObject = m_Client;
+            contactsSelector.LoadOnShow = true;
+            // Contacts belong to a saved client, so they are enabled once the client has an ID.
+            contactsSelector.Enabled = !m_Client.IsNew;
+            ObjectSaved += (s, e) => contactsSelector.Enabled = !m_Client.IsNew;
+            m_Top += 160;
 
             Size = new Size(400, m_Top + 10);
         }

@@ -67,7 +67,7 @@ namespace TelreTia.Common.Editors
                     m_ObjectEditorForm = new ObjectEditorForm(new PriceListDetail(), (PriceList)objectParent);
                     break;
                 case Editors.VehicleGroups:
-                    m_ObjectEditorForm = new ObjectEditorForm(new VehicleGroup(), (Company)objectParent);
+                    m_ObjectEditorForm = new ObjectEditorForm(new VehicleGroup(), objectParent == null ? BOLibrary.CurrentCompany : (Company)objectParent);
                     break;
                 case Editors.VehicleTypes:
                     m_ObjectEditorForm = new ObjectEditorForm(new VehicleType());

@@ -118,6 +118,14 @@ namespace TelreTia.Common.Editors
             if (obj is TransportRouteDetail) return parent == null ? new TransportRouteDetEditorControl(obj) : new TransportRouteDetEditorControl(obj, parent);
             if (obj is ProjectType) return new ProjectTypeEditorControl(obj);
             if (obj is CashDrawer) return new CashDrawerEditorControl(obj);
+            if (obj is Vehicle) return parent == null ? new VehicleEditorControl(obj) : new VehicleEditorControl(obj, parent);
+            if (obj is Card) return parent == null ? new CardEditorControl(obj) : new CardEditorControl(obj, parent);
+            if (obj is Department) return new DepartmentEditorControl(obj, parent);
+            if (obj is CustomField) return new CustomFieldEditorControl(obj);
+            if (obj is Invoices) return new InvoicesEditorControl(obj);
+            if (obj is CreditLimit) return parent == null ? new CreditLimitEditorControl(obj) : new CreditLimitEditorControl(obj, parent);
+            if (obj is ClientContact) return parent == null ? new ClientContactEditorControl(obj) : new ClientContactEditorControl(obj, parent);
+            if (obj is Inventory) return new InventoryEditorControl(obj);
             return null;
         }
     }

@@ -280,6 +280,9 @@ namespace TelreTia.Common.Editors
             // The collection is named after the enum member name of the object type, for example
             // "Clients".
             m_Collection = new GenericCollection(Enum.GetName(typeof(Editors), m_objectType));
+            // The invoice list shows the names of the party and the project an invoice is for.
+            if (m_objectType == Editors.Invoices)
+                m_Collection.ExtraOrderField = "(SELECT Name FROM Clients WHERE Clients.ID = Invoices.ClientID) AS ClientName, (SELECT Name FROM Projects WHERE Projects.ID = Invoices.ProjectID) AS ProjectName";
 
             AddCriteriaParent();
             PrepareGrid();

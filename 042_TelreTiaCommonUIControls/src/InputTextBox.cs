@@ -103,8 +103,9 @@ namespace TelreTia.Common.UIControls
 						return false;
 					if (value < 0 && !AllowsSign(m_Masked))
 						return false;
+					// zeros after the last digit that counts are no decimals (a decimal(38, 8) column reads as "0.00000000")
 					int separator = text.IndexOf(DecimalSeparator, StringComparison.Ordinal);
-					return separator < 0 || text.Length - separator - DecimalSeparator.Length <= m_MaskedDecimalDigits;
+					return separator < 0 || text.TrimEnd('0').Length - separator - DecimalSeparator.Length <= m_MaskedDecimalDigits;
 				}
 				if (IsIntegerMask(m_Masked))
 				{

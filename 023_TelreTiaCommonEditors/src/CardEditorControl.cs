@@ -148,7 +148,8 @@ namespace TelreTia.Common.Editors
         public override bool SaveObject()
         {
             // The check uses the typed text; card numbers are unique within the company and department.
-            if (!EDLibrary.DuplicatedRefNo(Editors.CardsView, m_Card, txtRefNo.Text))
+            // An empty number is left to the required-field check of the base save.
+            if (txtRefNo.Text.Length == 0 || !EDLibrary.DuplicatedRefNo(Editors.CardsView, m_Card, txtRefNo.Text))
             {
                 return base.SaveObject();
             }

@@ -64,7 +64,8 @@ namespace TelreTia.Common.Editors
             m_Top += 40;
 
             Controls.Add(new Label { Text = Properties.Resources.ClientContacts, Location = new Point(10, m_Top + 3), AutoSize = true });
-            contactsSelector = new SelectorControl { Location = new Point(130, m_Top), Size = new Size(250, 150), DisplayStyle = ToolStripItemDisplayStyle.Text };
+            m_Top += 20;
+            contactsSelector = new SelectorControl { Location = new Point(10, m_Top), Size = new Size(370, 150), DisplayStyle = ToolStripItemDisplayStyle.Text };
             Controls.Add(contactsSelector);
             contactsSelector.ObjectType = Editors.ClientContacts;
             contactsSelector.ParentObject = m_Client;

@@ -114,7 +114,8 @@ namespace TelreTia.Common.Editors
         public override bool SaveObject()
         {
             // The check uses the typed text, not the stored RefNo.
-            if (!EDLibrary.DuplicatedRefNo(Editors.CreditLimits, m_CreditLimit, txtRefNo.Text))
+            // An empty number is left to the required-field check of the base save.
+            if (txtRefNo.Text.Length == 0 || !EDLibrary.DuplicatedRefNo(Editors.CreditLimits, m_CreditLimit, txtRefNo.Text))
             {
                 return base.SaveObject();
             }
@@ -207,7 +208,7 @@ namespace TelreTia.Common.Editors
             // txtRefNo
             // 
             this.txtRefNo.BackColor = System.Drawing.Color.LightPink;
-            this.txtRefNo.Location = new System.Drawing.Point(130, 6);
+            this.txtRefNo.Location = new System.Drawing.Point(170, 6);
             this.txtRefNo.Masked = TelreTia.Common.UIControls.Mask.Integer;
             this.txtRefNo.Name = "txtRefNo";
             this.txtRefNo.Required = true;
@@ -228,10 +229,10 @@ namespace TelreTia.Common.Editors
             // txtName
             // 
             this.txtName.BackColor = System.Drawing.Color.LightPink;
-            this.txtName.Location = new System.Drawing.Point(130, 29);
+            this.txtName.Location = new System.Drawing.Point(170, 29);
             this.txtName.Name = "txtName";
             this.txtName.Required = true;
-            this.txtName.Size = new System.Drawing.Size(270, 20);
+            this.txtName.Size = new System.Drawing.Size(230, 20);
             this.txtName.TabIndex = 2;
             this.txtName.TextChanged += new System.EventHandler(this.ObjectChanged);
             // 
@@ -246,7 +247,7 @@ namespace TelreTia.Common.Editors
             // 
             // txtLimit
             // 
-            this.txtLimit.Location = new System.Drawing.Point(130, 52);
+            this.txtLimit.Location = new System.Drawing.Point(170, 52);
             this.txtLimit.Masked = TelreTia.Common.UIControls.Mask.Decimal;
             this.txtLimit.MaskedDecimalDigits = 2;
             this.txtLimit.Name = "txtLimit";
@@ -267,7 +268,7 @@ namespace TelreTia.Common.Editors
             // cmbReaction
             // 
             this.cmbReaction.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbReaction.Location = new System.Drawing.Point(130, 76);
+            this.cmbReaction.Location = new System.Drawing.Point(170, 76);
             this.cmbReaction.Name = "cmbReaction";
             this.cmbReaction.Required = false;
             this.cmbReaction.Size = new System.Drawing.Size(174, 21);
@@ -285,7 +286,7 @@ namespace TelreTia.Common.Editors
             // 
             // txtWarnPercent
             // 
-            this.txtWarnPercent.Location = new System.Drawing.Point(130, 100);
+            this.txtWarnPercent.Location = new System.Drawing.Point(170, 100);
             this.txtWarnPercent.Masked = TelreTia.Common.UIControls.Mask.Decimal;
             this.txtWarnPercent.MaskedDecimalDigits = 2;
             this.txtWarnPercent.Name = "txtWarnPercent";
@@ -297,7 +298,7 @@ namespace TelreTia.Common.Editors
             // lblPercent
             // 
             this.lblPercent.AutoSize = true;
-            this.lblPercent.Location = new System.Drawing.Point(196, 103);
+            this.lblPercent.Location = new System.Drawing.Point(236, 103);
             this.lblPercent.Name = "lblPercent";
             this.lblPercent.Size = new System.Drawing.Size(15, 13);
             this.lblPercent.TabIndex = 45;
@@ -314,7 +315,7 @@ namespace TelreTia.Common.Editors
             // 
             // txtWarnRepeat
             // 
-            this.txtWarnRepeat.Location = new System.Drawing.Point(130, 123);
+            this.txtWarnRepeat.Location = new System.Drawing.Point(170, 123);
             this.txtWarnRepeat.Masked = TelreTia.Common.UIControls.Mask.Integer;
             this.txtWarnRepeat.Name = "txtWarnRepeat";
             this.txtWarnRepeat.Size = new System.Drawing.Size(60, 20);
@@ -333,10 +334,10 @@ namespace TelreTia.Common.Editors
             // 
             // txtRemarks
             // 
-            this.txtRemarks.Location = new System.Drawing.Point(130, 146);
+            this.txtRemarks.Location = new System.Drawing.Point(170, 146);
             this.txtRemarks.Multiline = true;
             this.txtRemarks.Name = "txtRemarks";
-            this.txtRemarks.Size = new System.Drawing.Size(270, 70);
+            this.txtRemarks.Size = new System.Drawing.Size(230, 70);
             this.txtRemarks.TabIndex = 7;
             this.txtRemarks.TextChanged += new System.EventHandler(this.ObjectChanged);
             // 

@@ -132,7 +132,8 @@ namespace TelreTia.Common.Editors
         public override bool SaveObject()
         {
             // The check uses the typed text, not the stored RefNo.
-            if (!EDLibrary.DuplicatedRefNo(Editors.Departments, m_Department, txtRefNo.Text))
+            // An empty number is left to the required-field check of the base save.
+            if (txtRefNo.Text.Length == 0 || !EDLibrary.DuplicatedRefNo(Editors.Departments, m_Department, txtRefNo.Text))
             {
                 return base.SaveObject();
             }

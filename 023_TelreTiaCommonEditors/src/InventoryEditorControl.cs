@@ -80,7 +80,8 @@ namespace TelreTia.Common.Editors
         public override bool SaveObject()
         {
             // The number is checked against the products, whose rows the stock is kept in.
-            if (!EDLibrary.DuplicatedRefNo(Editors.Products, m_Inventory, txtRefNo.Text))
+            // An empty number is left to the required-field check of the base save.
+            if (txtRefNo.Text.Length == 0 || !EDLibrary.DuplicatedRefNo(Editors.Products, m_Inventory, txtRefNo.Text))
             {
                 return base.SaveObject();
             }

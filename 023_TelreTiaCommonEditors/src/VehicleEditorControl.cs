@@ -199,7 +199,8 @@ namespace TelreTia.Common.Editors
         public override bool SaveObject()
         {
             // The check uses the typed text, not the stored RefNo.
-            if (!EDLibrary.DuplicatedRefNo(Editors.Vehicles, m_Vehicle, txtRefNo.Text))
+            // An empty number is left to the required-field check of the base save.
+            if (txtRefNo.Text.Length == 0 || !EDLibrary.DuplicatedRefNo(Editors.Vehicles, m_Vehicle, txtRefNo.Text))
             {
                 return base.SaveObject();
             }
@@ -353,7 +354,7 @@ namespace TelreTia.Common.Editors
             this.chkIsTrailer.Location = new System.Drawing.Point(280, 5);
             this.chkIsTrailer.Name = "chkIsTrailer";
             this.chkIsTrailer.Size = new System.Drawing.Size(260, 22);
-            this.chkIsTrailer.TabIndex = 2;
+            this.chkIsTrailer.TabIndex = 17;
             this.chkIsTrailer.Text = "Trailer";
             this.chkIsTrailer.UseVisualStyleBackColor = true;
             this.chkIsTrailer.CheckedChanged += new System.EventHandler(this.ObjectChanged);

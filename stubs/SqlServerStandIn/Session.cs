@@ -353,6 +353,7 @@ sealed partial class Session
             }
             if (t == null && !string.IsNullOrEmpty(bases[i].Table) && !string.IsNullOrEmpty(bases[i].Column)) t = ColumnType(bases[i].Table, bases[i].Column);
             if (t == null && elements[i] is SelectScalarExpression se2) t = x.TypeOf(se2.Expression, spec);
+            if (t == null) t = ViewColumnType(spec, name);
             if (t == null && bases[i].Decl is string decl && Known.Contains(decl.ToLowerInvariant())) t = SqlType.Parse(decl);
             t ??= ByValue(rows, i);
             cols.Add((name, t));
@@ -410,6 +411,21 @@ sealed partial class Session
     }
 
     bool HasIdentity(string table) { LoadCatalog(); return identityTables.Contains(table); }
+
+    /// <summary>
+    /// The type a column computed in a view has there (CAST(0 AS bit) AS Restricted is a bit), for a query that reads
+    /// the view alone: SQLite keeps no type for such a column.
+    /// </summary>
+    SqlType ViewColumnType(QuerySpecification spec, string column)
+    {
+        if (spec?.FromClause?.TableReferences.Count != 1 || spec.FromClause.TableReferences[0] is not NamedTableReference nt) return null;
+        if (Scalar($"SELECT definition FROM __objects WHERE xtype = 'V' AND name = {Sql.Literal(Sql.Name(nt.SchemaObject))}") is not string definition) return null;
+        var tree = new TSql160Parser(true).Parse(new StringReader(definition), out var errors);
+        var view = tree is TSqlScript script && errors.Count == 0 ? script.Batches.SelectMany(b => b.Statements).OfType<ViewStatementBody>().FirstOrDefault() : null;
+        if (view?.SelectStatement.QueryExpression is not QuerySpecification q) return null;
+        var element = q.SelectElements.OfType<SelectScalarExpression>().FirstOrDefault(e => string.Equals(e.ColumnName?.Value, column, StringComparison.OrdinalIgnoreCase));
+        return element == null ? null : new Sql(this, view).TypeOf(element.Expression, q);
+    }
 
     public SqlType VarType(string name) => vars.TryGetValue(name, out var v) ? v.Type : null;
 

@@ -153,11 +153,34 @@ namespace TelreTia.Common.UIControls
         }
 
         /// <summary>
-        /// Opens the list of the given editor as a docked window.
+        /// Opens the list of the given editor as a docked window, under the parent the main window gives the
+        /// list when it restores its layout (MainForm.GetContentFromPersistString): the current company, or the
+        /// current department for the orders. The lists' filters build their conditions only under a parent.
         /// </summary>
         public static void ShowSelector(TelreTia.Common.Editors.Editors selector)
         {
-            Selector.ShowSelector(selector, m_MainDockManager, null, false, true, true);
+            TelreTia.Common.DBEngine.PersistentObject parent = null;
+            switch (selector)
+            {
+                case TelreTia.Common.Editors.Editors.Departments:
+                case TelreTia.Common.Editors.Editors.PriceLists:
+                case TelreTia.Common.Editors.Editors.VehicleGroups:
+                case TelreTia.Common.Editors.Editors.Vehicles:
+                case TelreTia.Common.Editors.Editors.CardsView:
+                case TelreTia.Common.Editors.Editors.Products:
+                case TelreTia.Common.Editors.Editors.ProductGroups:
+                case TelreTia.Common.Editors.Editors.ProductTypes:
+                case TelreTia.Common.Editors.Editors.ClientGroups:
+                case TelreTia.Common.Editors.Editors.Clients:
+                case TelreTia.Common.Editors.Editors.CreditLimits:
+                case TelreTia.Common.Editors.Editors.TransportZones:
+                    parent = CurrentCompany;
+                    break;
+                case TelreTia.Common.Editors.Editors.OrdersView:
+                    parent = CurrentDepartment;
+                    break;
+            }
+            Selector.ShowSelector(selector, m_MainDockManager, parent, false, true, true);
         }
 
         /// <summary>

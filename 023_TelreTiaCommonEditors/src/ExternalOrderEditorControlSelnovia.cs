@@ -481,7 +481,9 @@ namespace TelreTia.Common.Editors
 			dgvc.DataPropertyName = "ID";
 			dgvtc = new DataGridViewTextBoxCell();
 			dgvc.CellTemplate = dgvtc;
-			dgvc.Width = 0;
+			// Hidden columns are as narrow as they may be: Mono refuses a width under MinimumWidth, where .NET
+			// takes MinimumWidth for it.
+			dgvc.Width = dgvc.MinimumWidth;
 			dgvc.ReadOnly = true;
 			dgvc.SortMode = DataGridViewColumnSortMode.Programmatic;
 			dgvc.Visible = false;
@@ -493,7 +495,7 @@ namespace TelreTia.Common.Editors
 			dgvc.DataPropertyName = "ID";
 			dgvtc = new DataGridViewTextBoxCell();
 			dgvc.CellTemplate = dgvtc;
-			dgvc.Width = 0;
+			dgvc.Width = dgvc.MinimumWidth;
 			dgvc.ReadOnly = true;
 			dgvc.SortMode = DataGridViewColumnSortMode.Programmatic;
 			dgvc.Visible = false;

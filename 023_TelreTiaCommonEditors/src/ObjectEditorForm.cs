@@ -93,7 +93,9 @@ namespace TelreTia.Common.Editors
         {
             if (obj is Unit) return new UnitEditorControl(obj);
             if (obj is Company) return new CompanyEditorControl(obj);
-            if (obj is PriceList) return parent == null ? new Picker.PriceListEditorControl(obj) : new Picker.PriceListEditorControl(obj, parent);
+            // Its second constructor takes the product a list is made for (picker price lists) and gives a new
+            // list the current company; a list made in the price lists has no product.
+            if (obj is PriceList) return new Picker.PriceListEditorControl(obj, parent as Product);
             if (obj is VehicleGroup) return parent == null ? new VehicleGroupEditorControl(obj) : new VehicleGroupEditorControl(obj, parent);
             if (obj is VehicleType) return parent == null ? new VehicleTypeEditorControl(obj) : new VehicleTypeEditorControl(obj, parent);
             if (obj is VehicleWeight) return parent == null ? new VehicleWeightEditorControl(obj) : new VehicleWeightEditorControl(obj, parent);

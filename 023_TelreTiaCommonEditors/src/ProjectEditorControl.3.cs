@@ -21,6 +21,8 @@ namespace TelreTia.Common.Editors
         /// </summary>
         private void PrepareGrid()
         {
+            // Hidden columns are as narrow as they may be (col.Width = col.MinimumWidth): Mono refuses a width
+            // under MinimumWidth, where .NET takes MinimumWidth for it.
             dgSubprojects.Columns.Clear();
             // With AutoGenerateColumns off, only the columns added here appear, even though the
             // bound data has more fields.
@@ -33,7 +35,7 @@ namespace TelreTia.Common.Editors
             col.HeaderText = "ID";
             col.DataPropertyName = "ID";
             col.Visible = false;
-            col.Width = 1;
+            col.Width = col.MinimumWidth;
             DataGridViewTextBoxCell tb;
             tb = new DataGridViewTextBoxCell();
             tb.Style.Format = weightsFormat;
@@ -138,7 +140,7 @@ namespace TelreTia.Common.Editors
             col.HeaderText = "ID";
             col.DataPropertyName = "ID";
             col.CellTemplate = tb = new DataGridViewTextBoxCell();
-            col.Width = 0;
+            col.Width = col.MinimumWidth;
             col.ReadOnly = true;
             col.SortMode = DataGridViewColumnSortMode.Programmatic;
             col.Visible = false;
@@ -149,7 +151,7 @@ namespace TelreTia.Common.Editors
             col.HeaderText = "departmentID";
             col.DataPropertyName = "ID";
             col.CellTemplate = tb = new DataGridViewTextBoxCell();
-            col.Width = 0;
+            col.Width = col.MinimumWidth;
             col.ReadOnly = true;
             col.SortMode = DataGridViewColumnSortMode.Programmatic;
             col.Visible = false;
@@ -204,7 +206,7 @@ namespace TelreTia.Common.Editors
             col.HeaderText = "ID";
             col.DataPropertyName = "ID";
             col.CellTemplate = tb = new DataGridViewTextBoxCell();
-            col.Width = 0;
+            col.Width = col.MinimumWidth;
             col.ReadOnly = true;
             col.SortMode = DataGridViewColumnSortMode.Programmatic;
             col.Visible = false;
@@ -215,7 +217,7 @@ namespace TelreTia.Common.Editors
             col.HeaderText = "departmentID";
             col.DataPropertyName = "ID";
             col.CellTemplate = tb = new DataGridViewTextBoxCell();
-            col.Width = 0;
+            col.Width = col.MinimumWidth;
             col.ReadOnly = true;
             col.SortMode = DataGridViewColumnSortMode.Programmatic;
             col.Visible = false;
@@ -299,7 +301,7 @@ namespace TelreTia.Common.Editors
             col.HeaderText = "ID";
             col.DataPropertyName = "ID";
             col.CellTemplate = tb = new DataGridViewTextBoxCell();
-            col.Width = 0;
+            col.Width = col.MinimumWidth;
             col.ReadOnly = true;
             col.SortMode = DataGridViewColumnSortMode.Programmatic;
             col.Visible = false;
@@ -310,7 +312,7 @@ namespace TelreTia.Common.Editors
             col.HeaderText = "departmentID";
             col.DataPropertyName = "ID";
             col.CellTemplate = tb = new DataGridViewTextBoxCell();
-            col.Width = 0;
+            col.Width = col.MinimumWidth;
             col.ReadOnly = true;
             col.SortMode = DataGridViewColumnSortMode.Programmatic;
             col.Visible = false;
@@ -348,7 +350,7 @@ namespace TelreTia.Common.Editors
             col.HeaderText = "ID";
             col.DataPropertyName = "ID";
             col.CellTemplate = tb = new DataGridViewTextBoxCell();
-            col.Width = 0;
+            col.Width = col.MinimumWidth;
             col.ReadOnly = true;
             col.SortMode = DataGridViewColumnSortMode.Programmatic;
             col.Visible = false;
@@ -359,7 +361,7 @@ namespace TelreTia.Common.Editors
             col.HeaderText = "departmentID";
             col.DataPropertyName = "ID";
             col.CellTemplate = tb = new DataGridViewTextBoxCell();
-            col.Width = 0;
+            col.Width = col.MinimumWidth;
             col.ReadOnly = true;
             col.SortMode = DataGridViewColumnSortMode.Programmatic;
             col.Visible = false;
@@ -435,7 +437,7 @@ namespace TelreTia.Common.Editors
             col.DataPropertyName = "ID";
             col.CellTemplate = tb = new DataGridViewTextBoxCell();
 
-            col.Width = 0;
+            col.Width = col.MinimumWidth;
             col.ReadOnly = true;
             col.SortMode = DataGridViewColumnSortMode.Programmatic;
             col.Visible = false;
@@ -459,7 +461,7 @@ namespace TelreTia.Common.Editors
             col.DataPropertyName = "ProjectID";
             col.CellTemplate = tb = new DataGridViewTextBoxCell();
 
-            col.Width = 0;
+            col.Width = col.MinimumWidth;
             col.ReadOnly = true;
             col.SortMode = DataGridViewColumnSortMode.Programmatic;
             col.Visible = false;
@@ -471,7 +473,7 @@ namespace TelreTia.Common.Editors
             col.DataPropertyName = "ProductID";
             col.CellTemplate = tb = new DataGridViewTextBoxCell();
 
-            col.Width = 0;
+            col.Width = col.MinimumWidth;
             col.ReadOnly = true;
             col.SortMode = DataGridViewColumnSortMode.Programmatic;
             col.Visible = false;

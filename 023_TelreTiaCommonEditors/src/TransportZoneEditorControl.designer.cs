@@ -124,7 +124,9 @@ namespace TelreTia.Common.Editors
 			uie1.DataPropertyName = "VehicleTypeID";
             c1 = new DataGridViewTextBoxCell();
 			uie1.CellTemplate = c1;
-			uie1.Width = 0;
+			// The hidden column is as narrow as it may be: Mono refuses a width under MinimumWidth, where .NET
+			// takes MinimumWidth for it.
+			uie1.Width = uie1.MinimumWidth;
 			uie1.SortMode = DataGridViewColumnSortMode.Programmatic;
 			uie1.Visible = false;
 			this.vehicleTypesList.Columns.Add(uie1);
@@ -218,7 +220,7 @@ namespace TelreTia.Common.Editors
 
 		public override bool SaveObject()
 		{
-			base.SaveObject();
+			if (!base.SaveObject()) return false;
 			foreach (TransportZoneVehicleType type in this.m_colTransportZonesVehicleTypes)
 			{
 				if (type.IsDeleted || (type.UnitPrice == 0M))

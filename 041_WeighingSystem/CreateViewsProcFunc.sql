@@ -407,7 +407,7 @@ GO
 IF EXISTS (SELECT * FROM sysobjects WHERE name = 'Inventory' AND xtype = 'V') DROP VIEW Inventory
 GO
 CREATE VIEW Inventory AS
-SELECT ID, RecordDeleted, CompanyID, RefNo, Name, InventoryAmount, AverageCost, AveragePrice, InventoryAmount * AverageCost AS TotalValue
+SELECT *, InventoryAmount * AverageCost AS TotalValue
 FROM Products
 GO
 -- The open tickets listed when the main window starts (Editors.WeighingQueue): first weighing taken, not finished.

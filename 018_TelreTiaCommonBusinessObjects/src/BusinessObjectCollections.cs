@@ -391,6 +391,7 @@ public class GenericCollection : PersistentCollection, IBindingList, IList, ICol
 			case "ClientGroups":case "QuickClientGroups":o = new ClientGroup();break;
 			case "Orders":case "OrdersView":case "OrdersLabWetView":case "OrdersLabDryView":o = new Order();break;
 			case "Products":case "QuickProducts":o = new Product();break;
+            case "Inventory": o = new Inventory(); break;
             case "ProductGroups": case "QuickProductGroups": o = new ProductGroup(); break;
             case "ProductTypes": case "QuickProductTypes": o = new ProductType(); break;
             case "Clients": case "CTCApplications": o = new Client(); break;

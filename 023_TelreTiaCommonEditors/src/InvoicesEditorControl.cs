@@ -9,7 +9,7 @@ namespace TelreTia.Common.Editors
     #region "Invoices"
 
     /// <summary>
-    /// Editor of an invoice: its number (the orders it covers carry the same number), kind,
+    /// Editor of an invoice: its number (a whole number; the orders it covers carry it), kind,
     /// status, the party and project invoiced, the amount and its dates.
     /// </summary>
     public class InvoicesEditorControl : EditorControl
@@ -211,6 +211,7 @@ namespace TelreTia.Common.Editors
             // 
             this.txtInvoiceNumber.BackColor = System.Drawing.Color.LightPink;
             this.txtInvoiceNumber.Location = new System.Drawing.Point(100, 6);
+            this.txtInvoiceNumber.Masked = TelreTia.Common.UIControls.Mask.Integer;
             this.txtInvoiceNumber.Name = "txtInvoiceNumber";
             this.txtInvoiceNumber.Required = true;
             this.txtInvoiceNumber.Size = new System.Drawing.Size(174, 20);

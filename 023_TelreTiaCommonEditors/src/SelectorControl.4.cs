@@ -2109,7 +2109,8 @@ namespace TelreTia.Common.Editors
 							HeaderText = "AllowMultipleUse",
 							DataPropertyName = ("AllowMultipleUse"),
 							CellTemplate = new DataGridViewTextBoxCell(),
-							Width = 0,
+							// The default MinimumWidth: Mono refuses a width under it, where .NET takes it for 0.
+							Width = 5,
 							SortMode = DataGridViewColumnSortMode.Programmatic,
 							Visible = false
 						});

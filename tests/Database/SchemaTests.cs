@@ -21,7 +21,7 @@ namespace Tests.Database
         public SchemaTests(SqlServerFixture server) { this.server = server; }
 
         /// <summary>A folder holding copies of the three files, as they stand beside the executable.</summary>
-        static string CopyShippedFiles()
+        internal static string CopyShippedFiles()
         {
             var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
             while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "041_WeighingSystem")))
@@ -63,7 +63,7 @@ namespace Tests.Database
             }
         }
 
-        static AppDomain DomainWithEntryAssembly(string dir)
+        internal static AppDomain DomainWithEntryAssembly(string dir)
         {
             var builder = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("EntryHost"), AssemblyBuilderAccess.Save, dir);
             var type = builder.DefineDynamicModule("EntryHost", "EntryHost.exe").DefineType("EntryHost", TypeAttributes.Public);
@@ -98,7 +98,7 @@ namespace Tests.Database
                 {
                     c.Open();
                     Assert.Equal(structure.Tables.Count, Convert.ToInt32(Scalar(c, "SELECT COUNT(*) FROM sysobjects WHERE xtype = 'U'")));
-                    Assert.Equal(35, Convert.ToInt32(Scalar(c, "SELECT COUNT(*) FROM sysobjects WHERE xtype = 'V'")));
+                    Assert.Equal(36, Convert.ToInt32(Scalar(c, "SELECT COUNT(*) FROM sysobjects WHERE xtype = 'V'")));
                     Assert.Equal(1, Convert.ToInt32(Scalar(c, "SELECT count(*) FROM Users")));
                     Assert.Equal("Administrators", Scalar(c, "SELECT Name FROM Profiles WHERE ID = (SELECT ProfileID FROM Users)"));
                     Assert.Equal(1, Convert.ToInt32(Scalar(c, "SELECT COUNT(*) FROM QuickProfilePermissions WHERE UserID = 1 AND DepartmentID = 1 AND Permission > 0")));

@@ -1,0 +1,205 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using TelreTia.Common.BusinessObjects;
+using TelreTia.Common.DBEngine;
+using TelreTia.Common.Editors;
+using TelreTia.Common.UIControls;
+using Tests.Database;
+using Xunit;
+
+namespace Tests.Editors
+{
+    /// <summary>
+    /// Jobs 21-31 (registers): the lists the main window's menus open, and their editors adding and changing
+    /// records in a database made from the shipped schema.
+    /// </summary>
+    [Collection("SqlServer")]
+    public class RegisterTests : IDisposable
+    {
+        static string shipped;
+        readonly SqlServerFixture server;
+        readonly List<Form> forms = new List<Form>();
+
+        public RegisterTests(SqlServerFixture server) { this.server = server; }
+
+        public void Dispose()
+        {
+            forms.ForEach(f => f.Dispose());
+            BOLibrary.CurrentDepartment = null;
+            BOLibrary.CurrentCompany = null;
+            BOLibrary.AppSettings = null;
+        }
+
+        /// <summary>The shipped database (made once for the class), the first start's company and department current.</summary>
+        void UseShippedDatabase()
+        {
+            if (shipped == null)
+            {
+                string files = SchemaTests.CopyShippedFiles();
+                string cs = server.ConnectionString("WS" + Guid.NewGuid().ToString("N").Substring(0, 10));
+                var domain = SchemaTests.DomainWithEntryAssembly(Directory.CreateDirectory(Path.Combine(files, "host")).FullName);
+                try
+                {
+                    var run = (SchemaTests.ValidationRun)domain.CreateInstanceAndUnwrap(typeof(SchemaTests.ValidationRun).Assembly.FullName, typeof(SchemaTests.ValidationRun).FullName);
+                    int changes;
+                    string failures;
+                    Assert.True(run.Validate(cs, files, out changes, out failures), failures);
+                }
+                finally { AppDomain.Unload(domain); }
+                shipped = cs;
+            }
+            Engine.ConnectionString = shipped;
+            BOLibrary.AppSettings = null;
+            BOLibrary.CurrentCompany = new Company();
+            BOLibrary.CurrentCompany.Read(1);
+            BOLibrary.CurrentDepartment = new Department();
+            BOLibrary.CurrentDepartment.Read(1);
+        }
+
+        /// <summary>The editor control on a form, as ObjectEditorForm holds it.</summary>
+        T OnForm<T>(T editor) where T : Control
+        {
+            var form = new Form();
+            form.Controls.Add(editor);
+            forms.Add(form);
+            return editor;
+        }
+
+        static Control Find(Control editor, string name) => editor.Controls.Find(name, true).Single();
+
+        static int Count(string sql)
+        {
+            using (var c = new SqlConnection(shipped))
+            using (var cmd = new SqlCommand(sql, c))
+            {
+                c.Open();
+                return Convert.ToInt32(cmd.ExecuteScalar());
+            }
+        }
+
+        static string WeighingSystemFolder()
+        {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(dir.FullName, "041_WeighingSystem"))) dir = dir.Parent;
+            return Path.Combine(dir.FullName, "041_WeighingSystem");
+        }
+
+        // Every list a register menu of the main window opens (SelectorControl reads the list named as the
+        // Editors member) is a table or a view of the shipped schema; the order lists are the order screen's.
+        [Fact]
+        public void MenuLists_AreTablesOrViewsOfTheShippedSchema()
+        {
+            string folder = WeighingSystemFolder();
+            var structure = new DataSet();
+            structure.ReadXmlSchema(Path.Combine(folder, "DBStructure.xsd"));
+            var lists = new HashSet<string>(structure.Tables.Cast<DataTable>().Select(t => t.TableName), StringComparer.OrdinalIgnoreCase);
+            foreach (Match view in Regex.Matches(File.ReadAllText(Path.Combine(folder, "CreateViewsProcFunc.sql")), @"CREATE VIEW (\w+)"))
+                lists.Add(view.Groups[1].Value);
+
+            var notRegisters = new[] { "Order", "Orders", "SearchOrders", "OrderEditorSelector", "BarcodeScanner", "ModuleAccessRights" };
+            var opened = Directory.GetFiles(Path.Combine(folder, "src"), "MainForm*.cs")
+                .SelectMany(f => Regex.Matches(File.ReadAllText(f), @"AppLibrary\.ShowSelector\(Editors\.(\w+)\)").Cast<Match>())
+                .Select(m => m.Groups[1].Value).Distinct().Except(notRegisters).ToList();
+
+            Assert.Contains("Inventory", opened);
+            Assert.All(opened, name => Assert.Contains(name, lists));
+        }
+
+        // A vehicle group with no name is refused and nothing is written (EditorControl reaches the required
+        // box in its tab page); named, it is written for its company, and read back (its percent a
+        // decimal(38, 8) value, "0.00000000") it passes the check again.
+        [Fact]
+        public void VehicleGroupEditor_RefusesAnEmptyName_AndTakesAStoredGroupAgain()
+        {
+            UseShippedDatabase();
+            var group = new VehicleGroup();
+            var editor = OnForm(new VehicleGroupEditorControl(group, BOLibrary.CurrentCompany));
+            Assert.False(editor.SaveObject());
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM VehicleGroups"));
+
+            Find(editor, "txtName").Text = "Trucks";
+            Assert.True(editor.SaveObject());
+            var stored = new VehicleGroup();
+            stored.Read(group.ID);
+            Assert.Equal(1, stored.Company.ID);
+
+            Assert.True(OnForm(new VehicleGroupEditorControl(stored)).ValidateInput());
+        }
+
+        // A card made in the card editor is written with its number, company, department and parties; a
+        // cleared number is refused before any check reads it.
+        [Fact]
+        public void CardEditor_WritesTheCard_AndRefusesAnEmptyNumber()
+        {
+            UseShippedDatabase();
+            var vehicle = new Vehicle { RegNo = "ABC123", Company = BOLibrary.CurrentCompany };
+            vehicle.Write();
+            var card = new Card();
+            var editor = OnForm(new CardEditorControl(card, BOLibrary.CurrentCompany));
+            Find(editor, "txtRefNo").Text = "";
+            Assert.False(editor.SaveObject());
+
+            Find(editor, "txtRefNo").Text = "101";
+            ((ComboBox)Find(editor, "cmbDepartment")).SelectedValue = 1;
+            ((QuickSelectorControl)Find(editor, "vehicleQuickSelector")).SelectedObject = vehicle;
+            Assert.True(editor.SaveObject());
+
+            var stored = new Card();
+            stored.Read(card.ID);
+            Assert.Equal(101, stored.RefNo);
+            Assert.Equal(1, stored.Company.ID);
+            Assert.Equal(1, stored.Department.ID);
+            Assert.Equal("ABC123", stored.Vehicle.RegNo);
+            Assert.True(stored.Active);
+        }
+
+        // The filters build on DefaultFilter before their own controls exist: the project filter comes up with
+        // the project types of the Quick view, shown by their QuickDescription.
+        [Fact]
+        public void ProjectsFilter_ComesUpWithItsProjectTypes()
+        {
+            UseShippedDatabase();
+            new ProjectType { RefNo = 1, Name = "Demolition" }.Write();
+            var combo = (ComboBox)Find(new ProjectsFilter(BOLibrary.CurrentCompany), "cmbProjectType");
+            Assert.Equal("1 - Demolition", combo.GetItemText(Assert.Single(combo.Items.Cast<object>())));
+        }
+
+        // A transport zone the base save refuses (no name) is not closed as saved, and its vehicle-type
+        // prices are not written without it.
+        [Fact]
+        public void TransportZoneEditor_RefusedByTheBaseSave_ReturnsFalse()
+        {
+            UseShippedDatabase();
+            var editor = OnForm(new TransportZoneEditorControl(new TransportZone(), BOLibrary.CurrentCompany));
+            Assert.False(editor.SaveObject());
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM TransportZones"));
+        }
+
+        // A cash drawer's cleared Ref. No. is stored as 0, as its cleared balance is.
+        [Fact]
+        public void CashDrawerEditor_StoresAClearedRefNoAsZero()
+        {
+            UseShippedDatabase();
+            var drawer = new CashDrawer { RefNo = 7, Name = "Front" };
+            drawer.Write();
+            var editor = OnForm(new CashDrawerEditorControl(drawer));
+            Find(editor, "txtRefNo").Text = "";
+            Assert.Equal(0, drawer.RefNo);
+        }
+
+        // The list rows are tall enough for Mono to draw their text: the lists' 16 pixels grow to the font's.
+        [Fact]
+        public void ListRows_AreTallerThanTheirText()
+        {
+            var grid = new DataGridViewDoubleBuffered();
+            grid.RowTemplate.Height = 16;
+            Assert.True(grid.RowTemplate.Height >= grid.Font.Height + 4);
+        }
+    }
+}

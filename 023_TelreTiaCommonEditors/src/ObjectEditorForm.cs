@@ -93,7 +93,9 @@ namespace TelreTia.Common.Editors
         {
             if (obj is Unit) return new UnitEditorControl(obj);
             if (obj is Company) return new CompanyEditorControl(obj);
-            if (obj is PriceList) return parent == null ? new Picker.PriceListEditorControl(obj) : new Picker.PriceListEditorControl(obj, parent);
+            // Its second constructor takes the product a list is made for (picker price lists) and gives a new
+            // list the current company; a list made in the price lists has no product.
+            if (obj is PriceList) return new Picker.PriceListEditorControl(obj, parent as Product);
             if (obj is VehicleGroup) return parent == null ? new VehicleGroupEditorControl(obj) : new VehicleGroupEditorControl(obj, parent);
             if (obj is VehicleType) return parent == null ? new VehicleTypeEditorControl(obj) : new VehicleTypeEditorControl(obj, parent);
             if (obj is VehicleWeight) return parent == null ? new VehicleWeightEditorControl(obj) : new VehicleWeightEditorControl(obj, parent);
@@ -118,6 +120,14 @@ namespace TelreTia.Common.Editors
             if (obj is TransportRouteDetail) return parent == null ? new TransportRouteDetEditorControl(obj) : new TransportRouteDetEditorControl(obj, parent);
             if (obj is ProjectType) return new ProjectTypeEditorControl(obj);
             if (obj is CashDrawer) return new CashDrawerEditorControl(obj);
+            if (obj is Vehicle) return parent == null ? new VehicleEditorControl(obj) : new VehicleEditorControl(obj, parent);
+            if (obj is Card) return parent == null ? new CardEditorControl(obj) : new CardEditorControl(obj, parent);
+            if (obj is Department) return new DepartmentEditorControl(obj, parent);
+            if (obj is CustomField) return new CustomFieldEditorControl(obj);
+            if (obj is Invoices) return new InvoicesEditorControl(obj);
+            if (obj is CreditLimit) return parent == null ? new CreditLimitEditorControl(obj) : new CreditLimitEditorControl(obj, parent);
+            if (obj is ClientContact) return parent == null ? new ClientContactEditorControl(obj) : new ClientContactEditorControl(obj, parent);
+            if (obj is Inventory) return new InventoryEditorControl(obj);
             return null;
         }
     }

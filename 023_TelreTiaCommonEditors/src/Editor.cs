@@ -262,9 +262,8 @@ namespace TelreTia.Common.Editors
 
             m_RetravalObject = null;
             
-            // Without Create or Edit permission no dialog is shown, and m_DialogResult keeps its
-            // previous value.
-            if (EDLibrary.GetPermission(editor) == Permissions.Full || EDLibrary.GetPermission(editor) == Permissions.Full)
+            // Without Full permission no dialog is shown, and m_DialogResult keeps its previous value.
+            if (EDLibrary.GetPermission(editor) == Permissions.Full)
                 m_DialogResult = m_ObjectEditorForm.ShowDialog();
             else
                 MessageBox.Show("User does not have permission to add new " + editor.ToString() + ".");

@@ -358,7 +358,7 @@ namespace Weighing_System
 
 					foreach (Control ctAux in ct.Controls)
 					{
-						if (ctAux is SelectorControl && ((SelectorControl)ctAux).ObjectType == Editors.Order)
+						if (ctAux is SelectorControl && ((SelectorControl)ctAux).ObjectType == Editors.OrdersView)
 						{
 							((SelectorControl)ctAux).RefreshFindObjects();
 							((SelectorControl)ctAux).SetFocusOnTop();

@@ -437,7 +437,7 @@ namespace Weighing_System
                         // controls of each content are checked, not nested ones.
                         foreach (Content content in EDLibrary.MainDockManager.Contents)
                             foreach (Control control in content.Controls)
-                                if (control is SelectorControl && ((SelectorControl)control).ObjectType == Editors.Editors.Orders)
+                                if (control is SelectorControl && ((SelectorControl)control).ObjectType == Editors.Editors.OrdersView)
                                     ((SelectorControl)control).UpdateSecurity();
 
                         // The warning is shown after the commands are disabled, so the user cannot

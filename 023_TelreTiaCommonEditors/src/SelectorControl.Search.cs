@@ -29,7 +29,9 @@ namespace TelreTia.Common.Editors
         private string SearchCriteria()
         {
             string criteria = m_ParentCriteria;
-            if (!ShowDeleted)
+            // The order lists' filters have no show-deleted box: a voided ticket and its credit
+            // ticket (both written deleted) stay listed, greyed.
+            if (!ShowDeleted && m_objectType != Editors.OrdersView && m_objectType != Editors.OrdersLabDryView && m_objectType != Editors.OrdersLabWetView)
                 criteria = AndCriteria(criteria, "RecordDeleted = 0");
             if (m_filterControl != null)
                 criteria = AndCriteria(criteria, m_filterControl.Filter);
@@ -45,6 +47,26 @@ namespace TelreTia.Common.Editors
             return criteria + " AND (" + condition.Trim() + ")";
         }
 
+        /// <summary>
+        /// The order filters mark which tickets they list besides the finished ones (which their
+        /// date clause limits): xxx1 those not finished, xxx2 those on hold, xxx3 those pre-ordered;
+        /// TOP100 asks for the newest hundred. A mark left out leaves those tickets out.
+        /// </summary>
+        private string OrdersFilterMarks(string criteria)
+        {
+            if (criteria == null || (!criteria.Contains("xxx") && !criteria.Contains(" TOP100")))
+                return criteria;
+            m_Collection.TopCount = criteria.Contains(" TOP100") ? 100 : 0;
+            string leftOut = string.Empty;
+            if (!criteria.Contains("xxx1"))
+                leftOut += " AND Status IN (" + (int)OrderStatuses.Closed + ", " + (int)OrderStatuses.OnHold + ", " + (int)OrderStatuses.PreOrdered + ")";
+            if (!criteria.Contains("xxx2"))
+                leftOut += " AND Status <> " + (int)OrderStatuses.OnHold;
+            if (!criteria.Contains("xxx3"))
+                leftOut += " AND Status <> " + (int)OrderStatuses.PreOrdered;
+            return criteria.Replace(" TOP100", string.Empty).Replace("xxx1", "1 = 1").Replace("xxx2", "1 = 1").Replace("xxx3", "1 = 1") + leftOut;
+        }
+
         /// <summary>Reads the listed type with the current criteria into the grid.</summary>
         private void FindObjects()
         {
@@ -53,7 +75,7 @@ namespace TelreTia.Common.Editors
             Cursor = Cursors.WaitCursor;
             try
             {
-                m_Collection.Criteria = SearchCriteria();
+                m_Collection.Criteria = OrdersFilterMarks(SearchCriteria());
                 if (string.IsNullOrEmpty(m_Collection.OrderBy))
                     m_Collection.OrderBy = m_objectType == Editors.OrdersView ? "ID DESC" : "ID ASC";
                 m_Collection.ReadCollection(false);

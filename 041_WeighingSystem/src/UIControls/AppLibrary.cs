@@ -104,6 +104,24 @@ namespace TelreTia.Common.UIControls
             if (cashDrawerID > 0)
                 BOLibrary.CashDrawer.Read(cashDrawerID);
 
+            // What follows a finished ticket: receipt e-mail and SMS, the daily e-mail to the
+            // department at its hour (from the last day sent), the FDLE report, split loads
+            // (department settings), and this computer's invoice and shipping-note printing.
+            EDLibrary.SendReceiptByEmail = Convert.ToBoolean(DBAccess.GetAppSetting("SendMail", false, null, CurrentDepartment, null).Value);
+            EDLibrary.SendMediaByEmail = Convert.ToBoolean(DBAccess.GetAppSetting("SendMediaByMail", false, null, CurrentDepartment, null).Value);
+            EDLibrary.SendReceiptBySMS = Convert.ToBoolean(DBAccess.GetAppSetting("SendSMS", false, null, CurrentDepartment, null).Value);
+            EDLibrary.SendDailyEmail = DepartmentFlag("SendTicketsAtTheEndOfDay", 0);
+            EDLibrary.SendEmailToDepartament = Convert.ToBoolean(DBAccess.GetAppSetting("SendDailyMailToDepartment", false, null, CurrentDepartment, null).Value);
+            EDLibrary.HourToSendEmail = DBAccess.GetAppSetting("HourToSendEmail", "00:00", null, CurrentDepartment, null).Value;
+            DateTime lastDateSent;
+            EDLibrary.LastDateSent = DateTime.TryParse(DBAccess.GetAppSetting("LastDateSent", string.Empty, null, CurrentDepartment, null).Value, out lastDateSent) ? lastDateSent : new DateTime(2000, 1, 1, 12, 8, 26);
+            EDLibrary.PrintFDLEReport = DepartmentFlag("PrintFDLEReport", 0);
+            EDLibrary.UseSplitLoads = DepartmentFlag("UseSplitLoads", 0);
+            EDLibrary.InvoicePrinterActivated = Convert.ToInt32(DBAccess.GetAppSetting("InvoicePrintStatus", 0, null, null, null, ManagerLibrary.ComputerNameInRealEnvironment).Value) != 0;
+            EDLibrary.ShippingNotesPrinterActivated = Convert.ToInt32(DBAccess.GetAppSetting("ShippingNotesPrintStatus", 0, null, null, null, ManagerLibrary.ComputerNameInRealEnvironment).Value) != 0;
+            // The lists' date columns, with the setting's own default.
+            EDLibrary.CustomDateFormat = DBAccess.GetAppSetting("CustomDateFormat", "dd-MM-yyyy HH:mm", null, null, null).Value;
+
             // What a ticket needs before it can be finished: the department's *Required
             // settings, with the defaults the department settings use.
             BOLibrary.CustomerRequired = DepartmentFlag("CustomerRequired", 1);

@@ -560,11 +560,10 @@ namespace TelreTia.Common.Editors
                 OrderPrint orderPrint = new OrderPrint(order);
                 string videoUrl = string.Empty;
                 // In the weighing product the SMS goes online, and only to the vehicle, when no
-                // number is given. It runs only if the setting is stored as exactly "1", and a
-                // given phone number sends nothing.
+                // number is given; a given phone number sends nothing.
                 if (string.IsNullOrEmpty(phoneNumber))
                 {
-                    if (DBAccess.GetAppSetting("SendSMSToVehicles", true, null, order.Department).Value == "1")
+                    if (Convert.ToBoolean(DBAccess.GetAppSetting("SendSMSToVehicles", true, null, order.Department).Value))
                         if (!string.IsNullOrEmpty(order.Vehicle.TelSMS)) SendSMSTwilio(order.Vehicle.TelSMS, videoUrl, order);
 
                 }

@@ -35,6 +35,7 @@ namespace TelreTia.Common.BusinessObjects
         private User m_S1_User;
         private User m_S2_User;
         private OrderMedias m_Media;
+        private bool m_MediaOfNewLine;
         private GenericCollection m_LinesAssay;
         private int m_FakeID = 0;
         #endregion
@@ -143,15 +144,17 @@ namespace TelreTia.Common.BusinessObjects
         }
 
         /// <summary>
-        /// Media of a saved line, read once. A new line has an empty collection.
+        /// Media of a saved line, read once. A new line has an empty collection, read again once
+        /// the line is saved (the pictures added to it are written with it).
         /// </summary>
         public OrderMedias Media
         {
             get
             {
-                if (m_Media == null)
+                if (m_Media == null || (m_MediaOfNewLine && this.ID > 0))
                 {
                     m_Media = new OrderMedias();
+                    m_MediaOfNewLine = this.ID == 0;
                     if (this.ID > 0) m_Media.ReadByOrderLine(this.ID);
                 }
                 return m_Media;
@@ -451,8 +454,8 @@ namespace TelreTia.Common.BusinessObjects
         }
 
         /// <summary>
-        /// Writes the line, then the sample-tray weighings added to LinesAssay, pointed at the
-        /// line (a new line has no ID until it is written).
+        /// Writes the line, then the sample-tray weighings added to LinesAssay and the pictures
+        /// added to Media, pointed at the line (a new line has no ID until it is written).
         /// </summary>
         public override bool Write(bool writeAllFields)
         {
@@ -463,6 +466,14 @@ namespace TelreTia.Common.BusinessObjects
                 {
                     if (assay["OrderLineID"].ValueAsInt32() != this.ID) assay.OrderLine = this;
                     assay.Write();
+                }
+            }
+            if (m_Media != null)
+            {
+                foreach (OrderMedia media in m_Media)
+                {
+                    if (media["OrderLineID"].ValueAsInt32() != this.ID) media.OrderLine = this;
+                    media.Write();
                 }
             }
             return written;

@@ -225,6 +225,12 @@ namespace TelreTia.Common.Editors
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
+        /// Raised with PropertyChanged for Message: the label's binding follows it under Mono,
+        /// whose bindings do not listen to INotifyPropertyChanged.
+        /// </summary>
+        public event EventHandler MessageChanged;
+
+        /// <summary>
         /// Called when [property changed].
         /// </summary>
         /// <param name="propertyName">Name of the property.</param>
@@ -232,6 +238,8 @@ namespace TelreTia.Common.Editors
         {
             if (PropertyChanged != null)
                 PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            if (propertyName == "Message" && MessageChanged != null)
+                MessageChanged(this, EventArgs.Empty);
         }
 
         /// <summary>

@@ -93,13 +93,14 @@ namespace Weighing_System
                 // Card processing - CardPresent
                 if (m_CurrentOrder.Department.CardProcessingType == 1)
                 {
-                    CreditCardNotPresent cardPayment = new CreditCardNotPresent(m_CurrentOrder);
-                    cardPayment.ShowDialog();
-                    if (cardPayment.Successful)
+                    // The chip reader dialog runs from its constructor, for the order's total.
+                    EventHandler cardPaymentCompleted = null;
+                    CreditCardEMVProcess cardPayment = new CreditCardEMVProcess(m_CurrentOrder, m_CurrentOrder.Lines.TotalOrder(), ref cardPaymentCompleted);
+                    if (cardPayment.TransactionSuccesful)
                     {
                         // The charged amount is stored and written only after a successful charge.
                         // A cancelled or failed dialog leaves the order unchanged.
-                        m_CurrentOrder.AmountPaidCard = cardPayment.AmountCharged;
+                        m_CurrentOrder.AmountPaidCard = cardPayment.Amount;
                         m_CurrentOrder.PaymentCard = true;
                         m_CurrentOrder.Write();
                     }

@@ -124,7 +124,7 @@ namespace TelreTia.Common.Editors
             col = new System.Windows.Forms.DataGridViewColumn();
             col.Name = "colID"; col.HeaderText = "ID"; col.DataPropertyName = "ID";
             cell = new System.Windows.Forms.DataGridViewTextBoxCell();
-            col.CellTemplate = cell; col.Width = 0; col.ReadOnly = true;
+            col.CellTemplate = cell; col.ReadOnly = true;
             col.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
             col.Visible = false;
             this.dgSplits.Columns.Add(col);

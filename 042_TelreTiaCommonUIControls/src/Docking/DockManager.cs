@@ -239,6 +239,9 @@ namespace TelreTia.Common.UIControls
 			else if (window.Page != null)
 			{
 				TabPage page = window.Page;
+				// Focus leaves the page before the page goes: Mono runs the Leave handlers inside the removal, while
+				// the tabs still select the removed page, and a paint there throws and ends the program
+				if (page.ContainsFocus && page.Parent != null) page.Parent.Focus();
 				if (window.Pane != null)
 					window.Pane.Remove(page);
 				else

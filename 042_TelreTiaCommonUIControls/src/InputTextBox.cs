@@ -79,6 +79,16 @@ namespace TelreTia.Common.UIControls
 		}
 
 		/// <summary>
+		/// Gets/sets the text colour. The native box draws it without its alpha, so a colour stored with none (a product
+		/// type saved with no colour chosen) is drawn opaque here too, where Mono drew no text at all
+		/// </summary>
+		public override Color ForeColor
+		{
+			get { return base.ForeColor; }
+			set { base.ForeColor = value.A == 0 && !value.IsEmpty ? Color.FromArgb(255, value) : value; }
+		}
+
+		/// <summary>
 		/// Gets/sets whether the box must be filled
 		/// </summary>
 		public bool Required { get; set; }

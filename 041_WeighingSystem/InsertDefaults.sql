@@ -90,3 +90,10 @@ BEGIN
     SET IDENTITY_INSERT Modules OFF
 END
 GO
+-- The first user's rights to each module of the department: Full, as the Administrators profile gives them (the user
+-- editor writes None for each module a user holds no row for when it saves him, which locked the first user out).
+IF NOT EXISTS (SELECT * FROM ProfilePermissions WHERE ModuleID IS NOT NULL) AND EXISTS (SELECT * FROM Users WHERE ID = 1) AND EXISTS (SELECT * FROM Departments WHERE ID = 1)
+BEGIN
+    INSERT ProfilePermissions (ProfileID, DepartmentID, UserID, ModuleID, Permission) SELECT 1, 1, 1, ID, 2 FROM Modules
+END
+GO

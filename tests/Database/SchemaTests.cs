@@ -121,7 +121,8 @@ namespace Tests.Database
                     Assert.Equal(36, Convert.ToInt32(Scalar(c, "SELECT COUNT(*) FROM sysobjects WHERE xtype = 'V'")));
                     Assert.Equal(1, Convert.ToInt32(Scalar(c, "SELECT count(*) FROM Users")));
                     Assert.Equal("Administrators", Scalar(c, "SELECT Name FROM Profiles WHERE ID = (SELECT ProfileID FROM Users)"));
-                    Assert.Equal(1, Convert.ToInt32(Scalar(c, "SELECT COUNT(*) FROM QuickProfilePermissions WHERE UserID = 1 AND DepartmentID = 1 AND Permission > 0")));
+                    // The first user's access to the department and his Full right to each module.
+                    Assert.Equal(Convert.ToInt32(Scalar(c, "SELECT COUNT(*) FROM Modules")) + 1, Convert.ToInt32(Scalar(c, "SELECT COUNT(*) FROM QuickProfilePermissions WHERE UserID = 1 AND DepartmentID = 1 AND Permission = 2")));
                     Assert.Equal(1, Convert.ToInt32(Scalar(c, "SELECT CompanyID FROM Departments WHERE ID = 1")));
                     // One module per editor, under the editor's value, which the rights are kept under.
                     Assert.Equal("Products", Scalar(c, "SELECT Name FROM Modules WHERE ID = " + (int)TelreTia.Common.Editors.Editors.Products));

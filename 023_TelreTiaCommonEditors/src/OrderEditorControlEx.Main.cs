@@ -371,6 +371,8 @@ namespace TelreTia.Common.Editors
             OrderStatuses previous = m_Order.Status;
             m_Order.Status = OrderStatuses.Closed;
             m_Order.Finish_DateTime = DateTime.Now;
+            // The ticket's second weighing time, which the order list shows and the exports select on
+            m_Order.S2_Datetime = m_Order.Lines.EndDate;
             if (EDLibrary.CurrentUser != null) m_Order.FinishedById = EDLibrary.CurrentUser;
             if (!m_Order.ExternalOrder.IsNew) m_Order.ExternalOrder.Processed = ProcessStates.Completed;
 

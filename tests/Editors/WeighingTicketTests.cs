@@ -99,6 +99,35 @@ namespace Tests.Editors
             Assert.Equal(26250m, readLine.Net);
         }
 
+        // Finishing a ticket in its editor writes the order's second weighing time, which the order list shows and
+        // the transaction and data exports select the finished tickets by.
+        [Fact]
+        public void Finish_WritesTheSecondWeighingTimeOfTheTicket()
+        {
+            StartOnShippedDatabase();
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            var product = new Product();
+            product.Read(1);
+            using (var form = new Form())
+            {
+                var lines = new OrderLinesList();
+                form.Controls.Add(lines);
+                lines.Order = order;
+                Find<QuickSelectorControl>(lines, "productQuickSelector").SelectedObject = product;
+                Find<TextBox>(lines, "txtWh1").Text = "12400";
+                Find<TextBox>(lines, "txtWh2").Text = "38650";
+            }
+            Assert.True(order.Write());
+
+            new MainOrderEditor(order).EditorControl.CloseOrder();
+
+            var read = new Order();
+            read.Read(order.ID);
+            Assert.Equal(OrderStatuses.Closed, read.Status);
+            Assert.Equal(((OrderLine)read.Lines[0]).S2_Datetime, read.S2_Datetime);
+        }
+
         // The finish writes Closed, and the receipt of a finished ticket is printed from the receipt template,
         // while a ticket still open takes the "-1" template (first commit: status FullyCompleted).
         [Theory]

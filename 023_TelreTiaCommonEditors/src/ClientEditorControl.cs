@@ -16,7 +16,7 @@ namespace TelreTia.Common.Editors
         private Client m_Client;
         private InputTextBox txtRefNo, txtName, txtAddress1, txtAddress2, txtPostOffice, txtTel1, txtEmail, txtRemarks;
         private ComboBox cmbClientGroup;
-        private CheckBox chkCustomer, chkSupplier, chkHaulier;
+        private CheckBox chkCustomer, chkSupplier, chkHaulier, chkExportable;
         private SelectorControl contactsSelector;
         private int m_Top = 10;
 
@@ -56,6 +56,10 @@ namespace TelreTia.Common.Editors
             chkSupplier = new CheckBox { Text = Properties.Resources.Supplier, Location = new Point(220, m_Top), AutoSize = true };
             chkHaulier = new CheckBox { Text = Properties.Resources.Haulier, Location = new Point(310, m_Top), AutoSize = true };
             Controls.AddRange(new Control[] { chkCustomer, chkSupplier, chkHaulier });
+            m_Top += 28;
+            // Whether the client's tickets go to the exports, as the product editor offers it for a product
+            chkExportable = new CheckBox { Text = Properties.Resources.Export, Location = new Point(130, m_Top), AutoSize = true };
+            Controls.Add(chkExportable);
             m_Top += 28;
 
             txtRemarks = AddText(Properties.Resources.Remarks, false);
@@ -100,6 +104,7 @@ namespace TelreTia.Common.Editors
             chkCustomer.Checked = (m_Client.ClientType & ClientType.Customer) != 0;
             chkSupplier.Checked = (m_Client.ClientType & ClientType.Supplier) != 0;
             chkHaulier.Checked = (m_Client.ClientType & ClientType.Haulier) != 0;
+            chkExportable.Checked = m_Client.IsNew | m_Client.Exportable;
 
             cmbClientGroup.Items.Clear();
             cmbClientGroup.Items.Add(string.Empty);
@@ -129,6 +134,7 @@ namespace TelreTia.Common.Editors
             if (chkSupplier.Checked) type |= ClientType.Supplier;
             if (chkHaulier.Checked) type |= ClientType.Haulier;
             m_Client.ClientType = type;
+            m_Client.Exportable = chkExportable.Checked;
             m_Client.ClientGroup = cmbClientGroup.SelectedItem as ClientGroup;
         }
 

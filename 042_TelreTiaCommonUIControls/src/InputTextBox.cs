@@ -89,6 +89,22 @@ namespace TelreTia.Common.UIControls
 		}
 
 		/// <summary>
+		/// Gets/sets the text. A number set with more decimals than a decimal mask takes, all of them zeros past the
+		/// mask's (a decimal(38, 8) column reads as "15.00000000"), shows with the mask's decimals
+		/// </summary>
+		public override string Text
+		{
+			get { return base.Text; }
+			set
+			{
+				if (value != null && IsDecimalMask(m_Masked) && DecimalsOf(value) > m_MaskedDecimalDigits
+					&& value.Substring(value.Length - DecimalsOf(value) + m_MaskedDecimalDigits).Trim('0').Length == 0)
+					value = value.Substring(0, value.Length - DecimalsOf(value) + m_MaskedDecimalDigits).TrimEnd(DecimalSeparator.ToCharArray());
+				base.Text = value;
+			}
+		}
+
+		/// <summary>
 		/// Gets/sets whether the box must be filled
 		/// </summary>
 		public bool Required { get; set; }
@@ -127,9 +143,7 @@ namespace TelreTia.Common.UIControls
 						return false;
 					if (value < 0 && !AllowsSign(m_Masked))
 						return false;
-					// zeros after the last digit that counts are no decimals (a decimal(38, 8) column reads as "0.00000000")
-					int separator = text.IndexOf(DecimalSeparator, StringComparison.Ordinal);
-					return separator < 0 || text.TrimEnd('0').Length - separator - DecimalSeparator.Length <= m_MaskedDecimalDigits;
+					return DecimalsOf(text) <= m_MaskedDecimalDigits;
 				}
 				if (IsIntegerMask(m_Masked))
 				{

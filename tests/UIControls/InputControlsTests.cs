@@ -46,6 +46,9 @@ namespace Tests.UIControls
             Assert.False(box.HasValidInput);
             box.Text = "-5";
             Assert.False(box.HasValidInput);
+            box.Text = "15.00000000";
+            Assert.Equal("15.00", box.Text);
+            Assert.True(box.HasValidInput);
 
             box.Text = "12.3";
             box.SelectionStart = box.Text.Length;

@@ -410,12 +410,6 @@ CREATE VIEW Inventory AS
 SELECT *, InventoryAmount * AverageCost AS TotalValue
 FROM Products
 GO
--- The open tickets listed when the main window starts (Editors.WeighingQueue): first weighing taken, not finished.
-IF EXISTS (SELECT * FROM sysobjects WHERE name = 'WeighingQueue' AND xtype = 'V') DROP VIEW WeighingQueue
-GO
-CREATE VIEW WeighingQueue AS
-SELECT * FROM OrdersView WHERE Status = 1
-GO
 IF EXISTS (SELECT * FROM sysobjects WHERE name = 'GetNextFreeRefNo' AND xtype = 'P') DROP PROCEDURE GetNextFreeRefNo
 GO
 CREATE PROCEDURE GetNextFreeRefNo

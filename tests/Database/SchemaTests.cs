@@ -118,7 +118,7 @@ namespace Tests.Database
                 {
                     c.Open();
                     Assert.Equal(structure.Tables.Count, Convert.ToInt32(Scalar(c, "SELECT COUNT(*) FROM sysobjects WHERE xtype = 'U'")));
-                    Assert.Equal(36, Convert.ToInt32(Scalar(c, "SELECT COUNT(*) FROM sysobjects WHERE xtype = 'V'")));
+                    Assert.Equal(35, Convert.ToInt32(Scalar(c, "SELECT COUNT(*) FROM sysobjects WHERE xtype = 'V'")));
                     Assert.Equal(1, Convert.ToInt32(Scalar(c, "SELECT count(*) FROM Users")));
                     Assert.Equal("Administrators", Scalar(c, "SELECT Name FROM Profiles WHERE ID = (SELECT ProfileID FROM Users)"));
                     // The first user's access to the department and his Full right to each module.

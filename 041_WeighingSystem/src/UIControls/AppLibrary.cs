@@ -193,7 +193,7 @@ namespace TelreTia.Common.UIControls
         /// <summary>
         /// Opens the list of the given editor as a docked window, under the parent the main window gives the
         /// list when it restores its layout (MainForm.GetContentFromPersistString): the current company, or the
-        /// current department for the orders, the order list under each of its menu names. The lists' filters
+        /// current department for the orders, the order list under each of its menu names and as the start's weighing queue. The lists' filters
         /// build their conditions only under a parent.
         /// </summary>
         public static void ShowSelector(TelreTia.Common.Editors.Editors selector)
@@ -206,7 +206,8 @@ namespace TelreTia.Common.UIControls
                 scannerForm.Show(m_MainDockManager);
                 return;
             }
-            if (selector == TelreTia.Common.Editors.Editors.SearchOrders || selector == TelreTia.Common.Editors.Editors.Orders || selector == TelreTia.Common.Editors.Editors.Order)
+            if (selector == TelreTia.Common.Editors.Editors.SearchOrders || selector == TelreTia.Common.Editors.Editors.Orders || selector == TelreTia.Common.Editors.Editors.Order
+                || selector == TelreTia.Common.Editors.Editors.WeighingQueue)
                 selector = TelreTia.Common.Editors.Editors.OrdersView;
             TelreTia.Common.DBEngine.PersistentObject parent = null;
             switch (selector)

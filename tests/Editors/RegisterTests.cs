@@ -102,7 +102,7 @@ namespace Tests.Editors
             foreach (Match view in Regex.Matches(File.ReadAllText(Path.Combine(folder, "CreateViewsProcFunc.sql")), @"CREATE VIEW (\w+)"))
                 lists.Add(view.Groups[1].Value);
 
-            var notRegisters = new[] { "Order", "Orders", "SearchOrders", "OrderEditorSelector", "BarcodeScanner", "ModuleAccessRights" };
+            var notRegisters = new[] { "Order", "Orders", "WeighingQueue", "SearchOrders", "OrderEditorSelector", "BarcodeScanner", "ModuleAccessRights" };
             var opened = Directory.GetFiles(Path.Combine(folder, "src"), "MainForm*.cs")
                 .SelectMany(f => Regex.Matches(File.ReadAllText(f), @"AppLibrary\.ShowSelector\(Editors\.(\w+)\)").Cast<Match>())
                 .Select(m => m.Groups[1].Value).Distinct().Except(notRegisters).ToList();

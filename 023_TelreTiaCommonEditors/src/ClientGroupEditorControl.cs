@@ -89,9 +89,9 @@ namespace TelreTia.Common.Editors
 
         public override void ControlToObject()
         {
-            // int.Parse throws on empty or non-numeric text. The WholeNumeric mask restricts the
-            // box to digits.
-            m_ClientGroup.RefNo = int.Parse(txtRefNo.Text);
+            // The WholeNumeric mask restricts the box to digits; an emptied box is 0, which the
+            // required-field check refuses on OK.
+            m_ClientGroup.RefNo = txtRefNo.Text.Length == 0 ? 0 : int.Parse(txtRefNo.Text);
             m_ClientGroup.Name = txtName.Text;
             m_ClientGroup.TermsOfPayment = int.Parse(txtTermsOfPayment.Text);
             m_ClientGroup.Remarks = txtRemarks.Text;

@@ -168,9 +168,8 @@ namespace TelreTia.Common.Editors
         public override void ControlToObject()
         {
             m_Company.Name = txtName.Text;
-            // int.Parse throws FormatException on empty or non-numeric text, so txtRefNo must hold
-            // an integer here.
-            m_Company.RefNo = int.Parse(txtRefNo.Text);
+            // int.Parse throws FormatException on non-numeric text; an emptied txtRefNo is 0.
+            m_Company.RefNo = txtRefNo.Text.Length == 0 ? 0 : int.Parse(txtRefNo.Text);
             m_Company.Location = this.txtLocation.Text;
             m_Company.Description = this.txtDescription.Text;
             m_Company.RGB = pnlColor.BackColor;

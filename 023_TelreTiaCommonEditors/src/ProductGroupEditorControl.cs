@@ -86,9 +86,9 @@ namespace TelreTia.Common.Editors
 		public override void ControlToObject()
 		{
 			
-				// int.Parse throws on empty or non-numeric text. ObjectChanged calls this on every
-				// keystroke, so an emptied Ref No box reaches here too.
-				m_ProductGroup.RefNo	= int.Parse( txtRefNo.Text ) ;
+				// ObjectChanged calls this on every keystroke, so an emptied Ref No box reaches here
+				// too: it is 0, which the required-field check refuses on OK.
+				m_ProductGroup.RefNo	= txtRefNo.Text.Length == 0 ? 0 : int.Parse( txtRefNo.Text ) ;
 				m_ProductGroup.Name		= txtName.Text ;
 				m_ProductGroup.Flag1	= chkFlag1.Checked ;
 				m_ProductGroup.Remarks	= txtRemarks.Text ;

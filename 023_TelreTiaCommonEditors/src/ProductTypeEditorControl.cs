@@ -99,12 +99,12 @@ namespace TelreTia.Common.Editors
         }
 
         /// <summary>
-        /// int.Parse and Convert.ToInt32 throw FormatException on empty or non-numeric text. Both
-        /// boxes use the Digit mask.
+        /// int.Parse and Convert.ToInt32 throw FormatException on non-numeric text, Convert.ToInt32
+        /// on empty text too; an emptied Ref No is 0. Both boxes use the Digit mask.
         /// </summary>
         public override void ControlToObject()
         {
-            m_ProductType.RefNo = int.Parse(txtRefNo.Text);
+            m_ProductType.RefNo = txtRefNo.Text.Length == 0 ? 0 : int.Parse(txtRefNo.Text);
             m_ProductType.Name = txtName.Text;
             m_ProductType.Flag1 = chkFlag1.Checked;
             m_ProductType.Flag2 = chkFlag2.Checked;

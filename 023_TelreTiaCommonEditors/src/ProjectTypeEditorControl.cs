@@ -72,8 +72,8 @@ namespace TelreTia.Common.Editors
 
 		public override void ControlToObject()
 		{
-			// The text must hold an integer within Int32 range, or int.Parse throws.
-			m_ProjectType.RefNo = int.Parse(txtRefNo.Text);
+			// The text must hold an integer within Int32 range, or int.Parse throws; an emptied box is 0.
+			m_ProjectType.RefNo = txtRefNo.Text.Length == 0 ? 0 : int.Parse(txtRefNo.Text);
 			m_ProjectType.Name = txtName.Text;
 			m_ProjectType.Remarks = txtRemarks.Text;
 

@@ -691,7 +691,8 @@ namespace TelreTia.Common.Editors
         }
 
         /// <summary>
-        /// Checks whether the ref no is already used by another record
+        /// Checks whether the ref no is already used by another record; an empty ref no is used by
+        /// none (the editor's required-field check refuses it)
         /// </summary>
         /// <param name="editor"></param>
         /// <param name="obj"></param>
@@ -700,6 +701,8 @@ namespace TelreTia.Common.Editors
         /// <returns></returns>
         public static bool DuplicatedRefNo(Editors editor, PersistentObject obj, string refNo, bool checkForCurrentCompany)
         {
+            if (refNo.Trim().Length == 0)
+                return false;
             var getList = new GenericCollection(editor.ToString());
             getList.Criteria = "RecordDeleted = 0 AND ID <> " + obj.ID
                 + " AND RefNo = " + refNo;

@@ -193,6 +193,19 @@ namespace Tests.Editors
             Assert.Equal(0, drawer.RefNo);
         }
 
+        // A client group's cleared Ref. No. is refused on OK as an empty required box: neither the parse at
+        // each change nor the duplicate check (SQL built with the number) throws on it.
+        [Fact]
+        public void ClientGroupEditor_RefusesAClearedRefNo()
+        {
+            UseShippedDatabase();
+            var editor = OnForm(new ClientGroupEditorControl(new ClientGroup()));
+            Find(editor, "txtName").Text = "Retail";
+            Find(editor, "txtRefNo").Text = "";
+            Assert.False(editor.SaveObject());
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM ClientGroups WHERE Name = 'Retail'"));
+        }
+
         // The list rows are tall enough for Mono to draw their text: the lists' 16 pixels grow to the font's.
         [Fact]
         public void ListRows_AreTallerThanTheirText()

@@ -92,6 +92,10 @@ namespace TelreTia.Common.UIControls
             Unit currentUnit = new Unit();
             currentUnit.Read(Convert.ToInt32(DBAccess.GetAppSetting("AppUnit", databaseUnit.ID, null, CurrentDepartment, null).Value));
             BOLibrary.CurrentMU = currentUnit;
+            // Weights are shown and typed with the department's DisplayUnitDecimals (AppUnitDecimals; -1 when
+            // unset, then the 2 the setting declares as its default)
+            int unitDecimals = Convert.ToInt32(DBAccess.GetAppSetting("AppUnitDecimals", -1, null, CurrentDepartment, null).Value);
+            EDLibrary.DefaultUnitDecimals = unitDecimals < 0 ? 2 : unitDecimals;
 
             // The unit prices are shown per (AppUnitPriceUnit, as the settings' DisplayUnitPriceUnit), else per database unit.
             BOLibrary.DiplayUnitPriceUnit = new Unit();

@@ -128,6 +128,30 @@ namespace Tests.Editors
             Assert.Equal(((OrderLine)read.Lines[0]).S2_Datetime, read.S2_Datetime);
         }
 
+        // A scale weight with the decimals the department shows is valid input, so the ticket can be saved, and the
+        // chosen product's name is drawn opaque when its type holds no colour (Mono drew it transparent).
+        [Fact]
+        public void AWeightWithTheShownDecimals_IsValidAndTheProductShows()
+        {
+            StartOnShippedDatabase();
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            var product = new Product();
+            product.Read(1);
+            using (var form = new Form())
+            {
+                var lines = new OrderLinesList();
+                form.Controls.Add(lines);
+                lines.Order = order;
+                var productBox = Find<QuickSelectorControl>(lines, "productQuickSelector");
+                productBox.SelectedObject = product;
+                var weight = Find<InputTextBox>(lines, "txtWh1");
+                weight.Text = "12.34";
+                Assert.True(weight.HasValidInput);
+                Assert.Equal(255, productBox.ForeColor.A);
+            }
+        }
+
         // The finish writes Closed, and the receipt of a finished ticket is printed from the receipt template,
         // while a ticket still open takes the "-1" template (first commit: status FullyCompleted).
         [Theory]

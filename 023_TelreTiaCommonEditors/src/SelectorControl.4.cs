@@ -2335,7 +2335,7 @@ namespace TelreTia.Common.Editors
                         Name = "colType",
                         HeaderText = "Type",
                         DataPropertyName = ("Type"),
-                        CellTemplate = new DataGridViewComboBoxCell(),
+                        CellTemplate = new ACComboBoxCell(),
                         SortMode = DataGridViewColumnSortMode.Programmatic
                     };
 

@@ -125,6 +125,8 @@ namespace TelreTia.Common.UIControls
             EDLibrary.ShippingNotesPrinterActivated = Convert.ToInt32(DBAccess.GetAppSetting("ShippingNotesPrintStatus", 0, null, null, null, ManagerLibrary.ComputerNameInRealEnvironment).Value) != 0;
             // The lists' date columns, with the setting's own default.
             EDLibrary.CustomDateFormat = DBAccess.GetAppSetting("CustomDateFormat", "dd-MM-yyyy HH:mm", null, null, null).Value;
+            // A saved register's Ref. No. is read-only when the application setting ReadOnlyRefNo is Yes (1).
+            EDLibrary.ReadOnlyRefNo = Convert.ToInt32(DBAccess.GetAppSetting("ReadOnlyRefNo", 0, null, null, null).Value) != 0;
 
             // What a ticket needs before it can be finished: the department's *Required
             // settings, with the defaults the department settings use.

@@ -206,6 +206,21 @@ namespace Tests.Editors
             Assert.Equal(0, Count("SELECT COUNT(*) FROM ClientGroups WHERE Name = 'Retail'"));
         }
 
+        // On the start settings a product's price takes cents (nothing set the currency decimals, so the price
+        // box took no decimal point and 4800.50 typed was stored as 48005).
+        [Fact]
+        public void ProductEditor_OnTheStartSettings_TakesAPriceWithCents()
+        {
+            UseShippedDatabase();
+            EDLibrary.CurrentUser = new User();
+            EDLibrary.CurrentUser.Read(1);
+            AppLibrary.SetApplicationSettings();
+            var editor = OnForm(new ProductEditorControl(new Product(), BOLibrary.CurrentCompany));
+            var price = (InputTextBox)Find(editor, "txtUnitPrice");
+            price.Text = "4800.50";
+            Assert.True(price.HasValidInput);
+        }
+
         // The list rows are tall enough for Mono to draw their text: the lists' 16 pixels grow to the font's.
         [Fact]
         public void ListRows_AreTallerThanTheirText()

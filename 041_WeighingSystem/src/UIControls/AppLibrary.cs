@@ -96,6 +96,8 @@ namespace TelreTia.Common.UIControls
             // unset, then the 2 the setting declares as its default)
             int unitDecimals = Convert.ToInt32(DBAccess.GetAppSetting("AppUnitDecimals", -1, null, CurrentDepartment, null).Value);
             EDLibrary.DefaultUnitDecimals = unitDecimals < 0 ? 2 : unitDecimals;
+            // Prices are shown and typed with the settings' DisplayPriceDecimals (AppCurrencyDecimals, 2 when unset)
+            EDLibrary.DefaultCurrencyDecimals = Convert.ToInt32(EDLibrary.GetAppSetting(AppSettingsItems.AppCurrencyDecimals).Value);
 
             // The unit prices are shown per (AppUnitPriceUnit, as the settings' DisplayUnitPriceUnit), else per database unit.
             BOLibrary.DiplayUnitPriceUnit = new Unit();

@@ -103,7 +103,7 @@ namespace Weighing_System
 
 		private void tsbShowVehicles_Click(object sender, EventArgs e)
 		{
-			AppLibrary.ShowSelector(Editors.ProductGroups);
+			AppLibrary.ShowSelector(Editors.Vehicles);
 		}
 
 		private void tsbOrders_Click(object sender, EventArgs e)

@@ -2565,6 +2565,7 @@ namespace TelreTia.Common.Editors
             // 
             // tpSuppliers
             // 
+            this.tpSuppliers.Controls.Add(this.suppliersSelector);
             this.tpSuppliers.Location = new System.Drawing.Point(4, 22);
             this.tpSuppliers.Name = "tpSuppliers";
             this.tpSuppliers.Size = new System.Drawing.Size(487, 189);

@@ -1219,7 +1219,7 @@ namespace TelreTia.Common.Editors
 						{
 							Name = "colTel1",
 							HeaderText = "Phone",
-							DataPropertyName = ("Tel2"),
+							DataPropertyName = ("Tel1"),
 							CellTemplate = new DataGridViewTextBoxCell(),
 							SortMode = DataGridViewColumnSortMode.Programmatic
 						});

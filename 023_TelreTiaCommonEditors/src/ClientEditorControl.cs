@@ -69,7 +69,7 @@ namespace TelreTia.Common.Editors
 
             Controls.Add(new Label { Text = Properties.Resources.ClientContacts, Location = new Point(10, m_Top + 3), AutoSize = true });
             m_Top += 20;
-            contactsSelector = new SelectorControl { Location = new Point(10, m_Top), Size = new Size(370, 150), DisplayStyle = ToolStripItemDisplayStyle.Text };
+            contactsSelector = new SelectorControl { Location = new Point(10, m_Top), Size = new Size(370, 190), DisplayStyle = ToolStripItemDisplayStyle.Text };
             Controls.Add(contactsSelector);
             contactsSelector.ObjectType = Editors.ClientContacts;
             contactsSelector.ParentObject = m_Client;
@@ -77,7 +77,7 @@ namespace TelreTia.Common.Editors
             // Contacts belong to a saved client, so they are enabled once the client has an ID.
             contactsSelector.Enabled = !m_Client.IsNew;
             ObjectSaved += (s, e) => contactsSelector.Enabled = !m_Client.IsNew;
-            m_Top += 160;
+            m_Top += 200;
 
             Size = new Size(400, m_Top + 10);
         }

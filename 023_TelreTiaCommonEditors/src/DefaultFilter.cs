@@ -29,6 +29,8 @@ namespace TelreTia.Common.Editors
             chkShowDeleted.CheckedChanged += new EventHandler(chkShowDeleted_CheckedChanged);
             Controls.Add(chkShowDeleted);
             chkShowDeleted.Text = Properties.Resources.ShowDeleted;
+            // As high as its check box; a derived filter sizes itself in its InitializeComponent
+            Size = new Size(150, 26);
             m_originalSize = Size;
         }
 

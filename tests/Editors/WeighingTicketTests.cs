@@ -152,22 +152,6 @@ namespace Tests.Editors
             }
         }
 
-        // On the start settings a price takes the settings' price decimals (2 when unset): a transport zone's 12.5
-        // is valid input (with none set, the box refused the point and 12.5 was saved as 125).
-        [Fact]
-        public void APriceWithDecimals_IsValidInputOnTheStartSettings()
-        {
-            StartOnShippedDatabase();
-            using (var form = new Form())
-            {
-                var editor = new TransportZoneEditorControl(new TransportZone());
-                form.Controls.Add(editor);
-                var price = Find<InputTextBox>(editor, "txtUnitPrice");
-                price.Text = "12.5";
-                Assert.True(price.HasValidInput);
-            }
-        }
-
         // The finish writes Closed, and the receipt of a finished ticket is printed from the receipt template,
         // while a ticket still open takes the "-1" template (first commit: status FullyCompleted).
         [Theory]

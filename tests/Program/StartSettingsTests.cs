@@ -23,6 +23,7 @@ namespace Tests.Program
         {
             EDLibrary.CurrentUser = null;
             EDLibrary.CurrentRemoteOrder = null;
+            EDLibrary.CanChangeDepartment = false;
             EDLibrary.StaticExportFormat = EDLibrary.StaticExportFile = BOLibrary.MediaPath = string.Empty;
             BOLibrary.CurrentDepartment = null;
             BOLibrary.CurrentCompany = null;
@@ -30,7 +31,7 @@ namespace Tests.Program
         }
 
         // The user works in the default department and its company; the department's own settings (display
-        // unit, ticket requirements) replace the defaults, unset requirements keep theirs, and another
+        // unit, ticket requirements) and its company's replace the defaults, unset requirements keep theirs, and another
         // department's settings do not apply. The cash drawer is the one chosen for this computer. The department's
         // export type picks the ERP integration as the terminal picks it, and its transaction export format is taken.
         [Fact]
@@ -57,6 +58,7 @@ namespace Tests.Program
                 "INSERT INTO Departments (RefNo, Name, CompanyID) VALUES (1, 'Quarry', 1), (2, 'Landfill', 2);" +
                 "INSERT INTO Users (Name, DefaultDepartmentID) VALUES ('admin', 2);" +
                 "INSERT INTO Units (Name, Symbol, Factor, BaseFactor) VALUES ('Ton', 't', 1, 1000), ('Kilogram', 'kg', 1, 1);" +
+                "INSERT INTO AppSettings (Name, Value, CompanyID) VALUES ('CanChangeDepartment', '1', 2);" +
                 "INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES ('AppUnit', '2', 2), ('VehicleRequired', '0', 2), ('SignatureRequired', '1', 1), " +
                 "('ExportType', '5', 2), ('StaticExportFormat', 'Export/Formats/Transaction/Orders.xml', 2), ('StaticExportFile', 'erp.txt', 2)", c))
             {
@@ -80,6 +82,7 @@ namespace Tests.Program
             Assert.False(BOLibrary.VehicleRequired);
             Assert.False(BOLibrary.SignatureRequired);
             Assert.True(BOLibrary.CustomerRequired);
+            Assert.True(EDLibrary.CanChangeDepartment);
             Assert.Equal("Scale house", BOLibrary.CashDrawer.Name);
             Assert.IsType<RemoteOrderFileInFileOutG>(EDLibrary.CurrentRemoteOrder);
             Assert.Equal("Export/Formats/Transaction/Orders.xml", EDLibrary.StaticExportFormat);

@@ -81,7 +81,8 @@ namespace TelreTia.Common.UIControls
 
         /// <summary>
         /// Applies the settings of the current department: the database unit (AppDBUnit), the
-        /// display unit (AppUnit), this computer's cash drawer and the ticket requirements.
+        /// display unit (AppUnit), this computer's cash drawer and the ticket requirements, and the
+        /// switches the program reads from its application, company, machine, user and department settings.
         /// </summary>
         public static void SetApplicationSettings()
         {
@@ -163,6 +164,167 @@ namespace TelreTia.Common.UIControls
             BOLibrary.VehicleRequired = DepartmentFlag("VehicleRequired", 1);
             BOLibrary.VehicleStateRequired = DepartmentFlag("VehicleStateRequired", 0);
             BOLibrary.VehicleYearRequired = DepartmentFlag("VehicleYearRequired", 0);
+
+            // The application settings: what the quick search does with a name it does not find, the scale's
+            // legal-for-trade and zero switches, samples, the data the companies share, the open-weighings warning,
+            // on-hold weighings, the orders a publication creates and the change trace.
+            EDLibrary.AddWhenNotExist = Convert.ToInt32(DBAccess.GetAppSetting("AddWhenNotExist", 0, null, null, null).Value) != 0;
+            EDLibrary.AddVehicleWhenNotExist = Convert.ToInt32(DBAccess.GetAppSetting("AddVehicleWhenNotExist", 0, null, null, null).Value) != 0;
+            EDLibrary.SkipWhenNotExist = Convert.ToInt32(DBAccess.GetAppSetting("SkipWhenNotExist", 0, null, null, null).Value) != 0;
+            EDLibrary.LegalForTrade = Convert.ToInt32(DBAccess.GetAppSetting("LegalForTrade", 0, null, null, null).Value) != 0;
+            EDLibrary.AquireZeroFromScale = Convert.ToInt32(DBAccess.GetAppSetting("AquireZeroFromScale", 0, null, null, null).Value) != 0;
+            EDLibrary.MakeSamples = Convert.ToInt32(DBAccess.GetAppSetting("MakeSamples", 0, null, null, null).Value) != 0;
+            EDLibrary.ShareDataBetweenCompanies = Convert.ToInt32(DBAccess.GetAppSetting("ShareDataBetweenCompanies", 0, null, null, null).Value) != 0;
+            EDLibrary.ShareClientsBetweenCompanies = Convert.ToInt32(DBAccess.GetAppSetting("ShareClientsBetweenCompanies", 0, null, null, null).Value) != 0;
+            EDLibrary.ShareProductsBetweenCompanies = Convert.ToInt32(DBAccess.GetAppSetting("ShareProductsBetweenCompanies", 0, null, null, null).Value) != 0;
+            EDLibrary.ShareVehiclesBetweenCompanies = Convert.ToInt32(DBAccess.GetAppSetting("ShareVehiclesBetweenCompanies", 0, null, null, null).Value) != 0;
+            EDLibrary.ShareStoragesBetweenCompanies = Convert.ToInt32(DBAccess.GetAppSetting("ShareStoragesBetweenCompanies", 1, null, null, null).Value) != 0;
+            EDLibrary.WeighingsWarnLevel = Convert.ToInt32(DBAccess.GetAppSetting("WeighingsWarnLevel", 10, null, null, null).Value);
+            EDLibrary.IgnoreOnHoldWeighings = Convert.ToInt32(DBAccess.GetAppSetting("IgnoreOnHoldWeighings", 1, null, null, null).Value) != 0;
+            BOLibrary.CreateOrdersOnPublication = Convert.ToInt32(DBAccess.GetAppSetting("CreateOrdersOnPublication", 1, null, null, null).Value) != 0;
+            BOLibrary.TraceChanges = Convert.ToInt32(DBAccess.GetAppSetting("TraceChanges", 1, null, null, null).Value) != 0;
+            // The currency symbol (AppCurrencySymbol, as the settings' DisplayCurrencySymbol; "kr" when unset).
+            EDLibrary.DefaultCurrencySymbol = EDLibrary.GetAppSetting(AppSettingsItems.AppCurrencySymbol).Value;
+            // The laboratory's unit and decimals (the laboratory settings' LabAppUnit, LabAppUnitDecimals).
+            BOLibrary.CurrentLabMU = new Unit();
+            BOLibrary.CurrentLabMU.Read(Convert.ToInt32(DBAccess.GetAppSetting("LabAppUnit", 1, null, null, null).Value));
+            EDLibrary.DefaultUnitLabDecimals = Convert.ToInt32(DBAccess.GetAppSetting("LabAppUnitDecimals", 2, null, null, null).Value);
+
+            // The company settings; prices are shown as the user, department, company and application settings
+            // say (ShowPrices), and the attachments folder is the company's MediaPath (its AttachmentsPath).
+            EDLibrary.CanChangeDepartment = Convert.ToInt32(DBAccess.GetAppSetting("CanChangeDepartment", 0, CurrentCompany, null, null).Value) != 0;
+            EDLibrary.AutoChangeDepartment = Convert.ToInt32(DBAccess.GetAppSetting("AutoChangeDepartment", 1, CurrentCompany, null, null).Value) != 0;
+            EDLibrary.WarnUnitPriceChanges = Convert.ToInt32(DBAccess.GetAppSetting("WarnUnitPriceChanges", 0, CurrentCompany, null, null).Value) != 0;
+            EDLibrary.RestrictedPriceLists = Convert.ToInt32(DBAccess.GetAppSetting("RestrictedPriceLists", 0, CurrentCompany, null, null).Value) != 0;
+            EDLibrary.RestrictedProjects = Convert.ToInt32(DBAccess.GetAppSetting("RestrictedProjects", 0, CurrentCompany, null, null).Value) != 0;
+            EDLibrary.LoadDataOnShow = Convert.ToInt32(DBAccess.GetAppSetting("LoadDataOnShow", 1, CurrentCompany, null, null).Value) != 0;
+            EDLibrary.DefaultCountry = DBAccess.GetAppSetting("DefaultCountry", string.Empty, CurrentCompany, null, null).Value;
+            EDLibrary.UseEnvironmentalDocs = Convert.ToInt32(DBAccess.GetAppSetting("UseEnvironmentalDocs", 0, CurrentCompany, null, null).Value) != 0;
+            EDLibrary.ShowPrices = Convert.ToInt32(EDLibrary.GetAppSetting(AppSettingsItems.ShowPrices).Value) != 0;
+            EDLibrary.ShowDepRunningNo = Convert.ToInt32(EDLibrary.GetAppSetting(AppSettingsItems.ShowDepRunningNo).Value) != 0;
+            BOLibrary.UseAdvancedPriceLists = Convert.ToInt32(DBAccess.GetAppSetting("UseAdvancedPriceLists", 0, CurrentCompany, null, null).Value) != 0;
+            BOLibrary.RestrictedTransportZones = Convert.ToInt32(DBAccess.GetAppSetting("RestrictedTransportZones", 0, CurrentCompany, null, null).Value) != 0;
+            BOLibrary.BalanceIncludesVAT = Convert.ToInt32(DBAccess.GetAppSetting("BalanceIncludesVAT", 0, CurrentCompany, null, null).Value) != 0;
+            BOLibrary.AllowNegativeNetWeights = Convert.ToInt32(DBAccess.GetAppSetting("AllowNegativeNetWeights", 0, CurrentCompany, null, null).Value) != 0;
+            BOLibrary.AttachmentsPath = DBAccess.GetAppSetting("MediaPath", string.Empty, CurrentCompany, null, null).Value;
+
+            // This computer's device-manager receipt printing (DMPrintStatus), ID card printer (from this computer
+            // down to the application), fingerprint reader and scale sound; the user's law export login.
+            EDLibrary.DMPrintActivated = Convert.ToInt32(DBAccess.GetAppSetting("DMPrintStatus", 0, null, null, null, ManagerLibrary.ComputerNameInRealEnvironment).Value) != 0;
+            EDLibrary.IDCardPrinterStatus = Convert.ToBoolean(EDLibrary.GetAppSetting(AppSettingsItems.IDCardPrinterStatus).Value);
+            BOLibrary.FingerprintReader = Convert.ToInt32(DBAccess.GetAppSetting("FingerprintReader", 0, null, null, null, ManagerLibrary.ComputerNameInRealEnvironment).Value);
+            BOLibrary.UseScaleAudio = Convert.ToBoolean(DBAccess.GetAppSetting("UseScaleAudio", false, null, null, null, ManagerLibrary.ComputerNameInRealEnvironment).Value);
+            BOLibrary.ScaleAudioWeightThreshold = Convert.ToDecimal(DBAccess.GetAppSetting("ScaleAudioWeightThreshold", 0, null, null, null, ManagerLibrary.ComputerNameInRealEnvironment).Value);
+            BOLibrary.LawExportUserName = DBAccess.GetAppSetting("LawExportUserName", string.Empty, null, null, EDLibrary.CurrentUser).Value;
+            BOLibrary.LawExportPassword = DBAccess.GetAppSetting("LawExportPassword", string.Empty, null, null, EDLibrary.CurrentUser).Value;
+
+            // The department's further ticket requirements.
+            BOLibrary.HaulerRequired = DepartmentFlag("HaulerRequired", 0);
+            BOLibrary.SellerPhysicalAddressRequired = DepartmentFlag("SellerPhysicalAddressRequired", 0);
+            BOLibrary.SellerMinimumAgeRequired = Convert.ToInt32(DBAccess.GetAppSetting("SellerMinimumAgeRequired", 0, null, CurrentDepartment, null).Value);
+            BOLibrary.AccountEmailRequired = DepartmentFlag("AccountEmailRequired", 0);
+            BOLibrary.Custom1Required = DepartmentFlag("Custom1Required", 0);
+            BOLibrary.Custom2Required = DepartmentFlag("Custom2Required", 0);
+            BOLibrary.Custom3Required = DepartmentFlag("Custom3Required", 0);
+            BOLibrary.Custom4Required = DepartmentFlag("Custom4Required", 0);
+            BOLibrary.Custom5Required = DepartmentFlag("Custom5Required", 0);
+            BOLibrary.GrossLargerThanTare = DepartmentFlag("GrossLargerThanTare", 0);
+            BOLibrary.HumidityPercentRequired = DepartmentFlag("HumidityPercentRequired", 0);
+            BOLibrary.ProjectRequired = DepartmentFlag("ProjectRequired", 0);
+            BOLibrary.ProjectPONumberRequired = DepartmentFlag("ProjectPONumberRequired", 0);
+            BOLibrary.ProjectAddressRequired = DepartmentFlag("ProjectAddressRequired", 0);
+            BOLibrary.ProjectZipRequired = DepartmentFlag("ProjectZipRequired", 0);
+            BOLibrary.ProjectCityRequired = DepartmentFlag("ProjectCityRequired", 0);
+            BOLibrary.ProjectStateRequired = DepartmentFlag("ProjectStateRequired", 0);
+            BOLibrary.ProjectJobNumberRequired = DepartmentFlag("ProjectJobNumberRequired", 0);
+
+            // The department's new tickets: what they take from the last weighing, the remarks they show, their
+            // dates, names and searches, and the cameras.
+            EDLibrary.ReuseDataFromLastWeighing = DepartmentFlag("ReuseDataFromLastWeighing", 1);
+            EDLibrary.ReuseClientOnlyFromLastWeighing = DepartmentFlag("ReuseClientOnlyFromLastWeighing", 0);
+            EDLibrary.ReuseCustomFieldsFromLastWeighing = DepartmentFlag("ReuseCustomFieldsFromLastWeighing", 0);
+            EDLibrary.ReuseDataFromLastWeighingOfProject = DepartmentFlag("ReuseDataFromLastWeighingOfProject", 0);
+            EDLibrary.ReuseUnitPriceFromLastWeighing = DepartmentFlag("ReuseUnitPriceFromLastWeighing", 0);
+            EDLibrary.PopupClientRemarks = DepartmentFlag("PopupClientRemarks", 1);
+            EDLibrary.UseProjectRemarks = DepartmentFlag("UseProjectRemarks", 0);
+            EDLibrary.UseRemarksFromCards = DepartmentFlag("UseRemarksFromCards", 1);
+            EDLibrary.ClearNotesOnChanges = DepartmentFlag("ClearNotesOnChanges", 0);
+            EDLibrary.AllowMultipleOpenTicketsForVehicle = DepartmentFlag("AllowMultipleOpenTicketsForVehicle", 0);
+            EDLibrary.DeliveryDateWithTime = DepartmentFlag("DeliveryDateWithTime", 0);
+            BOLibrary.UseDeliveryDateAsWeighingDate = DepartmentFlag("UseDeliveryDateAsWeighingDate", 0);
+            BOLibrary.UseFirstLineEndDate = DepartmentFlag("UseFirstLineEndDate", 1);
+            EDLibrary.UseWeighingType = DepartmentFlag("UseWeighingType", 0);
+            EDLibrary.UseFirstMiddleLastName = DepartmentFlag("UseFirstMiddleLastName", 0);
+            BOLibrary.VehicleOwnerAsHauler = DepartmentFlag("VehicleOwnerAsHauler", 0);
+            EDLibrary.UseContainers = DepartmentFlag("UseContainers", 0);
+            BOLibrary.SearchPrjFirst = Convert.ToBoolean(DBAccess.GetAppSetting("SearchPrjFirst", false, null, CurrentDepartment, null).Value);
+            BOLibrary.LimitSearchToRefNo = DepartmentFlag("LimitSearchToRefNo", 0);
+            EDLibrary.DoNotBuyCheck = Convert.ToBoolean(DBAccess.GetAppSetting("DoNotBuyCheck", false, null, CurrentDepartment, null).Value);
+            EDLibrary.AffirmationText = DBAccess.GetAppSetting("AffirmationText", string.Empty, null, CurrentDepartment, null).ValueEx;
+            EDLibrary.DeviceManagerUseCamera = Convert.ToBoolean(DBAccess.GetAppSetting("DeviceManagerUseCamera", true, null, CurrentDepartment, null).Value);
+            EDLibrary.DeviceManagerUseANPR = Convert.ToBoolean(DBAccess.GetAppSetting("DeviceManagerUseANPR", false, null, CurrentDepartment, null).Value);
+
+            // The department's ticket lines: corrections, moisture and impurities, single weights, transport,
+            // second units, tares and product lines.
+            EDLibrary.UseCorrectionAsSupplyWeight = DepartmentFlag("UseCorrectionAsSupplyWeight", 0);
+            EDLibrary.UseCorrectionAsTara = DepartmentFlag("UseCorrectionAsTara", 0);
+            EDLibrary.UseCorrectionLines = DepartmentFlag("UseCorrectionLines", 0);
+            EDLibrary.DisableCorrectionField = DepartmentFlag("DisableCorrectionField", 0);
+            BOLibrary.ShowCorrectionWarning = DepartmentFlag("ShowCorrectionWarning", 0);
+            EDLibrary.PublicWeighing = DepartmentFlag("PublicWeighing", 0);
+            EDLibrary.CalculateNetUsingMC = DepartmentFlag("CalculateNetUsingMC", 0);
+            EDLibrary.CalculateNetUsingImpurities = DepartmentFlag("CalculateNetUsingImpurities", 0);
+            EDLibrary.CalculateNetWhenExceedStandard = DepartmentFlag("CalculateNetWhenExceedStandard", 0);
+            EDLibrary.CalculatePriceUsingMC = DepartmentFlag("CalculatePriceUsingMC", 0);
+            EDLibrary.SingleWeightMode = DepartmentFlag("SingleWeightMode", 0);
+            EDLibrary.AskForOnHold = Convert.ToBoolean(DBAccess.GetAppSetting("AskForOnHold", false, null, CurrentDepartment, null).Value);
+            EDLibrary.SaveTicketWithNewLineItem = DepartmentFlag("SaveTicketWithNewLineItem", 1);
+            EDLibrary.ShowLinesNotes = DepartmentFlag("ShowLinesNotes", 0);
+            EDLibrary.UseWeightFromPreviousLine = DepartmentFlag("UseWeightFromPreviousLine", 1);
+            EDLibrary.UseAdvancedTransport = DepartmentFlag("UseAdvancedTransport", 0);
+            EDLibrary.UseCostPrice = DepartmentFlag("UseCostPrice", 1);
+            EDLibrary.UseVolume = DepartmentFlag("UseVolume", 1);
+            EDLibrary.MinTransportWeight = Convert.ToDecimal(DBAccess.GetAppSetting("MinTransportWeight", 0, null, CurrentDepartment, null).Value);
+            EDLibrary.ShowWeight2Units = DepartmentFlag("ShowWeight2Units", 0);
+            EDLibrary.ShowWeight2UnitsUnit = DBAccess.GetAppSetting("ShowWeight2UnitsUnit", string.Empty, null, CurrentDepartment, null).Value;
+            BOLibrary.ChooseUnit = DepartmentFlag("ChooseUnit", 0);
+            BOLibrary.ShortenedProductLine = DepartmentFlag("ShortenedProductLine", 0);
+            BOLibrary.CombineVehicleContainerTares = DepartmentFlag("CombineVehicleContainerTares", 0);
+            BOLibrary.SetTareFromPreviousGross = DepartmentFlag("SetTareFromPreviousGross", 0);
+            BOLibrary.PercentageBasedWeightReduction = DepartmentFlag("PercentageBasedWeightReduction", 0);
+            BOLibrary.AllowZeroEntryForCountProducts = DepartmentFlag("AllowZeroEntryForCountProducts", 0);
+            BOLibrary.RequireAdminPasswordUP = DepartmentFlag("RequireAdminPasswordUP", 0);
+            BOLibrary.UseProductGroupDeliveryTrigger = DepartmentFlag("UseProductGroupDeliveryTrigger", 0);
+            BOLibrary.UseProductTypeDeliveryTrigger = DepartmentFlag("UseProductTypeDeliveryTrigger", 0);
+
+            // The department's prices, rounding and payments.
+            EDLibrary.PrintPrices = DepartmentFlag("PrintPrices", 1);
+            EDLibrary.InverseDiscountPercentage = DepartmentFlag("InverseDiscountPercentage", 0);
+            EDLibrary.UpdatablePriceLists = DepartmentFlag("UpdatablePriceLists", 0);
+            BOLibrary.UseTransportPriceLists = DepartmentFlag("UseTransportPriceLists", 0);
+            BOLibrary.ProductMinTotalExcludesTax = DepartmentFlag("ProductMinTotalExcludesTax", 0);
+            BOLibrary.UseDocumentLevelRounding = DepartmentFlag("UseDocumentLevelRounding", 0);
+            BOLibrary.RoundCashOnly = DepartmentFlag("RoundCashOnly", 0);
+            EDLibrary.SplitPay = DepartmentFlag("SplitPay", 0);
+            BOLibrary.AllowMultiplePayments = DepartmentFlag("AllowMultiplePayments", 0);
+            BOLibrary.DeductBalance = DepartmentFlag("DeductBalance", 0);
+            EDLibrary.UseInvoicesForBalance = DepartmentFlag("UseInvoicesForBalance", 0);
+            BOLibrary.CTCMagStripe = DepartmentFlag("CTCMagStripe", 0);
+
+            // The department's lists, reports, printing (labels: LabelPrintStatus), e-mail and exports.
+            EDLibrary.LabelPrinterActivated = DepartmentFlag("LabelPrintStatus", 0);
+            EDLibrary.ShowOrdersFilter = DepartmentFlag("ShowOrdersFilter", 1);
+            EDLibrary.DisableOrdersFilterForNonAdminUsers = DepartmentFlag("DisableOrdersFilterForNonAdminUsers", 0);
+            EDLibrary.UseCurrentDepartmentOnReports = DepartmentFlag("UseCurrentDepartmentOnReports", 0);
+            EDLibrary.ShowPrintPopup = Convert.ToBoolean(DBAccess.GetAppSetting("ShowPrintPopup", false, null, CurrentDepartment, null).Value);
+            EDLibrary.PrintTicketOnVoid = Convert.ToBoolean(DBAccess.GetAppSetting("PrintTicketOnVoid", false, null, CurrentDepartment, null).Value);
+            BOLibrary.AutoDeletePdfTicketFiles = DepartmentFlag("AutoDeletePdfTicketFiles", 1);
+            EDLibrary.UseSecondaryEmailForInvoicing = Convert.ToBoolean(DBAccess.GetAppSetting("UseSecondaryEmailForInvoicing", false, null, CurrentDepartment, null).Value);
+            EDLibrary.SendExport = DepartmentFlag("SendExport", 0);
+            BOLibrary.ExportVoidedTickets = DepartmentFlag("ExportVoidedTickets", 0);
+            BOLibrary.ExternalOrdersAdvancedMultipleUse = DBAccess.GetAppSetting("ExternalOrdersAdvancedMultipleUse", "False", null, CurrentDepartment, null).Value != "False";
+            EDLibrary.AccountingServer = DBAccess.GetAppSetting("AccountingServer", string.Empty, null, CurrentDepartment, null).Value;
+            EDLibrary.AccountingDatabase = DBAccess.GetAppSetting("AccountingDatabase", string.Empty, null, CurrentDepartment, null).Value;
 
             // The department's transaction export format and file (the order list's Export), the
             // shared media folder (reports), and the ERP integration its ExportType names, chosen

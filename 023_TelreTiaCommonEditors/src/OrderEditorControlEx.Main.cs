@@ -127,6 +127,7 @@ namespace TelreTia.Common.Editors
                 m_EDT_OrderLinesListEx.FinishRequest += new EventHandler(Part_FinishRequest);
                 m_EDT_OrderLinesListEx.LinesChanged += new EventHandler(Part_LinesChanged);
                 m_EDT_OrderLinesListEx.DepartmentChanged += new EventHandler(Editors_DepartmentChanged);
+                m_EDT_OrderLinesListEx.MoistureRequest += new EventHandler(Part_MoistureRequest);
             }
             else if (c is OrderLinesListEx2)
             {
@@ -221,6 +222,22 @@ namespace TelreTia.Common.Editors
         {
             m_WeightRequestControl = sender as InputTextBox;
             if (WeightRequest != null) WeightRequest(this, new EventArgs());
+        }
+
+        /// <summary>
+        /// The moisture readers window reads the line's product; its moisture, test weight and temperature go on
+        /// the line the part shows (-123.123 marks an invalid reading, which the window has reported).
+        /// </summary>
+        private void Part_MoistureRequest(object sender, EventArgs e)
+        {
+            OrderLine line = m_Order.Lines[0] as OrderLine;
+            MoistureReaderAquiredData data = ((IMoistureReaderManager)EDLibrary.MoistureReaderManager.MoistureReaderForm).GetMoistureReaderAquiredData(line.Product.Name);
+            if (data == null || data.MoisturePercent == -123.123m) return;
+            line.HumidityPercent = data.MoisturePercent;
+            line.M3stk = data.TestWeight;
+            line.Temperature = data.Temperature;
+            m_EDT_OrderLinesListEx.RefreshOrderLines();
+            Part_LinesChanged(sender, e);
         }
 
         private void Part_FinishRequest(object sender, EventArgs e)

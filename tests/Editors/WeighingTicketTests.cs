@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Windows.Forms;
@@ -149,6 +150,52 @@ namespace Tests.Editors
                 weight.Text = "12.34";
                 Assert.True(weight.HasValidInput);
                 Assert.Equal(255, productBox.ForeColor.A);
+            }
+        }
+
+        // Job 18: on a layout with the weighing-details line, the moisture button asks the moisture readers window,
+        // which reads the analyser's last reading, and its moisture, test weight and temperature go on the ticket line.
+        [Fact]
+        public void MoistureButton_PutsTheAnalysersReadingOnTheTicketLine()
+        {
+            StartOnShippedDatabase();
+            var analyser = new TelreTia.Devices.MoistureReader { Name = "Grain 1", Class = "DICKEY-john GAC2100", Stability = 1,
+                CommandResults = "                ,12/14/26,10:20,13.7,59.1,19.4,1,2,Gravel,SN4711,0,0,0,0,0\r\n" };
+            TelreTia.Devices.MoistureReaderLibrary.MoistureReaders[analyser.Guid] = analyser;
+            var layout = new DataSet();
+            DataTable panel = layout.Tables.Add("Panel");
+            foreach (string column in new[] { "Parent", "Orientation", "Dock", "Panel1Name", "Panel2Name", "Editor1", "Editor2", "Size", "SplitterDistance" })
+                panel.Columns.Add(column);
+            panel.Rows.Add("", (int)Orientation.Vertical, (int)DockStyle.Fill, "P1Line", "P2Notes", (int)OrderEditorControls.Line, (int)OrderEditorControls.Notes, 0, 0);
+            Department department = BOLibrary.CurrentDepartment;
+            EDLibrary.OrderLayouts[(int)department.BusinessType + "," + (int)department.SpecialType] = layout;
+            EDLibrary.UseMoistureReader = true;
+            var order = new Order();
+            order.Department = department;
+            var product = new Product();
+            product.Read(1);
+            try
+            {
+                var readers = new Weighing_System.MoistureReaders();
+                readers.LoadMoistureReaders();
+                EDLibrary.MoistureReaderManager = new MoistureReaderManager(readers);
+                using (var form = new Form())
+                {
+                    var editor = new OrderEditorControlEx(order, department);
+                    form.Controls.Add(editor);
+                    form.Show();
+                    Find<QuickSelectorControl>(editor, "productQuickSelector").SelectedObject = product;
+                    Find<Button>(editor, "btnStartMoisture").PerformClick();
+                }
+                var line = (OrderLine)order.Lines[0];
+                Assert.Equal(new[] { 13.7m, 59.1m, 19.4m }, new[] { line.HumidityPercent, line.M3stk, line.Temperature });
+            }
+            finally
+            {
+                TelreTia.Devices.MoistureReaderLibrary.MoistureReaders.Clear();
+                EDLibrary.OrderLayouts.Clear();
+                EDLibrary.UseMoistureReader = false;
+                EDLibrary.MoistureReaderManager = null;
             }
         }
 

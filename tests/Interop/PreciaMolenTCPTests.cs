@@ -43,8 +43,9 @@ namespace Tests.Interop
         {
             StringBuilder text = new StringBuilder();
             byte[] buffer = new byte[256];
-            while (text.Length < length)
-                text.Append(Encoding.ASCII.GetString(buffer, 0, terminal.Receive(buffer, Math.Min(buffer.Length, length - text.Length), SocketFlags.None)));
+            int n = 1;
+            while (n > 0 && text.Length < length)
+                text.Append(Encoding.ASCII.GetString(buffer, 0, n = terminal.Receive(buffer, Math.Min(buffer.Length, length - text.Length), SocketFlags.None)));
             return text.ToString();
         }
     }

@@ -113,8 +113,9 @@ namespace Tests.Payments
                     var buffer = new byte[256];
                     var received = new StringBuilder();
                     stream.ReadTimeout = 5000;
-                    while (!received.ToString().Contains("###!!!"))
-                        received.Append(Encoding.ASCII.GetString(buffer, 0, stream.Read(buffer, 0, buffer.Length)));
+                    int n = 1;
+                    while (n > 0 && !received.ToString().Contains("###!!!"))
+                        received.Append(Encoding.ASCII.GetString(buffer, 0, n = stream.Read(buffer, 0, buffer.Length)));
                     Assert.Equal("Paypoint|127.0.0.1:" + port + "|StartTransaction|12.5|###!!!", received.ToString());
 
                     byte[] answer = Encoding.ASCII.GetBytes("Paypoint|127.0.0.1:" + port + "|TransactionFailed|Declined###!!!");

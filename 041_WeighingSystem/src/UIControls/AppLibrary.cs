@@ -124,12 +124,12 @@ namespace TelreTia.Common.UIControls
             EDLibrary.LastDateSent = DateTime.TryParse(DBAccess.GetAppSetting("LastDateSent", string.Empty, null, CurrentDepartment, null).Value, out lastDateSent) ? lastDateSent : new DateTime(2000, 1, 1, 12, 8, 26);
             EDLibrary.PrintFDLEReport = DepartmentFlag("PrintFDLEReport", 0);
             EDLibrary.UseSplitLoads = DepartmentFlag("UseSplitLoads", 0);
-            EDLibrary.InvoicePrinterActivated = Convert.ToInt32(DBAccess.GetAppSetting("InvoicePrintStatus", 0, null, null, null, ManagerLibrary.ComputerNameInRealEnvironment).Value) != 0;
-            EDLibrary.ShippingNotesPrinterActivated = Convert.ToInt32(DBAccess.GetAppSetting("ShippingNotesPrintStatus", 0, null, null, null, ManagerLibrary.ComputerNameInRealEnvironment).Value) != 0;
+            EDLibrary.InvoicePrinterActivated = MachineFlag("InvoicePrintStatus", 0);
+            EDLibrary.ShippingNotesPrinterActivated = MachineFlag("ShippingNotesPrintStatus", 0);
             // The lists' date columns, with the setting's own default.
             EDLibrary.CustomDateFormat = DBAccess.GetAppSetting("CustomDateFormat", "dd-MM-yyyy HH:mm", null, null, null).Value;
             // A saved register's Ref. No. is read-only when the application setting ReadOnlyRefNo is Yes (1).
-            EDLibrary.ReadOnlyRefNo = Convert.ToInt32(DBAccess.GetAppSetting("ReadOnlyRefNo", 0, null, null, null).Value) != 0;
+            EDLibrary.ReadOnlyRefNo = ApplicationFlag("ReadOnlyRefNo", 0);
 
             // What a ticket needs before it can be finished: the department's *Required
             // settings, with the defaults the department settings use.
@@ -168,21 +168,21 @@ namespace TelreTia.Common.UIControls
             // The application settings: what the quick search does with a name it does not find, the scale's
             // legal-for-trade and zero switches, samples, the data the companies share, the open-weighings warning,
             // on-hold weighings, the orders a publication creates and the change trace.
-            EDLibrary.AddWhenNotExist = Convert.ToInt32(DBAccess.GetAppSetting("AddWhenNotExist", 0, null, null, null).Value) != 0;
-            EDLibrary.AddVehicleWhenNotExist = Convert.ToInt32(DBAccess.GetAppSetting("AddVehicleWhenNotExist", 0, null, null, null).Value) != 0;
-            EDLibrary.SkipWhenNotExist = Convert.ToInt32(DBAccess.GetAppSetting("SkipWhenNotExist", 0, null, null, null).Value) != 0;
-            EDLibrary.LegalForTrade = Convert.ToInt32(DBAccess.GetAppSetting("LegalForTrade", 0, null, null, null).Value) != 0;
-            EDLibrary.AquireZeroFromScale = Convert.ToInt32(DBAccess.GetAppSetting("AquireZeroFromScale", 0, null, null, null).Value) != 0;
-            EDLibrary.MakeSamples = Convert.ToInt32(DBAccess.GetAppSetting("MakeSamples", 0, null, null, null).Value) != 0;
-            EDLibrary.ShareDataBetweenCompanies = Convert.ToInt32(DBAccess.GetAppSetting("ShareDataBetweenCompanies", 0, null, null, null).Value) != 0;
-            EDLibrary.ShareClientsBetweenCompanies = Convert.ToInt32(DBAccess.GetAppSetting("ShareClientsBetweenCompanies", 0, null, null, null).Value) != 0;
-            EDLibrary.ShareProductsBetweenCompanies = Convert.ToInt32(DBAccess.GetAppSetting("ShareProductsBetweenCompanies", 0, null, null, null).Value) != 0;
-            EDLibrary.ShareVehiclesBetweenCompanies = Convert.ToInt32(DBAccess.GetAppSetting("ShareVehiclesBetweenCompanies", 0, null, null, null).Value) != 0;
-            EDLibrary.ShareStoragesBetweenCompanies = Convert.ToInt32(DBAccess.GetAppSetting("ShareStoragesBetweenCompanies", 1, null, null, null).Value) != 0;
+            EDLibrary.AddWhenNotExist = ApplicationFlag("AddWhenNotExist", 0);
+            EDLibrary.AddVehicleWhenNotExist = ApplicationFlag("AddVehicleWhenNotExist", 0);
+            EDLibrary.SkipWhenNotExist = ApplicationFlag("SkipWhenNotExist", 0);
+            EDLibrary.LegalForTrade = ApplicationFlag("LegalForTrade", 0);
+            EDLibrary.AquireZeroFromScale = ApplicationFlag("AquireZeroFromScale", 0);
+            EDLibrary.MakeSamples = ApplicationFlag("MakeSamples", 0);
+            EDLibrary.ShareDataBetweenCompanies = ApplicationFlag("ShareDataBetweenCompanies", 0);
+            EDLibrary.ShareClientsBetweenCompanies = ApplicationFlag("ShareClientsBetweenCompanies", 0);
+            EDLibrary.ShareProductsBetweenCompanies = ApplicationFlag("ShareProductsBetweenCompanies", 0);
+            EDLibrary.ShareVehiclesBetweenCompanies = ApplicationFlag("ShareVehiclesBetweenCompanies", 0);
+            EDLibrary.ShareStoragesBetweenCompanies = ApplicationFlag("ShareStoragesBetweenCompanies", 1);
             EDLibrary.WeighingsWarnLevel = Convert.ToInt32(DBAccess.GetAppSetting("WeighingsWarnLevel", 10, null, null, null).Value);
-            EDLibrary.IgnoreOnHoldWeighings = Convert.ToInt32(DBAccess.GetAppSetting("IgnoreOnHoldWeighings", 1, null, null, null).Value) != 0;
-            BOLibrary.CreateOrdersOnPublication = Convert.ToInt32(DBAccess.GetAppSetting("CreateOrdersOnPublication", 1, null, null, null).Value) != 0;
-            BOLibrary.TraceChanges = Convert.ToInt32(DBAccess.GetAppSetting("TraceChanges", 1, null, null, null).Value) != 0;
+            EDLibrary.IgnoreOnHoldWeighings = ApplicationFlag("IgnoreOnHoldWeighings", 1);
+            BOLibrary.CreateOrdersOnPublication = ApplicationFlag("CreateOrdersOnPublication", 1);
+            BOLibrary.TraceChanges = ApplicationFlag("TraceChanges", 1);
             // The currency symbol (AppCurrencySymbol, as the settings' DisplayCurrencySymbol; "kr" when unset).
             EDLibrary.DefaultCurrencySymbol = EDLibrary.GetAppSetting(AppSettingsItems.AppCurrencySymbol).Value;
             // The laboratory's unit and decimals (the laboratory settings' LabAppUnit, LabAppUnitDecimals).
@@ -192,25 +192,25 @@ namespace TelreTia.Common.UIControls
 
             // The company settings; prices are shown as the user, department, company and application settings
             // say (ShowPrices), and the attachments folder is the company's MediaPath (its AttachmentsPath).
-            EDLibrary.CanChangeDepartment = Convert.ToInt32(DBAccess.GetAppSetting("CanChangeDepartment", 0, CurrentCompany, null, null).Value) != 0;
-            EDLibrary.AutoChangeDepartment = Convert.ToInt32(DBAccess.GetAppSetting("AutoChangeDepartment", 1, CurrentCompany, null, null).Value) != 0;
-            EDLibrary.WarnUnitPriceChanges = Convert.ToInt32(DBAccess.GetAppSetting("WarnUnitPriceChanges", 0, CurrentCompany, null, null).Value) != 0;
-            EDLibrary.RestrictedPriceLists = Convert.ToInt32(DBAccess.GetAppSetting("RestrictedPriceLists", 0, CurrentCompany, null, null).Value) != 0;
-            EDLibrary.RestrictedProjects = Convert.ToInt32(DBAccess.GetAppSetting("RestrictedProjects", 0, CurrentCompany, null, null).Value) != 0;
-            EDLibrary.LoadDataOnShow = Convert.ToInt32(DBAccess.GetAppSetting("LoadDataOnShow", 1, CurrentCompany, null, null).Value) != 0;
+            EDLibrary.CanChangeDepartment = CompanyFlag("CanChangeDepartment", 0);
+            EDLibrary.AutoChangeDepartment = CompanyFlag("AutoChangeDepartment", 1);
+            EDLibrary.WarnUnitPriceChanges = CompanyFlag("WarnUnitPriceChanges", 0);
+            EDLibrary.RestrictedPriceLists = CompanyFlag("RestrictedPriceLists", 0);
+            EDLibrary.RestrictedProjects = CompanyFlag("RestrictedProjects", 0);
+            EDLibrary.LoadDataOnShow = CompanyFlag("LoadDataOnShow", 1);
             EDLibrary.DefaultCountry = DBAccess.GetAppSetting("DefaultCountry", string.Empty, CurrentCompany, null, null).Value;
-            EDLibrary.UseEnvironmentalDocs = Convert.ToInt32(DBAccess.GetAppSetting("UseEnvironmentalDocs", 0, CurrentCompany, null, null).Value) != 0;
+            EDLibrary.UseEnvironmentalDocs = CompanyFlag("UseEnvironmentalDocs", 0);
             EDLibrary.ShowPrices = Convert.ToInt32(EDLibrary.GetAppSetting(AppSettingsItems.ShowPrices).Value) != 0;
             EDLibrary.ShowDepRunningNo = Convert.ToInt32(EDLibrary.GetAppSetting(AppSettingsItems.ShowDepRunningNo).Value) != 0;
-            BOLibrary.UseAdvancedPriceLists = Convert.ToInt32(DBAccess.GetAppSetting("UseAdvancedPriceLists", 0, CurrentCompany, null, null).Value) != 0;
-            BOLibrary.RestrictedTransportZones = Convert.ToInt32(DBAccess.GetAppSetting("RestrictedTransportZones", 0, CurrentCompany, null, null).Value) != 0;
-            BOLibrary.BalanceIncludesVAT = Convert.ToInt32(DBAccess.GetAppSetting("BalanceIncludesVAT", 0, CurrentCompany, null, null).Value) != 0;
-            BOLibrary.AllowNegativeNetWeights = Convert.ToInt32(DBAccess.GetAppSetting("AllowNegativeNetWeights", 0, CurrentCompany, null, null).Value) != 0;
+            BOLibrary.UseAdvancedPriceLists = CompanyFlag("UseAdvancedPriceLists", 0);
+            BOLibrary.RestrictedTransportZones = CompanyFlag("RestrictedTransportZones", 0);
+            BOLibrary.BalanceIncludesVAT = CompanyFlag("BalanceIncludesVAT", 0);
+            BOLibrary.AllowNegativeNetWeights = CompanyFlag("AllowNegativeNetWeights", 0);
             BOLibrary.AttachmentsPath = DBAccess.GetAppSetting("MediaPath", string.Empty, CurrentCompany, null, null).Value;
 
             // This computer's device-manager receipt printing (DMPrintStatus), ID card printer (from this computer
             // down to the application), fingerprint reader and scale sound; the user's law export login.
-            EDLibrary.DMPrintActivated = Convert.ToInt32(DBAccess.GetAppSetting("DMPrintStatus", 0, null, null, null, ManagerLibrary.ComputerNameInRealEnvironment).Value) != 0;
+            EDLibrary.DMPrintActivated = MachineFlag("DMPrintStatus", 0);
             EDLibrary.IDCardPrinterStatus = Convert.ToBoolean(EDLibrary.GetAppSetting(AppSettingsItems.IDCardPrinterStatus).Value);
             BOLibrary.FingerprintReader = Convert.ToInt32(DBAccess.GetAppSetting("FingerprintReader", 0, null, null, null, ManagerLibrary.ComputerNameInRealEnvironment).Value);
             BOLibrary.UseScaleAudio = Convert.ToBoolean(DBAccess.GetAppSetting("UseScaleAudio", false, null, null, null, ManagerLibrary.ComputerNameInRealEnvironment).Value);
@@ -344,6 +344,30 @@ namespace TelreTia.Common.UIControls
         internal static bool DepartmentFlag(string settingName, int defaultValue)
         {
             return Convert.ToInt32(DBAccess.GetAppSetting(settingName, defaultValue, null, CurrentDepartment, null).Value) != 0;
+        }
+
+        /// <summary>
+        /// A Yes/No setting of the application (stored as 0 or 1).
+        /// </summary>
+        private static bool ApplicationFlag(string settingName, int defaultValue)
+        {
+            return Convert.ToInt32(DBAccess.GetAppSetting(settingName, defaultValue, null, null, null).Value) != 0;
+        }
+
+        /// <summary>
+        /// A Yes/No setting of the current company (stored as 0 or 1).
+        /// </summary>
+        private static bool CompanyFlag(string settingName, int defaultValue)
+        {
+            return Convert.ToInt32(DBAccess.GetAppSetting(settingName, defaultValue, CurrentCompany, null, null).Value) != 0;
+        }
+
+        /// <summary>
+        /// A Yes/No setting of this computer (stored as 0 or 1).
+        /// </summary>
+        private static bool MachineFlag(string settingName, int defaultValue)
+        {
+            return Convert.ToInt32(DBAccess.GetAppSetting(settingName, defaultValue, null, null, null, ManagerLibrary.ComputerNameInRealEnvironment).Value) != 0;
         }
 
         /// <summary>

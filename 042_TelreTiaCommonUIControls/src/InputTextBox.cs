@@ -97,9 +97,9 @@ namespace TelreTia.Common.UIControls
 			get { return base.Text; }
 			set
 			{
-				if (value != null && IsDecimalMask(m_Masked) && DecimalsOf(value) > m_MaskedDecimalDigits
-					&& value.Substring(value.Length - DecimalsOf(value) + m_MaskedDecimalDigits).Trim('0').Length == 0)
-					value = value.Substring(0, value.Length - DecimalsOf(value) + m_MaskedDecimalDigits).TrimEnd(DecimalSeparator.ToCharArray());
+				int beyondMask = value != null && IsDecimalMask(m_Masked) ? DecimalsOf(value) - m_MaskedDecimalDigits : 0;
+				if (beyondMask > 0 && value.Substring(value.Length - beyondMask).Trim('0').Length == 0)
+					value = value.Substring(0, value.Length - beyondMask).TrimEnd(DecimalSeparator.ToCharArray());
 				base.Text = value;
 			}
 		}

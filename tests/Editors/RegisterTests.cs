@@ -40,20 +40,7 @@ namespace Tests.Editors
         void UseShippedDatabase()
         {
             if (shipped == null)
-            {
-                string files = SchemaTests.CopyShippedFiles();
-                string cs = server.ConnectionString("WS" + Guid.NewGuid().ToString("N").Substring(0, 10));
-                var domain = SchemaTests.DomainWithEntryAssembly(Directory.CreateDirectory(Path.Combine(files, "host")).FullName);
-                try
-                {
-                    var run = (SchemaTests.ValidationRun)domain.CreateInstanceAndUnwrap(typeof(SchemaTests.ValidationRun).Assembly.FullName, typeof(SchemaTests.ValidationRun).FullName);
-                    int changes;
-                    string failures;
-                    Assert.True(run.Validate(cs, files, out changes, out failures), failures);
-                }
-                finally { AppDomain.Unload(domain); }
-                shipped = cs;
-            }
+                shipped = SchemaTests.ShippedDatabase(server);
             Engine.ConnectionString = shipped;
             BOLibrary.AppSettings = null;
             BOLibrary.CurrentCompany = new Company();

@@ -35,22 +35,7 @@ namespace Tests.Editors
         /// <summary>A database as the first start makes it, with a product sold by the kilogram, for user 1.</summary>
         void StartOnShippedDatabase()
         {
-            string files = SchemaTests.CopyShippedFiles();
-            string cs = server.ConnectionString("Ticket" + Guid.NewGuid().ToString("N").Substring(0, 8));
-            AppDomain domain = SchemaTests.DomainWithEntryAssembly(Directory.CreateDirectory(Path.Combine(files, "host")).FullName);
-            try
-            {
-                var run = (SchemaTests.ValidationRun)domain.CreateInstanceAndUnwrap(typeof(SchemaTests.ValidationRun).Assembly.FullName, typeof(SchemaTests.ValidationRun).FullName);
-                int changes;
-                string failures;
-                Assert.True(run.Validate(cs, files, out changes, out failures), failures);
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-                try { Directory.Delete(files, true); } catch (IOException) { }
-            }
-            Engine.ConnectionString = cs;
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
             Engine.ExecuteCommand(new SqlCommand("INSERT INTO Products (RefNo, Name, Category, CompanyID, UnitId, UnitPrice, VATPercent, CalcFormulaId) " +
                 "VALUES (10, 'Gravel', 0, 1, 2, 0.5, 25, 0)"));
             EDLibrary.CurrentApplication = TelreTiaApplications.WeighingSystem;

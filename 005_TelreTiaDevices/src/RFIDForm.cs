@@ -190,6 +190,30 @@ namespace TelreTia.Devices
             Text = TabText = Properties.Resources.RFID + ": " + m_RFID.Name;
         }
 
+        private bool ValidateRFID()
+        {
+            if (txtName.Text.Trim().Length == 0)
+            {
+                txtName.Focus();
+                return false;
+            }
+            if (Convert.ToString(cmbConnType.SelectedItem).StartsWith("T"))
+            {
+                int port;
+                if (txtIPAddress.Text.Trim().Length == 0)
+                {
+                    txtIPAddress.Focus();
+                    return false;
+                }
+                if (!int.TryParse(txtTCPPort.Text, out port))
+                {
+                    txtTCPPort.Focus();
+                    return false;
+                }
+            }
+            return true;
+        }
+
         private void RefreshUI()
         {
             if (InvokeRequired)
@@ -235,7 +259,8 @@ namespace TelreTia.Devices
         {
             try
             {
-                SaveRFID();
+                if (ValidateRFID())
+                    SaveRFID();
             }
             catch (Exception ex)
             {

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
 using TelreTia.Devices;
 using TelreTia.Devices.Common;
 using Xunit;
@@ -46,6 +48,35 @@ namespace Tests.Devices
                 RFIDLibrary.Scales.Remove(scale.Guid);
                 string file = DevicesLibrary.GetDevicePath(DeviceType.RFID) + reader.Guid + DevicesLibrary.GetDeviceExtension();
                 if (File.Exists(file)) File.Delete(file);
+            }
+        }
+
+        // Job 41: the reader's editor saves nothing for a TCP reader without a numeric port (the
+        // next start would fail on it), and saves it once the port is given.
+        [Fact]
+        public void EditorSave_RefusesTcpReaderWithoutPort()
+        {
+            RFID reader = new RFID();
+            using (RFIDForm form = new RFIDForm(reader))
+            {
+                Func<string, object> field = name => typeof(RFIDForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                ((TextBox)field("txtName")).Text = "Gate 1";
+                ((ComboBox)field("cmbConnType")).SelectedItem = "TCPIP";
+                ((TextBox)field("txtIPAddress")).Text = "127.0.0.4";
+                ((ToolStripButton)field("tsbSave")).PerformClick();
+                Assert.Equal(Guid.Empty, reader.Guid);
+
+                ((TextBox)field("txtTCPPort")).Text = "9201";
+                ((ToolStripButton)field("tsbSave")).PerformClick();
+                string file = DevicesLibrary.GetDevicePath(DeviceType.RFID) + reader.Guid + DevicesLibrary.GetDeviceExtension();
+                try
+                {
+                    Assert.True(File.Exists(file));
+                }
+                finally
+                {
+                    if (File.Exists(file)) File.Delete(file);
+                }
             }
         }
     }

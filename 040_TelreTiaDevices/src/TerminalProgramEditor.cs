@@ -46,8 +46,11 @@ namespace TelreTia.Devices
 
         private void LoadSteps()
         {
+            // Only the steps TerminalProgram builds from the saved list: it puts Card first itself.
+            List<TerminalProgramSteps> notBuilt = new List<TerminalProgramSteps>(new TerminalProgramSteps[] { TerminalProgramSteps.Card, TerminalProgramSteps.WaitForTrailer, TerminalProgramSteps.WeighingTrailer, TerminalProgramSteps.Idle, TerminalProgramSteps.MainMenu });
             foreach (TerminalProgramSteps step in Enum.GetValues(typeof(TerminalProgramSteps)))
-                lstAvailableSteps.Items.Add(step);
+                if (!notBuilt.Contains(step))
+                    lstAvailableSteps.Items.Add(step);
 
             // The value is read as TerminalProgram reads it: comma-separated step numbers.
             foreach (string step in m_Setting.Value.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))

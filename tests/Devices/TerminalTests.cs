@@ -1,12 +1,15 @@
 using System;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Windows.Forms;
 using TelreTia.Common.AppManagement;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
 using TelreTia.Devices;
+using Tests.Database;
 using Xunit;
 
 namespace Tests.Devices
@@ -121,6 +124,22 @@ namespace Tests.Devices
                 terminal.Stop();
                 listener.Stop();
                 ManagerLibrary.SocketClients.Clear();
+            }
+        }
+
+        // Job 19: Settings > Terminals > Terminal program offers only the steps the terminal builds
+        // from the saved program; a saved Card stopped it with "Unknown program step! (Card)".
+        [Fact]
+        public void ProgramEditor_OffersOnlyStepsTheTerminalBuilds()
+        {
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
+            AppSetting setting = new AppSetting();
+            setting.Value = "1,12";
+            using (TerminalProgramEditor editor = new TerminalProgramEditor(setting))
+            {
+                TerminalProgramSteps[] available = editor.Controls.OfType<ListBox>().First().Items.Cast<TerminalProgramSteps>().ToArray();
+                Assert.Contains(TerminalProgramSteps.Weighing, available);
+                Assert.Empty(available.Intersect(new[] { TerminalProgramSteps.Card, TerminalProgramSteps.WaitForTrailer, TerminalProgramSteps.WeighingTrailer, TerminalProgramSteps.Idle, TerminalProgramSteps.MainMenu }));
             }
         }
 

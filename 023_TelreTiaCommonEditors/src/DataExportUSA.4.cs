@@ -35,6 +35,8 @@ namespace TelreTia.Common.Editors
 
             if (ids.EndsWith(","))
                 ids = ids.Remove(ids.Length - 1, 1);
+            if (ids == "")
+                return ids;
 
             // With no time ticked, the range runs from 00:00 on the start day to 23:59 on the end
             // day. For example, picking the 3rd through the 5th covers the 3rd at 00:00 to the 5th

@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using TelreTia.Common.BusinessObjects;
+using TelreTia.Common.DBEngine;
+using TelreTia.Common.Editors;
+using Tests.Database;
+using Xunit;
+
+namespace Tests.Editors
+{
+    /// <summary>Job 34: Actions > Administration > Data export (023 DataExportUSA) on a database made from the shipped schema.</summary>
+    [Collection("SqlServer")]
+    public class DataExportTests : IDisposable
+    {
+        readonly SqlServerFixture server;
+        public DataExportTests(SqlServerFixture server) { this.server = server; }
+
+        public void Dispose()
+        {
+            BOLibrary.CurrentDepartment = null;
+            BOLibrary.CurrentCompany = null;
+            BOLibrary.AppSettings = null;
+            EDLibrary.CurrentApplication = default(TelreTiaApplications);
+            EDLibrary.CurrentUser = null;
+        }
+
+        // Export with no ticket selected (nothing left to export) tells so and leaves the window open.
+        [Fact]
+        public void ExportWithNothingSelected_SaysNoTicketsToExport()
+        {
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
+            BOLibrary.AppSettings = null;
+            BOLibrary.CurrentCompany = new Company();
+            BOLibrary.CurrentCompany.Read(1);
+            BOLibrary.CurrentDepartment = new Department();
+            BOLibrary.CurrentDepartment.Read(1);
+            EDLibrary.CurrentApplication = TelreTiaApplications.WeighingSystem;
+            EDLibrary.CurrentUser = new User();
+            EDLibrary.CurrentUser.Read(1);
+
+            var captions = new List<string>();
+            using (var answer = new Timer { Interval = 50 })
+            using (var form = new DataExportUSA())
+            {
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                    {
+                        captions.Add(box.Text);
+                        box.Close();
+                    }
+                };
+                answer.Start();
+                form.Show();
+                ComboBox format = (ComboBox)form.Controls.Find("ddlFormat", true)[0];
+                format.SelectedIndex = format.FindStringExact("Caselle");
+
+                ((Button)form.Controls.Find("btnExport", true)[0]).PerformClick();
+                Assert.True(form.Visible);
+            }
+
+            Assert.Equal(new[] { "Export" }, captions);
+        }
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Text;
+using TelreTia.Common.BusinessObjects;
+using TelreTia.Common.DBEngine;
+using TelreTia.Common.RemoteOrders;
+using Tests.Database;
+using Xunit;
+
+namespace Tests.RemoteOrders
+{
+    /// <summary>Job 40: orders imported from an ERP file (027 RemoteOrderFileInFileOutG) on a database made from the shipped schema.</summary>
+    [Collection("SqlServer")]
+    public class RemoteOrderImportTests : IDisposable
+    {
+        readonly SqlServerFixture server;
+        readonly string folder = Path.Combine(Path.GetTempPath(), "erpimport-" + Guid.NewGuid().ToString("N"));
+        public RemoteOrderImportTests(SqlServerFixture server) { this.server = server; }
+
+        public void Dispose()
+        {
+            BOLibrary.CurrentDepartment = null;
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
+        }
+
+        /// <summary>One order in the file's fixed layout (433 characters): order number, line, client, product.</summary>
+        static string Record(string orderNo, string client, string product)
+        {
+            string[] values = { "", orderNo, "1", "5001", client, "", "", "", "", "10", product, "", "", "260302" };
+            int[] widths = { 3, 10, 7, 15, 45, 45, 45, 20, 45, 30, 45, 6, 10, 6, 6, 22, 10, 10, 30, 10, 1, 6, 6 };
+            return string.Concat(widths.Select((w, i) => (i < values.Length ? values[i] : "").PadRight(w)));
+        }
+
+        // A file of two orders, read in, gives two external orders the ticket can take.
+        [Fact]
+        public void ImportedOrders_CanBeReadOntoATicket()
+        {
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
+            var department = BOLibrary.CurrentDepartment = new Department();
+            department.Read(1);
+            foreach (string name in new[] { "InterfacePath", "InterfacePathEx" })
+            {
+                var command = new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES (@name, @value, 1)");
+                command.Parameters.AddWithValue("@name", name);
+                command.Parameters.AddWithValue("@value", folder);
+                Engine.ExecuteCommand(command);
+            }
+            Directory.CreateDirectory(Path.Combine(folder, "Buffer"));
+            File.WriteAllLines(Path.Combine(folder, "Buffer", "orders.INN"),
+                new[] { Record("4711", "Hill Contractors", "Gravel"), Record("4712", "Lake Farms", "Sand") }, Encoding.GetEncoding(1252));
+
+            using (var remoteOrder = new RemoteOrderFileInFileOutG(department, true))
+            {
+                remoteOrder.ReadRemoteOrders();
+
+                Assert.Equal("4711", remoteOrder.ReadRemoteOrder("4711", "4711", "")?.ExternalOrder?.OrderNo);
+                Assert.Equal("4712", remoteOrder.ReadRemoteOrder("4712", "4712", "")?.ExternalOrder?.OrderNo);
+            }
+        }
+    }
+}

@@ -16,7 +16,7 @@ namespace TelreTia.Common.Editors
         private Client m_Client;
         private InputTextBox txtRefNo, txtName, txtAddress1, txtAddress2, txtPostOffice, txtTel1, txtEmail, txtRemarks;
         private ComboBox cmbClientGroup;
-        private CheckBox chkCustomer, chkSupplier, chkHaulier, chkExportable;
+        private CheckBox chkCustomer, chkSupplier, chkHaulier, chkExportable, chkPrintTicket;
         private SelectorControl contactsSelector;
         private int m_Top = 10;
 
@@ -59,7 +59,9 @@ namespace TelreTia.Common.Editors
             m_Top += 28;
             // Whether the client's tickets go to the exports, as the product editor offers it for a product
             chkExportable = new CheckBox { Text = Properties.Resources.Export, Location = new Point(130, m_Top), AutoSize = true };
-            Controls.Add(chkExportable);
+            // Whether the client's tickets are printed and mailed, as the product editor offers it for a product
+            chkPrintTicket = new CheckBox { Text = Properties.Resources.PrintTicket, Location = new Point(220, m_Top), AutoSize = true };
+            Controls.AddRange(new Control[] { chkExportable, chkPrintTicket });
             m_Top += 28;
 
             txtRemarks = AddText(Properties.Resources.Remarks, false);
@@ -105,6 +107,7 @@ namespace TelreTia.Common.Editors
             chkSupplier.Checked = (m_Client.ClientType & ClientType.Supplier) != 0;
             chkHaulier.Checked = (m_Client.ClientType & ClientType.Haulier) != 0;
             chkExportable.Checked = m_Client.IsNew | m_Client.Exportable;
+            chkPrintTicket.Checked = m_Client.IsNew | m_Client.PrintTicket;
 
             cmbClientGroup.Items.Clear();
             cmbClientGroup.Items.Add(string.Empty);
@@ -135,6 +138,7 @@ namespace TelreTia.Common.Editors
             if (chkHaulier.Checked) type |= ClientType.Haulier;
             m_Client.ClientType = type;
             m_Client.Exportable = chkExportable.Checked;
+            m_Client.PrintTicket = chkPrintTicket.Checked;
             m_Client.ClientGroup = cmbClientGroup.SelectedItem as ClientGroup;
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using TelreTia.Common.BusinessObjects;
+using TelreTia.Common.DBEngine;
 using TelreTia.Common.UIControls;
 
 namespace TelreTia.Common.Editors
@@ -9,7 +10,8 @@ namespace TelreTia.Common.Editors
 
     /// <summary>
     /// Editor of a department of a company: number, name, address and contact details and the
-    /// registration numbers printed on its tickets. Its settings are kept in the settings window.
+    /// registration numbers printed on its tickets, and its check printing and card processing.
+    /// Its other settings are kept in the settings window.
     /// </summary>
     public class DepartmentEditorControl : EditorControl
     {
@@ -30,6 +32,17 @@ namespace TelreTia.Common.Editors
         private InputTextBox txtAccountNo;
         private InputTextBox txtOrgNo;
         private InputTextBox txtRemarks;
+        private TabPage tpPayment;
+        private CheckBox chkUsePrintChecks;
+        private InputTextBox txtCheckThreshold;
+        private CheckBox chkUseCreditCardProcessing;
+        private ComboBox cmbCardProcessingType;
+        private InputTextBox txtAPILoginKey;
+        private InputTextBox txtTransactionKey;
+        private Label lblCheckThreshold;
+        private Label lblCardProcessingType;
+        private Label lblAPILoginKey;
+        private Label lblTransactionKey;
         private Label lblRefNo;
         private Label lblName;
         private Label lblAddress1;
@@ -78,6 +91,14 @@ namespace TelreTia.Common.Editors
             txtAccountNo.Text = m_Department.AccountNo;
             txtOrgNo.Text = m_Department.OrgNo;
             txtRemarks.Text = m_Department.Remarks;
+            chkUsePrintChecks.Checked = m_Department.UsePrintChecks;
+            txtCheckThreshold.Text = m_Department.CheckThreshold.ToString();
+            chkUseCreditCardProcessing.Checked = m_Department.UseCreditCardProcessing;
+            // CardProcessingType 1 is card present; any other value card not present.
+            cmbCardProcessingType.SelectedIndex = m_Department.CardProcessingType == 1 ? 1 : 0;
+            txtAPILoginKey.Text = m_Department.APILoginKey;
+            // The transaction key is stored encrypted, as the card payment reads it.
+            txtTransactionKey.Text = m_Department.TransactionKey.Length > 0 ? Engine.Encryptor.Decrypt(m_Department.TransactionKey) : "";
         }
 
         public override void ControlToObject()
@@ -97,6 +118,12 @@ namespace TelreTia.Common.Editors
             m_Department.AccountNo = txtAccountNo.Text;
             m_Department.OrgNo = txtOrgNo.Text;
             m_Department.Remarks = txtRemarks.Text;
+            m_Department.UsePrintChecks = chkUsePrintChecks.Checked;
+            m_Department.CheckThreshold = txtCheckThreshold.Text.Length == 0 ? 0 : int.Parse(txtCheckThreshold.Text);
+            m_Department.UseCreditCardProcessing = chkUseCreditCardProcessing.Checked;
+            m_Department.CardProcessingType = cmbCardProcessingType.SelectedIndex;
+            m_Department.APILoginKey = txtAPILoginKey.Text.Trim();
+            m_Department.TransactionKey = txtTransactionKey.Text.Length > 0 ? Engine.Encryptor.Encrypt(txtTransactionKey.Text) : "";
         }
 
         private void ObjectChanged(object sender, EventArgs e)
@@ -113,6 +140,7 @@ namespace TelreTia.Common.Editors
         public override void UpdateLanguage()
         {
             tpGeneral.Text = Properties.Resources.General;
+            tpPayment.Text = Properties.Resources.Payment;
             lblRefNo.Text = Properties.Resources.RefNo;
             lblName.Text = Properties.Resources.Name;
             lblAddress1.Text = Properties.Resources.Address1;
@@ -187,13 +215,26 @@ namespace TelreTia.Common.Editors
             this.lblAccountNo = new System.Windows.Forms.Label();
             this.lblOrgNo = new System.Windows.Forms.Label();
             this.lblRemarks = new System.Windows.Forms.Label();
+            this.tpPayment = new System.Windows.Forms.TabPage();
+            this.chkUsePrintChecks = new System.Windows.Forms.CheckBox();
+            this.txtCheckThreshold = new TelreTia.Common.UIControls.InputTextBox();
+            this.chkUseCreditCardProcessing = new System.Windows.Forms.CheckBox();
+            this.cmbCardProcessingType = new System.Windows.Forms.ComboBox();
+            this.txtAPILoginKey = new TelreTia.Common.UIControls.InputTextBox();
+            this.txtTransactionKey = new TelreTia.Common.UIControls.InputTextBox();
+            this.lblCheckThreshold = new System.Windows.Forms.Label();
+            this.lblCardProcessingType = new System.Windows.Forms.Label();
+            this.lblAPILoginKey = new System.Windows.Forms.Label();
+            this.lblTransactionKey = new System.Windows.Forms.Label();
             this.tab.SuspendLayout();
             this.tpGeneral.SuspendLayout();
+            this.tpPayment.SuspendLayout();
             this.SuspendLayout();
             // 
             // tab
             // 
             this.tab.Controls.Add(this.tpGeneral);
+            this.tab.Controls.Add(this.tpPayment);
             this.tab.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tab.Location = new System.Drawing.Point(0, 0);
             this.tab.Name = "tab";
@@ -485,6 +526,115 @@ namespace TelreTia.Common.Editors
             this.txtRemarks.TabIndex = 14;
             this.txtRemarks.TextChanged += new System.EventHandler(this.ObjectChanged);
             // 
+            // tpPayment
+            // 
+            this.tpPayment.Controls.Add(this.chkUsePrintChecks);
+            this.tpPayment.Controls.Add(this.lblCheckThreshold);
+            this.tpPayment.Controls.Add(this.txtCheckThreshold);
+            this.tpPayment.Controls.Add(this.chkUseCreditCardProcessing);
+            this.tpPayment.Controls.Add(this.lblCardProcessingType);
+            this.tpPayment.Controls.Add(this.cmbCardProcessingType);
+            this.tpPayment.Controls.Add(this.lblAPILoginKey);
+            this.tpPayment.Controls.Add(this.txtAPILoginKey);
+            this.tpPayment.Controls.Add(this.lblTransactionKey);
+            this.tpPayment.Controls.Add(this.txtTransactionKey);
+            this.tpPayment.Location = new System.Drawing.Point(4, 22);
+            this.tpPayment.Name = "tpPayment";
+            this.tpPayment.Padding = new System.Windows.Forms.Padding(3);
+            this.tpPayment.Size = new System.Drawing.Size(552, 274);
+            this.tpPayment.TabIndex = 1;
+            this.tpPayment.Text = "Payment";
+            this.tpPayment.UseVisualStyleBackColor = true;
+            // 
+            // chkUsePrintChecks
+            // 
+            this.chkUsePrintChecks.AutoSize = true;
+            this.chkUsePrintChecks.Location = new System.Drawing.Point(100, 8);
+            this.chkUsePrintChecks.Name = "chkUsePrintChecks";
+            this.chkUsePrintChecks.TabIndex = 1;
+            this.chkUsePrintChecks.Text = "Use print checks";
+            this.chkUsePrintChecks.UseVisualStyleBackColor = true;
+            this.chkUsePrintChecks.CheckedChanged += new System.EventHandler(this.ObjectChanged);
+            // 
+            // lblCheckThreshold
+            // 
+            this.lblCheckThreshold.AutoSize = true;
+            this.lblCheckThreshold.Location = new System.Drawing.Point(6, 32);
+            this.lblCheckThreshold.Name = "lblCheckThreshold";
+            this.lblCheckThreshold.TabIndex = 41;
+            this.lblCheckThreshold.Text = "Check threshold";
+            // 
+            // txtCheckThreshold
+            // 
+            this.txtCheckThreshold.Location = new System.Drawing.Point(100, 29);
+            this.txtCheckThreshold.Masked = TelreTia.Common.UIControls.Mask.Integer;
+            this.txtCheckThreshold.Name = "txtCheckThreshold";
+            this.txtCheckThreshold.Size = new System.Drawing.Size(124, 20);
+            this.txtCheckThreshold.TabIndex = 2;
+            this.txtCheckThreshold.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+            this.txtCheckThreshold.TextChanged += new System.EventHandler(this.ObjectChanged);
+            // 
+            // chkUseCreditCardProcessing
+            // 
+            this.chkUseCreditCardProcessing.AutoSize = true;
+            this.chkUseCreditCardProcessing.Location = new System.Drawing.Point(100, 54);
+            this.chkUseCreditCardProcessing.Name = "chkUseCreditCardProcessing";
+            this.chkUseCreditCardProcessing.TabIndex = 3;
+            this.chkUseCreditCardProcessing.Text = "Use credit card processing";
+            this.chkUseCreditCardProcessing.UseVisualStyleBackColor = true;
+            this.chkUseCreditCardProcessing.CheckedChanged += new System.EventHandler(this.ObjectChanged);
+            // 
+            // lblCardProcessingType
+            // 
+            this.lblCardProcessingType.AutoSize = true;
+            this.lblCardProcessingType.Location = new System.Drawing.Point(6, 78);
+            this.lblCardProcessingType.Name = "lblCardProcessingType";
+            this.lblCardProcessingType.TabIndex = 43;
+            this.lblCardProcessingType.Text = "Card processing";
+            // 
+            // cmbCardProcessingType
+            // 
+            this.cmbCardProcessingType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbCardProcessingType.Items.AddRange(new object[] { "Card not present", "Card present" });
+            this.cmbCardProcessingType.Location = new System.Drawing.Point(100, 75);
+            this.cmbCardProcessingType.Name = "cmbCardProcessingType";
+            this.cmbCardProcessingType.Size = new System.Drawing.Size(174, 21);
+            this.cmbCardProcessingType.TabIndex = 4;
+            this.cmbCardProcessingType.SelectedIndexChanged += new System.EventHandler(this.ObjectChanged);
+            // 
+            // lblAPILoginKey
+            // 
+            this.lblAPILoginKey.AutoSize = true;
+            this.lblAPILoginKey.Location = new System.Drawing.Point(6, 101);
+            this.lblAPILoginKey.Name = "lblAPILoginKey";
+            this.lblAPILoginKey.TabIndex = 44;
+            this.lblAPILoginKey.Text = "API login key";
+            // 
+            // txtAPILoginKey
+            // 
+            this.txtAPILoginKey.Location = new System.Drawing.Point(100, 98);
+            this.txtAPILoginKey.Name = "txtAPILoginKey";
+            this.txtAPILoginKey.Size = new System.Drawing.Size(440, 20);
+            this.txtAPILoginKey.TabIndex = 5;
+            this.txtAPILoginKey.TextChanged += new System.EventHandler(this.ObjectChanged);
+            // 
+            // lblTransactionKey
+            // 
+            this.lblTransactionKey.AutoSize = true;
+            this.lblTransactionKey.Location = new System.Drawing.Point(6, 124);
+            this.lblTransactionKey.Name = "lblTransactionKey";
+            this.lblTransactionKey.TabIndex = 45;
+            this.lblTransactionKey.Text = "Transaction key";
+            // 
+            // txtTransactionKey
+            // 
+            this.txtTransactionKey.Location = new System.Drawing.Point(100, 121);
+            this.txtTransactionKey.Name = "txtTransactionKey";
+            this.txtTransactionKey.PasswordChar = '*';
+            this.txtTransactionKey.Size = new System.Drawing.Size(440, 20);
+            this.txtTransactionKey.TabIndex = 6;
+            this.txtTransactionKey.TextChanged += new System.EventHandler(this.ObjectChanged);
+            // 
             // DepartmentEditorControl
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -494,6 +644,8 @@ namespace TelreTia.Common.Editors
             this.tab.ResumeLayout(false);
             this.tpGeneral.ResumeLayout(false);
             this.tpGeneral.PerformLayout();
+            this.tpPayment.ResumeLayout(false);
+            this.tpPayment.PerformLayout();
             this.ResumeLayout(false);
 
         }

@@ -208,6 +208,51 @@ namespace Tests.Editors
             Assert.True(price.HasValidInput);
         }
 
+        // Jobs 10, 13: a client's Print ticket box (ticked for a new client) is stored, so a saved client's
+        // tickets are printed and mailed (the column defaults to 0); unticked it is stored as not to print.
+        [Fact]
+        public void ClientEditor_StoresPrintTicket()
+        {
+            UseShippedDatabase();
+            var editor = OnForm(new ClientEditorControl(new Client(), BOLibrary.CurrentCompany));
+            var print = editor.Controls.OfType<CheckBox>().Single(c => c.Text == "Print ticket");
+            Assert.True(print.Checked);
+            editor.Controls.OfType<InputTextBox>().ElementAt(1).Text = "Acme";
+            Assert.True(editor.SaveObject());
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM Clients WHERE Name = 'Acme' AND PrintTicket = 1"));
+            print.Checked = false;
+            Assert.True(editor.SaveObject());
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM Clients WHERE Name = 'Acme' AND PrintTicket = 0"));
+        }
+
+        // Jobs 12, 49: a department's check printing and card processing are stored, the transaction key
+        // encrypted as the card payment decrypts it.
+        [Fact]
+        public void DepartmentEditor_StoresCheckPrintingAndCardProcessing()
+        {
+            UseShippedDatabase();
+            var department = new Department();
+            var editor = OnForm(new DepartmentEditorControl(department, BOLibrary.CurrentCompany));
+            Find(editor, "txtRefNo").Text = "2";
+            Find(editor, "txtName").Text = "North";
+            ((CheckBox)Find(editor, "chkUsePrintChecks")).Checked = true;
+            Find(editor, "txtCheckThreshold").Text = "500";
+            ((CheckBox)Find(editor, "chkUseCreditCardProcessing")).Checked = true;
+            ((ComboBox)Find(editor, "cmbCardProcessingType")).SelectedIndex = 1;
+            Find(editor, "txtAPILoginKey").Text = "login-id";
+            Find(editor, "txtTransactionKey").Text = "tx-key";
+            Assert.True(editor.SaveObject());
+
+            var stored = new Department();
+            stored.Read(department.ID);
+            Assert.True(stored.UsePrintChecks && stored.UseCreditCardProcessing);
+            Assert.Equal(500, stored.CheckThreshold);
+            Assert.Equal(1, stored.CardProcessingType);
+            Assert.Equal("login-id", stored.APILoginKey);
+            Assert.NotEqual("tx-key", stored.TransactionKey);
+            Assert.Equal("tx-key", Engine.Encryptor.Decrypt(stored.TransactionKey));
+        }
+
         // The list rows are tall enough for Mono to draw their text: the lists' 16 pixels grow to the font's.
         [Fact]
         public void ListRows_AreTallerThanTheirText()

@@ -621,7 +621,7 @@ namespace TelreTia.Common.BusinessObjects
         }
         public bool PrintTicket
         {
-            get { return IsNew | this[m_PrintTicket_ColumnName].ValueAsBoolean(); }
+            get { return this[m_PrintTicket_ColumnName].ValueAsBoolean(); }
             set { this[m_PrintTicket_ColumnName].Value = value; }
         }
         public DateTime IDExpiration

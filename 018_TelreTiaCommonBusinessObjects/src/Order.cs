@@ -361,11 +361,19 @@ namespace TelreTia.Common.BusinessObjects
 
         /// <summary>
         /// Pricing methods in priority order for the lines (see OrderLines.TotalOrder and the
-        /// editors' price manager). Kept in memory; a new order starts with none.
+        /// editors' price manager). Kept in memory; an order with none of its own takes the first
+        /// non-empty structure of its project's, client's and department's price lists, else every
+        /// PricingMethod in declaration order.
         /// </summary>
         public PricingMethod[] PriceStructure
         {
-            get { return m_PriceStructure; }
+            get
+            {
+                if (m_PriceStructure.Length > 0) return m_PriceStructure;
+                foreach (PriceList list in new[] { Project.PriceList, Client.PriceList, Department.PriceList })
+                    if (list.PriceStructure.Length > 0) return list.PriceStructure;
+                return (PricingMethod[])Enum.GetValues(typeof(PricingMethod));
+            }
             set { m_PriceStructure = value ?? new PricingMethod[0]; }
         }
         #endregion

@@ -114,6 +114,29 @@ namespace Tests.Editors
             Assert.Equal(((OrderLine)read.Lines[0]).S2_Datetime, read.S2_Datetime);
         }
 
+        // Job 6: with no price structure of its own the ticket takes every pricing method, so the line is priced
+        // by the product's unit price: 0.5 per kg is 500 per tonne, the unit the weights are kept in, so 26250 t give
+        // 13125000.
+        [Fact]
+        public void ALineOfATicketWithoutPriceStructure_IsPricedByTheProductsUnitPrice()
+        {
+            StartOnShippedDatabase();
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            var product = new Product();
+            product.Read(1);
+            using (var form = new Form())
+            {
+                var lines = new OrderLinesList();
+                form.Controls.Add(lines);
+                lines.Order = order;
+                Find<QuickSelectorControl>(lines, "productQuickSelector").SelectedObject = product;
+                Find<TextBox>(lines, "txtWh1").Text = "12400";
+                Find<TextBox>(lines, "txtWh2").Text = "38650";
+            }
+            Assert.Equal(13125000m, ((OrderLine)order.Lines[0]).BaseAmount);
+        }
+
         // A scale weight with the decimals the department shows is valid input, so the ticket can be saved, and the
         // chosen product's name is drawn opaque when its type holds no colour (Mono drew it transparent).
         [Fact]

@@ -422,7 +422,7 @@ namespace TelreTia.Common.BusinessObjects
         public DateTime S2_Datetime { get { return this["S2_DateTime"].ValueAsDate(); } set { this["S2_DateTime"].Value = value; } }
         public DateTime DeliveryDate { get { return this["DeliveryDate"].ValueAsDate(); } set { this["DeliveryDate"].Value = value; } }
         public DateTime Finish_DateTime { get { return this["Finished_DateTime"].ValueAsDate(); } set { this["Finished_DateTime"].Value = value; } }
-        public DateTime UnFinish_DateTime { get { return this["UnFinished_DateTime"].ValueAsDate(); } }
+        public DateTime UnFinish_DateTime { get { return this["UnFinished_DateTime"].ValueAsDate(); } set { this["UnFinished_DateTime"].Value = value; } }
         public DateTime OnHoldDate { get { return this["OnHoldDate"].ValueAsDate(); } }
         public bool Payment { get { return this["Payment"].ValueAsBoolean(); } set { this["Payment"].Value = value; } }
         public bool PaymentCard { get { return this["PaymentCard"].ValueAsBoolean(); } set { this["PaymentCard"].Value = value; } }

@@ -418,6 +418,7 @@ namespace TelreTia.Common.Editors
             OrderStatuses previous = m_Order.Status;
             m_Order.Status = OrderStatuses.NewOrder;
             m_Order.Finish_DateTime = DateTime.MinValue;
+            m_Order.UnFinish_DateTime = DateTime.Now;
             if (EDLibrary.CurrentUser != null) m_Order.UnFinishedById = EDLibrary.CurrentUser;
             if (!SaveObject())
             {

@@ -137,6 +137,29 @@ namespace Tests.Editors
             Assert.Equal(13125000m, ((OrderLine)order.Lines[0]).BaseAmount);
         }
 
+        // Job 8: Unfinish (answered Yes) reopens a finished ticket and writes the time it was reopened.
+        [Fact]
+        public void Unfinish_WritesTheUnfinishTime()
+        {
+            StartOnShippedDatabase();
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            order.Status = OrderStatuses.Closed;
+            Assert.True(order.Write());
+            DateTime before = DateTime.Now.AddSeconds(-1);
+            using (var yes = new Timer { Interval = 200 })
+            {
+                yes.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.DialogResult = DialogResult.Yes; break; } };
+                yes.Start();
+                new MainOrderEditor(order).EditorControl.UnCloseOrder();
+            }
+
+            var read = new Order();
+            read.Read(order.ID);
+            Assert.Equal(OrderStatuses.NewOrder, read.Status);
+            Assert.True(read.UnFinish_DateTime >= before);
+        }
+
         // A scale weight with the decimals the department shows is valid input, so the ticket can be saved, and the
         // chosen product's name is drawn opaque when its type holds no colour (Mono drew it transparent).
         [Fact]

@@ -257,6 +257,7 @@ namespace Weighing_System
                     // The user is loaded again by ID rather than taken from the dialog, so the
                     // fields come from the database.
                     EDLibrary.CurrentUser.Read(login2.User.ID);
+                    BOLibrary.CurrentUser = EDLibrary.CurrentUser;
 
                     if (EDLibrary.SplashScreen == null || EDLibrary.SplashScreen.IsDisposed)
                     {
@@ -386,7 +387,7 @@ namespace Weighing_System
                                 {
                                     // Unlike the direct database path, the user object is taken
                                     // from the login dialog without reading it again.
-                                    EDLibrary.CurrentUser = login.User;
+                                    BOLibrary.CurrentUser = EDLibrary.CurrentUser = login.User;
 
                                     if (EDLibrary.SplashScreen == null || EDLibrary.SplashScreen.IsDisposed) 
                                         EDLibrary.SplashScreen = new SplashScreen(TelreTiaApplications.WeighingSystem);

@@ -1,4 +1,6 @@
 using System.Data.SqlClient;
+using System.Linq;
+using System.Windows.Forms;
 using TelreTia.Common.AppManagement;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
@@ -28,6 +30,52 @@ namespace Tests.Program
             BOLibrary.CurrentDepartment = null;
             BOLibrary.CurrentCompany = null;
             BOLibrary.AppSettings = null;
+            BOLibrary.CurrentUser = null;
+            BOLibrary.CashDrawer = null;
+            EDLibrary.MainDockManager = AppLibrary.MainDockManager = null;
+        }
+
+        // Jobs 3 and 31: the user logged in at the start is the one the business objects write, so the start's
+        // count of the chosen cash drawer (120.00 against 0) logs the balance change under that user.
+        [Fact]
+        public void Login_TheStartsCashDrawerCountIsLoggedUnderTheLoggedInUser()
+        {
+            Engine.ConnectionString = Tests.Database.SchemaTests.ShippedDatabase(server);
+            var setup = new SqlCommand("INSERT INTO Users (Name, RecordDeleted) VALUES ('former', 1);" +
+                "INSERT INTO CashDrawer (RefNo, Name, Balance) VALUES (1, 'Front', 0);" +
+                "INSERT INTO AppSettings (Name, Value, MachineID) VALUES ('CashDrawer', '1', @machine)");
+            setup.Parameters.AddWithValue("@machine", ManagerLibrary.ComputerNameInRealEnvironment);
+            Engine.ExecuteCommand(setup);
+            System.Type program = typeof(Weighing_System.MainForm).Assembly.GetType("Weighing_System.Program");
+            var settings = (System.Configuration.ApplicationSettingsBase)program.Assembly.GetType("Weighing_System.Properties.Settings").GetProperty("Default").GetValue(null, null);
+            settings["UseWS"] = false;
+            settings["DBConnection"] = "default:" + new TelreTia.Common.Cryptography.Encryptor().Encrypt(Engine.ConnectionString);
+            EDLibrary.CurrentApplication = TelreTiaApplications.WeighingSystem;
+            BOLibrary.CurrentApplication = TelreTiaApps.WeighingSystem;
+            EDLibrary.SplashScreen = new SplashScreen(TelreTiaApplications.WeighingSystem);
+            AppLibrary.DatabaseStructureFile = null;
+
+            // Logs in as Administrator, counts 120.00 in the drawer, and closes every other window the start opens (a minute at most).
+            int ticks = 0;
+            using (var answer = new Timer { Interval = 500 })
+            {
+                answer.Tick += (s, e) =>
+                {
+                    Form top = Application.OpenForms.Cast<Form>().LastOrDefault();
+                    if (++ticks > 120) Application.ExitThread();
+                    else if (top is Login) { ((Login)top).SetLogon("Administrator", ""); top.AcceptButton.PerformClick(); }
+                    else if (top is CashDrawerConfirmation) { top.Controls.OfType<TextBox>().First().Text = "120.00"; top.AcceptButton.PerformClick(); }
+                    else if (top != null) top.Close();
+                };
+                // As Program.Run, an exception in a window's event goes to a handler instead of ending the process.
+                System.Threading.ThreadExceptionEventHandler failed = (s, e) => { };
+                Application.ThreadException += failed;
+                answer.Start();
+                try { program.GetMethod("DOSQLLogin", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null); }
+                finally { Application.ThreadException -= failed; }
+            }
+
+            Assert.Equal(1, System.Convert.ToInt32(Engine.ExtecuteSQLReturnResult("SELECT UserID FROM CashDrawerDetails WHERE Remarks = 'BALANCE CHANGE' AND Balance = 120")));
         }
 
         // The user works in the default department and its company; the department's own settings (display

@@ -361,11 +361,19 @@ namespace TelreTia.Common.BusinessObjects
 
         /// <summary>
         /// Pricing methods in priority order for the lines (see OrderLines.TotalOrder and the
-        /// editors' price manager). Kept in memory; a new order starts with none.
+        /// editors' price manager). Kept in memory; an order with none of its own takes the first
+        /// non-empty structure of its project's, client's and department's price lists, else every
+        /// PricingMethod in declaration order.
         /// </summary>
         public PricingMethod[] PriceStructure
         {
-            get { return m_PriceStructure; }
+            get
+            {
+                if (m_PriceStructure.Length > 0) return m_PriceStructure;
+                foreach (PriceList list in new[] { Project.PriceList, Client.PriceList, Department.PriceList })
+                    if (list.PriceStructure.Length > 0) return list.PriceStructure;
+                return (PricingMethod[])Enum.GetValues(typeof(PricingMethod));
+            }
             set { m_PriceStructure = value ?? new PricingMethod[0]; }
         }
         #endregion
@@ -414,7 +422,7 @@ namespace TelreTia.Common.BusinessObjects
         public DateTime S2_Datetime { get { return this["S2_DateTime"].ValueAsDate(); } set { this["S2_DateTime"].Value = value; } }
         public DateTime DeliveryDate { get { return this["DeliveryDate"].ValueAsDate(); } set { this["DeliveryDate"].Value = value; } }
         public DateTime Finish_DateTime { get { return this["Finished_DateTime"].ValueAsDate(); } set { this["Finished_DateTime"].Value = value; } }
-        public DateTime UnFinish_DateTime { get { return this["UnFinished_DateTime"].ValueAsDate(); } }
+        public DateTime UnFinish_DateTime { get { return this["UnFinished_DateTime"].ValueAsDate(); } set { this["UnFinished_DateTime"].Value = value; } }
         public DateTime OnHoldDate { get { return this["OnHoldDate"].ValueAsDate(); } }
         public bool Payment { get { return this["Payment"].ValueAsBoolean(); } set { this["Payment"].Value = value; } }
         public bool PaymentCard { get { return this["PaymentCard"].ValueAsBoolean(); } set { this["PaymentCard"].Value = value; } }

@@ -64,7 +64,12 @@ namespace Tests.Program
                     Form top = Application.OpenForms.Cast<Form>().LastOrDefault();
                     if (++ticks > 120) Application.ExitThread();
                     else if (top is Login) { ((Login)top).SetLogon("Administrator", ""); top.AcceptButton.PerformClick(); }
-                    else if (top is CashDrawerConfirmation) { top.Controls.OfType<TextBox>().First().Text = "120.00"; top.AcceptButton.PerformClick(); }
+                    else if (top is CashDrawerConfirmation)
+                    {
+                        // Mono does not route an exception of a timer's tick to ThreadException: a failed OK cancels the count.
+                        top.Controls.OfType<TextBox>().First().Text = "120.00";
+                        try { top.AcceptButton.PerformClick(); } catch (System.Exception) { top.DialogResult = DialogResult.Cancel; }
+                    }
                     else if (top != null) top.Close();
                 };
                 // As Program.Run, an exception in a window's event goes to a handler instead of ending the process.

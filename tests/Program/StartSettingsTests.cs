@@ -30,9 +30,6 @@ namespace Tests.Program
             BOLibrary.CurrentDepartment = null;
             BOLibrary.CurrentCompany = null;
             BOLibrary.AppSettings = null;
-            BOLibrary.CurrentUser = null;
-            BOLibrary.CashDrawer = null;
-            EDLibrary.MainDockManager = AppLibrary.MainDockManager = null;
         }
 
         // Jobs 3 and 31: the user logged in at the start is the one the business objects write, so the start's
@@ -40,47 +37,64 @@ namespace Tests.Program
         [Fact]
         public void Login_TheStartsCashDrawerCountIsLoggedUnderTheLoggedInUser()
         {
-            Engine.ConnectionString = Tests.Database.SchemaTests.ShippedDatabase(server);
-            var setup = new SqlCommand("INSERT INTO Users (Name, RecordDeleted) VALUES ('former', 1);" +
-                "INSERT INTO CashDrawer (RefNo, Name, Balance) VALUES (1, 'Front', 0);" +
-                "INSERT INTO AppSettings (Name, Value, MachineID) VALUES ('CashDrawer', '1', @machine)");
-            setup.Parameters.AddWithValue("@machine", ManagerLibrary.ComputerNameInRealEnvironment);
-            Engine.ExecuteCommand(setup);
-            System.Type program = typeof(Weighing_System.MainForm).Assembly.GetType("Weighing_System.Program");
-            var settings = (System.Configuration.ApplicationSettingsBase)program.Assembly.GetType("Weighing_System.Properties.Settings").GetProperty("Default").GetValue(null, null);
-            settings["UseWS"] = false;
-            settings["DBConnection"] = "default:" + new TelreTia.Common.Cryptography.Encryptor().Encrypt(Engine.ConnectionString);
-            EDLibrary.CurrentApplication = TelreTiaApplications.WeighingSystem;
-            BOLibrary.CurrentApplication = TelreTiaApps.WeighingSystem;
-            EDLibrary.SplashScreen = new SplashScreen(TelreTiaApplications.WeighingSystem);
-            AppLibrary.DatabaseStructureFile = null;
-
-            // Logs in as Administrator, counts 120.00 in the drawer, and closes every other window the start opens (a minute at most).
-            int ticks = 0;
-            using (var answer = new Timer { Interval = 500 })
+            // The whole start runs in its own domain: the main window's timers and threads end with it.
+            string connectionString = Tests.Database.SchemaTests.ShippedDatabase(server);
+            var domain = System.AppDomain.CreateDomain("Start", null, System.AppDomain.CurrentDomain.SetupInformation);
+            try
             {
-                answer.Tick += (s, e) =>
-                {
-                    Form top = Application.OpenForms.Cast<Form>().LastOrDefault();
-                    if (++ticks > 120) Application.ExitThread();
-                    else if (top is Login) { ((Login)top).SetLogon("Administrator", ""); top.AcceptButton.PerformClick(); }
-                    else if (top is CashDrawerConfirmation)
-                    {
-                        // Mono does not route an exception of a timer's tick to ThreadException: a failed OK cancels the count.
-                        top.Controls.OfType<TextBox>().First().Text = "120.00";
-                        try { top.AcceptButton.PerformClick(); } catch (System.Exception) { top.DialogResult = DialogResult.Cancel; }
-                    }
-                    else if (top != null) top.Close();
-                };
-                // As Program.Run, an exception in a window's event goes to a handler instead of ending the process.
-                System.Threading.ThreadExceptionEventHandler failed = (s, e) => { };
-                Application.ThreadException += failed;
-                answer.Start();
-                try { program.GetMethod("DOSQLLogin", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null); }
-                finally { Application.ThreadException -= failed; }
+                var start = (StartRun)domain.CreateInstanceAndUnwrap(typeof(StartRun).Assembly.FullName, typeof(StartRun).FullName);
+                Assert.Equal(1, start.CountCashDrawerAtLogin(connectionString));
             }
+            finally { System.AppDomain.Unload(domain); }
+        }
 
-            Assert.Equal(1, System.Convert.ToInt32(Engine.ExtecuteSQLReturnResult("SELECT UserID FROM CashDrawerDetails WHERE Remarks = 'BALANCE CHANGE' AND Balance = 120")));
+        /// <summary>The program's login and start, run in the domain of the test above.</summary>
+        public class StartRun : System.MarshalByRefObject
+        {
+            public int CountCashDrawerAtLogin(string connectionString)
+            {
+                Engine.ConnectionString = connectionString;
+                var setup = new SqlCommand("INSERT INTO Users (Name, RecordDeleted) VALUES ('former', 1);" +
+                    "INSERT INTO CashDrawer (RefNo, Name, Balance) VALUES (1, 'Front', 0);" +
+                    "INSERT INTO AppSettings (Name, Value, MachineID) VALUES ('CashDrawer', '1', @machine)");
+                setup.Parameters.AddWithValue("@machine", ManagerLibrary.ComputerNameInRealEnvironment);
+                Engine.ExecuteCommand(setup);
+                System.Type program = typeof(Weighing_System.MainForm).Assembly.GetType("Weighing_System.Program");
+                var settings = (System.Configuration.ApplicationSettingsBase)program.Assembly.GetType("Weighing_System.Properties.Settings").GetProperty("Default").GetValue(null, null);
+                settings["UseWS"] = false;
+                settings["DBConnection"] = "default:" + new TelreTia.Common.Cryptography.Encryptor().Encrypt(Engine.ConnectionString);
+                EDLibrary.CurrentApplication = TelreTiaApplications.WeighingSystem;
+                BOLibrary.CurrentApplication = TelreTiaApps.WeighingSystem;
+                EDLibrary.SplashScreen = new SplashScreen(TelreTiaApplications.WeighingSystem);
+                AppLibrary.DatabaseStructureFile = null;
+
+                // Logs in as Administrator, counts 120.00 in the drawer, and closes every other window the start opens (a minute at most).
+                int ticks = 0;
+                using (var answer = new Timer { Interval = 500 })
+                {
+                    answer.Tick += (s, e) =>
+                    {
+                        Form top = Application.OpenForms.Cast<Form>().LastOrDefault();
+                        if (++ticks > 120) Application.ExitThread();
+                        else if (top is Login) { ((Login)top).SetLogon("Administrator", ""); top.AcceptButton.PerformClick(); }
+                        else if (top is CashDrawerConfirmation)
+                        {
+                            // Mono does not route an exception of a timer's tick to ThreadException: a failed OK cancels the count.
+                            top.Controls.OfType<TextBox>().First().Text = "120.00";
+                            try { top.AcceptButton.PerformClick(); } catch (System.Exception) { top.DialogResult = DialogResult.Cancel; }
+                        }
+                        else if (top != null) top.Close();
+                    };
+                    // As Program.Run, an exception in a window's event goes to a handler instead of ending the process.
+                    System.Threading.ThreadExceptionEventHandler failed = (s, e) => { };
+                    Application.ThreadException += failed;
+                    answer.Start();
+                    try { program.GetMethod("DOSQLLogin", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null); }
+                    finally { Application.ThreadException -= failed; }
+                }
+
+                return System.Convert.ToInt32(Engine.ExtecuteSQLReturnResult("SELECT UserID FROM CashDrawerDetails WHERE Remarks = 'BALANCE CHANGE' AND Balance = 120"));
+            }
         }
 
         // The user works in the default department and its company; the department's own settings (display

@@ -15,7 +15,7 @@ namespace TelreTia.Common.Editors
     {
         private Client m_Client;
         private InputTextBox txtRefNo, txtName, txtAddress1, txtAddress2, txtPostOffice, txtTel1, txtEmail, txtRemarks;
-        private ComboBox cmbClientGroup;
+        private ComboBox cmbClientGroup, cmbPriceList;
         private CheckBox chkCustomer, chkSupplier, chkHaulier, chkExportable, chkPrintTicket;
         private SelectorControl contactsSelector;
         private int m_Top = 10;
@@ -50,6 +50,12 @@ namespace TelreTia.Common.Editors
             Controls.Add(new Label { Text = Properties.Resources.ClientGroup, Location = new Point(10, m_Top + 3), AutoSize = true });
             cmbClientGroup = new ComboBox { Location = new Point(130, m_Top), Width = 250, DropDownStyle = ComboBoxStyle.DropDownList };
             Controls.Add(cmbClientGroup);
+            m_Top += 28;
+
+            // The price list whose lines price the client's tickets (Client.PriceList)
+            Controls.Add(new Label { Text = Properties.Resources.PriceList, Location = new Point(10, m_Top + 3), AutoSize = true });
+            cmbPriceList = new ComboBox { Location = new Point(130, m_Top), Width = 250, DropDownStyle = ComboBoxStyle.DropDownList };
+            Controls.Add(cmbPriceList);
             m_Top += 28;
 
             chkCustomer = new CheckBox { Text = Properties.Resources.Customer, Location = new Point(130, m_Top), AutoSize = true };
@@ -121,6 +127,18 @@ namespace TelreTia.Common.Editors
                 cmbClientGroup.Items.Add(group);
                 if (group.ID == m_Client.ClientGroup.ID) cmbClientGroup.SelectedItem = group;
             }
+
+            cmbPriceList.Items.Clear();
+            cmbPriceList.Items.Add(string.Empty);
+            cmbPriceList.SelectedIndex = 0;
+            GenericCollection lists = new GenericCollection("PriceLists");
+            lists.Criteria = "RecordDeleted = 0";
+            lists.ReadCollection();
+            foreach (PriceList list in lists)
+            {
+                cmbPriceList.Items.Add(list);
+                if (list.ID == m_Client.PriceList.ID) cmbPriceList.SelectedItem = list;
+            }
         }
 
         public override void ControlToObject()
@@ -140,6 +158,7 @@ namespace TelreTia.Common.Editors
             m_Client.Exportable = chkExportable.Checked;
             m_Client.PrintTicket = chkPrintTicket.Checked;
             m_Client.ClientGroup = cmbClientGroup.SelectedItem as ClientGroup;
+            m_Client.PriceList = cmbPriceList.SelectedItem as PriceList;
         }
 
         public override bool SaveObject()

@@ -210,16 +210,22 @@ namespace Tests.Editors
 
         // Jobs 10, 13: a client's Print ticket box (ticked for a new client) is stored, so a saved client's
         // tickets are printed and mailed (the column defaults to 0); unticked it is stored as not to print.
+        // Job 7: the client's price list, whose lines price its tickets, is stored too.
         [Fact]
-        public void ClientEditor_StoresPrintTicket()
+        public void ClientEditor_StoresPrintTicketAndPriceList()
         {
             UseShippedDatabase();
+            EDLibrary.CurrentUser = new User();
+            EDLibrary.CurrentUser.Read(1);
+            Engine.ExecuteCommand(new System.Data.SqlClient.SqlCommand("INSERT INTO PriceLists (RefNo, Name) VALUES (7, 'Contract')"));
             var editor = OnForm(new ClientEditorControl(new Client(), BOLibrary.CurrentCompany));
             var print = editor.Controls.OfType<CheckBox>().Single(c => c.Text == "Print ticket");
             Assert.True(print.Checked);
             editor.Controls.OfType<InputTextBox>().ElementAt(1).Text = "Acme";
+            var priceList = editor.Controls.OfType<ComboBox>().Single(c => c.Items.OfType<PriceList>().Any());
+            priceList.SelectedIndex = 1;
             Assert.True(editor.SaveObject());
-            Assert.Equal(1, Count("SELECT COUNT(*) FROM Clients WHERE Name = 'Acme' AND PrintTicket = 1"));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM Clients WHERE Name = 'Acme' AND PrintTicket = 1 AND PriceListID = (SELECT ID FROM PriceLists WHERE RefNo = 7)"));
             print.Checked = false;
             Assert.True(editor.SaveObject());
             Assert.Equal(1, Count("SELECT COUNT(*) FROM Clients WHERE Name = 'Acme' AND PrintTicket = 0"));

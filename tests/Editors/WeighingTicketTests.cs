@@ -54,7 +54,9 @@ namespace Tests.Editors
         }
 
         // A new ticket opens with one product line; the product chosen in its box is weighed, so the two weights
-        // typed are kept with their times and give the net, and the written ticket holds them.
+        // typed are kept with their times and give the net, and the written ticket holds them. Job 6: with no price
+        // structure of its own the ticket takes every pricing method, so the line is priced by the product's unit
+        // price: 0.5 per kg is 500 per tonne, the unit the weights are kept in, so 26250 t give 13125000.
         [Fact]
         public void ProductAndTwoTypedWeights_AreKeptOnTheTicketLineAndWritten()
         {
@@ -83,6 +85,7 @@ namespace Tests.Editors
             var readLine = (OrderLine)read.Lines[0];
             Assert.Equal(product.ID, readLine.Product.ID);
             Assert.Equal(26250m, readLine.Net);
+            Assert.Equal(13125000m, readLine.BaseAmount);
         }
 
         // Finishing a ticket in its editor writes the order's second weighing time, which the order list shows and
@@ -112,29 +115,6 @@ namespace Tests.Editors
             read.Read(order.ID);
             Assert.Equal(OrderStatuses.Closed, read.Status);
             Assert.Equal(((OrderLine)read.Lines[0]).S2_Datetime, read.S2_Datetime);
-        }
-
-        // Job 6: with no price structure of its own the ticket takes every pricing method, so the line is priced
-        // by the product's unit price: 0.5 per kg is 500 per tonne, the unit the weights are kept in, so 26250 t give
-        // 13125000.
-        [Fact]
-        public void ALineOfATicketWithoutPriceStructure_IsPricedByTheProductsUnitPrice()
-        {
-            StartOnShippedDatabase();
-            var order = new Order();
-            order.Department = BOLibrary.CurrentDepartment;
-            var product = new Product();
-            product.Read(1);
-            using (var form = new Form())
-            {
-                var lines = new OrderLinesList();
-                form.Controls.Add(lines);
-                lines.Order = order;
-                Find<QuickSelectorControl>(lines, "productQuickSelector").SelectedObject = product;
-                Find<TextBox>(lines, "txtWh1").Text = "12400";
-                Find<TextBox>(lines, "txtWh2").Text = "38650";
-            }
-            Assert.Equal(13125000m, ((OrderLine)order.Lines[0]).BaseAmount);
         }
 
         // Job 8: Unfinish (answered Yes) reopens a finished ticket and writes the time it was reopened.

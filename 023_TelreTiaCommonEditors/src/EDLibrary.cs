@@ -559,7 +559,7 @@ namespace TelreTia.Common.Editors
                             (collection.Criteria.Trim().Length > 0 ? " AND " : string.Empty) +
                             " (CompanyID IS NULL OR CompanyID = " + parentObject.ID + ")";
                     if (UseInventory)
-                        collection.Criteria += " AND StorageType = 0";
+                        collection.Criteria += (collection.Criteria.Trim().Length > 0 ? " AND " : string.Empty) + "StorageType = 0";
                     break;
 
                 case Editors.PostRegions: break;

@@ -257,8 +257,15 @@ namespace TelreTia.Common.Editors
                     if (BOLibrary.CurrentDepartment.BusinessType == BusinessTypes.Bakery)
                         productQuickSelector.Size = pbVIN.Visible ? new System.Drawing.Size(txtNotes1.Left - 61, 20) : new System.Drawing.Size(txtNotes1.Left - 40, 20);
                 }
-                if (EDLibrary.UseInventory)
+                if (EDLibrary.UseInventory && m_InventoryLabel != null)
+                {
                     m_InventoryLabel.Left = productQuickSelector.Left + productQuickSelector.Width - m_InventoryLabel.Width;
+                    // Mono maps a box raised again when it grows back from a zero width (the line is
+                    // narrow while a saved ticket opens), which hid the label under the product box;
+                    // restacking keeps the label on top.
+                    m_InventoryLabel.SendToBack();
+                    m_InventoryLabel.BringToFront();
+                }
                 if (BOLibrary.ChooseUnit)
                     cmbChooseUnit.Left = txtUnitPrice.Left + txtUnitPrice.Width + 4;
 

@@ -31,6 +31,7 @@ namespace Tests.Editors
         public void Dispose()
         {
             forms.ForEach(f => f.Dispose());
+            EDLibrary.UseInventory = false;
             BOLibrary.CurrentDepartment = null;
             BOLibrary.CurrentCompany = null;
             BOLibrary.AppSettings = null;
@@ -96,6 +97,20 @@ namespace Tests.Editors
 
             Assert.Contains("Inventory", opened);
             Assert.All(opened, name => Assert.Contains(name, lists));
+        }
+
+        // Job 27: once the company editor has switched inventory on, the storages list (the menu's, and the ticket
+        // line's storage picker) still reads: with storages shared between companies its criteria began with AND.
+        [Fact]
+        public void StoragesList_WithInventoryOn_ListsTheStorages()
+        {
+            UseShippedDatabase();
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO Storages (RefNo, Name, StorageType, CompanyID) VALUES (7, 'Silo', 0, 1)"));
+            EDLibrary.UseInventory = true;
+            var storages = new GenericCollection(TelreTia.Common.Editors.Editors.StoragesView.ToString());
+            EDLibrary.AddCriteriaParentToCollection(storages, BOLibrary.CurrentCompany, TelreTia.Common.Editors.Editors.StoragesView);
+            storages.ReadCollection();
+            Assert.Equal(1, storages.Count);
         }
 
         // A vehicle group with no name is refused and nothing is written (EditorControl reaches the required

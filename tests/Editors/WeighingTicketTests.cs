@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
@@ -25,6 +26,7 @@ namespace Tests.Editors
         public void Dispose()
         {
             EDLibrary.CurrentUser = null;
+            EDLibrary.UseInventory = false;
             BOLibrary.CurrentDepartment = null;
             BOLibrary.CurrentCompany = null;
             BOLibrary.AppSettings = null;
@@ -86,6 +88,29 @@ namespace Tests.Editors
             Assert.Equal(product.ID, readLine.Product.ID);
             Assert.Equal(26250m, readLine.Net);
             Assert.Equal(13125000m, readLine.BaseAmount);
+        }
+
+        // Once the company editor's OK has switched inventory on, a ticket line still opens (its Resize, raised while
+        // the line is built, reached the inventory label before it was made) and shows an inventory product's label.
+        [Fact]
+        public void WithInventoryOn_ATicketLineOpensWithItsInventoryLabel()
+        {
+            StartOnShippedDatabase();
+            Engine.ExecuteCommand(new SqlCommand("UPDATE Products SET InventoryProduct = 1 WHERE ID = 1"));
+            EDLibrary.UseInventory = true;
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            var product = new Product();
+            product.Read(1);
+            using (var form = new Form())
+            {
+                var lines = new OrderLinesList();
+                form.Controls.Add(lines);
+                lines.Order = order;
+                var productBox = Find<QuickSelectorControl>(lines, "productQuickSelector");
+                productBox.SelectedObject = product;
+                Assert.Contains(productBox.Parent.Controls.Cast<Control>(), c => c is Label && c.Text == "N/A");
+            }
         }
 
         // Finishing a ticket in its editor writes the order's second weighing time, which the order list shows and

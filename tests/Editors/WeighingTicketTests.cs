@@ -55,6 +55,19 @@ namespace Tests.Editors
             return (T)parent.Controls.Find(name, true)[0];
         }
 
+        /// <summary>The ticket in its lines list on the form, with the product Gravel chosen in its line's box.</summary>
+        static QuickSelectorControl ChooseProduct(Form form, Order order)
+        {
+            var lines = new OrderLinesList();
+            form.Controls.Add(lines);
+            lines.Order = order;
+            var product = new Product();
+            product.Read(1);
+            var productBox = Find<QuickSelectorControl>(lines, "productQuickSelector");
+            productBox.SelectedObject = product;
+            return productBox;
+        }
+
         // A new ticket opens with one product line; the product chosen in its box is weighed, so the two weights
         // typed are kept with their times and give the net, and the written ticket holds them. Job 6: with no price
         // structure of its own the ticket takes every pricing method, so the line is priced by the product's unit
@@ -65,17 +78,11 @@ namespace Tests.Editors
             StartOnShippedDatabase();
             var order = new Order();
             order.Department = BOLibrary.CurrentDepartment;
-            var product = new Product();
-            product.Read(1);
-
             using (var form = new Form())
             {
-                var lines = new OrderLinesList();
-                form.Controls.Add(lines);
-                lines.Order = order;
-                Find<QuickSelectorControl>(lines, "productQuickSelector").SelectedObject = product;
-                Find<TextBox>(lines, "txtWh1").Text = "12400";
-                Find<TextBox>(lines, "txtWh2").Text = "38650";
+                ChooseProduct(form, order);
+                Find<TextBox>(form, "txtWh1").Text = "12400";
+                Find<TextBox>(form, "txtWh2").Text = "38650";
             }
 
             var line = (OrderLine)order.Lines[0];
@@ -85,7 +92,7 @@ namespace Tests.Editors
             var read = new Order();
             read.Read(order.ID);
             var readLine = (OrderLine)read.Lines[0];
-            Assert.Equal(product.ID, readLine.Product.ID);
+            Assert.Equal(1, readLine.Product.ID);
             Assert.Equal(26250m, readLine.Net);
             Assert.Equal(13125000m, readLine.BaseAmount);
         }
@@ -100,15 +107,9 @@ namespace Tests.Editors
             EDLibrary.UseInventory = true;
             var order = new Order();
             order.Department = BOLibrary.CurrentDepartment;
-            var product = new Product();
-            product.Read(1);
             using (var form = new Form())
             {
-                var lines = new OrderLinesList();
-                form.Controls.Add(lines);
-                lines.Order = order;
-                var productBox = Find<QuickSelectorControl>(lines, "productQuickSelector");
-                productBox.SelectedObject = product;
+                var productBox = ChooseProduct(form, order);
                 Assert.Contains(productBox.Parent.Controls.Cast<Control>(), c => c is Label && c.Text == "N/A");
             }
         }
@@ -121,16 +122,11 @@ namespace Tests.Editors
             StartOnShippedDatabase();
             var order = new Order();
             order.Department = BOLibrary.CurrentDepartment;
-            var product = new Product();
-            product.Read(1);
             using (var form = new Form())
             {
-                var lines = new OrderLinesList();
-                form.Controls.Add(lines);
-                lines.Order = order;
-                Find<QuickSelectorControl>(lines, "productQuickSelector").SelectedObject = product;
-                Find<TextBox>(lines, "txtWh1").Text = "12400";
-                Find<TextBox>(lines, "txtWh2").Text = "38650";
+                ChooseProduct(form, order);
+                Find<TextBox>(form, "txtWh1").Text = "12400";
+                Find<TextBox>(form, "txtWh2").Text = "38650";
             }
             Assert.True(order.Write());
 
@@ -173,16 +169,10 @@ namespace Tests.Editors
             StartOnShippedDatabase();
             var order = new Order();
             order.Department = BOLibrary.CurrentDepartment;
-            var product = new Product();
-            product.Read(1);
             using (var form = new Form())
             {
-                var lines = new OrderLinesList();
-                form.Controls.Add(lines);
-                lines.Order = order;
-                var productBox = Find<QuickSelectorControl>(lines, "productQuickSelector");
-                productBox.SelectedObject = product;
-                var weight = Find<InputTextBox>(lines, "txtWh1");
+                var productBox = ChooseProduct(form, order);
+                var weight = Find<InputTextBox>(form, "txtWh1");
                 weight.Text = "12.34";
                 Assert.True(weight.HasValidInput);
                 Assert.Equal(255, productBox.ForeColor.A);

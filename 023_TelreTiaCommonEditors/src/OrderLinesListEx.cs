@@ -126,6 +126,7 @@ namespace TelreTia.Common.Editors
                 // Removing the handler before adding it keeps a single subscription.
                 m_InventoryLabel.Click -= new EventHandler(m_InventoryLabel_Click);
                 m_InventoryLabel.Click += new EventHandler(m_InventoryLabel_Click);
+                productQuickSelector.SizeChanged += new EventHandler(productQuickSelector_SizeChanged);
                 ttInventory = new ToolTip();
                 // At construction m_OrderLine is still null, so this call only does something once
                 // an order is assigned later.
@@ -192,6 +193,17 @@ namespace TelreTia.Common.Editors
 
         public void UpdateSecurity()
         {
+        }
+
+        /// <summary>
+        /// The inventory label stays inside the right edge of the product selector as the selector stretches with
+        /// the panel, and above it: Mono maps the selector raised again when it grows from zero width.
+        /// </summary>
+        private void productQuickSelector_SizeChanged(object sender, EventArgs e)
+        {
+            m_InventoryLabel.Left = productQuickSelector.Right - m_InventoryLabel.Width - 1;
+            m_InventoryLabel.SendToBack();
+            m_InventoryLabel.BringToFront();
         }
 
         private void m_InventoryLabel_Click(object sender, EventArgs e)

@@ -97,14 +97,13 @@ namespace Tests.Editors
             Assert.Equal(13125000m, readLine.BaseAmount);
         }
 
-        // Once the company editor's OK has switched inventory on, a ticket line still opens (its Resize, raised while
-        // the line is built, reached the inventory label before it was made) and shows an inventory product's label.
+        // With inventory on, as the start settings put it by default, a ticket line still opens (its Resize, raised
+        // while the line is built, reached the inventory label before it was made) and shows an inventory product's label.
         [Fact]
         public void WithInventoryOn_ATicketLineOpensWithItsInventoryLabel()
         {
             StartOnShippedDatabase();
             Engine.ExecuteCommand(new SqlCommand("UPDATE Products SET InventoryProduct = 1 WHERE ID = 1"));
-            EDLibrary.UseInventory = true;
             var order = new Order();
             order.Department = BOLibrary.CurrentDepartment;
             using (var form = new Form())
@@ -207,10 +206,14 @@ namespace Tests.Editors
                 EDLibrary.MoistureReaderManager = new MoistureReaderManager(readers);
                 using (var form = new Form())
                 {
-                    var editor = new OrderEditorControlEx(order, department);
+                    var editor = new OrderEditorControlEx(order, department) { Dock = DockStyle.Fill };
                     form.Controls.Add(editor);
                     form.Show();
-                    Find<QuickSelectorControl>(editor, "productQuickSelector").SelectedObject = product;
+                    var productBox = Find<QuickSelectorControl>(editor, "productQuickSelector");
+                    productBox.SelectedObject = product;
+                    // The line's inventory label (inventory is on by default) keeps to the stretched product box's
+                    // right edge; placed at its first narrow width, it lay over the moisture button.
+                    Assert.Equal(productBox.Right - 1, productBox.Parent.Controls.Cast<Control>().Single(c => c.Text == "Inventory").Right);
                     Find<Button>(editor, "btnStartMoisture").PerformClick();
                 }
                 var line = (OrderLine)order.Lines[0];

@@ -25,7 +25,7 @@ namespace Tests.Program
         {
             EDLibrary.CurrentUser = null;
             EDLibrary.CurrentRemoteOrder = null;
-            EDLibrary.CanChangeDepartment = false;
+            EDLibrary.CanChangeDepartment = EDLibrary.UseInventory = false;
             EDLibrary.StaticExportFormat = EDLibrary.StaticExportFile = BOLibrary.MediaPath = string.Empty;
             BOLibrary.CurrentDepartment = null;
             BOLibrary.CurrentCompany = null;
@@ -98,7 +98,7 @@ namespace Tests.Program
         }
 
         // The user works in the default department and its company; the department's own settings (display
-        // unit, ticket requirements) and its company's replace the defaults, unset requirements keep theirs, and another
+        // unit, ticket requirements) and its company's replace the defaults, unset ones keep theirs (inventory on), and another
         // department's settings do not apply. The cash drawer is the one chosen for this computer. The department's
         // export type picks the ERP integration as the terminal picks it, and its transaction export format is taken.
         [Fact]
@@ -150,6 +150,7 @@ namespace Tests.Program
             Assert.False(BOLibrary.SignatureRequired);
             Assert.True(BOLibrary.CustomerRequired);
             Assert.True(EDLibrary.CanChangeDepartment);
+            Assert.True(EDLibrary.UseInventory);
             Assert.Equal("Scale house", BOLibrary.CashDrawer.Name);
             Assert.IsType<RemoteOrderFileInFileOutG>(EDLibrary.CurrentRemoteOrder);
             Assert.Equal("Export/Formats/Transaction/Orders.xml", EDLibrary.StaticExportFormat);

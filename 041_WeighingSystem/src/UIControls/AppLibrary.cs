@@ -200,6 +200,7 @@ namespace TelreTia.Common.UIControls
             EDLibrary.LoadDataOnShow = CompanyFlag("LoadDataOnShow", 1);
             EDLibrary.DefaultCountry = DBAccess.GetAppSetting("DefaultCountry", string.Empty, CurrentCompany, null, null).Value;
             EDLibrary.UseEnvironmentalDocs = CompanyFlag("UseEnvironmentalDocs", 0);
+            EDLibrary.UseInventory = CompanyFlag("UseInventory", 1);
             EDLibrary.ShowPrices = Convert.ToInt32(EDLibrary.GetAppSetting(AppSettingsItems.ShowPrices).Value) != 0;
             EDLibrary.ShowDepRunningNo = Convert.ToInt32(EDLibrary.GetAppSetting(AppSettingsItems.ShowDepRunningNo).Value) != 0;
             BOLibrary.UseAdvancedPriceLists = CompanyFlag("UseAdvancedPriceLists", 0);

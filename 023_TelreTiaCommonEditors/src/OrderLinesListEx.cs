@@ -436,6 +436,31 @@ namespace TelreTia.Common.Editors
                 }
             }
 
+            SizeProductSelector();
+
+            UpdateNetCalculation();
+
+            if (m_InventoryLabel != null)
+            {
+                // The inventory label sits inside the right edge of the product selector, so it
+                // must be placed after the selector's width is set.
+                m_InventoryLabel.Top = productQuickSelector.Top + 1;
+                m_InventoryLabel.Left = productQuickSelector.Left + productQuickSelector.Width - m_InventoryLabel.Width - 1;
+            }
+        }
+
+        /// <summary>
+        /// The width rule holds at the panel's real width: the layout runs it again after each resize, as the
+        /// order is set while the panel is still narrow.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            SizeProductSelector();
+        }
+
+        void SizeProductSelector()
+        {
             // The product selector stretches up to the first visible field on its right, leaving a
             // 6-pixel gap.
             if (EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem)
@@ -448,16 +473,6 @@ namespace TelreTia.Common.Editors
                     productQuickSelector.Width = (txtImpuritiesContent.Left) - productQuickSelector.Left - 6;
                 else if (EDLibrary.CalculateNetUsingMC & EDLibrary.CalculateNetUsingImpurities)
                     productQuickSelector.Width = (txtMoistureContent.Left) - productQuickSelector.Left - 6;
-            }
-
-            UpdateNetCalculation();
-
-            if (m_InventoryLabel != null)
-            {
-                // The inventory label sits inside the right edge of the product selector, so it
-                // must be placed after the selector's width is set.
-                m_InventoryLabel.Top = productQuickSelector.Top + 1;
-                m_InventoryLabel.Left = productQuickSelector.Left + productQuickSelector.Width - m_InventoryLabel.Width - 1;
             }
         }
 

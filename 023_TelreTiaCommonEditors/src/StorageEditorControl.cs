@@ -165,8 +165,8 @@ namespace TelreTia.Common.Editors
         private void LoadBatchers()
         {
             ArrayList l = new ArrayList();
-            foreach (ScaleReader reader in EDLibrary.Devices.Values)
-                if (reader.Weight == decimal.MinValue) l.Add(reader);
+            foreach (object device in EDLibrary.Devices.Values)
+                if (device is ScaleReader reader && reader.Weight == decimal.MinValue) l.Add(reader);
 
             cmbControllers.DisplayMember = "Name";
             // The designer set these to ItemText and ItemValue; they are replaced before binding

@@ -113,6 +113,26 @@ namespace Tests.Editors
             Assert.Equal(1, storages.Count);
         }
 
+        // Job 27 in a grain department: the moisture readers window, loaded at the start, publishes its readers as
+        // EDLibrary.Devices, which the storage editor's batcher list read as scale readers only (cast error).
+        [Fact]
+        public void StorageEditor_OpensWhileTheDevicesAreMoistureReaders()
+        {
+            UseShippedDatabase();
+            var analyser = new TelreTia.Devices.MoistureReader { Name = "Grain 1" };
+            TelreTia.Devices.MoistureReaderLibrary.MoistureReaders[analyser.Guid] = analyser;
+            try
+            {
+                new Weighing_System.MoistureReaders().LoadMoistureReaders();
+                OnForm(new StorageEditorControl(new Storage()));
+            }
+            finally
+            {
+                TelreTia.Devices.MoistureReaderLibrary.MoistureReaders.Clear();
+                EDLibrary.Devices = new System.Collections.Hashtable();
+            }
+        }
+
         // A vehicle group with no name is refused and nothing is written (EditorControl reaches the required
         // box in its tab page); named, it is written for its company, and read back (its percent a
         // decimal(38, 8) value, "0.00000000") it passes the check again.

@@ -191,7 +191,7 @@ namespace Tests.Editors
             DataTable panel = layout.Tables.Add("Panel");
             foreach (string column in new[] { "Parent", "Orientation", "Dock", "Panel1Name", "Panel2Name", "Editor1", "Editor2", "Size", "SplitterDistance" })
                 panel.Columns.Add(column);
-            panel.Rows.Add("", (int)Orientation.Vertical, (int)DockStyle.Fill, "P1Line", "P2Notes", (int)OrderEditorControls.Line, (int)OrderEditorControls.Notes, 0, 0);
+            panel.Rows.Add("", (int)Orientation.Horizontal, (int)DockStyle.Fill, "P1Line", "P2Notes", (int)OrderEditorControls.Line, (int)OrderEditorControls.Notes, 0, 0);
             Department department = BOLibrary.CurrentDepartment;
             EDLibrary.OrderLayouts[(int)department.BusinessType + "," + (int)department.SpecialType] = layout;
             EDLibrary.UseMoistureReader = true;
@@ -204,7 +204,7 @@ namespace Tests.Editors
                 var readers = new Weighing_System.MoistureReaders();
                 readers.LoadMoistureReaders();
                 EDLibrary.MoistureReaderManager = new MoistureReaderManager(readers);
-                using (var form = new Form())
+                using (var form = new Form { Width = 1600 })
                 {
                     var editor = new OrderEditorControlEx(order, department) { Dock = DockStyle.Fill };
                     form.Controls.Add(editor);
@@ -214,6 +214,8 @@ namespace Tests.Editors
                     // The line's inventory label (inventory is on by default) keeps to the stretched product box's
                     // right edge; placed at its first narrow width, it lay over the moisture button.
                     Assert.Equal(productBox.Right - 1, productBox.Parent.Controls.Cast<Control>().Single(c => c.Text == "Inventory").Right);
+                    // The box ends 6 px left of the Test Wh box at the panel's real width, not at its narrow first one.
+                    Assert.Equal(Find<Control>(editor, "txtTestWeight").Left - 6, productBox.Right);
                     Find<Button>(editor, "btnStartMoisture").PerformClick();
                 }
                 var line = (OrderLine)order.Lines[0];

@@ -204,23 +204,7 @@ namespace TelreTia.Devices
                 // uses 9600, Perten uses 19200, GAC2500 uses 115200, and any other class falls
                 // back to 9600. The framing is always 8 data bits, no parity, one stop bit and no
                 // handshake, with DTR and RTS on.
-                if (m_MoistureReader.Class == "DICKEY-john GAC2100")
-                    this.serialCommunicationControl.BaudRates = BaudRates.Br9600;
-                else if (m_MoistureReader.Class == "Perten AM 5200-A")
-                    this.serialCommunicationControl.BaudRates = BaudRates.Br19200;
-                else if (m_MoistureReader.Class == "DICKEY-john GAC2500")
-                    this.serialCommunicationControl.BaudRates = BaudRates.Br115200;
-                else
-                    this.serialCommunicationControl.BaudRates = BaudRates.Br9600;
-
-                this.serialCommunicationControl.DataBits = DataBits.Db8;
-                this.serialCommunicationControl.Parity = System.IO.Ports.Parity.None;
-                this.serialCommunicationControl.StopBits = System.IO.Ports.StopBits.One;
-                this.serialCommunicationControl.Handshake = System.IO.Ports.Handshake.None;
-                this.serialCommunicationControl.ReadTimeout = 0;
-                this.serialCommunicationControl.WriteTimeout = 0;
-                this.serialCommunicationControl.DTREnabled = true;
-                this.serialCommunicationControl.RTSEnabled = true;
+                ApplySerialSettingsForClass(m_MoistureReader.Class);
             }
             else if (m_MoistureReader.HardwareCommunicator.CommunicationType == Common.CommunicationType.TCPIP)
             {
@@ -264,6 +248,7 @@ namespace TelreTia.Devices
             {
                 MoistureReaderHardwareSerialCommunicator s = (MoistureReaderHardwareSerialCommunicator)m_MoistureReader.HardwareCommunicator;
                 ((MoistureReaderHardwareSerialCommunicator)m_MoistureReader.HardwareCommunicator).PortName = this.serialCommunicationControl.PortName = this.cmbCOMPort.Text;
+                ApplySerialSettingsForClass(m_MoistureReader.Class);
                 s.BaudRates = this.serialCommunicationControl.BaudRates;
                 s.DataBits = this.serialCommunicationControl.DataBits;
                 s.Parity = this.serialCommunicationControl.Parity;
@@ -283,6 +268,27 @@ namespace TelreTia.Devices
 			m_MoistureReader.Save();
 		}
 		
+		private void ApplySerialSettingsForClass(string deviceClass)
+		{
+            if (deviceClass == "DICKEY-john GAC2100")
+                this.serialCommunicationControl.BaudRates = BaudRates.Br9600;
+            else if (deviceClass == "Perten AM 5200-A")
+                this.serialCommunicationControl.BaudRates = BaudRates.Br19200;
+            else if (deviceClass == "DICKEY-john GAC2500")
+                this.serialCommunicationControl.BaudRates = BaudRates.Br115200;
+            else
+                this.serialCommunicationControl.BaudRates = BaudRates.Br9600;
+
+            this.serialCommunicationControl.DataBits = DataBits.Db8;
+            this.serialCommunicationControl.Parity = System.IO.Ports.Parity.None;
+            this.serialCommunicationControl.StopBits = System.IO.Ports.StopBits.One;
+            this.serialCommunicationControl.Handshake = System.IO.Ports.Handshake.None;
+            this.serialCommunicationControl.ReadTimeout = 0;
+            this.serialCommunicationControl.WriteTimeout = 0;
+            this.serialCommunicationControl.DTREnabled = true;
+            this.serialCommunicationControl.RTSEnabled = true;
+		}
+
 		private bool ValidateMoistureReader()
 		{
             // The non-short-circuit '|' evaluates both checks, so both controls get their
@@ -323,6 +329,17 @@ namespace TelreTia.Devices
 		
 		private void MoistureReader_DeviceEvent(Device sender, DeviceEventArgs e)
 		{
+			if (this.InvokeRequired)
+			{
+				try
+				{
+					this.BeginInvoke(new RefreshUICallback(SetStartStop));
+				}
+				catch
+				{
+				}
+				return;
+			}
 			SetStartStop();
 		}
 		

@@ -50,6 +50,11 @@ namespace TelreTia.Devices.PreciaMolen
         /// Reconexión / Reconnection
         /// </summary>
         private TcpClient m_TCPClient = null;
+
+        /// <summary>
+        /// Datos recibidos sin completar / Received data of an incomplete frame
+        /// </summary>
+        private string m_Pending = string.Empty;
         #endregion
 
         #region Métodos públicos / Public Methods
@@ -106,6 +111,7 @@ namespace TelreTia.Devices.PreciaMolen
 
                     //Create a new object
                     m_TCPClient = new TcpClient();
+                    m_Pending = string.Empty;
 
                     //Connect
                     m_TCPClient.Connect(IPAddress.Parse(m_IPAddress), m_TCPPort);
@@ -313,15 +319,20 @@ namespace TelreTia.Devices.PreciaMolen
             // Nothing waits for a reply; a response not yet arrived is picked up on a later call.
             if (m_TCPClient.Available > 0)
             {
-                // At most 256 bytes are read per call. Unused bytes stay zero, and the '\0'
-                // characters they decode to are removed before parsing.
-                byte[] buffer = new byte[256];
+                // All buffered bytes are read; an incomplete trailing frame is kept for the next
+                // call, and '\0' characters are removed before parsing.
+                byte[] buffer = new byte[Math.Max(256, m_TCPClient.Available)];
                 Int32 readBytes = m_TCPClient.Client.Receive(buffer);
-                string messages = System.Text.Encoding.ASCII.GetString(buffer);
+                string messages = m_Pending + System.Text.Encoding.ASCII.GetString(buffer, 0, readBytes).Replace("\0", string.Empty);
+                int complete = GetCompleteLength(messages);
+                m_Pending = messages.Substring(complete);
+                messages = messages.Substring(0, complete);
+                if (messages.Length == 0)
+                    return;
 
                 // Frames are joined with '§' and split again, so a '§' inside a payload would
                 // split that frame.
-                string[] separated = GetMessages(messages.Replace("\0", string.Empty)).Split('§');
+                string[] separated = GetMessages(messages).Split('§');
                 foreach (string message in separated)
                 {
                     System.Diagnostics.Debug.WriteLine(message);
@@ -336,8 +347,8 @@ namespace TelreTia.Devices.PreciaMolen
                     {
                         //Peso
                         //PDC000B000010  210000554§\r\nSTATUS,1010000000\0k
-                        string[] responses = messages.Split('k');
-                        // The weight comes from the whole received text, not this frame: the text
+                        string[] responses = message.Split('k');
+                        // The weight comes from this frame: the text
                         // before the first 'k', then the piece between the first and second 'S'.
                         // decimal.Parse uses the current culture.
                         string[] pesoEstado = responses[0].Split('S');
@@ -395,13 +406,34 @@ namespace TelreTia.Devices.PreciaMolen
         private string GetMessages(string receivedMessage)
         {
             // Splits concatenated frames by their length prefixes: "0003WDG0007PDC0000" yields
-            // "WDG§PDC0000". A short or non-numeric prefix throws, and GetWeight returns 0.
+            // "WDG§PDC0000". Only whole frames are passed in; a non-numeric prefix throws, and
+            // GetWeight returns 0.
             int lenMessage = Convert.ToInt32(receivedMessage.Substring(0, 4));
             string message = receivedMessage.Substring(4, lenMessage);
             if (receivedMessage.Length > lenMessage + 4)
                 return message + "§" + GetMessages(receivedMessage.Substring(lenMessage + 4));
             else
                 return message;
+        }
+
+        /// <summary>
+        /// Longitud de las tramas completas / Length of the complete frames at the start
+        /// </summary>
+        private int GetCompleteLength(string receivedMessage)
+        {
+            int start = 0;
+            int lenMessage;
+            while (start < receivedMessage.Length)
+            {
+                if (receivedMessage.Length - start < 4)
+                    return start;
+                if (!Int32.TryParse(receivedMessage.Substring(start, 4), out lenMessage) || lenMessage < 0)
+                    return receivedMessage.Length;
+                if (receivedMessage.Length - start - 4 < lenMessage)
+                    return start;
+                start += lenMessage + 4;
+            }
+            return start;
         }
 
         #endregion

@@ -86,6 +86,42 @@ namespace Tests.Interop
         }
     }
 
+    public class PreciaMolenTCPWeightTests
+    {
+        // Job 41: the weight is taken from its own frame, and a frame cut off at the end of a read
+        // is completed by the next read instead of losing that read and the next one.
+        [Fact]
+        public void WeightFrameAfterPromptAnswerIsReadAndCutFrameCompletedByNextRead()
+        {
+            int port;
+            TcpListener listener = PreciaTerminal.Start(out port);
+            PreciaMolenTCP precia = new PreciaMolenTCP();
+            try
+            {
+                precia.Initialze("127.0.0.1", port);
+                using (Socket terminal = PreciaTerminal.Accept(precia, listener))
+                {
+                    // A prompt answer, the weight, and the first two characters of a watchdog.
+                    terminal.Send(Encoding.ASCII.GetBytes("0009SCC0000OK0009PDCS1250S00"));
+                    Thread.Sleep(300);
+                    Assert.Equal(1250m, precia.GetWeight());
+
+                    terminal.Send(Encoding.ASCII.GetBytes("03WDG"));
+                    Thread.Sleep(300);
+                    precia.GetWeight();
+
+                    // The weight requests of both polls, then the answer to the watchdog.
+                    Assert.Equal("0007PDC00000007PDC00000003WDG", PreciaTerminal.Receive(terminal, 29));
+                }
+            }
+            finally
+            {
+                precia.Stop();
+                listener.Stop();
+            }
+        }
+    }
+
     public class PreciaMolenTCPTicketTests
     {
         [Fact]

@@ -366,10 +366,13 @@ namespace TelreTia.Devices
 					return;
 
 				CloseCommPort();
+				if (m_TcpConnected)
+					TCPDisconnect();
 
 				if (cardType.Replace(" ", "") == CardTypes.EPCGEN2.ToString())
 				{
 					timerEPC.Stop();
+					m_EpcReading = 0;
 
 					// Removing with a new delegate works because delegates compare equal by target
 					// and method.
@@ -379,6 +382,7 @@ namespace TelreTia.Devices
 				else
 				{
 					timerISO.Stop();
+					m_IsoReading = 0;
 
 					this.timerISO.Elapsed -= new ElapsedEventHandler(this.timerISO_Tick);
 					LogRFID("EVENT: Timer ISO has been stopped.");
@@ -612,6 +616,7 @@ namespace TelreTia.Devices
 			else
 			{
 				LogRFID("EVENT: TCP Port " + port + " at " + address + " open.");
+				m_TcpConnected = true;
 				return true;
 			}
 		}
@@ -624,6 +629,7 @@ namespace TelreTia.Devices
 			this.oRFID.TcpCloseConnect();
 			LogRFID("EVENT: TCP Port closed.");
 			m_RFIDStatus = RFIDStatuses.DISCONNECTED;
+			m_TcpConnected = false;
 		}
 
 
@@ -680,7 +686,7 @@ namespace TelreTia.Devices
 			// hex characters. Unparsable arguments or any reader error return "".
 			for (i = 0; i < count; i += 8)
 			{
-				errorcode = this.oRFID.IsoRead((byte)address, ref cdata);
+				errorcode = this.oRFID.IsoRead((byte)(address + i), ref cdata);
 				if (errorcode != 0) return "";
 
 				for (int j = 0; j < 8; j++)
@@ -797,7 +803,7 @@ namespace TelreTia.Devices
 				}
 			}
 
-			m_CARD_ID = datastr1;
+			m_CARD_ID = datastr1 != string.Empty ? ConvertHexToString(datastr1) : m_CARD_ID;
 		}
 
 
@@ -1036,6 +1042,7 @@ namespace TelreTia.Devices
 		private string m_CardType = "";
 		private RFIDLog rfidLog = new RFIDLog();
 		private bool m_PrintTicket = false;
+		private bool m_TcpConnected = false;
 
 		#endregion
 	}

@@ -237,7 +237,7 @@ namespace TelreTia.Devices
 						this.OnShowMessage();//show current action
 						// Steps are started with empty data. Wait steps only return true and then
 						// rely on HardwareCommunicator_DataReceived to move on.
-						this.ExecuteAction(string.Empty);//do current action
+						if(!this.ExecuteAction(string.Empty)){m_ValvitecProgram.RestartStep();}//do current action
 						break;
 				}
 			}
@@ -559,6 +559,7 @@ namespace TelreTia.Devices
 
 		private bool DoOpenPort()
 		{
+			(this.HardwareCommunicator as ValvitecHardwareSerialCommunicator).DataReceived -= new EventHandler(HardwareCommunicator_DataReceived);
 			(this.HardwareCommunicator as ValvitecHardwareSerialCommunicator).DataReceived += new EventHandler(HardwareCommunicator_DataReceived);
 			(this.HardwareCommunicator as ValvitecHardwareSerialCommunicator).Start();
 

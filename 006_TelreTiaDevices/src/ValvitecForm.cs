@@ -45,6 +45,16 @@ namespace TelreTia.Devices
             m_Valvitec.ProgramConpleted -= new ValvitecEventHandler(Valvitec_ProgramConpleted);
         }
 
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            m_Valvitec.DeviceEvent -= new DeviceEventHandler(Valvitec_DeviceEvent);
+            m_Valvitec.ShowMessage -= new ValvitecEventHandler(Valvitec_ShowMessage);
+            m_Valvitec.DataReceived -= new ValvitecEventHandler(Valvitec_DataReceived);
+            m_Valvitec.DataSent -= new ValvitecEventHandler(Valvitec_DataSent);
+            m_Valvitec.ProgramConpleted -= new ValvitecEventHandler(Valvitec_ProgramConpleted);
+        }
+
         
         private delegate void RefreshUICallback();
 
@@ -255,7 +265,17 @@ namespace TelreTia.Devices
 
         private void Valvitec_DeviceEvent(Device sender, DeviceEventArgs e)
         {
-            SetStartStop();
+            if (lblValvitecDisplay.InvokeRequired)
+            {
+                try
+                {
+                    this.Invoke(new RefreshUICallback(SetStartStop));
+                }
+                catch
+                { }
+            }
+            else
+                SetStartStop();
         }
 
         private void Valvitec_ShowMessage(Valvitec sender, ValvitecEventArgs e)

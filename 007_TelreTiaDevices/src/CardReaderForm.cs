@@ -123,8 +123,8 @@ namespace TelreTia.Devices
 
             cmbOutput1Failure.SelectedIndex = m_CardReader.Output1Failure;
             nupOutput1FailureTime.Value = m_CardReader.Output1FailureTime;
-            cmbOutput1Failure.SelectedIndex = m_CardReader.Output1Failure;
-            nupOutput1FailureTime.Value = m_CardReader.Output1FailureTime;
+            cmbOutput2Failure.SelectedIndex = m_CardReader.Output2Failure;
+            nupOutput2FailureTime.Value = m_CardReader.Output2FailureTime;
 
             chkHEXReader.Checked = m_CardReader.HEXReader;
         }
@@ -165,8 +165,8 @@ namespace TelreTia.Devices
 
             m_CardReader.Output1Failure = cmbOutput1Failure.SelectedIndex;
             m_CardReader.Output1FailureTime = Convert.ToInt32(nupOutput1FailureTime.Value);
-            m_CardReader.Output1Failure = cmbOutput1Failure.SelectedIndex;
-            m_CardReader.Output1FailureTime = Convert.ToInt32(nupOutput1FailureTime.Value);
+            m_CardReader.Output2Failure = cmbOutput2Failure.SelectedIndex;
+            m_CardReader.Output2FailureTime = Convert.ToInt32(nupOutput2FailureTime.Value);
 
             m_CardReader.HEXReader = chkHEXReader.Checked;
 

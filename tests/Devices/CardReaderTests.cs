@@ -1,8 +1,11 @@
 using System;
+using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using TelreTia.Devices;
 using TelreTia.Devices.Common;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Tests.Devices
@@ -47,6 +50,46 @@ namespace Tests.Devices
 
             Assert.True(acquired.WaitOne(5000));
             Assert.Equal("167772415/256000255", card);
+        }
+
+        // Job 41: the reader's editor shows and saves the second failure output and its time; it
+        // used to handle the first failure output twice instead.
+        [Fact]
+        public void Editor_ShowsAndSavesOutput2Failure()
+        {
+            DigitalIO io = new DigitalIO();
+            io.Guid = Guid.NewGuid();
+            io.Name = "Gate IO";
+            io.FileName = io.Guid.ToString();
+            CardReaderLibrary.DigitalIOs[io.Guid] = io;
+            CardReader reader = new CardReader();
+            reader.DigitalIO = io;
+            reader.Output2Failure = 1;
+            reader.Output2FailureTime = 2500;
+            try
+            {
+                using (CardReaderForm form = new CardReaderForm(reader))
+                {
+                    Func<string, object> field = name => typeof(CardReaderForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    form.Show();
+                    Assert.Equal(1, ((ComboBox)field("cmbOutput2Failure")).SelectedIndex);
+                    Assert.Equal(2500m, ((NumericUpDown)field("nupOutput2FailureTime")).Value);
+
+                    ((TextBox)field("txtCardReaderName")).Text = "Gate reader";
+                    ((ComboBox)field("cmbOutput2Failure")).SelectedIndex = 3;
+                    ((NumericUpDown)field("nupOutput2FailureTime")).Value = 300;
+                    ((ToolStripButton)field("tsbSave")).PerformClick();
+                    form.Close();
+                }
+                Assert.Equal(3, reader.Output2Failure);
+                Assert.Equal(300, reader.Output2FailureTime);
+            }
+            finally
+            {
+                CardReaderLibrary.DigitalIOs.Remove(io.Guid);
+                string file = DevicesLibrary.GetDevicePath(DeviceType.CardReader) + reader.Guid + DevicesLibrary.GetDeviceExtension();
+                if (File.Exists(file)) File.Delete(file);
+            }
         }
     }
 }

@@ -395,6 +395,7 @@ namespace TelreTia.Devices
 						foreach(Card card in collection)
 						{
 							if(card.Department.IsNew == false &&
+								!string.IsNullOrEmpty(card.Department.SQLServerName) &&
 								card.Department.SQLServerName.ToLower() == sqlSeverConnectedTo.ToLower()
 								)
 							{

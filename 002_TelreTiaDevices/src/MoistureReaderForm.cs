@@ -189,12 +189,12 @@ namespace TelreTia.Devices
             this.txtMoistureReaderDescription.Text = m_MoistureReader.Description;
             this.cmbMoistureReaderClasses.SelectedIndex = this.cmbMoistureReaderClasses.FindStringExact(m_MoistureReader.Class);
 
+            if(m_MoistureReader.HardwareCommunicator == null)
+                m_MoistureReader.HardwareCommunicator = new MoistureReaderHardwareSerialCommunicator();
+
             this.cmbReadModes.SelectedValue = (int)m_MoistureReader.HardwareCommunicator.CommunicationType;
 
             this.cmbCOMPort.DataSource = SerialPort.GetPortNames();
-
-            if(m_MoistureReader.HardwareCommunicator == null)
-                m_MoistureReader.HardwareCommunicator = new MoistureReaderHardwareSerialCommunicator();
 
             if (m_MoistureReader.HardwareCommunicator.CommunicationType == Common.CommunicationType.Serial)
             {

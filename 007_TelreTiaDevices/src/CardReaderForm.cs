@@ -85,10 +85,10 @@ namespace TelreTia.Devices
             chkAutoStart.Checked = m_CardReader.AutoStart;
             chkShowDevice.Checked = m_CardReader.ShowDevice;
 
-			cmbReadModes.SelectedValue = (int)m_CardReader.HardwareCommunicator.CommunicationType;
-
             if (m_CardReader.HardwareCommunicator == null)
                 m_CardReader.HardwareCommunicator = new CardReaderHardwareSerialCommunicator();
+
+			cmbReadModes.SelectedValue = (int)m_CardReader.HardwareCommunicator.CommunicationType;
 
             if (m_CardReader.HardwareCommunicator.CommunicationType == CommunicationType.Serial)
             {

@@ -102,9 +102,9 @@ namespace TelreTia.Devices
             txtRadiationMonitorDescription.Text = m_RadiationMonitor.Description;
             chkAutoStart.Checked = m_RadiationMonitor.AutoStart;
             chkShowDevice.Checked = m_RadiationMonitor.ShowDevice;
+            if (m_RadiationMonitor.HardwareCommunicator == null) m_RadiationMonitor.HardwareCommunicator = new RadiationMonitorHardwareSerialCommunicator();
             cmbReadModes.SelectedValue = (int) m_RadiationMonitor.HardwareCommunicator.CommunicationType;
 
-            if (m_RadiationMonitor.HardwareCommunicator == null) m_RadiationMonitor.HardwareCommunicator = new RadiationMonitorHardwareSerialCommunicator();
             if (m_RadiationMonitor.HardwareCommunicator.CommunicationType == CommunicationType.Serial)
             {
                 RadiationMonitorHardwareSerialCommunicator sc = (RadiationMonitorHardwareSerialCommunicator)m_RadiationMonitor.HardwareCommunicator;
@@ -136,8 +136,8 @@ namespace TelreTia.Devices
             cmbOutput1Failure.SelectedIndex = m_RadiationMonitor.Output1Failure;
             nupOutput1FailureTime.Value = m_RadiationMonitor.Output1FailureTime;
 
-            cmbOutput1Failure.SelectedIndex = m_RadiationMonitor.Output1Failure;
-            nupOutput1FailureTime.Value = m_RadiationMonitor.Output1FailureTime;
+            cmbOutput2Failure.SelectedIndex = m_RadiationMonitor.Output2Failure;
+            nupOutput2FailureTime.Value = m_RadiationMonitor.Output2FailureTime;
             }
 
         private void SaveRadiationMonitor()
@@ -177,8 +177,8 @@ namespace TelreTia.Devices
             m_RadiationMonitor.Output2SuccessTime = Convert.ToInt32(nupOutput2SuccessTime.Value);
             m_RadiationMonitor.Output1Failure = cmbOutput1Failure.SelectedIndex;
             m_RadiationMonitor.Output1FailureTime = Convert.ToInt32(nupOutput1FailureTime.Value);
-            m_RadiationMonitor.Output1Failure = cmbOutput1Failure.SelectedIndex;
-            m_RadiationMonitor.Output1FailureTime = Convert.ToInt32(nupOutput1FailureTime.Value);
+            m_RadiationMonitor.Output2Failure = cmbOutput2Failure.SelectedIndex;
+            m_RadiationMonitor.Output2FailureTime = Convert.ToInt32(nupOutput2FailureTime.Value);
 
             m_RadiationMonitor.Save();
         }

@@ -192,10 +192,10 @@ namespace TelreTia.Devices
                 // list is rebuilt from files.
                 if ((item as TerminalClass).Guid == m_Terminal.DeviceClass.Guid) cmbTerminalClasses.SelectedItem = item;
             }
+            if (m_Terminal.HardwareCommunicator == null) m_Terminal.HardwareCommunicator = new TerminalHardwareSerialCommunicator();
             cmbReadModes.SelectedValue = (int)m_Terminal.HardwareCommunicator.CommunicationType;
             cmbDirection.SelectedValue = (int)m_Terminal.Direction;
 
-            if (m_Terminal.HardwareCommunicator == null) m_Terminal.HardwareCommunicator = new TerminalHardwareSerialCommunicator();
 
 
             if (m_Terminal.HardwareCommunicator.CommunicationType == CommunicationType.Serial)

@@ -71,7 +71,7 @@ namespace BrivoMex.GoogleAPI
 
                 while (SyncDrive == null && attempt < 10)
                 {
-                    EventLogger.WriteEntry("Get or create drive, attempt " + (attempt + 1).ToString(), EventLogEntryType.Information);
+                    EventLogger?.WriteEntry("Get or create drive, attempt " + (attempt + 1).ToString(), EventLogEntryType.Information);
                     SyncDrive = GetDrive(LicenseKey);
                     Thread.Sleep(5000);
                     attempt++;
@@ -99,19 +99,19 @@ namespace BrivoMex.GoogleAPI
                     GetFile(StringLibrary.GOOGLE_API_NAME_QUERY("Recipts") + StringLibrary.GOOGLE_API_AND + StringLibrary.GOOGLE_API_PARENT_QUERY(SyncDrive.Id)) ??
                     CreateDirectory("Recipts", SyncDrive.Id, SyncDrive.Id);
 
-                EventLogger.WriteEntry("Set permissions on gdrive.", EventLogEntryType.Information);
+                EventLogger?.WriteEntry("Set permissions on gdrive.", EventLogEntryType.Information);
 
                 if (firstSync)
                     CheckAndUpdatePermissions();
 
-                EventLogger.WriteEntry("Set directories finished!", EventLogEntryType.Information);
+                EventLogger?.WriteEntry("Set directories finished!", EventLogEntryType.Information);
             }
             catch (Exception e)
             {
                 if (e.InnerException != null)
-                    EventLogger.WriteEntry(e.Message + "\n" + e.StackTrace + "\nINNER EXCEPTION" +
+                    EventLogger?.WriteEntry(e.Message + "\n" + e.StackTrace + "\nINNER EXCEPTION" +
                         e.InnerException.Message, EventLogEntryType.Error);
-                else EventLogger.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
+                else EventLogger?.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
 
             }
         }
@@ -136,7 +136,7 @@ namespace BrivoMex.GoogleAPI
             }
             catch (Exception e)
             {
-                EventLogger.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
+                EventLogger?.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
                 throw;
             }
         }
@@ -186,7 +186,7 @@ namespace BrivoMex.GoogleAPI
             }
             catch (Exception e)
             {
-                EventLogger.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
+                EventLogger?.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
                 throw;
             }
         }
@@ -290,7 +290,7 @@ namespace BrivoMex.GoogleAPI
 
         private void Request_ResponseReceived(Google.Apis.Drive.v3.Data.File obj)
         {
-            EventLogger.WriteEntry("File uploaded succesfully...\nName: " + obj.Name, EventLogEntryType.Information);
+            EventLogger?.WriteEntry("File uploaded succesfully...\nName: " + obj.Name, EventLogEntryType.Information);
         }
 
         public bool CreateFile(string name, string parent, DateTime? createdDTG, string path, string contentType)
@@ -324,7 +324,7 @@ namespace BrivoMex.GoogleAPI
             }
             catch (Exception e)
             {
-                EventLogger.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
+                EventLogger?.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
                 return new Google.Apis.Drive.v3.Data.File();
             }
         }
@@ -343,7 +343,7 @@ namespace BrivoMex.GoogleAPI
             }
             catch (Exception e)
             {
-                EventLogger.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
+                EventLogger?.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
                 return null;
 
             }
@@ -362,7 +362,7 @@ namespace BrivoMex.GoogleAPI
             }
             catch (Exception e)
             {
-                EventLogger.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
+                EventLogger?.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
                 return null;
             }
         }
@@ -384,7 +384,7 @@ namespace BrivoMex.GoogleAPI
             }
             catch (Exception e)
             {
-                EventLogger.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
+                EventLogger?.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
                 throw;
             }
         }
@@ -421,7 +421,7 @@ namespace BrivoMex.GoogleAPI
             }
             catch (Exception e)
             {
-                EventLogger.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
+                EventLogger?.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
                 return null;
             }
         }
@@ -483,13 +483,14 @@ namespace BrivoMex.GoogleAPI
             }
             catch (Exception)
             {
-                EventLogger.WriteEntry("Error editing google permission!", EventLogEntryType.Error);
+                EventLogger?.WriteEntry("Error editing google permission!", EventLogEntryType.Error);
             }
         }
 
         public bool CheckDriveDBLimits()
         {
-            var driveFiles = GetFiles(StringLibrary.GOOGLE_API_PARENT_QUERY(ClientBackups.Id), 20);
+            var driveFiles = GetFiles(StringLibrary.GOOGLE_API_PARENT_QUERY(ClientBackups.Id), 20)
+                .OrderByDescending(f => f.CreatedTime).ToList();
 
             if (driveFiles.Count < 10)
                 return true;
@@ -520,7 +521,7 @@ namespace BrivoMex.GoogleAPI
             }
             catch (Exception e)
             {
-                EventLogger.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
+                EventLogger?.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
 
             }
             return false;
@@ -541,7 +542,7 @@ namespace BrivoMex.GoogleAPI
             }
             catch (Exception e)
             {
-                EventLogger.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
+                EventLogger?.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
                 return false;
             }
 
@@ -602,7 +603,8 @@ namespace BrivoMex.GoogleAPI
                 }
                 catch (Exception e)
                 {
-                    EventLogger.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
+                    EventLogger?.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
+                    result = false;
                 }
             }
             return result;
@@ -673,7 +675,7 @@ namespace BrivoMex.GoogleAPI
             }
             catch (Exception e)
             {
-                EventLogger.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
+                EventLogger?.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
                 throw;
             }
 
@@ -695,7 +697,7 @@ namespace BrivoMex.GoogleAPI
             }
             catch (Exception e)
             {
-                EventLogger.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
+                EventLogger?.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
                 throw;
             }
         }
@@ -739,7 +741,7 @@ namespace BrivoMex.GoogleAPI
             }
             catch (Exception e)
             {
-                EventLogger.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
+                EventLogger?.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
                 throw;
             }
         }
@@ -808,7 +810,7 @@ namespace BrivoMex.GoogleAPI
             }
             catch (Exception e)
             {
-                EventLogger.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
+                EventLogger?.WriteEntry(e.Message + "\n" + e.StackTrace, EventLogEntryType.Error);
             }
             return String.Empty;
         }

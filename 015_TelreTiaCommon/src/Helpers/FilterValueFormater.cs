@@ -179,7 +179,7 @@ namespace TelreTia.Common.Helpers
 
             }
 
-            return formatedValue;
+            return formatedValue.Replace("{", "{{").Replace("}", "}}");
         }
 
         #endregion

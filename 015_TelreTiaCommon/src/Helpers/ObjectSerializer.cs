@@ -155,6 +155,7 @@ namespace TelreTia.Common.Helpers
                 using (MemoryStream mstream = new MemoryStream())
                 {
                     mstream.Write(bytesToBeDeserialized, 0, bytesToBeDeserialized.Length);
+                    mstream.Position = 0;
                     BinaryFormatter formatter = new BinaryFormatter();
                     result = (T)formatter.Deserialize(mstream);
                 }

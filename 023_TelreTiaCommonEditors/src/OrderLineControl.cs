@@ -574,7 +574,7 @@ namespace TelreTia.Common.Editors
                         // For example, a recipe of "U1/1000" with a net of 2500 evaluates to 2.5,
                         // rounded to txtCorr's decimal digits. A zero net leaves M3stk and txtCorr
                         // as they were.
-                        string[] postfix = Tools.Calculator.InFixToPostFix(m_OrderLine.Product.Recipe.Replace("U1", m_OrderLine.Net.ToString()));
+                        string[] postfix = Tools.Calculator.InFixToPostFix(m_OrderLine.Product.Recipe.Replace("U1", m_OrderLine.Net.ToString(System.Globalization.CultureInfo.InvariantCulture)));
                         m_OrderLine.M3stk = Math.Round((decimal) Tools.Calculator.CalculatePostFixExpression(postfix),
                             txtCorr.MaskedDecimalDigits);
 

@@ -26,6 +26,21 @@ namespace Tests.Common
             Assert.Null(Calculator.InFixToPostFix("2+3)"));
         }
 
+        [Fact]
+        public void Calculator_ReadsDecimalPointsUnderACommaCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                Assert.Equal(5, Calculator.CalculatePostFixExpression(Calculator.InFixToPostFix("2.5*2")));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         private static string SafeDecrypt(Encryptor e, string cipher)
         {
             try { return e.Decrypt(cipher); }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace TelreTia.Common.Tools
@@ -129,8 +130,8 @@ namespace TelreTia.Common.Tools
                     continue;
                 }
 
-                double right = double.Parse(stack.Pop());
-                double left = double.Parse(stack.Pop());
+                double right = double.Parse(stack.Pop(), CultureInfo.InvariantCulture);
+                double left = double.Parse(stack.Pop(), CultureInfo.InvariantCulture);
                 double result = 0;
                 switch (token)
                 {
@@ -156,10 +157,10 @@ namespace TelreTia.Common.Tools
 
                 }
 
-                stack.Push(result.ToString());
+                stack.Push(result.ToString("R", CultureInfo.InvariantCulture));
 
             }
-            return double.Parse(stack.Pop());
+            return double.Parse(stack.Pop(), CultureInfo.InvariantCulture);
         }
 
         /// <summary>

@@ -120,8 +120,9 @@ namespace TelreTia.Common.AppManagement
                 }
 
                 m_Headers = response.Headers.ToString();
-                StreamReader s = new StreamReader(response.GetResponseStream());
-                return s.ReadToEnd().Trim();
+                using (response)
+                using (StreamReader s = new StreamReader(response.GetResponseStream()))
+                    return s.ReadToEnd().Trim();
             }
             catch (WebException ex)
             {
@@ -350,8 +351,9 @@ namespace TelreTia.Common.AppManagement
                 HttpWebResponse response = (HttpWebResponse)request.GetResponse();
                 m_Headers = response.Headers.ToString();
 
-                StreamReader s = new StreamReader(response.GetResponseStream());
-                return s.ReadToEnd().Trim();
+                using (response)
+                using (StreamReader s = new StreamReader(response.GetResponseStream()))
+                    return s.ReadToEnd().Trim();
             }
             catch (Exception ex)
             {

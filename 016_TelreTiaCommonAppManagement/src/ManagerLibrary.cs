@@ -430,7 +430,7 @@ namespace TelreTia.Common.AppManagement
 			}
 			catch(Exception exc)
 			{
-				MessageBox.Show(DBAccess.ConnectionString + "\r\n" + exc.Message);
+				MessageBox.Show(exc.Message);
 			}
 		}
 

@@ -122,7 +122,7 @@ namespace TelreTia.Common.AppManagement
                 FileInfo f = new FileInfo(Application.StartupPath + "\\OEM.info");
                 // Without the file every text property stays empty and the position strings stay
                 // null.
-                if (f.Exists == false) return;
+                if (f.Exists == true)
                 using (XmlReader r = XmlReader.Create(Application.StartupPath + "\\OEM.info"))
                 {
                     r.MoveToContent();

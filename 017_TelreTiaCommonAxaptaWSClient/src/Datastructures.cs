@@ -343,7 +343,7 @@ namespace TelreTia.Common.AxaptaWSClient
         /// 03:04:05. A null value throws.
         /// </summary>
         [XmlElement(ElementName = "Opprettet")]
-        public string Created { get { return Opprettet.ToString("yyyy-MM-dd HH:mm:ss"); } set { Opprettet = DateTime.ParseExact(value.Replace("Z", string.Empty), "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture); } }
+        public string Created { get { return Opprettet.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture); } set { Opprettet = DateTime.ParseExact(value.Replace("Z", string.Empty), "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture); } }
 
         private string m_Created = string.Empty;
     }

@@ -84,7 +84,7 @@ namespace TelreTia.Common.AxaptaWSClient
 
       // Minute precision only: a record changed in the same minute as the last sync but after it
       // is missed, e.g. a sync at 10:15:30 gives "> 10:15".
-      filter += "[Modified] > \"" + m_LastSyncDate.ToString("yyyy-MM-dd HH:mm") + "\"";
+      filter += "[Modified] > \"" + m_LastSyncDate.ToString("yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture) + "\"";
 
       string result = m_EC.GetCustomers2Data(m_UserName, m_Key, m_Application, m_EntityCode, string.Empty, filter, X.Export.DataOption.Open);
       DataSet ds = new DataSet();

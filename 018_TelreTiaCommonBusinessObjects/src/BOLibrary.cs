@@ -318,7 +318,7 @@ namespace TelreTia.Common.BusinessObjects
                 }
                 // The drawer is only touched when a drawer is open (ID not 0), the ticket was paid
                 // through a drawer, and the caller has not asked to bypass it.
-                if (CurrentApplication == TelreTiaApps.WeighingSystem && CashDrawer.ID != 0 && orderToDelete.CashDrawerID != 0 && !orderToDelete.BypassCashDrawerUpdate)
+                if (CurrentApplication == TelreTiaApps.WeighingSystem && CashDrawer != null && CashDrawer.ID != 0 && orderToDelete.CashDrawerID != 0 && !orderToDelete.BypassCashDrawerUpdate)
                 {
                     // Any failure while updating the drawer drops the shared drawer to null
                     // instead of stopping the void; later code that reads CashDrawer must allow
@@ -364,11 +364,12 @@ namespace TelreTia.Common.BusinessObjects
                             CashDrawerDetails det = new CashDrawerDetails();
                             det.CashDrawerID = CashDrawer.ID;
                             // The logged amount falls back to the order total when no cash was
-                            // recorded. With cash it is passed through the drawer's rounding,
+                            // recorded on a paid non-waste ticket, as the balance above does.
+                            // Otherwise it is passed through the drawer's rounding,
                             // while the balance above uses Math.Round to RoundUpDecimals, so the
                             // two can differ.
                             decimal amount = orderToDelete.AmountPaidCash;
-                            if (amount == 0)
+                            if (amount == 0 && orderToDelete.Payment && CurrentDepartment.BusinessType != BusinessTypes.Waste)
                                 amount = orderToDelete.Lines.TotalOrder();
                             else
                                 amount = CashDrawer.RoundedCashAmount(amount);
@@ -418,8 +419,8 @@ namespace TelreTia.Common.BusinessObjects
                         // A second-pass time equal to the first marks the ticket as having no
                         // duration. The first line gets the same first-pass time.
                         orderToDelete.S2_Datetime = orderToDelete.S1_Datetime;
-                        // Guards against tickets with no lines; the non-weighing branch below
-                        // indexes Lines[0] without this check.
+                        // Guards against tickets with no lines, as the non-weighing branch
+                        // below also does.
                         if (orderToDelete.Lines.Count > 0)
                         {
                             orderToDelete.Lines[0].S1_Datetime = orderToDelete.S1_Datetime;
@@ -495,15 +496,18 @@ namespace TelreTia.Common.BusinessObjects
                         && orderToDelete.UnFinish_DateTime == DateTime.MinValue)
                     {
                         // The first line's weights, count and amount are set to decimal.MinValue,
-                        // and the ticket is written with no credit ticket. This needs at least one
-                        // line.
-                        orderToDelete.S2_Datetime = orderToDelete.Lines[0].S1_Datetime = orderToDelete.S1_Datetime;
+                        // and the ticket is written with no credit ticket. A ticket with no lines
+                        // skips the line changes.
+                        orderToDelete.S2_Datetime = orderToDelete.S1_Datetime;
+                        if (orderToDelete.Lines.Count > 0)
+                            orderToDelete.Lines[0].S1_Datetime = orderToDelete.S1_Datetime;
                         orderToDelete.IsDeleted = true;
                         orderToDelete.Status = OrderStatuses.Closed;
                         orderToDelete.CreditReason = reason;
                         orderToDelete.Notes2 = remarks;
                         orderToDelete.Notes = remarks;
-                        orderToDelete.Lines[0].S1_Weight = orderToDelete.Lines[0].S2_Weight = orderToDelete.Lines[0].M3stk = orderToDelete.Lines[0].BaseAmount = decimal.MinValue;
+                        if (orderToDelete.Lines.Count > 0)
+                            orderToDelete.Lines[0].S1_Weight = orderToDelete.Lines[0].S2_Weight = orderToDelete.Lines[0].M3stk = orderToDelete.Lines[0].BaseAmount = decimal.MinValue;
                         orderToDelete.Write();
                     }
                     else
@@ -827,9 +831,8 @@ namespace TelreTia.Common.BusinessObjects
                     }
                     newLine.Direction = 1;
                     newLine.ProductDirection = 1;
-                    // The amount always uses qty, even for fixed-price products whose count was
-                    // set to 1 above.
-                    newLine.BaseAmount = qty * newLine.ProdUnitPrice * transportProduct.Unit.Factor;
+                    // The amount uses qty, except where the count was set to 1 above.
+                    newLine.BaseAmount = (newLine.M3stk == 1 ? 1 : qty) * newLine.ProdUnitPrice * transportProduct.Unit.Factor;
                     newLine.DiscountValue = 0;
                     newLine.DiscountType = DiscountType.Percent;
                     newLine.TypeOfWeighing = WeighingType.DeviceManagerTerminal;
@@ -877,8 +880,8 @@ namespace TelreTia.Common.BusinessObjects
             }
             if (order.Project.Zone.IsNew && !string.IsNullOrEmpty(order.Project.ZoneKm))
                 order.FixedPrice = order.Project.FixedPrice;
-            // ZoneKm must hold a number here; an empty value makes Convert.ToDecimal throw.
-            decimal zoneKm = Convert.ToDecimal(order.ZoneKm.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
+            // An empty ZoneKm counts as 0, as in GenerateTransport.
+            decimal zoneKm = string.IsNullOrEmpty(order.ZoneKm) ? 0 : Convert.ToDecimal(order.ZoneKm.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
             decimal minTransportWeight = Convert.ToDecimal(DBAccess.GetDBSettings(order.Department.ID, "MinTransportWeight", "0")
                 .Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
             decimal qty = line.Product.Unit.Category == 0 ? line.Net : line.M3stk;
@@ -942,7 +945,7 @@ namespace TelreTia.Common.BusinessObjects
                 else
                 {
                     if (transportLine.Product.CalcFormulaId == 100 | transportLine.Product.CalcFormulaId == 200)
-                        transportLine.BaseAmount = qty * transportLine.ProdUnitPrice * transportProduct.Unit.Factor;
+                        transportLine.BaseAmount = (transportLine.Product.FixedPrice ? 1 : qty) * transportLine.ProdUnitPrice * transportProduct.Unit.Factor;
                     else
                         transportLine.BaseAmount = transportLine.M3stk * transportLine.ProdUnitPrice * transportProduct.Unit.Factor;
                     transportLine.DiscountValue = 0;

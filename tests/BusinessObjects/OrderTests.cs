@@ -194,5 +194,22 @@ namespace Tests.BusinessObjects
             Assert.Equal(137.51m, order.TotalOrder());
             Assert.Equal(0m, order.MinimumCharge);
         }
+
+        [Fact]
+        public void VoidingAnOpenOrderWithNoLinesMarksItDeleted()
+        {
+            Order order = new Order();
+            order.ReferenceNo = "A-1";
+            order.Status = OrderStatuses.NewOrder;
+            order.Write();
+
+            Order credit;
+            BOLibrary.DeleteOrder(order, "Wrong client", "Void", "OK by office", null, false, out credit);
+
+            Order read = new Order();
+            read.Read(order.ID);
+            Assert.True(read.IsDeleted);
+            Assert.Equal(OrderStatuses.Closed, read.Status);
+        }
     }
 }

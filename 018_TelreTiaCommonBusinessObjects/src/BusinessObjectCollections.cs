@@ -769,7 +769,7 @@ public class DBAccess
             else
             {
                 // get generics 
-                Type t = keyValue.Value.GetType();
+                Type t = keyValue.Value is Array ? typeof(IEnumerable<>).MakeGenericType(keyValue.Value.GetType().GetElementType()) : keyValue.Value.GetType();
 
                 if (t.GenericTypeArguments.Length > 0)
                 {
@@ -786,7 +786,7 @@ public class DBAccess
                         DateTime[] data2 = keyValue.Value.Cast<DateTime>().ToArray();
 
                         if (data2.Length == 2)
-                            data.Criteria += " AND " + keyValue.Key + " BETWEEN '" + data2[0].ToString() + "' AND '" + data2[1].ToString() + "'";
+                            data.Criteria += " AND " + keyValue.Key + " BETWEEN '" + data2[0].ToString("yyyy-MM-ddTHH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture) + "' AND '" + data2[1].ToString("yyyy-MM-ddTHH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture) + "'";
                         else
                             throw new ArgumentException("Invalid parameter entry: datetime of DBAccess.GetData must include only two dates.", "criteria");
                     }
@@ -808,6 +808,8 @@ public class DBAccess
 
     private static string StringArrayToSQLInCondition(string columnName, string[] array)
     {
+        if (array.Length == 0)
+            return " AND 1 = 0";
         string data = " AND " + columnName + " IN (";
         for (int i = 0; i < array.Length; i++)
         {
@@ -822,6 +824,8 @@ public class DBAccess
 
     private static string IntArrayToSQLInCondition(string columnName, int[] array)
     {
+        if (array.Length == 0)
+            return " AND 1 = 0";
         string data = " AND " + columnName + " IN (";
         for (int i = 0; i < array.Length; i++)
         {

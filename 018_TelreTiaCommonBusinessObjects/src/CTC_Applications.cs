@@ -406,6 +406,8 @@ namespace TelreTia.Common.BusinessObjects
             }
 
             string isPresent = string.Empty;
+            string prefix = cardNo;
+            int tries = 0;
 
             // till we found a unique number
             do
@@ -418,11 +420,12 @@ namespace TelreTia.Common.BusinessObjects
                     no = Convert.ToInt32(lastNo);
                     no++;
                 }
+                no += tries++;
 
                 if (no == 1)
                 {
                     // With no earlier applications the number is 1, e.g. "MAI-1".
-                    cardNo = cardNo + "-"+ no.ToString();
+                    cardNo = prefix + "-"+ no.ToString();
                     isPresent = Engine.ExtecuteSQLReturnResult("SELECT ID FROM CTC_Applications WHERE RecordDeleted = 0 AND CardNumber = '" + cardNo + "'");
                 }
                 else
@@ -430,9 +433,9 @@ namespace TelreTia.Common.BusinessObjects
                     // The number is incremented a second time here, so the last ID 41 becomes 43,
                     // not 42.
                     no++;
-                    // This appends to cardNo, so if the loop repeats, the previous suffix stays in
-                    // place, e.g. "MAI-43-43".
-                    cardNo =  cardNo +"-"+ no.ToString();
+                    // The number is rebuilt from the prefix, so a repeated loop tries the next
+                    // number, e.g. "MAI-44".
+                    cardNo =  prefix +"-"+ no.ToString();
                     isPresent = Engine.ExtecuteSQLReturnResult("SELECT ID FROM CTC_Applications WHERE RecordDeleted = 0 AND CardNumber = '" + cardNo + "'");
                 }
 

@@ -588,6 +588,12 @@ namespace TelreTia.Common.BusinessObjects
                 if (m_Client != null) writeOK &= Client.Write();
                 if (m_Project != null) writeOK &= Project.Write();
                 if (m_Product != null) writeOK &= Product.Write();
+                // Copy the IDs of the saved linked records onto the card row.
+                if (m_Vehicle != null && m_Vehicle.ID > 0) this[m_VehicleId_ColumnName].Value = m_Vehicle.ID;
+                if (m_Department != null && m_Department.ID > 0) this[m_DepartmentId_ColumnName].Value = m_Department.ID;
+                if (m_Client != null && m_Client.ID > 0) this[m_ClientId_ColumnName].Value = m_Client.ID;
+                if (m_Project != null && m_Project.ID > 0) this[m_ProjectID_ColumnName].Value = m_Project.ID;
+                if (m_Product != null && m_Product.ID > 0) this[m_ProductId_ColumnName].Value = m_Product.ID;
                 // The card row is written last, after the linked records have been saved.
                 writeOK &= base.Write();
                 // A false result from any Write still commits. Only an exception rolls the

@@ -141,13 +141,13 @@ namespace TelreTia.Common.BusinessObjects {
         // An empty changes document is just the root element and fits within 50 characters, so a
         // longer text means at least one column differs.
         if (m_XMLChanges.ToString().Length > 50) {
-          // With no ObjectID yet and existing changes, this returns false and stores nothing.
+          // With no ObjectID yet, only the changes and the after snapshot are stored.
           if (ObjectID > 0) {
             ObjectValueBeforeChange = m_XMLOld.ToString();
             ObjectChanges = m_XMLChanges.ToString();
           }
           else {
-            return false;
+            ObjectChanges = m_XMLChanges.ToString();
           }
           ObjectValueAfterChange = m_XMLNew.ToString();
           return true;

@@ -441,7 +441,7 @@ namespace TelreTia.Common.BusinessObjects
                     "ViewNewOrderSum",
                     "isnull(BaseSum, 0)" + (BOLibrary.BalanceIncludesVAT ? " + isnull(VATAddon, 0)" : string.Empty),
                     "Status = 2 AND Payment = 0 AND ClientId = " + this.ID.ToString() + 
-                    " AND S2_DateTime > '" + (this.LastBalanceEdit == DateTime.MinValue ? new DateTime(1900, 1, 1) : this.LastBalanceEdit).ToString(System.Globalization.CultureInfo.InvariantCulture) + "'"
+                    " AND S2_DateTime > '" + (this.LastBalanceEdit == DateTime.MinValue ? new DateTime(1900, 1, 1) : this.LastBalanceEdit).ToString(format, System.Globalization.CultureInfo.InvariantCulture) + "'"
                     );
             }
         }
@@ -459,8 +459,8 @@ namespace TelreTia.Common.BusinessObjects
                     format = "dd/MM/yyyy hh:mm tt";
                 }
 
-                string lastBalanceEdit = "'" + (this.LastBalanceEdit == DateTime.MinValue ? new DateTime(1900, 1, 1) : this.LastBalanceEdit).ToString(System.Globalization.CultureInfo.InvariantCulture) + "'";
-                string firstExportedDate = "'" + new DateTime(1900, 1, 1).ToString(System.Globalization.CultureInfo.InvariantCulture) + "'";
+                string lastBalanceEdit = "'" + (this.LastBalanceEdit == DateTime.MinValue ? new DateTime(1900, 1, 1) : this.LastBalanceEdit).ToString(format, System.Globalization.CultureInfo.InvariantCulture) + "'";
+                string firstExportedDate = "'" + new DateTime(1900, 1, 1).ToString(format, System.Globalization.CultureInfo.InvariantCulture) + "'";
 
                 return DBAccess.GetSum(
                     "ViewNewOrderSum",

@@ -265,7 +265,11 @@ namespace TelreTia.Common.BusinessObjects
                 // Tests the field, not the property, so a client that was never accessed is not
                 // loaded from the database just to be written back.
                 if (this.m_Client != null)
+                {
                     result &= this.Client.Write();
+                    if (!(this[m_ClientId_ColumnName].Value is DBNull))
+                        this[m_ClientId_ColumnName].Value = this.m_Client.ID;
+                }
                 result &= base.Write();
                 Engine.CommitTransaction();
             }

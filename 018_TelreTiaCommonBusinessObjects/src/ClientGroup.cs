@@ -42,10 +42,10 @@ namespace TelreTia.Common.BusinessObjects
     {
       get 
       {
-        if(IsNew)
+        if(IsNew && this[m_RefNo_ColumnName].ValueAsInt32() <= 0)
         {
-          // Reading RefNo on a new group draws the next number for the current company and stores
-          // it in the row. IsDirty is then reset so that merely reading the number does not mark
+          // Reading RefNo on a new group with no number yet draws the next number for the current
+          // company and stores it in the row. IsDirty is then reset so that merely reading the number does not mark
           // the group as changed.
           this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
           IsDirty = false;
@@ -94,7 +94,7 @@ namespace TelreTia.Common.BusinessObjects
         {
           m_PriceList = value;
           // The id is copied at assignment time. A price list that is still new has no id yet, so
-          // the column keeps whatever ID it reported then.
+          // the column keeps whatever ID it reported then until Write saves the price list.
           this[m_PriceListId_ColumnName].Value = m_PriceList.ID;
         }
       }
@@ -218,10 +218,18 @@ namespace TelreTia.Common.BusinessObjects
         // A linked object is written only if its getter or setter has run, so a group whose links
         // were never touched saves only its own row.
         if(m_CreditLimit != null)
+        {
           ret &= CreditLimit.Write();
+          if(this[m_CreditLimitId_ColumnName].Value != null && !Convert.IsDBNull(this[m_CreditLimitId_ColumnName].Value))
+            this[m_CreditLimitId_ColumnName].Value = m_CreditLimit.ID;
+        }
 
         if(m_PriceList != null)
+        {
           ret &= PriceList.Write();
+          if(this[m_PriceListId_ColumnName].Value != null && !Convert.IsDBNull(this[m_PriceListId_ColumnName].Value))
+            this[m_PriceListId_ColumnName].Value = m_PriceList.ID;
+        }
         
         // The group row is written last, after the credit limit and price list in the same
         // transaction. A false result is folded into ret but still commits; only an exception

@@ -1155,10 +1155,10 @@ namespace TelreTia.Common.BusinessObjects
                 bool InUse = true;
                 while (InUse)
                 {
-                    // The increment and the read are two statements, so the value read may include
-                    // another client's increment. The Exists check below only guards against
-                    // numbers that already sit on an order.
-                    RefNo = Engine.ExtecuteSQLReturnResult("UPDATE Departments SET LastRunningNo = LastRunningNo + 1 WHERE ID = " + this.ID.ToString() + " SELECT LastRunningNo FROM Departments WHERE ID = " + this.ID.ToString());
+                    // The increment and the read are one UPDATE with OUTPUT, so each client gets
+                    // its own value. The Exists check below only guards against numbers that
+                    // already sit on an order.
+                    RefNo = Engine.ExtecuteSQLReturnResult("Declare @outputTable table (LastRunningNo Int); UPDATE Departments SET LastRunningNo = LastRunningNo + 1 OUTPUT INSERTED.LastRunningNo INTO @outputTable WHERE ID = " + this.ID.ToString() + " SELECT LastRunningNo from @outputTable");
                     // RefNo is put straight into the criteria text. It must therefore stay the
                     // numeric result of the query above.
                     InUse = Engine.Exists("Orders", string.Format("DepartmentID = {0} AND DepRunningNo = {1}", this.ID, RefNo));

@@ -43,7 +43,8 @@ namespace TelreTia.Common.BusinessObjects.Extensions
             var paid = paymentDetails.Sum(p => p.Amount);
 
             // Only the rounded sum is compared; the invoice amount is used as stored.
-            if (Math.Round(paid, 2, MidpointRounding.AwayFromZero) == invoice.InvoiceAmount)
+            if (Math.Round(paid, 2, MidpointRounding.AwayFromZero) == invoice.InvoiceAmount
+                || (invoice.InvoiceAmount >= 0 && Math.Round(paid, 2, MidpointRounding.AwayFromZero) > invoice.InvoiceAmount))
             {
                 invoice.CompletedDate = DateTime.Now;
                 // Bit Length - 6 is the flag for payment type 6; when set, a full amount counts as

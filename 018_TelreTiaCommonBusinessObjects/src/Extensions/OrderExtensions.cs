@@ -171,14 +171,13 @@ namespace TelreTia.Common.BusinessObjects.Extensions
                 paymentDetails = gcpd.ToList<PaymentDetails>();
             }
 
-            // Card and uncaptured authorizations are separate groups, so First takes only one of
-            // them, not both added together.
+            // Card and uncaptured authorizations are separate groups, so both are added together.
             var groupedPD = paymentDetails.GroupBy(p => p.Payment.Type);
             if (groupedPD.Any(payment => payment.Key == PaymentTypes.Card)
                 || groupedPD.Any(payment => payment.Key == PaymentTypes.CardAuthorization_NotCaptured))
             {
-                var sum = groupedPD.First(g => g.Key == PaymentTypes.Card 
-                    || g.Key == PaymentTypes.CardAuthorization_NotCaptured).Sum(paymentDetail => paymentDetail.Amount);
+                var sum = groupedPD.Where(g => g.Key == PaymentTypes.Card 
+                    || g.Key == PaymentTypes.CardAuthorization_NotCaptured).Sum(g => g.Sum(paymentDetail => paymentDetail.Amount));
                 order.AmountPaidCard = sum;
                 order.PaymentCard = order.AmountPaidCard > 0;
             } else {
@@ -186,12 +185,15 @@ namespace TelreTia.Common.BusinessObjects.Extensions
                 order.AmountPaidCard = 0;
             }
 
-            // ACH has no else branch, so earlier ACH values remain when no ACH lines exist.
+            // ACH is reset to zero when no ACH lines exist.
             if (groupedPD.Any(payment => payment.Key == PaymentTypes.ACH))
             {
                 var sum = groupedPD.First(g => g.Key == PaymentTypes.ACH).Sum(paymentDetail => paymentDetail.Amount);
                 order.AmountPaidACH = sum;
                 order.PaymentACH = order.AmountPaidACH > 0;
+            } else {
+                order.PaymentACH = false;
+                order.AmountPaidACH = 0;
             }
 
             if (groupedPD.Any(payment => payment.Key == PaymentTypes.Cash))

@@ -195,8 +195,8 @@ namespace TelreTia.Common.BusinessObjects.Extensions
         {
             if ((payment.Type == PaymentTypes.Card || payment.Type == PaymentTypes.CardAuthorization_NotCaptured)
                 && (cardData == null && payment.TransactionID != string.Empty)) throw new Exception("Invalid cardData on DeletePaymentOnOrder!");
-            // Details are matched by invoice, so a detail with a null Invoice throws here.
-            List<PaymentDetails> details = payment.PaymentDetails.Where(pd => pd.Invoice.ID == invoice.ID).ToList();
+            // Details are matched by invoice ID, so a detail without an invoice is skipped here.
+            List<PaymentDetails> details = payment.PaymentDetails.Where(pd => pd.InvoiceID == invoice.ID).ToList();
             GenericCollection gc = new GenericCollection("Payments");
             gc.Criteria += "RefundForID = " + payment.ID.ToString();
             gc.ReadCollection();
@@ -215,12 +215,12 @@ namespace TelreTia.Common.BusinessObjects.Extensions
                 Payment refund = CreatePaymentForInvoice(new Payment(), invoice, payment.Type, decimal.MinusOne * refundAmt, "", cardData);
                 refund.RefundForID = payment.ID;
                 refund.Write();
-                foreach(PaymentDetails detail in payment.PaymentDetails)
+                foreach(PaymentDetails detail in details)
                 {
                     // Each original detail gets its own negative refund detail, netted against
                     // earlier refunds for the same invoice.
-                    decimal refundForOrderAmt = detail.Amount + refunds.SelectMany(p => p.PaymentDetails).Where(pd => pd.Invoice.ID == invoice.ID && pd.Order.ID == detail.InvoiceID).Sum(pd => pd.Amount);
-                    if (refundAmt == decimal.Zero) continue;
+                    decimal refundForOrderAmt = detail.Amount + refunds.SelectMany(p => p.PaymentDetails).Where(pd => pd.InvoiceID == invoice.ID && pd.OrderID == detail.OrderID).Sum(pd => pd.Amount);
+                    if (refundForOrderAmt == decimal.Zero) continue;
                     PaymentDetailsExtension.CreatePaymentDetails(new PaymentDetails(), refund, detail.Order, decimal.MinusOne * refundForOrderAmt, true, detail.Invoice).Write();
                 }
             }

@@ -428,6 +428,8 @@ namespace TelreTia.Common.BusinessObjects
 					{
 						if (BOLibrary.OrderMinCharge > 0 && totalPrice <= BOLibrary.OrderMinCharge && totalPrice > 0)
 							order.MinimumCharge = BOLibrary.OrderMinCharge;
+						else
+							order.MinimumCharge = 0;
 					}
 					else
 					{
@@ -643,9 +645,8 @@ namespace TelreTia.Common.BusinessObjects
 
 			foreach(OrderLine line in this)
 			{
-				// Keeps S2_Weight from the latest line below weighingNo whose category is 0. When
-				// weighingNo is 0, no line matches, so the result is 0.
-				if(!line.IsDeleted && line.Category == 0 && line.WheighingNo > prevLineNo && line.WheighingNo < weighingNo)
+				// Keeps S2_Weight from the latest line below previousWeight whose category is 0.
+				if(!line.IsDeleted && line.Category == 0 && line.WheighingNo > prevLineNo && line.WheighingNo < previousWeight)
 				{
 					rez = line.S2_Weight;
 					prevLineNo = line.WheighingNo;
@@ -729,11 +730,10 @@ namespace TelreTia.Common.BusinessObjects
 					}
 					else
 					{
-						// This returns true for the whole order as soon as one weighed line has a
-						// quantity while ChooseUnit is on, and the remaining lines are not
-						// checked.
+						// A weighed line with a quantity while ChooseUnit is on skips its own
+						// remaining checks, and the following lines are still checked.
 						if(BOLibrary.ChooseUnit && line.M3stk > 0)
-							return true;
+							continue;
 
 						if(line.S1_Datetime == DateTime.MinValue || line.S2_Datetime == DateTime.MinValue)
 							return false;

@@ -196,6 +196,38 @@ namespace Tests.BusinessObjects
         }
 
         [Fact]
+        public void MinimumChargeIsClearedWhenTheTotalGrowsUnderTheExcludeSetting()
+        {
+            Department department = new Department();
+            department.Name = "Quarry";
+            department.Write();
+            SqlCommand setting = new SqlCommand("INSERT AppSettings (Name, Value, DepartmentID) VALUES ('ExcludeFromMinimumTicketCharge', 'True', @DepartmentID)");
+            setting.Parameters.AddWithValue("@DepartmentID", department.ID);
+            Engine.ExecuteCommand(setting);
+            BOLibrary.CurrentApplication = TelreTiaApps.WeighingSystem;
+            BOLibrary.OrderMinCharge = 50;
+            Order order = new Order();
+            order.Department = department;
+            order.PriceStructure = new[] { PricingMethod.OrderMinimum };
+            Line(order, 0, 0, 10.005m, 25);
+            Assert.Equal(50m, order.TotalOrder());
+
+            Line(order, 0, 0, 100m, 25);
+            Assert.Equal(137.51m, order.TotalOrder());
+            Assert.Equal(0m, order.MinimumCharge);
+        }
+
+        [Fact]
+        public void PreviousWeightAfterTheLastWeighingIsTheLastSecondWeight()
+        {
+            Order order = new Order();
+            Line(order, 0, 12000, 0, 25).Category = ProductCategory.Product;
+            Line(order, 12000, 9000, 0, 25).Category = ProductCategory.Product;
+
+            Assert.Equal(9000m, order.Lines.GetPreviousWeight());
+        }
+
+        [Fact]
         public void VoidingAnOpenOrderWithNoLinesMarksItDeleted()
         {
             Order order = new Order();

@@ -137,7 +137,7 @@ namespace TelreTia.Common.BusinessObjects
 		/// <param name="orderMedia"></param>
 		public void RemoveMedia(OrderMedia orderMedia)
 		{
-			base.Remove("k" + orderMedia.ID.ToString());
+			base.Remove("k" + (orderMedia.ID == 0 ? orderMedia.FakeID : orderMedia.ID).ToString());
 		}	
 		/// <summary>
 		/// Method that reads into collection all medias that have the  orderLineID attribute set to the given one

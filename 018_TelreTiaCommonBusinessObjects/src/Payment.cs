@@ -213,6 +213,7 @@ namespace TelreTia.Common.BusinessObjects
                 // The client is written first and in the same transaction, but only if Client was
                 // read or assigned on this object. The order is never written here.
                 if(m_Client != null) success &= Client.Write();
+                if(m_Client != null && !m_Client.IsNew && this[m_ClientID_ColumnName].ValueAsInt32() != m_Client.ID) this[m_ClientID_ColumnName].Value = m_Client.ID;
 
                 // success turns false if either write returns false, yet the transaction still
                 // commits. Only an exception rolls back.

@@ -93,5 +93,29 @@ namespace Tests.BusinessObjects
             Assert.False(TimeScheduler.IsValidScheduled(overlapping));
             Assert.True(TimeScheduler.IsValidScheduled(apart));
         }
+
+        // Job 30 (payments): a payment saved with a new client is linked to the client's new ID.
+        [Fact]
+        public void PaymentWrite_LinksANewClientByItsID()
+        {
+            string cs = NewDatabase(
+                "CREATE TABLE Clients (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, Status int NULL, " + Record + ")",
+                "CREATE TABLE Payments (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, ClientID int NULL, OrderID int NULL, PaymentDateTime datetime NULL, Value decimal(18, 2) NULL, " +
+                "ValueFromClientBalance decimal(18, 2) NULL, Balance decimal(18, 2) NULL, Remarks nvarchar(255) NULL, Info nvarchar(255) NULL, Type int NULL, " +
+                "ProcessingFee decimal(18, 2) NULL, TransactionID nvarchar(50) NULL, CheckNumber nvarchar(50) NULL, MerchantID nvarchar(50) NULL, RefundForID int NULL, " + Record + ")",
+                "INSERT INTO Clients (Name) VALUES ('Earlier client')");
+
+            var payment = new Payment();
+            payment.Client = new Client { Name = "Walk-in" };
+            payment.Value = 25;
+            payment.Write();
+
+            using (var c = new SqlConnection(cs))
+            using (var cmd = new SqlCommand("SELECT ClientID FROM Payments", c))
+            {
+                c.Open();
+                Assert.Equal(2, Convert.ToInt32(cmd.ExecuteScalar()));
+            }
+        }
     }
 }

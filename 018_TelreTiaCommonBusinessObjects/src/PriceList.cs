@@ -220,10 +220,10 @@ namespace TelreTia.Common.BusinessObjects
             if (this.IsNew)
                 throw new Exception("Unknown PriceList group!");
 
-            // The date window applies only when both ends are set. If either date is
-            // DateTime.MinValue, every date passes this check.
-            if (this.ValidFromDate != DateTime.MinValue && this.ValidToDate != DateTime.MinValue
-                && (date < this.ValidFromDate || date > this.ValidToDate))
+            // Each end of the date window applies only when it is set. An end that is
+            // DateTime.MinValue does not limit that side, and the end date counts as a whole day.
+            if ((this.ValidFromDate != DateTime.MinValue && date < this.ValidFromDate)
+                || (this.ValidToDate != DateTime.MinValue && date.Date > this.ValidToDate.Date))
                 return false;
 
             // Weekday and daily-hour checks run only when ValidDays exceeds 127. Values of 127 or

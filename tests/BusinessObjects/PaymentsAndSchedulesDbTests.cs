@@ -117,5 +117,24 @@ namespace Tests.BusinessObjects
                 Assert.Equal(2, Convert.ToInt32(cmd.ExecuteScalar()));
             }
         }
+
+        // Job (prices): a price list is valid through the whole of its last day, and an end left open
+        // does not lift the start date.
+        [Fact]
+        public void PriceListIsValid_HoldsThroughTheLastDayAndKeepsTheStartOfAnOpenList()
+        {
+            NewDatabase(
+                "CREATE TABLE PriceLists (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, ValidFromDate datetime NULL, ValidToDate datetime NULL, " +
+                "ValidDays int NULL, ValidFromTime nvarchar(10) NULL, ValidToTime nvarchar(10) NULL, " + Record + ")",
+                "INSERT INTO PriceLists (Name, ValidFromDate, ValidToDate, ValidDays) VALUES ('March', '2026-03-01', '2026-03-31', 0), ('From April', '2026-04-01', NULL, 0)");
+
+            var march = new PriceList();
+            march.Read(1);
+            var fromApril = new PriceList();
+            fromApril.Read(2);
+
+            Assert.True(march.IsValid(new DateTime(2026, 3, 31, 14, 0, 0)));
+            Assert.False(fromApril.IsValid(new DateTime(2026, 3, 15, 14, 0, 0)));
+        }
     }
 }

@@ -966,13 +966,16 @@ namespace TelreTia.Common.BusinessObjects
             }
             //Check wether to use prices
             if (UseCampaignPrices)
-                return ProductCampaignBasePrice(department, date).Value;
+            {
+                PriceListDetail campaignDetail = ProductCampaignBasePrice(department, date);
+                return campaignDetail.IsNew ? unitPrice : campaignDetail.Value;
+            }
                 
             //Search for where the price list is stored
             m_SearchLevel = PriceListLevel.PriceListOnProduct;
 
             bool useAdvancedPL = DBAccess.GetAppSetting("UseAdvancedPriceLists", 0, department.Company, null, null).Value == "1";
-            if (useAdvancedPL)
+            if (useAdvancedPL && project != null)
             {
                 GenericCollection gc = new GenericCollection("PriceListDetails");
                 gc.Criteria = "PriceListID NOT IN (SELECT ID FROM PriceLists WHERE RecordDeleted = 1) AND RecordDeleted = 0 AND Type IN (1, 3)";
@@ -1506,7 +1509,7 @@ namespace TelreTia.Common.BusinessObjects
                 case (int)BreakPointResets.Week:
                     {
                         DateTime dt = DateTime.Today;
-                        int diff = DayOfWeek.Monday - dt.DayOfWeek;
+                        int diff = -((7 + (dt.DayOfWeek - DayOfWeek.Monday)) % 7);
                         fromDate = dt.AddDays(diff);
                     }
                     break;
@@ -1563,7 +1566,7 @@ namespace TelreTia.Common.BusinessObjects
                 case (int)BreakPointResets.Week:
                     {
                         DateTime dt = DateTime.Today;
-                        int diff = DayOfWeek.Monday - dt.DayOfWeek;
+                        int diff = -((7 + (dt.DayOfWeek - DayOfWeek.Monday)) % 7);
                         fromDate = dt.AddDays(diff);
                     }
                     break;
@@ -1620,7 +1623,7 @@ namespace TelreTia.Common.BusinessObjects
 
             gc.OrderBy = "ProductID DESC, ProductGroupID DESC";
             gc.ReadCollection();
-            if (gc.Count == 0)
+            if (gc.Count == 0 || !(gc[0] as PriceListDetail).PriceList.IsValid(date))
             {
                 gc.Criteria = String.Format("PriceListID = {0}  ", department.PriceList.ID) +
                     String.Format("AND (ProductID = {0} OR (ProductID IS NULL AND ProductGroupID = {1})) AND Type IN (1,3)", this.ID, this.ProductGroup.ID);
@@ -1629,7 +1632,7 @@ namespace TelreTia.Common.BusinessObjects
                 gc.ReadCollection();
             }
 
-            return (gc.Count > 0) ? gc[0] as PriceListDetail : new PriceListDetail();
+            return (gc.Count > 0 && (gc[0] as PriceListDetail).PriceList.IsValid(date)) ? gc[0] as PriceListDetail : new PriceListDetail();
         }
         public PriceListDetail ProductCampaignDiscount(Department department, DateTime date)
         {

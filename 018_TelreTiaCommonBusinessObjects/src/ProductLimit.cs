@@ -160,7 +160,7 @@ namespace TelreTia.Common.BusinessObjects
                     fromDate = DateTime.Today;
                     break;
                 case (int)BreakPointResets.Week:
-                    fromDate = DateTime.Today.AddDays(DayOfWeek.Monday - DateTime.Today.DayOfWeek);
+                    fromDate = DateTime.Today.AddDays(-((7 + (DateTime.Today.DayOfWeek - DayOfWeek.Monday)) % 7));
                     break;
                 case (int)BreakPointResets.Month:
                     fromDate = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);

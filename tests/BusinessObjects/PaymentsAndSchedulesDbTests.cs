@@ -136,5 +136,35 @@ namespace Tests.BusinessObjects
             Assert.True(march.IsValid(new DateTime(2026, 3, 31, 14, 0, 0)));
             Assert.False(fromApril.IsValid(new DateTime(2026, 3, 15, 14, 0, 0)));
         }
+
+        // Job (prices): with campaign prices on, a product without a valid campaign price keeps its own
+        // unit price; an expired campaign price does not apply.
+        [Fact]
+        public void ProductBasePrice_KeepsTheUnitPriceWhenTheCampaignHasExpired()
+        {
+            string lastYear = DateTime.Today.Year - 1 + "-";
+            NewDatabase(
+                "CREATE TABLE AppSettings (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Name nvarchar(255) NULL, Value nvarchar(255) NULL, DepartmentID int NULL, " + Record + ")",
+                "CREATE TABLE ProductGroups (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, " + Record + ")",
+                "CREATE TABLE Products (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, Direction int NULL, UnitPrice decimal(18, 4) NULL, " +
+                "ProductGroupID int NULL, " + Record + ")",
+                "CREATE TABLE Departments (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Name nvarchar(255) NULL, PriceListID int NULL, CampaignID int NULL, " + Record + ")",
+                "CREATE TABLE PriceLists (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, ValidFromDate datetime NULL, ValidToDate datetime NULL, " +
+                "ValidDays int NULL, ValidFromTime nvarchar(10) NULL, ValidToTime nvarchar(10) NULL, " + Record + ")",
+                "CREATE TABLE PriceListDetails (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, PriceListID int NULL, DepartmentID int NULL, ProductGroupID int NULL, ProductID int NULL, " +
+                "Type int NULL, Value decimal(18, 4) NULL, " + Record + ")",
+                "INSERT INTO Products (Name, Direction, UnitPrice) VALUES ('Gravel', 3, 50)",
+                "INSERT INTO PriceLists (Name, ValidFromDate, ValidToDate, ValidDays) VALUES ('Spring campaign', '" + lastYear + "03-01', '" + lastYear + "03-31', 0)",
+                "INSERT INTO Departments (Name, CampaignID) VALUES ('Yard', 1)",
+                "INSERT INTO PriceListDetails (PriceListID, ProductID, Type, Value) VALUES (1, 1, 1, 30)");
+
+            var product = new Product();
+            product.Read(1);
+            product.UseCampaignPrices = true;
+            var department = new Department();
+            department.Read(1);
+
+            Assert.Equal(50m, product.ProductBasePrice(null, null, department, DateTime.Now));
+        }
     }
 }

@@ -54,8 +54,8 @@ namespace TelreTia.Common.BusinessObjects
             get
             {
                 // Same lazy numbering as ProductGroup: the first read of RefNo on a new object
-                // fetches the next number for the current company.
-                if (IsNew)
+                // without a number fetches the next number for the current company.
+                if (IsNew && this[m_RefNo_ColumnName].ValueAsInt32() <= 0)
                 {
                     this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
                     // Reset so the generated number alone does not count as an edit.

@@ -390,7 +390,7 @@ namespace TelreTia.Common.BusinessObjects
 					"OrderLines",
 					"ABS(S1_Weight - S2_Weight) - AdjustmentWeight - isnull(Abs(S1_Weight - S2_Weight) * RejectedPercent / 100, 0)",
 					"CalcFormula = 0 AND " +
-					"OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status = 2 AND ProjectID = " + this.ID.ToString() +
+					"OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status = 2 AND " + ((this.Client.ID == 0 && this.Supplier.ID != 0) ? "SupplierProjectID" : "ProjectID") + " = " + this.ID.ToString() +
 					" AND DepartmentID = " + BOLibrary.CurrentDepartment.ID.ToString() + ")"
 				);
 			}
@@ -431,6 +431,7 @@ namespace TelreTia.Common.BusinessObjects
 					return DBAccess.GetSum(
 						"OrderLines",
 					"ABS(S1_Weight - S2_Weight) - AdjustmentWeight - isnull(Abs(S1_Weight - S2_Weight) * RejectedPercent / 100, 0)",
+						"CalcFormula = 0 AND " +
 						"OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status = 2 AND SupplierProjectID IN (SELECT ID FROM Projects WHERE ProjectSupplierID = " + this.ID.ToString() + "))"
 					);
 
@@ -439,6 +440,7 @@ namespace TelreTia.Common.BusinessObjects
 				return DBAccess.GetSum(
 					"OrderLines",
 					"ABS(S1_Weight - S2_Weight) - AdjustmentWeight - isnull(Abs(S1_Weight - S2_Weight) * RejectedPercent / 100, 0)",
+					"CalcFormula = 0 AND " +
 					"OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status = 2 AND ProjectID IN (SELECT ID FROM Projects WHERE ProjectID = " + this.ID.ToString() + "))"
 				);
 			}

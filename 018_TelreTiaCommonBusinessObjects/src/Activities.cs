@@ -27,13 +27,13 @@ namespace TelreTia.Common.BusinessObjects
 
         /// <summary>
         /// Unlike the other records, numbering here is taken for the current company. While the
-        /// record is new, each read asks for the next number and clears IsDirty.
+        /// record is new and has no number, a read asks for the next number and clears IsDirty.
         /// </summary>
         public int RefNo
         {
             get
             {
-                if (this.IsNew)
+                if (this.IsNew && this[m_RefNo_ColumnName].ValueAsInt32() <= 0)
                 {
                     this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
                     this.IsDirty = false;

@@ -25,14 +25,14 @@ namespace TelreTia.Common.BusinessObjects
         }
 
         /// <summary>
-        /// While the record is new, each read fetches the next RefNo and clears IsDirty, so reading
+        /// While the record is new and has no number, a read fetches the next RefNo and clears IsDirty, so reading
         /// it does not count as an edit.
         /// </summary>
         public int RefNo
         {
             get
             {
-                if (this.IsNew)
+                if (this.IsNew && this[m_RefNo_ColumnName].ValueAsInt32() <= 0)
                 {
                     this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, null);
                     this.IsDirty = false;

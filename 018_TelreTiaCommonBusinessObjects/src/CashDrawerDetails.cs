@@ -27,14 +27,14 @@ namespace TelreTia.Common.BusinessObjects
         }
 
         /// <summary>
-        /// While the record is new, each read fetches the next RefNo and clears IsDirty, so the
+        /// While the record is new and has no number, a read fetches the next RefNo and clears IsDirty, so the
         /// number can be shown without marking the record as edited.
         /// </summary>
         public int RefNo
         {
             get
             {
-                if (this.IsNew)
+                if (this.IsNew && this[m_RefNo_ColumnName].ValueAsInt32() <= 0)
                 {
                     this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, null);
                     this.IsDirty = false;

@@ -118,7 +118,7 @@ namespace TelreTia.Common.BusinessObjects
         { 
             get
             {
-                if (IsNew)
+                if (IsNew && this[m_RefNo_ColumnName].ValueAsInt64() <= 0)
                 {
                     this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
                     IsDirty = false;

@@ -29,14 +29,14 @@ namespace TelreTia.Common.BusinessObjects
             set { this[m_Name_ColumnName].Value = value; }
         }
         /// <summary>
-        /// While the record is new, every read takes the next number from DBAccess. IsDirty is then
+        /// While the record is new and has no number, a read takes the next number from DBAccess. IsDirty is then
         /// cleared, so reading the number alone does not mark the record as changed.
         /// </summary>
         public int RefNo
         {
             get
             {
-                if (this.IsNew)
+                if (this.IsNew && this[m_RefNo_ColumnName].ValueAsInt32() <= 0)
                 {
                     this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, null);
                     this.IsDirty = false;

@@ -20,14 +20,13 @@ namespace TelreTia.Common.BusinessObjects
 		#region Object Property Accessors
 		/// <summary>
 		/// For a new region, reading RefNo fills it from DBAccess.GetNextRefNo and clears IsDirty,
-		/// so a read alone does not mark the object changed. Each read while new fetches a number
-		/// again.
+		/// so a read alone does not mark the object changed. A number once there is kept.
 		/// </summary>
 		public int RefNo
 		{
 			get
 			{
-				if (IsNew)
+				if (IsNew && this[m_RefNo_ColumnName].ValueAsInt32() <= 0)
 				{
 					this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, null);
 					this.IsDirty = false;

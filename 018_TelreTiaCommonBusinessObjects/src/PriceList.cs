@@ -34,7 +34,7 @@ namespace TelreTia.Common.BusinessObjects
             {
                 // A new list takes the next reference number on first read. IsDirty is cleared so
                 // that just reading RefNo does not count as an edit.
-                if(base.IsNew)
+                if(base.IsNew && base[m_RefNo_ColumnName].ValueAsInt32() <= 0)
                 {
                     (base[m_RefNo_ColumnName]).Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
                     base.IsDirty = false;

@@ -51,7 +51,7 @@ namespace TelreTia.Common.BusinessObjects
                 // A new object takes the next reference number for the current company on first
                 // read, so merely displaying RefNo (ToString does not, but other callers may)
                 // reserves a number in memory.
-                if (IsNew)
+                if (IsNew && this[m_RefNo_ColumnName].ValueAsInt32() <= 0)
                 {
                     this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
                     // Cleared so that assigning the generated number does not by itself mark the

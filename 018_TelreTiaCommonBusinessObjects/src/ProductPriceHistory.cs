@@ -42,11 +42,10 @@ namespace TelreTia.Common.BusinessObjects
 
         public int RefNo {
             get {
-                // While the object is new, every read fetches a fresh number from
+                // While the object is new and has no number, a read fetches a number from
                 // DBAccess.GetNextRefNo for the current company and then clears IsDirty. Reading
-                // the number alone does not mark the object changed, and each repeated read before
-                // saving fetches again.
-                if(IsNew) {
+                // the number alone does not mark the object changed.
+                if(IsNew && this[m_RefNo_ColumnName].ValueAsInt32() <= 0) {
                     this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
                     IsDirty = false;
                 }

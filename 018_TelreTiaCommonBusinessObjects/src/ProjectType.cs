@@ -31,10 +31,10 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				// While the object is new, every read of RefNo asks for the next reference number
-				// for the current company. IsDirty is then cleared, so merely showing the number
-				// does not mark the object as changed.
-				if(this.IsNew)
+				// While the object is new and no number has been assigned, the first read of RefNo
+				// asks for the next reference number for the current company. IsDirty is then cleared,
+				// so merely showing the number does not mark the object as changed.
+				if(this.IsNew && this[m_RefNo_ColumnName].ValueAsInt32() <= 0)
 				{
 					this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
 					this.IsDirty = false;

@@ -47,9 +47,9 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				// Same rule as ProjectType.RefNo: a new storage fetches a fresh number on each
+				// Same rule as ProjectType.RefNo: a new storage with no number fetches one on
 				// read and stays clean.
-				if(this.IsNew)
+				if(this.IsNew && this[m_RefNo_ColumnName].ValueAsInt32() <= 0)
 				{
 					this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
 					this.IsDirty = false;

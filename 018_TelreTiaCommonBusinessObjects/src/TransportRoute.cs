@@ -40,7 +40,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				if(this.IsNew)
+				if(this.IsNew && this[m_RefNo_ColumnName].ValueAsInt32() <= 0)
 				{
 					this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
 					this.IsDirty = false;

@@ -83,7 +83,7 @@ namespace TelreTia.Common.BusinessObjects
         }
         public void UpdateLogin(DateTime login, String user, Int32 userID)
         {
-            if (m_TimeClockLogin_ColumnName == string.Empty)
+            if (Convert.ToString(this[m_TimeClockLogin_ColumnName].Value) == string.Empty)
             {
                 this[m_UserID_ColumnName].Value = userID;
                 this[m_TimeClockLogin_ColumnName].Value = login;
@@ -111,9 +111,8 @@ namespace TelreTia.Common.BusinessObjects
                 + "WHERE ID = " + this.ID.ToString();
             string result = Engine.ExtecuteSQLReturnResult(sql);
 
-            // Convert.ToBoolean(string) accepts only "True" or "False" in any case. A null result
-            // gives false, and any other text throws FormatException.
-            returnValue = Convert.ToBoolean(result);
+            // A null or empty result gives false; any returned counter value gives true.
+            returnValue = !string.IsNullOrEmpty(result);
 
             return returnValue;
 

@@ -105,8 +105,8 @@ namespace TelreTia.Common.BusinessObjects
 			// Cards with neither yield an empty queue and never conflict.
 			if ((card.ValidFromDate == System.DateTime.MinValue ) && (card.ValidDays > 127))
 			{
-				var validFromTime = System.Convert.ToDateTime(card.ValidFromTime);
-				var validToTime = System.Convert.ToDateTime(card.ValidToTime);
+				var validFromTime = string.IsNullOrEmpty(card.ValidFromTime) ? System.DateTime.MinValue : System.Convert.ToDateTime(card.ValidFromTime);
+				var validToTime = string.IsNullOrEmpty(card.ValidFromTime) ? System.DateTime.MinValue.AddDays(1).AddTicks(-1) : System.Convert.ToDateTime(card.ValidToTime);
 				// Each period uses the same day's date for both ends, so a window crossing
 				// midnight produces a range whose end is before its start.
 				for (int i = 0; i <= 365; i++)
@@ -122,14 +122,14 @@ namespace TelreTia.Common.BusinessObjects
 			}
 			else if (card.ValidFromDate != System.DateTime.MinValue)
 			{
-				var validFromTime = System.Convert.ToDateTime(card.ValidFromTime);
-				var validToTime = System.Convert.ToDateTime(card.ValidToTime);
+				var validFromTime = string.IsNullOrEmpty(card.ValidFromTime) ? System.DateTime.MinValue : System.Convert.ToDateTime(card.ValidFromTime);
+				var validToTime = string.IsNullOrEmpty(card.ValidFromTime) ? System.DateTime.MinValue.AddDays(1).AddTicks(-1) : System.Convert.ToDateTime(card.ValidToTime);
 				// Expansion stops at ValidToDate or after 3651 days, whichever comes first.
 				for (int i = 0; i <= 3650; i++)
 				{
 					var periodFrom = card.ValidFromDate.Date.AddDays(i).Add(validFromTime.TimeOfDay);
 					var periodTo = card.ValidFromDate.Date.AddDays(i).Add(validToTime.TimeOfDay);
-					if (periodFrom > card.ValidToDate)
+					if (periodFrom.Date > card.ValidToDate.Date)
 						break;
 					if (card.ValidDays > 127)
 					{

@@ -166,5 +166,21 @@ namespace Tests.BusinessObjects
 
             Assert.Equal(50m, product.ProductBasePrice(null, null, department, DateTime.Now));
         }
+
+        // Job 26 (cards): a card without a time window is valid all day, so it is checked against the
+        // other cards with its reference number instead of failing on the empty time.
+        [Fact]
+        public void IsValidScheduled_ChecksCardsWithoutATimeWindow()
+        {
+            NewDatabase(
+                "CREATE TABLE Cards (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, ValidFromDate datetime NULL, ValidToDate datetime NULL, " +
+                "ValidDays int NULL, ValidFromTime nvarchar(10) NULL, ValidToTime nvarchar(10) NULL, " + Record + ")",
+                "INSERT INTO Cards (RefNo, ValidFromDate, ValidToDate, ValidDays) VALUES (5, '2026-03-02', '2026-03-04', 0), (5, '2026-03-04', '2026-03-06', 0)");
+
+            var card = new Card();
+            card.Read(1);
+
+            Assert.False(TimeScheduler.IsValidScheduled(card));
+        }
     }
 }

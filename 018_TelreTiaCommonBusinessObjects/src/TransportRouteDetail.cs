@@ -211,9 +211,17 @@ namespace TelreTia.Common.BusinessObjects
         // Checks the fields rather than the properties, so a reference never read or assigned is
         // not loaded just to be saved.
         if (m_Client != null)
+        {
           success &= Client.Write();
+          if (this[m_ClientID_ColumnName].Value != DBNull.Value)
+            this[m_ClientID_ColumnName].Value = m_Client.ID;
+        }
         if (m_TransportRoute != null)
+        {
           success &= TransportRoute.Write();
+          if (this[m_TransportRouteID_ColumnName].Value != DBNull.Value)
+            this[m_TransportRouteID_ColumnName].Value = m_TransportRoute.ID;
+        }
         // Comes after the related writes so this row is stored last; a false result from any write
         // still commits, and only an exception rolls back.
         success &= base.Write();

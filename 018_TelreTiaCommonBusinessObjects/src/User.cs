@@ -50,11 +50,12 @@ namespace TelreTia.Common.BusinessObjects
 		private int? _currentDepartmentID;
 
 	  /// <summary>
-	  /// Permission cache, keyed by the last department and refreshed after five minutes.
+	  /// Permission cache, keyed by the last department and module and refreshed after five minutes.
 	  /// </summary>
 	  GenericCollection permissions = null;
 	  DateTime lastRefresh = DateTime.Now;
 	  int lastDepartmentID = 0;
+	  string lastModuleName = null;
 
     public User() : base(m_TableName)
     {}
@@ -399,10 +400,9 @@ namespace TelreTia.Common.BusinessObjects
 
       public GenericCollection GetPermissions(int? departamentID, string moduleName)
       {
-        // Reloads when the cache is empty, the department changed, or five minutes have passed. A
-        // null department never updates lastDepartmentID, and the module name takes no part in the
-        // cache check.
-        if (permissions == null || lastDepartmentID != departamentID || DateTime.Now.Subtract(lastRefresh).TotalMinutes > 5)
+        // Reloads when the cache is empty, the department or module changed, or five minutes have passed. A
+        // null department never updates lastDepartmentID.
+        if (permissions == null || lastDepartmentID != departamentID || lastModuleName != moduleName || DateTime.Now.Subtract(lastRefresh).TotalMinutes > 5)
         {
           permissions = new GenericCollection("QuickProfilePermissions");
           StringBuilder criteria = new StringBuilder("RecordDeleted=0 AND UserID = " + this.ID);
@@ -413,6 +413,7 @@ namespace TelreTia.Common.BusinessObjects
           permissions.Criteria = criteria.ToString();
           permissions.ReadCollection(true);
           lastRefresh = DateTime.Now;
+          lastModuleName = moduleName;
           if (departamentID != null)
             lastDepartmentID = (int)departamentID;
         }

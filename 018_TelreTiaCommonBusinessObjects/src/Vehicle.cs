@@ -861,15 +861,15 @@ public class Vehicle : PersistentObject, ITimeScheduler
 			else
 			{
 				//problems with combo, if only new tara is choose, it is not the first choise
-				if (order.Vehicle.VehicleWeights.Count > 1 && order.Lines[0].CarRef > 0)
+				if (order.Vehicle.VehicleWeights.Count > 1 && order.Lines[i].CarRef > 0)
 				{
 					try
 					{
 						VehicleWeight vw = new VehicleWeight();
-						vw.Read(order.Lines[0].CarRef);
-						vw.TaraWeight = order.Lines[0].Tara;
+						vw.Read(order.Lines[i].CarRef);
+						vw.TaraWeight = order.Lines[i].Tara;
 						vw.UseCount = 0;
-						vw.TaraDate = order.Lines[0].TaraDateTime;
+						vw.TaraDate = order.Lines[i].TaraDateTime;
 						if (user != null && !user.IsNew) vw.User = user;
 						vw.Write();
 					}

@@ -45,13 +45,14 @@ namespace TelreTia.Common.BusinessObjects
 			{
 				get
 				{
-					if (IsNew)
+					if (IsNew && base[m_RefNo_ColumnName].ValueAsInt32() == 0)
 					{
 						// A new group reserves the next RefNo for the current company on first
-						// read, and clearing IsDirty keeps that reservation alone from counting as
+						// read, and restoring IsDirty keeps that reservation alone from counting as
 						// a change.
+						bool wasDirty = IsDirty;
 						base[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
-						IsDirty = false;
+						IsDirty = wasDirty;
 					}
 	
 					return base[m_RefNo_ColumnName].ValueAsInt32();

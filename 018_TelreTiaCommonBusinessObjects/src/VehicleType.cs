@@ -22,17 +22,18 @@ namespace TelreTia.Common.BusinessObjects
     {}
     
     /// <summary>
-    /// A new record gets the next RefNo the first time it is read; IsDirty is reset so that reading
-    /// alone does not count as an edit.
+    /// A new record without a RefNo gets the next RefNo the first time it is read; IsDirty is restored
+    /// so that reading alone does not count as an edit.
     /// </summary>
     public int RefNo
     {
       get
       {
-        if (this.IsNew)
+        if (this.IsNew && (this[m_RefNo_ColumnName].Value == null || this[m_RefNo_ColumnName].Value is System.DBNull || this[m_RefNo_ColumnName].ValueAsInt32() == 0))
         {
+          bool wasDirty = this.IsDirty;
           this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, null);
-          this.IsDirty = false;
+          this.IsDirty = wasDirty;
         }
         
         return this[m_RefNo_ColumnName].ValueAsInt32();

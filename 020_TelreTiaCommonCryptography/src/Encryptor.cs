@@ -76,6 +76,7 @@ namespace TelreTia.Common.Cryptography
                     throw new System.ArgumentNullException("Phrase", string.Format("{0} must not be null or empty string!", "Phrase"));
 
                 _phrase = value;
+                GenerateKeys();
             }
         }
         #endregion

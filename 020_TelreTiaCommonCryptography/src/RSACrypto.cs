@@ -74,13 +74,14 @@ namespace TelreTia.Common.Cryptography
 
         private bool VerifySignature( string data, string expectedSignature, string publicKey )
         {
-            AsymmetricCipherKeyPair KeyPair = null;
+            object KeyObject = null;
             using ( StringReader sReader = new StringReader( publicKey ) )
             {
-                KeyPair = (AsymmetricCipherKeyPair) new PemReader( sReader ).ReadObject();
+                KeyObject = new PemReader( sReader ).ReadObject();
             }
 
-            RsaKeyParameters Key = KeyPair.Public as RsaKeyParameters;
+            AsymmetricCipherKeyPair KeyPair = KeyObject as AsymmetricCipherKeyPair;
+            RsaKeyParameters Key = ( KeyPair != null ? KeyPair.Public : KeyObject ) as RsaKeyParameters;
             ISigner signer = SignerUtilities.GetSigner( "SHA1withRSA" );
 
             signer.Init( false, Key );

@@ -278,14 +278,18 @@ namespace TelreTia.Common.DBEngine
 			switch(m_ColumnType)
 			{
 				case SqlDbType.Char:
-					return "'" + System.Convert.ToString(m_Value) +"'";
+					return "'" + System.Convert.ToString(m_Value).Replace("'", "''") +"'";
 				case SqlDbType.NVarChar:
-					return "'" + System.Convert.ToString(m_Value) +"'";
+					return "'" + System.Convert.ToString(m_Value).Replace("'", "''") +"'";
 				// The fixed month-first pattern keeps the literal the same under any thread
 				// culture.
 				case SqlDbType.DateTime:
-					return "'" + System.Convert.ToDateTime(m_Value).ToString("MM/dd/yyyy HH:mm:ss") +"'";
+					if (m_Value == System.DBNull.Value)
+						return "NULL";
+					return "'" + System.Convert.ToDateTime(m_Value).ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) +"'";
 				case SqlDbType.Bit:
+					if (m_Value == System.DBNull.Value)
+						return "NULL";
 					return System.Convert.ToBoolean(m_Value) ? "1" : "0";
 				default:
 					return System.Convert.ToString(m_Value);

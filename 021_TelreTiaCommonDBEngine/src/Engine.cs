@@ -193,14 +193,17 @@ namespace TelreTia.Common.DBEngine
 
 		internal static SQLConnectionHelper GetSQLConnectionHelperOnThread(int threadID)
 		{
-			SQLConnectionHelper connHelper = m_SQLConnectionHelpers[threadID] as SQLConnectionHelper;
-			if (connHelper == null)
+			lock (m_SQLConnectionHelpers.SyncRoot)
 			{
-				connHelper = new SQLConnectionHelper(Thread.CurrentThread.ManagedThreadId, m_ConnectionString);
+				SQLConnectionHelper connHelper = m_SQLConnectionHelpers[threadID] as SQLConnectionHelper;
+				if (connHelper == null)
+				{
+					connHelper = new SQLConnectionHelper(Thread.CurrentThread.ManagedThreadId, m_ConnectionString);
 
-				m_SQLConnectionHelpers.Add(Thread.CurrentThread.ManagedThreadId, connHelper);
+					m_SQLConnectionHelpers.Add(Thread.CurrentThread.ManagedThreadId, connHelper);
+				}
+				return connHelper;
 			}
-			return connHelper;
 		}
 
 		/// <summary>
@@ -247,7 +250,8 @@ namespace TelreTia.Common.DBEngine
 			if (!TransactionInProgress)
 			{
 				connHelper.Connection.Close();
-				m_SQLConnectionHelpers.Remove(Thread.CurrentThread.ManagedThreadId);
+				lock (m_SQLConnectionHelpers.SyncRoot)
+					m_SQLConnectionHelpers.Remove(Thread.CurrentThread.ManagedThreadId);
 
 				//for sure
 				connHelper.Dispose();
@@ -1121,7 +1125,7 @@ namespace TelreTia.Common.DBEngine
 				if (!m_RepositoryTables.ContainsKey(sTableName))
 					m_RepositoryTables.Add(sTableName, cols);
 
-				return cols;
+				return cols.Clone();
 
 			}
 			else
@@ -1190,7 +1194,7 @@ namespace TelreTia.Common.DBEngine
 			{
 				DateTime crDate;
 
-				string sqlQuery = "USE Master SELECT crdate FROM sysdatabases WHERE Name = '" + DBConnection.Database + "'";
+				string sqlQuery = "SELECT crdate FROM master..sysdatabases WHERE Name = '" + DBConnection.Database + "'";
 				try
 				{
 					//if local execute the query here else call WEB service

@@ -98,6 +98,7 @@ namespace TelreTia.Common.DBEngine
             {
                 System.Data.SqlClient.SqlDataAdapter adapter = new SqlDataAdapter(sSQL, Engine.DBConnection);
                 if (Engine.TransactionInProgress) adapter.SelectCommand.Transaction = Engine.Transaction;
+                m_DataTable.Clear();
                 adapter.Fill(m_DataTable);
             }
             else
@@ -778,6 +779,9 @@ namespace TelreTia.Common.DBEngine
 
                 m_IsNew = false;
                 m_IsDirty = false;
+                foreach (Column value in m_Columns)
+                    if (value.ColumnName.ToLower() != "recordedited" && value.Value.ToString() != value.OriginalValue.ToString())
+                        m_IsDirty = true;
                 Engine.LogDBEngineActivity("Row with ID: " + ID + " in table: " + m_TableName + " was succesfully written");
                 Engine.CommitTransaction();
                 Engine.ReplaceObjectInCache(this);
@@ -829,7 +833,7 @@ namespace TelreTia.Common.DBEngine
                     if (this[this.identityColumnName].Value == DBNull.Value)
                         throw (new Exception("Could not delete object with undefined ID!"));
 
-                    string sql = "DELETE " + m_TableName + " WHERE ID = " + this[this.identityColumnName].Value;
+                    string sql = "DELETE " + m_TableName + " WHERE " + this[this.identityColumnName].ColumnName + " = " + this[this.identityColumnName].Value;
                     if (string.IsNullOrEmpty(Engine.WebServiceAddrress))
                     {
                         SqlCommand cmd = new SqlCommand(sql, Engine.DBConnection);
@@ -975,6 +979,7 @@ namespace TelreTia.Common.DBEngine
                     retVal = Type.GetType("System.DateTime");
                     break;
                 case SqlDbType.Decimal:
+                case SqlDbType.Money:
                 case SqlDbType.Float:
                     retVal = Type.GetType("System.Decimal");
                     break;

@@ -61,6 +61,22 @@ namespace Tests.DBEngine
         }
 
         [Fact]
+        public void PersistentCollection_ReadAgainWithOtherCriteria_HoldsOnlyTheNewRows()
+        {
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO Products (Name, Price) VALUES ('Gravel', 1)"));
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO Products (Name, Price) VALUES ('Sand', 2)"));
+
+            var products = new PersistentCollection("Products");
+            products.Criteria = "Name = 'Gravel'";
+            products.ReadCollection();
+            products.Criteria = "Name = 'Sand'";
+            products.ReadCollection();
+
+            Assert.Equal(1, products.Count);
+            Assert.Equal("Sand", products.TableValue.Rows[0]["Name"]);
+        }
+
+        [Fact]
         public void BadStatement_ReachesTheCallerAfterTheRetries()
         {
             Assert.ThrowsAny<Exception>(() => Engine.ExtecuteSQLReturnResult("SELECT Name FROM NoSuchTable"));

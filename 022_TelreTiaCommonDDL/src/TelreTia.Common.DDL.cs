@@ -1550,7 +1550,7 @@ namespace TelreTia.Common.DDL
                 default:
                     // A MaxLength of -1 (unset) or Int32.MaxValue adds no length, so an Int32
                     // column becomes plain [Int].
-                    qr = dc.MaxLength == -1 || dc.MaxLength == Int32.MaxValue ? "" : (" (" + dc.MaxLength + ")");
+                    qr = dc.MaxLength == -1 || dc.MaxLength == Int32.MaxValue || (tc == TypeCode.String && dc.MaxLength > 4000) ? "" : (" (" + dc.MaxLength + ")");
                     break;
             }
 
@@ -1789,8 +1789,8 @@ namespace TelreTia.Common.DDL
                     break;
                 case TypeCode.String:
                     isString = true;
-                    // Strings up to 8000 become nvarchar; longer ones become ntext.
-                    result = length > 8000 ? SqlDbType.NText : SqlDbType.NVarChar;
+                    // Strings up to 4000 become nvarchar; longer ones become ntext.
+                    result = length > 4000 ? SqlDbType.NText : SqlDbType.NVarChar;
                     break;
                 default:
                     throw new Exception("Unknown data type!");

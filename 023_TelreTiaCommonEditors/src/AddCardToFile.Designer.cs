@@ -239,7 +239,7 @@ namespace TelreTia.Common.Editors
             this.projectSelector.ObjectType = Editors.Projects;
             this.projectSelector.QuickFilterColumns = "RefNo:int,Name:string";
             this.projectSelector.ParentObject = null;
-            this.projectSelector.QuickFilterColumns = "";
+            this.projectSelector.QuickFilterColumns = "RefNo:int,Name:string";
             this.projectSelector.Required = false;
             this.projectSelector.SelectedObject = null;
             this.projectSelector.SelectedObjects = null;

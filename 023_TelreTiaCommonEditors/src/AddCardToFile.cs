@@ -76,6 +76,8 @@ namespace TelreTia.Common.Editors
                 clientSelectorControl_SelectedObjectChanged(clientSelector, new EventArgs());
             clientContactSelector.SelectedObject = null;
             projectSelector.SelectedObject = null;
+            this.clientContact = null;
+            this.project = null;
         }
 
         private void pbCancel_Click(object sender, System.EventArgs e)

@@ -59,11 +59,12 @@ namespace TelreTia.Common.Editors.Classes
         }
 
         /// <summary>
-        /// Assigns nothing, so m_Order, orderLines and m_Client keep their default values.
+        /// Stores only the order, so orderLines and m_Client keep their default values.
         /// </summary>
         public VariableToTextConverterEU(Order order)
             : base()
         {
+            m_Order = order;
         }
 
         /// <summary>
@@ -1228,10 +1229,10 @@ namespace TelreTia.Common.Editors.Classes
                                                              DBAccess.GetSum("OrderLines", "AdjustmentWeight", "ProductID in (SELECT Id FROM Products WHERE Category = 0) AND OrderID in (" + bulderID.Remove(bulderID.Length - 1) + ")"));
                         }
                     }
-                    // This division applies to every unit, on top of the one inside the t/tn
-                    // branch. For lb, a 40,000 sum prints 20.00. For t or tn the summed value ends
-                    // up divided by 2000 twice.
-                    ProjectAmountLBS /= 2000;
+                    // This division applies to the line fallback and to every unit except t or tn,
+                    // whose sum was already divided inside its branch. For lb, a 40,000 sum prints
+                    // 20.00.
+                    if (dsBulderID.Tables[0].Rows.Count == 0 || ((BOLibrary.CurrentMU.Symbol != "t") && (BOLibrary.CurrentMU.Symbol != "tn"))) ProjectAmountLBS /= 2000;
                     ProjectAmountLBS = Decimal.Round(ProjectAmountLBS, 2);
                     output = Convert.ToString(ProjectAmountLBS);
                     break;
@@ -1477,11 +1478,10 @@ namespace TelreTia.Common.Editors.Classes
                     break;
                 case "var122":
                     GenericCollection ordersCol9 = new GenericCollection("Orders");
-                    // DateTime.Now.Date is joined into the query with its default ToString, so the
-                    // text follows the current culture's date and time format. The database must
-                    // read that format for the comparison to hold. Orders are counted from after
+                    // Today's date is joined into the query as yyyyMMdd, which the database reads
+                    // the same whatever the current culture. Orders are counted from after
                     // today's midnight.
-                    ordersCol9.Criteria = "RecordDeleted = 0 AND DepartmentID = " + m_Order.Department.ID + " AND ClientID = " + m_Order.Client.ID + " AND S2_DateTime > '" + DateTime.Now.Date + "'";
+                    ordersCol9.Criteria = "RecordDeleted = 0 AND DepartmentID = " + m_Order.Department.ID + " AND ClientID = " + m_Order.Client.ID + " AND S2_DateTime > '" + DateTime.Now.Date.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + "'";
                     ordersCol9.ReadCollection();
                     output = ordersCol9.Count.ToString();
                     break;
@@ -1491,7 +1491,7 @@ namespace TelreTia.Common.Editors.Classes
                     // Like var105, but filtered by client instead of project and without the
                     // product-category filter. With no matching order, the current line's net is
                     // used and only divided by 2000 for lb.
-                    DataSet ClientIDs = Engine.ExtecuteSQLReturnDataset("SELECT ID FROM Orders WHERE RecordDeleted = 0 AND DepartmentID = " + m_Order.Department.ID + " AND ClientID = " + m_Order.Client.ID + " AND S2_DateTime > '" + DateTime.Now.Date + "'");
+                    DataSet ClientIDs = Engine.ExtecuteSQLReturnDataset("SELECT ID FROM Orders WHERE RecordDeleted = 0 AND DepartmentID = " + m_Order.Department.ID + " AND ClientID = " + m_Order.Client.ID + " AND S2_DateTime > '" + DateTime.Now.Date.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + "'");
                     if (ClientIDs.Tables[0].Rows.Count == 0)
                     {
                         ClientAmount = orderLine.Net;

@@ -3119,7 +3119,7 @@ namespace TelreTia.Common.Editors.Classes
                     }
                 case "orderedquantity-delivered":
                     {
-                        output = (m_Order.Project.OrderedQuantity / 2000 - SetProjectDailyVariables("weight")).ToString("##0.00");
+                        output = (m_Order.Project.OrderedQuantity / 2000 - SetProjectDailyVariables("net")).ToString("##0.00");
                         break;
                     }
                 // Counts every non-deleted order of the project in the department, with no date
@@ -3652,7 +3652,8 @@ namespace TelreTia.Common.Editors.Classes
                 {
                     outputM3stk = DBAccess.GetSum("OrderLines", "M3Stk", "OrderID in (" + sOrderIDS + ")");
                     // Pieces are subtracted from the raw ordered quantity without any scaling.
-                    leftM3stk = Convert.ToDecimal(dsProject.Tables[0].Rows[0]["OrderedQuantity"]) - outputM3stk;
+                    if (dsProject.Tables[0].Rows.Count != 0)
+                        leftM3stk = Convert.ToDecimal(dsProject.Tables[0].Rows[0]["OrderedQuantity"]) - outputM3stk;
                 }
             }
             output = Decimal.Round(output, 2, MidpointRounding.AwayFromZero);

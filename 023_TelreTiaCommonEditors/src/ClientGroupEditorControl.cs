@@ -93,7 +93,7 @@ namespace TelreTia.Common.Editors
             // required-field check refuses on OK.
             m_ClientGroup.RefNo = txtRefNo.Text.Length == 0 ? 0 : int.Parse(txtRefNo.Text);
             m_ClientGroup.Name = txtName.Text;
-            m_ClientGroup.TermsOfPayment = int.Parse(txtTermsOfPayment.Text);
+            m_ClientGroup.TermsOfPayment = string.IsNullOrEmpty(txtTermsOfPayment.Text) ? 0 : int.Parse(txtTermsOfPayment.Text);
             m_ClientGroup.Remarks = txtRemarks.Text;
             m_ClientGroup.RGB = pnlColor.BackColor;
             // The collections are keyed by "k" plus the record ID. A combo with no selection

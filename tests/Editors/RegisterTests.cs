@@ -228,6 +228,18 @@ namespace Tests.Editors
             Assert.Equal(0, Count("SELECT COUNT(*) FROM ClientGroups WHERE Name = 'Retail'"));
         }
 
+        // A client group's cleared terms of payment are taken as 0: the parse at each change threw on the
+        // empty box.
+        [Fact]
+        public void ClientGroupEditor_TakesClearedTermsOfPaymentAsZero()
+        {
+            UseShippedDatabase();
+            var group = new ClientGroup { TermsOfPayment = 30 };
+            var editor = OnForm(new ClientGroupEditorControl(group));
+            Find(editor, "txtTermsOfPayment").Text = "";
+            Assert.Equal(0, group.TermsOfPayment);
+        }
+
         // On the start settings a product's price takes cents (nothing set the currency decimals, so the price
         // box took no decimal point and 4800.50 typed was stored as 48005).
         [Fact]

@@ -128,7 +128,7 @@ namespace TelreTia.Common.Editors
             }
         }
 
-        private void btnProcess_Click(object sender, EventArgs e)
+        private async void btnProcess_Click(object sender, EventArgs e)
         {
             var confirm = MessageBox.Show(this, "Submit payment?", "Confirm Payment", MessageBoxButtons.YesNo);
 
@@ -138,6 +138,7 @@ namespace TelreTia.Common.Editors
             // Cancel is detached while the terminal is in use, so the user cannot leave the screen
             // mid-transaction. It is attached again only in the catch block.
             this.pbCancel.Click -= new System.EventHandler(this.pbCancel_Click);
+            this.Enabled = false;
             this.Cursor = Cursors.WaitCursor;
             TerminalChargeRequest transactionRequest;
 
@@ -171,7 +172,7 @@ namespace TelreTia.Common.Editors
                     FullsteamAPIClient = new TelreTia.Common.TelreTiaPay.FullsteamClient("https://api.fullsteampay.net/", httpClient);
             }
 
-            Thread.Sleep(500);
+            await Task.Delay(500);
 
             this.lblStatus.Text = "Please follow instructions on Ingenico device.";
 
@@ -182,10 +183,10 @@ namespace TelreTia.Common.Editors
                 else
                     transactionResponse = FullsteamAPIClient.Charge_with_Cloud_TerminalAsync("<api-user>", "<api-key>", BOLibrary.CurrentDepartment.TelreTiaPayMerchantID, transactionRequest);
 
-                // Wait returns false on timeout without throwing, and Result then blocks until the
+                // The wait ends on timeout without throwing, and Result then blocks until the
                 // task finishes. A failed task throws an AggregateException, which is why the
                 // catch shows the inner message.
-                transactionResponse.Wait(1000 * 120);
+                await Task.WhenAny(transactionResponse, Task.Delay(1000 * 120));
 
                 // The response object is marked as a charge before it is passed on, so handlers
                 // can tell charges and authorizations apart.
@@ -228,10 +229,11 @@ namespace TelreTia.Common.Editors
             {
                 // The cursor is restored on every path, including a confirmed request that throws.
                 this.Cursor = Cursors.Default;
+                this.Enabled = true;
             }
         }
 
-        private void btnAuthorize_Click(object sender, EventArgs e)
+        private async void btnAuthorize_Click(object sender, EventArgs e)
         {
             var confirm = MessageBox.Show(this, "Submit authorization?", "Confirm Authorization", MessageBoxButtons.YesNo);
 
@@ -239,6 +241,7 @@ namespace TelreTia.Common.Editors
                 return;
 
             this.pbCancel.Click -= new System.EventHandler(this.pbCancel_Click);
+            this.Enabled = false;
             this.Cursor = Cursors.WaitCursor;
 
             // 30240 minutes is 21 days (30240 / 60 / 24). An uncaptured authorization is voided
@@ -268,7 +271,7 @@ namespace TelreTia.Common.Editors
                     FullsteamAPIClient = new TelreTia.Common.TelreTiaPay.FullsteamClient("https://api.fullsteampay.net/", httpClient);
             }
 
-            Thread.Sleep(500);
+            await Task.Delay(500);
             this.lblStatus.Text = "Please follow instructions on Ingenico device.";
 
             try
@@ -278,7 +281,7 @@ namespace TelreTia.Common.Editors
                 else
                     transactionResponse = FullsteamAPIClient.Authorize_with_Cloud_TerminalAsync("<api-user>", "<api-key>", BOLibrary.CurrentDepartment.TelreTiaPayMerchantID, transactionRequest);
 
-                transactionResponse.Wait(1000 * 120);
+                await Task.WhenAny(transactionResponse, Task.Delay(1000 * 120));
 
                 // Flagged as an authorization so completion handlers treat it differently from a
                 // charge.
@@ -314,6 +317,7 @@ namespace TelreTia.Common.Editors
             finally
             {
                 this.Cursor = Cursors.Default;
+                this.Enabled = true;
             }
         }
     }

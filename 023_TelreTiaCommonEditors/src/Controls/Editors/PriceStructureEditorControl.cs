@@ -142,7 +142,7 @@ namespace TelreTia.Common.Editors.Controls.Editors
             // Keys are slot positions 0–4 and may have gaps after slots are cleared, so this walk
             // packs them in slot order. For example, slots {0, 2, 4} become an array of three
             // items.
-            for (int i = 0, j = 0; j <= this.priceStructure.Keys.Max(); j++)
+            for (int i = 0, j = 0; j <= this.priceStructure.Keys.DefaultIfEmpty(-1).Max(); j++)
             {
                 if (this.priceStructure.ContainsKey(j))
                     priceStructureArray[i++] = this.priceStructure[j];

@@ -116,6 +116,13 @@ namespace TelreTia.Common.Editors
         /// </summary>
         private void CreditCardProcess_OnFormClosing(object sender, FormClosingEventArgs e)
         {
+            if (EMVC != null)
+            {
+                EMVC.PropertyChanged -= EMVC_PropertyChanged;
+                EMVC.LoginSuccessful -= EMVC_LoginSuccessful;
+                EMVC.TransactionCompleted -= EMVC_TransactionCompleted;
+            }
+
             if (EMVProcessCompleted != null)
                 EMVProcessCompleted(this, new EventArgs());
         }
@@ -694,7 +701,8 @@ namespace TelreTia.Common.Editors
                 {
                     TransactionResponse = response.transactionResponse;
 
-                    this.Message = this.Message + "\n" + response.transactionResponse.messages[0].description;
+                    if (response.transactionResponse != null && response.transactionResponse.messages != null && response.transactionResponse.messages.Length > 0)
+                        this.Message = this.Message + "\n" + response.transactionResponse.messages[0].description;
                 }
                 else
                     this.Message = errorResponse.errorMessage;

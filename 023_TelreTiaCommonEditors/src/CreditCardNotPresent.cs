@@ -716,9 +716,9 @@ namespace TelreTia.Common.Editors
             if(txtLastName.Text != string.Empty)
                 InsertDataNode(doc, struct_, "SignerLastName", XmlConvert.EncodeName(txtLastName.Text.Replace(" ", "")));
             if (txtAddress.Text != string.Empty)
-                InsertDataNode(doc, struct_, "SignerAddressLine1", XmlConvert.EncodeName(txtAddress.Text));
+                InsertDataNode(doc, struct_, "SignerAddressLine1", txtAddress.Text);
             if (txtCity.Text != string.Empty)
-                InsertDataNode(doc, struct_, "SignerAddressCity", XmlConvert.EncodeName(txtCity.Text));
+                InsertDataNode(doc, struct_, "SignerAddressCity", txtCity.Text);
             if (txtState.Text != string.Empty)
                 InsertDataNode(doc, struct_, "SignerAddressRegionCode", txtState.Text);
             if (txtZIP.Text != string.Empty)

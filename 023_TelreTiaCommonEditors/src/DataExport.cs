@@ -470,27 +470,27 @@ namespace TelreTia.Common.Editors
                 switch (BOLibrary.CurrentDepartment.ExportType)
                 {
                     case ExportTypes.QuickBooks: ddlFormat.SelectedIndex = 0; break;
-                    case ExportTypes.DailyUploadFINDER: ddlFormat.SelectedIndex = 3; break;
+                    case ExportTypes.DailyUploadFINDER: ddlFormat.SelectedIndex = 2; break;
                     case ExportTypes.DynamicsGP: ddlFormat.SelectedIndex = 4; break;
-                    case ExportTypes.VAI: ddlFormat.SelectedIndex = 6; break;
-                    case ExportTypes.BWI: ddlFormat.SelectedIndex = 9; break;
-                    case ExportTypes.Spectrum: ddlFormat.SelectedIndex = 10; break;
-                    case ExportTypes.SageSoftware: ddlFormat.SelectedIndex = 13; break;
+                    case ExportTypes.VAI: ddlFormat.SelectedIndex = 5; break;
+                    case ExportTypes.BWI: ddlFormat.SelectedIndex = 6; break;
+                    case ExportTypes.Spectrum: ddlFormat.SelectedIndex = 7; break;
+                    case ExportTypes.SageSoftware: ddlFormat.SelectedIndex = 10; break;
                 }
 
                 // Applied after the department export type, so it wins when both match. An unset
                 // LawExportType reads as 0.
                 switch ((ExportTypes)int.Parse(DBAccess.GetAppSetting("LawExportType", 0, null, BOLibrary.CurrentDepartment, null).Value))
                 {
-                    case ExportTypes.QuickBooksOnline: ddlFormat.SelectedIndex = 1; break;
-                    case ExportTypes.AccountEdge: ddlFormat.SelectedIndex = 15; break;
-                    case ExportTypes.DailyUploadTexas: ddlFormat.SelectedIndex = 2; break;
-                    case ExportTypes.DailyUploadJSO: ddlFormat.SelectedIndex = 5; break;
-                    case ExportTypes.LeadsOnline: ddlFormat.SelectedIndex = 7; break;
-                    case ExportTypes.LeadsOnlineFTP: ddlFormat.SelectedIndex = 8; break;
-                    case ExportTypes.AlabamaStateExport: ddlFormat.SelectedIndex = 11; break;
+                    case ExportTypes.QuickBooksOnline: ddlFormat.SelectedIndex = 11; break;
+                    case ExportTypes.AccountEdge: ddlFormat.SelectedIndex = 14; break;
+                    case ExportTypes.DailyUploadTexas: ddlFormat.SelectedIndex = 1; break;
+                    case ExportTypes.DailyUploadJSO: ddlFormat.SelectedIndex = 3; break;
+                    case ExportTypes.LeadsOnline: ddlFormat.SelectedIndex = 8; break;
+                    case ExportTypes.LeadsOnlineFTP: ddlFormat.SelectedIndex = 9; break;
+                    case ExportTypes.AlabamaStateExport: ddlFormat.SelectedIndex = 13; break;
                     case ExportTypes.NorthFloridaPawnNetwork: ddlFormat.SelectedIndex = 12; break;
-                    case ExportTypes.OhioDPSDailyUpload: ddlFormat.SelectedIndex = 14; break;
+                    case ExportTypes.OhioDPSDailyUpload: ddlFormat.SelectedIndex = 15; break;
                 }
             }
             else
@@ -848,7 +848,7 @@ namespace TelreTia.Common.Editors
                 {
                     Export(exportID);
                 }
-                else if (m_RemoteOrderExport == "RemoteOrderOhioDPS" && EDLibrary.CurrentRemoteOrder is RemoteOrderTexasDPS)
+                else if (m_RemoteOrderExport == "RemoteOrderOhioDPS" && EDLibrary.CurrentRemoteOrder is RemoteOrderOhioDPS)
                 {
                     Export(exportID);
                 }
@@ -1196,7 +1196,7 @@ namespace TelreTia.Common.Editors
 
                 SE.GetFormats(AppDomain.CurrentDomain.BaseDirectory + "\\Export\\Formats\\Static");
 
-                SE.Export("KUNDER", fileNameWithPath, (EDLibrary.ShareDataBetweenCompanies || EDLibrary.ShareProductsBetweenCompanies ? 0 : BOLibrary.CurrentCompany.ID));
+                SE.Export("KUNDER", fileNameWithPath, (EDLibrary.ShareDataBetweenCompanies || EDLibrary.ShareClientsBetweenCompanies ? 0 : BOLibrary.CurrentCompany.ID));
 
                 if (SE.RecordsAffected > 0)
                 {

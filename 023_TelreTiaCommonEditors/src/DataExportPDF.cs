@@ -157,6 +157,8 @@ namespace TelreTia.Common.Editors
         GeneratePDFSuppliers();
 
         rv.Close();
+        this.Cursor = Cursors.Default;
+        MessageBox.Show("Files have been generated successfully!", "Data export PDF", MessageBoxButtons.OK, MessageBoxIcon.Information);
       }
       catch (Exception ex)
       {
@@ -165,7 +167,6 @@ namespace TelreTia.Common.Editors
       finally
       {
         this.Cursor = Cursors.Default;
-        MessageBox.Show("Files have been generated successfully!", "Data export PDF", MessageBoxButtons.OK, MessageBoxIcon.Information);
         this.Close();
       }
     }
@@ -308,8 +309,10 @@ namespace TelreTia.Common.Editors
       this.rv.ExportOrdersToPDF(template, file, orders, Department);
 
       // An uninvoiced first order is keyed by its ID instead. A key that is already in the list
-      // makes Add throw.
-      this.m_InvoiceNumbers.Add((orders[0] as Order).InvoiceNumber == 0 ? (orders[0] as Order).ID : (orders[0] as Order).InvoiceNumber, new FileInfo(file).Name);
+      // keeps its first file name.
+      int key = (orders[0] as Order).InvoiceNumber == 0 ? (orders[0] as Order).ID : (orders[0] as Order).InvoiceNumber;
+      if (!this.m_InvoiceNumbers.ContainsKey(key))
+        this.m_InvoiceNumbers.Add(key, new FileInfo(file).Name);
     }
 
     /// <summary>

@@ -1129,9 +1129,9 @@ namespace TelreTia.Common.Editors
 
         private void GetNewUpdatedProducts_Click(object sender, EventArgs e)
         {
-            // The date and time parts are not zero-padded, so 09:05:07 contributes "957" to the
-            // name.
-            string fileName = DateTime.Now.Day.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Year.ToString() + "-" + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString() + "__Products.csv";
+            // The date and time parts are zero-padded and include milliseconds, so 09:05:07.120
+            // contributes "090507120" to the name.
+            string fileName = DateTime.Now.ToString("ddMMyyyy-HHmmssfff") + "__Products.csv";
             string fileNameWithPath = txtExportPath.Text + "\\" + fileName;
 
             try
@@ -1160,7 +1160,7 @@ namespace TelreTia.Common.Editors
         {
             try
             {
-                string fileName = DateTime.Now.Day.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Year.ToString() + "-" + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString() + "__Clients.csv";
+                string fileName = DateTime.Now.ToString("ddMMyyyy-HHmmssfff") + "__Clients.csv";
                 string fileNameWithPath = txtExportPath.Text + "\\" + fileName;
 
                 SE.GetFormats(AppDomain.CurrentDomain.BaseDirectory + "\\Export\\Formats\\Static");
@@ -1191,7 +1191,7 @@ namespace TelreTia.Common.Editors
                 // saved is not used here.
                 AppSetting setting = DBAccess.GetAppSetting("StaticExportPath", m_StaticExportPath, BOLibrary.CurrentCompany);
 
-                string fileName = DateTime.Now.Day.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Year.ToString() + "-" + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString() + "__Clients.csv";
+                string fileName = DateTime.Now.ToString("ddMMyyyy-HHmmssfff") + "__Clients.csv";
                 string fileNameWithPath = setting.Value + "\\" + fileName;
 
                 SE.GetFormats(AppDomain.CurrentDomain.BaseDirectory + "\\Export\\Formats\\Static");
@@ -1210,7 +1210,7 @@ namespace TelreTia.Common.Editors
         {
             try
             {
-                string fileName = DateTime.Now.Day.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Year.ToString() + "-" + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString() + "__ClientsAndProducts.csv";
+                string fileName = DateTime.Now.ToString("ddMMyyyy-HHmmssfff") + "__ClientsAndProducts.csv";
                 string fileNameWithPath = txtExportPath.Text + "\\" + fileName;
 
                 SE.GetFormats(AppDomain.CurrentDomain.BaseDirectory + "\\Export\\Formats\\Static");

@@ -122,11 +122,9 @@ namespace TelreTia.Common.Editors
 
     private void GetNewUpdatedProducts_Click(object sender, System.EventArgs e)
     {
-      // The name is built from unpadded parts, for example 5 March 2024 at 9:07:03 gives
-      // "532024-973__Products.csv". Different times can therefore produce the same name, and two
-      // clicks in the same second always do.
-      string fileName = DateTime.Now.Day.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Year.ToString()
-        + "-" + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString()
+      // The name is built from zero-padded parts including milliseconds, for example 5 March 2024
+      // at 9:07:03.120 gives "05032024-090703120__Products.csv".
+      string fileName = DateTime.Now.ToString("ddMMyyyy-HHmmssfff")
         + "__Products.csv";
       string pathFile = AppDomain.CurrentDomain.BaseDirectory + @"\Export\" + fileName;
       try
@@ -163,8 +161,7 @@ namespace TelreTia.Common.Editors
     {
       try
       {
-        string fileName = DateTime.Now.Day.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Year.ToString()
-          + "-" + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString()
+        string fileName = DateTime.Now.ToString("ddMMyyyy-HHmmssfff")
           + "__Clients.csv";
         string pathFile = AppDomain.CurrentDomain.BaseDirectory + @"\Export\" + fileName;
         SE.GetFormats(AppDomain.CurrentDomain.BaseDirectory + @"\Export\Formats\Static");
@@ -196,8 +193,7 @@ namespace TelreTia.Common.Editors
     {
       try
       {
-        string fileName = DateTime.Now.Day.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Year.ToString()
-          + "-" + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString()
+        string fileName = DateTime.Now.ToString("ddMMyyyy-HHmmssfff")
           + "__ClientsAndProducts.csv";
         string pathFile = AppDomain.CurrentDomain.BaseDirectory + @"\Export\" + fileName;
         SE.GetFormats(AppDomain.CurrentDomain.BaseDirectory + @"\Export\Formats\Static");

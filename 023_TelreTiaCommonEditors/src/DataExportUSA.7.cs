@@ -244,13 +244,15 @@ namespace TelreTia.Common.Editors
                             m_RemoteOrderExport = "RemoteOrderSageSoftware";
                         isLawExport = false;
                         break;
-                     // This case and "Sage 100 ERP" leave isLawExport as it was from the
-                     // previously selected format.
+                     // This case and "Sage 100 ERP" are accounting formats, so isLawExport is
+                     // false for both.
                      case "SageERPAccpac500":
                         m_RemoteOrderExport = "RemoteOrderSageERPAccpac500";
+                        isLawExport = false;
                         break;
                     case "Sage 100 ERP":
                         m_RemoteOrderExport = "RemoteOrderSage100ERP";
+                        isLawExport = false;
                         break;
                      case "QuickBooksOnline":
                         if (Convert.ToBoolean(DBAccess.GetAppSetting("QBVendorCheck", false, null, BOLibrary.CurrentDepartment, null).Value) == true)

@@ -179,9 +179,9 @@ namespace TelreTia.Common.Editors
                                 m_RemoteOrderExport = "RemoteOrderSageSoftware";
                             isLawExport = false; break;
                         case "SageERPAccpac500":
-                            m_RemoteOrderExport = "RemoteOrderSageERPAccpac500"; break;
+                            m_RemoteOrderExport = "RemoteOrderSageERPAccpac500"; isLawExport = false; break;
                         case "Sage 100 ERP":
-                            m_RemoteOrderExport = "RemoteOrderSage100ERP"; break;
+                            m_RemoteOrderExport = "RemoteOrderSage100ERP"; isLawExport = false; break;
                         case "QuickBooksOnline":
                             // The vendor-check setting takes precedence over invoice grouping.
                             // Per-ticket and any other grouping fall through to the plain online

@@ -28,8 +28,8 @@ namespace TelreTia.Common.Editors
                     // ticket grid gives an empty string.
                     foreach (DataGridViewRow row in dgvExportHistoryTickets.Rows)
                     {
-                        // A null cell value here throws, and the empty catch below ends the whole
-                        // regeneration silently.
+                        // A null cell value here throws, and the catch below ends the whole
+                        // regeneration with an error message.
                         inoviceIDs += row.Cells["colID"].Value.ToString() + ",";
                     }
                     // Drops the separator after the last ID. With no tickets the string is empty
@@ -165,7 +165,7 @@ namespace TelreTia.Common.Editors
                                 m_RemoteOrderExport = "RemoteOrderSageSoftwareCalnoRia";
                             else if (BOLibrary.CurrentDepartment.Name == "Example Customer 46")
                                 m_RemoteOrderExport = "RemoteOrderSageSoftwareCustomerInvoice";
-                            else if (BOLibrary.CurrentDepartment.Name == "Example Customer 47" || (BOLibrary.CurrentDepartment.Name == "Example Customer 48" && BOLibrary.CurrentDepartment.OneInvoicePer == OneInvoicePer.OneInvoicePerTicket))
+                            else if ((BOLibrary.CurrentDepartment.Name == "Example Customer 47" && BOLibrary.CurrentDepartment.OneInvoicePer != OneInvoicePer.OneInvoicePerCustomer) || (BOLibrary.CurrentDepartment.Name == "Example Customer 48" && BOLibrary.CurrentDepartment.OneInvoicePer == OneInvoicePer.OneInvoicePerTicket))
                                 m_RemoteOrderExport = "RemoteOrderSageSoftwareJallaRix";
                             else if (BOLibrary.CurrentDepartment.Name == "Example Customer 47" || (BOLibrary.CurrentDepartment.Name == "Example Customer 48" && BOLibrary.CurrentDepartment.OneInvoicePer == OneInvoicePer.OneInvoicePerCustomer))
                                 m_RemoteOrderExport = "RemoteOrderSageJallaRixCustomerInvoice";
@@ -250,7 +250,10 @@ namespace TelreTia.Common.Editors
                 LoadGrid();
                 LoadHistoryInvoiceTransfer();
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Doctor Who", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void dgvExportHistory_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)

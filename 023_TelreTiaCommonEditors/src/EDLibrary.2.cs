@@ -177,7 +177,10 @@ namespace TelreTia.Common.Editors
                     GenericCollection scemails = new GenericCollection("ScheduledEmails");
                     scemails.Criteria = "RecordDeleted = 0 AND EmailSent = 0 AND ScheduleType = 4 AND FromAddress = '" + fromAddress.Replace("'", "''") + "'";
                     scemails.ReadCollection();
-                    if (scemails.Count == 0)
+                    bool alreadyScheduled = false;
+                    foreach (ScheduledEmails scemail in scemails)
+                        if (string.Equals(scemail.SendToEmail, toAddress, StringComparison.OrdinalIgnoreCase)) alreadyScheduled = true;
+                    if (!alreadyScheduled)
                     {
                         ScheduledEmails semail = new ScheduledEmails();
                         semail.SendToEmail = toAddress;

@@ -447,7 +447,7 @@ namespace TelreTia.Common.Editors
 
                                 if (mail.To.Count > 0)
                                 {
-                                    if (!ExceedEmailDailyLimit(mailDailyLimit, mail.To.Count, false))
+                                    if (!ExceedEmailDailyLimit(mailFrom, mail.To.Count, false))
                                     {
                                         smtpClient.Send(mail);
                                         se.EmailSent = true;
@@ -508,7 +508,7 @@ namespace TelreTia.Common.Editors
                                         }
                                     }
                                     if (emailTo.Count > 0)
-                                        if (!ExceedEmailDailyLimit(mailDailyLimit, emailTo.Count, false))
+                                        if (!ExceedEmailDailyLimit(mailFrom, emailTo.Count, false))
                                         {
                                             foreach (string e in emailTo)
                                             {

@@ -214,14 +214,16 @@ namespace TelreTia.Common.Editors
                                             printerName, exchangeServer, exchangeUsername, exchangePassword, strTicketsVehicleInfo);
                                 }
                             }
-                            // These run after the client block whatever its settings, so in
-                            // TelreTiaEU with SendMailOnlyToClients on, projects and vehicles can
-                            // each receive the ticket twice.
-                            if (Convert.ToBoolean(DBAccess.GetAppSetting("SendMailToProjects", true, null, order.Department).Value))
+                            // These run after the client block, except in TelreTiaEU with
+                            // SendMailOnlyToClients on, where that block has already mailed
+                            // projects and vehicles.
+                            bool sentInClientBlock = CurrentApplication == TelreTiaApplications.TelreTiaEU &&
+                                Convert.ToBoolean(DBAccess.GetAppSetting("SendMailOnlyToClients", true, null, order.Department).Value);
+                            if (!sentInClientBlock && Convert.ToBoolean(DBAccess.GetAppSetting("SendMailToProjects", true, null, order.Department).Value))
                                 if (!string.IsNullOrEmpty(order.Project.Email))
                                     SendEmail(fromAddress, order.Project.Email, strTicket,
                                         printerName, exchangeServer, exchangeUsername, exchangePassword, strTicketsVehicleInfo);
-                            if (Convert.ToBoolean(DBAccess.GetAppSetting("SendMailToVehicles", true, null, order.Department).Value))
+                            if (!sentInClientBlock && Convert.ToBoolean(DBAccess.GetAppSetting("SendMailToVehicles", true, null, order.Department).Value))
                                 if (!string.IsNullOrEmpty(order.Vehicle.Email)) SendEmail(fromAddress, order.Vehicle.Email, strTicket,
                                         printerName, exchangeServer, exchangeUsername, exchangePassword, strTicketsVehicleInfo);
                         }
@@ -350,7 +352,7 @@ namespace TelreTia.Common.Editors
             {
 
                 //exceeded email limit?
-                if (ExceedEmailDailyLimit(exchangeUsername, destinationEmails.Length, true))
+                if (ExceedEmailDailyLimit(fromAddress, destinationEmails.Length, true))
                     throw new Exception("Email daily limit exceeded");
 
                 MailMessage message = new System.Net.Mail.MailMessage();
@@ -397,7 +399,7 @@ namespace TelreTia.Common.Editors
 
 
                 // The failure notice goes to the current department's address through the same
-                // SMTP client. If that send also throws, the exception escapes this thread.
+                // SMTP client. If that send also throws, its exception is recorded and dropped.
                 se.ErrorCode = "Exceeded Daily Limit";
                 se.EmailSent = false;
                 se.Write();
@@ -405,9 +407,16 @@ namespace TelreTia.Common.Editors
                 MailMessage message = new System.Net.Mail.MailMessage();
                 message.Subject = "Telretia - Email Failed to Send!";
                 message.Body = "Failed sending invoice: " + invoice.InvoiceNumber + "\nTarget address: " + emailAddress + "\n\nError:\n" + err.Message;
-                message.From = new MailAddress(fromAddress, emailDisplayName);
-                message.To.Add(BOLibrary.CurrentDepartment.Email);
-                smtpClient.Send(message);
+                try
+                {
+                    message.From = new MailAddress(fromAddress, emailDisplayName);
+                    message.To.Add(BOLibrary.CurrentDepartment.Email);
+                    smtpClient.Send(message);
+                }
+                catch (Exception noticeErr)
+                {
+                    TelreTia.Common.AppManagement.ManagerLibrary.RecordException(noticeErr);
+                }
                 TelreTia.Common.AppManagement.ManagerLibrary.RecordException(err);
                 return;
             }
@@ -417,8 +426,8 @@ namespace TelreTia.Common.Editors
         public static bool ExceedEmailDailyLimit(string exchangeUsername, int emailsToSend, bool invoiceEmail)
         {
             // Counts mails sent under this account in the rolling 24 hours before now, not since
-            // midnight. The user name is stored as FromAddress in ScheduledEmails, and single
-            // quotes are doubled so a name like o'neil stays inside the SQL literal.
+            // midnight. The sender address is stored as FromAddress in ScheduledEmails, and
+            // single quotes are doubled so an address like o'neil@x stays inside the SQL literal.
             var filter = " FromAddress = '" +
                                    (exchangeUsername ?? string.Empty).Replace("'", "''") +
                                    "' AND TimeSent BETWEEN '" +

@@ -209,17 +209,16 @@ namespace TelreTia.Common.Editors
                 // every path except the catch block.
                 UnsubscribeEvents();
 
-                // Wait blocks the UI thread for up to 30 seconds, matching the HttpClient timeout.
-                // On timeout the request may still complete at the gateway, yet the panel reports
-                // SwipeTimeout.
-                if (transactionResponse.Wait(30000))
+                // Wait blocks the UI thread until the request finishes; the 30 second HttpClient
+                // timeout bounds it and surfaces as an exception handled in the catch block.
+                if (transactionResponse.Wait(Timeout.Infinite))
                 {
                     // The result is flagged as a sale before listeners receive it. The authorize
                     // path sets true here instead and passes the same response type.
                     transactionResponse.Result.IsAuthorization = false;
                     transactionComplete(this, new TransactionCompletedArgs(transactionResponse.Result, FullsteamResponseType.Charge, ProcessingFee));
                 }
-                else
+                else if (paymentCanceled != null)
                     paymentCanceled(this, new PaymentCanceledArgs { Reason = PaymentCanceledReason.SwipeTimeout });
 
             }
@@ -313,12 +312,12 @@ namespace TelreTia.Common.Editors
                     transactionResponse = FullsteamAPIClient.Authorize_Encrypted_Terminal_CardAsync("API_USER", "API_KEY", BOLibrary.CurrentDepartment.TelreTiaPayMerchantID, authorizationRequest);
                 UnsubscribeEvents();
 
-                if (transactionResponse.Wait(30000))
+                if (transactionResponse.Wait(Timeout.Infinite))
                 {
                     transactionResponse.Result.IsAuthorization = true;
                     transactionComplete(this, new TransactionCompletedArgs(transactionResponse.Result, FullsteamResponseType.Charge, ProcessingFee));
                 }
-                else
+                else if (paymentCanceled != null)
                     paymentCanceled(this, new PaymentCanceledArgs { Reason = PaymentCanceledReason.SwipeTimeout });
             }
             catch (Exception ex)

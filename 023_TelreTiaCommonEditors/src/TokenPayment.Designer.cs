@@ -284,7 +284,7 @@ namespace TelreTia.Common.Editors
                     else
                         transactionResponse = TokenPayment.FullsteamAPIClient.Authorize_Card_TokenAsync("<API_USER>", "<API_KEY>", TelreTia.Common.BusinessObjects.BOLibrary.CurrentDepartment.TelreTiaPayMerchantID, cardAuthRequest);
 
-                    if (transactionResponse.Wait(30000))
+                    if (transactionResponse.Wait(System.Threading.Timeout.Infinite))
                     {
                         this.Cursor = Cursors.Default;
                         transactionResponse.Result.IsAuthorization = true;
@@ -363,7 +363,7 @@ namespace TelreTia.Common.Editors
                     else
                         transactionResponse = FullsteamAPIClient.Charge_Card_TokenAsync("<API_USER>", "<API_KEY>", TelreTia.Common.BusinessObjects.BOLibrary.CurrentDepartment.TelreTiaPayMerchantID, cardChargeRequest);
 
-                    if (transactionResponse.Wait(30000))
+                    if (transactionResponse.Wait(System.Threading.Timeout.Infinite))
                     {
                         transactionResponse.Result.IsAuthorization = false;
                         transactionComplete.Invoke(this, new TelreTia.Common.TelreTiaPay.Helpers.TransactionCompletedArgs(transactionResponse.Result, TelreTia.Common.TelreTiaPay.Responses.FullsteamResponseType.CardAuthorizationResponse, ProcessingFee));

@@ -321,6 +321,7 @@ namespace TelreTia.Common.Editors
 			projectQuickSelector.SelectedObjectChanged -= new EventHandler(ClientProjectSelectorValueChanged);
 			clientQuickSelector.SelectedObjectChanged -= new EventHandler(ClientSelectorValueChanged);
 			
+			int oldClientID = m_ExternalOrder.Client.ID;
 			m_ExternalOrder.Client = (Client)clientQuickSelector.SelectedObject;
 			projectQuickSelector.ParentObject = m_ExternalOrder.Client;
 
@@ -329,6 +330,7 @@ namespace TelreTia.Common.Editors
             // null.
             if (!m_ExternalOrder.Client.IsNew)
             {
+                if (m_ExternalOrder.Client.ID != oldClientID) m_ExternalOrder.Project = null;
                 projectQuickSelector.SelectedObject = null; //Setting project selector to null in case client is changed after project has been selected                
                 // Lists projects that belong to neither a client nor a supplier, plus this
                 // client's own projects. A project picked earlier is cleared because it may belong
@@ -931,7 +933,7 @@ namespace TelreTia.Common.Editors
                 if ((sender as Button).Name == "btnAddReturn")
                     Engine.ExtecuteSQLReturnResult("UPDATE ExternalOrders SET ReturnVehicleID = null, ReturnDate = null WHERE RecordDeleted = 0 AND OrderLineNo = 1 AND OrderNo = '" + SqlQuote(m_ExternalOrder.OrderNo) + "'");
 				
-                SaveObject();
+                if (!SaveObject()) return;
 				
 				// The current line has just been saved, so the same object becomes the next line.
 				// Client, project, product, container type and comments carry over; vehicles,

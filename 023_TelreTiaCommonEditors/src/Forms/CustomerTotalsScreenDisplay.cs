@@ -30,6 +30,8 @@ namespace TelreTia.Common.Editors.Forms {
         /// again after changing Order, because the property setter does not refresh the screen.
         /// </summary>
         public void ObjectToControl() {
+            for(int i = OrderLineFlowPanel.Controls.Count - 1; i >= 0; i--)
+                DisposePanelAndFonts(OrderLineFlowPanel.Controls[i]);
             OrderLineFlowPanel.Controls.Clear();
 
             AdjustColumnHeaders();
@@ -72,8 +74,21 @@ namespace TelreTia.Common.Editors.Forms {
             // The form holds nine designer controls at indexes 0 to 8, so a count of 10 means the
             // totals panel from an earlier pass sits at index 9. Remove it before a new one is
             // added, or each resize would stack another totals panel.
-            if(this.Controls.Count == 10)
-                this.Controls.Remove(this.Controls[9]);
+            if(this.Controls.Count == 10) {
+                Control oldTotals = this.Controls[9];
+                this.Controls.Remove(oldTotals);
+                DisposePanelAndFonts(oldTotals);
+            }
+        }
+
+        private static void DisposePanelAndFonts(Control pnl) {
+            for(int i = pnl.Controls.Count - 1; i >= 0; i--) {
+                Control child = pnl.Controls[i];
+                Font font = child.Font;
+                child.Dispose();
+                font.Dispose();
+            }
+            pnl.Dispose();
         }
 
         /// <summary>

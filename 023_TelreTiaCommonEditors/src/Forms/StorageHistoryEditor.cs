@@ -213,6 +213,7 @@ namespace TelreTia.Common.Editors.Forms
 
         private void DGV_CellDoubleClickEdit(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             //Cell Selected
             Cell = DGV.Rows[e.RowIndex].Cells[e.ColumnIndex];
             // These columns are shown light gray in FormatColumns and cannot be edited.
@@ -305,8 +306,8 @@ namespace TelreTia.Common.Editors.Forms
         private void RecoverSelectedRecord()
         {
             StorageHistory sh = new StorageHistory();
-            // Column 0 of the data table is ID; the grid row index is used as the table row index.
-            sh.Read((int)Info.Tables[0].Rows[Cell.RowIndex].ItemArray.GetValue(0));
+            // Column 0 of the grid is ID.
+            sh.Read((int)DGV[0, Cell.RowIndex].Value);
             sh.User = EDLibrary.CurrentUser;
             sh.IsDeleted = false;
             // The change log is taken before Write, while the object still holds the edited
@@ -325,13 +326,14 @@ namespace TelreTia.Common.Editors.Forms
 
         private void DGV_CellDoubleClickDelete(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0) return;
             // Cells[4] is RecordDeleted; rows already marked deleted are refused.
             if (!(bool)DGV.Rows[e.RowIndex].Cells[4].Value)
             {
                 if (DialogResult.Yes == MessageBox.Show("Do you want to Delete RefNo " + DGV[1, e.RowIndex].Value.ToString() + "?", "Delete", MessageBoxButtons.YesNo))
                 {
                     StorageHistory sh = new StorageHistory();
-                    sh.Read((int)Info.Tables[0].Rows[e.RowIndex].ItemArray.GetValue(0));
+                    sh.Read((int)DGV.Rows[e.RowIndex].Cells[0].Value);
                     sh.User = EDLibrary.CurrentUser;
                     sh.IsDeleted = true;
 
@@ -459,7 +461,7 @@ namespace TelreTia.Common.Editors.Forms
         private void SaveStringChanges(object sender, EventArgs e)
         {
             StorageHistory toBeChanged = new StorageHistory();
-            toBeChanged.Read((int)Info.Tables[0].Rows[Cell.RowIndex].ItemArray.GetValue(0));
+            toBeChanged.Read((int)DGV[0, Cell.RowIndex].Value);
             toBeChanged.User = EDLibrary.CurrentUser;
 
             // Controls[5] is the "new value" box because of add order: labels 0-1, Save 2, Cancel
@@ -480,7 +482,7 @@ namespace TelreTia.Common.Editors.Forms
         private void SaveNumericChanges(object sender, EventArgs e)
         {
             StorageHistory sh = new StorageHistory();
-            sh.Read((int)Info.Tables[0].Rows[Cell.RowIndex].ItemArray.GetValue(0));
+            sh.Read((int)DGV[0, Cell.RowIndex].Value);
             sh.User = EDLibrary.CurrentUser;
             try
             {
@@ -516,7 +518,7 @@ namespace TelreTia.Common.Editors.Forms
         private void SaveDateTimeChanges(object sender, EventArgs e)
         {
             StorageHistory toBeChanged = new StorageHistory();
-            toBeChanged.Read((int)Info.Tables[0].Rows[Cell.RowIndex].ItemArray.GetValue(0));
+            toBeChanged.Read((int)DGV[0, Cell.RowIndex].Value);
             toBeChanged.User = EDLibrary.CurrentUser;
 
             toBeChanged.DocumentDate = (((sender as Button).Parent as Form).Controls[5] as DateTimePicker).Value;

@@ -451,8 +451,8 @@ namespace TelreTia.Common.Editors.Forms
                 // Spaces are taken out of the chosen option text, so an option "A B" is written as
                 // "var.DailyTotal.AB". ReciptHelp builds its daily total list with the same rule,
                 // so the names it shows match what is written here. Every occurrence of
-                // currentVariable on that line is replaced.
-                templateFileContents[lineNumber] = templateFileContents[lineNumber].Replace((string)row.Cells["currentVariable"].Value, "var.DailyTotal." + @row.Cells["DailyTotalVariableSelection"].Value.ToString().Replace(" ", ""));
+                // currentVariable followed by a comma on that line is replaced.
+                templateFileContents[lineNumber] = templateFileContents[lineNumber].Replace((string)row.Cells["currentVariable"].Value + ",", "var.DailyTotal." + @row.Cells["DailyTotalVariableSelection"].Value.ToString().Replace(" ", "") + ",");
             }
 
             /// <summary>

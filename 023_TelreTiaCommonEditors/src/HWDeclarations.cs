@@ -155,7 +155,7 @@ namespace TelreTia.Common.Editors
                         .ToList();
                 else
                     w_Declarations =
-                        m_Declarations.Deklarasjon.Where(d => d.Status != null && d.AvfallsMottak.ForurensningId == m_DefaultProducer.EcRemarks && (d.Status.Kode != "PABEGYNT" | (d.Status.Kode == "PABEGYNT" & d.AvfallsProdusent.ForurensningId == m_DefaultProducer.EcRemarks)))
+                        m_Declarations.Deklarasjon.Where(d => d.Status != null && d.AvfallsMottak.ForurensningId == m_DefaultReceiver.EcRemarks && (d.Status.Kode != "PABEGYNT" | (d.Status.Kode == "PABEGYNT" & d.AvfallsProdusent.ForurensningId == m_DefaultProducer.EcRemarks)))
                         .OrderByDescending(d => DateTime.ParseExact(d.Status.Dato, "yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture))
                         .ToList();
 

@@ -84,6 +84,8 @@ namespace TelreTia.Common.Editors
 
             hostedPayment.AmountToCharge = amountToCharge;
             hostedPayment.CheckValidAmount();
+            if (!(Amount > 0))
+                return hostedPayment;
             hostedPayment.CalculateProcessingFee();
             hostedPayment.InitializeWebview();
 
@@ -181,8 +183,15 @@ namespace TelreTia.Common.Editors
                     Amount = totalAmount
                 });
 
-            // Blocks until the key request finishes. Key is replaced only when the call succeeds.
-            response.Wait();
+            // Waits for the key request to finish. Key is cleared first and set only when the call succeeds.
+            Key = null;
+            try
+            {
+                await response;
+            }
+            catch (Exception)
+            {
+            }
 
             if (response.Exception == null && response.Status == TaskStatus.RanToCompletion)
             {
@@ -191,6 +200,9 @@ namespace TelreTia.Common.Editors
                 if (rep.IsSuccessful)
                     Key = rep.AuthenticationKey;
             }
+
+            if (Key == null)
+                return;
 
             // The department's protection flag is inverted here, because the page's field means
             // "disable".

@@ -89,6 +89,8 @@ namespace TelreTia.Common.Editors
                 {
                     InvoiceTypes itype = (InvoiceTypes)Convert.ToInt32(this.cboType.SelectedValue);
                     // The type is compared as its integer enum value, ANDed after any text clause.
+                    if (filter.Length > 0)
+                        filter.Insert(0, "(").Append(")");
                     filter.Append((filter.Length == 0 ? " " : " AND (") + "Type = " + ((int)itype).ToString() + (filter.Length > 0 ? ")" : string.Empty));
                 }
 

@@ -80,6 +80,7 @@ namespace TelreTia.Common.Editors
 
                         // Doubling single quotes keeps the typed text inside the LIKE literal.
                         sbRetVal.Append((sbRetVal.Length == 0 ? " " : " OR (") + "Name LIKE '%" + txtFilter.Text.Replace("'", "''") + "%'" + (sbRetVal.Length > 0 ? ")" : string.Empty));
+                        sbRetVal.Insert(0, "(").Append(")");
                     }
                     // Unchecked hides disabled clients, with NULL counting as enabled.
                     if (!chkShowDisabled.Checked)

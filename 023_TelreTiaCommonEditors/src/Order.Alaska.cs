@@ -380,7 +380,7 @@ namespace TelreTia.Common.Editors
             dt.Rows.Add("ID", "Idaho", "US");
             dt.Rows.Add("IL", "Illinois", "US");
             dt.Rows.Add("IN", "Indiana", "US");
-            dt.Rows.Add("IO", "Iowa", "US");
+            dt.Rows.Add("IA", "Iowa", "US");
             dt.Rows.Add("KS", "Kansas", "US");
             dt.Rows.Add("KY", "Kentucky", "US");
             dt.Rows.Add("LA", "Louisiana", "US");

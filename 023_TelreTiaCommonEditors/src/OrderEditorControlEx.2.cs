@@ -46,12 +46,11 @@ namespace TelreTia.Common.Editors
             m_EDT_OrderTransportZone.TabStop = m_EDT_OrderTransportZone != null && m_Order.Vehicle.VehicleGroup.Transport;
 
          // Unless several open tickets per vehicle are allowed, another ticket for this vehicle
-         // that is not status 2 (and not status 10 when on-hold weighings are ignored) takes over
-         // the flow.
+         // that is not status 2 and not status 10 takes over the flow.
          if (!EDLibrary.AllowMultipleOpenTicketsForVehicle)
          {
             var ords = new GenericCollection("Orders");
-            ords.Criteria = "Status <> 2 AND VehicleID = " + m_Order.Vehicle.ID;
+            ords.Criteria = "Status <> 2 AND Status <> 10 AND VehicleID = " + m_Order.Vehicle.ID + " AND ID <> " + m_Order.ID;
 
             if (EDLibrary.IgnoreOnHoldWeighings)
                ords.Criteria += " AND Status <> 10";
@@ -355,7 +354,7 @@ namespace TelreTia.Common.Editors
          }
 
          //Vehicles as Customer or Haulier
-         if (EDLibrary.CurrentApplication != TelreTiaApplications.WeighingSystem)
+         if (EDLibrary.CurrentApplication != TelreTiaApplications.WeighingSystem && (lastOrder == null || m_Order.Haulier.IsNew || m_Order.Haulier.ID != lastOrder.Haulier.ID))
             m_Order.Haulier = m_Order.Vehicle.Owner.IsNew || m_Order.Vehicle.Owner.IsDeleted ? null : m_Order.Vehicle.Owner;
 
          //Default Haulier

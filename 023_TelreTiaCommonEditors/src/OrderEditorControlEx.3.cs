@@ -85,9 +85,9 @@ namespace TelreTia.Common.Editors
 			{
 				if (last.Project.ProjectType.Reaction == 1)
 				{
-					// The remarks shown come from the project currently on m_Order, which is
+					// The remarks shown come from the project being taken over, which is
 					// assigned on the next line.
-					MessageBox.Show(m_Order.Project.ProjectType.Remarks, Resources.ProjectMessage, MessageBoxButtons.OK, MessageBoxIcon.Information);
+					MessageBox.Show(last.Project.ProjectType.Remarks, Resources.ProjectMessage, MessageBoxButtons.OK, MessageBoxIcon.Information);
 					m_Order.Project = last.Project;
 					m_EDT_OrderProject.Order = m_Order;
 
@@ -115,7 +115,7 @@ namespace TelreTia.Common.Editors
 			{
 				if (last.Project.ProjectType.Reaction == 1)
 				{
-					MessageBox.Show(m_Order.Project.ProjectType.Remarks, Resources.ProjectMessage, MessageBoxButtons.OK, MessageBoxIcon.Information);
+					MessageBox.Show(last.Project.ProjectType.Remarks, Resources.ProjectMessage, MessageBoxButtons.OK, MessageBoxIcon.Information);
 					m_Order.Project = last.Project;
 					m_EDT_OrderSimpleProject.Order = m_Order;
 
@@ -152,7 +152,7 @@ namespace TelreTia.Common.Editors
 			{
 				if (last.Project.ProjectType.Reaction == 1)
 				{
-					MessageBox.Show(m_Order.Project.ProjectType.Remarks, Resources.ProjectMessage, MessageBoxButtons.OK, MessageBoxIcon.Information);
+					MessageBox.Show(last.Project.ProjectType.Remarks, Resources.ProjectMessage, MessageBoxButtons.OK, MessageBoxIcon.Information);
 					m_Order.Project = last.Project;
 					m_EDT_OrderProjectOrderedQuantity.Order = m_Order;
 
@@ -234,9 +234,9 @@ namespace TelreTia.Common.Editors
 				m_EDT_OrderLinesList.RefreshProducts();
 			}
 
-			if ((EDLibrary.ReuseDataFromLastWeighing | (card != null)) && (null != m_EDT_OrderLinesListScrap))
+			if ((EDLibrary.ReuseDataFromLastWeighing | (card != null)) && (null != m_EDT_OrderLinesListScrap) && (last.Lines.Count > 0))
 			{
-				// This assumes both orders already have at least one line.
+				// This assumes the current order already has at least one line.
 				m_Order.Lines[0].Product = last.Lines[0].Product;
 
 				m_EDT_OrderLinesListScrap.Order = m_Order;
@@ -325,7 +325,7 @@ namespace TelreTia.Common.Editors
 				m_EDT_OrderLocationTo.Order = m_Order;
 			}
 
-			if (EDLibrary.ReuseDataFromLastWeighing && (last.VehicleDriver.Length > 0))
+			if (EDLibrary.ReuseDataFromLastWeighing && (null != m_EDT_OrderVehicle) && (last.VehicleDriver.Length > 0))
 			{
 				m_Order.VehicleDriver = last.VehicleDriver;
 				m_EDT_OrderVehicle.Order = m_Order;
@@ -472,7 +472,7 @@ namespace TelreTia.Common.Editors
 			{
 				if (last.Project.ProjectType.Reaction == 1)
 				{
-					MessageBox.Show(m_Order.Project.ProjectType.Remarks, Resources.ProjectMessage, MessageBoxButtons.OK, MessageBoxIcon.Information);
+					MessageBox.Show(last.Project.ProjectType.Remarks, Resources.ProjectMessage, MessageBoxButtons.OK, MessageBoxIcon.Information);
 					m_Order.Project = last.Project;
 					m_EDT_OrderProject.Order = m_Order;
 				}
@@ -531,7 +531,7 @@ namespace TelreTia.Common.Editors
 				m_EDT_OrderLinesList.RefreshProducts();
 			}
 
-			if ((EDLibrary.ReuseDataFromLastWeighingOfProject | (card != null)) && (null != m_EDT_OrderLinesListScrap))
+			if ((EDLibrary.ReuseDataFromLastWeighingOfProject | (card != null)) && (null != m_EDT_OrderLinesListScrap) && (last.Lines.Count > 0))
 			{
 				m_Order.Lines[0].Product = last.Lines[0].Product;
 
@@ -608,7 +608,7 @@ namespace TelreTia.Common.Editors
 				m_EDT_OrderLocationTo.Order = m_Order;
 			}
 
-			if (EDLibrary.ReuseDataFromLastWeighingOfProject && (last.VehicleDriver.Length > 0))
+			if (EDLibrary.ReuseDataFromLastWeighingOfProject && (null != m_EDT_OrderVehicle) && (last.VehicleDriver.Length > 0))
 			{
 				m_Order.VehicleDriver = last.VehicleDriver;
 				m_EDT_OrderVehicle.Order = m_Order;

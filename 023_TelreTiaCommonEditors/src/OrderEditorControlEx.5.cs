@@ -96,13 +96,13 @@ namespace TelreTia.Common.Editors
                             // Each specific supplier PayMethod maps to exactly one order flag.
                             // PayMethod.None falls back to the department payment type. Any other
                             // value leaves the flags unchanged.
-                            if (m_Order.Supplier.PayMethod == PayMethod.Check)
+                            if (m_Order.Supplier.PayMethod == PayMethod.Cash)
                             {
                                 m_Order.Payment = true;
                                 m_Order.PaymentCard = false;
                                 m_Order.PaymentCheck = false;
                             }
-                            else if (m_Order.Supplier.PayMethod == PayMethod.Cash)
+                            else if (m_Order.Supplier.PayMethod == PayMethod.Check)
                             {
                                 m_Order.Payment = false;
                                 m_Order.PaymentCard = false;
@@ -215,13 +215,13 @@ namespace TelreTia.Common.Editors
                         }
                         else
                         {
-                            if (m_Order.Client.PayMethod == PayMethod.Check)
+                            if (m_Order.Client.PayMethod == PayMethod.Cash)
                             {
                                 m_Order.Payment = true;
                                 m_Order.PaymentCard = false;
                                 m_Order.PaymentCheck = false;
                             }
-                            else if (m_Order.Client.PayMethod == PayMethod.Cash)
+                            else if (m_Order.Client.PayMethod == PayMethod.Check)
                             {
                                 m_Order.Payment = false;
                                 m_Order.PaymentCard = false;
@@ -310,13 +310,13 @@ namespace TelreTia.Common.Editors
                         m_Order.PaymentCard = false;
                         m_Order.PaymentCheck = false;
                     }
-                    else if (BOLibrary.CurrentDepartment.PaymentType == PaymentTypes.Card || BOLibrary.DefaultPaymentType == "Cash")
+                    else if (BOLibrary.CurrentDepartment.PaymentType == PaymentTypes.Card || BOLibrary.DefaultPaymentType == "Credit")
                     {
                         m_Order.PaymentCard = true;
                         m_Order.Payment = false;
                         m_Order.PaymentCheck = false;
                     }
-                    else if (BOLibrary.CurrentDepartment.PaymentType == PaymentTypes.Check || BOLibrary.DefaultPaymentType == "Cash")
+                    else if (BOLibrary.CurrentDepartment.PaymentType == PaymentTypes.Check || BOLibrary.DefaultPaymentType == "Check")
                     {
                         m_Order.PaymentCheck = true;
                         m_Order.Payment = false;

@@ -230,6 +230,26 @@ namespace Tests.Editors
             }
         }
 
+        // A client who pays by check puts the check flag on the ticket, not the at-the-gate (cash) one.
+        [Fact]
+        public void AClientWhoPaysByCheck_GetsTheCheckFlagOnTheTicket()
+        {
+            StartOnShippedDatabase();
+            var client = new Client { Name = "Check payer", PayMethod = PayMethod.Check };
+            client.Write();
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            order.Client = client;
+            using (var form = new Form())
+            {
+                var editor = new OrderEditorControlEx(order, BOLibrary.CurrentDepartment);
+                form.Controls.Add(editor);
+                typeof(OrderEditorControlEx).GetMethod("UpdateStatesOfGeneralButtons", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(editor, new object[] { client });
+            }
+            Assert.Equal(new[] { false, false, true }, new[] { order.Payment, order.PaymentCard, order.PaymentCheck });
+        }
+
         // The finish writes Closed, and the receipt of a finished ticket is printed from the receipt template,
         // while a ticket still open takes the "-1" template (first commit: status FullyCompleted).
         [Theory]

@@ -55,6 +55,8 @@ namespace TelreTia.Common.Editors
             SqlConnection connection = new SqlConnection("server=" + EDLibrary.AccountingServer + ";Trusted_Connection=True;database=" + EDLibrary.AccountingDatabase + ";connection timeout=30");
             SqlCommand command = new SqlCommand();
             SqlDataReader dataReader = null;
+            try
+            {
 
             string[] TexasCounties = { "ANDERSON", "ANDREWS", "ANGELINA", "ARANSAS", "ARCHER", "ARMSTRONG", "ATASCOSA", "AUSTIN", "BAILEY", "BANDERA", "BASTROP", "BAYLOR", "BEE", "BELL", "BEXAR", "BLANCO", "BORDEN", "BOSQUE", "BOWIE", "BRAZORIA", "BRAZOS", "BREWSTER", "BRISCOE", "BROOKS", "BROWN", "BURLESON", "BURNET", "CALDWELL", "CALHOUN", "CALLAHAN", "CAMERON", "CAMP", "CARSON", "CASS", "CASTRO", "CHAMBERS", "CHEROKEE", "CHILDRESS", "CLAY", "COCHRAN", "COKE", "COLEMAN", "COLLIN", "COLLINGSWORTH", "COLORADO", "COMAL", "COMANCHE", "CONCHO", "COOKE", "CORYELL", "COTTLE", "CRANE", "CROCKETT", "CROSBY", "CULBERSON", "DALLAM", "DALLAS", "DAWSON", "DEAF SMITH", "DELTA", "DENTON", "DEWITT", "DICKENS", "DIMMIT", "DONLEY", "DUVAL", "EASTLAND", "ECTOR", "EDWARDS", "ELLIS", "EL PASO", "ERATH", "FALLS", "FANNIN", "FAYETTE", "FISHER", "FLOYD", "FOARD", "FORT BEND", "FRANKLIN", "FREESTONE", "FRIO", "GAINES", "GALVESTON", "GARZA", "GILLESPIE", "GLASSCOCK", "GOLIAD", "GONZALES", "GRAY", "GRAYSON", "GREGG", "GRIMES", "GUADALUPE", "HALE", "HALL", "HAMILTON", "HANSFORD", "HARDEMAN", "HARDIN", "HARRIS", "HARRISON", "HARTLEY", "HASKELL", "HAYS", "HEMPHILL", "HENDERSON", "HIDALGO", "HILL", "HOCKLEY", "HOOD", "HOPKINS", "HOUSTON", "HOWARD", "HUDSPETH", "HUNT", "HUTCHINSON", "IRION", "JACK", "JACKSON", "JASPER", "JEFF DAVIS", "JEFFERSON", "JIM HOGG", "JIM WELLS", "JOHNSON", "JONES", "KARNES", "KAUFMAN", "KENDALL", "KENEDY", "KENT", "KERR", "KIMBLE", "KING", "KINNEY", "KLEBERG", "KNOX", "LAMAR", "LAMB", "LAMPASAS", "LA SALLE", "LAVACA", "LEE", "LEON", "LIBERTY", "LIMESTONE", "LIPSCOMB", "LIVE OAK", "LLANO", "LOVING", "LUBBOCK", "LYNN", "MC CULLOCH", "MC LENNAN", "MC MULLEN", "MADISON", "MARION", "MARTIN", "MASON", "MATAGORDA", "MAVERICK", "MEDINA", "MENARD", "MIDLAND", "MILAM", "MILLS", "MITCHELL", "MONTAGUE", "MONTGOMERY", "MOORE", "MORRIS", "MOTLEY", "NACOGDOCHES", "NAVARRO", "NEWTON", "NOLAN", "NUECES", "OCHILTREE", "OLDHAM", "ORANGE", "PALO PINTO", "PANOLA", "PARKER", "PARMER", "PECOS", "POLK", "POTTER", "PRESIDO", "RAINS", "RANDALL", "REAGAN", "REAL", "RED RIVER", "REEVES", "REFUGIO", "ROBERTS", "ROBERTSON", "ROCKWALL", "RUNNELS", "RUSK", "SABINE", "SAN AUGUSTINE", "SAN JACINTO", "SAN PATRICIO", "SAN SABA", "SCHLEICHER", "SCURRY", "SHACKELFORD", "SHELBY", "SHERMAN", "SMITH", "SOMERVELL", "STARR", "STEPHENS", "STERLING", "STONEWALL", "MELBEBEX", "SWISHER", "TARRANT", "TAYLOR", "TERRELL", "TERRY", "THROCKMORTON", "TITUS", "TOM GREEN", "TRAVIS", "TRINITY", "TYLER", "UPSHUR", "UPTON", "UVALDE", "VAL VERDE", "VAN ZANDT", "VICTORIA", "WALKER", "WALLER", "WARD", "WASHINGTON", "WEBB", "WHARTON", "WHEELER", "WICHITA", "WILBARGER", "WILLACY", "WILLIAMSON", "WILSON", "WINKLER", "WISE", "WOOD", "YOAKUM", "YOUNG", "ZAPATA", "ZAVALA" };
 
@@ -1323,7 +1325,7 @@ namespace TelreTia.Common.Editors
                             #endregion
                             // GET Address id from TelreTia or add to Carillon
                             #region Check current address
-                            command.CommandText = "SELECT * FROM dbo.address WHERE name = '" + SqlText(carillonOrder.SupplierName) + "' AND mail_address1 = '" + SqlText(carillonOrder.SupplierAddress1) + "'";
+                            command.CommandText = "SELECT * FROM dbo.address WHERE name = '" + SqlText(carillonOrder.SupplierName.Replace(",", " ")) + "' AND mail_address1 = '" + SqlText(carillonOrder.SupplierAddress1) + "'";
                             dataReader = command.ExecuteReader();
                             if (dataReader.HasRows)
                             {
@@ -2450,9 +2452,8 @@ namespace TelreTia.Common.Editors
                                                 // remains; the second drops to 200. A layer exactly
                                                 // equal to the remainder is closed and the loop
                                                 // reads the next layer.
-                                                while (moveNext)
+                                                while (moveNext && dataReader.Read())
                                                 {
-                                                    dataReader.Read();
                                                     layer = Convert.ToDecimal(dataReader["fifo_layer_qty"]);
                                                     layerNumber = Convert.ToInt32(dataReader["fifo_layer_number"]);
                                                     // tt ends as the cost of the last layer touched, and
@@ -2471,6 +2472,7 @@ namespace TelreTia.Common.Editors
                                                         Net -= Convert.ToDecimal(dataReader["fifo_layer_qty"]);
                                                     }
                                                 }
+                                                dataReader.Close();
                                                 #region Inventory Update FIFO
                                                 try
                                                 {
@@ -2738,6 +2740,8 @@ namespace TelreTia.Common.Editors
                                             tw.WriteLine(DateTime.Now.ToString() + ": [" + carillonOrder.DepRunningNo + "] Not enough QTY on hand!");
                                         }
                                     }
+                                    else
+                                        dataReader.Close();
                                 }
                             }
 
@@ -3567,7 +3571,7 @@ namespace TelreTia.Common.Editors
                                         }
                                         #endregion
                                         // The cash receipt pair moves TotalPrice from the AR
-                                        // account tl to cash account 100510 under journal CR.
+                                        // account tl to the department's cash account dt under journal CR.
                                         // Sequence numbers 9999 and 9998 keep this pair apart from
                                         // the SJ rows.
                                         command.CommandText = "INSERT INTO dbo.gl " +
@@ -3597,7 +3601,7 @@ namespace TelreTia.Common.Editors
                                                                 "[year_cleared]," +
                                                                 "[date_cleared]) VALUES " +
                                                               "('" + SqlText(carillonOrder.Department.AccountNo) + "'," +
-                                                                "'100510'," +
+                                                                "'" + dt + "'," +
                                                                 "" + r + "," +
                                                                 "" + s + "," +
                                                                 "'CR'," +
@@ -3824,7 +3828,7 @@ namespace TelreTia.Common.Editors
                                                                 "[year_cleared]," +
                                                                 "[date_cleared]) VALUES " +
                                                               "('" + SqlText(carillonOrder.Department.AccountNo) + "'," +
-                                                                "'100510'," +
+                                                                "'" + dt + "'," +
                                                                 "" + r + "," +
                                                                 "" + s + "," +
                                                                 "'CR'," +
@@ -3933,6 +3937,9 @@ namespace TelreTia.Common.Editors
                 tw.WriteLine(DateTime.Now.ToString() + ": [" + carillonOrder.DepRunningNo + "] Period not open!");
             }
 
+            }
+            finally
+            {
             // The log is closed before the connection. An error closing the connection is only
             // shown to the user.
             tw.Close();
@@ -3946,6 +3953,7 @@ namespace TelreTia.Common.Editors
                 MessageBox.Show(ex.Message);
             }
             #endregion
+            }
             #endregion
         }
         #endregion

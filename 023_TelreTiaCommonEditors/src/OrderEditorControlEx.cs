@@ -50,9 +50,9 @@ namespace TelreTia.Common.Editors
                     && m_Order.Vehicle.VehicleWeights.Count > 0)
                 {
                     GenericCollection vehicleWeightsCollection = new GenericCollection("VehicleWeights");
-                    // The criteria text is built with the current culture's ToString. Where the
-                    // culture uses a decimal comma, a value such as 1200.5 is written as "1200,5".
-                    vehicleWeightsCollection.Criteria = "TareWeight = " + m_Order.Lines[0].S1_Weight.ToString();
+                    // The criteria text is built with the invariant culture, so a value such as
+                    // 1200.5 is always written as "1200.5".
+                    vehicleWeightsCollection.Criteria = "TareWeight = " + m_Order.Lines[0].S1_Weight.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     vehicleWeightsCollection.ReadCollection();
                     if (vehicleWeightsCollection.Count == 1)
                         m_Order.VehicleWeight = vehicleWeightsCollection[0] as VehicleWeight;

@@ -260,6 +260,8 @@ namespace TelreTia.Common.Editors
                             
                         }
 
+                        ((System.ComponentModel.ISupportInitialize)(axSigIDp1)).EndInit();
+
                         String TmpFile;     //Variable for strong a filename to store in
                         Int32 TmpRes;       //Variable for holding the return from capture
 
@@ -284,14 +286,16 @@ namespace TelreTia.Common.Editors
                             try
                             {
                                 pictureBox1.BackgroundImage.Save(dr + (dr.FullName.EndsWith("\\") ? string.Empty : @"\") + filename);
+                                m_Order.FingerPrintPath = filename;
                             }
                             catch { }
+                            if (ObjectChanged != null)
+                                ObjectChanged(this, null);
                            
                         }
                         else
                             System.Windows.Forms.MessageBox.Show("Invalid Fingerprint");
                     
-                        m_Order.FingerPrintPath = filename;
                 }
                 else
                 {

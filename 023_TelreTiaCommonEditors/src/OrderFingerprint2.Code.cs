@@ -74,7 +74,10 @@ namespace TelreTia.Common.Editors
         void timer_Tick(object sender, EventArgs e)
         {
             Bitmap img = FingerprintLibrary.GetImage();
+            Image old = pictureBox1.BackgroundImage;
             pictureBox1.BackgroundImage = img;
+            if (old != null && old != img && (m_Order == null || old != m_Order.Fingerprint_2))
+                old.Dispose();
         }
 
         public Order Order

@@ -698,6 +698,8 @@ namespace TelreTia.Common.Editors
                 // CurrentTicketDirection.
                 m_Order.Direction = BOLibrary.BuyAsDefaultTicketDirection;
                 BOLibrary.CurrentTicketDirection = BOLibrary.NewTicketDirection;
+                if (EDLibrary.UseInventory)
+                    SetDirection();
 
                 // Amounts already paid in cash, check or card are zeroed on every department
                 // change in the weighing system.
@@ -1148,8 +1150,11 @@ namespace TelreTia.Common.Editors
                 this.txtStatus.BackColor = Color.Red;
             }
 
-            // Export dates are appended to the box's existing text. In the weighing system they
-            // are always MM/dd/yyyy, e.g. " MM/dd/yyyy | (Law) MM/dd/yyyy".
+            // Export dates are appended to the box's text, which is first reset to the designer's
+            // single space. In the weighing system they are always MM/dd/yyyy, e.g.
+            // " MM/dd/yyyy | (Law) MM/dd/yyyy".
+            this.txtExportData.Text = " ";
+            this.txtExportData.Enabled = true;
             if (EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem)
             {
                 GenericCollection colExportedData = new GenericCollection("ExportedData");

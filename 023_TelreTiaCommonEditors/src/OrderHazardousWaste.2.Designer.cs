@@ -1654,7 +1654,7 @@ namespace TelreTia.Common.Editors
             // 
             this.chk_A_22.BackColor = System.Drawing.Color.White;
             this.chk_A_22.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.chk_A_22.Image = global::TelreTia.Common.Editors.Properties.Resources._2_1;
+            this.chk_A_22.Image = global::TelreTia.Common.Editors.Properties.Resources._2_2;
             this.chk_A_22.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
             this.chk_A_22.Location = new System.Drawing.Point(793, 33);
             this.chk_A_22.Name = "chk_A_22";
@@ -1669,7 +1669,7 @@ namespace TelreTia.Common.Editors
             // 
             this.chk_A_21.BackColor = System.Drawing.Color.White;
             this.chk_A_21.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
-            this.chk_A_21.Image = global::TelreTia.Common.Editors.Properties.Resources._2_2;
+            this.chk_A_21.Image = global::TelreTia.Common.Editors.Properties.Resources._2_1;
             this.chk_A_21.ImageAlign = System.Drawing.ContentAlignment.BottomCenter;
             this.chk_A_21.Location = new System.Drawing.Point(681, 33);
             this.chk_A_21.Name = "chk_A_21";

@@ -415,9 +415,9 @@ namespace TelreTia.Common.Editors
 
             Avfall avfall = new Avfall();
             avfall.Avfallstype = "FA";
-            // The dot, comma and non-breaking-space separators are removed, so "1.234" is sent as
-            // "1234". Note that a decimal "1,5" also becomes "15".
-            avfall.Mengde = txtAmount.Text.Replace(".", string.Empty).Replace(",", string.Empty).Replace('\u00A0'.ToString(), string.Empty);
+            // The dot and non-breaking-space group separators are removed, so "1.234" is sent as
+            // "1234". A decimal comma is kept, so "1,5" stays "1,5".
+            avfall.Mengde = txtAmount.Text.Replace(".", string.Empty).Replace('\u00A0'.ToString(), string.Empty);
             avfall.AntallKolli = txtNoOfPackages.Text.Replace(".", string.Empty).Replace(",", string.Empty);
             avfall.Maleenhet = cboUnit.Text;
             avfall.Tilleggsopplysninger = txtAdditionalInformation.Text;

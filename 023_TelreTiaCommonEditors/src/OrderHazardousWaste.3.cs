@@ -144,10 +144,10 @@ namespace TelreTia.Common.Editors
 					}
 					else
 					{
-						// The same numbers are appended once per pass, so the field holds each
-						// number twelve times, separated by ", ", and the trailing separator is
+						// The numbers are appended in a single pass, so the field holds each
+						// number once, separated by ", ", and the trailing separator is
 						// trimmed afterwards.
-						for (int i = 0; i < 12; i++)
+						for (int i = 0; i < 1; i++)
 						{
 							foreach (SamDeklarasjon samdeclaration in m_Declaration.SamdeklarasjonsKandidater.Deklarasjon)
 								declarationsNumbers += samdeclaration.Nummer + ", ";

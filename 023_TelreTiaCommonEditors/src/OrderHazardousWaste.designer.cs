@@ -306,7 +306,7 @@ namespace TelreTia.Common.Editors
 					defaultReceiver.Read(Convert.ToInt32(hwDefaultReceiverClientID.Value));
 
 
-					m_Order.Supplier = m_Order.Direction ? defaultProducer : null;
+					m_Order.Supplier = m_Order.Direction ? defaultReceiver : null;
 					wasteFacilityQuickSelector.SelectedObject = m_Order.Supplier;
 					wasteFacilityOrgNo.Text = m_Order.Supplier.OrgNo;
 					wasteFacilityPlantNo.Text = m_Order.Supplier.EcRemarks;

@@ -13,8 +13,8 @@ namespace TelreTia.Common.Editors
 {
     /// <summary>
     /// For new orders this proposes the next invoice and shipping note numbers. For existing orders
-    /// it shows the stored numbers. ControlToObject writes the used numbers back as the current
-    /// counters.
+    /// it shows the stored numbers. For new orders ControlToObject writes the used numbers back as
+    /// the current counters.
     /// </summary>
     public class OrderInvoiceShippingNote : System.Windows.Forms.UserControl, TelreTia.Common.Editors.IUICustomize
     {
@@ -123,7 +123,7 @@ namespace TelreTia.Common.Editors
 		}
         
 		/// <summary>
-		/// The numbers used become the new current values, so the next order proposes +1. The order
+		/// The numbers used by a new order become the new current values, so the next order proposes +1. The order
 		/// is assigned before the settings are written, so if the shipping number fails to convert,
 		/// the invoice number is already set on the order and neither counter is written. Only
 		/// InvalidProgramException is shown to the user; everything else is rethrown.
@@ -135,11 +135,14 @@ namespace TelreTia.Common.Editors
                 m_Order.InvoiceNo = Convert.ToInt32(txtInvoiceNo.Text);
                 m_Order.ShippingNotesNo = Convert.ToInt32(txtShippingNoteNo.Text);
 
-                m_InvoiceCurrentNumber.Value = txtInvoiceNo.Text;
-                m_ShippingNotesCurrentNumber.Value = txtShippingNoteNo.Text;
+                if (m_Order.IsNew)
+                {
+                    m_InvoiceCurrentNumber.Value = txtInvoiceNo.Text;
+                    m_ShippingNotesCurrentNumber.Value = txtShippingNoteNo.Text;
 
-                m_InvoiceCurrentNumber.Write();
-                m_ShippingNotesCurrentNumber.Write();
+                    m_InvoiceCurrentNumber.Write();
+                    m_ShippingNotesCurrentNumber.Write();
+                }
 
             }
             catch(Exception ep)

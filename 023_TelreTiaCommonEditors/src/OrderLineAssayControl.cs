@@ -192,7 +192,7 @@ namespace TelreTia.Common.Editors
             txtNet2.Text = BOLibrary.WeightLabFromDefaultMU(secondOrderLineAssay.Net).ToString();
             // The percentage is only shown after the dry sample's final weighing is stamped.
             txtMoistureContent.Text = (secondOrderLineAssay.S2_Datetime == DateTime.MinValue) ? string.Empty 
-                : (100 * (firstOrderLineAssay.Net - secondOrderLineAssay.Net) / firstOrderLineAssay.Net).ToString();
+                : (firstOrderLineAssay.Net == 0 ? 0 : 100 * (firstOrderLineAssay.Net - secondOrderLineAssay.Net) / firstOrderLineAssay.Net).ToString();
         }
 
         private void RequestWeight(object sender, KeyPressEventArgs e)
@@ -214,7 +214,7 @@ namespace TelreTia.Common.Editors
         /// Returns 0 until the dry sample's final weighing is stamped, otherwise the same rounded
         /// value as HumidityPercent.
         /// </summary>
-        public decimal MoistureContent { get { return Math.Round(secondOrderLineAssay.S2_Datetime == DateTime.MinValue ? 0
+        public decimal MoistureContent { get { return Math.Round(secondOrderLineAssay.S2_Datetime == DateTime.MinValue || firstOrderLineAssay.Net == 0 ? 0
             : (100 * (firstOrderLineAssay.Net - secondOrderLineAssay.Net) / firstOrderLineAssay.Net), 2); } }
 
         /// <summary>

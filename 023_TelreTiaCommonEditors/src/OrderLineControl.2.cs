@@ -89,7 +89,7 @@ public partial class OrderLineControl:UserControl, IUICustomize
         {
             if (m_OrderLine.Category != TelreTia.Common.BusinessObjects.ProductCategory.Normal)
             {
-                txtNet.Text = m_OrderLine.M3stk == decimal.Zero ? string.Empty : BOLibrary.WeightFromDefaultMU(m_OrderLine.M3stk).ToString();
+                txtNet.Text = m_OrderLine.M3stk == decimal.Zero ? string.Empty : (m_OrderLine.Product.Unit.Category == (int)TelreTia.Common.BusinessObjects.UnitCategory.Weight ? BOLibrary.WeightFromDefaultMU(m_OrderLine.M3stk).ToString() : m_OrderLine.M3stk.ToString());
                 if (EDLibrary.UseAdvancedTransport)
                 {
                     txtCostUnitPrice.Text = m_OrderLine.CostUnitPrice.ToString();
@@ -189,10 +189,10 @@ public partial class OrderLineControl:UserControl, IUICustomize
 			else
 			{
 
-				// Convert.ToDecimal parses with the current culture and throws on empty or
-				// non-numeric text, so the price field must already hold a number.
+				// An empty price field counts as zero; otherwise Convert.ToDecimal parses with the
+				// current culture and throws on non-numeric text.
 				if (BOLibrary.ChooseUnit)
-					prodUnitPrice = Convert.ToDecimal(txtUnitPrice.Text);
+					prodUnitPrice = string.IsNullOrWhiteSpace(txtUnitPrice.Text) ? 0 : Convert.ToDecimal(txtUnitPrice.Text);
 				else
 				{
 					prodUnitPrice = BOLibrary.PriceFromDefaultMU(m_OrderLine.ProdUnitPrice,
@@ -219,11 +219,11 @@ public partial class OrderLineControl:UserControl, IUICustomize
 		{
 			if (m_OrderLine.Manual_UP)
 			{
-				// Reads the newest row (highest ID) for this order and weighing number. Rows[0]
-				// throws if there is no such row, and a NULL price falls back to the line's own
+				// Reads the newest row (highest ID) for this order and weighing number. A missing
+				// row or a NULL price falls back to the line's own
 				// price.
 				DataSet results = Engine.ExtecuteSQLReturnDataset("SELECT TOP 1 * FROM OrderLines WHERE OrderID = " + m_OrderLine.Order.ID.ToString() + " AND WheighingNo = " + m_OrderLine.WheighingNo.ToString() + " ORDER BY ID DESC");
-				decimal op = System.DBNull.Value.Equals(results.Tables[0].Rows[0]["ProductUnitPrice"]) ? m_OrderLine.ProdUnitPrice : Convert.ToDecimal(results.Tables[0].Rows[0]["ProductUnitPrice"]);
+				decimal op = (results.Tables[0].Rows.Count == 0 || System.DBNull.Value.Equals(results.Tables[0].Rows[0]["ProductUnitPrice"])) ? m_OrderLine.ProdUnitPrice : Convert.ToDecimal(results.Tables[0].Rows[0]["ProductUnitPrice"]);
 
 				if (m_OrderLine.ChosenUnit.Category == (int)TelreTia.Common.BusinessObjects.UnitCategory.Volume || m_OrderLine.ChosenUnit.Category == (int)TelreTia.Common.BusinessObjects.UnitCategory.Length)
 				{
@@ -247,9 +247,9 @@ public partial class OrderLineControl:UserControl, IUICustomize
         else
             txtUnitPrice.Text = prodUnitPrice.ToString();
 
-		// The inversion is applied whatever the DiscountType is. Example: a stored 15 shows as 85,
+		// The inversion is applied only to percentage discounts. Example: a stored 15 shows as 85,
 		// and a stored 100 shows as a literal "0".
-		if (EDLibrary.InverseDiscountPercentage)
+		if (EDLibrary.InverseDiscountPercentage && m_OrderLine.DiscountType == TelreTia.Common.BusinessObjects.DiscountType.Percentage)
 		{
 			if (discountValue != 100)
 			{

@@ -87,7 +87,7 @@ namespace TelreTia.Common.Editors
                     m_OrderLine.Notes = txtNotes1.Text;
 
                 // Set Discount Value
-                if (!EDLibrary.IsNumeric(txtDiscount.Text) && !EDLibrary.InverseDiscountPercentage) m_OrderLine.DiscountValue = 0;
+                if (!EDLibrary.IsNumeric(txtDiscount.Text) && (!EDLibrary.InverseDiscountPercentage || m_OrderLine.DiscountType != DiscountType.Percentage)) m_OrderLine.DiscountValue = 0;
                 else
                 {
                     if (m_OrderLine.DiscountType == DiscountType.Percentage)
@@ -461,11 +461,11 @@ namespace TelreTia.Common.Editors
                     remainingAmt = BOLibrary.WeightToDefaultMU((m_OrderLine.Order.ProductLimit.Limit) - usedUpLimit);
                     if (remainingAmt > 0)
                     {
-                        // A zero net weight, or a net weight that fits inside what is left of the
-                        // limit, carries no fee.
+                        // A net weight that fits inside what is left of the limit is billed
+                        // entirely at the limit price; a zero net weight carries no fee.
                         if (remainingAmt >= m_OrderLine.Net || m_OrderLine.Net == 0)
                         {
-                            m_OrderLine.DepositFee = 0;
+                            m_OrderLine.DepositFee = m_OrderLine.Net * (decimal)m_OrderLine.Order.ProductLimit.Price;
                         }
                         else
                         {

@@ -127,10 +127,18 @@ namespace TelreTia.Common.Editors
                                        " AND RecordDeleted = 0";
                         col.ReadCollection();
 
-                        (productQuickSelector.SelectedObject) = col[0] as TelreTia.Common.BusinessObjects.ProductSupplier;
+                        if (col.Count == 0)
+                        {
+                            m_OrderLine.Product = productQuickSelector.SelectedObject as Product;
+                            m_OrderLine.ProductCode = string.Empty;
+                        }
+                        else
+                        {
+                            (productQuickSelector.SelectedObject) = col[0] as TelreTia.Common.BusinessObjects.ProductSupplier;
 
-                        m_OrderLine.Product = (col[0] as TelreTia.Common.BusinessObjects.ProductSupplier).Product;
-                        m_OrderLine.ProductCode = (productQuickSelector.SelectedObject as TelreTia.Common.BusinessObjects.ProductSupplier).Code;
+                            m_OrderLine.Product = (col[0] as TelreTia.Common.BusinessObjects.ProductSupplier).Product;
+                            m_OrderLine.ProductCode = (productQuickSelector.SelectedObject as TelreTia.Common.BusinessObjects.ProductSupplier).Code;
+                        }
                     }
                     else
                     {

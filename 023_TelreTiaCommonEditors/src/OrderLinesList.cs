@@ -670,7 +670,7 @@ namespace TelreTia.Common.Editors
                     case 9:
                         kg = w1Unit / 35.274M;
                         g = w1Unit * 28.3495M;
-                        lb = w1Unit * 0.625M;
+                        lb = w1Unit / 16M;
                         oz = w1Unit;
                         ton = w1Unit / 32000;
                         tonn = w1Unit / 35274;

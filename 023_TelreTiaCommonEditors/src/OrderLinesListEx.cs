@@ -323,6 +323,13 @@ namespace TelreTia.Common.Editors
                 AddNewOrderLine(false);
                          
 
+                // UpdateMU already refreshes the price, so the price manager is made for the
+                // order's line first.
+                if (BOLibrary.CurrentApplication == TelreTiaApps.WeighingSystem)
+                {
+                    m_OrderLine = m_Order.Lines[0] as OrderLine;
+                    priceManager = new PriceManager(ref m_OrderLine);
+                }
                 ((IUICustomize)this).UpdateMU();
                 ((IUICustomize)this).UpdatePrices();
                 ((IUICustomize)this).UpdateLanguage();
@@ -674,7 +681,7 @@ namespace TelreTia.Common.Editors
             // neither moisture nor impurities is in use outside the weighing system.
             m_OrderLine.AdjustmentWeight = 0;
             if (EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem)
-                m_OrderLine.M3stk = !EDLibrary.IsNumeric(txtTestWeight.Text) ? 0 : BOLibrary.WeightToDefaultMU(Convert.ToDecimal(txtTestWeight.Text));
+                m_OrderLine.M3stk = !EDLibrary.IsNumeric(txtTestWeight.Text) ? 0 : Convert.ToDecimal(txtTestWeight.Text);
             else
                 m_OrderLine.M3stk = 0;
             m_OrderLine.Temperature = !EDLibrary.IsNumeric(txtTemperature.Text) ? 0 : Convert.ToDecimal(txtTemperature.Text);
@@ -1765,6 +1772,7 @@ namespace TelreTia.Common.Editors
             this.txtTemperature.TabIndex = 2;
             this.txtTemperature.TextAlign = HorizontalAlignment.Right;
             this.txtTemperature.Visible = false;
+            this.txtTemperature.TextChanged += new EventHandler(this.ObjectChanged);
             this.txtTemperature.KeyPress += new KeyPressEventHandler(this.txtTemperature_KeyPress);
             // 
             // lblTemp

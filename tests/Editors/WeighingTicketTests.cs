@@ -27,6 +27,7 @@ namespace Tests.Editors
         {
             EDLibrary.CurrentUser = null;
             EDLibrary.UseInventory = false;
+            EDLibrary.CalculateNetUsingMC = false;
             BOLibrary.CurrentDepartment = null;
             BOLibrary.CurrentCompany = null;
             BOLibrary.AppSettings = null;
@@ -111,6 +112,25 @@ namespace Tests.Editors
                 var productBox = ChooseProduct(form, order);
                 Assert.Contains(productBox.Parent.Controls.Cast<Control>(), c => c is Label && c.Text == "N/A");
             }
+        }
+
+        // With the moisture deduction on (a department setting), a new ticket opens in the grain line panel: its
+        // price was refreshed before the panel made its price manager.
+        [Fact]
+        public void WithMoistureDeduction_AGrainTicketOpens()
+        {
+            StartOnShippedDatabase();
+            EDLibrary.CalculateNetUsingMC = true;
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            using (var form = new Form())
+            {
+                var lines = new OrderLinesListEx();
+                form.Controls.Add(lines);
+                lines.Order = order;
+                Find<TextBox>(lines, "txtTemperature").Text = "19.4";
+            }
+            Assert.Equal(19.4m, ((OrderLine)order.Lines[0]).Temperature);
         }
 
         // Finishing a ticket in its editor writes the order's second weighing time, which the order list shows and
@@ -268,5 +288,6 @@ namespace Tests.Editors
 
             Assert.Equal(printed, new OrderPrint(order).GetTemplate(Path.Combine(folder, "Receipt.txt")).ToString().Trim());
         }
+
     }
 }

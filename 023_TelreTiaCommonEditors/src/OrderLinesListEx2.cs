@@ -610,7 +610,7 @@ namespace TelreTia.Common.Editors
             // against an expected 20000 shows a difference of -200.
             if(m_Order.OrderedQuantity == 0 | String.IsNullOrEmpty(m_Order.OrderTxt)) return;
             string s = "###,###,##0." + new String(Convert.ToChar("0"), (int)EDLibrary.DefaultUnitDecimals);
-            MessageBox.Show(Resources.DeliveredWeight + ": " + BOLibrary.WeightFromDefaultMU(m_Order.Lines.TotalNet()).ToString(s) + " " + BOLibrary.CurrentMU.Symbol + "\r\n" + Resources.ExpectedWeight + ": " + GetTruckNet().ToString(s) + " " + BOLibrary.CurrentMU.Symbol + "\r\n" + Resources.Difference + " (" + Resources.DeliveredWeight + " - " + Resources.ExpectedWeight + "): " + BOLibrary.WeightFromDefaultMU(m_Order.Lines.TotalNet() - GetTruckNet()).ToString(s) + " " + BOLibrary.CurrentMU.Symbol, "Weighing System", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+            MessageBox.Show(Resources.DeliveredWeight + ": " + BOLibrary.WeightFromDefaultMU(m_Order.Lines.TotalNet()).ToString(s) + " " + BOLibrary.CurrentMU.Symbol + "\r\n" + Resources.ExpectedWeight + ": " + GetTruckNet().ToString(s) + " " + BOLibrary.CurrentMU.Symbol + "\r\n" + Resources.Difference + " (" + Resources.DeliveredWeight + " - " + Resources.ExpectedWeight + "): " + (BOLibrary.WeightFromDefaultMU(m_Order.Lines.TotalNet()) - GetTruckNet()).ToString(s) + " " + BOLibrary.CurrentMU.Symbol, "Weighing System", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
         }
 
     }

@@ -6,6 +6,7 @@ using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.UIControls;
 using System.Drawing.Printing;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Drawing;
 using TelreTia.Common.Editors.Properties;
 using TelreTia.Common.Editors.Classes;
@@ -345,7 +346,7 @@ namespace TelreTia.Common.Editors
             foreach (string templateLine in content)
             {
                 if (i >= startGrp & i <= endGrp)
-                    tmpTemplateLines.AppendLine(templateLine.Replace("<GRPH>", string.Empty).Replace("</GRPH>", string.Empty).Replace("<GRPF>", string.Empty).Replace("</GRPF>", string.Empty));
+                    tmpTemplateLines.AppendLine(Regex.Replace(templateLine, "</?GRP[HF]>", string.Empty, RegexOptions.IgnoreCase));
                 i++;
             }
 
@@ -380,11 +381,11 @@ namespace TelreTia.Common.Editors
                     continue;
                 // A block with GRPPL tags repeats only for product-weighing lines, and a block
                 // with GRPTL tags only for the other lines, once per line that is not deleted.
-                if (orderLine.Product.Category != ProductCategory.ProductWeighing && templateLines.Contains("GRPPL>"))
+                if (orderLine.Product.Category != ProductCategory.ProductWeighing && templateLines.ToUpper().Contains("GRPPL>"))
                     continue;
-                if (orderLine.Product.Category == ProductCategory.ProductWeighing && !templateLines.Contains("GRPPL>"))
+                if (orderLine.Product.Category == ProductCategory.ProductWeighing && !templateLines.ToUpper().Contains("GRPPL>"))
                     continue;
-                tmpTemplateLines.AppendLine(ReplaceVariables(tempLines, orderLine).Replace("<GRPPL>", string.Empty).Replace("</GRPPL>", string.Empty).Replace("<GRPTL>", string.Empty).Replace("</GRPTL>", string.Empty));
+                tmpTemplateLines.AppendLine(Regex.Replace(ReplaceVariables(tempLines, orderLine), "</?GRP(PL|TL)>", string.Empty, RegexOptions.IgnoreCase));
             }
 
             return tmpTemplateLines;
@@ -493,7 +494,7 @@ namespace TelreTia.Common.Editors
                         topMargin = Convert.ToInt32(m_ImageLogoArray[11]);
                         leftMargin = Convert.ToInt32(m_ImageLogoArray[12]);
                     }
-                    g.DrawImage(logoImage, new Point(topMargin, leftMargin));
+                    g.DrawImage(logoImage, new Point(leftMargin, topMargin));
                 }
             }
 
@@ -536,13 +537,14 @@ namespace TelreTia.Common.Editors
                 tmpLines.RemoveAt(0);
                 lines = tmpLines.ToArray();
             }
-            // The last array element is skipped; content built with AppendLine ends in a line
+            float yOffset = 0f;
+            // Every array element is drawn; content built with AppendLine ends in a line
             // break, so splitting it leaves an empty final element.
-            while (i1 < lines.GetUpperBound(0))
+            while (i1 <= lines.GetUpperBound(0))
             {
-                // A nonzero top margin from the Margin line replaces the page top; lines are
-                // spaced by the height of the font used for the previous line.
-                float yPosition = fontTopMargin != 0 ? fontTopMargin + (i1 * font.GetHeight(g)) : ypos + i1 * font.GetHeight(g);
+                // A nonzero top margin from the Margin line replaces the page top; each line
+                // moves the next one down by the height of the font it was drawn with.
+                float yPosition = (fontTopMargin != 0 ? fontTopMargin : ypos) + yOffset;
 
 
                 string tmpLine = lines[i1].TrimStart(' ').TrimEnd(' ');
@@ -559,6 +561,7 @@ namespace TelreTia.Common.Editors
                     font = new System.Drawing.Font(fontName, fontSize);
 
                 g.DrawString(lines[i1], font, System.Drawing.Brushes.Black, fontLeftMargin != 0 ? fontLeftMargin : xpos, yPosition, new StringFormat());
+                yOffset += font.GetHeight(g);
                 i1++;
             }
 
@@ -601,12 +604,12 @@ namespace TelreTia.Common.Editors
         private void InsertOrderLines(ref StringBuilder template, StringBuilder templateLines)
         {
             string[] tmpTemplateLines = templateLines.ToString().Split(new string[] { "\r\n" }, StringSplitOptions.None);
-            // Throws on division by zero when every order line is deleted.
+            // Inserts nothing when every order line is deleted.
             int total = tmpTemplateLines.GetUpperBound(0), orderlineCount = m_Order.Lines.CountNotDeleted;
             // Each "L " template line was expanded once per order line, so for 3 order lines and 2
             // "L " lines there are 6 expanded lines plus an empty one from the final line break:
             // total 6, 6 / 3 = 2 iterations.
-            int tplItterations = total / orderlineCount;
+            int tplItterations = orderlineCount == 0 ? 0 : total / orderlineCount;
             for (int i = 0; i <= orderlineCount - 1; i++)
             {
                 for (int j = 0; j < tplItterations; j++)

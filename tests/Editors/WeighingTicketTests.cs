@@ -289,5 +289,18 @@ namespace Tests.Editors
             Assert.Equal(printed, new OrderPrint(order).GetTemplate(Path.Combine(folder, "Receipt.txt")).ToString().Trim());
         }
 
+        // The receipt of a ticket whose lines are all deleted is still filled; its order-line block stays empty.
+        [Fact]
+        public void TheReceiptOfATicketWithoutLines_IsFilled()
+        {
+            Engine.ConnectionString = server.NewDatabase("ReceiptNoLines");
+            Engine.ExecuteCommand(new SqlCommand("CREATE TABLE Orders (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RecordDeleted bit NOT NULL DEFAULT ((0)), Status int NULL)"));
+            string file = Path.Combine(Path.GetTempPath(), "receipt-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".txt");
+            File.WriteAllText(file, ">Ticket\r\n>L line\r\n>LE\r\n>End\r\n");
+            var order = new Order();
+            order.Status = OrderStatuses.Closed;
+
+            Assert.Equal("Ticket\n\nEnd", new OrderPrint(order).GetTemplate(file).ToString().Replace("\r\n", "\n").TrimEnd());
+        }
     }
 }

@@ -241,11 +241,11 @@ namespace TelreTia.Common.Editors
             // match the whole text is kept. With an empty Code the search is for " - " alone, so
             // "A - B" becomes "A".
             m_Order.Project.Name = m_Order.ProjectName = txtProjectName.Text.ToString().Substring(0, txtProjectName.Text.IndexOf(" - " + m_Order.Project.Code) >= 0 ? txtProjectName.Text.IndexOf(" - " + m_Order.Project.Code) : txtProjectName.Text.Length);
-            // The boxes map crosswise: the second box feeds Address1 and the first feeds Address2.
-            // This is the same pairing ObjectToControl uses to display them for the weighing
-            // system.
-            m_Order.ProjectAddress1 = m_Order.Project.Address1 = txtProjectAddress2.Text;
-            m_Order.ProjectAddress2 = m_Order.Project.Address2 = txtProjectAddress1.Text;
+            // In the weighing system the boxes map crosswise: the second box feeds Address1 and the
+            // first feeds Address2. Elsewhere they map straight. This is the same pairing
+            // ObjectToControl uses to display them.
+            m_Order.ProjectAddress1 = m_Order.Project.Address1 = EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem ? txtProjectAddress2.Text : txtProjectAddress1.Text;
+            m_Order.ProjectAddress2 = m_Order.Project.Address2 = EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem ? txtProjectAddress1.Text : txtProjectAddress2.Text;
 
             if (ObjectChanged != null)
                 ObjectChanged(this, new EventArgs());
@@ -394,8 +394,8 @@ namespace TelreTia.Common.Editors
         {
             projectQuickSelector.Enabled = txtProjectOrderTxt.Enabled = cmbProjectType.Enabled = !disabled;
 
-			// Read-only here follows the client's Editable flag together with the disabled state.
-			this.txtProjectName.ReadOnly = this.txtProjectAddress1.ReadOnly = this.txtProjectAddress2.ReadOnly = disabled || !m_Order.Client.Editable;
+			// Read-only here follows the project's Editable flag together with the disabled state.
+			this.txtProjectName.ReadOnly = this.txtProjectAddress1.ReadOnly = this.txtProjectAddress2.ReadOnly = disabled || !m_Order.Project.Editable;
 		}
 
         private void tsbExtraInfo_Click(object sender, EventArgs e)

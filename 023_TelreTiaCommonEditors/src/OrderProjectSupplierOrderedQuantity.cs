@@ -71,6 +71,7 @@ namespace TelreTia.Common.Editors
 			lUnit.Read(int.Parse(appSetting.Value));
 
 			this.projectQuickSelector.SelectedObject = m_Order.SupplierProject;
+			this.txtOrderTxt.Text = m_Order.OrderTxt;
 			this.txtProjectName.Text = m_Order.SupplierProject.Name;
 			this.txtOrdered.Text = BOLibrary.WeightFromDefaultToUnit(
 				m_Order.SupplierProject.OrderedQuantity, lUnit).ToString();
@@ -110,17 +111,17 @@ namespace TelreTia.Common.Editors
 			m_Order.SupplierProject = (Project)this.projectQuickSelector.SelectedObject;
 
 			// Reaction 1 only informs and keeps the choice; reaction 2 stops and clears both the
-			// order's project and the selector.
-			if (m_Order.Project.ProjectType.Reaction == 1)
+			// order's supplier project and the selector.
+			if (m_Order.SupplierProject.ProjectType.Reaction == 1)
 			{
-				MessageBox.Show(m_Order.Project.ProjectType.Remarks, Resources.ProjectMessage, MessageBoxButtons.OK
+				MessageBox.Show(m_Order.SupplierProject.ProjectType.Remarks, Resources.ProjectMessage, MessageBoxButtons.OK
 					, MessageBoxIcon.Information);
 			}
-			else if (m_Order.Project.ProjectType.Reaction == 2)
+			else if (m_Order.SupplierProject.ProjectType.Reaction == 2)
 			{
 				MessageBox.Show(Resources.ProjectFullStopMessage, Resources.ProjectFullStop, MessageBoxButtons.OK
 					, MessageBoxIcon.Stop);
-				m_Order.Project = null;
+				m_Order.SupplierProject = null;
 				this.projectQuickSelector.SelectedObject = null;
 			}
 

@@ -177,7 +177,10 @@ namespace TelreTia.Common.Editors
                     GenericCollection scemails = new GenericCollection("ScheduledEmails");
                     scemails.Criteria = "RecordDeleted = 0 AND EmailSent = 0 AND ScheduleType = 4 AND FromAddress = '" + fromAddress.Replace("'", "''") + "'";
                     scemails.ReadCollection();
-                    if (scemails.Count == 0)
+                    bool alreadyScheduled = false;
+                    foreach (ScheduledEmails scemail in scemails)
+                        if (string.Equals(scemail.SendToEmail, toAddress, StringComparison.OrdinalIgnoreCase)) alreadyScheduled = true;
+                    if (!alreadyScheduled)
                     {
                         ScheduledEmails semail = new ScheduledEmails();
                         semail.SendToEmail = toAddress;
@@ -444,7 +447,7 @@ namespace TelreTia.Common.Editors
 
                                 if (mail.To.Count > 0)
                                 {
-                                    if (!ExceedEmailDailyLimit(mailDailyLimit, mail.To.Count, false))
+                                    if (!ExceedEmailDailyLimit(mailFrom, mail.To.Count, false))
                                     {
                                         smtpClient.Send(mail);
                                         se.EmailSent = true;
@@ -505,7 +508,7 @@ namespace TelreTia.Common.Editors
                                         }
                                     }
                                     if (emailTo.Count > 0)
-                                        if (!ExceedEmailDailyLimit(mailDailyLimit, emailTo.Count, false))
+                                        if (!ExceedEmailDailyLimit(mailFrom, emailTo.Count, false))
                                         {
                                             foreach (string e in emailTo)
                                             {

@@ -93,5 +93,94 @@ namespace Tests.BusinessObjects
             Assert.False(TimeScheduler.IsValidScheduled(overlapping));
             Assert.True(TimeScheduler.IsValidScheduled(apart));
         }
+
+        // Job 30 (payments): a payment saved with a new client is linked to the client's new ID.
+        [Fact]
+        public void PaymentWrite_LinksANewClientByItsID()
+        {
+            string cs = NewDatabase(
+                "CREATE TABLE Clients (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, Status int NULL, " + Record + ")",
+                "CREATE TABLE Payments (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, ClientID int NULL, OrderID int NULL, PaymentDateTime datetime NULL, Value decimal(18, 2) NULL, " +
+                "ValueFromClientBalance decimal(18, 2) NULL, Balance decimal(18, 2) NULL, Remarks nvarchar(255) NULL, Info nvarchar(255) NULL, Type int NULL, " +
+                "ProcessingFee decimal(18, 2) NULL, TransactionID nvarchar(50) NULL, CheckNumber nvarchar(50) NULL, MerchantID nvarchar(50) NULL, RefundForID int NULL, " + Record + ")",
+                "INSERT INTO Clients (Name) VALUES ('Earlier client')");
+
+            var payment = new Payment();
+            payment.Client = new Client { Name = "Walk-in" };
+            payment.Value = 25;
+            payment.Write();
+
+            using (var c = new SqlConnection(cs))
+            using (var cmd = new SqlCommand("SELECT ClientID FROM Payments", c))
+            {
+                c.Open();
+                Assert.Equal(2, Convert.ToInt32(cmd.ExecuteScalar()));
+            }
+        }
+
+        // Job (prices): a price list is valid through the whole of its last day, and an end left open
+        // does not lift the start date.
+        [Fact]
+        public void PriceListIsValid_HoldsThroughTheLastDayAndKeepsTheStartOfAnOpenList()
+        {
+            NewDatabase(
+                "CREATE TABLE PriceLists (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, ValidFromDate datetime NULL, ValidToDate datetime NULL, " +
+                "ValidDays int NULL, ValidFromTime nvarchar(10) NULL, ValidToTime nvarchar(10) NULL, " + Record + ")",
+                "INSERT INTO PriceLists (Name, ValidFromDate, ValidToDate, ValidDays) VALUES ('March', '2026-03-01', '2026-03-31', 0), ('From April', '2026-04-01', NULL, 0)");
+
+            var march = new PriceList();
+            march.Read(1);
+            var fromApril = new PriceList();
+            fromApril.Read(2);
+
+            Assert.True(march.IsValid(new DateTime(2026, 3, 31, 14, 0, 0)));
+            Assert.False(fromApril.IsValid(new DateTime(2026, 3, 15, 14, 0, 0)));
+        }
+
+        // Job (prices): with campaign prices on, a product without a valid campaign price keeps its own
+        // unit price; an expired campaign price does not apply.
+        [Fact]
+        public void ProductBasePrice_KeepsTheUnitPriceWhenTheCampaignHasExpired()
+        {
+            string lastYear = DateTime.Today.Year - 1 + "-";
+            NewDatabase(
+                "CREATE TABLE AppSettings (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Name nvarchar(255) NULL, Value nvarchar(255) NULL, DepartmentID int NULL, " + Record + ")",
+                "CREATE TABLE ProductGroups (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, " + Record + ")",
+                "CREATE TABLE Products (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, Direction int NULL, UnitPrice decimal(18, 4) NULL, " +
+                "ProductGroupID int NULL, " + Record + ")",
+                "CREATE TABLE Departments (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, Name nvarchar(255) NULL, PriceListID int NULL, CampaignID int NULL, " + Record + ")",
+                "CREATE TABLE PriceLists (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, ValidFromDate datetime NULL, ValidToDate datetime NULL, " +
+                "ValidDays int NULL, ValidFromTime nvarchar(10) NULL, ValidToTime nvarchar(10) NULL, " + Record + ")",
+                "CREATE TABLE PriceListDetails (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, PriceListID int NULL, DepartmentID int NULL, ProductGroupID int NULL, ProductID int NULL, " +
+                "Type int NULL, Value decimal(18, 4) NULL, " + Record + ")",
+                "INSERT INTO Products (Name, Direction, UnitPrice) VALUES ('Gravel', 3, 50)",
+                "INSERT INTO PriceLists (Name, ValidFromDate, ValidToDate, ValidDays) VALUES ('Spring campaign', '" + lastYear + "03-01', '" + lastYear + "03-31', 0)",
+                "INSERT INTO Departments (Name, CampaignID) VALUES ('Yard', 1)",
+                "INSERT INTO PriceListDetails (PriceListID, ProductID, Type, Value) VALUES (1, 1, 1, 30)");
+
+            var product = new Product();
+            product.Read(1);
+            product.UseCampaignPrices = true;
+            var department = new Department();
+            department.Read(1);
+
+            Assert.Equal(50m, product.ProductBasePrice(null, null, department, DateTime.Now));
+        }
+
+        // Job 26 (cards): a card without a time window is valid all day, so it is checked against the
+        // other cards with its reference number instead of failing on the empty time.
+        [Fact]
+        public void IsValidScheduled_ChecksCardsWithoutATimeWindow()
+        {
+            NewDatabase(
+                "CREATE TABLE Cards (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, ValidFromDate datetime NULL, ValidToDate datetime NULL, " +
+                "ValidDays int NULL, ValidFromTime nvarchar(10) NULL, ValidToTime nvarchar(10) NULL, " + Record + ")",
+                "INSERT INTO Cards (RefNo, ValidFromDate, ValidToDate, ValidDays) VALUES (5, '2026-03-02', '2026-03-04', 0), (5, '2026-03-04', '2026-03-06', 0)");
+
+            var card = new Card();
+            card.Read(1);
+
+            Assert.False(TimeScheduler.IsValidScheduled(card));
+        }
     }
 }

@@ -27,6 +27,7 @@ namespace Tests.Editors
         {
             EDLibrary.CurrentUser = null;
             EDLibrary.UseInventory = false;
+            EDLibrary.CalculateNetUsingMC = false;
             BOLibrary.CurrentDepartment = null;
             BOLibrary.CurrentCompany = null;
             BOLibrary.AppSettings = null;
@@ -111,6 +112,25 @@ namespace Tests.Editors
                 var productBox = ChooseProduct(form, order);
                 Assert.Contains(productBox.Parent.Controls.Cast<Control>(), c => c is Label && c.Text == "N/A");
             }
+        }
+
+        // With the moisture deduction on (a department setting), a new ticket opens in the grain line panel: its
+        // price was refreshed before the panel made its price manager.
+        [Fact]
+        public void WithMoistureDeduction_AGrainTicketOpens()
+        {
+            StartOnShippedDatabase();
+            EDLibrary.CalculateNetUsingMC = true;
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            using (var form = new Form())
+            {
+                var lines = new OrderLinesListEx();
+                form.Controls.Add(lines);
+                lines.Order = order;
+                Find<TextBox>(lines, "txtTemperature").Text = "19.4";
+            }
+            Assert.Equal(19.4m, ((OrderLine)order.Lines[0]).Temperature);
         }
 
         // Finishing a ticket in its editor writes the order's second weighing time, which the order list shows and
@@ -230,6 +250,26 @@ namespace Tests.Editors
             }
         }
 
+        // A client who pays by check puts the check flag on the ticket, not the at-the-gate (cash) one.
+        [Fact]
+        public void AClientWhoPaysByCheck_GetsTheCheckFlagOnTheTicket()
+        {
+            StartOnShippedDatabase();
+            var client = new Client { Name = "Check payer", PayMethod = PayMethod.Check };
+            client.Write();
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            order.Client = client;
+            using (var form = new Form())
+            {
+                var editor = new OrderEditorControlEx(order, BOLibrary.CurrentDepartment);
+                form.Controls.Add(editor);
+                typeof(OrderEditorControlEx).GetMethod("UpdateStatesOfGeneralButtons", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(editor, new object[] { client });
+            }
+            Assert.Equal(new[] { false, false, true }, new[] { order.Payment, order.PaymentCard, order.PaymentCheck });
+        }
+
         // The finish writes Closed, and the receipt of a finished ticket is printed from the receipt template,
         // while a ticket still open takes the "-1" template (first commit: status FullyCompleted).
         [Theory]
@@ -247,6 +287,20 @@ namespace Tests.Editors
             order.Status = status;
 
             Assert.Equal(printed, new OrderPrint(order).GetTemplate(Path.Combine(folder, "Receipt.txt")).ToString().Trim());
+        }
+
+        // The receipt of a ticket whose lines are all deleted is still filled; its order-line block stays empty.
+        [Fact]
+        public void TheReceiptOfATicketWithoutLines_IsFilled()
+        {
+            Engine.ConnectionString = server.NewDatabase("ReceiptNoLines");
+            Engine.ExecuteCommand(new SqlCommand("CREATE TABLE Orders (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RecordDeleted bit NOT NULL DEFAULT ((0)), Status int NULL)"));
+            string file = Path.Combine(Path.GetTempPath(), "receipt-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".txt");
+            File.WriteAllText(file, ">Ticket\r\n>L line\r\n>LE\r\n>End\r\n");
+            var order = new Order();
+            order.Status = OrderStatuses.Closed;
+
+            Assert.Equal("Ticket\n\nEnd", new OrderPrint(order).GetTemplate(file).ToString().Replace("\r\n", "\n").TrimEnd());
         }
     }
 }

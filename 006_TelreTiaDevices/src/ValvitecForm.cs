@@ -38,20 +38,21 @@ namespace TelreTia.Devices
         //destructor
         ~ValvitecForm()
         {
-            m_Valvitec.DeviceEvent -= new DeviceEventHandler(Valvitec_DeviceEvent);
-            m_Valvitec.ShowMessage -= new ValvitecEventHandler(Valvitec_ShowMessage);
-            m_Valvitec.DataReceived -= new ValvitecEventHandler(Valvitec_DataReceived);
-            m_Valvitec.DataSent -= new ValvitecEventHandler(Valvitec_DataSent); ;
-            m_Valvitec.ProgramConpleted -= new ValvitecEventHandler(Valvitec_ProgramConpleted);
+            DetachDeviceEvents();
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
             base.OnFormClosed(e);
+            DetachDeviceEvents();
+        }
+
+        private void DetachDeviceEvents()
+        {
             m_Valvitec.DeviceEvent -= new DeviceEventHandler(Valvitec_DeviceEvent);
             m_Valvitec.ShowMessage -= new ValvitecEventHandler(Valvitec_ShowMessage);
             m_Valvitec.DataReceived -= new ValvitecEventHandler(Valvitec_DataReceived);
-            m_Valvitec.DataSent -= new ValvitecEventHandler(Valvitec_DataSent);
+            m_Valvitec.DataSent -= new ValvitecEventHandler(Valvitec_DataSent); ;
             m_Valvitec.ProgramConpleted -= new ValvitecEventHandler(Valvitec_ProgramConpleted);
         }
 

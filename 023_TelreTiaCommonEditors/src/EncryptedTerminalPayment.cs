@@ -211,15 +211,11 @@ namespace TelreTia.Common.Editors
 
                 // Wait blocks the UI thread until the request finishes; the 30 second HttpClient
                 // timeout bounds it and surfaces as an exception handled in the catch block.
-                if (transactionResponse.Wait(Timeout.Infinite))
-                {
-                    // The result is flagged as a sale before listeners receive it. The authorize
-                    // path sets true here instead and passes the same response type.
-                    transactionResponse.Result.IsAuthorization = false;
-                    transactionComplete(this, new TransactionCompletedArgs(transactionResponse.Result, FullsteamResponseType.Charge, ProcessingFee));
-                }
-                else if (paymentCanceled != null)
-                    paymentCanceled(this, new PaymentCanceledArgs { Reason = PaymentCanceledReason.SwipeTimeout });
+                transactionResponse.Wait();
+                // The result is flagged as a sale before listeners receive it. The authorize
+                // path sets true here instead and passes the same response type.
+                transactionResponse.Result.IsAuthorization = false;
+                transactionComplete(this, new TransactionCompletedArgs(transactionResponse.Result, FullsteamResponseType.Charge, ProcessingFee));
 
             }
             catch (Exception ex)
@@ -312,13 +308,9 @@ namespace TelreTia.Common.Editors
                     transactionResponse = FullsteamAPIClient.Authorize_Encrypted_Terminal_CardAsync("API_USER", "API_KEY", BOLibrary.CurrentDepartment.TelreTiaPayMerchantID, authorizationRequest);
                 UnsubscribeEvents();
 
-                if (transactionResponse.Wait(Timeout.Infinite))
-                {
-                    transactionResponse.Result.IsAuthorization = true;
-                    transactionComplete(this, new TransactionCompletedArgs(transactionResponse.Result, FullsteamResponseType.Charge, ProcessingFee));
-                }
-                else if (paymentCanceled != null)
-                    paymentCanceled(this, new PaymentCanceledArgs { Reason = PaymentCanceledReason.SwipeTimeout });
+                transactionResponse.Wait();
+                transactionResponse.Result.IsAuthorization = true;
+                transactionComplete(this, new TransactionCompletedArgs(transactionResponse.Result, FullsteamResponseType.Charge, ProcessingFee));
             }
             catch (Exception ex)
             {

@@ -284,17 +284,10 @@ namespace TelreTia.Common.Editors
                     else
                         transactionResponse = TokenPayment.FullsteamAPIClient.Authorize_Card_TokenAsync("<API_USER>", "<API_KEY>", TelreTia.Common.BusinessObjects.BOLibrary.CurrentDepartment.TelreTiaPayMerchantID, cardAuthRequest);
 
-                    if (transactionResponse.Wait(System.Threading.Timeout.Infinite))
-                    {
-                        this.Cursor = Cursors.Default;
-                        transactionResponse.Result.IsAuthorization = true;
-                        transactionComplete.Invoke(this, new TelreTia.Common.TelreTiaPay.Helpers.TransactionCompletedArgs(transactionResponse.Result, TelreTia.Common.TelreTiaPay.Responses.FullsteamResponseType.CardAuthorizationResponse, ProcessingFee));
-                    }
-                    else
-                    {
-                        this.Cursor = Cursors.Default;
-                        paymentCanceled.Invoke(this, new TelreTia.Common.TelreTiaPay.PaymentCanceledArgs() { Reason = TelreTia.Common.TelreTiaPay.PaymentCanceledReason.PaymentTimeout });
-                    }
+                    transactionResponse.Wait();
+                    this.Cursor = Cursors.Default;
+                    transactionResponse.Result.IsAuthorization = true;
+                    transactionComplete.Invoke(this, new TelreTia.Common.TelreTiaPay.Helpers.TransactionCompletedArgs(transactionResponse.Result, TelreTia.Common.TelreTiaPay.Responses.FullsteamResponseType.CardAuthorizationResponse, ProcessingFee));
                 }
                 catch (Exception ex)
                 {
@@ -363,13 +356,9 @@ namespace TelreTia.Common.Editors
                     else
                         transactionResponse = FullsteamAPIClient.Charge_Card_TokenAsync("<API_USER>", "<API_KEY>", TelreTia.Common.BusinessObjects.BOLibrary.CurrentDepartment.TelreTiaPayMerchantID, cardChargeRequest);
 
-                    if (transactionResponse.Wait(System.Threading.Timeout.Infinite))
-                    {
-                        transactionResponse.Result.IsAuthorization = false;
-                        transactionComplete.Invoke(this, new TelreTia.Common.TelreTiaPay.Helpers.TransactionCompletedArgs(transactionResponse.Result, TelreTia.Common.TelreTiaPay.Responses.FullsteamResponseType.CardAuthorizationResponse, ProcessingFee));
-                    }
-                    else
-                        paymentCanceled.Invoke(this, new TelreTia.Common.TelreTiaPay.PaymentCanceledArgs() { Reason = TelreTia.Common.TelreTiaPay.PaymentCanceledReason.PaymentTimeout });
+                    transactionResponse.Wait();
+                    transactionResponse.Result.IsAuthorization = false;
+                    transactionComplete.Invoke(this, new TelreTia.Common.TelreTiaPay.Helpers.TransactionCompletedArgs(transactionResponse.Result, TelreTia.Common.TelreTiaPay.Responses.FullsteamResponseType.CardAuthorizationResponse, ProcessingFee));
                 }
                 catch (Exception ex)
                 {

@@ -119,6 +119,7 @@ namespace TelreTia.Common.Editors
                         int xBottomPosition = 430;
                         int yPosition = 300;
                         int imageCount = 1;
+                        int lineOffset = 0;
 
 
                         // The media path is read again on every page render, so each preview
@@ -161,8 +162,9 @@ namespace TelreTia.Common.Editors
                             tmpLine += "  " + Resources.GrossWeight + " " + BOLibrary.WeightFromDefaultMU(olin.Brut).ToString(weightSpecification)  + muSymbol;
                             tmpLine += "  " + Resources.NetWeight + " " + BOLibrary.WeightFromDefaultMU(olin.Net).ToString(weightSpecification)  + muSymbol;
 
-                            g.DrawString(tmpTitle, new Font("Courier New", 10), Brushes.Black, 80, 250, new StringFormat());
-                            g.DrawString(tmpLine, new Font("Courier New", 10), Brushes.Black, 100, 266, new StringFormat());
+                            g.DrawString(tmpTitle, new Font("Courier New", 10), Brushes.Black, 80, 250 + lineOffset, new StringFormat());
+                            g.DrawString(tmpLine, new Font("Courier New", 10), Brushes.Black, 100, 266 + lineOffset, new StringFormat());
+                            lineOffset += 32;
 
                             foreach (OrderMedia olm in olin.Media)
                             {

@@ -219,7 +219,7 @@ namespace TelreTia.Common.Editors
         }
         private void picScan_DoubleClick(object sender, EventArgs e)
         {
-            if (m_Order.Supplier.ID != 0 && m_Order.Supplier.CTCImage != string.Empty)
+            if (m_Order != null && m_Order.Supplier.ID != 0 && m_Order.Supplier.CTCImage != string.Empty)
             {
                 m_ScanImagePath = m_Order.Supplier.CTCImage;
                 if (m_ScanImagePath != string.Empty)

@@ -69,12 +69,12 @@ namespace TelreTia.Common.Editors {
         private void Controller() {
             // Each related record is loaded only when its ID is non-zero, so an order with no
             // vehicle or hauler shows no rows of that type.
-            if (m_Order.ID != 0) ClearAndLoad("Weighing");
-            if (m_Order.Project.ID != 0) ClearAndLoad("Project");
-            if (m_Order.Vehicle.ID != 0) ClearAndLoad("Vehicle");
-            if (m_Order.Haulier.ID != 0) ClearAndLoad("Hauler");
-            if (m_Order.Supplier.ID != 0) ClearAndLoad("Seller");
-            if (m_Order.Client.ID != 0) ClearAndLoad("Customer");
+            ClearAndLoad("Weighing");
+            ClearAndLoad("Project");
+            ClearAndLoad("Vehicle");
+            ClearAndLoad("Hauler");
+            ClearAndLoad("Seller");
+            ClearAndLoad("Customer");
         }
 
         #region Common Functions

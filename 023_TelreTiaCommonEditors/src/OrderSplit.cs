@@ -218,8 +218,9 @@ namespace TelreTia.Common.Editors
 
         private void nupSplit_ValueChanged(object sender, EventArgs e)
         {
-            // Each change adds or removes one split, always at the end of the list.
-            if (nupSplit.Value > m_Splits.Count) AddSplit(); else RemoveSplit();
+            // Splits are added or removed, always at the end of the list, until the count matches.
+            while (nupSplit.Value > m_Splits.Count) AddSplit();
+            while (nupSplit.Value < m_Splits.Count) RemoveSplit();
         }
 
         private void dgSplits_CurrentCellChanged(object sender, EventArgs e)

@@ -50,7 +50,7 @@ namespace TelreTia.Common.Editors
                 storageQuickSelector.SelectedObjectChanged -= new EventHandler(this.StorageChanged);
                 //Fill Selector criteria
                 storageQuickSelector.Criteria = "RecordDeleted = 0" +
-                    (m_Order.Lines[0].Product.IsNew ? string.Empty : " AND (ProductID = " + m_Order.Lines[0].Product.ID + " OR Name = '*')");
+                    (m_Order.Lines[0].Product.IsNew ? string.Empty : " AND (ProductID IS NULL OR ProductID = " + m_Order.Lines[0].Product.ID + ")");
                 if (!EDLibrary.ShareStoragesBetweenCompanies)
                     storageQuickSelector.Criteria += " AND CompanyID = " + m_Order.Department.Company.ID;
 
@@ -164,7 +164,7 @@ namespace TelreTia.Common.Editors
                 else if (c.Count == 1 & !m_Order.Lines[0].Product.IsNew)
                     m_Order.Storage = c[0] as Storage;
                 else if (c.Count > 1 && !m_Order.Lines[0].Product.IsNew && !DBAccess.Exists("Storages", "RecordDeleted = 0 AND ProductID IS NULL"))
-                    m_Order.Storage = Selector.ShowSelector(Editors.StoragesView, ParentForm, null, true, true, true, "RecordDeleted = 0 AND (ProductID IS NULL OR ProductID = " + m_Order.Lines[0].Product.ID + ")") as Storage;
+                    m_Order.Storage = Selector.ShowSelector(Editors.StoragesView, ParentForm, null, true, true, true, storageQuickSelector.Criteria) as Storage;
                 else
                     m_Order.Storage = null;
 

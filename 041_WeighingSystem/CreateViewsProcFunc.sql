@@ -615,7 +615,7 @@ CREATE PROCEDURE OrdersDetails
     @TareUsed nvarchar(1000) = NULL,
     @Manual nvarchar(1000) = NULL,
     @WeighingID int = NULL,
-    @DepRunningNo nvarchar(1000) = NULL,
+    @DepRunningNo nvarchar(max) = NULL,
     @Payment int = 3,
     @ExternalOrders int = 3,
     @Exported int = 3,

@@ -443,7 +443,7 @@ namespace TelreTia.Common.Editors
             {
                 // Column order follows the project query: a[2] VehicleRefNo, a[3] ProductID, a[4]
                 // ClientRefNo, a[5] S2_DateTime, a[6] Weight, a[7] M3Stk, a[8] Amount.
-                foreach (var a in ProjectCollections[projectId])
+                foreach (var a in ProjectCollections.ContainsKey(projectId) ? ProjectCollections[projectId] : new List<string[]>())
                 {
                      // The extra second makes the strict "<" include tickets stamped in the same
                      // second as this ticket. For a ticket at 10:15:30.400, history rows at
@@ -452,7 +452,7 @@ namespace TelreTia.Common.Editors
                      if(DateTime.Parse(a[5]) < orderDate.AddSeconds(1))
                     {
                         if (Variables.ContainsKey("ProjectTotalWeightUsed")) Variables["ProjectTotalWeightUsed"] += decimal.Parse(a[6]);
-                        if (Variables.ContainsKey("ProjectTotalM3stkUsed")) Variables["ProjectTotalM3stkUsed"] += decimal.Parse(a[6]);
+                        if (Variables.ContainsKey("ProjectTotalM3stkUsed")) Variables["ProjectTotalM3stkUsed"] += decimal.Parse(a[7]);
                     }
 
                     // Daily totals count only history rows from the same calendar day whose time
@@ -515,7 +515,7 @@ namespace TelreTia.Common.Editors
             {
                 // Column order follows the client query: a[2] ProjectID, a[3] ProductID, a[4]
                 // S2_DateTime, a[5] Weight, a[6] M3Stk, a[7] Amount.
-                foreach (var a in ClientCollections[clientRefNo])
+                foreach (var a in ClientCollections.ContainsKey(clientRefNo) ? ClientCollections[clientRefNo] : new List<string[]>())
                 {
                     if (DateTime.Parse(a[4]).Date == orderDate.Date && DateTime.Parse(a[4]).TimeOfDay < orderDate.AddSeconds(1).TimeOfDay)
                     {
@@ -600,7 +600,7 @@ namespace TelreTia.Common.Editors
                         string sql = "SELECT ProjectID, Orders.ID, VehicleRefNo, ProductID, ClientRefNo, Orders.S2_DateTime, ABS(S2_Weight - S1_Weight - AdjustmentWeight) As Weight, M3Stk, BaseAmount + ((VATPercent/100) * BaseAmount) As Amount " +
                                      "FROM ORDERS INNER JOIN OrderLines on Orders.ID = OrderID WHERE Orders.RecordDeleted = 0 AND WheighingNo = 1 " +
                                      "AND DepartmentID = " + order.Department.ID + " AND ProjectID = " + order.Project.ID + " " +
-                                     "AND Orders.S2_DateTime < '" + order.S2_Datetime.AddSeconds(1).ToString() + "' ORDER BY Orders.S2_DateTime";
+                                     "AND Orders.S2_DateTime < '" + order.S2_Datetime.AddSeconds(1).ToString("s") + "' ORDER BY Orders.S2_DateTime";
 
                         DataSet ds = Engine.ExtecuteSQLReturnDataset(sql);
                         // History rows are stored as strings keyed by column 0 (ProjectID). They
@@ -631,7 +631,7 @@ namespace TelreTia.Common.Editors
                         string sql = "SELECT ClientRefNo, Orders.ID, ProjectID, ProductID, Orders.S2_DateTime, ABS(S2_Weight - S1_Weight - AdjustmentWeight) As Weight, M3Stk, BaseAmount + ((VATPercent/100) * BaseAmount) As Amount " +
                                      "FROM ORDERS INNER JOIN OrderLines on Orders.ID = OrderID WHERE Orders.RecordDeleted = 0 AND WheighingNo = 1 " +
                                      "AND DepartmentID = " + order.Department.ID + " AND ClientRefNo = " + order.Client.RefNo + " " +
-                                     "AND Orders.S2_DateTime < '" + order.S2_Datetime.AddSeconds(1).ToString() + "' ORDER BY Orders.S2_DateTime";
+                                     "AND Orders.S2_DateTime < '" + order.S2_Datetime.AddSeconds(1).ToString("s") + "' ORDER BY Orders.S2_DateTime";
 
                         DataSet ds = Engine.ExtecuteSQLReturnDataset(sql);
                         foreach (DataRow row in ds.Tables[0].Rows)
@@ -666,7 +666,7 @@ namespace TelreTia.Common.Editors
                         string sql = "SELECT  ProductID, Orders.ID, Orders.S2_DateTime, ABS(S2_Weight - S1_Weight - AdjustmentWeight) As Weight, M3Stk, BaseAmount + ((VATPercent/100) * BaseAmount) As Amount " +
                                      "FROM ORDERS INNER JOIN OrderLines on Orders.ID = OrderID WHERE Orders.RecordDeleted = 0 AND WheighingNo = 1 " +
                                      "AND DepartmentID = " + order.Department.ID + " AND ProductID = " + order.Lines[0].Product.ID + " " +
-                                     "AND Orders.S2_DateTime < '" + order.S2_Datetime.AddSeconds(1).ToString() + "' ORDER BY Orders.S2_DateTime";
+                                     "AND Orders.S2_DateTime < '" + order.S2_Datetime.AddSeconds(1).ToString("s") + "' ORDER BY Orders.S2_DateTime";
 
                         DataSet ds = Engine.ExtecuteSQLReturnDataset(sql);
                         foreach (DataRow row in ds.Tables[0].Rows)
@@ -687,7 +687,15 @@ namespace TelreTia.Common.Editors
                 // The face image is loaded only when its media folder exists. Otherwise the
                 // FaceImage column stays empty.
                 if (di.Exists)
-                    dataRow["FaceImage"] = System.Drawing.Image.FromFile(di + "\\" + dataRow["OrderFaceImagePath"]);
+                {
+                    try
+                    {
+                        dataRow["FaceImage"] = System.Drawing.Image.FromFile(di + "\\" + dataRow["OrderFaceImagePath"]);
+                    }
+                    catch
+                    {
+                    }
+                }
             }
 
             if (dataRow["OrderSignaturePath"].ToString() != "")
@@ -769,7 +777,7 @@ namespace TelreTia.Common.Editors
                 param0.Value = DepartmentID;
                 myAdapter.SelectCommand.Parameters.Add(param0);
 
-                SqlParameter param1 = new SqlParameter("@DepRunningNo", SqlDbType.NVarChar, 1000);
+                SqlParameter param1 = new SqlParameter("@DepRunningNo", SqlDbType.NVarChar, -1);
                 param1.Value = DepRunningNo;
                 myAdapter.SelectCommand.Parameters.Add(param1);
 

@@ -80,6 +80,8 @@ namespace TelreTia.Common.Editors
         private void TextChanged(object sender, EventArgs e)
         {
             // All three fields are copied back on any single change.
+            if (m_Order == null)
+                return;
             ControlToObject();
             if (ObjectChanged != null)
                 ObjectChanged(this, null);

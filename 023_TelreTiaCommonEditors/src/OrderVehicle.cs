@@ -108,7 +108,7 @@ namespace TelreTia.Common.Editors
 				if (m_Order.Status == OrderStatuses.Open && !m_Order.Vehicle.IsValidOnDepartment(m_Order.Department))
 				{
 					MessageBox.Show(m_Order.Vehicle.ToString() + " - " + Properties.Resources.InvalidSelectionOnDepartment, Properties.Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-					m_Order.Client = null;
+					m_Order.Vehicle = null;
 					vehicleQuickSelector.SelectedObject = null;
 				}
 				LoadProjectTypes();
@@ -128,9 +128,9 @@ namespace TelreTia.Common.Editors
 
 		public void ClearForm()
 		{
+			vehicleQuickSelector.SelectedObjectChanged -= new EventHandler(VehicleChanged);
 			vehicleQuickSelector.SelectedObjectChanged += new EventHandler(VehicleChanged);
 			vehicleQuickSelector.ClearData();
-			vehicleQuickSelector.SelectedObjectChanged -= new EventHandler(VehicleChanged);
 		}
 
 		private void ObjectToControl()
@@ -212,8 +212,7 @@ namespace TelreTia.Common.Editors
 				txtTaraPainted.Width = txtRegNo.Width;
 				// For this remote order type, InvoiceRef is split on ';'. Field 0 is the driver,
 				// field 1 goes to the box labelled Mobile and field 2 to the one labelled Email
-				// (see UpdateLanguage). Indexes 1 and 2 are read, so the text must have at least
-				// three fields.
+				// (see UpdateLanguage). A missing field 1 or 2 leaves its box empty.
 				if (EDLibrary.CurrentRemoteOrder != null && EDLibrary.CurrentRemoteOrder is RemoteOrderCallerenXML && !String.IsNullOrEmpty(m_Order.InvoiceRef))
 				{
 					string[] words = m_Order.InvoiceRef.Split(';');
@@ -228,14 +227,14 @@ namespace TelreTia.Common.Editors
 						txtNetSupplier.ReadOnly = true;
 						txtNetSupplier.TabStop = false;
 						txtNetSupplier.Width = txtRegNo.Width;
-						txtNetSupplier.Text = words[1];
+						txtNetSupplier.Text = (words.Length > 1) ? words[1] : string.Empty;
 						lblGrossSupplier.Visible = txtGrossSupplier.Visible = true;
 						txtGrossSupplier.Masked = Mask.UpperCase;
 						txtGrossSupplier.TextAlign = HorizontalAlignment.Left;
 						txtGrossSupplier.ReadOnly = true;
 						txtGrossSupplier.TabStop = false;
 						txtGrossSupplier.Width = txtRegNo.Width;
-						txtGrossSupplier.Text = words[2];
+						txtGrossSupplier.Text = (words.Length > 2) ? words[2] : string.Empty;
 					}
 				}
 			}
@@ -291,7 +290,7 @@ namespace TelreTia.Common.Editors
 						EDLibrary.DisplayInfoPopup((string.IsNullOrEmpty(m_Order.Vehicle.Remarks) ? string.Empty : m_Order.Vehicle.Remarks + "\r\n\r\n") + m_Order.Client.Remarks);
 				}
 				if (BOLibrary.VehicleOwnerAsHauler && vehicleQuickSelector.SelectedObject != null)
-					m_Order.Haulier = (vehicleQuickSelector.SelectedObject as Vehicle).Owner;
+					m_Order.Haulier = m_Order.Vehicle.Owner;
 				else if (BOLibrary.VehicleOwnerAsHauler && vehicleQuickSelector.SelectedObject == null)
 					m_Order.Haulier = null;
 			}

@@ -111,7 +111,9 @@ namespace TelreTia.Common.Editors
                                 "Custom4 LIKE '%" + sqlText + "%' OR " +
                                 "Custom5 LIKE '%" + sqlText + "%') AND ");
                         }
-                        else if (m_SearchOnlyTickets && searchText.Contains("-"))
+                        else if (m_SearchOnlyTickets && searchText.Contains("-") &&
+                            (searchText[searchText.Length - 1] == '-' ||
+                             (m_SearchBetweenTickets && char.IsDigit(searchText[searchText.Length - 1]))))
                         {
                             // A range is used only once an earlier read saw the text ending in
                             // '-'. Typing "100-" gives LIKE '%100%', then "100-200" gives
@@ -138,7 +140,9 @@ namespace TelreTia.Common.Editors
                             else
                                 m_SearchBetweenTickets = false;
                         }
-                        else if (m_SearchOnlyTickets && searchText.Contains(","))
+                        else if (m_SearchOnlyTickets && searchText.Contains(",") &&
+                            (searchText[searchText.Length - 1] == ',' ||
+                             (m_SearchMultipleTickets && char.IsDigit(searchText[searchText.Length - 1]))))
                         {
                             // A list is used only after an earlier read saw a trailing ','. "5,7"
                             // becomes IN ('5','7').

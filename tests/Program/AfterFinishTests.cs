@@ -184,6 +184,24 @@ namespace Tests.Program
             notFinished.Checked = false;
             Assert.Equal(new[] { credit.DepRunningNo, voided.DepRunningNo }.Select(n => n.ToString()), Rows(list).Select(r => r.Split('|')[0]));
         }
+
+        // A search typed with a hyphen inside it (a hyphenated name) searches the tickets; in ticket mode it was
+        // taken for a range not yet begun and left out, so every ticket stayed listed.
+        [Fact]
+        public void OrderList_SearchWithAHyphenInside_ListsTheMatchingTicket()
+        {
+            Department department = NewDepartment();
+            Ticket(department, OrderStatuses.Closed);
+            Order named = Ticket(department, OrderStatuses.Closed);
+            named["ClientName"].Value = "Smith-Jones";
+            named.Write();
+
+            SelectorControl list = OpenOrderList(TelreTia.Common.Editors.Editors.SearchOrders);
+            list.Controls.Find("txtSearchBox", true).Single().Text = "Smith-Jones";
+            for (int i = 0; i < 30; i++) { Thread.Sleep(100); Application.DoEvents(); }
+
+            Assert.Equal(new[] { named.DepRunningNo.ToString() }, Rows(list).Select(r => r.Split('|')[0]));
+        }
         #endregion
 
         // The flags the main window's menus and the finish read come from the settings they stand for.

@@ -37,8 +37,9 @@ namespace TelreTia.Common.Editors
 		/// The given client replaces the one taken from the payment, and its balance is shown
 		/// before the amount gets focus.
 		/// </summary>
-		public PaymentEditorControl(object payment, object client) : this(payment)
+		public PaymentEditorControl(object payment, object client) : base(payment)
 		{
+			InitializeComponent();
 			m_Payment = (Payment)payment;
 			m_Client = (Client)client;
 			clientQuickSelectorControl.SelectedObject = m_Client;

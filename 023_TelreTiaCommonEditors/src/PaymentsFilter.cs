@@ -94,9 +94,9 @@ namespace TelreTia.Common.Editors
         public override void ClearFilter()
         {
             base.ClearFilter();
-            // The designer starts this box checked. After clearing it is unchecked, so outside the
-            // weighing system only disabled rows match.
-            chkShowEnabled.Checked = false;
+            // The designer starts this box checked. After clearing it is checked again, so outside the
+            // weighing system enabled rows match.
+            chkShowEnabled.Checked = true;
             clientQuickSelector.SelectedObject = null;
         }
 

@@ -93,7 +93,7 @@ namespace TelreTia.Common.Editors.Picker
             if (!m_Picker.IsNew)
                 this.cmbClientGroup.SelectedValue = m_Picker.ClientGroup.ID;
             else
-                this.cmbClientGroup.SelectedIndex = 0;
+                this.cmbClientGroup.SelectedIndex = this.cmbClientGroup.Items.Count > 0 ? 0 : -1;
 
         }
 
@@ -103,12 +103,13 @@ namespace TelreTia.Common.Editors.Picker
         public override void ControlToObject()
         {
             // An empty reference box is stored as 0.
-            m_Picker.RefNo = txtRefNo.Text.Length == 0 ? 0 : int.Parse(txtRefNo.Text);
+            int refNo;
+            m_Picker.RefNo = txtRefNo.Text.Trim().Length == 0 ? 0 : int.TryParse(txtRefNo.Text, out refNo) ? refNo : m_Picker.RefNo;
             m_Picker.Name = this.txtName.Text;
             m_Picker.Remarks = this.txtRemarks.Text;
             m_Picker.Address1 = this.txtAddress.Text;
             // AccountNo always mirrors the reference number, trimmed, with empty giving 0.
-            m_Picker.AccountNo = this.txtRefNo.Text.Trim().Length == 0 ? 0 : Convert.ToInt32(this.txtRefNo.Text.Trim());
+            m_Picker.AccountNo = this.txtRefNo.Text.Trim().Length == 0 ? 0 : int.TryParse(this.txtRefNo.Text.Trim(), out refNo) ? refNo : m_Picker.AccountNo;
             m_Picker.Address2 = this.txtCountry.Text;
             m_Picker.EcRemarks = this.txtAddress2.Text;
             m_Picker.Tel1 = this.txtPhone.Text;

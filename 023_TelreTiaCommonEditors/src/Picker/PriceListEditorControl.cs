@@ -181,11 +181,11 @@ namespace TelreTia.Common.Editors.Picker
                         if (isnew)
                         {
                             GenericCollection coll = new GenericCollection("PickerPriceListView");
-                            // Only lists with no end date that started in the same calendar year
-                            // as the new list are closed, and the list just written is excluded by
+                            // Only lists with no end date that started no later than the calendar year
+                            // of the new list are closed, and the list just written is excluded by
                             // its ID.
                             coll.Criteria = "RecordDeleted = 0 AND ValidToDate IS NULL AND ProductID = " + m_PriceListDetails.Product.ID + " AND ID <> " + m_PriceList.ID + 
-								" AND YEAR(ValidFromDate) = " + m_PriceList.ValidFromDate.Year.ToString("0000");
+								" AND YEAR(ValidFromDate) <= " + m_PriceList.ValidFromDate.Year.ToString("0000");
                             coll.ReadCollection();
                             DateTime at = m_PriceList.ValidFromDate;
                             // Rebuilding from Ticks keeps the same instant but leaves Kind as

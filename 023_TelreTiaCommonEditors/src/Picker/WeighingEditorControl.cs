@@ -172,7 +172,7 @@ namespace TelreTia.Common.Editors.Picker
         }
 
         /// <summary>
-        /// A nine-character entry in the picker selector is taken as a card number. The whole nine
+        /// A nine-character numeric entry in the picker selector is taken as a card number. The whole nine
         /// characters become CardNo, and only the first five stay as selector text. For example,
         /// "123450007" stores CardNo 123450007 and leaves "12345". At eight characters further key
         /// handling is switched off, and at nine it is switched back on.
@@ -184,9 +184,13 @@ namespace TelreTia.Common.Editors.Picker
             if(pickerQuickSelector.Text.Length == 9)
             {
                 pickerQuickSelector.KeyPressDisabled = false;
-                e.Handled = true;
-                m_OrderLine.CardNo = Convert.ToInt32(pickerQuickSelector.Text.Substring(0,9));
-                pickerQuickSelector.Text = pickerQuickSelector.Text.Substring(0, 5);
+                int cardNo;
+                if (Int32.TryParse(pickerQuickSelector.Text.Substring(0,9), out cardNo))
+                {
+                    e.Handled = true;
+                    m_OrderLine.CardNo = cardNo;
+                    pickerQuickSelector.Text = pickerQuickSelector.Text.Substring(0, 5);
+                }
             }
         }
 
@@ -634,6 +638,7 @@ namespace TelreTia.Common.Editors.Picker
 				catch(Exception exc)
 				{
 					error = true;
+					success = false;
 					MessageBox.Show(exc.Message);
 				}
 				finally { }
@@ -835,7 +840,7 @@ namespace TelreTia.Common.Editors.Picker
         private void pickerQuickSelector_Leave(object sender, EventArgs e)
         {
             bool valid = true;
-            if (m_OrderLine.CardNo != 0 && m_OrderLine.IsNew)
+            if (m_OrderLine.CardNo != 0 && m_OrderLine.IsNew && !string.IsNullOrEmpty(this.txtBarcode.Text))
             {
                 Int32 cardno = Convert.ToInt32(this.txtBarcode.Text.Substring(0, Convert.ToInt32(_barcodeLength.Value) - 1));
                 m_UniqueBarcodesPerDay = GetAppSetting("UniqueBarcodesPerDay", null);

@@ -416,7 +416,7 @@ public class PickerFastWeighing : Form
 					if (product.Category == ProductCategory.Products)
 						line.S2_Weight = string.IsNullOrEmpty(this.txtGrossWeight.Text) ? 0M : BOLibrary.WeightToDefaultMU(decimal.Parse(this.txtGrossWeight.Text));
 					else
-						line.S2_Weight = string.IsNullOrEmpty(this.txtNetWeight.Text) ? 0M : decimal.Parse(this.txtNetWeight.Text);
+						line.S2_Weight = string.IsNullOrEmpty(this.txtNetWeight.Text) ? 0M : BOLibrary.WeightToDefaultMU(decimal.Parse(this.txtNetWeight.Text));
 					line.Product = product;
 					// A count of "0" is saved as 1.
 					line.M3stk = this.txtNoOfProducts.Text == "0" ? 1M : decimal.Parse(this.txtNoOfProducts.Text);
@@ -448,10 +448,18 @@ public class PickerFastWeighing : Form
 							// barcode is cleared and the good sound played only after the commit.
 							DBAccess.BeginTransaction();
 							result = order.Write();
-							DBAccess.CommitTransaction();
+							if (result)
+							{
+								DBAccess.CommitTransaction();
 
-							this.txtBarcode.Clear();
-							this.PlayGoodReadSound();
+								this.txtBarcode.Clear();
+								this.PlayGoodReadSound();
+							}
+							else
+							{
+								DBAccess.RollbackTransaction();
+								this.PlayBadReadSound();
+							}
 						}
 					}
 					catch (Exception ex)

@@ -567,11 +567,11 @@ namespace TelreTia.Common.Editors.Picker
 
                         this.m_OrderLine.S1_Weight = string.IsNullOrEmpty(this.txtTareWeight.Text) ? 0 : BOLibrary.WeightToDefaultMU(decimal.Parse(this.txtTareWeight.Text));
                         // Real products store gross converted to the default unit as S2. Other
-                        // products store the typed net weight as S2, with no unit conversion.
+                        // products store the typed net weight as S2, converted the same way.
                         if (product.Category == ProductCategory.Real)
                             this.m_OrderLine.S2_Weight = string.IsNullOrEmpty(this.txtGrossWeight.Text) ? 0 : BOLibrary.WeightToDefaultMU(decimal.Parse(this.txtGrossWeight.Text));
                         else
-                            this.m_OrderLine.S2_Weight = string.IsNullOrEmpty(this.txtNetWeight.Text) ? 0 : decimal.Parse(this.txtNetWeight.Text);
+                            this.m_OrderLine.S2_Weight = string.IsNullOrEmpty(this.txtNetWeight.Text) ? 0 : BOLibrary.WeightToDefaultMU(decimal.Parse(this.txtNetWeight.Text));
                         this.m_OrderLine.Product = product;
                         this.m_OrderLine.Remarks = txtRemarks.Text;
                         // A count of "0" is stored as 1, matching the display rule above.

@@ -156,9 +156,12 @@ namespace TelreTia.Common.Editors
             }
             else
             {
+                m_WeightRequestSender = sender;
                 ((IScaleWeightsManager)EDLibrary.ScaleWeightsManager.ScalesForm).WeightAquired += new EventHandler(MainOrderEditorCollection_WeightAquired);
             }
 		}
+
+        private object m_WeightRequestSender;
 
         /// <summary>
         /// Returns the first editor whose form is activated, or null when none is.
@@ -191,6 +194,9 @@ namespace TelreTia.Common.Editors
 			else
 			{
                 ScaleAquiredData data = ((IScaleWeightsManager)EDLibrary.ScaleWeightsManager.ScalesForm).GetScaleAquiredData(sender as ScaleReader);
+                ((IScaleWeightsManager)EDLibrary.ScaleWeightsManager.ScalesForm).WeightAquired -= new EventHandler(MainOrderEditorCollection_WeightAquired);
+                if (data != null && GetActiveOrderEditor.EditorControl != null)
+                    GetActiveOrderEditor.EditorControl.TakeWeight(data, m_WeightRequestSender);
 			}
 		}
 

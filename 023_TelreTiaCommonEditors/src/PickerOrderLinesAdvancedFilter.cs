@@ -6,6 +6,7 @@ using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.Editors.Properties;
 using TelreTia.Common.UIControls;
 using System.Resources;
+using System.Globalization;
 
 namespace TelreTia.Common.Editors
 {
@@ -95,7 +96,7 @@ namespace TelreTia.Common.Editors
                 // Any selected interval adds a date range, Custom included. Both ends are
                 // inclusive.
                 if (cmbInterval.SelectedIndex >= 0)
-                    result.Append((result.Length == 0 ? " " : " AND ") + "(S2_DateTime >= '" + dtpDateFrom.Value.ToString("MM/dd/yyyy HH:mm:ss") + "') AND (S2_DateTime <= '" + dtpDateTo.Value.ToString("MM/dd/yyyy HH:mm:ss") + "')");
+                    result.Append((result.Length == 0 ? " " : " AND ") + "(S2_DateTime >= '" + dtpDateFrom.Value.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "') AND (S2_DateTime <= '" + dtpDateTo.Value.ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "')");
 
                 return result.Length == 0 ? null : result.ToString();
             }
@@ -108,6 +109,8 @@ namespace TelreTia.Common.Editors
         /// </summary>
         private void PickerOrderLinesAdvancedFilter_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason != CloseReason.UserClosing)
+                return;
             e.Cancel = true;
             this.Hide();
         }

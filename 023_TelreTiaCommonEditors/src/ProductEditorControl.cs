@@ -473,7 +473,15 @@ namespace TelreTia.Common.Editors
         {
             // Reads back the JSON written by UpdateHWTransport from QBAssetAccount. A null result
             // leaves the transport controls as they were.
-            var hwt = JsonConvert.DeserializeObject<ProductHWTransport>(m_Product.QBAssetAccount);
+            ProductHWTransport hwt = null;
+            try
+            {
+                if (!string.IsNullOrEmpty(m_Product.QBAssetAccount))
+                    hwt = JsonConvert.DeserializeObject<ProductHWTransport>(m_Product.QBAssetAccount);
+            }
+            catch (JsonException)
+            {
+            }
 			if (hwt != null)
 			{
 				chkADR.Checked = hwt.ADR;
@@ -513,16 +521,18 @@ namespace TelreTia.Common.Editors
                 return false;
             }
 
-            // Price lists and history are written here, before base.SaveObject writes the product.
-            // They are not rolled back if that later save fails.
-            UpdatePriceListAndHistory();
             SaveUsesCountDetails();
 
             // SaveUsesCountDetails must run first, so the current department's trigger row is part
             // of what gets written.
             colRestrictions.WriteCollection();
 
-            return base.SaveObject();
+            // Price lists and history are written after base.SaveObject, so a new product already
+            // has its ID. Nothing is written for them when that save fails.
+            bool saved = base.SaveObject();
+            if(saved)
+                UpdatePriceListAndHistory();
+            return saved;
         }
 
         public override bool ValidateInput()
@@ -1184,6 +1194,8 @@ namespace TelreTia.Common.Editors
 						row.Cells["colRemarks"].Value = restriction.Remarks;
 						row.Cells["colA1A3"].Value = restriction.A1A3;
 						row.Cells["colC1C3"].Value = restriction.C1C3;
+						if(departmentId == BOLibrary.CurrentDepartment.ID)
+							nupWeighingsWarning.Value = restriction.UsesCountTrigger;
                         Debug.WriteLine("Department: " + restriction.Department.Name + " - "
                             + row.Cells["colRemarks"].Value?.ToString() + " - "
                             + row.Cells["colA1A3"].Value?.ToString() + " - "
@@ -1218,9 +1230,9 @@ namespace TelreTia.Common.Editors
 					{
 						if(restriction.Department.ID == BOLibrary.CurrentDepartment.ID)
 						{
-							// The delivery tab always mirrors the current department's row. A row
-							// that is not new shows the date of the last trigger reset.
-							nupWeighingsWarning.Value = restriction.UsesCountTrigger;
+							// The current department's row takes its trigger from the delivery tab.
+							// A row that is not new shows the date of the last trigger reset.
+							restriction.UsesCountTrigger = Convert.ToInt32(nupWeighingsWarning.Value);
                             lblWeighingsDone.Text = Resources.WeighingsCount + (restriction.IsNew ? string.Empty : " (" + restriction.ProductTriggerDate.ToString("dd/MM/yy HH:mm:ss") + ")");
 						}
 						// A restriction row is kept and only flagged, never removed. Unchecking
@@ -1387,7 +1399,8 @@ namespace TelreTia.Common.Editors
         {
             //Open file dialog box to choose an image file.
             OpenFileDialog dlg = new OpenFileDialog();
-            dlg.ShowDialog();
+            if(dlg.ShowDialog() != DialogResult.OK)
+                return;
 
             //Set PictureBox value to FileName value.
             m_Product.ProductImagePath = pbProductImage.ImageLocation = dlg.FileName;

@@ -255,6 +255,24 @@ namespace Tests.Editors
             Assert.True(price.HasValidInput);
         }
 
+        // A new product saved with a price gets its price history row under its own ID: the row was written
+        // before the product, when it had none.
+        [Fact]
+        public void ProductEditor_NewProductWithAPrice_WritesItsPriceHistoryUnderItsID()
+        {
+            UseShippedDatabase();
+            EDLibrary.CurrentUser = new User();
+            EDLibrary.CurrentUser.Read(1);
+            AppLibrary.SetApplicationSettings();
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO ProductGroups (RefNo, Name, CompanyID) VALUES (1, 'Stone', 1)"));
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO ProductTypes (RefNo, Name, CompanyID) VALUES (1, 'Bulk', 1)"));
+            var editor = OnForm(new ProductEditorControl(new Product(), BOLibrary.CurrentCompany));
+            Find(editor, "txtName").Text = "Gravel";
+            Find(editor, "txtUnitPrice").Text = "12.50";
+            Assert.True(editor.SaveObject());
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM ProductPriceHistory WHERE Price = 12.5 AND ProductID = (SELECT ID FROM Products WHERE Name = 'Gravel')"));
+        }
+
         // Jobs 10, 13: a client's Print ticket box (ticked for a new client) is stored, so a saved client's
         // tickets are printed and mailed (the column defaults to 0); unticked it is stored as not to print.
         // Job 7: the client's price list, whose lines price its tickets, is stored too.

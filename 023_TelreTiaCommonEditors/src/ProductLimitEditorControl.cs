@@ -171,9 +171,9 @@ namespace TelreTia.Common.Editors
                     break;
                 case 1:  //Weekly
                     DateTime today = DateTime.Today;
-                    // Days until the coming Monday, wrapped into 0..6. Today Wednesday (3) gives
-                    // (1 - 3 + 7) % 7 = 5; Sunday (0) gives 1.
-                    int daysToNextWeek = ((int)DayOfWeek.Monday - (int)today.DayOfWeek + 7) % 7;
+                    // Days until the coming Monday, wrapped into 1..7. Today Wednesday (3) gives
+                    // (1 - 3 + 6) % 7 + 1 = 5; Sunday (0) gives 1; Monday gives 7.
+                    int daysToNextWeek = ((int)DayOfWeek.Monday - (int)today.DayOfWeek + 6) % 7 + 1;
                     Date = today.AddDays(daysToNextWeek);
                     break;
                 case 2:  //Monthly 

@@ -196,9 +196,9 @@ namespace TelreTia.Common.Editors {
 					}
 				}
 
-				// Runs whenever the profile saved, even if the loop stopped on a failed permission
-				// write.
-				UpdateUsersUsingProfile();
+				// Runs only when the profile and every permission write succeeded.
+				if(_ret)
+					UpdateUsersUsingProfile();
 			}
 
 			return _ret;

@@ -215,7 +215,10 @@ namespace TelreTia.Common.Editors
                         // Both DBNull and int.MinValue count as no zone selected.
                         if (dgvrow.Cells["colTransportZoneID"].Value != System.DBNull.Value 
                             && (int)dgvrow.Cells["colTransportZoneID"].Value != int.MinValue)
+                        {
                             ptz.TransportZone = m_TransportZones["k" + dgvrow.Cells["colTransportZoneID"].Value?.ToString()] as TransportZone;
+                            ptz.IsDeleted = false;
+                        }
                         else
                             ptz.IsDeleted = true;
                         exists = true;

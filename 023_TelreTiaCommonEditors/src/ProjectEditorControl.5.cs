@@ -28,7 +28,10 @@ namespace TelreTia.Common.Editors
                         // than removed from the collection.
                         if (row.Cells["colPriceListID"].Value != DBNull.Value &&
                             (int)row.Cells["colPriceListID"].Value != int.MinValue)
+                        {
                             obj.PriceList = (PriceList)m_PriceLists[("k" + row.Cells["colPriceListID"].Value?.ToString())];
+                            obj.IsDeleted = false;
+                        }
                         else
                             obj.IsDeleted = true;
 

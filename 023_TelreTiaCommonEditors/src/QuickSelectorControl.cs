@@ -362,7 +362,7 @@ namespace TelreTia.Common.Editors
             {
                 // With a selection present, the displayed text is rebuilt so edits the user typed
                 // over it are undone.
-                if (!string.IsNullOrEmpty(m_TextColumn))
+                if (!string.IsNullOrEmpty(m_TextColumn) && m_SelectedObject != null)
                 {
                     PropertyInfo pInfo = m_SelectedObject.GetType().GetProperty(m_TextColumn);
                     if (pInfo != null)
@@ -560,10 +560,10 @@ namespace TelreTia.Common.Editors
                 {
                     if (filter.Contains("VehicleRegNo")) // filter by vehicle, do update of orders by vehicle
                     {
-                        // The vehicle is the text between the first "like '%" and the next '%' in
-                        // the filter. It relies on the regno fragment built by GetQuickFilter.
-                        string vehicle = filter.Substring(filter.IndexOf("like '%") + 7);
-                        vehicle = vehicle.Substring(0, vehicle.IndexOf("%"));
+                        // The vehicle is the text after the first "like '%" (any case) following
+                        // VehicleRegNo, up to the next '%' or quote. It relies on the regno fragment built by GetQuickFilter.
+                        string vehicle = filter.Substring(filter.IndexOf("like '%", filter.IndexOf("VehicleRegNo"), StringComparison.OrdinalIgnoreCase) + 7);
+                        vehicle = vehicle.Substring(0, vehicle.IndexOfAny(new char[] { '%', '\'' }));
 
                         (EDLibrary.CurrentRemoteOrder as TelreTia.Common.RemoteOrders.RemoteOrderKeystone).Login();
                         (EDLibrary.CurrentRemoteOrder as TelreTia.Common.RemoteOrders.RemoteOrderKeystone).ProcessScalePlan(vehicle);
@@ -582,8 +582,8 @@ namespace TelreTia.Common.Editors
                 {
                     if (filter.Contains("VehicleRegNo")) // filter by vehicle, do update of orders by vehicle
                     {
-                        string vehicle = filter.Substring(filter.IndexOf("like '%") + 7);
-                        vehicle = vehicle.Substring(0, vehicle.IndexOf("%"));
+                        string vehicle = filter.Substring(filter.IndexOf("like '%", filter.IndexOf("VehicleRegNo"), StringComparison.OrdinalIgnoreCase) + 7);
+                        vehicle = vehicle.Substring(0, vehicle.IndexOfAny(new char[] { '%', '\'' }));
 
                         (EDLibrary.CurrentRemoteOrder as TelreTia.Common.RemoteOrders.RemoteOrderKeystoneV2).Login();
                         (EDLibrary.CurrentRemoteOrder as TelreTia.Common.RemoteOrders.RemoteOrderKeystoneV2).ProcessScalePlan(vehicle);
@@ -610,8 +610,8 @@ namespace TelreTia.Common.Editors
                     int plansAdded = 0;
                     if (filter.Contains("VehicleRegNo")) // filter by vehicle, do update of orders by vehicle
                     {
-                        string vehicle = filter.Substring(filter.IndexOf("like '%") + 7);
-                        vehicle = vehicle.Substring(0, vehicle.IndexOf("%"));
+                        string vehicle = filter.Substring(filter.IndexOf("like '%", filter.IndexOf("VehicleRegNo"), StringComparison.OrdinalIgnoreCase) + 7);
+                        vehicle = vehicle.Substring(0, vehicle.IndexOfAny(new char[] { '%', '\'' }));
                         plansAdded = (EDLibrary.CurrentRemoteOrder as TelreTia.Common.RemoteOrders.RemoteOrderIFlow).ImportPlansVehicle(vehicle);
                     }
                     // If the vehicle import added nothing, or no vehicle was in the filter, all of
@@ -670,7 +670,7 @@ namespace TelreTia.Common.Editors
                     }
                     // find order in remote system, every order might have / not have requred data, so check it and get updated list of orders.
                     if (EDLibrary.CurrentRemoteOrder.CheckRemoteOrder(string.Empty, Text, string.Empty))
-                        cnt = DBAccess.GetCount(ObjectType.ToString(), filter);
+                        cnt = DBAccess.GetCount(ObjectType.ToString(), filter.Length > 0 ? filter + " AND RecordDeleted = 0" : "RecordDeleted = 0");
                 }
                 catch (Exception exc)
                 {

@@ -126,7 +126,7 @@ namespace TelreTia.Common.Editors
         /// <summary>
         /// Syncs the local Reports folder into the shared MediaPath\Reports folder and returns true
         /// when the shared folder should be used. It returns false only when the shared folder
-        /// cannot be created and a local Backup folder exists. In that case the backed-up templates
+        /// cannot be created. If a local Backup folder exists, the backed-up templates
         /// are copied back into the local Reports folder so the local listing has files again.
         /// </summary>
         private bool SetupSharedReports()
@@ -155,8 +155,8 @@ namespace TelreTia.Common.Editors
                             }
                             catch { }
                         }
-                        return false;
                     }
+                    return false;
                 }
             }
 
@@ -166,9 +166,7 @@ namespace TelreTia.Common.Editors
             System.IO.FileInfo[] t_files = null;
             System.IO.FileInfo[] s_files = null;
 
-            // GetFiles throws if the shared folder still does not exist. That happens when
-            // creation failed and there was no Backup folder, and the exception reaches the catch
-            // in ReportsViewer_Load.
+            // A failed creation returns false above, so the shared folder exists at this point.
             t_files = new System.IO.DirectoryInfo(TargetDirectory.FullName).GetFiles("*.*");
             s_files = new System.IO.DirectoryInfo(SourceDirectory.FullName).GetFiles("*.*");
 
@@ -194,10 +192,20 @@ namespace TelreTia.Common.Editors
             }
 
             // An empty local folder is the normal state after an earlier sync. The backup set is
-            // then offered again, and matching files are dropped by the hash check below.
+            // then copied into the local folder and offered again, so Backup itself is left intact,
+            // and matching files are dropped by the hash check below.
             if (s_files.Length==0)
             {
-                s_files = new System.IO.DirectoryInfo(SourceDirectory.FullName + "\\Backup").GetFiles("*.*");
+                foreach (System.IO.FileInfo bak_file in new System.IO.DirectoryInfo(SourceDirectory.FullName + "\\Backup").GetFiles("*.*"))
+                {
+                    try
+                    {
+                        // The copy keeps the backup's creation time for the newer-file test below.
+                        bak_file.CopyTo(SourceDirectory.FullName + "\\" + bak_file.Name).CreationTime = bak_file.CreationTime;
+                    }
+                    catch { }
+                }
+                s_files = new System.IO.DirectoryInfo(SourceDirectory.FullName).GetFiles("*.*");
             }
 
             // When the shared folder is empty, every source file is moved across without
@@ -208,8 +216,8 @@ namespace TelreTia.Common.Editors
                 {
                     try
                     {
-                        // When the source is Backup, this move takes the file out of Backup as
-                        // well.
+                        // When the source was restored from Backup, only the local copy is
+                        // moved.
                         s_file.MoveTo(TargetDirectory.FullName + "\\" + s_file.Name);
                     }
                     catch { }
@@ -276,8 +284,7 @@ namespace TelreTia.Common.Editors
                 }
             }
 
-            // Both the normal path and the fallthrough after a failed directory creation reach
-            // this point.
+            // Only the path where the shared folder exists reaches this point.
             m_UseSharedFolder = true;
             return true;
         }
@@ -595,7 +602,8 @@ namespace TelreTia.Common.Editors
                     CompanyFromDataExport = BusinessObjects.BOLibrary.CurrentCompany;
                 else
                 {
-                    cmbCompany.SelectedIndex = 0;
+                    if (cmbCompany.Items.Count > 0)
+                        cmbCompany.SelectedIndex = 0;
                     
                 }
 

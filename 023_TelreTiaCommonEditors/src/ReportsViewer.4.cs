@@ -676,7 +676,7 @@ namespace TelreTia.Common.Editors
                         source.SqlCommand = (report.DataSources[0] as StiSqlSource).SqlCommand;
                         source.SqlCommand += " WHERE (MediaDate > '" + pDateFrom.ToString(iv) + "' AND MediaDate < '" + pDateTo.ToString(iv) + "')";
 
-                        source.SqlCommand += pSupplierID != "Null" ? " AND Suppliers.ID = " + pSupplierID.ToString() : string.Empty;
+                        source.SqlCommand += pSupplierID != "Null" ? " AND Suppliers.ID IN (" + pSupplierID.Replace("'", "") + ")" : string.Empty;
                     }
                 }
                 catch (Exception)
@@ -721,7 +721,7 @@ namespace TelreTia.Common.Editors
                         if (sender != null)
                         {
                             (report.Dictionary.DataSources.Items[0] as StiSqlSource).SqlCommand = (report.Dictionary.DataSources.Items[0] as StiSqlSource).SqlCommand.Replace("@StartDate", "@StartDate='" + pDateFrom.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture) + "'")
-                                .Replace("@EndDate", "@EndDate='" + dateTo.Value.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture) + "'")
+                                .Replace("@EndDate", "@EndDate='" + pDateTo.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture) + "'")
                                 .Replace("@ProductID", "@ProductID=" + pProductID)
                                 .Replace("@StorageID", "@StorageID=" + pStorageID);
                         }

@@ -407,9 +407,8 @@ namespace TelreTia.Common.Editors
 				if (drvReport["Value"].ToString().Contains("ExternalOrder.mrt") && !printLines)
 				{
 					cmbReports.SelectedItem = drvReport;
-					// Export-only mode is set only when ExternalOrder.mrt is matched; with
-					// printLines true the ExternalOrders.mrt branch leaves m_ExportOmly unchanged,
-					// yet an email is still sent below.
+					// Export-only mode is set whenever an email is given, for either report, so
+					// the PDF exists before it is sent below.
 					m_ExportOmly = !String.IsNullOrEmpty(email);
 					m_ExportFileName = "ExternalOrder.pdf";
 					break;
@@ -417,6 +416,8 @@ namespace TelreTia.Common.Editors
 				else if (drvReport["Value"].ToString().Contains("ExternalOrders.mrt") && printLines)
 				{
 					cmbReports.SelectedItem = drvReport;
+					m_ExportOmly = !String.IsNullOrEmpty(email);
+					m_ExportFileName = "ExternalOrder.pdf";
 					break;
 				}
 			}
@@ -655,6 +656,7 @@ namespace TelreTia.Common.Editors
 			{
 				m_ExportOmly = false;
 				m_ExportFileName = String.Empty;
+				ExportedID = null;
 			}
 		}
 

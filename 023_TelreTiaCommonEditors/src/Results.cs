@@ -182,13 +182,14 @@ namespace TelreTia.Common.Editors
 
         /// <summary>
         /// Takes the text after the first colon of a "{key:value}" style string and strips quotes.
-        /// For {"reason":"Declined"} it gives Declined. Any further colons cut the value short, and
-        /// a string with no colon throws because index 1 does not exist.
+        /// For {"reason":"Declined"} it gives Declined. Any further colons stay in the value, and
+        /// a string with no colon is kept whole.
         /// </summary>
         private string CleanJsonString(string str)
         {
             string cleanString = str.Trim(new char[] { '{', '}' });
-            cleanString = cleanString.Split(new char[] { ':' })[1];
+            string[] parts = cleanString.Split(new char[] { ':' }, 2);
+            cleanString = parts.Length > 1 ? parts[1] : parts[0];
             cleanString = cleanString.Replace("\"", "");
             return cleanString;
         }

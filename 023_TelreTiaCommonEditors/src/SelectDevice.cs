@@ -206,13 +206,17 @@ namespace TelreTia.Common.Editors
                 SwipeCapture sw = new SwipeCapture(Device);
                 sw.Completed += swipeCaptureCompleted;
                 // ShowDialog is modal, so by the next line swipeData holds whatever the capture
-                // reported. If it reported nothing, the previous value, or an empty string, is
-                // passed on.
+                // reported. If it reported nothing, no device is selected and the handlers stay
+                // attached.
+                swipeData = string.Empty;
                 sw.ShowDialog();
                 sw.Completed -= swipeCaptureCompleted;
-                UnsubscribeEvents();
-                if (DeviceSelected != null)
-                    DeviceSelected.Invoke(this, new DeviceSelectedArgs(cardData: swipeData));
+                if (!string.IsNullOrEmpty(swipeData))
+                {
+                    UnsubscribeEvents();
+                    if (DeviceSelected != null)
+                        DeviceSelected.Invoke(this, new DeviceSelectedArgs(cardData: swipeData));
+                }
 
             }
             btnSwipe.Enabled = true;

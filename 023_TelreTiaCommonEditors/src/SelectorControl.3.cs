@@ -64,6 +64,7 @@ namespace TelreTia.Common.Editors
                 foreach (DataGridViewRow orderRow in dgList.SelectedRows)
                 {
                     PersistentObject obj = (PersistentObject)SelectedObject;
+                    bool wasDeleted = obj != null && obj.IsDeleted;
 
                     // A Yes to the multi-row prompt voids each order without the delete popup and
                     // asks for no copy.
@@ -176,7 +177,7 @@ namespace TelreTia.Common.Editors
                         if (deleted != null) Editor.EditObject(Editors.OrdersView, deleted, this.FindForm());
                         
                     }
-                    else if ((m_objectType == Editors.OrdersView && dgList.SelectedRows.Count == 1) || multipleVoidingRes == System.Windows.Forms.DialogResult.No)
+                    else if (m_objectType == Editors.OrdersView && (dgList.SelectedRows.Count == 1 || multipleVoidingRes == System.Windows.Forms.DialogResult.No))
                     {
                         Order delOrder = obj as Order;
                         // Only users with read/write permission can delete Orders and only if IsValidToDelete
@@ -381,8 +382,11 @@ namespace TelreTia.Common.Editors
                             if (ex.Message.Contains("E00013"))
                             {
                                 DialogResult deleteRes = MessageBox.Show("Credit Card does not exist on Authorize.Net portal or was not found. Would you like to delete locally?", "Error", MessageBoxButtons.YesNo);
-                                obj.Delete();
-                                UpdateCaption(dgList.SelectedRows[0].Index);
+                                if (deleteRes == DialogResult.Yes)
+                                {
+                                    obj.Delete();
+                                    UpdateCaption(dgList.SelectedRows[0].Index);
+                                }
                             }
                             else
                             {
@@ -641,7 +645,7 @@ namespace TelreTia.Common.Editors
                         }
                     }
                     // This runs after whichever branch handled a contact row, once per row.
-                    if (m_objectType == Editors.ClientContacts && EDLibrary.iW8Enabled)
+                    if (m_objectType == Editors.ClientContacts && EDLibrary.iW8Enabled && !wasDeleted)
                     {
 
                         ClientContact contact = obj as ClientContact;

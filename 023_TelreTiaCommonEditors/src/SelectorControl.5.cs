@@ -161,6 +161,7 @@ namespace TelreTia.Common.Editors
             }
             finally
             {
+                EDLibrary.MainDockManager.FindForm().Cursor = Cursors.Default;
                 Cursor = Cursors.Default;
             }
         }
@@ -186,7 +187,8 @@ namespace TelreTia.Common.Editors
             {
                 // The flag is reset in finally, so later exports are not limited to one order even
                 // when this one throws.
-                EDLibrary.CurrentRemoteOrder.ExportOnlySelected = false;
+                if (EDLibrary.CurrentRemoteOrder != null)
+                    EDLibrary.CurrentRemoteOrder.ExportOnlySelected = false;
             }
         }
 
@@ -290,8 +292,8 @@ namespace TelreTia.Common.Editors
                             {
                                 foreach (DataGridViewCell dgc in dgr.Cells)
                                 {
-                                    // Only visible cells that hold a value are written.
-                                    if (dgc.Value != null && dgc.Visible)
+                                    // Only cells of the columns written in the header are written.
+                                    if (dgc.Visible && dgc.OwningColumn.Name != "GraphicInfo" && dgc.OwningColumn.Name != "ItemColor")
                                     {
                                         str = str + dgc.Value?.ToString() + ",";
                                     }

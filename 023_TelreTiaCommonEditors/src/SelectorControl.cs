@@ -501,6 +501,7 @@ namespace TelreTia.Common.Editors
                 // over the grid. With no detail selection, the grid row is used.
                 if ((m_objectType == Editors.PickerGrouppedOrdersView ||
                     m_objectType == Editors.PickerOrderLinesView)
+                    && _pickerOrderLineSelectorControl != null
                     && _pickerOrderLineSelectorControl.SelectedObjects.Count > 0)
                     value = _pickerOrderLineSelectorControl.SelectedObjects[k];
                 else

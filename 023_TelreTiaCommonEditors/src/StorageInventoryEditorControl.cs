@@ -197,6 +197,7 @@ namespace TelreTia.Common.Editors
                 catch (Exception)
                 {
                     DBAccess.RollbackTransaction();
+                    return false;
                 }
                 return true;
             }            

@@ -104,19 +104,20 @@ namespace TelreTia.Common.Editors
         {
             if (e.KeyCode == Keys.Escape)
             {
+                timer.Enabled = false;
                 DialogResult = DialogResult.Cancel;
                 Close();
             }
         }
 
         /// <summary>
-        /// Every close goes through here and sets Cancel, including the close that follows a
-        /// successful read.
+        /// Every close goes through here and sets Cancel unless a result is already set, so the
+        /// close that follows a successful read keeps OK.
         /// </summary>
         private void SwipeCapture_FormClosing(object sender, FormClosingEventArgs e)
         {
-            DialogResult = DialogResult.Cancel;
-            Close();
+            if (DialogResult == DialogResult.None)
+                DialogResult = DialogResult.Cancel;
         }
 
         #region WindowsFormDesigner generated code

@@ -418,8 +418,8 @@ namespace TelreTia.Common.Editors
             results.ContinueClicked += this.PaymentSuccess;
             results.CancelClicked += this.PaymentCanceled;
             results.RetryClicked += this.RetryPayment;
-            // This reads EncryptedTerminalPayment.Amount, not the cloud control's amount.
-            AmountCharged = EncryptedTerminalPayment.Amount;
+            // This reads CloudTerminalPayment.Amount, the cloud control's amount.
+            AmountCharged = CloudTerminalPayment.Amount;
             pnlContent.Controls.Add(results);
         }
 

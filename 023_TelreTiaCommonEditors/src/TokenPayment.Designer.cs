@@ -199,7 +199,7 @@ namespace TelreTia.Common.Editors
             tokenPayment.cmbClientContactCreditCard.SelectedIndexChanged -= new EventHandler(CmbClientContactCreditCard_SelectedIndexChanged);
 
             TelreTia.Common.BusinessObjects.GenericCollection creditCards = new TelreTia.Common.BusinessObjects.GenericCollection("ClientContactsCreditCards");
-            creditCards.Criteria += " ProjectID in (" + string.Join(",", Orders.Select(x => x.Project.ID)) + ") AND RecordDeleted = 0 AND FullsteamToken IS NOT NULL";
+            creditCards.Criteria += " ProjectID in (" + tokenPayment.cmbProject.SelectedValue?.ToString() + ") AND RecordDeleted = 0 AND FullsteamToken IS NOT NULL";
             creditCards.ReadCollection();
             BindingSource sourceClientContactCC = new BindingSource();
             sourceClientContactCC.DataSource = creditCards.ToList<TelreTia.Common.BusinessObjects.ClientContactCreditCard>();

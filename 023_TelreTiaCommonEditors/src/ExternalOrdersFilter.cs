@@ -144,17 +144,17 @@ namespace TelreTia.Common.Editors
                 string filterDates = string.Empty;
                 if (chkDeliveryDate.Checked)
                 {
-                    // The end date is moved one day forward so BETWEEN also catches rows with a
+                    // The end date is moved one day forward so the range also catches rows with a
                     // time later on the last chosen day. An end on the 30th becomes the 1st of the
                     // next month.
-                    filterDates = "DeliveryDate BETWEEN '" + dtpDeliveryDateStart.Value.ToString("yyyy-MM-dd")
-                        + "' AND '" + dtpDeliveryDateEnd.Value.AddDays(1).ToString("yyyy-MM-dd") + "'";
+                    filterDates = "(DeliveryDate >= '" + dtpDeliveryDateStart.Value.ToString("yyyy-MM-dd")
+                        + "' AND DeliveryDate < '" + dtpDeliveryDateEnd.Value.AddDays(1).ToString("yyyy-MM-dd") + "')";
                 }
 
                 if (chkReturnDate.Checked)
                 {
-                    filterDates = filterDates + (filterDates.Length > 0 ? " OR " : string.Empty) + "ReturnDate BETWEEN '" +
-                        dtpReturnDateStart.Value.ToString("yyyy-MM-dd") + "' AND '" + dtpReturnDateEnd.Value.AddDays(1).ToString("yyyy-MM-dd") + "'";
+                    filterDates = filterDates + (filterDates.Length > 0 ? " OR " : string.Empty) + "(ReturnDate >= '" +
+                        dtpReturnDateStart.Value.ToString("yyyy-MM-dd") + "' AND ReturnDate < '" + dtpReturnDateEnd.Value.AddDays(1).ToString("yyyy-MM-dd") + "')";
                 }
 
                 if (filterDates.Length > 0)

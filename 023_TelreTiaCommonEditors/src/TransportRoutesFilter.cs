@@ -63,8 +63,8 @@ namespace TelreTia.Common.Editors
         // The end date is moved one day forward, so routes timed later on the end day still match;
         // an end of the 31st becomes the 1st of the next month.
         if (chkRouteDate.Checked)
-          sbWhereClause.Append((sbWhereClause.Length > 0 ? " AND " : string.Empty) + "RouteDate BETWEEN '" +
-            dtpDeliveryDateStart.Value.ToString("yyyy-MM-dd") + "' AND '" + dtpDeliveryDateEnd.Value.AddDays(1).ToString("yyyy-MM-dd") + "'");
+          sbWhereClause.Append((sbWhereClause.Length > 0 ? " AND " : string.Empty) + "RouteDate >= '" +
+            dtpDeliveryDateStart.Value.ToString("yyyy-MM-dd") + "' AND RouteDate < '" + dtpDeliveryDateEnd.Value.AddDays(1).ToString("yyyy-MM-dd") + "'");
 
         // No condition gives null; otherwise parentheses keep the joined ANDs grouped inside a
         // larger condition.

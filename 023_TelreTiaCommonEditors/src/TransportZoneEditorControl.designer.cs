@@ -176,6 +176,7 @@ namespace TelreTia.Common.Editors
 						}
 						else
 						{
+							type.IsDeleted = false;
 							type.UnitPrice = Convert.ToDecimal(row.Cells["colUnitPrice"].Value);
 						}
 						flag = true;

@@ -203,6 +203,28 @@ namespace Tests.Editors
             Assert.Equal(0, Count("SELECT COUNT(*) FROM TransportZones"));
         }
 
+        // A zone's vehicle-type price cleared and then entered again is stored: the cleared price's delete mark
+        // stayed on the link, so saving deleted it and the new price was lost.
+        [Fact]
+        public void TransportZoneEditor_StoresAPriceClearedAndEnteredAgain()
+        {
+            UseShippedDatabase();
+            var truck = new VehicleType { RefNo = 1, Name = "Truck" };
+            truck.Write();
+            var zone = new TransportZone { RefNo = 1, Name = "North", Company = BOLibrary.CurrentCompany };
+            zone.Write();
+            new TransportZoneVehicleType { TransportZone = zone, VehicleType = truck, UnitPrice = 10 }.Write();
+
+            var editor = OnForm(new TransportZoneEditorControl(zone));
+            var price = ((DataGridView)Find(editor, "vehicleTypesList")).Rows[0].Cells["colUnitPrice"];
+            price.Value = DBNull.Value;
+            editor.ControlToObject();
+            price.Value = 12m;
+            editor.ControlToObject();
+            Assert.True(editor.SaveObject());
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM TransportZonesVehicleTypes WHERE RecordDeleted = 0 AND UnitPrice = 12"));
+        }
+
         // A cash drawer's cleared Ref. No. is stored as 0, as its cleared balance is.
         [Fact]
         public void CashDrawerEditor_StoresAClearedRefNoAsZero()

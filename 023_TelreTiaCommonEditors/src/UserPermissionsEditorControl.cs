@@ -1039,6 +1039,7 @@ namespace TelreTia.Common.Editors
         public override bool SaveObject()
         {
             bool objectSaved = false;
+            bool committed = false;
 
             try
             {
@@ -1061,6 +1062,11 @@ namespace TelreTia.Common.Editors
                     }
 
                     objectSaved = base.SaveObject();
+                    if (!objectSaved)
+                    {
+                        DBAccess.RollbackTransaction();
+                        return false;
+                    }
                     if (objectSaved)
                     {
                         foreach (DictionaryEntry de in m_colUserPermissions)
@@ -1145,6 +1151,7 @@ namespace TelreTia.Common.Editors
                     webApp.Write();
 
                     DBAccess.CommitTransaction();
+                    committed = true;
                     objectSaved = true;
 
                     EDLibrary.CurrentUser.Permissions = null;
@@ -1163,7 +1170,7 @@ namespace TelreTia.Common.Editors
                 MessageBox.Show(ex.ToString(), "TelreTia", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
-            if (sendEmail && m_user.Email != string.Empty)
+            if (committed && sendEmail && m_user.Email != string.Empty)
                 EDLibrary.SendLoginInformationEmail("mailer@mailhost.example", m_user.Email, Resources.LoginInfo, m_user.Name, txtPassword.Text);
 
             return objectSaved;
@@ -1637,7 +1644,8 @@ namespace TelreTia.Common.Editors
                             selectedObjectUserName = (string)picker.SelectedObject.FetchedAttributes[3];
                         
                         m_user.SSO = selectedObjectSID + ";" + selectedObjectUserName;
-                        ObjectToControl();
+                        txtSSO.Text = selectedObjectUserName;
+                        ObjectChanged(null, null);
                     }
                 }
             }
@@ -1647,7 +1655,8 @@ namespace TelreTia.Common.Editors
         {
             m_user.SSO = string.Empty;
 
-            ObjectToControl();
+            txtSSO.Text = String.Empty;
+            ObjectChanged(null, null);
         }
 
         private void SignatureLibrary_SignatureChanged(object sender, EventArgs e)

@@ -179,7 +179,7 @@ namespace TelreTia.Common.Exporter
                                                     // literal name, or by its alias.
                                                     if (expField.FieldName.IndexOf(Convert.ToChar("{")) == 0)
                                                     {
-                                                        if (expField.FieldName.ToUpper().Substring(0, 13).Equals("{LINECOUNTOF_"))
+                                                        if (expField.FieldName.ToUpper().StartsWith("{LINECOUNTOF_", StringComparison.Ordinal))
                                                         {
 
                                                             int FieldLen;
@@ -344,7 +344,7 @@ namespace TelreTia.Common.Exporter
                                                     break;
 
                                                 default:
-                                                    if (expField1.FieldName.ToUpper().Substring(0, 13).Equals("{LINECOUNTOF_"))
+                                                    if (expField1.FieldName.ToUpper().StartsWith("{LINECOUNTOF_", StringComparison.Ordinal))
                                                     {
 
                                                         int FieldLen;
@@ -547,7 +547,7 @@ namespace TelreTia.Common.Exporter
                                             default:
                                                 if (expField.FieldName.IndexOf(Convert.ToChar("{")) == 0)
                                                 {
-                                                    if (expField.FieldName.ToUpper().Substring(0, 13).Equals("{LINECOUNTOF_"))
+                                                    if (expField.FieldName.ToUpper().StartsWith("{LINECOUNTOF_", StringComparison.Ordinal))
                                                     {
                                                         int FieldLen = expField.FieldName.Length > 14 ? ((int)Math.Round(Conversion.Val(expField.FieldName.Substring(13, expField.FieldName.Length - 14)))) : 0;
                                                         if (FieldLen >= 0 & FieldLen < aBufferLineCount.Length)
@@ -678,7 +678,7 @@ namespace TelreTia.Common.Exporter
                                                 break;
 
                                             default:
-                                                if (expField1.FieldName.ToUpper().Substring(0, 13).Equals("{LINECOUNTOF_"))
+                                                if (expField1.FieldName.ToUpper().StartsWith("{LINECOUNTOF_", StringComparison.Ordinal))
                                                 {
                                                     // Same index rule as the header: the text between
                                                     // position 13 and the closing character. A name of

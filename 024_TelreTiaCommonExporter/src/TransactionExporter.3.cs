@@ -211,8 +211,8 @@ namespace TelreTia.Common.Exporter
                                         // Substring(13, 1) yields "2", so level 2 is used. The
                                         // closing brace is excluded by the length minus 14.
                                         if (headerField.FieldName.IndexOf(Convert.ToChar("{")) == 0 &&
-                                            headerField.FieldName.ToUpper().Substring(0, 13).Equals(
-                                                "{LINECOUNTOF_"))
+                                            headerField.FieldName.ToUpper().StartsWith(
+                                                "{LINECOUNTOF_", StringComparison.Ordinal))
                                         {
                                             if (headerField.FieldName.Length > 14)
                                             {
@@ -480,8 +480,8 @@ namespace TelreTia.Common.Exporter
                                         break;
                                     default:
                                         {
-                                            if (expField.FieldName.ToUpper().Substring(0, 13)
-                                                    .Equals("{LINECOUNTOF_"))
+                                            if (expField.FieldName.ToUpper()
+                                                    .StartsWith("{LINECOUNTOF_", StringComparison.Ordinal))
                                             {
                                                 if (expField.FieldName.Length > 14)
                                                 {
@@ -625,8 +625,8 @@ namespace TelreTia.Common.Exporter
                                         break;
                                     default:
                                         {
-                                            if (expField.FieldName.ToUpper().Substring(0, 13)
-                                                    .Equals("{LINECOUNTOF_"))
+                                            if (expField.FieldName.ToUpper()
+                                                    .StartsWith("{LINECOUNTOF_", StringComparison.Ordinal))
                                             {
                                                 if (expField.FieldName.Length > 14)
                                                 {

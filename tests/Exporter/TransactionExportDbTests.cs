@@ -133,5 +133,43 @@ namespace Tests.Exporter
                 Directory.Delete(folder, true);
             }
         }
+
+        // Exports department 3's orders of the test rows in a format of the given grouping and fields.
+        string[] ExportInFormat(string grouped, string fields)
+        {
+            string cs = NewDatabase(Rows);
+            string folder = Path.Combine(Path.GetTempPath(), "ExpTests_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string format = Path.Combine(folder, "Grouped.xml");
+            File.WriteAllText(format, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\n<!-- V2kExporter; Description: Grouped-->\n" +
+                "<Format Grouped=\"" + grouped + "\" IncludeCash=\"False\" Exportable=\"False\">" + fields + "</Format>");
+            string file = Path.Combine(folder, "out.txt");
+            try
+            {
+                var te = new TransactionExporter();
+                te.ConnectionString = cs;
+                te.GetFormats(folder, format);
+                te.DptNo = 3;
+                te.Export("Grouped", file);
+                return File.ReadAllLines(file);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        // A placeholder this version does not know, here a short one, adds no text.
+        [Fact]
+        public void Export_GroupDetail_AShortUnknownPlaceholderAddsNoText()
+        {
+            string[] lines = ExportInFormat("gtGrpDet",
+                "<Field Name=\"ClientRef\" Type=\"ftNumeric\" Format=\"0\" KeyField=\"1\" />" +
+                "<Field Name=\"{CLIENT}\" Type=\"ftString\" />" +
+                "<Field Name=\"DepRunningNo\" Type=\"ftNumeric\" Format=\"0\" NestLevel=\"1\" />" +
+                "<Field Name=\"{ORDER}\" Type=\"ftString\" NestLevel=\"1\" />");
+
+            Assert.Equal(new[] { "10", "11", "20", "15" }, lines);
+        }
     }
 }

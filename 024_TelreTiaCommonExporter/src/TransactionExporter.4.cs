@@ -38,10 +38,11 @@ namespace TelreTia.Common.Exporter
             transCount = 0;
 
             fmt.Sort(new TransactionExporter.CompareFieldsByPos());
-            // The nest depth comes from the last field after the position sort, so it is only
-            // correct when that field has the highest NestLevel. With an empty format this index
-            // is -1 and the call fails.
+            // The nest depth is the highest NestLevel of any field in the format. With an empty
+            // format the index below is -1 and the call fails.
             nest = ((TransactionExporter.ExpField)fmt[fmt.Count - 1]).NestLevel;
+            for (int k = 0; k < fmt.Count; k++)
+                nest = Math.Max(nest, ((TransactionExporter.ExpField)fmt[k]).NestLevel);
             // Sized to nest + 1 so every level up to the deepest can be counted. The summary line
             // reads iCount[2], and rows are counted at level 3, so the format must reach at least
             // level 3 or those accesses go out of range.

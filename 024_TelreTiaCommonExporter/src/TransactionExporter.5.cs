@@ -526,6 +526,7 @@ namespace TelreTia.Common.Exporter
                             // The last line of each order is written here, since no deeper field
                             // follows it to close it.
                             oSW.WriteLine(textLine);
+                            lineCounter[nestLevel] += 1;
                         }
                     }
 

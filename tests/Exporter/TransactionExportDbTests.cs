@@ -159,6 +159,19 @@ namespace Tests.Exporter
             }
         }
 
+        // An order file with one line per client and, below it, that client's orders numbered from 1.
+        [Fact]
+        public void Export_Ncc_NumbersTheOrderLinesUnderEachClient()
+        {
+            string[] lines = ExportInFormat("gtNCC",
+                "<Field Name=\"ClientRef\" Type=\"ftNumeric\" Format=\"0\" KeyField=\"1\" />" +
+                "<Field Name=\"{LINECOUNT1}\" Type=\"ftNumeric\" Format=\"0\" PostSeparator=\";\" NestLevel=\"1\" />" +
+                "<Field Name=\"DepRunningNo\" Type=\"ftNumeric\" Format=\"0\" NestLevel=\"1\" />" +
+                "<Field Name=\"OrderNo\" Length=\"-1\" NestLevel=\"1\" />");
+
+            Assert.Equal(new[] { "1", "10", "1;11", "2;12", "20", "1;15", "SLUTT" }, lines);
+        }
+
         // A placeholder this version does not know, here a short one, adds no text.
         [Fact]
         public void Export_GroupDetail_AShortUnknownPlaceholderAddsNoText()

@@ -326,9 +326,11 @@ namespace TelreTia.Common.Exporter
                 case eDBType.dbtMSAccess:
                     {
                         if (DateTime.Compare(mDate2Exp, new DateTime(1900, 1, 1)) > 0)
-                            cmd = new OleDbCommand("INSERT INTO ExportedData (ToID, Logged) VALUES (" + mDptNo.ToString() + "," + SQLDate(DateTime.Now) + ") SELECT SCOPE_IDENTITY()", (OleDbConnection)mConnection);
+                            cmd = new OleDbCommand("INSERT INTO ExportedData (ToID, Logged) VALUES (" + mDptNo.ToString() + "," + SQLDate(DateTime.Now) + ")", (OleDbConnection)mConnection);
                         else
-                            cmd = new OleDbCommand("INSERT INTO ExportedData (ToID, Logged) VALUES (" + mDptNo.ToString() + "," + SQLDate(DateTime.Now) + ") SELECT SCOPE_IDENTITY()", (OleDbConnection)mConnection);
+                            cmd = new OleDbCommand("INSERT INTO ExportedData (ToID, Logged) VALUES (" + mDptNo.ToString() + "," + SQLDate(DateTime.Now) + ")", (OleDbConnection)mConnection);
+                        NewLateBinding.LateCall(cmd, null, "ExecuteNonQuery", new object[] { }, null, null, null, true);
+                        cmd = new OleDbCommand("SELECT @@IDENTITY", (OleDbConnection)mConnection);
                         break;
                     }
 
@@ -409,7 +411,7 @@ namespace TelreTia.Common.Exporter
 
                         default:
                             {
-                                Value2SQLString += "'" + Conversions.ToDate(Value).ToString("MM/dd/yyyy HH:mm:ss", CultureInfo.InvariantCulture) + "'";
+                                Value2SQLString += "'" + Conversions.ToDate(Value).ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture) + "'";
                                 break;
                             }
                     }

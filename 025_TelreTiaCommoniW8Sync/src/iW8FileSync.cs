@@ -63,7 +63,7 @@ namespace TelreTia.Common.iW8Sync
                 cloudFilesProvider.CreateContainer("Images_" + BOLibrary.CurrentCompany.iW8_CompanyId + "_" + BOLibrary.CurrentCompany.iW8_LocationId,
                     null, "DFW", false, this.cloudIdentity);
 
-            if (container == null)
+            if (container == ObjectStore.ContainerCreated || container == ObjectStore.ContainerExists)
             {
                 // The TTL is 86400 seconds, which is one day. The sync flag is set to true only on
                 // this branch.

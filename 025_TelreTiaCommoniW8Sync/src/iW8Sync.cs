@@ -157,8 +157,9 @@ namespace TelreTia.Common.iW8Sync
                 SqlSyncScopeProvisioning cliConfig = new SqlSyncScopeProvisioning(cliConn);
                 SqlSyncScopeProvisioning srvConfig = new SqlSyncScopeProvisioning(srvConn);
                 // The background worker's DoWork is attached only here.
-                // SetupSyncAndProvisionDatabases does nothing useful until this has run, and each
-                // call adds another handler.
+                // SetupSyncAndProvisionDatabases does nothing useful until this has run; repeated
+                // calls keep a single handler.
+                iW8BackGroundWorker.DoWork -= new System.ComponentModel.DoWorkEventHandler(IW8BackGroundWorker_DoWork);
                 iW8BackGroundWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(IW8BackGroundWorker_DoWork);
                 if (cliConfig.ScopeExists("TelretiaScope") && srvConfig.ScopeExists("TelretiaScope"))
                 {

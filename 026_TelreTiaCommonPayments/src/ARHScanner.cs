@@ -105,11 +105,11 @@ namespace TelreTia.Common.Payments
 
             try
             {
-                // If Analyze throws, m_AnalyzeResult keeps the previous document's result or stays
-                // null, and the next line reads from it.
+                // If Analyze throws, there is nothing to report, and no DocumentRead event is
+                // raised.
                 m_AnalyzeResult = m_PR.Engine.Analyze(page, task);
             }
-            catch (Pr22.Exceptions.General) { }
+            catch (Pr22.Exceptions.General) { return; }
 
             List<FieldReference> fields = m_AnalyzeResult.GetFields();
 

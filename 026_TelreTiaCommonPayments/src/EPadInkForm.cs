@@ -121,6 +121,7 @@ namespace TelreTia.Common.Payments
             // Clear the device and the picture box
             pad.connClearInk();
             picSignature.Image = new Bitmap(picSignature.Width, picSignature.Height);
+            picGraphics = Graphics.FromImage(picSignature.Image);
             fFirstTouch = true;
         }
 
@@ -132,8 +133,9 @@ namespace TelreTia.Common.Payments
         {
             // Close the connection after timeout
             tmrDone.Enabled = false;
+            Image signature = this.picSignature.Image;
             CloseConnection();
-            if (SignatureEnd != null) SignatureEnd(this.picSignature.Image, new System.EventArgs());
+            if (SignatureEnd != null) SignatureEnd(signature, new System.EventArgs());
         }
 
         /// <summary>

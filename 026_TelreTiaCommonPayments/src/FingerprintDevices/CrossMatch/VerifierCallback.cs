@@ -90,9 +90,9 @@ namespace TelreTia.Common.Payments.FingerprintDevices.CrossMatch
             // Register delegate type for verifier callback functions
             mConnectCallback = ConnectEvent;
             mDisconnectCallback = DisconnectEvent;
-            // Only connect, disconnect and image-ready are created, so the auto-capture and
-            // finger-detect getters return null.
             mLiveImageReadyCallback = ImageReadyEvent;
+            mAutoCaptureCallback = AutoCaptureCompleteEvent;
+            mFingerDetectionCallback = FingerDetectEvent;
         }
         #region Callback wrapper object properties
         /// <summary>

@@ -6,6 +6,7 @@ using System.Text;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
 using TelreTia.Common.RemoteOrders;
+using TelreTia.Common.RemoteOrders.Classes;
 using Tests.Database;
 using Xunit;
 
@@ -24,6 +25,14 @@ namespace Tests.RemoteOrders
             BOLibrary.CurrentDepartment = null;
             if (Directory.Exists(folder))
                 Directory.Delete(folder, true);
+        }
+
+        static void Setting(string name, string value)
+        {
+            var command = new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES (@name, @value, 1)");
+            command.Parameters.AddWithValue("@name", name);
+            command.Parameters.AddWithValue("@value", value);
+            Engine.ExecuteCommand(command);
         }
 
         /// <summary>One order in the file's fixed layout (433 characters): order number, line, client, product.</summary>
@@ -58,6 +67,26 @@ namespace Tests.RemoteOrders
 
                 Assert.Equal("4711", remoteOrder.ReadRemoteOrder("4711", "4711", "")?.ExternalOrder?.OrderNo);
                 Assert.Equal("4712", remoteOrder.ReadRemoteOrder("4712", "4712", "")?.ExternalOrder?.OrderNo);
+            }
+        }
+
+        // A file named like one imported earlier the same day is still moved to the day's folder,
+        // so it is not left behind to stop the import on every later run.
+        [Fact]
+        public void DaniitFileNamedLikeOneImportedEarlierTodayIsMovedOut()
+        {
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
+            var department = BOLibrary.CurrentDepartment = new Department();
+            department.Read(1);
+            Setting("InterfacePath", folder);
+            Directory.CreateDirectory(folder);
+            var remoteOrder = new RemoteOrderDaniit(department, true);
+
+            for (int run = 1; run <= 2; run++)
+            {
+                File.WriteAllText(Path.Combine(folder, "weighings.csv"), "Date;TicketId;Time\r\n");
+                remoteOrder.StartProcessPrimaryData();
+                Assert.Empty(Directory.GetFiles(folder, "*.csv"));
             }
         }
     }

@@ -90,7 +90,10 @@ namespace TelreTia.Common.RemoteOrders.Classes
                     // The move happens only after every line is processed. Because ProcessWeighing
                     // rethrows, one bad record stops this file and all remaining files, and the
                     // file stays in place to be read again on the next run.
-                    file.MoveTo(dirDone.FullName + @"\" + file.Name);
+                    string target = dirDone.FullName + @"\" + file.Name;
+                    if (File.Exists(target))
+                        target = dirDone.FullName + @"\" + Guid.NewGuid().ToString("N") + "_" + file.Name;
+                    file.MoveTo(target);
                 }
             }
             catch (Exception exc)
@@ -177,7 +180,7 @@ namespace TelreTia.Common.RemoteOrders.Classes
                     order.Status = OrderStatuses.OpenOrder;
 
                 GenericCollection clients = new GenericCollection("Clients");
-                clients.Criteria = "RecordDeleted = 0 AND RefNo = " + SqlNumber(fields[3]);
+                clients.Criteria = "RecordDeleted = 0 AND RefNo = " + SqlNumber(fields[3]) + " AND CompanyID = " + BOLibrary.CurrentDepartment.Company.ID.ToString();
                 clients.ReadCollection();
 
                 Client _client = null;

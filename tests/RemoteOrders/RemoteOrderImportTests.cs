@@ -2,6 +2,8 @@ using System;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
@@ -88,6 +90,25 @@ namespace Tests.RemoteOrders
                 remoteOrder.StartProcessPrimaryData();
                 Assert.Empty(Directory.GetFiles(folder, "*.csv"));
             }
+        }
+
+        // A login that cannot reach the service leaves the sync date as it was, so the next run
+        // asks for the same interval again.
+        [Fact]
+        public void MScalesFailedLoginKeepsTheSyncDate()
+        {
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
+            var department = BOLibrary.CurrentDepartment = new Department();
+            department.Read(1);
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            Setting("WSUrl", "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port);
+            probe.Stop();
+            Setting("WSDateFormat", "2026-01-05");
+
+            new RemoteOrderMScales(department, true).StartProcessPrimaryData();
+
+            Assert.Equal("2026-01-05", Engine.ExtecuteSQLReturnResult("SELECT Value FROM AppSettings WHERE Name = 'WSDateFormat'"));
         }
     }
 }

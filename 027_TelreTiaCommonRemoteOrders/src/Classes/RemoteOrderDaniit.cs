@@ -160,9 +160,8 @@ namespace TelreTia.Common.RemoteOrders.Classes
                     GenericCollection vehicleGroups = new GenericCollection("VehicleGroups");
                     vehicleGroups.Criteria = "RecordDeleted = 0 AND CompanyID = " + m_Department.Company.ID.ToString();
                     vehicleGroups.ReadCollection();
-                    // This assumes the company has at least one vehicle group. If it has none,
-                    // indexing position 0 throws and the record fails.
-                    vehicle.VehicleGroup = vehicleGroups[0] as VehicleGroup;
+                    if (vehicleGroups.Count > 0)
+                        vehicle.VehicleGroup = vehicleGroups[0] as VehicleGroup;
                     vehicle.Write();
                 }
 

@@ -113,10 +113,10 @@ namespace TelreTia.Common.RemoteOrders.Classes
         {
             try
             {
-                // When login fails, the error has already been logged and the import ends without
-                // an exception, so the caller still advances the sync date.
+                // When login fails, the error has already been logged and the import ends with
+                // an exception, so the caller does not advance the sync date.
                 if (!Login())
-                    return;
+                    throw new Exception("Login failed");
 
                 var client = new RestClient(m_WSAddress + "/material-transactions");
                 var request = new RestRequest(Method.GET);
@@ -195,7 +195,8 @@ namespace TelreTia.Common.RemoteOrders.Classes
                     GenericCollection groups = new GenericCollection("VehicleGroups");
                     groups.Criteria = "RecordDeleted = 0 AND CompanyID = " + m_Department.Company.ID.ToString();
                     groups.ReadCollection();
-                    vehicle.VehicleGroup = groups[0] as VehicleGroup;
+                    if (groups.Count > 0)
+                        vehicle.VehicleGroup = groups[0] as VehicleGroup;
 
                     vehicle.Write();
                 }

@@ -37,6 +37,7 @@ namespace TelreTia.Common.RemoteOrders.Classes
         private CloudStorageAccount storageAccount;
         private System.Timers.Timer monitorTimer;
         private XmlDocument xmlDocument;
+        private readonly Object m_processLock = new Object();
 
         private List<KeyValuePair<String, String>> m_errorDetails = new List<KeyValuePair<String, String>>();
         #endregion
@@ -131,6 +132,7 @@ namespace TelreTia.Common.RemoteOrders.Classes
 
             o = newDirectory.GetFileReference(newName);
             o.StartCopy(cloudFile);
+            WaitForCopy(o);
             cloudFile.Delete();
             return o;
         }
@@ -143,8 +145,26 @@ namespace TelreTia.Common.RemoteOrders.Classes
         {
             var o = cloudFile.Parent.GetFileReference(name);
             o.StartCopy(cloudFile);
+            WaitForCopy(o);
             cloudFile.Delete();
             return o;
+        }
+
+        /// <summary>
+        /// Blocks until the copy into target is no longer pending, and throws if it did not succeed.
+        /// </summary>
+        private void WaitForCopy(CloudFile target)
+        {
+            target.FetchAttributes();
+            while (target.CopyState != null && target.CopyState.Status == CopyStatus.Pending)
+            {
+                System.Threading.Thread.Sleep(500);
+                target.FetchAttributes();
+            }
+            if (target.CopyState != null && target.CopyState.Status != CopyStatus.Success)
+            {
+                throw new InvalidOperationException("Copy of " + target.Name + " did not complete: " + target.CopyState.Status);
+            }
         }
 
         /// <summary>
@@ -192,9 +212,26 @@ namespace TelreTia.Common.RemoteOrders.Classes
 
             foreach (CloudFile file in unprocessedFiles)
             {
+                String fileText;
+                try
+                {
+                    fileText = file.DownloadText();
+                }
+                catch (Exception e)
+                {
+                    ManagerLibrary.LogEventIntoDatabase(System.Diagnostics.EventLogEntryType.Error, "Synevel Azure File Import", "Exception thrown when attempting to download remote file " + file.Name + ". " + e.Message, e.StackTrace, BOLibrary.CurrentDepartment);
+                    try
+                    {
+                        RenameRemoteFile(file, file.Name.Replace(".processing", ""));
+                    }
+                    catch (Exception)
+                    {
+                    }
+                    continue;
+                }
                 // A parse failure returns false instead of throwing, so the file is still counted
                 // and moved to Error.
-                Boolean result = CreateOrderFromFile(file.DownloadText(), file.Name);
+                Boolean result = CreateOrderFromFile(fileText, file.Name);
                 String resultDirectory = String.Empty;
 
                 if (result) 
@@ -281,7 +318,21 @@ namespace TelreTia.Common.RemoteOrders.Classes
             storageAccount = CloudStorageAccount.Parse("DefaultEndpointsProtocol=https;AccountName=examplestorage;AccountKey=<storage-account-key>;EndpointSuffix=core.windows.net");
             monitorTimer = new System.Timers.Timer(interval);
             // The timer raises Elapsed on a thread-pool thread, not the UI thread.
-            monitorTimer.Elapsed += delegate { ProcessFiles(m_filePath); };
+            monitorTimer.Elapsed += delegate
+            {
+                if (!System.Threading.Monitor.TryEnter(m_processLock))
+                {
+                    return;
+                }
+                try
+                {
+                    ProcessFiles(m_filePath);
+                }
+                finally
+                {
+                    System.Threading.Monitor.Exit(m_processLock);
+                }
+            };
             monitorTimer.Enabled = true;
             monitorTimer.AutoReset = true;
             monitorTimer.Start();

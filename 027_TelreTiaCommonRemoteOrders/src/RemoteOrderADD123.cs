@@ -119,7 +119,7 @@ namespace TelreTia.Common.RemoteOrders
 		}
 
 		/// <summary>
-		/// Reverses a batch. It stamps UndoneAt on the ExportedData row and clears ExportedID on
+		/// Reverses a batch. It stamps UndoneAt on the ExportedData row and clears LawExportedID on
 		/// the orders that carry the batch id. Both updates commit together or not at all. The file
 		/// on disk is left untouched.
 		/// </summary>
@@ -129,7 +129,7 @@ namespace TelreTia.Common.RemoteOrders
 			{
 				Engine.BeginTransaction();
 				Engine.ExtecuteSQLReturnResult("UPDATE ExportedData SET UndoneAt = getdate() WHERE ID = " + exportedID.ToString());
-				Engine.ExtecuteSQLReturnResult("UPDATE Orders SET ExportedID = NULL WHERE ExportedID = " + exportedID.ToString());
+				Engine.ExtecuteSQLReturnResult("UPDATE Orders SET LawExportedID = NULL WHERE LawExportedID = " + exportedID.ToString());
 				Engine.CommitTransaction();
 			}
 			catch (Exception ex)

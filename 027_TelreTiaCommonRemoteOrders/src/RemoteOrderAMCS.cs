@@ -171,6 +171,11 @@ namespace TelreTia.Common.RemoteOrders
 					var chalanLines = reader.ReadToEnd().Split(new string[] { "\r\n"}, StringSplitOptions.None);
 					reader.Close();
 
+					// Files written by EndWeighing start with the outgoing header. They are left
+					// in place so the next export can still copy them out.
+					if (chalanLines[0] == m_OrderHeader)
+						continue;
+
 					var ChalanEntryLines = chalanLines.Where(l => l.StartsWith("J;"));
 					// ProcessOrder logs and swallows its own errors, so one bad line does not send
 					// the whole file to Failed.

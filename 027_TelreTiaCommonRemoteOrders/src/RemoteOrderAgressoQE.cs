@@ -197,14 +197,13 @@ namespace TelreTia.Common.RemoteOrders
                     {
                         try
                         {
-                            // The filter uses the PostCode column, while the match inside the loop
-                            // compares the zip_code column. The loop's exception is swallowed, so
-                            // a missing column only leaves the post code unset.
+                            // The filter and the match inside the loop both use the PostCode
+                            // column. Any exception is swallowed and only leaves the post code unset.
                             DataRow[] postCodeRows = m_PostCodes.TableValue.Select("PostCode = " + postCodeNumber.ToString());
                             
                             foreach (DataRow postCodeRow in postCodeRows)
                             {
-                                if (postCodeRow["zip_code"].ToString() == postCodeNumber.ToString())
+                                if (postCodeRow["PostCode"].ToString() == postCodeNumber.ToString())
                                 {
                                     // Collection items are keyed by "k" followed by the row ID,
                                     // for example "k42".

@@ -108,9 +108,10 @@ namespace TelreTia.Common.RemoteOrders
 
         public override void StartProcessPrimaryData()
         {
+            SalesOrderServiceClient client = null;
             try
             {
-                SalesOrderServiceClient client = GetSalesOrderServiceClient();
+                client = GetSalesOrderServiceClient();
                 CallContext context = GetCallContext();
 
                 // example = SalesOriginId = 'TelreTia' AND DocumentStatus = 'Confirmation' AND SalesStatus <> 'Invoiced' 
@@ -154,6 +155,27 @@ namespace TelreTia.Common.RemoteOrders
                     BOLibrary.CurrentDepartment, null, string.Empty);
 
                 throw ex;
+            }
+            finally
+            {
+                CloseClient(client);
+            }
+        }
+
+        private static void CloseClient(ICommunicationObject client)
+        {
+            if (client == null)
+                return;
+            try
+            {
+                if (client.State == CommunicationState.Faulted)
+                    client.Abort();
+                else
+                    client.Close();
+            }
+            catch
+            {
+                client.Abort();
             }
         }
 
@@ -500,6 +522,10 @@ namespace TelreTia.Common.RemoteOrders
                     BOLibrary.CurrentDepartment, null, string.Empty);
                 throw ex;
             }
+            finally
+            {
+                CloseClient(soClient);
+            }
         }
 
         private void UpdateSalesOrder(Order order)
@@ -591,6 +617,10 @@ namespace TelreTia.Common.RemoteOrders
 
                 throw ex;
             }
+            finally
+            {
+                CloseClient(soClient);
+            }
 
         }
 
@@ -614,7 +644,15 @@ namespace TelreTia.Common.RemoteOrders
             entityKeyList.Add(entityKey);
 
             // Execute read method
-            AxdCustomer salesQuotationResult = customerClient.read(context, entityKeyList.ToArray());
+            AxdCustomer salesQuotationResult;
+            try
+            {
+                salesQuotationResult = customerClient.read(context, entityKeyList.ToArray());
+            }
+            finally
+            {
+                CloseClient(customerClient);
+            }
             
             AxdEntity_DirPartyPostalAddressView[] locations = salesQuotationResult.CustTable[0].DirParty[0].DirPartyPostalAddressView;
             foreach (AxdEntity_DirPartyPostalAddressView location in locations)
@@ -634,7 +672,14 @@ namespace TelreTia.Common.RemoteOrders
 
             SalesOrderServiceClient soClient = GetSalesOrderServiceClient();
 
-            axSalespOrder = soClient.read(GetCallContext(), GetKeyFields(order));
+            try
+            {
+                axSalespOrder = soClient.read(GetCallContext(), GetKeyFields(order));
+            }
+            finally
+            {
+                CloseClient(soClient);
+            }
             // Invoiced or delivered orders throw here, so callers never update them.
             if (axSalespOrder.SalesTable[0].SalesStatus == AxdEnum_SalesStatus.Invoiced ||
                 axSalespOrder.SalesTable[0].SalesStatus == AxdEnum_SalesStatus.Delivered)
@@ -648,7 +693,7 @@ namespace TelreTia.Common.RemoteOrders
             NetTcpBinding binding = new NetTcpBinding(SecurityMode.Transport);
             // Responses are limited to about 2 MB.
             binding.MaxReceivedMessageSize = 2000000;
-            binding.MaxBufferSize = int.MaxValue;
+            binding.MaxBufferSize = 2000000;
 
             SalesOrderServiceClient soClient = new SalesOrderServiceClient(binding,
                 new EndpointAddress(new Uri(m_WSAddress),
@@ -665,7 +710,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             NetTcpBinding binding = new NetTcpBinding(SecurityMode.Transport);
             binding.MaxReceivedMessageSize = 2000000;
-            binding.MaxBufferSize = int.MaxValue;
+            binding.MaxBufferSize = 2000000;
 
             CustomerServiceClient customerClient = new CustomerServiceClient(binding,
                 new EndpointAddress(new Uri(m_WSAddress),

@@ -6,6 +6,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Threading;
@@ -23,6 +24,7 @@ namespace TelreTia.Common.RemoteOrders
     private bool m_WSNoSaveDirectly = false;
     private Queue m_AxaptaOutput;
     private LogType m_LogType = LogType.ErrorsOnly;
+    private static readonly object m_ExportLock = new object();
 
     /// <summary>
     /// Unit 1 is read as the measurement unit sent with every export line, and weights use two
@@ -73,20 +75,12 @@ namespace TelreTia.Common.RemoteOrders
             return true;
           // The credit reply is tab separated: field 1 is the balance, field 3 the flag tested
           // against "Ja", and field 5 the credit limit. Commas become dots so "1234,50" parses as
-          // 1234.50 under a dot-decimal culture.
+          // 1234.50.
           string[] creditFields = message.Split('\t');
-          Decimal balance = new Decimal();
-          Decimal creditLimit = new Decimal();
-          // If parsing fails, the values already read stay and the rest stay zero. A zero balance
-          // then counts as credit OK.
-          try
-          {
-            balance = Decimal.Parse(creditFields[1].Replace(",", "."));
-            creditLimit = Decimal.Parse(creditFields[5].Replace(",", "."));
-          }
-          catch
-          {
-          }
+          // If parsing fails, the reply is raised as a failure. A zero balance counts as credit
+          // OK.
+          Decimal balance = Decimal.Parse(creditFields[1].Replace(",", "."), CultureInfo.InvariantCulture);
+          Decimal creditLimit = Decimal.Parse(creditFields[5].Replace(",", "."), CultureInfo.InvariantCulture);
           if (balance == Decimal.Zero)
             return true;
           // Credit is refused only when the flag is "Ja" and both amounts are positive with the
@@ -463,53 +457,62 @@ namespace TelreTia.Common.RemoteOrders
     {
       if (this.m_WSNoSaveDirectly && !this.ExportOnlySelected)
         return false;
-      // A fresh queue each time keeps records from an earlier order from being sent again.
-      this.m_AxaptaOutput = new Queue();
-      this.ProcessOutput(order);
-      // The external order is marked Exported before sending. If sending fails it stays in that
-      // state, which is the state SendCompletedAndNotExported selects for a retry.
-      if (!((PersistentObject)order.ExternalOrder).IsNew)
+      lock (m_ExportLock)
       {
-        order.ExternalOrder.Processed = ProcessStates.Exported;
-        ((PersistentObject)order.ExternalOrder).Write();
-      }
-      try
-      {
-        int index = 0;
-        // The queue holds one record per order line, in line order, so index maps each reply back
-        // to order.Lines[index]. Lines sent before a failure keep their ExportedID.
-        foreach (string data in this.m_AxaptaOutput)
+        // A fresh queue each time keeps records from an earlier order from being sent again.
+        this.m_AxaptaOutput = new Queue();
+        this.ProcessOutput(order);
+        // The external order is marked Exported before sending. If sending fails it stays in that
+        // state, which is the state SendCompletedAndNotExported selects for a retry.
+        if (!((PersistentObject)order.ExternalOrder).IsNew)
         {
-          this.m_AxaptaClient = new WSLibrary();
-          this.m_AxaptaClient.Initialize(this.m_WSAddress);
-          if (this.m_LogType == LogType.ErrorsAndExports)
-            ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.SuccessAudit, "Axapta", "<Web service output :  CreateWeight> ", data, order.Department, order, string.Empty);
-          string message = this.m_AxaptaClient.CreateWeight(this.m_WSUserName, this.m_WSUserType, this.m_WSPassword, this.m_WSCompany, data);
-          if (message.IndexOf("error") >= 0 || message.IndexOf("Feil!") >= 0)
-            throw new Exception(message);
-          order.Lines[index].ExportedID = DateTime.Now;
-          ((PersistentObject)order.Lines[index]).Write();
-          if (this.m_LogType == LogType.ErrorsAndExports)
-            ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.SuccessAudit, "Axapta", "<Web service answer :  CreateWeight> " + message, string.Empty, order.Department, order, string.Empty);
-          ++index;
+          order.ExternalOrder.Processed = ProcessStates.Exported;
+          ((PersistentObject)order.ExternalOrder).Write();
         }
+        try
+        {
+          int index = 0;
+          // The queue holds one record per order line, in line order, so index maps each reply back
+          // to order.Lines[index]. Lines sent before a failure keep their ExportedID and are not
+          // sent again.
+          foreach (string data in this.m_AxaptaOutput)
+          {
+            if (order.Lines[index].ExportedID > DateTime.MinValue)
+            {
+              ++index;
+              continue;
+            }
+            this.m_AxaptaClient = new WSLibrary();
+            this.m_AxaptaClient.Initialize(this.m_WSAddress);
+            if (this.m_LogType == LogType.ErrorsAndExports)
+              ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.SuccessAudit, "Axapta", "<Web service output :  CreateWeight> ", data, order.Department, order, string.Empty);
+            string message = this.m_AxaptaClient.CreateWeight(this.m_WSUserName, this.m_WSUserType, this.m_WSPassword, this.m_WSCompany, data);
+            if (message.IndexOf("error") >= 0 || message.IndexOf("Feil!") >= 0)
+              throw new Exception(message);
+            order.Lines[index].ExportedID = DateTime.Now;
+            ((PersistentObject)order.Lines[index]).Write();
+            if (this.m_LogType == LogType.ErrorsAndExports)
+              ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.SuccessAudit, "Axapta", "<Web service answer :  CreateWeight> " + message, string.Empty, order.Department, order, string.Empty);
+            ++index;
+          }
+        }
+        catch (Exception ex)
+        {
+          if (this.m_LogType == LogType.ErrorsAndExports || this.m_LogType == LogType.ErrorsOnly)
+            ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Axapta", "<Web service answer :  Axapta error> " + ex.ToString(), "Weighing " + order.DepRunningNo.ToString() + " was not exported!", order.Department, order, string.Empty);
+          throw new Exception(ex.Message + "\r\nWeighing " + order.DepRunningNo.ToString() + " was not exported!", ex);
+        }
+        // ExportedID stores the export date as a yyyyMMdd number, e.g. 20240315.
+        order.ExportedID = Convert.ToInt32(DateTime.Now.ToString("yyyyMMdd"));
+        ((PersistentObject)order).Write();
+        // The external order reaches CheckedOut only after every line has been accepted.
+        if (!((PersistentObject)order.ExternalOrder).IsNew)
+        {
+          order.ExternalOrder.Processed = ProcessStates.CheckedOut;
+          ((PersistentObject)order.ExternalOrder).Write();
+        }
+        return true;
       }
-      catch (Exception ex)
-      {
-        if (this.m_LogType == LogType.ErrorsAndExports || this.m_LogType == LogType.ErrorsOnly)
-          ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Axapta", "<Web service answer :  Axapta error> " + ex.ToString(), "Weighing " + order.DepRunningNo.ToString() + " was not exported!", order.Department, order, string.Empty);
-        throw new Exception(ex.Message + "\r\nWeighing " + order.DepRunningNo.ToString() + " was not exported!", ex);
-      }
-      // ExportedID stores the export date as a yyyyMMdd number, e.g. 20240315.
-      order.ExportedID = Convert.ToInt32(DateTime.Now.ToString("yyyyMMdd"));
-      ((PersistentObject)order).Write();
-      // The external order reaches CheckedOut only after every line has been accepted.
-      if (!((PersistentObject)order.ExternalOrder).IsNew)
-      {
-        order.ExternalOrder.Processed = ProcessStates.CheckedOut;
-        ((PersistentObject)order.ExternalOrder).Write();
-      }
-      return true;
     }
 
     public override bool CheckRemoteOrder(
@@ -677,17 +680,20 @@ namespace TelreTia.Common.RemoteOrders
 
     /// <summary>
     /// Runs on its own thread and calls EndWeighing, which shares the m_AxaptaOutput and
-    /// m_AxaptaClient fields with the caller's thread.
+    /// m_AxaptaClient fields with the caller's thread; m_ExportLock lets one export run at a time.
     /// </summary>
     private void SendCompletedAndNotExported()
     {
       try
       {
-        GenericCollection genericCollection = new GenericCollection("Orders");
-        ((PersistentCollection)genericCollection).Criteria = "RecordDeleted = 0 AND ExternalOrderID IN (SELECT ID FROM ExternalOrders WHERE RecordDeleted = 0 AND Processed = 2)";
-        ((PersistentCollection)genericCollection).ReadCollection();
-        foreach (Order order in (PersistentCollection)genericCollection)
-          this.EndWeighing(order);
+        lock (m_ExportLock)
+        {
+          GenericCollection genericCollection = new GenericCollection("Orders");
+          ((PersistentCollection)genericCollection).Criteria = "RecordDeleted = 0 AND ExternalOrderID IN (SELECT ID FROM ExternalOrders WHERE RecordDeleted = 0 AND Processed = 2)";
+          ((PersistentCollection)genericCollection).ReadCollection();
+          foreach (Order order in (PersistentCollection)genericCollection)
+            this.EndWeighing(order);
+        }
       }
       catch (Exception)
       {

@@ -765,7 +765,7 @@ namespace TelreTia.Common.RemoteOrders
                 // The credit check runs for both order types. Any value in column 12 other than
                 // no, nej or nei blocks the order with "CustomerCredit". Comparison is
                 // lower-cased, so "NEI" also passes.
-                if (customerData[12].ToLower() != "no" &
+                if (customerData.Length > 12 && customerData[12].ToLower() != "no" &
                     customerData[12].ToLower() != "nej" &
                     customerData[12].ToLower() != "nei")
                     throw new Exception("CustomerCredit");

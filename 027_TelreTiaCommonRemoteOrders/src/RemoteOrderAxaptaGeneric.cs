@@ -692,7 +692,16 @@ namespace TelreTia.Common.RemoteOrders
           ((PersistentCollection)genericCollection).Criteria = "RecordDeleted = 0 AND ExternalOrderID IN (SELECT ID FROM ExternalOrders WHERE RecordDeleted = 0 AND Processed = 2)";
           ((PersistentCollection)genericCollection).ReadCollection();
           foreach (Order order in (PersistentCollection)genericCollection)
-            this.EndWeighing(order);
+          {
+            // A failed order is logged by EndWeighing; the pass goes on with the next one.
+            try
+            {
+              this.EndWeighing(order);
+            }
+            catch (Exception)
+            {
+            }
+          }
         }
       }
       catch (Exception)

@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.Collections;
+using System.Globalization;
+using System.Runtime.CompilerServices;
 using System.Threading;
 using TelreTia.Common.DBEngine;
 using TelreTia.Common.BusinessObjects;
@@ -52,6 +54,10 @@ namespace TelreTia.Common.RemoteOrders
         /// External log type flag.
         /// </summary>
         LogType m_LogType = LogType.ErrorOnly;
+        /// <summary>
+        /// Lock that lets only one pass over not exported orders run at a time.
+        /// </summary>
+        private static readonly object m_SendLock = new object();
 
         /// <summary>
         /// Initializes a new instance of the RemoteOrderAxapta class.
@@ -149,8 +155,8 @@ namespace TelreTia.Common.RemoteOrders
                     // The answer is tab-separated. Column 1 is read as the credit limit and column
                     // 5 as the own limit. Commas become dots first, so "1500,50" is parsed as
                     // 1500.50.
-                    dciCreditLimit = decimal.Parse(subStr[1].Replace(",", "."));
-                    dciOwnLimit    = decimal.Parse(subStr[5].Replace(",", "."));
+                    dciCreditLimit = decimal.Parse(subStr[1].Replace(",", "."), CultureInfo.InvariantCulture);
+                    dciOwnLimit    = decimal.Parse(subStr[5].Replace(",", "."), CultureInfo.InvariantCulture);
                 }
                 catch
                 {
@@ -595,6 +601,7 @@ namespace TelreTia.Common.RemoteOrders
         }
         #endregion
 
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public override bool EndWeighing(Order order)
         {
             // When direct saving is switched off, nothing is sent and no status changes, yet the
@@ -856,7 +863,7 @@ namespace TelreTia.Common.RemoteOrders
             //because we can not connect to Axapta after user completed order and while he is waiting (must be in completed status)
             ThreadStart tsMailer = new ThreadStart(SendCompletedAndNotExported);
             // Each stored order starts a new thread that retries every completed but unexported
-            // weighing, so several of these passes can run at the same time.
+            // weighing; these passes run one at a time.
             Thread tMailer = new Thread(tsMailer);
             tMailer.Name = "Send not exported orders";
             tMailer.Start();
@@ -867,6 +874,7 @@ namespace TelreTia.Common.RemoteOrders
         /// </summary>
         private void SendCompletedAndNotExported()
         {
+            lock (m_SendLock)
             try
             {
                 //Go through all unfinished orders from department
@@ -877,9 +885,16 @@ namespace TelreTia.Common.RemoteOrders
                 gnCid.ReadCollection();
                 foreach (Order ord in gnCid)
                 {
-                    // EndWeighing clears and refills the shared output queue, so these retries
-                    // share that state with any weighing being ended on another thread.
-                    EndWeighing(ord);
+                    // EndWeighing clears and refills the shared output queue; it is synchronized,
+                    // so these retries do not interleave with a weighing ended on another thread.
+                    try
+                    {
+                        EndWeighing(ord);
+                    }
+                    catch (Exception)
+                    {
+                        //EndWeighing logs its own errors; go on with the next order.
+                    }
                 }
             }
             catch (Exception)

@@ -31,6 +31,7 @@ namespace TelreTia.Common.RemoteOrders
 		private GenericCollection m_ColClientGroups = null;
 		private GenericCollection m_PostCodes = null;
 		private bool m_ProcessingOutput = false;
+		private readonly object m_OutputLock = new object();
 		#endregion
 
 		#region Axapata Table reference strings
@@ -101,14 +102,14 @@ namespace TelreTia.Common.RemoteOrders
 
 				// The answer is tab-separated: field 1 is the credit, field 3 is the flag ("Ja"
 				// turns the limit check on) and field 5 is the limit. Commas are turned into
-				// points because decimal.Parse here follows the current culture.
+				// points because decimal.Parse here reads them with the invariant culture.
 				string[] info = result.Split('\t');
 				decimal credit = 0;
 				decimal creditLimit = 0;
 				try
 				{
-					credit = decimal.Parse(info[1].Replace(",", "."));
-					creditLimit = decimal.Parse(info[5].Replace(",", "."));
+					credit = decimal.Parse(info[1].Replace(",", "."), CultureInfo.InvariantCulture);
+					creditLimit = decimal.Parse(info[5].Replace(",", "."), CultureInfo.InvariantCulture);
 				} catch {}
 				// Customer credit is 0 do not check
 				if (credit == decimal.Zero) return true;
@@ -436,6 +437,7 @@ namespace TelreTia.Common.RemoteOrders
 			catch(Exception ex)
 			{
 				if ((m_LogType == LogType.All) || (m_LogType == LogType.Simple)) ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Axapta", "<Web service answer :  GetClients> " + ex.Message, string.Empty, null, null, string.Empty);
+				throw;
 			}
 			return clientInfo;
 		}
@@ -723,6 +725,8 @@ namespace TelreTia.Common.RemoteOrders
 		#region Public Methods
 		public override bool EndWeighing(Order order)
 		{
+			lock (m_OutputLock)
+			{
 			// Do not write if set not to save directly
 			if (m_WSNoSaveDirectly & (!ExportOnlySelected))
 				return false;
@@ -775,6 +779,7 @@ namespace TelreTia.Common.RemoteOrders
 				order.ExternalOrder.Write();
 			}
 			return true;
+			}
 		}
 		public override bool CheckRemoteOrder(string remoteOrderGroupNumber, string remoteOrderNumber, string remoteOrderLineNumber)
 		{
@@ -844,7 +849,7 @@ namespace TelreTia.Common.RemoteOrders
 					this[RemoteOrderFields.ClientBetBet].FieldValue = axaptaCustTable[9];
 					this[RemoteOrderFields.ClientOrgNo].FieldValue = axaptaCustTable[34];
 					// The project is used only when Tra_Anlegg has at least 50 fields.
-					if (axaptaTraAnlegg.GetUpperBound(0) >= 49)
+					if ((axaptaTraAnlegg != null) && (axaptaTraAnlegg.GetUpperBound(0) >= 49))
 					{
 						this[RemoteOrderFields.ClientProjectRefNo].FieldValue = axaptaTraAnlegg[2];
 						this[RemoteOrderFields.ClientProjectName].FieldValue = axaptaTraAnlegg[3];
@@ -895,17 +900,24 @@ namespace TelreTia.Common.RemoteOrders
 
 		private void SendCompletedAndNotExported()
 		{
+			lock (m_OutputLock)
 			try
 			{
 				GenericCollection collection = new GenericCollection("Orders");
 				// Processed = 2 picks orders that were completed but not fully sent; each is
-				// pushed again through EndWeighing, and one failure ends the whole pass without
-				// notice.
+				// pushed again through EndWeighing, and a failure skips only that order.
 				collection.Criteria = "RecordDeleted = 0 AND ExternalOrderID IN (SELECT ID FROM ExternalOrders WHERE RecordDeleted = 0 AND Processed = 2)";
 				collection.ReadCollection();
 				// An order that EndWeighing exports is moved to Processed, so it drops out of this
 				// query on the next pass.
-				foreach (Order order in collection) EndWeighing(order);
+				foreach (Order order in collection)
+				{
+					try
+					{
+						EndWeighing(order);
+					}
+					catch (Exception) {}
+				}
 			}
 			catch (Exception) {}
 		}
@@ -1124,7 +1136,7 @@ namespace TelreTia.Common.RemoteOrders
         protected override void ProcessOtherInputFields(Order order)
         {
             // Runs the retry on its own thread so a slow web service does not hold up the weighing
-            // that triggered it; each start makes a new thread, and runs can overlap.
+            // that triggered it; each start makes a new thread, and runs take turns.
             ThreadStart task = new ThreadStart(this.SendCompletedAndNotExported);
             Thread thread = new Thread(task);
             thread.Name = "Send not exported orders";

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using TelreTia.Common.AxaptaWSClient;
 using TelreTia.Common.AppManagement;
 using TelreTia.Common.BusinessObjects;
@@ -93,11 +94,11 @@ namespace TelreTia.Common.RemoteOrders
                 decimal dAccountDue = 0;
                 try
                 {
-                    // Commas are turned into points before parsing. decimal.Parse uses the current
-                    // culture, though, so the result still depends on it. For example, "1,5"
+                    // Commas are turned into points before parsing. The invariant culture is used,
+                    // so the result does not depend on the current culture. For example, "1,5"
                     // becomes "1.5".
-                    dCredit = decimal.Parse(sFields[1].Replace(",", "."));
-                    dAccountDue = decimal.Parse(sFields[5].Replace(",", "."));
+                    dCredit = decimal.Parse(sFields[1].Replace(",", "."), CultureInfo.InvariantCulture);
+                    dAccountDue = decimal.Parse(sFields[5].Replace(",", "."), CultureInfo.InvariantCulture);
                 }
                 catch { } // To be sure when validating an order we accept incomplete informations
                 if (dCredit == 0)
@@ -473,7 +474,7 @@ namespace TelreTia.Common.RemoteOrders
             {
                 return false;
             }
-            else if (ExportOnlyExternal && order.ExternalOrder.IsNew && string.IsNullOrEmpty(order.OrderTxt))
+            else if (ExportOnlyExternal && order.ExternalOrder.IsNew && string.IsNullOrEmpty(order.Project.OrderTxt))
                 return false;
             // A fresh queue per weighing keeps commands from an earlier call from being sent
             // again.
@@ -638,7 +639,7 @@ namespace TelreTia.Common.RemoteOrders
                         transportFields.Length >= 49 &
                         strTransportFields.Length >= 130;
                     // check if customer order is rejected
-                    if (strTransportFields[39].ToUpper() == "JA")
+                    if (bValidOrder && strTransportFields[39].ToUpper() == "JA")
                         throw new Exception("Order rejected by axapta!");
                     m_LastCommand = "CustomerOrder";
                 }

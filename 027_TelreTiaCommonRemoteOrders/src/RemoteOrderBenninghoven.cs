@@ -32,6 +32,8 @@ namespace TelreTia.Common.RemoteOrders
 
         Int32 executingThreadID = 0;
 
+        private int m_TransferRunning = 0;
+
         public RemoteOrderBenninghoven(Department department, bool importLocally)
             : base(department, importLocally)
         {
@@ -57,9 +59,9 @@ namespace TelreTia.Common.RemoteOrders
         {
             //In this case - Local import will always be true, but the WorkingPathEx will be the folder
             if (ImportLocally) ReadRemoteOrders();
-            // The transfer runs on its own thread. It is only started when WorkingPathEx differs
-            // from WorkingPath, because otherwise files are already read in place.
-            if (WorkingPathEx != WorkingPath)
+            // The transfer runs on its own thread. It also fills the Buffer folder when
+            // WorkingPathEx equals WorkingPath.
+            if (ImportLocally)
             {
                 //delegate to check for new files to new thread
                 ThreadStart job = new ThreadStart(TransferExternalOrders);
@@ -89,10 +91,10 @@ namespace TelreTia.Common.RemoteOrders
 
         private void TransferExternalOrders()
         {
+            //Ensure thread is comiong alone
+            if (Interlocked.CompareExchange(ref m_TransferRunning, 1, 0) != 0) return;
             try
             {
-                //Ensure thread is comiong alone
-                if (ThreadAlreadyRunning(executingThreadID)) return;
                 executingThreadID = GetCurrentWin32ThreadId();
 
                 if (ImportLocally)
@@ -162,6 +164,10 @@ namespace TelreTia.Common.RemoteOrders
             catch (Exception ex)
             {
                 Logging.LogEventIntoDatabase(EventLogEntryType.Error, "Interface Benninghoven", "Error at files transfer", ex.Message, BOLibrary.CurrentDepartment, null, string.Empty);
+            }
+            finally
+            {
+                Interlocked.Exchange(ref m_TransferRunning, 0);
             }
         }
 
@@ -464,8 +470,8 @@ namespace TelreTia.Common.RemoteOrders
                 //NETWEIGHT, thats why we take this fiel value to the WeightIn field
                 importOrder.WeightIn = Decimal.Parse(this[RemoteOrderFields.NetWeight].FieldValueTrimmed, CultureInfo.InvariantCulture);
 
-                //REMOVE ALL ORDERS THAT HAVE THIS GROUP AND ORDER NO.
-                Engine.ExtecuteSQLReturnResult("Update ExternalOrders SET RecordDeleted = 1 WHERE OrderNo = '" + EscapeSql(importOrder.OrderNo) + "' AND OrderLineNo = '" + EscapeSql(importOrder.LineNo) + "'");
+                //REMOVE ALL NOT YET INTEGRATED ORDERS THAT HAVE THIS GROUP AND ORDER NO.
+                Engine.ExtecuteSQLReturnResult("Update ExternalOrders SET RecordDeleted = 1 WHERE OrderNo = '" + EscapeSql(importOrder.OrderNo) + "' AND OrderLineNo = '" + EscapeSql(importOrder.LineNo) + "' AND Processed <> " + (int)ProcessStates.IntegrateSAGE);
 
                 string exists = Engine.ExtecuteSQLReturnResult("IF EXISTS (SELECT * FROM ExternalOrders WHERE OrderNo = '" + EscapeSql(importOrder.OrderNo) + "' AND OrderLineNo = '" + EscapeSql(importOrder.LineNo) + "' AND RecordDeleted = 0) SELECT 1 ELSE SELECT 0");
 
@@ -591,7 +597,7 @@ namespace TelreTia.Common.RemoteOrders
             {
                 theOrderLine.ProdUnitPrice = realBasePrice;
                 theOrderLine.DiscountValue = BOLibrary.PriceToDefaultMU(prodPriceRecord.Value, theOrderLine.Product.Unit);
-                unitPrice = realBasePrice - prodPriceRecord.Value;
+                unitPrice = realBasePrice - theOrderLine.DiscountValue;
             }
             else
             {

@@ -171,12 +171,12 @@ namespace TelreTia.Devices
                     m_OrderLine.DiscountValue = priceLine.Value;
                     prod_price = unitPrice - (unitPrice * priceLine.Value) / 100;
                     break;
-                // Example: 100 minus 5 gives 95. The discount stored is converted to the default
-                // unit, but the price here uses the raw list value.
+                // Example: 100 minus 5 gives 95. The discount is converted to the default unit,
+                // like the unit price it is taken from.
                 case DiscountType.AbsoluteValue:
                     m_OrderLine.ProdUnitPrice = unitPrice;
                     m_OrderLine.DiscountValue = BOLibrary.PriceToDefaultMU(priceLine.Value, m_OrderLine.Product.Unit);
-                    prod_price = unitPrice - priceLine.Value;
+                    prod_price = unitPrice - m_OrderLine.DiscountValue;
                     break;
                 // With no discount type, the stored unit price is already net of the list value,
                 // and DiscountValue is 0.

@@ -261,9 +261,9 @@ namespace TelreTia.Common.RemoteOrders
 
                 for (int i = 1; i < products.Length; ++i)
                 {
-                    // Here empty entries are removed, unlike in the order file, so an empty field
-                    // moves every later column one place left.
-                    string[] product = products[i].Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
+                    // Empty entries are kept, as in the order file, so every column stays at its
+                    // own index.
+                    string[] product = products[i].Split(new string[] { ";" }, StringSplitOptions.None);
 
                     // Rows whose NK department column (index 2) is zero or blank are skipped, and
                     // no product is created for them.

@@ -593,7 +593,7 @@ namespace TelreTia.Common.RemoteOrders
             {
                 Engine.BeginTransaction();
                 Engine.ExtecuteSQLReturnResult("UPDATE ExportedData SET UndoneAt = getdate() WHERE ID = " + exportedID);
-                Engine.ExtecuteSQLReturnResult("UPDATE Orders SET LawExportedID = NULL WHERE LawExportedID = " + exportedID);
+                Engine.ExtecuteSQLReturnResult("UPDATE Orders SET ExportedID = NULL WHERE ExportedID = " + exportedID);
                 Engine.CommitTransaction();
             }
             catch (Exception ex)

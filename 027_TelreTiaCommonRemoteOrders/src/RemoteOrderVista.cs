@@ -129,7 +129,7 @@ namespace TelreTia.Common.RemoteOrders
                 Engine.ExtecuteSQLReturnResult("UPDATE ExportedData SET UndoneAt = getdate() WHERE ID = " + exportedID.ToString());
 
                 // Clear exported ID in orders
-                Engine.ExtecuteSQLReturnResult("UPDATE Orders SET ExportedID = NULL WHERE LawExportedID = " + exportedID.ToString());
+                Engine.ExtecuteSQLReturnResult("UPDATE Orders SET ExportedID = NULL WHERE ExportedID = " + exportedID.ToString());
 
                 Engine.CommitTransaction();
             }

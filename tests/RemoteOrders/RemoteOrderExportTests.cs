@@ -62,7 +62,8 @@ namespace Tests.RemoteOrders
 
     /// <summary>
     /// Remote order integrations (027) against the SQL Server stand-in: the text export of a
-    /// finished weighing (RemoteOrderDrareno) and the request building of the InforM3 REST link.
+    /// finished weighing (RemoteOrderDrareno), the undo of an export (RemoteOrderComputerEase) and
+    /// the request building of the InforM3 REST link.
     /// </summary>
     [Collection("SqlServer")]
     public class RemoteOrderExportTests : IDisposable
@@ -74,7 +75,7 @@ namespace Tests.RemoteOrders
         {
             "Orders (" + Common + ", DFD bit NULL, DepartmentID int NULL, DepRunningNo int NULL, Status int NULL, ClientID int NULL, ProjectID int NULL, " +
                 "S1_DateTime datetime NULL, S2_DateTime datetime NULL, Payment bit NULL, Direction bit NULL, ReferenceNo nvarchar(30) NULL, " +
-                "Notes nvarchar(255) NULL, ExportedID int NULL, UserID int NULL, VehicleRefNo int NULL, VehicleRegNo nvarchar(20) NULL, " +
+                "Notes nvarchar(255) NULL, ExportedID int NULL, LawExportedID int NULL, UserID int NULL, VehicleRefNo int NULL, VehicleRegNo nvarchar(20) NULL, " +
                 "ClientRefNo bigint NULL, ClientName nvarchar(100) NULL)",
             "OrderLines (" + Common + ", OrderID int NULL, ProductID int NULL, ProductName nvarchar(100) NULL, UnitID int NULL, WheighingNo int NULL, " +
                 "TypeOfWeighing int NULL, S1_Weight decimal(18, 4) NULL, S2_Weight decimal(18, 4) NULL, S1_DateTime datetime NULL, S2_DateTime datetime NULL, " +
@@ -161,6 +162,21 @@ namespace Tests.RemoteOrders
                 Assert.True(remoteOrder.EndWeighing(order));
 
             Assert.False(Directory.Exists(m_Folder));
+        }
+
+        [Fact]
+        public void UndoingAnExportClearsTheExportStampOfItsOrders()
+        {
+            Engine.ExecuteCommand(new SqlCommand("CREATE TABLE ExportedData (" + Common + ", UndoneAt datetime NULL)"));
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO ExportedData (UndoneAt) VALUES (NULL)"));
+            Order order = Weighing(OrderStatuses.CompletelyDone);
+            order.ExportedID = 1;
+            Assert.True(order.Write());
+
+            using (RemoteOrderComputerEase remoteOrder = new RemoteOrderComputerEase(m_Department, false))
+                remoteOrder.UndoExportTransactions(1);
+
+            Assert.Equal(string.Empty, Engine.ExtecuteSQLReturnResult("SELECT ExportedID FROM Orders WHERE ID = " + order.ID));
         }
 
         const string PickList = "{\"Program\":\"DRS100MI\",\"Transaction\":\"LstShipPickDet\",\"MIRecord\":[" +

@@ -305,8 +305,9 @@ namespace TelreTia.Common.RemoteOrders
             finally
             {
                 // Cleared in finally so an exception in the transfer does not block every later
-                // tick.
-                this.executingThreadID = 0;
+                // tick. A tick that found another transfer running leaves that transfer's id.
+                if (this.executingThreadID != 0 && this.executingThreadID == GetCurrentWin32ThreadId())
+                    this.executingThreadID = 0;
             }
         }
         #endregion

@@ -20,6 +20,7 @@ namespace TelreTia.Common.RemoteOrders
             ExactSpelling = true)]
         public static extern int GetCurrentWin32ThreadId();
         private int executingThreadID = 0;
+        private readonly object m_TransferLock = new object();
 
         public RemoteOrderConcorde(Department department, bool importLocally) : base(department,importLocally)
         {
@@ -71,6 +72,8 @@ namespace TelreTia.Common.RemoteOrders
 
                 Encoding encoding = Encoding.GetEncoding(1252);
                 TextWriter textWriter = new StreamWriter(fileName, false, encoding);
+                try
+                {
 
                 // Every field is padded and then cut to its exact width, so each line keeps fixed
                 // column positions.
@@ -111,7 +114,8 @@ namespace TelreTia.Common.RemoteOrders
                 textWriter.Write((char)26);
 
                 textWriter.Flush();
-                textWriter.Close();
+                }
+                finally { textWriter.Close(); }
                 // Lines are stamped only after the file is closed.
                 foreach (OrderLine line in order.Lines)
                     line.ExportedID = DateTime.Now;
@@ -158,6 +162,8 @@ namespace TelreTia.Common.RemoteOrders
 
         private void TransferExternalOrders()
         {
+            if (!Monitor.TryEnter(m_TransferLock))
+                return;
             try
             {
                 // Skips the run when the thread id last stored still belongs to a live thread of
@@ -195,7 +201,7 @@ namespace TelreTia.Common.RemoteOrders
                 }
             }
             catch (Exception ex) { ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Interface Concorde", "Error at files transfer", ex.Message, BOLibrary.CurrentDepartment); }
-            finally { executingThreadID = 0; }
+            finally { executingThreadID = 0; Monitor.Exit(m_TransferLock); }
         }
 
         private bool ThreadAlreadyRunning(int win32ThreadID)

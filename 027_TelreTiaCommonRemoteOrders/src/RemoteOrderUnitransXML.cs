@@ -246,7 +246,8 @@ namespace TelreTia.Common.RemoteOrders
 			}
 			finally
 			{
-				executingThreadID = 0;
+				if (executingThreadID != 0 && executingThreadID == GetCurrentWin32ThreadId())
+					executingThreadID = 0;
 			}
 		}
 

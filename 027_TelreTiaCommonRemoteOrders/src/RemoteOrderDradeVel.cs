@@ -557,7 +557,7 @@ namespace TelreTia.Common.RemoteOrders
         }
 
         /// <summary>
-        /// Accumulates the totals for one client's project invoice across all selected orders.
+        /// Accumulates the totals for one client's project invoice across the selected unpaid orders.
         /// m_TotalPrice must be set before WriteInvoiceHeaderCustomer writes it as the header
         /// amount.
         /// </summary>
@@ -565,7 +565,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             foreach (Order order in colOrders)
             {
-                if (order.Client.ID == client.ID && (order.Project.Name == project.Name && order.Project.ID == project.ID))
+                if (order.Client.ID == client.ID && (order.Project.Name == project.Name && order.Project.ID == project.ID) && !(order.PaymentCard || order.PaymentCheck || order.Payment))
                 {
 
                     if (order.ZoneKm != string.Empty)
@@ -588,24 +588,24 @@ namespace TelreTia.Common.RemoteOrders
                         m_TotalTax += DocumentLevelRounding ? orderLine.DocumentRoundedTotalVAT() : orderLine.LineRoundedTotalVAT();
                             }
                 }
-                // This runs once per order in the collection, even for orders that do not match,
-                // so m_ZoneTax is added to m_TotalTax on every pass.
-                m_TotalTax = Math.Round(m_TotalTax, 2, MidpointRounding.AwayFromZero) + m_ZoneTax;
+                m_TotalTax = Math.Round(m_TotalTax, 2, MidpointRounding.AwayFromZero);
             }
+            // This runs once after all orders, so m_ZoneTax is added to m_TotalTax a single time.
+            m_TotalTax += m_ZoneTax;
             // Invoice total = net lines + tax + zone freight. For example, 460.00 + 36.80 + 50.00
             // = 546.80.
             m_TotalPrice = m_TotalNetPrice + m_TotalTax + m_HaulTicketTotal;
         }
 
         /// <summary>
-        /// Sums the first-line bill amounts for the haulier's orders on this project into
+        /// Sums the first-line bill amounts for the haulier's unpaid orders on this project into
         /// m_TotalPrice, which WriteBillHeader then negates.
         /// </summary>
         private void GetProjectBillTotalsHauler(GenericCollection colOrders, Client hauler, Project project)
         {
             foreach (Order order in colOrders)
             {
-                if ((order.Haulier.ID == hauler.ID) && (order.Project.Name == project.Name && order.Project.ID == project.ID))
+                if ((order.Haulier.ID == hauler.ID) && (order.Project.Name == project.Name && order.Project.ID == project.ID) && !(order.PaymentCard || order.PaymentCheck || order.Payment))
                 {
                     int i = 0;
                     foreach (OrderLine orderLine in order.Lines)
@@ -640,7 +640,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             foreach (Order order in colOrders)
             {
-                if (order.Client.ID == client.ID && order.ProjectName == string.Empty)
+                if (order.Client.ID == client.ID && order.ProjectName == string.Empty && !(order.PaymentCard || order.PaymentCheck || order.Payment))
                 {
                     if (order.ZoneKm != string.Empty)
                     {
@@ -711,7 +711,8 @@ namespace TelreTia.Common.RemoteOrders
 
         /// <summary>
         /// A cash-sale total is the per-line rounded base plus the rounded tax, plus zone freight
-        /// and its tax at the client VAT percent. For example, 100.00 + 8.00 + 50 + 4 = 162.00.
+        /// and, when it is taxable and a tax line is written, its tax at the client VAT percent.
+        /// For example, 100.00 + 8.00 + 50 + 4 = 162.00.
         /// </summary>
         private void WriteSalesReceiptHeader(Order order, Client client, Project project)
         {
@@ -739,7 +740,7 @@ namespace TelreTia.Common.RemoteOrders
                 if (Convert.ToDecimal(order.ZoneKm) != 0)
                 {
                     totalNet += Math.Round(Convert.ToDecimal(order.ZoneKm) * decimal.One, 2, MidpointRounding.AwayFromZero);
-                    totalNet += ((Convert.ToDecimal(order.ZoneKm) / 100) * client.VATPercent);
+                    if (order.Custom2 == "True" && m_SalesTaxName != "NO TAX") totalNet += ((Convert.ToDecimal(order.ZoneKm) / 100) * client.VATPercent);
                 }
             }
             line += totalNet.ToString("0.00") + "\t";
@@ -1374,8 +1375,7 @@ namespace TelreTia.Common.RemoteOrders
         /// <summary>
         /// Unit price is the line's base amount divided by the quantity GetQnty would return, so
         /// quantity times price gives back the base amount. For example, 460.00 over a net of 46000
-        /// in pounds is 460 / 23 = 20.00. A zero net with no volume makes the divisor zero, and
-        /// decimal division then throws.
+        /// in pounds is 460 / 23 = 20.00. A zero net with no volume gives a price of 0.00.
         /// </summary>
         private string GetLineUnitPrice(OrderLine ol)
         {
@@ -1391,6 +1391,7 @@ namespace TelreTia.Common.RemoteOrders
             }
             else
             {
+                if (ol.Net == 0) return "0.00";
                 if (m_dbUnit == "Pounds")
                     return (ol.BaseAmount / (ol.Net / 2000)).ToString("0.00");
                 else

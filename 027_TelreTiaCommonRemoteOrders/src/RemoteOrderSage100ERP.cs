@@ -308,7 +308,7 @@ namespace TelreTia.Common.RemoteOrders
         /// <summary>
         /// Units priced by measure (M3stk above zero with a nonzero category) are divided into tons
         /// when the database stores pounds. Example: 50.00 over 4000 lb is 50 / 2 = 25.000 per ton.
-        /// A zero Net divides by zero.
+        /// A zero Net gives 0.000.
         /// </summary>
         private string GetUnitPrice(OrderLine ol)
         {
@@ -327,6 +327,7 @@ namespace TelreTia.Common.RemoteOrders
             }
             else
             {
+                if (ol.Net == 0) return "0.000";
                 if (m_dbUnit == "Pounds")
                     return (ol.BaseAmount / (ol.Net / 2000)).ToString("0.000");
                 else

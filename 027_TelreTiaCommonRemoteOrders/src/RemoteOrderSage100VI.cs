@@ -414,6 +414,7 @@ namespace TelreTia.Common.RemoteOrders
                 }
                 else
                 {
+                    if (ol.Net == 0) return "0.000";
                     if (m_dbUnit == "Pounds")
                         return (ol.BaseAmount / (ol.Net / 2000)).ToString("0.000");
                     else return (ol.BaseAmount / ol.Net).ToString("0.000");
@@ -434,6 +435,7 @@ namespace TelreTia.Common.RemoteOrders
                 }
                 else
                 {
+                    if (ol.Net == 0) return "0.000";
                     if (m_dbUnit == "Pounds")
                         return (ol.BaseAmount / (ol.Net / 2000)).ToString("0.000");
                     else return (ol.BaseAmount / ol.Net).ToString("0.000");

@@ -395,8 +395,7 @@ namespace TelreTia.Common.RemoteOrders
 
         /// <summary>
         /// The decimals must follow GetQnty's branches: unit price times quantity should match
-        /// AMTEXTN. A net or M3stk of zero makes the decimal division throw, which rolls back the
-        /// whole batch.
+        /// AMTEXTN. A zero net gives a price of zero.
         /// </summary>
         private string GetLineUnitPrice(OrderLine ol)
         {
@@ -428,6 +427,7 @@ namespace TelreTia.Common.RemoteOrders
                         return (ol.ProdUnitPrice / 0.000453592M).ToString("0.00");
                     else
                     {
+                            if (ol.Net == 0) return "0.000";
                             if (m_dbUnit == "Pounds")
                                 return (ol.BaseAmount / (ol.Net / 2000)).ToString("0.000");
                             else
@@ -440,6 +440,7 @@ namespace TelreTia.Common.RemoteOrders
                         return (ol.ProdUnitPrice / 0.000453592M).ToString("0.000");
                     else
                     {
+                        if (ol.Net == 0) return "0.000";
                         if (m_dbUnit == "Pounds")
                             return (ol.BaseAmount / (ol.Net / 2000)).ToString("0.000");
                         else
@@ -449,10 +450,12 @@ namespace TelreTia.Common.RemoteOrders
                 else if (BOLibrary.CurrentDepartment.ToString() == @"Harbor Panel Reclaim Britain Plc")
                 {
                     // Price per kilogram: a base amount of 100 over 2204.6 gives 100.000.
+                    if (ol.Net == 0) return "0.000";
                     return (ol.BaseAmount / (ol.Net / 2.2046M)).ToString("0.000");
                 }
                 else
                 {
+                    if (ol.Net == 0) return "0.000";
                     if (m_dbUnit == "Pounds")
                         return (ol.BaseAmount / (ol.Net / 2000)).ToString("0.000");
                     else

@@ -555,6 +555,7 @@ namespace TelreTia.Common.RemoteOrders
             }
             else
             {
+                if (ol.Net == 0) return "0.000";
                 if (m_dbUnit == "Pounds")
                     return (ol.BaseAmount / (ol.Net / 2000)).ToString("0.000");
                 else

@@ -942,8 +942,7 @@ namespace TelreTia.Common.RemoteOrders
         }
         /// <summary>
         /// This is the amount divided by the same quantity as GetQuantity. For example, 300.00 over
-        /// a net of 40000 in "Pounds" gives 300 / 20 = "15.000". A zero quantity leaves the divisor
-        /// at zero.
+        /// a net of 40000 in "Pounds" gives 300 / 20 = "15.000". A zero quantity gives "0.000".
         /// </summary>
         private string GetUnitPrice(OrderLine ol)
         {
@@ -964,6 +963,7 @@ namespace TelreTia.Common.RemoteOrders
             }
             else
             {
+                if (ol.Net == 0) return "0.000";
                 if (m_dbUnit == "Pounds")
                     return ((decimal)(ol.BaseAmount / (ol.Net / 2000))).ToString("0.000");
                 else

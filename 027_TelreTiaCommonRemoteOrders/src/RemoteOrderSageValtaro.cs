@@ -440,6 +440,7 @@ namespace TelreTia.Common.RemoteOrders
 			}
 			else
 			{
+				if (ol.Net == 0) return "0.00";
 				if (m_dbUnit == "Pounds")
 				return (ol.BaseAmount / (ol.Net/2000)).ToString("0.00");
 				else

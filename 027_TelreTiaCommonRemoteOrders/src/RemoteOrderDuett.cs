@@ -126,10 +126,9 @@ namespace TelreTia.Common.RemoteOrders
                                 var postCodes = m_PostCodes.TableValue.Select("PostCode = " + pc);
                                 foreach (var row in postCodes)
                                 {
-                                    // Only a key that reads back identically to its numeric value
-                                    // matches. Example: "0150" parses to 150, and "150" does not
-                                    // equal "0150", so no postcode is set.
-                                    if (rd.address.zipCodeKey == pc.ToString())
+                                    // The row's postcode is compared by numeric value, so a key
+                                    // such as "0150" matches the postcode 150.
+                                    if (ROLibrary.NumericValue(Convert.ToString(row["PostCode"])) == pc)
                                     {
                                         C.PostCode = m_PostCodes["k" + row["ID"]] as PostCode;
                                         C.PostOffice = C.PostCode.PostOffice;

@@ -247,7 +247,7 @@ namespace TelreTia.Common.RemoteOrders
 			ImportClients();
 			// The new time is stored only after the import has finished, so an exception thrown
 			// from ImportClients leaves the old sync date in place.
-			setting.Value = DateTime.Now.ToString("yyyy-MM-dd HH:mm");
+			setting.Value = DateTime.Now.ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture);
 			setting.Write();
 		}
 		private void ImportClients()

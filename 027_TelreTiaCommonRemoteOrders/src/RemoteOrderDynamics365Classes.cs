@@ -99,7 +99,7 @@ namespace TelreTia.Common.RemoteOrders
                 PurchOrderFormNum = order.ProjectName,
                 SalesOriginId = this.GetDepartmentInfo(order, "SalesOriginId"),
                 WeightDateString = order.S2_Datetime.ToString("yyyy-MM-dd"),
-                WeightTimeString = order.S2_Datetime.ToString("HH:mm:ss")
+                WeightTimeString = order.S2_Datetime.ToString("HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)
             };
 
             result.Request.Lines = new List<DOrderLine>();

@@ -51,7 +51,7 @@ namespace TelreTia.Common.RemoteOrders
 				else
 					colOrders.Criteria = "CheckNumber IS NOT NULL AND CheckIssuedDate IS NOT NULL AND AmountPaidCheck > 0 AND RecordDeleted = '0'"
 						+ " AND DepartmentID = " + department.ID + " AND ExportedID IS NULL AND Status = 2"
-						+ " AND (Finished_DateTime > '" + dateFrom.ToString("yyyy-MM-dd HH:mm") + "' AND Finished_DateTime < '" + dateTo.ToString("yyyy-MM-dd HH:mm") + "')";
+						+ " AND (Finished_DateTime > '" + dateFrom.ToString("yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture) + "' AND Finished_DateTime < '" + dateTo.ToString("yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture) + "')";
 				colOrders.ReadCollection();
 
 				// With no matching orders, no files are written and no transaction is opened, so

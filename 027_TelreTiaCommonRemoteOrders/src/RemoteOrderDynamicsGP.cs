@@ -148,16 +148,16 @@ namespace TelreTia.Common.RemoteOrders
 			else
 				toWrite += order.Supplier.Name.Replace(" ", "").Substring(0, 6).ToUpper() + "-" + order.SupplierRefNo.ToString() + ",";
 
-			toWrite += order.SupplierName + ",";
+			toWrite += Escape(order.SupplierName) + ",";
 
 			if(order.Supplier.Employeer != string.Empty)
-				toWrite += order.Supplier.Employeer + ",";
+				toWrite += Escape(order.Supplier.Employeer) + ",";
 			else
-				toWrite += order.Supplier.Name + ",";
+				toWrite += Escape(order.Supplier.Name) + ",";
 
 			toWrite += "PRIMARY,";
 
-			// Only the address line is escaped; the other text fields are written as they are.
+			// Only the name fields and the address line are escaped; the other text fields are written as they are.
 			toWrite += Escape(order.Supplier.Address1) + ",";
 			toWrite += "USA,";
 			toWrite += order.Supplier.PostOffice + ",";

@@ -150,12 +150,12 @@ namespace TelreTia.Common.RemoteOrders
 
         private void WriteTransactionDetails(Order order, OrderLine orderLine)
         {
-            // Most fields are not escaped and many end with a trailing space; only Marks goes
-            // through Escape. A comma in any other field shifts the columns after it.
-            string transactionDetail = order.Department.Name.ToString() + " ,";
-            transactionDetail += order.Department.Address1.ToString() + " ,"; ;
-            transactionDetail += order.Department.Address2.ToString() + " ,";
-            transactionDetail += order.Department.PostOffice.ToString() + " ,";
+            // Free-text fields go through Escape and many fields end with a trailing space.
+            // A comma in a field that is not escaped shifts the columns after it.
+            string transactionDetail = Escape(order.Department.Name.ToString()) + " ,";
+            transactionDetail += Escape(order.Department.Address1.ToString()) + " ,"; ;
+            transactionDetail += Escape(order.Department.Address2.ToString()) + " ,";
+            transactionDetail += Escape(order.Department.PostOffice.ToString()) + " ,";
             transactionDetail += order.Department.State.ToString() + " ,";
             string postCode = GetZip(order.Department.PostCode.ToString());
             transactionDetail += postCode + ",";
@@ -165,12 +165,12 @@ namespace TelreTia.Common.RemoteOrders
             // Company name and the middle and last name columns stay empty; the whole supplier
             // name goes in SupplierFirstName.
             transactionDetail += string.Empty + ",";
-            transactionDetail += order.SupplierName.ToString() + ",";
+            transactionDetail += Escape(order.SupplierName.ToString()) + ",";
             transactionDetail += " ,";
             transactionDetail += " ,";
-            transactionDetail += order.SupplierAddress1.ToString() + ",";
-            transactionDetail += order.SupplierAddress2.ToString() + ",";
-            transactionDetail += order.Supplier.PostOffice.ToString() + ",";
+            transactionDetail += Escape(order.SupplierAddress1.ToString()) + ",";
+            transactionDetail += Escape(order.SupplierAddress2.ToString()) + ",";
+            transactionDetail += Escape(order.Supplier.PostOffice.ToString()) + ",";
             transactionDetail += order.Supplier.State.ToString() + ",";
             postCode = GetZip(order.Supplier.PostCode.ToString());
             transactionDetail += postCode + ",";
@@ -183,7 +183,7 @@ namespace TelreTia.Common.RemoteOrders
             transactionDetail += order.Supplier.Height + " ,";
             transactionDetail += Escape(order.Supplier.Marks) + ", ";
             transactionDetail += order.Supplier.Tel1.ToString() + ", ";
-            transactionDetail += order.Supplier.Employeer + " ,";
+            transactionDetail += Escape(order.Supplier.Employeer) + " ,";
             transactionDetail += order.Supplier.EmployeerPhone + ", ";
             transactionDetail += order.Supplier.DriversLicenseNbr.ToString() + ", ";
             transactionDetail += "Driver License ,";
@@ -197,7 +197,7 @@ namespace TelreTia.Common.RemoteOrders
             transactionDetail += order.Vehicle.Model.ToString() + " ,";
             transactionDetail += orderLine.Product.ID.ToString() + " ,";
             transactionDetail += orderLine.ProductCode.ToString() + " ,";
-            transactionDetail += orderLine.Product.Name.ToString() + ",";
+            transactionDetail += Escape(orderLine.Product.Name.ToString()) + ",";
             transactionDetail += orderLine.Net.ToString() + " ,";
             transactionDetail += orderLine.Unit.ToString();
             m_ExportWriter.WriteLine(transactionDetail);

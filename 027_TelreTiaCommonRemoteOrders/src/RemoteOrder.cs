@@ -207,6 +207,9 @@ namespace TelreTia.Common.RemoteOrders
         /// </summary>
         public BusinessObjects.Order ReadRemoteOrder(string remoteOrderGroupNumber, string remoteOrderNumber, string remoteOrderLineNumber)
         {
+            // The field values are filled and read under the lock on Fields, so a timer import
+            // that takes the same lock cannot clear them in between.
+            lock (Fields)
             try
             {
                 // ProcessInput must fill the fields before the Process steps run, because they all

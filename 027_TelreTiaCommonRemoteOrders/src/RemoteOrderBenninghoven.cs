@@ -180,6 +180,7 @@ namespace TelreTia.Common.RemoteOrders
         public override void ReadRemoteOrders()
         {
             bool hasNewImports = false;
+            lock (Fields)
             try
             {
                 if (BOLibrary.DatabaseMU == null)

@@ -744,6 +744,7 @@ namespace TelreTia.Common.RemoteOrders
             Debug.WriteLine(string.Format("{0:HH:mm:ss} - Importing Calleren XML orders started on {1} / thread: {2}", DateTime.Now, this.m_Department.Name, Thread.CurrentThread.ManagedThreadId));
             this.m_ImportInProgress = true;
 
+            lock (Fields)
             try
             {
                 // The short pause gives the transfer thread time to finish moving files into the
@@ -1538,6 +1539,7 @@ namespace TelreTia.Common.RemoteOrders
             // Direct import is used only when both the ERP connection string and the orders view
             // name are configured. Otherwise the call silently does nothing.
             if(string.IsNullOrEmpty(this.m_SQLConnectionString) | string.IsNullOrEmpty(this.m_OrdersViewName)) return;
+            lock (Fields)
             try
             {
                 // The three-second connection timeout is appended to the configured string, so an

@@ -1,6 +1,7 @@
 #define DEBUG
 
 using System;
+using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using System.Timers;
@@ -25,6 +26,7 @@ namespace TelreTia.Common.RemoteOrders
         private int executingThreadID = 0;
         private bool m_DontExportDirectly = false;
         private string m_WSCompany;
+        private List<string> m_ClearedGroupOrderNos = new List<string>();
 
         public RemoteOrderFileInFileOutCalleren(Department department, bool importLocally)
             : base(department, importLocally)
@@ -245,6 +247,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             bool collectionChanged = false;
             TextReader reader = null;
+            lock (Fields)
             try
             {
                 // The short pause gives a file that was just moved in time to settle before it is
@@ -276,6 +279,7 @@ namespace TelreTia.Common.RemoteOrders
                     {
                         // Code page 1252 must match the encoding the order system uses; a
                         // different one garbles non-ASCII names.
+                        m_ClearedGroupOrderNos.Clear();
                         Encoding encoding = Encoding.GetEncoding(1252);
                         reader = new StreamReader(file.FullName, encoding);
 
@@ -523,6 +527,8 @@ namespace TelreTia.Common.RemoteOrders
         /// </summary>
         public override bool EndWeighing(TelreTia.Common.BusinessObjects.Order order)
         {
+            lock (Fields)
+            {
             // In C#, & and | bind tighter than &&. The second test is therefore ExportOnlySelected
             // && ((existing client that is not exportable) | product not exportable).
             if (order.Payment & !ExportCashWeighings)
@@ -626,7 +632,11 @@ namespace TelreTia.Common.RemoteOrders
                 if (m_WSCompany.ToLower() == "telmetia")
                 {
                     if (order.Vehicle.IsNew)
+                    {
+                        writer.Close();
+                        File.Delete(outputFilePath);
                         return false;
+                    }
 
                     line = "\t\t" + order.DepRunningNo.ToString() + "\t\t" +
                         "\t\t" +
@@ -722,6 +732,7 @@ namespace TelreTia.Common.RemoteOrders
                 }
             }
             return true;
+            }
         }
 
         /// <summary>
@@ -774,14 +785,18 @@ namespace TelreTia.Common.RemoteOrders
             eo.Transport = this[RemoteOrderFields.ContainerDescription].FieldValueTrimmed;
 
             long numericOrderNo;
-            // A numeric order number is compared without quotes, so "00123" matches a stored 123.
-            string orderNoCriteria = long.TryParse(eo.OrderNo, out numericOrderNo) ? numericOrderNo.ToString() : "'" + SqlText(eo.OrderNo) + "'";
+            // A numeric order number also matches its form without leading zeros, so "00123" matches a stored 123.
+            string orderNoCriteria = long.TryParse(eo.OrderNo, out numericOrderNo) ? "'" + SqlText(eo.OrderNo) + "', '" + numericOrderNo.ToString() + "'" : "'" + SqlText(eo.OrderNo) + "'";
 
             // Unprocessed rows of the same group are soft-deleted first, so a resent order
             // replaces its earlier version. No new row is added when a row with this order number
             // has already started processing.
-            Engine.ExtecuteSQLReturnResult("Update ExternalOrders SET RecordDeleted = 1 WHERE Processed = 0 AND GroupOrderNo = '" + SqlText(eo.GroupOrderNo) + "'");
-            string eoExists = Engine.ExtecuteSQLReturnResult("IF EXISTS (SELECT * FROM ExternalOrders WHERE OrderNo = " + orderNoCriteria + " AND Processed <> 0 AND RecordDeleted = 0) SELECT 1 ELSE SELECT 0");
+            if (!m_ClearedGroupOrderNos.Contains(eo.GroupOrderNo))
+            {
+                m_ClearedGroupOrderNos.Add(eo.GroupOrderNo);
+                Engine.ExtecuteSQLReturnResult("Update ExternalOrders SET RecordDeleted = 1 WHERE Processed = 0 AND GroupOrderNo = '" + SqlText(eo.GroupOrderNo) + "'");
+            }
+            string eoExists = Engine.ExtecuteSQLReturnResult("IF EXISTS (SELECT * FROM ExternalOrders WHERE OrderNo IN (" + orderNoCriteria + ") AND Processed <> 0 AND RecordDeleted = 0) SELECT 1 ELSE SELECT 0");
             if (eoExists != "1")
                 eo.Write();
         }

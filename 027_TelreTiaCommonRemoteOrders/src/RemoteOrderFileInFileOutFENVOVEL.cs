@@ -174,6 +174,7 @@ namespace TelreTia.Common.RemoteOrders
 		{
 			bool succeeded = false;
 			TextReader sr = null;
+			lock (Fields)
 			try
 			{
 				// This short pause lets a file that is still being moved into Buffer settle before

@@ -198,6 +198,7 @@ namespace TelreTia.Common.RemoteOrders
             bool newRemoteOrders = false;
             TextReader reader = null;
 
+            lock (Fields)
             try
             {
                 #region Create directories

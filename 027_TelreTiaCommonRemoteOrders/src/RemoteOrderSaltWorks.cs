@@ -175,6 +175,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             bool newFilesFound = false;
             TextReader tr = null;
+            lock (Fields)
             try
             {
                 // The short pause gives files that were just moved into Buffer time to settle

@@ -602,6 +602,7 @@ namespace TelreTia.Common.RemoteOrders
 		{
             bool ordersRead = false;
             TextReader reader = null;
+            lock (Fields)
             try
             {
                 Thread.Sleep(100);

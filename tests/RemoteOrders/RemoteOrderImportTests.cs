@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Tests.RemoteOrders
 {
-    /// <summary>Job 40: orders imported from an ERP file (027 RemoteOrderFileInFileOutG) on a database made from the shipped schema.</summary>
+    /// <summary>Job 40: orders imported from an ERP file (027 RemoteOrderFileInFileOutG, RemoteOrderFileInFileOutCalleren) on a database made from the shipped schema.</summary>
     [Collection("SqlServer")]
     public class RemoteOrderImportTests : IDisposable
     {
@@ -109,6 +109,25 @@ namespace Tests.RemoteOrders
             new RemoteOrderMScales(department, true).StartProcessPrimaryData();
 
             Assert.Equal("2026-01-05", Engine.ExtecuteSQLReturnResult("SELECT Value FROM AppSettings WHERE Name = 'WSDateFormat'"));
+        }
+
+        // A file with two lines of one order (027 RemoteOrderFileInFileOutCalleren) keeps both lines.
+        [Fact]
+        public void EveryLineOfAnOrderInTheFileIsKept()
+        {
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
+            var department = BOLibrary.CurrentDepartment = new Department();
+            department.Read(1);
+            Setting("InterfacePath", folder);
+            Setting("InterfacePathEx", folder);
+            Directory.CreateDirectory(Path.Combine(folder, "Buffer"));
+            File.WriteAllLines(Path.Combine(folder, "Buffer", "orders.INN"),
+                new[] { "\t4711\t1\t\t5001\tHill Contractors", "\t4711\t2\t\t5001\tHill Contractors" }, Encoding.GetEncoding(1252));
+
+            using (var remoteOrder = new RemoteOrderFileInFileOutCalleren(department, true))
+                remoteOrder.ReadRemoteOrders();
+
+            Assert.Equal("2", Engine.ExtecuteSQLReturnResult("SELECT COUNT(*) FROM ExternalOrders WHERE OrderNo = '4711' AND RecordDeleted = 0"));
         }
     }
 }

@@ -20,6 +20,7 @@ namespace TelreTia.Common.RemoteOrders
 		private string m_LocalWorkingPath = System.AppDomain.CurrentDomain.BaseDirectory + @"ExternalOrders";
 
 		private int executingThreadID = 0;
+		private int m_Reading = 0;
 		
 		public RemoteOrderFileInFileOutFENVOVEL(Department department, bool importLocally) : base (department, importLocally)
 		{
@@ -42,8 +43,17 @@ namespace TelreTia.Common.RemoteOrders
 		
 		private void NewFileTimer_Elapsed(System.Object sender, System.Timers.ElapsedEventArgs e)
 		{
-			if (ImportLocally)
-				ReadRemoteOrders();
+			if (ImportLocally && Interlocked.CompareExchange(ref m_Reading, 1, 0) == 0)
+			{
+				try
+				{
+					ReadRemoteOrders();
+				}
+				finally
+				{
+					Interlocked.Exchange(ref m_Reading, 0);
+				}
+			}
 			// Transfers run only when the local and shared folders differ.
 			if (WorkingPathEx != WorkingPath)
 			{

@@ -95,8 +95,8 @@ namespace TelreTia.Common.RemoteOrders
         /// <summary>
         /// The check compares OS thread ids, because the id stored in executingThreadID comes from
         /// the Win32 call below. At start the stored id is 0, so the first pass always goes ahead.
-        /// A later pass is skipped while the thread that last claimed the work still exists in the
-        /// process.
+        /// A later pass is skipped while the thread that claimed the work is still on it; each pass
+        /// clears its claim when it ends.
         /// </summary>
         private bool ThreadAlreadyRunning(int win32ThreadID)
         {
@@ -193,6 +193,11 @@ namespace TelreTia.Common.RemoteOrders
             {
                 ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Interface Calleren", "Error at files transfer", ex.Message, BOLibrary.CurrentDepartment, null, string.Empty);
             }
+            finally
+            {
+                if (executingThreadID != 0 && executingThreadID == GetCurrentWin32ThreadId())
+                    executingThreadID = 0;
+            }
         }
         /// <summary>
         /// This is the shared-folder variant. Files are already local, so only the buffer refill
@@ -235,6 +240,11 @@ namespace TelreTia.Common.RemoteOrders
             catch (Exception ex)
             {
                 ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Interface Calleren", "Error at files transfer", ex.Message, BOLibrary.CurrentDepartment, null, string.Empty);
+            }
+            finally
+            {
+                if (executingThreadID != 0 && executingThreadID == GetCurrentWin32ThreadId())
+                    executingThreadID = 0;
             }
         }
 

@@ -83,8 +83,8 @@ namespace TelreTia.Common.RemoteOrders
 			try
 			{
                 Debug.WriteLine("Threads count: " + Process.GetCurrentProcess().Threads.Count.ToString());
-				// A new worker starts on every tick. This check stops it when the Win32 thread
-				// recorded by the previous worker still exists in the process.
+				// A new worker starts on every tick. This check stops it while the previous worker
+				// is still running; a worker clears its recorded Win32 thread id when it ends.
 				if (ThreadAlreadyRunning(executingThreadID)) return;
 				executingThreadID = GetCurrentWin32ThreadId();
 
@@ -177,6 +177,11 @@ namespace TelreTia.Common.RemoteOrders
 			catch (Exception ex)
 			{
 				ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Interface G", "Error at files transfer", ex.Message, BOLibrary.CurrentDepartment, null, string.Empty);
+			}
+			finally
+			{
+				if (executingThreadID != 0 && executingThreadID == GetCurrentWin32ThreadId())
+					executingThreadID = 0;
 			}
 		}
 		

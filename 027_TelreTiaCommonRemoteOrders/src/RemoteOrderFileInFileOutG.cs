@@ -86,7 +86,10 @@ namespace TelreTia.Common.RemoteOrders
 				return false;
 
 			var line = order.Lines[0];
+			string fileName;
 
+			lock (Fields)
+			{
 			this[RemoteOrderFields.OrderComments].FieldValue = "999";
 			this[RemoteOrderFields.OrderNo].FieldValue = order.ExternalOrder.OrderNo;
 			this[RemoteOrderFields.LineNo].FieldValue = order.ExternalOrder.LineNo;
@@ -109,18 +112,20 @@ namespace TelreTia.Common.RemoteOrders
 			this[RemoteOrderFields.WeighingNo].FieldValue = order.DepRunningNo.ToString("00000000");
 			this[RemoteOrderFields.VehicleRegNo].FieldValue = TrimTo(order.Vehicle.RegNo, 10);
 			this[RemoteOrderFields.ClientProjectName].FieldValue = order.Project.Name;
-			// The project post number is filled only for a stored project and is otherwise left as
-			// it was.
+			// The project post number is filled only for a stored project and is otherwise left
+			// empty.
 			if (!order.Project.IsNew)
 				this[RemoteOrderFields.ClientProjectPostNo].FieldValue =
 					order.Project.PostCode.CalculatedCountyNo.ToString();
+			else
+				this[RemoteOrderFields.ClientProjectPostNo].FieldValue = string.Empty;
 			this[RemoteOrderFields.Payment].FieldValue = order.Payment ? "J" : "N";
 			this[RemoteOrderFields.ClientProjectRefNo].FieldValue = string.Empty;
 			this[RemoteOrderFields.DepartmentRefNo].FieldValue = order.Department.RefNo.ToString();
 
 			// For department 7 and running number 42 the name is "00700000042.UT", or
 			// "00700000042.001" when the order has no external order.
-			var fileName = m_LocalWorkingPath + "\\" + order.Department.RefNo.ToString("000")
+			fileName = m_LocalWorkingPath + "\\" + order.Department.RefNo.ToString("000")
 			               + order.DepRunningNo.ToString("00000000") + (order.ExternalOrder.IsNew ? ".001" : OutExtension);
 			// Code page 1252 is used both here and when reading, so accented characters
 			// round-trip.
@@ -140,6 +145,7 @@ namespace TelreTia.Common.RemoteOrders
 					: field.FieldValue.Trim().PadRight(field.FieldLength, field.PadChar));
 			tw.Flush();
 			tw.Close();
+			}
 
 			// Only orders that came in from a file are marked as processed.
 			if (!order.ExternalOrder.IsNew)
@@ -388,6 +394,11 @@ namespace TelreTia.Common.RemoteOrders
 				ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Interface G", "Error at files transfer",
 				                                    er.Message, BOLibrary.CurrentDepartment, (Order)null, string.Empty);
 			}
+			finally
+			{
+				if (executingThreadID == GetCurrentWin32ThreadId())
+					executingThreadID = 0;
+			}
 		}
 
 		/// <summary>
@@ -398,6 +409,8 @@ namespace TelreTia.Common.RemoteOrders
 			var read = false;
 			TextReader tr = null;
 
+			lock (Fields)
+			{
 			try
 			{
 				// The short pause gives a file that has just been moved time to settle before it
@@ -512,6 +525,7 @@ namespace TelreTia.Common.RemoteOrders
 				// EndWeighing or read starts from a fresh layout.
 				Fields.Clear();
 				BuildFields();
+			}
 			}
 
 			if (read)

@@ -77,8 +77,8 @@ namespace TelreTia.Common.RemoteOrders
             {
                 // The Win32 id of the last transfer thread is kept. If that id still belongs to a
                 // live thread of this process, the new run exits, so a slow share cannot stack up
-                // overlapping transfers every 15 seconds. The id of an unrelated thread that
-                // reuses the number also blocks the run.
+                // overlapping transfers every 15 seconds. A run clears the id when it ends, so an
+                // unrelated thread that reuses the number does not block later runs.
                 if (ThreadAlreadyRunning(executingThreadID))
                     return;
 
@@ -168,6 +168,11 @@ namespace TelreTia.Common.RemoteOrders
             catch (Exception ex)
             {
                 ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Interface Saltworks", "Error at files transfer", ex.Message, BOLibrary.CurrentDepartment, null, String.Empty);
+            }
+            finally
+            {
+                if (executingThreadID != 0 && executingThreadID == RemoteOrderSaltWorks.GetCurrentWin32ThreadId())
+                    executingThreadID = 0;
             }
         }
 

@@ -95,7 +95,7 @@ namespace TelreTia.Common.RemoteOrders
 				int total = 0;
 
 				// The first pass collects distinct clients and projects by ID. An order without a
-				// project is exported once per key of client name plus first product name. Every
+				// project is exported once per key of client name plus project ID. Every
 				// order must have at least one line.
 				foreach(Order order in colOrders) 
 				{
@@ -104,11 +104,13 @@ namespace TelreTia.Common.RemoteOrders
 
 					// Order.Lines[0] is read here, so an order with no lines throws and rolls back
 					// the whole export.
-					if (order.ProjectName == string.Empty && !clientsWOproject.Contains(order.ClientName + " " + order.Lines[0].Product.Name))
+					if (order.ProjectName == string.Empty && !clientsWOproject.Contains(order.ClientName + " " + order.Project.ID.ToString()))
 					{
-						clientsWOproject.Add(order.ClientName + " " + order.Lines[0].Product.Name);
-
-						if(order.Client.Exportable && order.Lines[0].Product.Exportable) total += ExportTransactions(colOrders, order.Client, order.Project, department);
+						if(order.Client.Exportable && order.Lines[0].Product.Exportable)
+						{
+							clientsWOproject.Add(order.ClientName + " " + order.Project.ID.ToString());
+							total += ExportTransactions(colOrders, order.Client, order.Project, department);
+						}
 					}
 				}
 
@@ -223,7 +225,7 @@ namespace TelreTia.Common.RemoteOrders
 
 			foreach(Order o in colOrders) 
 			{
-				if (o.Client.Name == client.Name && o.Project.Name == project.Name && o.Project.ID == project.ID)
+				if (o.Lines[0].Product.Exportable && o.Client.Name == client.Name && o.Project.Name == project.Name && o.Project.ID == project.ID)
 				{
 					foreach(OrderLine orderLine in o.Lines) 
 					{
@@ -300,7 +302,7 @@ namespace TelreTia.Common.RemoteOrders
 			string result = DateTime.Now.ToString("Mddyyyy") + m_InvoiceNo.ToString() + ",";
 			result += order.Finish_DateTime.ToString("MM/dd/yyyy") + ",";
 			result += orderLine.ProductRefNo.ToString() + ",";
-			result += orderLine.ProductName + ",";
+			result += QuoteIfNeeded(orderLine.ProductName) + ",";
 			result += orderLine.Unit.Symbol.ToUpper() + ",";
 			// Net and unit price use the current culture's default formatting. Only the line total
 			// is fixed to two decimals.
@@ -425,6 +427,11 @@ namespace TelreTia.Common.RemoteOrders
 			
 			return tel;
 		}
+        private string QuoteIfNeeded(string s)
+        {
+            if (s == null || s.IndexOfAny(CHARACTERS_THAT_MUST_BE_QUOTED) < 0) return s;
+            return QUOTE + s.Replace(QUOTE, ESCAPED_QUOTE) + QUOTE;
+        }
         private string GetDate(string s)
 		{
 			string[] split = s.Split(' ');

@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests.Reports
 {
     /// <summary>
-    /// Reports (023 ReportsViewer with the templates 041 ships) and the data export's Caselle file (027), on a database made
+    /// Reports (023 ReportsViewer with the templates 041 ships) and the data export's files (027), on a database made
     /// from the shipped schema holding two finished tickets of two customers and two products.
     /// </summary>
     [Collection("SqlServer")]
@@ -115,6 +115,34 @@ namespace Tests.Reports
             string date = DateTime.Today.ToString("MM/dd/yyyy");
             Assert.Equal(new[] { "1," + date + ",501,Hill Contractors,101,Gravel 8-16,328.13,", "2," + date + ",502,Lake Builders,102,Sand 0-4,225.63," },
                 File.ReadAllLines(Directory.GetFiles(m_Folder, "Caselle_*.txt").Single()));
+        }
+
+        // Data export in the Foundations format: a customer's two tickets without a project, of different products,
+        // make one invoice header with both tickets' detail lines.
+        [Fact]
+        public void FoundationsExportWritesOneInvoiceForACustomersTicketsWithoutProject()
+        {
+            var setting = DBAccess.GetAppSetting("InterfacePath", string.Empty, null, m_Department, null);
+            setting.Value = m_Folder;
+            setting.Write();
+            Order hill = new Order(), lake = new Order();
+            hill.Read(1);
+            lake.Read(2);
+            var order = new Order { Department = m_Department, Client = hill.Client, Status = OrderStatuses.Closed };
+            var line = new OrderLine { Order = order };
+            order.Lines.AddLine(line);
+            line.Product = lake.Lines[0].Product;
+            line.WheighingNo = 1;
+            line.S1_Weight = 30000;
+            line.S2_Weight = 11000;
+            line.S2_Datetime = order.S2_Datetime = order.Finish_DateTime = DateTime.Today.AddHours(9);
+            Assert.True(order.Write());
+
+            var foundations = new RemoteOrderFoundations(m_Department, false);
+            Assert.Equal(3, foundations.ExportTransactionsWithIDs(m_Department, DateTime.Today, DateTime.Today.AddDays(1), 0, "1,2,3", 1));
+
+            Assert.Equal(new[] { "501", "502" }, File.ReadAllLines(Directory.GetFiles(m_Folder, "Foundations_InvoiceHeader_*.txt").Single()).Select(l => l.Split(',')[1]));
+            Assert.Equal(3, File.ReadAllLines(Directory.GetFiles(m_Folder, "Foundations_InvoiceDetails_*.txt").Single()).Length);
         }
     }
 }

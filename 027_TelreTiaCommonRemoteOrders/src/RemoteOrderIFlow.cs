@@ -327,12 +327,12 @@ namespace TelreTia.Common.RemoteOrders
 
         private Product GetProduct(IFPlan plan)
         {
-            // A plan without materials gives no product and leaves m_Materials as it was.
-            if (plan.materials.Count == 0)
-                return null;
             // m_Materials is rebuilt on every call. Materials() and ImportExternalOrder read the
             // list left by the last call.
             m_Materials = new SortedList<int, string>();
+            // A plan without materials gives no product and leaves m_Materials empty.
+            if (plan.materials.Count == 0)
+                return null;
             int i = 0;
             Product product = null;
             foreach (var material in plan.materials)
@@ -472,7 +472,7 @@ namespace TelreTia.Common.RemoteOrders
                 string orderLineNo = j.ToString();
 
                 GenericCollection coc = new GenericCollection("ExternalOrders");
-                coc.Criteria = "OrderNo = '" + SqlText(orderNo) +
+                coc.Criteria = "GroupOrderNo = '" + SqlText(orderNo) +
                     "' AND OrderLineNo = '" + orderLineNo +
                     "' AND Processed < 3";
                 // Registration numbers are compared with spaces and hyphens removed on both sides.

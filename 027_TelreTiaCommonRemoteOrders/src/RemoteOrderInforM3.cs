@@ -331,9 +331,8 @@ namespace TelreTia.Common.RemoteOrders
                     else
                     {
                         client = new Client();
-                        // If a reference does not fit in an int, this line throws. The empty catch
-                        // below then makes the method return a partly filled client that was never
-                        // written.
+                        // If a reference does not fit in an int, this line throws. The catch
+                        // below then logs the error and makes the method return no client.
                         client.RefNo = (long)Convert.ToInt32(refNo1);
                         client.Payment = false;
                         client.ClientType = ClientType.Customer;
@@ -350,8 +349,10 @@ namespace TelreTia.Common.RemoteOrders
                     client.Name = restResponse.MIRecord[0][M3Fields.CUNM].Value.TrimEnd(' ');
                     client.Write();
                 }
-                catch
+                catch (Exception ex)
                 {
+                    ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Interface InforM3", ex.Message, "GetClient", BOLibrary.CurrentDepartment, null, String.Empty);
+                    client = null;
                 }
                 return client;
             }

@@ -428,8 +428,7 @@ namespace TelreTia.Common.RemoteOrders
             clients.Criteria = "RecordDeleted = 0 AND CompanyID = " + BOLibrary.CurrentDepartment.Company.ID + " AND RefNo = " + ROLibrary.NumericLongValue(CONA);
             clients.ReadCollection();
             Client client = null;
-            // Any failure, including an empty ERP response, is swallowed. The method then returns
-            // the client as found or built, possibly unsaved and without a name refresh.
+            // Any failure, including an empty ERP response, is logged and no client is returned.
             try
             {
                 RESTResponseV2 ro = MakeRequest(m_WSAddress + $"/CRS610MI/GetBasicData?CONO={m_DRS100MI_Record.CONO.Trim()}&CUNO={m_DRS100MI_Record.CONA.Trim()}");
@@ -439,7 +438,7 @@ namespace TelreTia.Common.RemoteOrders
                 {
                     client = new Client();
                     // Convert.ToInt32 throws if CONA exceeds the int range, even though the lookup
-                    // above used a long. The catch absorbs that and null is returned.
+                    // above used a long. The catch logs that and null is returned.
                     client.RefNo = Convert.ToInt32(CONA);
                     client.Payment = false;
                     client.ClientType = ClientType.Supplier;
@@ -457,7 +456,11 @@ namespace TelreTia.Common.RemoteOrders
                 client.Name = ro.results[0].records[0].CUNM.TrimEnd(' ');
                 client.Write();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Interface InforM3V2", ex.Message, "GetClient", BOLibrary.CurrentDepartment, null, string.Empty);
+                client = null;
+            }
             return client;
         }
 

@@ -236,6 +236,7 @@ namespace TelreTia.Common.RemoteOrders
                     sDetails += "W|";
                     break;                    
                 default:
+                    sDetails += "|";
                     break;
             }
             
@@ -276,7 +277,7 @@ namespace TelreTia.Common.RemoteOrders
                     sDetails += "BRO|";
                     break;
                 case "GREEN":
-                    sDetails += "BRN|";
+                    sDetails += "GRN|";
                     break;
                 case "GRAY":
                     sDetails += "GRY|";

@@ -469,7 +469,7 @@ namespace TelreTia.Common.RemoteOrders
 
 			client.Name = project.Customer;
 			client.EcRemarks = project.CustomerSysId;
-			client.IsDeleted = true;
+			client.IsDeleted = false;
 			client.Write();
 
 			return client;
@@ -489,10 +489,11 @@ namespace TelreTia.Common.RemoteOrders
 
 				// Po is expected as a number, then a tab or a space, then a name. For example,
 				// "123\tSite A" gives refNo 123 and name "\tSite A"; the separator stays at the
-				// start of the name. If Po has neither a tab nor a space, IndexOf returns -1 and
-				// Substring throws.
-				int refNo = Convert.ToInt32(projectDetail.Po.Substring(0, projectDetail.Po.IndexOf(projectDetail.Po.Contains("\t") ? '\t' : ' ')));
-				string name = projectDetail.Po.Substring(projectDetail.Po.IndexOf(projectDetail.Po.Contains("\t") ? '\t' : ' '));
+				// start of the name. If Po has neither a tab nor a space, the whole Po is used as
+				// both refNo and name.
+				int separator = projectDetail.Po.IndexOf(projectDetail.Po.Contains("\t") ? '\t' : ' ');
+				int refNo = Convert.ToInt32(separator < 0 ? projectDetail.Po : projectDetail.Po.Substring(0, separator));
+				string name = separator < 0 ? projectDetail.Po : projectDetail.Po.Substring(separator);
 
 				GenericCollection projects = new GenericCollection("Projects");
 				projects.Criteria = "ClientID = " + (clients[0] as Client).ID.ToString() + " AND RefNo = " + refNo.ToString();

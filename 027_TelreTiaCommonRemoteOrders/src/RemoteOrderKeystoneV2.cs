@@ -550,7 +550,7 @@ namespace TelreTia.Common.RemoteOrders
 
 			client.Name = project.Customer;
 			client.EcRemarks = project.CustomerSysId;
-			client.IsDeleted = true;
+			client.IsDeleted = false;
 			client.Write();
 			return client;
 		}
@@ -588,7 +588,7 @@ namespace TelreTia.Common.RemoteOrders
 
 			client.Name = project.Customer;
 			client.EcRemarks = project.CustomerSysId;
-			client.IsDeleted = true;
+			client.IsDeleted = false;
 			client.Write();
 			return client;
 		}
@@ -602,14 +602,15 @@ namespace TelreTia.Common.RemoteOrders
 			{
 				Project project = null;
 				// Po is expected to hold a number, a tab or space, then a name. For example, "42
-				// North site" gives refNo 42. With no separator IndexOf returns -1 and Substring
-				// throws, and a non-numeric prefix makes ToInt32 throw. ImportExternalOrder
+				// North site" gives refNo 42. With no separator the whole Po is used as both refNo
+				// and name, and a non-numeric prefix makes ToInt32 throw. ImportExternalOrder
 				// returns early on an empty Po whenever QuarryNo is set.
-				int refNo = Convert.ToInt32(projectDetail.Po.Substring(0, projectDetail.Po.IndexOf(projectDetail.Po.Contains("\t") ? Convert.ToChar("\t") : Convert.ToChar(" "))));
+				int separator = projectDetail.Po.IndexOf(projectDetail.Po.Contains("\t") ? Convert.ToChar("\t") : Convert.ToChar(" "));
+				int refNo = Convert.ToInt32(separator < 0 ? projectDetail.Po : projectDetail.Po.Substring(0, separator));
 				// The name is always cut at the first space, even when the number was split on a
 				// tab, and it keeps that leading space. For example, "42 North site" gives " North
 				// site".
-				string name = projectDetail.Po.Substring(projectDetail.Po.IndexOf(' '));
+				string name = projectDetail.Po.IndexOf(' ') < 0 ? projectDetail.Po : projectDetail.Po.Substring(projectDetail.Po.IndexOf(' '));
 				GenericCollection clientProjects = new GenericCollection("Projects");
 				// Projects are keyed by the quarry-location client and the number taken from Po.
 				clientProjects.Criteria = "ClientID = " + (clients[0] as Client).ID + " AND RefNo = " + refNo;
@@ -640,9 +641,10 @@ namespace TelreTia.Common.RemoteOrders
 			{
 				Project project = null;
 				// Same Po parsing as the plan overload: a leading number, then a tab or space,
-				// then the name. A missing separator or a non-numeric prefix throws.
-				int refNo = Convert.ToInt32(projectDetail.Po.Substring(0, projectDetail.Po.IndexOf(projectDetail.Po.Contains("\t") ? Convert.ToChar("\t") : Convert.ToChar(" "))));
-				string name = projectDetail.Po.Substring(projectDetail.Po.IndexOf(' '));
+				// then the name. A non-numeric prefix throws.
+				int separator = projectDetail.Po.IndexOf(projectDetail.Po.Contains("\t") ? Convert.ToChar("\t") : Convert.ToChar(" "));
+				int refNo = Convert.ToInt32(separator < 0 ? projectDetail.Po : projectDetail.Po.Substring(0, separator));
+				string name = projectDetail.Po.IndexOf(' ') < 0 ? projectDetail.Po : projectDetail.Po.Substring(projectDetail.Po.IndexOf(' '));
 				GenericCollection clientProjects = new GenericCollection("Projects");
 				clientProjects.Criteria = "ClientID = " + (clients[0] as Client).ID + " AND RefNo = " + refNo;
 				clientProjects.ReadCollection();

@@ -222,6 +222,9 @@ namespace TelreTia.Common.RemoteOrders
 
 			foreach (Order ord in colOrders)
 			{
+				if (client != null && (ord.Client.ID != client.ID || ord.Project.ID != (project == null ? 0 : project.ID)))
+					continue;
+
 				WriteInvoiceHeader(ord.Client, ord, GroupInvoiceLinesBy.None);
 
 				foreach (OrderLine ol in ord.Lines)

@@ -144,5 +144,20 @@ namespace Tests.Reports
             Assert.Equal(new[] { "501", "502" }, File.ReadAllLines(Directory.GetFiles(m_Folder, "Foundations_InvoiceHeader_*.txt").Single()).Select(l => l.Split(',')[1]));
             Assert.Equal(3, File.ReadAllLines(Directory.GetFiles(m_Folder, "Foundations_InvoiceDetails_*.txt").Single()).Length);
         }
+
+        // Data export in the Keystone accounting format: the two customers' tickets give one row each.
+        [Fact]
+        public void KeystoneAccountingExportWritesARowPerTicket()
+        {
+            var setting = DBAccess.GetAppSetting("InterfacePath", string.Empty, null, m_Department, null);
+            setting.Value = m_Folder;
+            setting.Write();
+
+            var keystone = new RemoteOrderKeystoneAccounting(m_Department, false);
+            Assert.Equal(2, keystone.ExportTransactionsWithIDs(m_Department, DateTime.Today, DateTime.Today.AddDays(1), 0, "1,2", 1));
+
+            Assert.Equal(new[] { "Hill Contr", "Lake Build" },
+                File.ReadAllLines(Directory.GetFiles(m_Folder, "Telretia_Tickets_*.csv").Single()).Select(l => l.Split(',')[3]));
+        }
     }
 }

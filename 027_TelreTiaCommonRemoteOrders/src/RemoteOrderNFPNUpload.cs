@@ -155,8 +155,8 @@ namespace TelreTia.Common.RemoteOrders
         /// </summary>
         private void WriteTransactionDetails(Order order, OrderLine orderLine)
 		{
-            string fields = order.Department.Name.ToString() + " ,";
-            fields =  fields + order.Department.Address1.ToString()+ " ,";
+            string fields = CsvField(order.Department.Name.ToString()) + " ,";
+            fields =  fields + CsvField(order.Department.Address1.ToString())+ " ,";
             fields =  fields + order.Department.PostOffice.ToString()+ " ,";
             fields =  fields + order.Department.State.ToString()+ " ,";
             string zipcode = GetZip(order.Department.PostCode.ToString());
@@ -167,22 +167,22 @@ namespace TelreTia.Common.RemoteOrders
             // blank.
             string[] employeeName = order.User.Name.Split(' ');
             if (employeeName.Length > 1)
-                fields =  fields + employeeName[1] + " ,";
+                fields =  fields + CsvField(employeeName[1]) + " ,";
             else
                 fields += " ,";
 
-            fields =  fields + employeeName[0] + " ,";
+            fields =  fields + CsvField(employeeName[0]) + " ,";
             fields =  fields + order.DepRunningNo.ToString()+ ",";  
             fields =  fields + order.S2_Datetime.Date.ToString("M/d/yyyy") + ",";
             fields =  fields + order.S2_Datetime.ToString("hh:mm tt") + ",";
             fields += "BUY,";
-            fields =  fields + order.Supplier.LastName.ToString()+ ",";
-            fields =  fields + order.Supplier.FirstName.ToString()+ ",";
-            fields =  fields + order.Supplier.MiddleName.ToString()+ ",";
+            fields =  fields + CsvField(order.Supplier.LastName.ToString())+ ",";
+            fields =  fields + CsvField(order.Supplier.FirstName.ToString())+ ",";
+            fields =  fields + CsvField(order.Supplier.MiddleName.ToString())+ ",";
             fields =  fields + order.Supplier.DateOfBirth.Date.ToShortDateString() + " ,";
             fields =  fields + order.Supplier.Sex.ToString()+ ",";
             fields =  fields + order.Supplier.Race + " ,";
-            fields =  fields + order.Supplier.Address1 + " ,";
+            fields =  fields + CsvField(order.Supplier.Address1) + " ,";
             fields =  fields + order.Supplier.PostOffice.ToString() + " ,";
             fields =  fields + order.Supplier.State + " ,";
             string suppliercode = GetZip(order.Supplier.PostCode.ToString());
@@ -190,14 +190,14 @@ namespace TelreTia.Common.RemoteOrders
             fields =  fields + order.Supplier.Tel1 + " ,";
             fields =  fields + order.Supplier.DriversLicenseNbr + " ,";
             fields += "DL, ";
-            fields =  fields + order.Supplier.State.ToString() + ", ";
-            fields =  fields + order.Supplier.Employeer + " ,";
+            fields =  fields + order.Supplier.State.ToString() + ",";
+            fields =  fields + CsvField(order.Supplier.Employeer) + " ,";
             fields =  fields + order.Supplier.EmployeerPhone + ", ";
             fields =  fields + order.Supplier.Height + ", ";
             fields =  fields + order.Supplier.Weight + ", ";
             fields =  fields + order.Supplier.EyeColor.ToString() + ", ";
             fields =  fields + order.Supplier.HairColor.ToString() + " ,";
-            fields =  fields + order.Supplier.Marks.ToString() + " ,";
+            fields =  fields + CsvField(order.Supplier.Marks.ToString()) + " ,";
             fields =  fields + order.Vehicle.Make.ToString()+ " ,";
             fields =  fields + order.Vehicle.Model.ToString()+ " ,";
             fields =  fields + order.Vehicle.RegNo.ToString()+ " ,";
@@ -213,7 +213,7 @@ namespace TelreTia.Common.RemoteOrders
             else
                 fields =  fields + order.Vehicle.State.ToString()+ ",";
 
-            fields =  fields + orderLine.Product.Name.ToString()+ " ,";
+            fields =  fields + CsvField(orderLine.Product.Name.ToString())+ " ,";
             fields =  fields + BOLibrary.CurrentMU.Symbol+ " ,";
             fields =  fields + orderLine.M3stk.ToString()+ " ,";
             fields =  fields + orderLine.Net.ToString()+ " ,";
@@ -221,12 +221,12 @@ namespace TelreTia.Common.RemoteOrders
             fields +=  ",";
             fields +=  ",";
             fields +=  ",";
-            fields +=  ", ";
-            fields =  fields + orderLine.Notes+ ", ";
+            fields +=  ",";
+            fields =  fields + CsvField(orderLine.Notes)+ ",";
             if (orderLine.Notes2 == string.Empty)
-                fields =  fields + orderLine.ProductName + ",";
+                fields =  fields + CsvField(orderLine.ProductName) + ",";
             else
-                fields =  fields + orderLine.Notes2 + ",";
+                fields =  fields + CsvField(orderLine.Notes2) + ",";
             // Payment true is reported as Cash, and anything else as Check.
             if (order.Payment)
                 fields += "Cash,";
@@ -237,7 +237,7 @@ namespace TelreTia.Common.RemoteOrders
             // that order.
             fields = fields + order.Lines.TotalNetPrice().ToString() + ",";
 
-            fields =  fields + orderLine.Product.Name + ",";
+            fields =  fields + CsvField(orderLine.Product.Name) + ",";
             // Proof of ownership is reported as Y when any media is attached to the line.
             if (orderLine.Media.Count != 0)
                 fields += "Y";
@@ -256,6 +256,15 @@ namespace TelreTia.Common.RemoteOrders
 				s = zip[0];
 			return s;
 		}
+
+        private static string CsvField(object value)
+        {
+            // Text holding a comma, quote or line break is quoted, with inner quotes doubled.
+            string s = Convert.ToString(value);
+            if (s.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
+                return s;
+            return "\"" + s.Replace("\"", "\"\"") + "\"";
+        }
 
         private static string SanitizeIdList(string ids)
         {

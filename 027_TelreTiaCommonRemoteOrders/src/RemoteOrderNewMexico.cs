@@ -147,7 +147,7 @@ namespace TelreTia.Common.RemoteOrders
                     }
 
                     // save the workbook
-                    myWorkBook.SaveAs(m_FileName, XlSaveAsAccessMode.xlNoChange, Type.Missing,
+                    myWorkBook.SaveAs(m_FileName, XlFileFormat.xlWorkbookNormal, Type.Missing,
 Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
 
                     // clean house
@@ -155,12 +155,11 @@ Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlExclusive, Type.M
                     myExcelApp.Quit();
 
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    // An Excel failure is only shown to the user and does not rethrow. The
-                    // transaction still commits, so the orders stay tagged as exported even
-                    // without a file.
-                    MessageBox.Show(ex.Message);
+                    // An Excel failure is rethrown, so the transaction is rolled back, the orders
+                    // are not tagged as exported and the caller shows the error.
+                    throw;
                 }
 
                 Engine.CommitTransaction();

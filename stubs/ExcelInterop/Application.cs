@@ -22,6 +22,11 @@ namespace Microsoft.Office.Interop.Excel
 		xlWorksheet = -4167
 	}
 
+	public enum XlFileFormat
+	{
+		xlWorkbookNormal = -4143
+	}
+
 	public enum XlSaveAsAccessMode
 	{
 		xlExclusive = 3,

@@ -29,6 +29,7 @@ namespace TelreTia.Common.RemoteOrders
         System.Timers.Timer m_NewFileTimer = new System.Timers.Timer(15000);
         string m_LocalWorkingPath = AppDomain.CurrentDomain.BaseDirectory + @"ExternalOrders";
         int executingThreadID = 0;
+        readonly object m_TransferLock = new object();
 
         #endregion
 
@@ -91,15 +92,20 @@ namespace TelreTia.Common.RemoteOrders
 
         private void TransferExternalOrders()
 		{
+            bool ownsTransfer = false;
             try
             {
                 // On the first run executingThreadID is 0, and no thread in the list has that id,
                 // so the transfer goes ahead. Later runs return early while the thread that last
-                // recorded its id still exists.
-                if (ThreadAlreadyRunning(executingThreadID))
-                    return;
+                // recorded its id is still transferring.
+                lock (m_TransferLock)
+                {
+                    if (ThreadAlreadyRunning(executingThreadID))
+                        return;
 
-                executingThreadID = GetCurrentWin32ThreadId();
+                    executingThreadID = GetCurrentWin32ThreadId();
+                    ownsTransfer = true;
+                }
 
                 DirectoryInfo directory = new DirectoryInfo(m_LocalWorkingPath);
                 FileInfo[] list = directory.GetFiles("*" + OutExtension);
@@ -133,6 +139,12 @@ namespace TelreTia.Common.RemoteOrders
                 ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Interface Norvanor",
                     "Error at files transfer", ex.Message, 
                     BOLibrary.CurrentDepartment, null, string.Empty);
+            }
+            finally
+            {
+                if (ownsTransfer)
+                    lock (m_TransferLock)
+                        executingThreadID = 0;
             }
 		}
 
@@ -188,11 +200,13 @@ namespace TelreTia.Common.RemoteOrders
                 return false;
             else
             {
+                XmlTextWriter xml = null;
+                string fileName = null;
                 try
                 {
                     // The name is the running number padded to nine digits, for example 42 gives
                     // 000000042.XML.
-                    string fileName = m_LocalWorkingPath + "\\" + order.DepRunningNo.ToString("000000000") + OutExtension;
+                    fileName = m_LocalWorkingPath + "\\" + order.DepRunningNo.ToString("000000000") + OutExtension;
                     FileInfo finfo = new FileInfo(fileName);
                     
                     // If that name already exists, today's date is added, for example 000000042 -
@@ -201,7 +215,7 @@ namespace TelreTia.Common.RemoteOrders
                         fileName = fileName.Replace(OutExtension, " - " + System.DateTime.Now.ToString("yyyyMMdd") + OutExtension);
                     
 
-                    XmlTextWriter xml = new XmlTextWriter(fileName, Encoding.UTF8);
+                    xml = new XmlTextWriter(fileName, Encoding.UTF8);
                     xml.Formatting = Formatting.Indented;
                     xml.WriteStartDocument();
 
@@ -307,6 +321,13 @@ namespace TelreTia.Common.RemoteOrders
                 }
                 catch (Exception ex)
                 {
+                    // The half-written receipt is closed and removed, so it is never transferred.
+                    if (xml != null)
+                    {
+                        xml.Close();
+                        File.Delete(fileName);
+                    }
+
                     ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Interface Norvanor",
                         "Error creating file", ex.Message,
                         BOLibrary.CurrentDepartment, order, string.Empty);

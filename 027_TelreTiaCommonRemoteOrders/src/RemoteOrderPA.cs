@@ -92,7 +92,7 @@ namespace TelreTia.Common.RemoteOrders
         /// <summary>
         /// Reads clients from the external database and passes every row to the ImportClientsPA
         /// procedure inside one local transaction; any failure rolls back the whole batch and the
-        /// exception is swallowed.
+        /// exception is passed on to the caller.
         /// </summary>
         private void ImportClients()
         {
@@ -154,6 +154,7 @@ namespace TelreTia.Common.RemoteOrders
             catch (Exception ex)
             {
                 TelreTia.Common.DBEngine.Engine.RollbackTransaction();
+                throw;
             }
         }
 
@@ -190,12 +191,13 @@ namespace TelreTia.Common.RemoteOrders
             catch (Exception ex)
             {
                 TelreTia.Common.DBEngine.Engine.RollbackTransaction();
+                throw;
             }
         }
 
         /// <summary>
         /// Same pattern as the client import: one local transaction per run, rolled back and
-        /// silenced on any error.
+        /// passed on to the caller on any error.
         /// </summary>
         private void ImportProducts()
         {
@@ -243,6 +245,7 @@ namespace TelreTia.Common.RemoteOrders
             catch (Exception ex)
             {
                 TelreTia.Common.DBEngine.Engine.RollbackTransaction();
+                throw;
             }
         }
     }

@@ -392,13 +392,13 @@ namespace TelreTia.Common.RemoteOrders
                         }
                         customer.MailAddress.Address1 = order.Client.Address1;
                     }
-                    // For customers not yet saved remotely, the mail address is replaced here, and
-                    // this happens after Address1 was set above.
+                    // For customers not yet saved remotely, the zip code and city are set on the
+                    // mail address here, and this happens after Address1 was set above.
                     if (!order.Client.PostCode.IsNew && customer.Id == null)
                     {
-                        customer.MailAddress = new GoApi.Common.Address();
+                        if (customer.MailAddress == null) customer.MailAddress = new GoApi.Common.Address();
                         customer.MailAddress.ZipCode = order.Client.PostCode.Code;
-                        customer.MailAddress.City = order.PostCode.PostOffice;
+                        customer.MailAddress.City = order.Client.PostCode.PostOffice;
                     }
                     
                     customer.PhoneNumber = order.Client.Tel1;
@@ -408,6 +408,7 @@ namespace TelreTia.Common.RemoteOrders
                     {
                         // The bank account is looked up by party and account code. It is only
                         // created when no match exists, so repeated exports do not duplicate it.
+                        if (customer.Id == null) customer = api.Customer.Save(customer);
                         var bank = api.PartyBankAccount.Get().Where(c => c.PartyId == customer.Id && c.Code == order.Client.IBAN).FirstOrDefault();
                         if (bank == null)
                         {
@@ -458,6 +459,8 @@ namespace TelreTia.Common.RemoteOrders
                         api.OutgoingInvoice.Save(outInvoice);
                         continue;
                     }
+
+                    if (outInvoiceLine == null && oLine.IsDeleted && !order.IsDeleted) continue;
 
                     if (outInvoiceLine == null)
                     {

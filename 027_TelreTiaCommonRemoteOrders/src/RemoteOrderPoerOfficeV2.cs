@@ -414,7 +414,7 @@ namespace TelreTia.Common.RemoteOrders
                     {
                         customer.MailAddress = new Address();
                         customer.MailAddress.ZipCode = orderMain.Client.PostCode.Code;
-                        customer.MailAddress.City = orderMain.PostCode.PostOffice;
+                        customer.MailAddress.City = orderMain.Client.PostCode.PostOffice;
                     }
                     customer.PhoneNumber = orderMain.Client.Tel1;
                     customer.EmailAddress = orderMain.Client.Email;
@@ -606,14 +606,16 @@ namespace TelreTia.Common.RemoteOrders
                             }
 
                             // A deleted order or line removes its earlier invoice line and skips
-                            // the rest. If no earlier line exists, it falls through and is written
-                            // with a negative quantity when the order is deleted.
+                            // the rest. If no earlier line exists, a deleted line is skipped, and a
+                            // deleted order falls through and is written with a negative quantity.
                             if (outInvoiceLine != null && (order.IsDeleted || oLine.IsDeleted))
                             {
                                 outInvoiceLine.IsDeleted = true;
                                 api.OutgoingInvoice.Save(outInvoice);
                                 continue;
                             }
+
+                            if (outInvoiceLine == null && oLine.IsDeleted && !order.IsDeleted) continue;
 
                             if (outInvoiceLine == null)
                             {
@@ -835,14 +837,15 @@ namespace TelreTia.Common.RemoteOrders
                     {
                         customer.MailAddress = new Address();
                         customer.MailAddress.ZipCode = orderMain.Client.PostCode.Code;
-                        customer.MailAddress.City = orderMain.PostCode.PostOffice;
+                        customer.MailAddress.City = orderMain.Client.PostCode.PostOffice;
                     }
                     customer.PhoneNumber = orderMain.Client.Tel1;
                     customer.EmailAddress = orderMain.Client.Email;
                     if (!string.IsNullOrEmpty(orderMain.Client.IBAN))
                     {
                         // An account is added only when none with this IBAN is linked to the
-                        // customer. For a new customer, Id is still null at this point.
+                        // customer. A new customer is saved first, so it has an Id here.
+                        if (customer.Id == null) customer = api.Customer.Save(customer);
                         var bank = api.PartyBankAccount.Get().Where(c => c.PartyId == customer.Id && c.Code == orderMain.Client.IBAN).FirstOrDefault();
                         if (bank == null)
                         {
@@ -1002,6 +1005,8 @@ namespace TelreTia.Common.RemoteOrders
                                 api.OutgoingInvoice.Save(outInvoice);
                                 continue;
                             }
+
+                            if (outInvoiceLine == null && oLine.IsDeleted && !order.IsDeleted) continue;
 
                             if (outInvoiceLine == null)
                             {

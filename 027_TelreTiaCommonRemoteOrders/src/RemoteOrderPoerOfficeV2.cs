@@ -412,7 +412,8 @@ namespace TelreTia.Common.RemoteOrders
                     // Id.
                     if (!orderMain.Client.PostCode.IsNew && (customer.Id == null))
                     {
-                        customer.MailAddress = new Address();
+                        if (customer.MailAddress == null)
+                            customer.MailAddress = new Address();
                         customer.MailAddress.ZipCode = orderMain.Client.PostCode.Code;
                         customer.MailAddress.City = orderMain.Client.PostCode.PostOffice;
                     }
@@ -835,7 +836,8 @@ namespace TelreTia.Common.RemoteOrders
                     }
                     if (!orderMain.Client.PostCode.IsNew && (customer.Id == null))
                     {
-                        customer.MailAddress = new Address();
+                        if (customer.MailAddress == null)
+                            customer.MailAddress = new Address();
                         customer.MailAddress.ZipCode = orderMain.Client.PostCode.Code;
                         customer.MailAddress.City = orderMain.Client.PostCode.PostOffice;
                     }

@@ -172,7 +172,7 @@ namespace TelreTia.Common.RemoteOrders
                     lOrder.CustomerNo = order.Client.RefNo.ToString();
                     lOrder.TruckNo = order.VehicleRegNo;
                     lOrder.TransporterNo = order.VehicleRegNo;
-                    lOrder.Date = (order.DeliveryDate != DateTime.MinValue ? order.DeliveryDate : order.S2_Datetime).ToString("[yyyy-MM-dd]T[hh:mm:ss]");
+                    lOrder.Date = (order.DeliveryDate != DateTime.MinValue ? order.DeliveryDate : order.S2_Datetime).ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture);
                     if (order.CreditFromID > 0)
                     {
                         Order cFrom = new Order();
@@ -655,7 +655,7 @@ namespace TelreTia.Common.RemoteOrders
 				{
 					order.IsDeleted = true;
 					if (!string.IsNullOrEmpty(lWeighing.CreditNo) && ROLibrary.NumericValue(lWeighing.CreditNo) > 0)
-						Engine.Engine.ExtecuteSQLReturnResult("UPDATE Orders SET RecordDeleted = 1, DFD = 1 WHERE Custom1 = '" + lWeighing.CreditNo.Replace("'", "''") + "'");
+						Engine.Engine.ExtecuteSQLReturnResult("UPDATE Orders SET RecordDeleted = 1, DFD = 1 WHERE DepartmentID = " + m_Department.ID.ToString() + " AND Custom1 = '" + lWeighing.CreditNo.Replace("'", "''") + "'");
 				}
 				order.Write();
 				Debug.WriteLine(order.DepRunningNo.ToString() + " - " + order.Notes);

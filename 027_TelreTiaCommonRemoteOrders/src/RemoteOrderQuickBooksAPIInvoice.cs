@@ -133,8 +133,10 @@ namespace TelreTia.Common.RemoteOrders
 				FirstInvoiceNumberForm frm = new FirstInvoiceNumberForm ();
 				DialogResult dr = frm.ShowDialog ();
 				m_startingInvoiceNbr = frm.FirstInvoiceNumber;
-				if (!frm.Continue)
+				if (!frm.Continue) {
+					Engine.RollbackTransaction();
 					return 0;
+				}
 			}
 			
 			//CREATE DICTIONARY FOR SORTED CLIENTS FOR NO PROJECT
@@ -163,8 +165,37 @@ namespace TelreTia.Common.RemoteOrders
                 }
        		}
 
+			//CLIENT NAME LENGTH
+			foreach (Client client in m_Clients.Values)
+			{
+				if (!disableQBCharLimits && (client.Name.Length > 41 || client.FirstName.Length + client.MiddleName.Length + client.LastName.Length > 41))
+				{
+					clientsNameOverLimit.Add(client);
+				}
+			}
+
+			//CHECK CLIENT NAMES OVER LIMIT
+			if (clientsNameOverLimit.Count > 0)
+			{
+				string warning = "The following clients are over the character limit for QuickBooks import: \n";
+
+				foreach (Client client in clientsNameOverLimit)
+				{
+					//if one of the name fields are empty then name is shown as blank
+					if (client.Name == "")
+						warning += client.FirstName + " " + client.MiddleName + " " + client.LastName + "\n";
+					else
+						warning += client.Name + "\n";
+				}
+				warning += "Lower the lenght of the names to less than 41 characters, or disable the setting for QuickBooks character warnings in parameters";
+				MessageBox.Show(warning);
+				Engine.RollbackTransaction();
+				return 0;
+			}
+
        		//WRITE NO PROJECT ORDER DETAILS
        		foreach (Client client in m_NoProjectClients.Values) {
+       			OpenConnection ();
        			if (BOLibrary.CurrentDepartment.GroupInvoiceLinesBy == GroupInvoiceLinesBy.Product)
        				GroupTransactionsByProduct (colOrders, client);
        			else if (BOLibrary.CurrentDepartment.GroupInvoiceLinesBy == GroupInvoiceLinesBy.ProjectProduct)
@@ -173,7 +204,7 @@ namespace TelreTia.Common.RemoteOrders
        				GroupTransactionsByNone (colOrders, client, null);
 
 				if (m_SalesTaxName == "NO TAX") { } 
-				else {
+				else if (m_ExportWriter != null) {
 					// The surcharge line is written only for one department, only for clients that
 					// are not tax exempt, and only when a surcharge was worked out.
 					if (BOLibrary.CurrentDepartment.ToString () == "Harbor Gravel Works" && !client.TaxExempt && m_TotalTaxSurcharge > 0)
@@ -189,7 +220,18 @@ namespace TelreTia.Common.RemoteOrders
 				m_TotalTaxSurcharge = new decimal ();
 				m_First5KRemainingBalance = new decimal ();
 				m_HaulTicketTotal = new decimal ();
-				m_ExportWriter.WriteLine ("ENDTRNS");
+				if (m_ExportWriter != null)
+					m_ExportWriter.WriteLine ("ENDTRNS");
+
+				if (m_InvoiceAdd != null)
+					GetResponse ();
+				m_InvoiceAdd = null;
+				m_InvoiceLineAdd = null;
+				//standard end session to proceed further
+				m_SessionManager.ClearErrorRecovery ();
+				m_SessionManager.EndSession ();
+				m_SessionBegun = false;
+				m_SessionManager.CloseConnection ();
 			}
 
 			//WRITE ORDER DETAILS
@@ -209,6 +251,11 @@ namespace TelreTia.Common.RemoteOrders
 						if (project.Client.Name == string.Empty)
 						{
 							MessageBox.Show("WARNING: \nProject (" + project.Name + ") is not associated with a client.  \nPlease update and try again.");
+							Engine.RollbackTransaction();
+							if (m_SessionBegun)
+								m_SessionManager.EndSession ();
+							m_SessionBegun = false;
+							m_SessionManager.CloseConnection ();
 							return 0;
 						}
        					if (project.Client.ID == client.ID) {
@@ -223,7 +270,8 @@ namespace TelreTia.Common.RemoteOrders
 					
 						// Sends whatever the grouping appended. The invoice references are cleared
 						// so the next project starts a new invoice.
-						GetResponse ();
+						if (m_InvoiceAdd != null)
+							GetResponse ();
 						m_InvoiceAdd = null;
 						m_InvoiceLineAdd = null;
 						//standard end session to proceed further
@@ -233,31 +281,7 @@ namespace TelreTia.Common.RemoteOrders
 						m_SessionManager.CloseConnection ();
        			}
 
-				//CLIENT NAME LENGTH    		
-				if (!disableQBCharLimits && (client.Name.Length > 41 || client.FirstName.Length + client.MiddleName.Length + client.LastName.Length > 41))
-				{
-					clientsNameOverLimit.Add(client);
-                }
-
 			}
-
-			//CHECK CLIENT NAMES OVER LIMIT
-			if (clientsNameOverLimit.Count > 0)
-			{
-				string warning = "The following clients are over the character limit for QuickBooks import: \n";
-
-				foreach (Client client in clientsNameOverLimit)
-				{
-					//if one of the name fields are empty then name is shown as blank
-					if (client.Name == "")
-						warning += client.FirstName + " " + client.MiddleName + " " + client.LastName + "\n";
-					else
-						warning += client.Name + "\n";
-				}
-				warning += "Lower the lenght of the names to less than 41 characters, or disable the setting for QuickBooks character warnings in parameters";
-				MessageBox.Show(warning);
-                return 0;
-            }
 
 			//REGISTER EXPORT TRANSACTION
 			if (BOLibrary.CurrentDepartment.GetInvoiceNumberFrom == GetInvoiceNumbersFrom.InvoicesTable) {
@@ -995,9 +1019,9 @@ namespace TelreTia.Common.RemoteOrders
 			m_InvoiceLineAdd = m_InvoiceAdd.ORInvoiceLineAddList.Append().InvoiceLineAdd;
 			//<InvoiceLineAdd> 
 			//<ItemRef> 
-			m_InvoiceLineAdd.ItemRef.FullName.SetValue(Escape(GetProductName (orderLine.Product)));
+			m_InvoiceLineAdd.ItemRef.FullName.SetValue(GetProductName (orderLine.Product));
 			//<Desc> 
-			m_InvoiceLineAdd.Desc.SetValue(Escape (GetDescription (orderLine)));
+			m_InvoiceLineAdd.Desc.SetValue(GetDescription (orderLine));
 			//<ORRate> 
 			//<Rate> 
 			m_InvoiceLineAdd.ORRatePriceLevel.Rate.SetValue(Convert.ToDouble(GetLineUnitPrice (orderLine)));
@@ -1060,13 +1084,13 @@ namespace TelreTia.Common.RemoteOrders
 		string GetDescription(OrderLine ol)
 		{
             if (BOLibrary.CurrentDepartment.ToString() == "Maple Ridge Quarries" || BOLibrary.CurrentCompany.ToString() == "Oakdale Minerals")
-				return Escape (ol.Product.Remarks.Replace ("\"", "''"));
+				return ol.Product.Remarks.Replace ("\"", "''");
 			else if (BOLibrary.CurrentDepartment.ToString () == "Silverton Haulage")
 				return ol.Order.ProjectName;
 			else if (BOLibrary.CurrentCompany.ToString () == "Eastbrook Paving")
 				return ol.Order.HaulierName;
 			else
-				return Escape (ol.Product.Name.Replace ("\"", "''"));
+				return ol.Product.Name.Replace ("\"", "''");
 		}
 
         string GetRep(Client client)
@@ -1579,15 +1603,15 @@ namespace TelreTia.Common.RemoteOrders
 					MessageBox.Show ("Warning: \n" + product.Name + " has an empty Account field.  \nPlease populate and regenerate export.");
 					return string.Empty;
 				} else
-					return Escape (product.AccountNo);
+					return product.AccountNo;
 			} else if (BOLibrary.CurrentDepartment.GetProductNamesFrom == GetProductNamesFrom.ProductGroups)
-				return Escape (product.ProductGroup.Name + ":" + product.Name);
+				return product.ProductGroup.Name + ":" + product.Name;
 			else if (BOLibrary.CurrentDepartment.GetProductNamesFrom == GetProductNamesFrom.ProductTypes)
-				return Escape (product.ProductType.Name + ":" + product.Name);
+				return product.ProductType.Name + ":" + product.Name;
 			else if (BOLibrary.CurrentDepartment.GetProductNamesFrom == GetProductNamesFrom.Remarks)
-				return Escape (product.Remarks);
+				return product.Remarks;
 			else
-				return Escape (product.Name);
+				return product.Name;
 		}
 		
 		string GetQnty(OrderLine ol)
@@ -1889,9 +1913,9 @@ namespace TelreTia.Common.RemoteOrders
 				//If the file is left empty, the currently opened company file is used. A specified company file must be a local path.
 				string fileStr = DBAccess.GetAppSetting("InterfacePath", string.Empty, null, BOLibrary.CurrentDepartment, null).Value;
 				
-				// A session is begun only when the configured file exists. omDontCare lets this
-				// run alongside other connected applications.
-				if (File.Exists(fileStr))
+				// A session is begun when the path is left empty or the configured file exists.
+				// omDontCare lets this run alongside other connected applications.
+				if (string.IsNullOrEmpty(fileStr) || File.Exists(fileStr))
 				{
 					//Begin a session with QuickBooks. 
 					//Since the second argument has been set to omDontCare, it means that

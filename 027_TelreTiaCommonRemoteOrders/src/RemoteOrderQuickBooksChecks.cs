@@ -546,8 +546,7 @@ namespace TelreTia.Common.RemoteOrders
                 {
                     m_CashAccountWarningCounter += 1;
                     // For one named department, orders whose Custom1 is "True" post to a fixed
-                    // account name. This applies only on the first call, because later calls go
-                    // straight to m_CashAccount.
+                    // account name. Later calls apply the same rule.
                     if (BOLibrary.CurrentDepartment.Name == "Bayside Steel Works")
                     {
                         if (order.Custom1 == "True")
@@ -565,6 +564,8 @@ namespace TelreTia.Common.RemoteOrders
             else
             {
                 m_CashAccountWarningCounter += 1;
+                if (BOLibrary.CurrentDepartment.Name == "Bayside Steel Works" && order.Custom1 == "True")
+                    return "New Bayside Steel Works Account";
                 return m_CashAccount;
             }
 

@@ -144,7 +144,11 @@ namespace TelreTia.Common.RemoteOrders
 					m_startingInvoiceNbr = fInvoice.FirstInvoiceNumber;
 
 					if (!fInvoice.Continue)
+					{
+						m_ExportWriter.Close();
+						Engine.RollbackTransaction();
 						return 0;
+					}
 				}
 
 				
@@ -394,7 +398,7 @@ namespace TelreTia.Common.RemoteOrders
 				}
 				if(order.Client.ID == client.ID)
 				{
-					if(order.ProjectName != string.Empty && project != null)
+					if(order.ProjectName != string.Empty && project != null && order.SupplierName == string.Empty)
 					{
 						if(order.Project.ID == project.ID)
 						{
@@ -455,7 +459,7 @@ namespace TelreTia.Common.RemoteOrders
 
 				if(order.Client.ID == client.ID)
 				{
-					if(order.Project.ID == project.ID)
+					if(order.Project.ID == project.ID && order.SupplierName != string.Empty)
 					{
 						if(headerCount == 0)
 						{
@@ -519,11 +523,14 @@ namespace TelreTia.Common.RemoteOrders
 				}
 			}
 
-			// With no unpaid tickets firstClient stays null, and the tax line is still written
-			// after an empty header block.
-			WriteTaxLine(firstClient, null, null);
+			// With no unpaid tickets firstClient stays null, and no tax line or ENDTRNS is
+			// written.
+			if (firstClient != null)
+			{
+				WriteTaxLine(firstClient, null, null);
 
-			m_ExportWriter.WriteLine("ENDTRNS");
+				m_ExportWriter.WriteLine("ENDTRNS");
+			}
 			// Must be emptied so the next client and project pair starts with no leftover tickets.
 			m_SortedTicketsWithSellers.Clear();
 		}
@@ -605,7 +612,8 @@ namespace TelreTia.Common.RemoteOrders
 		{
 			foreach(Order order in colOrders)
 			{
-				if(order.Client.ID == client.ID && order.Project.Name == project.Name && order.Project.ID == project.ID)
+				if(order.Client.ID == client.ID && order.Project.Name == project.Name && order.Project.ID == project.ID
+					&& order.SupplierName == string.Empty && !(order.PaymentCard || order.PaymentCheck || order.Payment))
 				{
 					foreach (OrderLine orderLine in order.Lines)
 					{
@@ -628,7 +636,8 @@ namespace TelreTia.Common.RemoteOrders
 		{
 			foreach(Order order in colOrders)
 			{
-				if(order.Client.ID == client.ID && order.Project.Name == project.Name && order.Project.ID == project.ID)
+				if(order.Client.ID == client.ID && order.Project.Name == project.Name && order.Project.ID == project.ID
+					&& order.SupplierName != string.Empty && !(order.PaymentCard || order.PaymentCheck || order.Payment))
 				{
 					// Tickets are keyed by department running number, so the seller invoice lists
 					// them in that order. A duplicate running number makes Add throw and rolls the
@@ -686,7 +695,8 @@ namespace TelreTia.Common.RemoteOrders
 		private void GetProjectInvoiceTotalsHauler(GenericCollection colOrders, Client hauler, Project project)
 		{
 			foreach(Order order in colOrders)
-				if(order.Haulier.ID == hauler.ID && order.Project.Name == project.Name && order.Project.ID == project.ID)
+				if(order.Haulier.ID == hauler.ID && order.Project.Name == project.Name && order.Project.ID == project.ID
+					&& !(order.PaymentCard || order.PaymentCheck || order.Payment))
 				{
 					foreach (OrderLine orderLine in order.Lines)
 					{
@@ -708,7 +718,7 @@ namespace TelreTia.Common.RemoteOrders
 		{
 			foreach(Order order in colOrders)
 			{
-				if(order.Client.ID == client.ID && order.ProjectName == string.Empty)
+				if(order.Client.ID == client.ID && order.ProjectName == string.Empty && !(order.PaymentCard || order.PaymentCheck || order.Payment))
 				{
 					foreach (OrderLine orderLine in order.Lines)
 					{
@@ -1273,7 +1283,7 @@ namespace TelreTia.Common.RemoteOrders
 			{
 				case 0:
                     invoiceDate = invoiceDate.AddMonths(1);
-                    invoiceDate = invoiceDate.AddDays(-invoiceDate.Day + 30);
+                    invoiceDate = invoiceDate.AddDays(Math.Min(30, DateTime.DaysInMonth(invoiceDate.Year, invoiceDate.Month)) - invoiceDate.Day);
 
                     return invoiceDate.ToString("MM/dd/yyyy");
 				case 1: // DAYS90N
@@ -1293,7 +1303,7 @@ namespace TelreTia.Common.RemoteOrders
 					return invoiceDate.ToString("MM/dd/yyyy");
                 default:
                     invoiceDate = invoiceDate.AddMonths(1);
-                    invoiceDate = invoiceDate.AddDays(-invoiceDate.Day + 30);
+                    invoiceDate = invoiceDate.AddDays(Math.Min(30, DateTime.DaysInMonth(invoiceDate.Year, invoiceDate.Month)) - invoiceDate.Day);
                     return invoiceDate.ToString("MM/dd/yyyy");
             }
 		}
@@ -1608,6 +1618,8 @@ namespace TelreTia.Common.RemoteOrders
 			}
 			else
 			{
+				if(ol.Net == 0)
+					return ol.BaseAmount.ToString("0.00");
 				if(m_dbUnit == "Pounds")
 					return (ol.BaseAmount / (ol.Net / 2000)).ToString("0.00");
 				else
@@ -1665,15 +1677,16 @@ namespace TelreTia.Common.RemoteOrders
         }
 
 		/// <summary>
-		/// Inserts the export record, then stamps its new id on every order read, including paid
-		/// ones, and saves them inside the open transaction.
+		/// Inserts the export record, then stamps its new id on every unpaid order read, and saves
+		/// them inside the open transaction.
 		/// </summary>
 		private void RegisterExportTransactions(GenericCollection colOrders)
 		{
 			string exportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) " +
 				"VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
 			foreach (Order order in colOrders)
-                order.ExportedID = Convert.ToInt32(exportedID);
+                if (!(order.PaymentCard || order.PaymentCheck || order.Payment))
+                    order.ExportedID = Convert.ToInt32(exportedID);
 
 			colOrders.WriteCollection();
 		}
@@ -1688,7 +1701,8 @@ namespace TelreTia.Common.RemoteOrders
 				"VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks'," +
 				m_startingInvoiceNbr.ToString() + "," + m_lastInvoiceNbr.ToString() +") SELECT SCOPE_IDENTITY()");
 			foreach (Order order in colOrders)
-				order.ExportedID = Convert.ToInt32(exportedID);
+				if (!(order.PaymentCard || order.PaymentCheck || order.Payment))
+					order.ExportedID = Convert.ToInt32(exportedID);
 
 			colOrders.WriteCollection();
 		}

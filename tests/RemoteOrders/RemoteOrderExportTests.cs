@@ -91,9 +91,11 @@ namespace Tests.RemoteOrders
 
         private readonly string m_Folder = Path.Combine(Path.GetTempPath(), "remoteorders-" + Guid.NewGuid().ToString("N"));
         private readonly Department m_Department;
+        private readonly SqlServerFixture m_Server;
 
         public RemoteOrderExportTests(SqlServerFixture server)
         {
+            m_Server = server;
             Engine.ConnectionString = server.NewDatabase("RemoteOrders");
             foreach (string table in Tables)
                 Engine.ExecuteCommand(new SqlCommand("CREATE TABLE " + table));
@@ -107,6 +109,80 @@ namespace Tests.RemoteOrders
         {
             if (Directory.Exists(m_Folder))
                 Directory.Delete(m_Folder, true);
+            BOLibrary.CurrentDepartment = null;
+            BOLibrary.CurrentCompany = null;
+            BOLibrary.AppSettings = null;
+        }
+
+        /// <summary>The shipped database, with the first start's company and department current.</summary>
+        private Department ShippedDepartment()
+        {
+            Engine.ConnectionString = Tests.Database.SchemaTests.ShippedDatabase(m_Server);
+            BOLibrary.AppSettings = null;
+            BOLibrary.CurrentCompany = new Company();
+            BOLibrary.CurrentCompany.Read(1);
+            BOLibrary.CurrentDepartment = new Department();
+            BOLibrary.CurrentDepartment.Read(1);
+            Directory.CreateDirectory(m_Folder);
+            return BOLibrary.CurrentDepartment;
+        }
+
+        private static Client NewClient(string name)
+        {
+            Client client = new Client();
+            client.Name = name;
+            Assert.True(client.Write());
+            return client;
+        }
+
+        private static Product NewProduct(string name, ProductCategory category)
+        {
+            Product product = new Product();
+            product.Name = name;
+            product.Category = category;
+            product.QBIncomeAccount = "Sales";
+            Assert.True(product.Write());
+            return product;
+        }
+
+        /// <summary>A finished, unpaid ticket of one line: 26.25 t of the product for 100.00 plus 7 % VAT.</summary>
+        private static Order Ticket(Department department, Client client, Client supplier, Product product)
+        {
+            Order order = new Order();
+            order.Department = department;
+            order.Status = OrderStatuses.CompletelyDone;
+            order.Client = client;
+            if (supplier != null)
+                order.Supplier = supplier;
+            order.Payment = false;
+            order.PaymentCard = false;
+            order.PaymentCheck = false;
+            OrderLine line = new OrderLine();
+            line.Order = order;
+            order.Lines.AddLine(line);
+            line.WheighingNo = 1;
+            line.Product = product;
+            line.S1_Weight = 12400;
+            line.S2_Weight = 38650;
+            line.BaseAmount = 100m;
+            line.VATPercent = 7m;
+            Assert.True(order.Write());
+            return order;
+        }
+
+        [Fact]
+        public void QuickBooksExportOfASupplierTicketWithoutProjectWritesItsInvoice()
+        {
+            Department department = ShippedDepartment();
+            Order order = Ticket(department, NewClient("Hill Contractors"), NewClient("Ridge Aggregates"), NewProduct("Gravel", ProductCategory.Item));
+
+            RemoteOrderQuickBooksDrareLor export = new RemoteOrderQuickBooksDrareLor(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.Equal(1, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, order.ID.ToString(), 1));
+
+            string[] lines = File.ReadAllLines(Directory.GetFiles(m_Folder, "*.IIF")[0]);
+            Assert.Single(lines, l => l.StartsWith("TRNS\t"));
+            Assert.Single(lines, l => l == "ENDTRNS");
         }
 
         private void Setting(string name, string value)

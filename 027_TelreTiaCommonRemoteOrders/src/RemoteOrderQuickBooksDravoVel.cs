@@ -238,7 +238,7 @@ namespace TelreTia.Common.RemoteOrders
             int recordCounter = 1;
 
             // Header line
-            m_ExportWriter.WriteLine("!TRNS TRNSID  TRNSTYPE    DATE    ACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tMEMO    CLEAR   TOPRINT ADDR1\tADDR2\tADDR3   ADDR4   ADDR5");
+            m_ExportWriter.WriteLine("!TRNS\tTRNSID\tTRNSTYPE\tDATE\tACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tMEMO\tCLEAR\tTOPRINT\tADDR1\tADDR2\tADDR3\tADDR4\tADDR5");
             // The SPL header must list its fields in the same order as WriteTransactionDetails
             // writes them.
             m_ExportWriter.WriteLine("!SPL\tSPLID\tTRNSTYPE\tDATE\tACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tQNTY\tREIMBEXP");

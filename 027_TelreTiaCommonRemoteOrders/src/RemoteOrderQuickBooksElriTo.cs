@@ -663,7 +663,7 @@ namespace TelreTia.Common.RemoteOrders
             string line = "SPL\t";
             line += "0\t";
 
-            line += "INVOICE\t";
+            line += order.Direction ? "PURCHORD\t" : "INVOICE\t";
             line = line + this.m_ToDate.ToString("MM/dd/yyyy") + "\t";
 
             line = line + GetSalesTaxAccount() + "\t"; //Account

@@ -132,16 +132,21 @@ namespace TelreTia.Common.RemoteOrders
 
 						m_startingInvoiceNbr = firstInv.FirstInvoiceNumber;
 						if (!firstInv.Continue)
+						{
+							m_ExportWriter.Close();
+							Engine.RollbackTransaction();
 							return 0;
+						}
 
 					}
 					foreach (Order order in colOrders)
 					{
-						// Clients and products are keyed by name, so only the first object seen
-						// for each name is kept. The SortedDictionary makes invoices come out in
-						// client-name order and lines in product-name order.
-						if (!m_SortedClients.ContainsKey(order.Client.Name))
-							m_SortedClients.Add(order.Client.Name, order.Client);
+						// Clients are keyed by name and ID, and products by name, so only the first
+						// product object seen for each name is kept. The SortedDictionary makes invoices
+						// come out in client-name order and lines in product-name order.
+						string clientKey = order.Client.Name + "|" + ((PersistentObject)order.Client).ID.ToString("D10");
+						if (!m_SortedClients.ContainsKey(clientKey))
+							m_SortedClients.Add(clientKey, order.Client);
 
 						foreach (OrderLine orderLine in order.Lines)
 						{

@@ -113,10 +113,11 @@ namespace TelreTia.Common.RemoteOrders
                 m_dbUnit = GetDBUnit();
                 foreach (Order order in colOrders)
                 {
-                    // Clients are keyed by name, so two clients sharing a name collapse into one
-                    // invoice and only the first client's orders are exported under it.
-                    if (!m_SortedClients.ContainsKey(order.Client.Name))
-                        m_SortedClients.Add(order.Client.Name, order.Client);
+                    // Clients are keyed by name and ID, so blocks stay in name order and clients
+                    // sharing a name are still exported separately.
+                    string clientKey = order.Client.Name + "\u0001" + order.Client.ID.ToString();
+                    if (!m_SortedClients.ContainsKey(clientKey))
+                        m_SortedClients.Add(clientKey, order.Client);
                 }
 
                 foreach (TelreTia.Common.BusinessObjects.Client client in m_SortedClients.Values)
@@ -288,9 +289,8 @@ namespace TelreTia.Common.RemoteOrders
         {
             System.Data.DataSet ds1 = Engine.ExtecuteSQLReturnDataset("SELECT Status FROM Invoices WHERE InvoiceNumber in (SELECT InvoiceNumber From Orders WHERE ID = " + order.ID.ToString() + ")");
 
-            // Rows[0] assumes the order has a linked invoice; with none this throws and aborts the
-            // whole export.
-            if (ds1.Tables[0].Rows[0][0].ToString() == "Paid")
+            // An order with no linked invoice counts as unpaid.
+            if (ds1.Tables[0].Rows.Count > 0 && ds1.Tables[0].Rows[0][0].ToString() == "Paid")
                 return true;
             else
                 return false;
@@ -628,8 +628,8 @@ namespace TelreTia.Common.RemoteOrders
 
         private string GetLineUnitPrice(OrderLine ol)
         {
-            // A positive M3stk is used as the quantity in place of Net weight; a zero divisor
-            // throws DivideByZeroException for decimals.
+            // A positive M3stk is used as the quantity in place of Net weight; a zero Net gives
+            // the line amount as the price.
             if (ol.M3stk > 0)
             {
                 if (ol.Product.Category != ProductCategory.PRODUCT)
@@ -651,6 +651,8 @@ namespace TelreTia.Common.RemoteOrders
             }
             else
             {
+                if (ol.Net == 0)
+                    return ol.BaseAmount.ToString("0.00");
                 if (m_dbUnit == "Pounds")
                     return (ol.BaseAmount / (ol.Net / 2000)).ToString("0.00");
                 else if (m_dbUnit == "Kilograms")

@@ -4,6 +4,7 @@ using TelreTia.Common.DBEngine;
 using TelreTia.Common.BusinessObjects;
 
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Collections.Generic;
@@ -6770,11 +6771,10 @@ namespace TelreTia.Common.RemoteOrders
 
 
 			// The INSERT and SELECT SCOPE_IDENTITY() go in one batch, so the identity returned is
-			// the one just created for this export row. The date values are written with
-			// DateTime.ToString() under the current culture, so the server has to be able to parse
-			// that format.
+			// the one just created for this export row. The date values are written in ISO form,
+			// whatever the culture.
 			string strInsertCommand = @"INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" +
-			this.m_departmentID.ToString() + ",'" + this.m_FromDate.ToString() + "','" + this.m_ToDate.ToString() + "'," + this.m_UserId.ToString() +
+			this.m_departmentID.ToString() + ",'" + this.m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + this.m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + this.m_UserId.ToString() +
 			",'" + this.m_FileName + "','Auto Data Direct') " + @"SELECT SCOPE_IDENTITY()";
 
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Collections.Generic;
@@ -221,7 +222,7 @@ namespace TelreTia.Common.RemoteOrders
             // SCOPE_IDENTITY returns the id of the new ExportedData row, which becomes the batch
             // id stamped on each order.
             string exportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString()
-                + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','Caselle') SELECT SCOPE_IDENTITY()");
+                + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','Caselle') SELECT SCOPE_IDENTITY()");
 
             // This applies the same client and product test as the file writer, so only orders
             // that went into the file are tied to the batch.

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Xml;
 using TelreTia.Common;
@@ -609,12 +610,11 @@ namespace TelreTia.Common.RemoteOrders
         /// </summary>
         private void RegisterExportTransactions(GenericCollection colOrders)
         {
-            // The date values are turned into text by DateTime.ToString with the current culture.
-            // The server has to accept that format for the insert to succeed.
+            // The date values are written in ISO form, so the server reads them whatever the culture.
             string insertedID =
                      Engine.ExtecuteSQLReturnResult(
                          "INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" +
-                         m_departmentID + ",'" + m_FromDate + "','" + m_ToDate + "'," + m_UserId + ",'" + m_FileName + "','ComputerEase') SELECT SCOPE_IDENTITY()");
+                         m_departmentID + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId + ",'" + m_FileName + "','ComputerEase') SELECT SCOPE_IDENTITY()");
             foreach (Order _order in colOrders)
                 _order.ExportedID = Convert.ToInt32(insertedID);
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -504,7 +505,7 @@ namespace TelreTia.Common.RemoteOrders
             // SELECT SCOPE_IDENTITY() returns the new row's id, which is then stored on every
             // order in the collection, exported or not.
             string exportedId = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) " +
-                "VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() +
+                "VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() +
                 ",'" + m_Filename + "','Vellelor County') SELECT SCOPE_IDENTITY()");
 
             foreach (Order order in colOrders)

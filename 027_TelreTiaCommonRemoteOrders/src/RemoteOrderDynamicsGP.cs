@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 
 using TelreTia.Common.BusinessObjects;
@@ -270,7 +271,7 @@ namespace TelreTia.Common.RemoteOrders
 		{
 			// SCOPE_IDENTITY returns the new ExportedData ID, which becomes the ExportedID of
 			// every order in this batch so it can later be re-run or undone.
-			string exportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES ("+m_departmentID+ ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','Dynamics GP') SELECT SCOPE_IDENTITY()");
+			string exportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES ("+m_departmentID+ ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','Dynamics GP') SELECT SCOPE_IDENTITY()");
 
 			foreach (Order tOrder in colOrders)
 				tOrder.ExportedID = Convert.ToInt32(exportedID);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
@@ -244,10 +245,10 @@ namespace TelreTia.Common.RemoteOrders
 
         private void RegisterExportTransactions(GenericCollection colOrders)
         {
-            // The dates are written with the current culture's default format, so the server has
-            // to parse that format. SCOPE_IDENTITY returns the new ExportedData ID, which is then
-            // stored on every order in the collection, including orders that wrote no line.
-            string returnID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','FINDER Daily Upload') SELECT SCOPE_IDENTITY()");
+            // The dates are written in ISO form, whatever the culture. SCOPE_IDENTITY returns the new
+            // ExportedData ID, which is then stored on every order in the collection, including orders
+            // that wrote no line.
+            string returnID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','FINDER Daily Upload') SELECT SCOPE_IDENTITY()");
 
             foreach (Order order in colOrders)
                 order.LawExportedID = Convert.ToInt32(returnID);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Collections;
 
@@ -484,8 +485,8 @@ namespace TelreTia.Common.RemoteOrders
 			// SCOPE_IDENTITY returns the ID of the new ExportedData row. That ID is stamped on
 			// every order and saved inside the open transaction.
 			string id = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" 
-				+ m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" 
-				+ m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_InvoiceHeaderFileName + "','Foundations') SELECT SCOPE_IDENTITY()" );
+				+ m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" 
+				+ m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_InvoiceHeaderFileName + "','Foundations') SELECT SCOPE_IDENTITY()" );
 			
 			foreach(Order order in colOrders)
 				order.ExportedID = Convert.ToInt32(id);

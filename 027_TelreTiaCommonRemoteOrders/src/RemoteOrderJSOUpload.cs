@@ -498,7 +498,7 @@ namespace TelreTia.Common.RemoteOrders
             // SCOPE_IDENTITY returns the ID of the ExportedData row inserted here. The dates are
             // written with DateTime's default string form, so the SQL Server side has to accept
             // that format.
-            string result = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID + ",'" + m_FromDate + "','" + m_ToDate + "'," + m_UserId + ",'" + m_FileName + "','JSO Daily Upload') SELECT SCOPE_IDENTITY()");
+            string result = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId + ",'" + m_FileName + "','JSO Daily Upload') SELECT SCOPE_IDENTITY()");
             foreach (Order order in colOrders)
                 order.LawExportedID = Convert.ToInt32(result);
             // This saves the new LawExportedID on every order in the collection. That includes

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Windows.Forms;
 using System.Collections;
@@ -399,7 +400,7 @@ namespace TelreTia.Common.RemoteOrders
 			// SCOPE_IDENTITY returns the new ExportedData row ID. That ID is stamped on every
 			// exported order and then saved.
 			string Query = "INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) " +
-				"VALUES (" + m_departmentID + ",'" + m_FromDate + "','" + m_ToDate + "'," + m_UserId + ",'" + m_FileName + "','Keystone Accounting') SELECT SCOPE_IDENTITY()";
+				"VALUES (" + m_departmentID + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId + ",'" + m_FileName + "','Keystone Accounting') SELECT SCOPE_IDENTITY()";
 
 			string exportedID = Engine.ExtecuteSQLReturnResult(Query);
 			foreach(Order o in colOrders)

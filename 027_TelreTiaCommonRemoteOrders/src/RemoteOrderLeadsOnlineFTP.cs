@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Data;
 using System.Drawing;
 using System.Linq;
@@ -790,7 +791,7 @@ namespace TelreTia.Common.RemoteOrders
 		private void RegisterExportTransactions(GenericCollection colOrders)
 		{
 
-			string exportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_Filename.Replace("'", "''") + "','LeadsOnline FTP') SELECT SCOPE_IDENTITY()");
+			string exportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_Filename.Replace("'", "''") + "','LeadsOnline FTP') SELECT SCOPE_IDENTITY()");
 
 			foreach (Order order in colOrders)
 				order.LawExportedID = Convert.ToInt32(exportedID);

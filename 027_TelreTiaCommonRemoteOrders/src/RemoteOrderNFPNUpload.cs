@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
@@ -288,7 +289,7 @@ namespace TelreTia.Common.RemoteOrders
 			// SCOPE_IDENTITY runs in the same batch as the INSERT, so it returns the id of the
 			// ExportedData row just added. Every order in the collection is then stamped with that
 			// id.
-			string lastIdentity = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','North Florida Pawn Network') SELECT SCOPE_IDENTITY()");
+			string lastIdentity = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','North Florida Pawn Network') SELECT SCOPE_IDENTITY()");
 			foreach (Order order in colOrders)
                 order.LawExportedID = Convert.ToInt32(lastIdentity);
             colOrders.WriteCollection();

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Data.SqlClient;
 using System.Text;
 using System.IO;
@@ -341,7 +342,7 @@ Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlExclusive, Type.M
             // SCOPE_IDENTITY returns the ID of the ExportedData row just inserted, in the same
             // batch. Every order in the collection gets that ID, and WriteCollection saves them
             // all.
-            string exportID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','New Mexico Daily Upload') SELECT SCOPE_IDENTITY()");
+            string exportID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','New Mexico Daily Upload') SELECT SCOPE_IDENTITY()");
 
             foreach (Order order in colOrders)
                 order.LawExportedID = Convert.ToInt32(exportID);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -485,8 +486,8 @@ namespace TelreTia.Common.RemoteOrders
             string result = Engine.ExtecuteSQLReturnResult(
                                     "INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" +
                                     m_departmentID +
-                                    ",'" + m_FromDate +
-                                    "','" + m_ToDate +
+                                    ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) +
+                                    "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) +
                                     "'," + m_UserId +
                                     ",'" + m_FileName +
                                     "','Ohio DPS') SELECT SCOPE_IDENTITY()");

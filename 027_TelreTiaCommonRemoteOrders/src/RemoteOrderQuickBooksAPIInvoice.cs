@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.IO;
 using System.Data;
@@ -1879,7 +1880,7 @@ namespace TelreTia.Common.RemoteOrders
 			// SCOPE_IDENTITY returns the ID of the inserted batch row. Every order in the
 			// collection is stamped with it and saved.
 			string exportID = Engine.ExtecuteSQLReturnResult ("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID + ",'" + 
-					m_FromDate + "','" + m_ToDate + "'," + m_UserId + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
+					m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
 			
 			foreach (Order order in colOrders)
 				order.ExportedID = Convert.ToInt32 (exportID);
@@ -1891,7 +1892,7 @@ namespace TelreTia.Common.RemoteOrders
 		{
 			// Also records the first and last invoice numbers used in this run.
 			string exportID = Engine.ExtecuteSQLReturnResult ("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + 
-					m_departmentID + ",'" + m_FromDate + "','" + m_ToDate + "'," + m_UserId + ",'" + m_FileName + "','QuickBooks'," + m_startingInvoiceNbr + "," + m_lastInvoiceNbr +
+					m_departmentID + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId + ",'" + m_FileName + "','QuickBooks'," + m_startingInvoiceNbr + "," + m_lastInvoiceNbr +
 					") SELECT SCOPE_IDENTITY()");
 			
 			foreach (Order order in colOrders)

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TelreTia.Common.BusinessObjects;
@@ -508,11 +509,11 @@ namespace TelreTia.Common.RemoteOrders
         private void RegisterExportTransactions(GenericCollection colOrders)
         {
             // The INSERT and SELECT SCOPE_IDENTITY run as one batch, so the new ExportedData ID is
-            // returned in the same scope. Dates use the current culture's default ToString format.
+            // returned in the same scope. Dates are written in ISO form.
             string exportedIDStr = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData " +
                         "(ToID, FromDate, ToDate, UserID, FileName, ExportType) " +
                         "VALUES (" + m_departmentID.ToString() + ",'" +
-                        m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() +
+                        m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() +
                         ",'" + m_FileName + "','QuickBooks') " +
                         "SELECT SCOPE_IDENTITY()");
 

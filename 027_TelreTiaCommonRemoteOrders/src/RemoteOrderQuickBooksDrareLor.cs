@@ -1683,7 +1683,7 @@ namespace TelreTia.Common.RemoteOrders
 		private void RegisterExportTransactions(GenericCollection colOrders)
 		{
 			string exportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) " +
-				"VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
+				"VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
 			foreach (Order order in colOrders)
                 if (!(order.PaymentCard || order.PaymentCheck || order.Payment))
                     order.ExportedID = Convert.ToInt32(exportedID);
@@ -1698,7 +1698,7 @@ namespace TelreTia.Common.RemoteOrders
 		{
 			string exportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, " +
 				"FirstInvoiceNumber, LastInvoiceNumber) " +
-				"VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks'," +
+				"VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks'," +
 				m_startingInvoiceNbr.ToString() + "," + m_lastInvoiceNbr.ToString() +") SELECT SCOPE_IDENTITY()");
 			foreach (Order order in colOrders)
 				if (!(order.PaymentCard || order.PaymentCheck || order.Payment))

@@ -860,8 +860,8 @@ namespace TelreTia.Common.RemoteOrders
         {
             string id = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) " +
                                                        "VALUES (" + this.m_departmentID.ToString() + "," +
-                                                       "'" + this.m_FromDate.ToString() + "'," +
-                                                       "'" + this.m_ToDate.ToString() + "'," +
+                                                       "'" + this.m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," +
+                                                       "'" + this.m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," +
                                                        this.m_UserId.ToString() + "," +
                                                        "'" + this.m_FileName + "'," +
                                                        "'QuickBooks') " +

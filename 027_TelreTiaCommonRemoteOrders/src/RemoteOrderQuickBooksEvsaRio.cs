@@ -573,7 +573,7 @@ namespace TelreTia.Common.RemoteOrders
 		{
 			// SCOPE_IDENTITY returns the new ExportedData ID, and every order in the collection is
 			// stamped with it before the collection is written back.
-			string ExportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID + ",'" + m_FromDate + "','" + m_ToDate + "'," + m_UserId + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
+			string ExportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
 			foreach (Order ord in colOrders)
 				ord.ExportedID = Convert.ToInt32(ExportedID);
 
@@ -582,7 +582,7 @@ namespace TelreTia.Common.RemoteOrders
 
 		private void RegisterExportTransactions(GenericCollection colOrders, int firstInvNbr, int lastInvNbr)
 		{
-			string ExportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + m_departmentID + ",'" + m_FromDate + "','" + m_ToDate + "'," + m_UserId + ",'" + m_FileName + "','QuickBooks'," + m_startingInvoiceNbr + "," + m_lastInvoiceNbr + ") SELECT SCOPE_IDENTITY()");
+			string ExportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + m_departmentID + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId + ",'" + m_FileName + "','QuickBooks'," + m_startingInvoiceNbr + "," + m_lastInvoiceNbr + ") SELECT SCOPE_IDENTITY()");
 			foreach (Order ord in colOrders)
 				ord.ExportedID = Convert.ToInt32(ExportedID);
 

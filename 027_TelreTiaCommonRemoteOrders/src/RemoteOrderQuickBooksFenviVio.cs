@@ -5,6 +5,7 @@ using System.IO;
 using TelreTia.Common.BusinessObjects;
 using System.Windows.Forms;
 using System.Data;
+using System.Globalization;
 using TelreTia.Common.DBEngine;
 
 namespace TelreTia.Common.RemoteOrders
@@ -832,7 +833,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             // The insert and SCOPE_IDENTITY run in one batch so the returned value is the new
             // export record's ID, which is then stamped on every exported order.
-            string resultset = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
+            string resultset = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
             foreach (Order orders in colOrders)
                 orders.ExportedID = Convert.ToInt32(resultset);
             colOrders.WriteCollection();
@@ -840,7 +841,7 @@ namespace TelreTia.Common.RemoteOrders
 
         private void RegisterExportTransactions(TelreTia.Common.BusinessObjects.GenericCollection colOrders, int firstInvNbr, int lastInvNbr)
         {
-            string resultset = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks'," + m_startingInvoiceNbr.ToString() + "," + m_lastInvoiceNbr.ToString() + ") SELECT SCOPE_IDENTITY()");
+            string resultset = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks'," + m_startingInvoiceNbr.ToString() + "," + m_lastInvoiceNbr.ToString() + ") SELECT SCOPE_IDENTITY()");
             foreach (Order orders in colOrders)
                 orders.ExportedID = Convert.ToInt32(resultset);
             colOrders.WriteCollection();

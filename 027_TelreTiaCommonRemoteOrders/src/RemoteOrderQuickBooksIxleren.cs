@@ -234,7 +234,7 @@ namespace TelreTia.Common.RemoteOrders
                             // Net is treated as the quantity in tons and BaseAmount as the price
                             // before tax, and both are summed across matching lines.
                             m_projectProductTotalTons = m_projectProductTotalTons + line.Net;
-                            m_projectProductTotalPrice = m_projectProductTotalPrice + line.BaseAmount;
+                            m_projectProductTotalPrice = m_projectProductTotalPrice + Math.Round(line.BaseAmount, 2, MidpointRounding.AwayFromZero);
                         }
                 }
         }
@@ -541,7 +541,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             // The INSERT and the SCOPE_IDENTITY select run in one batch, so the returned id is the
             // newly inserted export row.
-            string lastInsertedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
+            string lastInsertedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
 
             // Every exported order is linked to the new export id, which lets
             // UndoExportTransactions release them later.

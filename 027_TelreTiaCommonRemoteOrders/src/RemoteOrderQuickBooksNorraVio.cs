@@ -6,6 +6,7 @@ using System.Text;
 using TelreTia.Common.DBEngine;
 using TelreTia.Common.BusinessObjects;
 using System.Windows.Forms;
+using System.Globalization;
 
 namespace TelreTia.Common.RemoteOrders
 {
@@ -583,7 +584,7 @@ namespace TelreTia.Common.RemoteOrders
         /// </summary>
         private void RegisterExportTransactions(GenericCollection colOrders)
         {
-            string id = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
+            string id = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
             foreach (Order order in colOrders) order.ExportedID = Convert.ToInt32(id);
             colOrders.WriteCollection();
         }

@@ -1210,14 +1210,14 @@ namespace TelreTia.Common.RemoteOrders
 
         /// <summary>
         /// Inserts the export record and stamps its new identity on every order, inside the
-        /// caller's transaction. The dates are written as text in the current culture's format.
+        /// caller's transaction. The dates are written as ISO text, whatever the culture.
         /// </summary>
         private void RegisterExportTransactions(GenericCollection colOrders)
         {
             // Register the export
             string exportID = Engine.ExtecuteSQLReturnResult(@"INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) 
-	            VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() +
-                 "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
+	            VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) +
+                 "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
 
             // Update all order in the period declared with the orderId in the export
             foreach (Order order in colOrders)

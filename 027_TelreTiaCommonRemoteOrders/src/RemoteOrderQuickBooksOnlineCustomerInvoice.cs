@@ -7,6 +7,7 @@ using TelreTia.Common;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
 using System.IO;
+using System.Globalization;
 
 namespace TelreTia.Common.RemoteOrders
 {
@@ -818,7 +819,7 @@ namespace TelreTia.Common.RemoteOrders
         private void RegisterExportTransactions(GenericCollection colOrders)
         {
             string exportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) " +
-                "VALUES (" + this.m_departmentID.ToString() + ",'" + this.m_FromDate.ToString() + "','" + this.m_ToDate.ToString() +
+                "VALUES (" + this.m_departmentID.ToString() + ",'" + this.m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + this.m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) +
                 "'," + this.m_UserId.ToString() + ",'" + this.m_FileName + "','QuickBooksOnline') SELECT SCOPE_IDENTITY()");
 
             foreach (Order o in colOrders)

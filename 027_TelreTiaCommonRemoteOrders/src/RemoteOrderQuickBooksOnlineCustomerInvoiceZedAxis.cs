@@ -1025,7 +1025,7 @@ namespace TelreTia.Common.RemoteOrders
             // Inserts the export record and reads its new identity back in the same batch. Every
             // order read for the export is stamped with that ID and saved.
             string result = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES ("
-                + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooksOnlineZedAxis') SELECT SCOPE_IDENTITY()");
+                + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooksOnlineZedAxis') SELECT SCOPE_IDENTITY()");
 
             foreach (Order order in colOrders)
                 order.ExportedID = Convert.ToInt32(result);
@@ -1037,7 +1037,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             // Also stores the first and last invoice numbers handed out by GetDocNum.
             string result = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES ("
-                + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'"
+                + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'"
                 + m_FileName + "','QuickBooksOnlineZedAxis'," + m_startingInvoiceNbr.ToString() + "," + m_lastInvoiceNbr.ToString() + ") SELECT SCOPE_IDENTITY()");
             
             foreach (Order order in colOrders)

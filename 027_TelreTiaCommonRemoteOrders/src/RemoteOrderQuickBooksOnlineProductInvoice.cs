@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Globalization;
 
 namespace TelreTia.Common.RemoteOrders
 {
@@ -427,7 +428,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             // Inserts the export record and reads back its identity in the same batch. That value
             // becomes every ticket's ExportedID.
-            string exportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooksOnline') SELECT SCOPE_IDENTITY()");
+            string exportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooksOnline') SELECT SCOPE_IDENTITY()");
 
             foreach (Order o in colOrders)
                 o.ExportedID = Convert.ToInt32(exportedID);

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Globalization;
 
 namespace TelreTia.Common.RemoteOrders
 {
@@ -385,9 +386,9 @@ namespace TelreTia.Common.RemoteOrders
 
         private void RegisterExportTransactions(GenericCollection colOrders)
         {
-            // SCOPE_IDENTITY returns the new ExportedData id in the same batch. The dates use the
-            // current culture's ToString format.
-            string res = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
+            // SCOPE_IDENTITY returns the new ExportedData id in the same batch. The dates are
+            // written in ISO form, whatever the culture.
+            string res = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
             foreach (Order order in colOrders)
                 order.ExportedID = Convert.ToInt32(res);
             colOrders.WriteCollection();

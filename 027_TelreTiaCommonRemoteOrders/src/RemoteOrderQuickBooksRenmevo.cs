@@ -8,6 +8,7 @@ using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
 using System.IO;
 using System.Windows.Forms;
+using System.Globalization;
 
 
 namespace TelreTia.Common.RemoteOrders
@@ -1307,7 +1308,7 @@ namespace TelreTia.Common.RemoteOrders
             // is stamped on every order, and WriteCollection saves them inside the open
             // transaction.
             string exportedResult = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID +
-                                                                    ",'" + m_FromDate + "','" + m_ToDate + "'," + m_UserId + ",'" + m_FileName + "'," + "'QuickBooks'" +
+                                                                    ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId + ",'" + m_FileName + "'," + "'QuickBooks'" +
                                                                     ") SELECT SCOPE_IDENTITY()");
 
             foreach (Order order in colOrders)
@@ -1321,7 +1322,7 @@ namespace TelreTia.Common.RemoteOrders
             // Also stores the invoice-number range used by GetDocNum, so the numbers issued can be
             // traced.
             string exportedResult = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" +
-                                                                    m_departmentID + ",'" + m_FromDate + "','" + m_ToDate + "'," + m_UserId + ",'" + m_FileName + "'," + "'QuickBooks'" +
+                                                                    m_departmentID + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId + ",'" + m_FileName + "'," + "'QuickBooks'" +
                                                                     "," + m_startingInvoiceNbr + "," + m_lastInvoiceNbr +
                                                                     ") SELECT SCOPE_IDENTITY()");
             foreach (Order order in colOrders)

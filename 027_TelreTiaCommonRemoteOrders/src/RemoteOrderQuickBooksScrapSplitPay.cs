@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
@@ -810,7 +811,7 @@ namespace TelreTia.Common.RemoteOrders
 		{
 			// Adds the export row and reads its new identity in the same batch, then stamps every
 			// ticket with it before writing them all back.
-			string id = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName  + "','QuickBooks') SELECT SCOPE_IDENTITY()");
+			string id = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName  + "','QuickBooks') SELECT SCOPE_IDENTITY()");
 			foreach(Order t in colOrders)
 				t.ExportedID = Convert.ToInt32(id);
 			colOrders.WriteCollection();

@@ -534,7 +534,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             // Creates the batch row and reads back its identity in the same command. Every order
             // in the collection then gets that ID and is saved inside the open transaction.
-            string out_exportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + this.m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + this.m_UserId.ToString() + ",'" + this.m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
+            string out_exportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + this.m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + this.m_UserId.ToString() + ",'" + this.m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
             foreach (Order currentOrder in colOrders)
                 currentOrder.ExportedID = Convert.ToInt32(out_exportedID);
             // Saving here persists ExportedID, which marks these orders as exported and is what

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
@@ -724,9 +725,8 @@ namespace TelreTia.Common.RemoteOrders
 		/// </summary>
 		private void RegisterExportTransactions(GenericCollection colOrders)
 		{	
-			// The dates are written with the current culture's ToString format, so the database
-			// has to accept that culture's date format.
-			string exportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + this.m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
+			// The dates are written in ISO form, so the database reads them whatever the culture.
+			string exportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + this.m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
 
 			foreach(Order order in colOrders)
 				order.ExportedID = Convert.ToInt32(exportedID);

@@ -2159,7 +2159,7 @@ namespace TelreTia.Common.RemoteOrders
         private void RegisterExportTransactions(GenericCollection colOrders)
         {
             string ExportedDataID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) "
-                                   + "VALUES (" + m_departmentID + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
+                                   + "VALUES (" + m_departmentID + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
             foreach (Order o in colOrders)
                 o.ExportedID = Convert.ToInt32(ExportedDataID);
             // Writing the collection saves the tags inside the open transaction, so they are
@@ -2173,7 +2173,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             // This is the same registration, with the range of automatically assigned invoice
             // numbers. The fields hold the start and the adjusted last number.
-            string ExportedDataID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + m_departmentID + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId + ",'" + m_FileName + "','QuickBooks'," + m_startingInvoiceNbr + "," + m_lastInvoiceNbr + ") SELECT SCOPE_IDENTITY()");
+            string ExportedDataID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + m_departmentID + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId + ",'" + m_FileName + "','QuickBooks'," + m_startingInvoiceNbr + "," + m_lastInvoiceNbr + ") SELECT SCOPE_IDENTITY()");
             foreach (Order o in colOrders)
                 o.ExportedID = Convert.ToInt32(ExportedDataID);
             colOrders.WriteCollection();

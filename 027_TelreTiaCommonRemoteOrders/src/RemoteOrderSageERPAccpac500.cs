@@ -1,6 +1,7 @@
 namespace TelreTia.Common.RemoteOrders
 {
     using System;
+    using System.Globalization;
     using System.Collections.Generic;
     using System.IO;
     using System.Text;
@@ -522,7 +523,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             // SCOPE_IDENTITY in the same command returns the ID of the row just inserted, not one
             // inserted by another session.
-            var idRegisterQuery = Engine.ExtecuteSQLReturnResult($"INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES ({m_departmentID.ToString()},'{m_FromDate.ToString()}','{m_ToDate.ToString()}',{m_UserId.ToString()},'{m_FileName}','SageERPAccpac500') SELECT SCOPE_IDENTITY()");
+            var idRegisterQuery = Engine.ExtecuteSQLReturnResult($"INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES ({m_departmentID.ToString()},'{m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)}','{m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)}',{m_UserId.ToString()},'{m_FileName}','SageERPAccpac500') SELECT SCOPE_IDENTITY()");
 
             // Every order in the collection is stamped with the new batch ID and saved inside the
             // open transaction.

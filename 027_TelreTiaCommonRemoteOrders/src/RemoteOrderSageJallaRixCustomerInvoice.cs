@@ -1,6 +1,7 @@
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -395,7 +396,7 @@ namespace TelreTia.Common.RemoteOrders
             // The file name stored is that of the last group written, since m_FileName is
             // overwritten for every group.
             string sSQLQuery = "INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" +
-                m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName.Replace("'", "''")
+                m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName.Replace("'", "''")
                 + "','SageSoftware') " + "SELECT SCOPE_IDENTITY()";
             string strID = Engine.ExtecuteSQLReturnResult(sSQLQuery);
             // Every selected order gets the new run ID so Undo can clear them all with one update.

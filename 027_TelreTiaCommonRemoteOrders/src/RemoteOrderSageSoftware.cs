@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using TelreTia.Common.BusinessObjects;
 using System.IO;
@@ -918,7 +919,7 @@ namespace TelreTia.Common.RemoteOrders
             // SCOPE_IDENTITY returns the new ExportedData id. It is stamped on every exported
             // order and then saved.
             string exportID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) " +
-                           "VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','SageSoftware') " +
+                           "VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','SageSoftware') " +
                            "SELECT SCOPE_IDENTITY()");
 
             foreach (Order order in colOrders)
@@ -934,7 +935,7 @@ namespace TelreTia.Common.RemoteOrders
             // Records the invoice range. This depends on m_lastInvoiceNbr having been stepped back
             // at 165.
             string exportID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) " +
-                           "VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','SageSoftware'," + m_startingInvoiceNbr.ToString() + "," + m_lastInvoiceNbr.ToString() + ") " +
+                           "VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','SageSoftware'," + m_startingInvoiceNbr.ToString() + "," + m_lastInvoiceNbr.ToString() + ") " +
                            "SELECT SCOPE_IDENTITY()");
 
             foreach (Order order in colOrders)

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
@@ -1313,8 +1314,8 @@ namespace TelreTia.Common.RemoteOrders
                                                     "(ToID, FromDate, ToDate, UserID, FileName, ExportType) " +
                                                     "VALUES (" +
                                                     this.m_departmentID.ToString() + ",'" +
-                                                    this.m_FromDate.ToString() + "','" +
-                                                    m_ToDate.ToString() + "'," +
+                                                    this.m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" +
+                                                    m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," +
                                                     m_UserId.ToString() + ",'" +
                                                     m_FileName + "'," +
                                                     "'SageSoftware') " +
@@ -1339,8 +1340,8 @@ namespace TelreTia.Common.RemoteOrders
                                                         "FirstInvoiceNumber, LastInvoiceNumber) " +
                                                     "VALUES (" +
                                                     this.m_departmentID.ToString() + ",'" +
-                                                    this.m_FromDate.ToString() + "','" +
-                                                    m_ToDate.ToString() + "'," +
+                                                    this.m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" +
+                                                    m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," +
                                                     m_UserId.ToString() + ",'" +
                                                     m_FileName + "'," +
                                                     "'SageSoftware'," +

@@ -1,6 +1,7 @@
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
 using System;
+using System.Globalization;
 using System.Collections;
 using System.IO;
 using System.Text;
@@ -430,7 +431,7 @@ namespace TelreTia.Common.RemoteOrders
         private void RegisterExportTransactions(GenericCollection colOrders)
         {
             string sSQLQuery = "INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" +
-                m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName
+                m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName
                 + "','SageSoftware') " + "SELECT SCOPE_IDENTITY()";
             string strID = Engine.ExtecuteSQLReturnResult(sSQLQuery);
             foreach (Order order in colOrders)

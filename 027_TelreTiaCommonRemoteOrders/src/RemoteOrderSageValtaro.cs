@@ -534,8 +534,8 @@ namespace TelreTia.Common.RemoteOrders
 		{
 			string exportedID = TelreTia.Common.DBEngine.Engine.ExtecuteSQLReturnResult ("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + 
 				m_departmentID.ToString() + ",'" + 
-				this.m_FromDate.ToString() + "','" + 
-				this.m_ToDate.ToString() + "'," + 
+				this.m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "','" + 
+				this.m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'," + 
 				this.m_UserId.ToString() + ",'" + 
 				this.m_FileName + "',"
 				+ "'SageSoftware') SELECT SCOPE_IDENTITY()");
@@ -555,8 +555,8 @@ namespace TelreTia.Common.RemoteOrders
 		{
 			string exportedID = TelreTia.Common.DBEngine.Engine.ExtecuteSQLReturnResult ("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + 
 				m_departmentID.ToString() + ",'" + 
-				this.m_FromDate.ToString() + "','" + 
-				this.m_ToDate.ToString() + "'," + 
+				this.m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "','" + 
+				this.m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'," + 
 				this.m_UserId.ToString() + ",'" + 
 				this.m_FileName + "'," + 
 				"'SageSoftware'," + 

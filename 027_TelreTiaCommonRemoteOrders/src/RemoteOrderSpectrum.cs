@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Data;
 using System.Linq;
@@ -415,7 +416,7 @@ namespace TelreTia.Common.RemoteOrders
     {
       // Inserts the export record and reads back its new identity with SCOPE_IDENTITY. All
       // exported orders are then stamped with it.
-      string id = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','Spectrum') SELECT SCOPE_IDENTITY()");
+      string id = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','Spectrum') SELECT SCOPE_IDENTITY()");
       foreach (Order order in colOrders)
         order.ExportedID = Convert.ToInt32(id);
       colOrders.WriteCollection();

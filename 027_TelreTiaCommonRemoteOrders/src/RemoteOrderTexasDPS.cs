@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Xml;
 using System.Windows.Forms;
@@ -504,8 +505,8 @@ namespace TelreTia.Common.RemoteOrders
         {
             string id = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" +
                 m_departmentID.ToString() + ",'" +
-                m_FromDate.ToString() + "','" +
-                m_ToDate.ToString() + "'," +
+                m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" +
+                m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," +
                 m_UserId.ToString() + ",'" +
                 m_FileName + "','Texas DPS') SELECT SCOPE_IDENTITY()");
 

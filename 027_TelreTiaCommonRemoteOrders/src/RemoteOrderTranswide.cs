@@ -441,7 +441,7 @@ namespace TelreTia.Common.RemoteOrders
             // SCOPE_IDENTITY returns the id of this insert, which links every order to the new
             // row. Only the last file name is recorded, even when several were uploaded.
             string lastInsertedId = Engine.ExtecuteSQLReturnResult(@"INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName,
-                                                                ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() +
+                                                                ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) +
                     "'," + m_UserId.ToString() + ",'" + safeFilename + @"','Transwide') SELECT SCOPE_IDENTITY()");
 
             // Every order read is linked, including those skipped for lacking a slot.

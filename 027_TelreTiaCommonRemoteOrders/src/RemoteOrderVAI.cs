@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
@@ -278,7 +279,7 @@ namespace TelreTia.Common.RemoteOrders
 		private void RegisterExportTransactions(GenericCollection colOrders)
 		{
 			string sql = "INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType)" +
-				" VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','VAI')" +
+				" VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','VAI')" +
 				" SELECT SCOPE_IDENTITY()";			
 
 			string newIdentity = Engine.ExtecuteSQLReturnResult(sql);

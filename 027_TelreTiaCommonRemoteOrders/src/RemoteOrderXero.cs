@@ -326,7 +326,7 @@ namespace TelreTia.Common.RemoteOrders
         {
 
             //Register that this data was already exported
-            string exportID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','Xero') SELECT SCOPE_IDENTITY()");
+            string exportID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','Xero') SELECT SCOPE_IDENTITY()");
 
             //Update the orders with this export's ID
             foreach (Order order in (PersistentCollection)colOrders)
@@ -342,7 +342,7 @@ namespace TelreTia.Common.RemoteOrders
         {
 
             //Register that this data was already exported
-            string exportID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','Xero'," + firstInvNbr.ToString() + "," + lastInvNbr.ToString() + ") SELECT SCOPE_IDENTITY()");
+            string exportID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','Xero'," + firstInvNbr.ToString() + "," + lastInvNbr.ToString() + ") SELECT SCOPE_IDENTITY()");
 
             //Update the orders with this export's ID
             foreach (Order order in (PersistentCollection)colOrders)

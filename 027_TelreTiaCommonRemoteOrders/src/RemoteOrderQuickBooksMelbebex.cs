@@ -668,7 +668,7 @@ namespace TelreTia.Common.RemoteOrders
             // The insert and SELECT SCOPE_IDENTITY run in one batch, so the returned value is the
             // ID of the row just inserted.
             string sExportID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" +
-                m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + 
+                m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + 
                 ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
 
             foreach (BusinessObjects.Order order in colOrders)

@@ -119,6 +119,7 @@ namespace TelreTia.Common.RemoteOrders
 
 
                 int c = 0;
+                List<int> exportedProjects = new List<int>();
                 foreach (Order order in orders)
                 {
                     if (!clients.ContainsKey(order.Client.ID)) clients.Add(order.Client.ID, order.Client);
@@ -130,7 +131,10 @@ namespace TelreTia.Common.RemoteOrders
                     {
                         clientsWOproject.Add(order.ClientName);
                         if (order.Client.Exportable && order.Lines[0].Product.Exportable)
+                        {
                             c += ExportTransactions(orders, order.Client, order.Project, department);
+                            exportedProjects.Add(order.Project.ID);
+                        }
                     }
                 }
 
@@ -138,11 +142,10 @@ namespace TelreTia.Common.RemoteOrders
                 {
                     foreach (Project project in projects.Values)
                     {
-                        // Clients and projects are paired by client name rather than by ID, so two
-                        // clients with the same name both pick up that project.
-                        if (project.Client.Name == client.Name)
+                        // Clients and projects are paired by client ID.
+                        if (project.Client.ID == client.ID)
                         {
-                            if (client.Exportable)
+                            if (client.Exportable && !exportedProjects.Contains(project.ID))
                                 c += ExportTransactions(orders, client, project, department);
                         }
                     }
@@ -305,7 +308,7 @@ namespace TelreTia.Common.RemoteOrders
 
             foreach (Order cord in colOrders)
             {
-                if (cord.Client.Name == client.Name && cord.Project.Name == project.Name && cord.Project.ID == project.ID)
+                if (cord.Lines[0].Product.Exportable && cord.Client.Name == client.Name && cord.Project.Name == project.Name && cord.Project.ID == project.ID)
                 {
                     foreach (OrderLine oLine in cord.Lines)
                     {
@@ -333,8 +336,8 @@ namespace TelreTia.Common.RemoteOrders
             sline = sline + "Y\t";
 
             // The taxable flag is the inverse of the client's TaxExempt setting.
-            if (!order.Client.TaxExempt) sline = sline + "N\t";
-            else sline = sline + "Y\t";
+            if (!order.Client.TaxExempt) sline = sline + "Y\t";
+            else sline = sline + "N\t";
 
             
             sline = sline + order.ClientName + "\t";

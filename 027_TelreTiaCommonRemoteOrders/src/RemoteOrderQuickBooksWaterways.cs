@@ -119,12 +119,11 @@ namespace TelreTia.Common.RemoteOrders
 
 				}
 
-				// Clients are matched to projects by name, so two clients with the same name share
-				// each other's projects.
+				// Clients are matched to projects by ID.
 				foreach (Client client in clients.Values)
 					foreach (Project project in projects.Values)
 						foreach (Product product in products.Values)
-							if (project.Client.Name == client.Name)
+							if (project.Client.ID == client.ID)
 								if (client.Exportable) noOfTransactions += ExportTransactions(colOrders, client, project, department, product);
 
 				// Only a fresh export is registered. A re-export keeps the ExportedID the orders

@@ -142,6 +142,7 @@ namespace TelreTia.Common.RemoteOrders
                 }
 
                 int Counter = 0;
+                List<int> exportedProjects = new List<int>();
 
                 foreach (Order order in colOrders)
                 {
@@ -189,6 +190,7 @@ namespace TelreTia.Common.RemoteOrders
                             // This writes one transaction block that gathers every order in the
                             // collection matching this client and the project of this order.
                             Counter += ExportTransactions(colOrders, order.Client, order.Project, department);
+                            exportedProjects.Add(order.Project.ID);
                         }
                     }
                     else
@@ -203,6 +205,7 @@ namespace TelreTia.Common.RemoteOrders
                                 ExportVendors(order.Supplier);
 
                             Counter += ExportTransactions(colOrders, order.Supplier, order.Project, department);
+                            exportedProjects.Add(order.Project.ID);
                         }
                     }
                 }
@@ -216,8 +219,8 @@ namespace TelreTia.Common.RemoteOrders
                         {
                             // Inside ExportTransactions orders are matched on project name and ID.
                             // A project that has no orders for this client still produces header
-                            // lines and an end line.
-                            if (project.Client.Name == client.Name)
+                            // lines and an end line. Projects the earlier loop wrote are skipped.
+                            if (project.Client.ID == client.ID && !exportedProjects.Contains(project.ID))
                             {
                                 if (BOLibrary.CurrentDepartment.ToString() != "QField" && BOLibrary.CurrentDepartment.ToString() != "DRT Builders & Supply Co")
                                 {
@@ -232,14 +235,12 @@ namespace TelreTia.Common.RemoteOrders
                                         ExportCustomers(client);
                                 }
 
-                                // The project with an empty name can match here as well as in the
-                                // earlier loop, so no-project orders may be written twice.
                                 Counter += ExportTransactions(colOrders, client, project, department);
                             }
                         }
                         else
                         {
-                            if (project.Supplier.Name == client.Name)
+                            if (project.Supplier.ID == client.ID && !exportedProjects.Contains(project.ID))
                             {
                                 if (!blVendorPO)
                                     ExportClients(client);

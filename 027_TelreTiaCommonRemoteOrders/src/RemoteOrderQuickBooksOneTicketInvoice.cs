@@ -692,6 +692,7 @@ namespace TelreTia.Common.RemoteOrders
 
                 message += "Lower the lenght of the names to less than 41 characters, or disable the setting for QuickBooks character warnings in parameters";
 
+                m_GoodExport = false;
                 MessageBox.Show(message);
             }
             else
@@ -1040,15 +1041,24 @@ namespace TelreTia.Common.RemoteOrders
                         return Math.Round((ol.BaseAmount / ol.M3stk), 2, MidpointRounding.AwayFromZero).ToString("0.00");
 
                 }
+                else if (ol.Net == decimal.Zero)
+                    return GetZeroNetUnitPrice(ol);
                 else
                     return Math.Round((ol.BaseAmount / (ol.Net / 2.2046M)), 2, MidpointRounding.AwayFromZero).ToString("0.00");
             }
             else if (BOLibrary.CurrentDepartment.ToString() == "Solid Waste Disposal" | BOLibrary.CurrentDepartment.ToString() == "Collection & Recycling")
             {
                 if (ol.M3stk > 0)
-                    return ((ol.BaseAmount / ol.M3stk)).ToString("0.00");
+                {
+                    if (ol.Product.Category != ProductCategory.OtherRemHaul)
+                        return ((ol.BaseAmount / (ol.M3stk / 2000))).ToString("0.00");
+                    else
+                        return ((ol.BaseAmount / ol.M3stk)).ToString("0.00");
+                }
+                else if (ol.Net == decimal.Zero)
+                    return GetZeroNetUnitPrice(ol);
                 else
-                    return Math.Round((ol.BaseAmount / (ol.Net / 2000)), MidpointRounding.AwayFromZero).ToString("0.00");
+                    return Math.Round((ol.BaseAmount / (ol.Net / 2000)), 2, MidpointRounding.AwayFromZero).ToString("0.00");
             }
             else
             {
@@ -1122,6 +1132,22 @@ namespace TelreTia.Common.RemoteOrders
             }
 
             return retVal;
+        }
+
+        /// <summary>
+        /// Price for a line with zero net weight: 0.00 when allowed; otherwise it warns and marks
+        /// the export bad.
+        /// </summary>
+        private string GetZeroNetUnitPrice(OrderLine ol)
+        {
+            if (!m_AllowZeroNetWeight)
+            {
+                m_GoodExport = false;
+                MessageBox.Show("WARNING: \n" + "Ticket# " + ol.Order.DepRunningNo.ToString() + " has a 0 net weight.  " +
+                "\nYou must enable/check the Allow Zero Net Weight setting to export this ticket. " +
+                "\nGo to Settings -> Parameters -> Accounting tab -> Export Options -> Allow Zero Net Weight checkbox.");
+            }
+            return "0.00";
         }
 
         //Export of other thingies	needs a place to be stored in the parameters these have only been implemented for quick books

@@ -693,7 +693,7 @@ namespace TelreTia.Common.RemoteOrders
                 line = line + string.Empty + ",";
 
             if (DBAccess.GetAppSetting("SalesTax", string.Empty, null, BOLibrary.CurrentDepartment, null).Value.ToString() != string.Empty)
-                line = line + DBAccess.GetAppSetting("SalesTax", string.Empty, null, this.m_Department, null).ToString() + ",";
+                line = line + DBAccess.GetAppSetting("SalesTax", string.Empty, null, BOLibrary.CurrentDepartment, null).Value.ToString() + ",";
             else
                 line = line + "Sales Tax,";
             
@@ -773,7 +773,7 @@ namespace TelreTia.Common.RemoteOrders
             line = line + this.m_ClientProductTotalWeight.ToString("0.00") + ",";
             line = line + Escape(product.Name) + ",";
             line = line + System.DateTime.Now.ToString("MM/dd/yyyy") + ",";
-            line = line + (this.m_ClientProductTotalPrice / this.m_ClientProductTotalWeight).ToString("0.000") + ",";
+            line = line + (this.m_ClientProductTotalWeight != 0 ? (this.m_ClientProductTotalPrice / this.m_ClientProductTotalWeight).ToString("0.000") : string.Empty) + ",";
             line = line + this.m_ClientProductTotalPrice.ToString("0.00") + ",";
             // Tax-exempt customers are never taxable. Otherwise the line is taxable only when the
             // product's VAT percent is positive.

@@ -168,7 +168,11 @@ namespace TelreTia.Common.RemoteOrders
                     m_startingInvoiceNbr = form.FirstInvoiceNumber;
 
                     if (!form.Continue)
+                    {
+                        m_ExportWriter.Close();
+                        Engine.RollbackTransaction();
                         return 0;
+                    }
                 }
 
                 #endregion
@@ -202,11 +206,11 @@ namespace TelreTia.Common.RemoteOrders
                                 m_CCTotalNetPrice += Math.Round(orderLine.BaseAmount, 2, MidpointRounding.AwayFromZero);
                             }
                         }
-                        else if (!m_SortedClients.ContainsKey(order.Client.Name))
-                            m_SortedClients.Add(order.Client.Name, order.Client);
+                        else if (!m_SortedClients.ContainsKey(order.Client.Name + "\t" + order.Client.ID.ToString()))
+                            m_SortedClients.Add(order.Client.Name + "\t" + order.Client.ID.ToString(), order.Client);
                     }
-                    else if (!m_SortedClients.ContainsKey(order.Client.Name))
-                        m_SortedClients.Add(order.Client.Name, order.Client);
+                    else if (!m_SortedClients.ContainsKey(order.Client.Name + "\t" + order.Client.ID.ToString()))
+                        m_SortedClients.Add(order.Client.Name + "\t" + order.Client.ID.ToString(), order.Client);
                 }
 
                 #endregion
@@ -410,7 +414,7 @@ namespace TelreTia.Common.RemoteOrders
             m_InvoiceLineCounter = 1;
             foreach (Order ticket in colOrders)
             {
-                if (ticket.Client.ID == client.ID)
+                if (ticket.Client.ID == client.ID && !ticket.Payment && !ticket.PaymentCard)
                 {
                     if (c == 0)
                     {
@@ -480,7 +484,7 @@ namespace TelreTia.Common.RemoteOrders
 
             foreach (Order ticket in tickets)
             {
-                if (ticket.Client.ID == customer.ID)
+                if (ticket.Client.ID == customer.ID && !ticket.Payment && !ticket.PaymentCard)
                 {
                     foreach (OrderLine orderLine in ticket.Lines)
                     {
@@ -533,10 +537,10 @@ namespace TelreTia.Common.RemoteOrders
             line += string.Empty + "\t";
             line += string.Empty + "\t";
             line += "N" + "\t";
-            line += ((-1) * m_ClientProductTotalWeight).ToString("0.00") + "\t";
             // The unit price is the total price divided by the total weight. For example, 150.00 /
-            // 2.0 gives 75.000.
-            line += (m_ClientProductTotalPrice / m_ClientProductTotalWeight).ToString("0.000") + "\t";
+            // 2.0 gives 75.000. With no weight the price is left empty.
+            line += (m_ClientProductTotalWeight != 0 ? (m_ClientProductTotalPrice / m_ClientProductTotalWeight).ToString("0.000") : string.Empty) + "\t";
+            line += ((-1) * m_ClientProductTotalWeight).ToString("0.00") + "\t";
             line += GetProductName(item) + "\t";
             line += string.Empty + "\t";
             line += (IsTaxable(client, item) ? "Y" : "N") + "\t";
@@ -613,8 +617,8 @@ namespace TelreTia.Common.RemoteOrders
         {
             foreach (Order ticket in colOrders)
             {
-                // Cash, card and check orders are left out of the invoice total.
-                if (ticket.PaymentCard || ticket.PaymentCheck || ticket.Payment)
+                // Cash and card orders are left out of the invoice total.
+                if (ticket.PaymentCard || ticket.Payment)
                     continue;
 
                 if (ticket.Client.ID == client.ID)

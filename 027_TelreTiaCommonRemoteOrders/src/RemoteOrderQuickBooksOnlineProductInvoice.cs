@@ -183,6 +183,27 @@ namespace TelreTia.Common.RemoteOrders
 
         private void CreateClientProductInvoice(GenericCollection colOrders, Client client, Product item)
         {
+            // The invoice's first line carries the tax, so it is totalled before any line is
+            // written.
+            foreach (Order o in colOrders)
+            {
+                if (o.Client.ID == client.ID)
+                {
+                    foreach (OrderLine ol in o.Lines)
+                    {
+                        // Tax builds up over every ticket of this client that holds this
+                        // product. It uses document-level or line-level rounding depending
+                        // on the UseDocumentLevelRounding setting.
+                        if (ol.Product.ID == item.ID)
+                            m_ClientProductTotalTax += DocumentLevelRounding ? ol.DocumentRoundedTotalVAT() : ol.LineRoundedTotalVAT();
+                    }
+
+                    // Re-rounds the running tax to cents after each of the client's tickets, half
+                    // away from zero.
+                    m_ClientProductTotalTax = Math.Round(m_ClientProductTotalTax, 2, MidpointRounding.AwayFromZero);
+                }
+            }
+
             foreach (Order o in colOrders)
             {
                 if (o.Client.ID == client.ID)
@@ -206,10 +227,6 @@ namespace TelreTia.Common.RemoteOrders
                                 // 2000. For example, a Net of 5000 gives 2.5.
                                 m_ClientProductWeight = ol.M3stk > 0 ? ol.M3stk : ol.Net / 2000;
                                 m_ClientProductPrice = Math.Round(ol.BaseAmount, 2, MidpointRounding.AwayFromZero);
-                                // Tax builds up over every ticket of this client that holds this
-                                // product. It uses document-level or line-level rounding depending
-                                // on the UseDocumentLevelRounding setting.
-                                m_ClientProductTotalTax += DocumentLevelRounding ? ol.DocumentRoundedTotalVAT() : ol.LineRoundedTotalVAT();
                                 WriteInvoiceLine(client, item, ol);
                                 m_InvoiceLineCounter++;
                                 m_Transactions++;
@@ -224,10 +241,6 @@ namespace TelreTia.Common.RemoteOrders
                                 AddToClientProductServiceTaxTotals(ol);
                         }
                     }
-
-                    // Re-rounds the running tax to cents after each of the client's tickets, half
-                    // away from zero.
-                    m_ClientProductTotalTax = Math.Round(m_ClientProductTotalTax, 2, MidpointRounding.AwayFromZero);
                 }
 
                 m_ThisTicketHasThisProduct = false;
@@ -295,7 +308,7 @@ namespace TelreTia.Common.RemoteOrders
         private void WriteInvoiceLine(Client client, Product item, OrderLine ol)
         {
             string stringToWrite = m_InvoiceCounter.ToString() + ",";
-            stringToWrite = stringToWrite + GetClientName(client, null) + "\t";
+            stringToWrite = stringToWrite + GetClientName(client, null) + ",";
             stringToWrite = stringToWrite + DateTime.Now.ToString("MM/dd/yyyy") + ",";
             stringToWrite = stringToWrite + DateTime.Now.AddDays(client.TermsOfPayment).ToString("MM/dd/yyyy") + ",";
             stringToWrite = stringToWrite + DateTime.Now.ToString("MM/dd/yyyy") + ",";
@@ -325,9 +338,9 @@ namespace TelreTia.Common.RemoteOrders
             stringToWrite = stringToWrite + "N" + ",";
             stringToWrite = stringToWrite + string.Empty + ",";
             stringToWrite = stringToWrite + string.Empty + ",";
-            // TaxAmt gets the accumulated tax only on the line written while the line counter
-            // equals 1 and the tax is non-zero. Every other line leaves the column empty.
-            stringToWrite = stringToWrite + (m_InvoiceLineCounter == 1 && m_ClientProductTotalTax != 0 ? m_ClientProductTotalTax.ToString("0.00") + "," : string.Empty + ",");
+            // TaxAmt gets the invoice's tax total only on the line written while the line counter
+            // equals 0 and the tax is non-zero. Every other line leaves the column empty.
+            stringToWrite = stringToWrite + (m_InvoiceLineCounter == 0 && m_ClientProductTotalTax != 0 ? m_ClientProductTotalTax.ToString("0.00") + "," : string.Empty + ",");
             stringToWrite = stringToWrite + (m_SalesTaxName != string.Empty ? m_SalesTaxName : "Sales Tax") + ",";
             stringToWrite = stringToWrite + string.Empty + ",";
             stringToWrite = stringToWrite + string.Empty + ",";
@@ -376,7 +389,7 @@ namespace TelreTia.Common.RemoteOrders
             else if (item.Category == ProductCategory.TaxFee)
                 return (m_ClientProductServiceTaxTotalPrice / m_ClientProductServiceTaxTotalWeight).ToString("0.000");
             else
-                return (m_ClientProductPrice / m_ClientProductWeight).ToString("0.000");
+                return m_ClientProductWeight != 0 ? (m_ClientProductPrice / m_ClientProductWeight).ToString("0.000") : string.Empty;
         }
 
         /// <summary>

@@ -185,6 +185,26 @@ namespace Tests.RemoteOrders
             Assert.Single(lines, l => l == "ENDTRNS");
         }
 
+        [Fact]
+        public void QuickBooksOnlineProductInvoiceCarriesTheWholeTaxOnItsFirstLine()
+        {
+            Department department = ShippedDepartment();
+            Client client = NewClient("Hill Contractors");
+            Product product = NewProduct("Gravel", ProductCategory.OrdinaryArticle);
+            Order first = Ticket(department, client, null, product);
+            Order second = Ticket(department, client, null, product);
+
+            RemoteOrderQuickBooksOnlineProductInvoice export = new RemoteOrderQuickBooksOnlineProductInvoice(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.Equal(2, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, first.ID + "," + second.ID, 1));
+
+            // TaxAmt is the 32nd column: the invoice's 2 x 7.00 on its first line only.
+            string[] lines = File.ReadAllLines(Directory.GetFiles(m_Folder, "*.csv")[0]);
+            Assert.Equal(3, lines.Length);
+            Assert.Equal("14.00", lines[1].Split(',')[31]);
+            Assert.Equal(string.Empty, lines[2].Split(',')[31]);
+        }
+
         private void Setting(string name, string value)
         {
             SqlCommand command = new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES (@name, @value, @department)");

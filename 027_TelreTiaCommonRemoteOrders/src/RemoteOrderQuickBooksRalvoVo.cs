@@ -214,8 +214,8 @@ namespace TelreTia.Common.RemoteOrders
         private int ExportTransactionsSplitCash(Order order, Client client)
         {
             int i = 1;
-            // These header rows use spaces between some column names where other rows use tabs.
-            m_ExportWriter.WriteLine("!TRNS TRNSID  TRNSTYPE    DATE    ACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tMEMO    CLEAR   TOPRINT ADDR1\tADDR2\tADDR3   ADDR4   ADDR5");
+            // These header rows name the columns of the TRNS and SPL rows, separated by tabs.
+            m_ExportWriter.WriteLine("!TRNS\tTRNSID\tTRNSTYPE\tDATE\tACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tMEMO\tCLEAR\tTOPRINT\tADDR1\tADDR2\tADDR3\tADDR4\tADDR5");
             m_ExportWriter.WriteLine("!SPL\tSPLID\tTRNSTYPE\tDATE\tACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tQNTY\tREIMBEXP");
             m_ExportWriter.WriteLine(@"!ENDTRNS");
             int nbr = 0;
@@ -236,7 +236,7 @@ namespace TelreTia.Common.RemoteOrders
         private int ExportTransactionsSplitCheck(Order order, Client client)
         {
             int i = 1;
-            m_ExportWriter.WriteLine("!TRNS TRNSID  TRNSTYPE    DATE    ACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tMEMO    CLEAR   TOPRINT ADDR1\tADDR2\tADDR3   ADDR4   ADDR5");
+            m_ExportWriter.WriteLine("!TRNS\tTRNSID\tTRNSTYPE\tDATE\tACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tMEMO\tCLEAR\tTOPRINT\tADDR1\tADDR2\tADDR3\tADDR4\tADDR5");
             m_ExportWriter.WriteLine("!SPL\tSPLID\tTRNSTYPE\tDATE\tACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tQNTY\tREIMBEXP");
             m_ExportWriter.WriteLine(@"!ENDTRNS");
             int nbr = 0;
@@ -255,7 +255,7 @@ namespace TelreTia.Common.RemoteOrders
         private int ExportTransactions(Order order, Client client)
         {
             int i = 1;
-            m_ExportWriter.WriteLine("!TRNS TRNSID  TRNSTYPE    DATE    ACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tMEMO    CLEAR   TOPRINT ADDR1\tADDR2\tADDR3   ADDR4   ADDR5");
+            m_ExportWriter.WriteLine("!TRNS\tTRNSID\tTRNSTYPE\tDATE\tACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tMEMO\tCLEAR\tTOPRINT\tADDR1\tADDR2\tADDR3\tADDR4\tADDR5");
             m_ExportWriter.WriteLine("!SPL\tSPLID\tTRNSTYPE\tDATE\tACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tQNTY\tREIMBEXP");
             m_ExportWriter.WriteLine(@"!ENDTRNS");
             int nbr = 0;
@@ -265,7 +265,7 @@ namespace TelreTia.Common.RemoteOrders
                 WriteStartTransaction(order, client);
                 ++i;
             }
-            WriteTransactionDetails(order, order.Lines.TotalNetPrice());
+            WriteTransactionDetails(order, order.AmountPaidCheck == 0 ? order.AmountPaidCash : order.AmountPaidCheck);
             ++nbr;
             WriteEndTransaction();
             return nbr;
@@ -330,7 +330,7 @@ namespace TelreTia.Common.RemoteOrders
             s += "CHECK" + "\t";
             s += order.S2_Datetime.ToString("MM/dd/yyyy") + "\t";
             // A ticket with no check amount is treated as a cash payment. Its SPL row is written
-            // with the lines' net total, not with AmountPaidCash.
+            // with AmountPaidCash.
             if (order.AmountPaidCheck == 0)
             {
                 s += @"Petty Cash" + "\t";

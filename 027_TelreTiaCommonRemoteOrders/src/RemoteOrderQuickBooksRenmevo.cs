@@ -150,9 +150,14 @@ namespace TelreTia.Common.RemoteOrders
                     FirstInvoiceNumberForm frm = new FirstInvoiceNumberForm();
                     DialogResult dr = frm.ShowDialog();
                     m_startingInvoiceNbr = frm.FirstInvoiceNumber;
-                    // The starting number is read before the Continue check. Cancelling returns 0
-                    // after BeginTransaction without commit or rollback.
-                    if (!frm.Continue) return 0;
+                    // The starting number is read before the Continue check. Cancelling rolls back
+                    // the transaction, closes the file and returns 0.
+                    if (!frm.Continue)
+                    {
+                        Engine.RollbackTransaction();
+                        m_ExportWriter.Close();
+                        return 0;
+                    }
                 }
 
                 //Sort Client names into a list
@@ -226,11 +231,13 @@ namespace TelreTia.Common.RemoteOrders
                         // has already handled.
                         if (project.ID != 0)
                         {
-                            // A project without a client stops the whole export. The return skips
-                            // the commit and leaves the transaction open and the writer unclosed.
+                            // A project without a client stops the whole export. The transaction is
+                            // rolled back and the writer closed before returning.
                             if (project.Client.Name == string.Empty)
                             {
                                 MessageBox.Show("WARNING: \nProject (" + project.Name + ") is not associated with a client.  \nPlease update and try again.");
+                                Engine.RollbackTransaction();
+                                m_ExportWriter.Close();
                                 return 0;
                             }
 
@@ -289,12 +296,18 @@ namespace TelreTia.Common.RemoteOrders
                     errMsg += "Lower the lenght of the names to less than 41 characters, or disable the setting for QuickBooks character warnings in parameters";
 
                     MessageBox.Show(errMsg);
+                    Engine.RollbackTransaction();
+                    m_ExportWriter.Close();
                     return 0;
                 }
 
                 //Quit if bad export
                 if (!m_GoodExport)
+                {
+                    Engine.RollbackTransaction();
+                    m_ExportWriter.Close();
                     return 0;
+                }
 
                 if (Convert.ToBoolean(DBAccess.GetAppSetting("AutoAssignInvoiceNumbers", false, null, department).Value))
                 {
@@ -1178,7 +1191,9 @@ namespace TelreTia.Common.RemoteOrders
                     }
                     else
                     {
-                        if (m_dbUnit == "Pounds")
+                        if (ol.Net == 0)
+                            return ol.ProdUnitPrice.ToString("0.00");
+                        else if (m_dbUnit == "Pounds")
                             return (ol.BaseAmount / (ol.Net / 2000)).ToString("0.00");
                         else
                             return (ol.BaseAmount / ol.Net).ToString("0.00");

@@ -100,7 +100,11 @@ namespace TelreTia.Common.RemoteOrders
                 // This is cleared when any order line's product has no income account. In that
                 // case 0 is returned and the batch is not registered against the orders.
                 if (!m_ContinueExport) 
+                {
+                    m_ExportWriter.Close();
+                    Engine.RollbackTransaction();
                     return 0;
+                }
 
                 // A re-export of an existing batch keeps its ExportedID, so no new ExportedData
                 // row is created and the orders are not re-stamped.

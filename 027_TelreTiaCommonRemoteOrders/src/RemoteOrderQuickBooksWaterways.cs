@@ -108,6 +108,9 @@ namespace TelreTia.Common.RemoteOrders
 					if (!products.ContainsKey(order.Lines[0].Product.ID))
 						products.Add(order.Lines[0].Product.ID, order.Lines[0].Product);
 
+					if (order.ProjectName != string.Empty && !projects.ContainsKey(order.Project.ID))
+						projects.Add(order.Project.ID, order.Project);
+
 					// Orders without a job site are exported here, once per client-and-product
 					// pair. The key joins client name and product name with a space, so the pair
 					// is matched by name, not by ID.
@@ -602,9 +605,9 @@ namespace TelreTia.Common.RemoteOrders
 			tmpStr += "N" + "\t";
 			tmpStr += "Y" + "\t";
 			if (!order.Client.TaxExempt) 
-				tmpStr += "N" + "\t";
-			else
 				tmpStr += "Y" + "\t";
+			else
+				tmpStr += "N" + "\t";
 			tmpStr += order.ClientName + "\t";
 			tmpStr += order.ClientAddress1 + "\t";
 			tmpStr += order.Client.PostCode.PostOffice + ", " + order.Client.State + " " + order.Client.PostCode.Code + "\t";

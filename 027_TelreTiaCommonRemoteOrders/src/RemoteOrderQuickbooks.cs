@@ -280,6 +280,8 @@ namespace TelreTia.Common.RemoteOrders
                     }
                     messageString = messageString + "Lower the lenght of the names to less than 41 characters, or disable the setting for QuickBooks character warnings in parameters";
                     MessageBox.Show(messageString);
+                    m_ExportWriter.Close();
+                    Engine.RollbackTransaction();
                     return 0;
                 }
 
@@ -615,7 +617,6 @@ namespace TelreTia.Common.RemoteOrders
             TransactionSectionTax += string.Empty + "\t";
             TransactionSectionTax += string.Empty + "\t";
             TransactionSectionTax += "Sales Tax Payable" + "\t";
-            TransactionSectionTax += string.Empty + "\t";
             TransactionSectionTax += string.Empty + "\t";
             TransactionSectionTax += string.Empty + "\t";
             TransactionSectionTax += string.Empty + "\t";
@@ -1793,7 +1794,6 @@ namespace TelreTia.Common.RemoteOrders
 
         private string GetOther1(string ticketNbr, OrderLine ol)
         {
-            ticketNbr = "123456789012345";
             // The pad length is 24 minus the ticket length, never less than zero, plus one leading
             // space. A 15-character ticket gets 10 spaces before the unit marker.
             int wnbl = 24 - ticketNbr.Length;

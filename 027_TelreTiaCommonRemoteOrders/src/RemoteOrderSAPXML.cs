@@ -40,6 +40,7 @@ namespace TelreTia.Common.RemoteOrders
         /// </summary>
         private string m_LocalWorkingPath = AppDomain.CurrentDomain.BaseDirectory + "ExternalOrders";
         private int executingThreadID = 0;
+        private int m_ImportRunning = 0;
         private bool m_WSNoSaveDirectly = false;
 
         public RemoteOrderSAPXML(Department department, bool importLocally)
@@ -84,7 +85,11 @@ namespace TelreTia.Common.RemoteOrders
         private void NewFileTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
             // Import files into TelreTia database
-            if (ImportLocally) ReadRemoteOrders();
+            if (ImportLocally && Interlocked.CompareExchange(ref m_ImportRunning, 1, 0) == 0)
+            {
+                try { ReadRemoteOrders(); }
+                finally { Interlocked.Exchange(ref m_ImportRunning, 0); }
+            }
 
             // Transfer orders out of TelreTia database
             if (WorkingPathEx != WorkingPath)
@@ -186,6 +191,10 @@ namespace TelreTia.Common.RemoteOrders
                 // Only errors outside the per-file loops reach this point. Individual move or copy
                 // failures are ignored silently.
                 AppManagement.ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Interface SAP", "Error at files transfer", ex.Message, BOLibrary.CurrentDepartment, null, String.Empty);
+            }
+            finally
+            {
+                if (executingThreadID != 0 && executingThreadID == GetCurrentWin32ThreadId()) executingThreadID = 0;
             }
         }
 
@@ -541,9 +550,10 @@ namespace TelreTia.Common.RemoteOrders
                 // The file name is the department reference number padded to three digits,
                 // followed by the time as yyMMddHHmm. For example, department 7 gives "007"
                 // followed by ten digits and then ".XML_OUT". Two exports in the same minute get
-                // the same name.
+                // the same name; while the first file is still here, the second export fails and
+                // its lines stay unexported.
                 fileName = m_LocalWorkingPath + "\\" + department.RefNo.ToString("000") + DateTime.Now.ToString("yyMMddHHmm") + OutExtension;
-                writer = new XmlTextWriter(fileName, System.Text.Encoding.UTF8);
+                writer = new XmlTextWriter(new FileStream(fileName, FileMode.CreateNew), System.Text.Encoding.UTF8);
                 writer.Formatting = System.Xml.Formatting.Indented;
 
                 writer.WriteStartDocument();

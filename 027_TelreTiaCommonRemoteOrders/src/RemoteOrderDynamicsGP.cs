@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 
 using TelreTia.Common.BusinessObjects;
@@ -51,7 +52,7 @@ namespace TelreTia.Common.RemoteOrders
 				else
 					colOrders.Criteria = "CheckNumber IS NOT NULL AND CheckIssuedDate IS NOT NULL AND AmountPaidCheck > 0 AND RecordDeleted = '0'"
 						+ " AND DepartmentID = " + department.ID + " AND ExportedID IS NULL AND Status = 2"
-						+ " AND (Finished_DateTime > '" + dateFrom.ToString("yyyy-MM-dd HH:mm") + "' AND Finished_DateTime < '" + dateTo.ToString("yyyy-MM-dd HH:mm") + "')";
+						+ " AND (Finished_DateTime > '" + dateFrom.ToString("yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture) + "' AND Finished_DateTime < '" + dateTo.ToString("yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture) + "')";
 				colOrders.ReadCollection();
 
 				// With no matching orders, no files are written and no transaction is opened, so
@@ -148,16 +149,16 @@ namespace TelreTia.Common.RemoteOrders
 			else
 				toWrite += order.Supplier.Name.Replace(" ", "").Substring(0, 6).ToUpper() + "-" + order.SupplierRefNo.ToString() + ",";
 
-			toWrite += order.SupplierName + ",";
+			toWrite += Escape(order.SupplierName) + ",";
 
 			if(order.Supplier.Employeer != string.Empty)
-				toWrite += order.Supplier.Employeer + ",";
+				toWrite += Escape(order.Supplier.Employeer) + ",";
 			else
-				toWrite += order.Supplier.Name + ",";
+				toWrite += Escape(order.Supplier.Name) + ",";
 
 			toWrite += "PRIMARY,";
 
-			// Only the address line is escaped; the other text fields are written as they are.
+			// Only the name fields and the address line are escaped; the other text fields are written as they are.
 			toWrite += Escape(order.Supplier.Address1) + ",";
 			toWrite += "USA,";
 			toWrite += order.Supplier.PostOffice + ",";
@@ -270,7 +271,7 @@ namespace TelreTia.Common.RemoteOrders
 		{
 			// SCOPE_IDENTITY returns the new ExportedData ID, which becomes the ExportedID of
 			// every order in this batch so it can later be re-run or undone.
-			string exportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES ("+m_departmentID+ ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','Dynamics GP') SELECT SCOPE_IDENTITY()");
+			string exportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES ("+m_departmentID+ ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','Dynamics GP') SELECT SCOPE_IDENTITY()");
 
 			foreach (Order tOrder in colOrders)
 				tOrder.ExportedID = Convert.ToInt32(exportedID);

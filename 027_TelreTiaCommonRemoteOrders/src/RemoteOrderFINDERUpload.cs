@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
@@ -150,12 +151,12 @@ namespace TelreTia.Common.RemoteOrders
 
         private void WriteTransactionDetails(Order order, OrderLine orderLine)
         {
-            // Most fields are not escaped and many end with a trailing space; only Marks goes
-            // through Escape. A comma in any other field shifts the columns after it.
-            string transactionDetail = order.Department.Name.ToString() + " ,";
-            transactionDetail += order.Department.Address1.ToString() + " ,"; ;
-            transactionDetail += order.Department.Address2.ToString() + " ,";
-            transactionDetail += order.Department.PostOffice.ToString() + " ,";
+            // Free-text fields go through Escape and many fields end with a trailing space.
+            // A comma in a field that is not escaped shifts the columns after it.
+            string transactionDetail = Escape(order.Department.Name.ToString()) + " ,";
+            transactionDetail += Escape(order.Department.Address1.ToString()) + " ,"; ;
+            transactionDetail += Escape(order.Department.Address2.ToString()) + " ,";
+            transactionDetail += Escape(order.Department.PostOffice.ToString()) + " ,";
             transactionDetail += order.Department.State.ToString() + " ,";
             string postCode = GetZip(order.Department.PostCode.ToString());
             transactionDetail += postCode + ",";
@@ -165,12 +166,12 @@ namespace TelreTia.Common.RemoteOrders
             // Company name and the middle and last name columns stay empty; the whole supplier
             // name goes in SupplierFirstName.
             transactionDetail += string.Empty + ",";
-            transactionDetail += order.SupplierName.ToString() + ",";
+            transactionDetail += Escape(order.SupplierName.ToString()) + ",";
             transactionDetail += " ,";
             transactionDetail += " ,";
-            transactionDetail += order.SupplierAddress1.ToString() + ",";
-            transactionDetail += order.SupplierAddress2.ToString() + ",";
-            transactionDetail += order.Supplier.PostOffice.ToString() + ",";
+            transactionDetail += Escape(order.SupplierAddress1.ToString()) + ",";
+            transactionDetail += Escape(order.SupplierAddress2.ToString()) + ",";
+            transactionDetail += Escape(order.Supplier.PostOffice.ToString()) + ",";
             transactionDetail += order.Supplier.State.ToString() + ",";
             postCode = GetZip(order.Supplier.PostCode.ToString());
             transactionDetail += postCode + ",";
@@ -183,7 +184,7 @@ namespace TelreTia.Common.RemoteOrders
             transactionDetail += order.Supplier.Height + " ,";
             transactionDetail += Escape(order.Supplier.Marks) + ", ";
             transactionDetail += order.Supplier.Tel1.ToString() + ", ";
-            transactionDetail += order.Supplier.Employeer + " ,";
+            transactionDetail += Escape(order.Supplier.Employeer) + " ,";
             transactionDetail += order.Supplier.EmployeerPhone + ", ";
             transactionDetail += order.Supplier.DriversLicenseNbr.ToString() + ", ";
             transactionDetail += "Driver License ,";
@@ -197,7 +198,7 @@ namespace TelreTia.Common.RemoteOrders
             transactionDetail += order.Vehicle.Model.ToString() + " ,";
             transactionDetail += orderLine.Product.ID.ToString() + " ,";
             transactionDetail += orderLine.ProductCode.ToString() + " ,";
-            transactionDetail += orderLine.Product.Name.ToString() + ",";
+            transactionDetail += Escape(orderLine.Product.Name.ToString()) + ",";
             transactionDetail += orderLine.Net.ToString() + " ,";
             transactionDetail += orderLine.Unit.ToString();
             m_ExportWriter.WriteLine(transactionDetail);
@@ -244,10 +245,10 @@ namespace TelreTia.Common.RemoteOrders
 
         private void RegisterExportTransactions(GenericCollection colOrders)
         {
-            // The dates are written with the current culture's default format, so the server has
-            // to parse that format. SCOPE_IDENTITY returns the new ExportedData ID, which is then
-            // stored on every order in the collection, including orders that wrote no line.
-            string returnID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','FINDER Daily Upload') SELECT SCOPE_IDENTITY()");
+            // The dates are written in ISO form, whatever the culture. SCOPE_IDENTITY returns the new
+            // ExportedData ID, which is then stored on every order in the collection, including orders
+            // that wrote no line.
+            string returnID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','FINDER Daily Upload') SELECT SCOPE_IDENTITY()");
 
             foreach (Order order in colOrders)
                 order.LawExportedID = Convert.ToInt32(returnID);

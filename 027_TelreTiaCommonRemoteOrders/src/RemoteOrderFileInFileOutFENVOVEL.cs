@@ -20,6 +20,7 @@ namespace TelreTia.Common.RemoteOrders
 		private string m_LocalWorkingPath = System.AppDomain.CurrentDomain.BaseDirectory + @"ExternalOrders";
 
 		private int executingThreadID = 0;
+		private int m_Reading = 0;
 		
 		public RemoteOrderFileInFileOutFENVOVEL(Department department, bool importLocally) : base (department, importLocally)
 		{
@@ -42,8 +43,17 @@ namespace TelreTia.Common.RemoteOrders
 		
 		private void NewFileTimer_Elapsed(System.Object sender, System.Timers.ElapsedEventArgs e)
 		{
-			if (ImportLocally)
-				ReadRemoteOrders();
+			if (ImportLocally && Interlocked.CompareExchange(ref m_Reading, 1, 0) == 0)
+			{
+				try
+				{
+					ReadRemoteOrders();
+				}
+				finally
+				{
+					Interlocked.Exchange(ref m_Reading, 0);
+				}
+			}
 			// Transfers run only when the local and shared folders differ.
 			if (WorkingPathEx != WorkingPath)
 			{
@@ -73,8 +83,8 @@ namespace TelreTia.Common.RemoteOrders
 			try
 			{
                 Debug.WriteLine("Threads count: " + Process.GetCurrentProcess().Threads.Count.ToString());
-				// A new worker starts on every tick. This check stops it when the Win32 thread
-				// recorded by the previous worker still exists in the process.
+				// A new worker starts on every tick. This check stops it while the previous worker
+				// is still running; a worker clears its recorded Win32 thread id when it ends.
 				if (ThreadAlreadyRunning(executingThreadID)) return;
 				executingThreadID = GetCurrentWin32ThreadId();
 
@@ -168,12 +178,18 @@ namespace TelreTia.Common.RemoteOrders
 			{
 				ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Interface G", "Error at files transfer", ex.Message, BOLibrary.CurrentDepartment, null, string.Empty);
 			}
+			finally
+			{
+				if (executingThreadID != 0 && executingThreadID == GetCurrentWin32ThreadId())
+					executingThreadID = 0;
+			}
 		}
 		
 		public override void ReadRemoteOrders()
 		{
 			bool succeeded = false;
 			TextReader sr = null;
+			lock (Fields)
 			try
 			{
 				// This short pause lets a file that is still being moved into Buffer settle before

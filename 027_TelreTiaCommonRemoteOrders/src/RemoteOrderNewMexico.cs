@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Data.SqlClient;
 using System.Text;
 using System.IO;
@@ -147,7 +148,7 @@ namespace TelreTia.Common.RemoteOrders
                     }
 
                     // save the workbook
-                    myWorkBook.SaveAs(m_FileName, XlSaveAsAccessMode.xlNoChange, Type.Missing,
+                    myWorkBook.SaveAs(m_FileName, XlFileFormat.xlWorkbookNormal, Type.Missing,
 Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlExclusive, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
 
                     // clean house
@@ -155,12 +156,11 @@ Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlExclusive, Type.M
                     myExcelApp.Quit();
 
                 }
-                catch (Exception ex)
+                catch (Exception)
                 {
-                    // An Excel failure is only shown to the user and does not rethrow. The
-                    // transaction still commits, so the orders stay tagged as exported even
-                    // without a file.
-                    MessageBox.Show(ex.Message);
+                    // An Excel failure is rethrown, so the transaction is rolled back, the orders
+                    // are not tagged as exported and the caller shows the error.
+                    throw;
                 }
 
                 Engine.CommitTransaction();
@@ -342,7 +342,7 @@ Type.Missing, Type.Missing, Type.Missing, XlSaveAsAccessMode.xlExclusive, Type.M
             // SCOPE_IDENTITY returns the ID of the ExportedData row just inserted, in the same
             // batch. Every order in the collection gets that ID, and WriteCollection saves them
             // all.
-            string exportID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','New Mexico Daily Upload') SELECT SCOPE_IDENTITY()");
+            string exportID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','New Mexico Daily Upload') SELECT SCOPE_IDENTITY()");
 
             foreach (Order order in colOrders)
                 order.LawExportedID = Convert.ToInt32(exportID);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TelreTia.Common.BusinessObjects;
@@ -508,11 +509,11 @@ namespace TelreTia.Common.RemoteOrders
         private void RegisterExportTransactions(GenericCollection colOrders)
         {
             // The INSERT and SELECT SCOPE_IDENTITY run as one batch, so the new ExportedData ID is
-            // returned in the same scope. Dates use the current culture's default ToString format.
+            // returned in the same scope. Dates are written in ISO form.
             string exportedIDStr = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData " +
                         "(ToID, FromDate, ToDate, UserID, FileName, ExportType) " +
                         "VALUES (" + m_departmentID.ToString() + ",'" +
-                        m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() +
+                        m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() +
                         ",'" + m_FileName + "','QuickBooks') " +
                         "SELECT SCOPE_IDENTITY()");
 
@@ -546,8 +547,7 @@ namespace TelreTia.Common.RemoteOrders
                 {
                     m_CashAccountWarningCounter += 1;
                     // For one named department, orders whose Custom1 is "True" post to a fixed
-                    // account name. This applies only on the first call, because later calls go
-                    // straight to m_CashAccount.
+                    // account name. Later calls apply the same rule.
                     if (BOLibrary.CurrentDepartment.Name == "Bayside Steel Works")
                     {
                         if (order.Custom1 == "True")
@@ -565,6 +565,8 @@ namespace TelreTia.Common.RemoteOrders
             else
             {
                 m_CashAccountWarningCounter += 1;
+                if (BOLibrary.CurrentDepartment.Name == "Bayside Steel Works" && order.Custom1 == "True")
+                    return "New Bayside Steel Works Account";
                 return m_CashAccount;
             }
 

@@ -238,7 +238,7 @@ namespace TelreTia.Common.RemoteOrders
             int recordCounter = 1;
 
             // Header line
-            m_ExportWriter.WriteLine("!TRNS TRNSID  TRNSTYPE    DATE    ACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tMEMO    CLEAR   TOPRINT ADDR1\tADDR2\tADDR3   ADDR4   ADDR5");
+            m_ExportWriter.WriteLine("!TRNS\tTRNSID\tTRNSTYPE\tDATE\tACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tMEMO\tCLEAR\tTOPRINT\tADDR1\tADDR2\tADDR3\tADDR4\tADDR5");
             // The SPL header must list its fields in the same order as WriteTransactionDetails
             // writes them.
             m_ExportWriter.WriteLine("!SPL\tSPLID\tTRNSTYPE\tDATE\tACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tQNTY\tREIMBEXP");
@@ -317,9 +317,9 @@ namespace TelreTia.Common.RemoteOrders
 
         private void RegisterExportTransactions(GenericCollection colOrders)
         {
-            // Dates are written with the current culture's ToString; SCOPE_IDENTITY returns the
+            // Dates are written in ISO form, whatever the culture; SCOPE_IDENTITY returns the
             // new ExportedData ID.
-            string ExportID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
+            string ExportID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
 
             foreach (Order order in colOrders)
                 order.ExportedID = Convert.ToInt32(ExportID);

@@ -663,7 +663,7 @@ namespace TelreTia.Common.RemoteOrders
             string line = "SPL\t";
             line += "0\t";
 
-            line += "INVOICE\t";
+            line += order.Direction ? "PURCHORD\t" : "INVOICE\t";
             line = line + this.m_ToDate.ToString("MM/dd/yyyy") + "\t";
 
             line = line + GetSalesTaxAccount() + "\t"; //Account
@@ -860,8 +860,8 @@ namespace TelreTia.Common.RemoteOrders
         {
             string id = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) " +
                                                        "VALUES (" + this.m_departmentID.ToString() + "," +
-                                                       "'" + this.m_FromDate.ToString() + "'," +
-                                                       "'" + this.m_ToDate.ToString() + "'," +
+                                                       "'" + this.m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," +
+                                                       "'" + this.m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," +
                                                        this.m_UserId.ToString() + "," +
                                                        "'" + this.m_FileName + "'," +
                                                        "'QuickBooks') " +

@@ -132,16 +132,21 @@ namespace TelreTia.Common.RemoteOrders
 
 						m_startingInvoiceNbr = firstInv.FirstInvoiceNumber;
 						if (!firstInv.Continue)
+						{
+							m_ExportWriter.Close();
+							Engine.RollbackTransaction();
 							return 0;
+						}
 
 					}
 					foreach (Order order in colOrders)
 					{
-						// Clients and products are keyed by name, so only the first object seen
-						// for each name is kept. The SortedDictionary makes invoices come out in
-						// client-name order and lines in product-name order.
-						if (!m_SortedClients.ContainsKey(order.Client.Name))
-							m_SortedClients.Add(order.Client.Name, order.Client);
+						// Clients are keyed by name and ID, and products by name, so only the first
+						// product object seen for each name is kept. The SortedDictionary makes invoices
+						// come out in client-name order and lines in product-name order.
+						string clientKey = order.Client.Name + "|" + ((PersistentObject)order.Client).ID.ToString("D10");
+						if (!m_SortedClients.ContainsKey(clientKey))
+							m_SortedClients.Add(clientKey, order.Client);
 
 						foreach (OrderLine orderLine in order.Lines)
 						{
@@ -568,7 +573,7 @@ namespace TelreTia.Common.RemoteOrders
 		{
 			// SCOPE_IDENTITY returns the new ExportedData ID, and every order in the collection is
 			// stamped with it before the collection is written back.
-			string ExportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID + ",'" + m_FromDate + "','" + m_ToDate + "'," + m_UserId + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
+			string ExportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
 			foreach (Order ord in colOrders)
 				ord.ExportedID = Convert.ToInt32(ExportedID);
 
@@ -577,7 +582,7 @@ namespace TelreTia.Common.RemoteOrders
 
 		private void RegisterExportTransactions(GenericCollection colOrders, int firstInvNbr, int lastInvNbr)
 		{
-			string ExportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + m_departmentID + ",'" + m_FromDate + "','" + m_ToDate + "'," + m_UserId + ",'" + m_FileName + "','QuickBooks'," + m_startingInvoiceNbr + "," + m_lastInvoiceNbr + ") SELECT SCOPE_IDENTITY()");
+			string ExportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + m_departmentID + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId + ",'" + m_FileName + "','QuickBooks'," + m_startingInvoiceNbr + "," + m_lastInvoiceNbr + ") SELECT SCOPE_IDENTITY()");
 			foreach (Order ord in colOrders)
 				ord.ExportedID = Convert.ToInt32(ExportedID);
 

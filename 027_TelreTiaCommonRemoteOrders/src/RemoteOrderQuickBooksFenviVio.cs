@@ -5,6 +5,7 @@ using System.IO;
 using TelreTia.Common.BusinessObjects;
 using System.Windows.Forms;
 using System.Data;
+using System.Globalization;
 using TelreTia.Common.DBEngine;
 
 namespace TelreTia.Common.RemoteOrders
@@ -113,10 +114,11 @@ namespace TelreTia.Common.RemoteOrders
                 m_dbUnit = GetDBUnit();
                 foreach (Order order in colOrders)
                 {
-                    // Clients are keyed by name, so two clients sharing a name collapse into one
-                    // invoice and only the first client's orders are exported under it.
-                    if (!m_SortedClients.ContainsKey(order.Client.Name))
-                        m_SortedClients.Add(order.Client.Name, order.Client);
+                    // Clients are keyed by name and ID, so blocks stay in name order and clients
+                    // sharing a name are still exported separately.
+                    string clientKey = order.Client.Name + "\u0001" + order.Client.ID.ToString();
+                    if (!m_SortedClients.ContainsKey(clientKey))
+                        m_SortedClients.Add(clientKey, order.Client);
                 }
 
                 foreach (TelreTia.Common.BusinessObjects.Client client in m_SortedClients.Values)
@@ -288,9 +290,8 @@ namespace TelreTia.Common.RemoteOrders
         {
             System.Data.DataSet ds1 = Engine.ExtecuteSQLReturnDataset("SELECT Status FROM Invoices WHERE InvoiceNumber in (SELECT InvoiceNumber From Orders WHERE ID = " + order.ID.ToString() + ")");
 
-            // Rows[0] assumes the order has a linked invoice; with none this throws and aborts the
-            // whole export.
-            if (ds1.Tables[0].Rows[0][0].ToString() == "Paid")
+            // An order with no linked invoice counts as unpaid.
+            if (ds1.Tables[0].Rows.Count > 0 && ds1.Tables[0].Rows[0][0].ToString() == "Paid")
                 return true;
             else
                 return false;
@@ -628,8 +629,8 @@ namespace TelreTia.Common.RemoteOrders
 
         private string GetLineUnitPrice(OrderLine ol)
         {
-            // A positive M3stk is used as the quantity in place of Net weight; a zero divisor
-            // throws DivideByZeroException for decimals.
+            // A positive M3stk is used as the quantity in place of Net weight; a zero Net gives
+            // the line amount as the price.
             if (ol.M3stk > 0)
             {
                 if (ol.Product.Category != ProductCategory.PRODUCT)
@@ -651,6 +652,8 @@ namespace TelreTia.Common.RemoteOrders
             }
             else
             {
+                if (ol.Net == 0)
+                    return ol.BaseAmount.ToString("0.00");
                 if (m_dbUnit == "Pounds")
                     return (ol.BaseAmount / (ol.Net / 2000)).ToString("0.00");
                 else if (m_dbUnit == "Kilograms")
@@ -830,7 +833,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             // The insert and SCOPE_IDENTITY run in one batch so the returned value is the new
             // export record's ID, which is then stamped on every exported order.
-            string resultset = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
+            string resultset = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
             foreach (Order orders in colOrders)
                 orders.ExportedID = Convert.ToInt32(resultset);
             colOrders.WriteCollection();
@@ -838,7 +841,7 @@ namespace TelreTia.Common.RemoteOrders
 
         private void RegisterExportTransactions(TelreTia.Common.BusinessObjects.GenericCollection colOrders, int firstInvNbr, int lastInvNbr)
         {
-            string resultset = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks'," + m_startingInvoiceNbr.ToString() + "," + m_lastInvoiceNbr.ToString() + ") SELECT SCOPE_IDENTITY()");
+            string resultset = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks'," + m_startingInvoiceNbr.ToString() + "," + m_lastInvoiceNbr.ToString() + ") SELECT SCOPE_IDENTITY()");
             foreach (Order orders in colOrders)
                 orders.ExportedID = Convert.ToInt32(resultset);
             colOrders.WriteCollection();

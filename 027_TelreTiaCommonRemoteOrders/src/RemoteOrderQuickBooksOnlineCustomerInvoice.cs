@@ -7,6 +7,7 @@ using TelreTia.Common;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
 using System.IO;
+using System.Globalization;
 
 namespace TelreTia.Common.RemoteOrders
 {
@@ -692,7 +693,7 @@ namespace TelreTia.Common.RemoteOrders
                 line = line + string.Empty + ",";
 
             if (DBAccess.GetAppSetting("SalesTax", string.Empty, null, BOLibrary.CurrentDepartment, null).Value.ToString() != string.Empty)
-                line = line + DBAccess.GetAppSetting("SalesTax", string.Empty, null, this.m_Department, null).ToString() + ",";
+                line = line + DBAccess.GetAppSetting("SalesTax", string.Empty, null, BOLibrary.CurrentDepartment, null).Value.ToString() + ",";
             else
                 line = line + "Sales Tax,";
             
@@ -772,7 +773,7 @@ namespace TelreTia.Common.RemoteOrders
             line = line + this.m_ClientProductTotalWeight.ToString("0.00") + ",";
             line = line + Escape(product.Name) + ",";
             line = line + System.DateTime.Now.ToString("MM/dd/yyyy") + ",";
-            line = line + (this.m_ClientProductTotalPrice / this.m_ClientProductTotalWeight).ToString("0.000") + ",";
+            line = line + (this.m_ClientProductTotalWeight != 0 ? (this.m_ClientProductTotalPrice / this.m_ClientProductTotalWeight).ToString("0.000") : string.Empty) + ",";
             line = line + this.m_ClientProductTotalPrice.ToString("0.00") + ",";
             // Tax-exempt customers are never taxable. Otherwise the line is taxable only when the
             // product's VAT percent is positive.
@@ -818,7 +819,7 @@ namespace TelreTia.Common.RemoteOrders
         private void RegisterExportTransactions(GenericCollection colOrders)
         {
             string exportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) " +
-                "VALUES (" + this.m_departmentID.ToString() + ",'" + this.m_FromDate.ToString() + "','" + this.m_ToDate.ToString() +
+                "VALUES (" + this.m_departmentID.ToString() + ",'" + this.m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + this.m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) +
                 "'," + this.m_UserId.ToString() + ",'" + this.m_FileName + "','QuickBooksOnline') SELECT SCOPE_IDENTITY()");
 
             foreach (Order o in colOrders)

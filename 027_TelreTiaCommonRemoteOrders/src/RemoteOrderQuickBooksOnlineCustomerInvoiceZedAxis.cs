@@ -168,7 +168,11 @@ namespace TelreTia.Common.RemoteOrders
                     m_startingInvoiceNbr = form.FirstInvoiceNumber;
 
                     if (!form.Continue)
+                    {
+                        m_ExportWriter.Close();
+                        Engine.RollbackTransaction();
                         return 0;
+                    }
                 }
 
                 #endregion
@@ -202,11 +206,11 @@ namespace TelreTia.Common.RemoteOrders
                                 m_CCTotalNetPrice += Math.Round(orderLine.BaseAmount, 2, MidpointRounding.AwayFromZero);
                             }
                         }
-                        else if (!m_SortedClients.ContainsKey(order.Client.Name))
-                            m_SortedClients.Add(order.Client.Name, order.Client);
+                        else if (!m_SortedClients.ContainsKey(order.Client.Name + "\t" + order.Client.ID.ToString()))
+                            m_SortedClients.Add(order.Client.Name + "\t" + order.Client.ID.ToString(), order.Client);
                     }
-                    else if (!m_SortedClients.ContainsKey(order.Client.Name))
-                        m_SortedClients.Add(order.Client.Name, order.Client);
+                    else if (!m_SortedClients.ContainsKey(order.Client.Name + "\t" + order.Client.ID.ToString()))
+                        m_SortedClients.Add(order.Client.Name + "\t" + order.Client.ID.ToString(), order.Client);
                 }
 
                 #endregion
@@ -410,7 +414,7 @@ namespace TelreTia.Common.RemoteOrders
             m_InvoiceLineCounter = 1;
             foreach (Order ticket in colOrders)
             {
-                if (ticket.Client.ID == client.ID)
+                if (ticket.Client.ID == client.ID && !ticket.Payment && !ticket.PaymentCard)
                 {
                     if (c == 0)
                     {
@@ -480,7 +484,7 @@ namespace TelreTia.Common.RemoteOrders
 
             foreach (Order ticket in tickets)
             {
-                if (ticket.Client.ID == customer.ID)
+                if (ticket.Client.ID == customer.ID && !ticket.Payment && !ticket.PaymentCard)
                 {
                     foreach (OrderLine orderLine in ticket.Lines)
                     {
@@ -533,10 +537,10 @@ namespace TelreTia.Common.RemoteOrders
             line += string.Empty + "\t";
             line += string.Empty + "\t";
             line += "N" + "\t";
-            line += ((-1) * m_ClientProductTotalWeight).ToString("0.00") + "\t";
             // The unit price is the total price divided by the total weight. For example, 150.00 /
-            // 2.0 gives 75.000.
-            line += (m_ClientProductTotalPrice / m_ClientProductTotalWeight).ToString("0.000") + "\t";
+            // 2.0 gives 75.000. With no weight the price is left empty.
+            line += (m_ClientProductTotalWeight != 0 ? (m_ClientProductTotalPrice / m_ClientProductTotalWeight).ToString("0.000") : string.Empty) + "\t";
+            line += ((-1) * m_ClientProductTotalWeight).ToString("0.00") + "\t";
             line += GetProductName(item) + "\t";
             line += string.Empty + "\t";
             line += (IsTaxable(client, item) ? "Y" : "N") + "\t";
@@ -613,8 +617,8 @@ namespace TelreTia.Common.RemoteOrders
         {
             foreach (Order ticket in colOrders)
             {
-                // Cash, card and check orders are left out of the invoice total.
-                if (ticket.PaymentCard || ticket.PaymentCheck || ticket.Payment)
+                // Cash and card orders are left out of the invoice total.
+                if (ticket.PaymentCard || ticket.Payment)
                     continue;
 
                 if (ticket.Client.ID == client.ID)
@@ -1025,7 +1029,7 @@ namespace TelreTia.Common.RemoteOrders
             // Inserts the export record and reads its new identity back in the same batch. Every
             // order read for the export is stamped with that ID and saved.
             string result = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES ("
-                + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooksOnlineZedAxis') SELECT SCOPE_IDENTITY()");
+                + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooksOnlineZedAxis') SELECT SCOPE_IDENTITY()");
 
             foreach (Order order in colOrders)
                 order.ExportedID = Convert.ToInt32(result);
@@ -1037,7 +1041,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             // Also stores the first and last invoice numbers handed out by GetDocNum.
             string result = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES ("
-                + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'"
+                + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'"
                 + m_FileName + "','QuickBooksOnlineZedAxis'," + m_startingInvoiceNbr.ToString() + "," + m_lastInvoiceNbr.ToString() + ") SELECT SCOPE_IDENTITY()");
             
             foreach (Order order in colOrders)

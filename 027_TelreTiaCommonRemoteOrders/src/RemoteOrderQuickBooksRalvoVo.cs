@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Globalization;
 
 namespace TelreTia.Common.RemoteOrders
 {
@@ -213,8 +214,8 @@ namespace TelreTia.Common.RemoteOrders
         private int ExportTransactionsSplitCash(Order order, Client client)
         {
             int i = 1;
-            // These header rows use spaces between some column names where other rows use tabs.
-            m_ExportWriter.WriteLine("!TRNS TRNSID  TRNSTYPE    DATE    ACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tMEMO    CLEAR   TOPRINT ADDR1\tADDR2\tADDR3   ADDR4   ADDR5");
+            // These header rows name the columns of the TRNS and SPL rows, separated by tabs.
+            m_ExportWriter.WriteLine("!TRNS\tTRNSID\tTRNSTYPE\tDATE\tACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tMEMO\tCLEAR\tTOPRINT\tADDR1\tADDR2\tADDR3\tADDR4\tADDR5");
             m_ExportWriter.WriteLine("!SPL\tSPLID\tTRNSTYPE\tDATE\tACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tQNTY\tREIMBEXP");
             m_ExportWriter.WriteLine(@"!ENDTRNS");
             int nbr = 0;
@@ -235,7 +236,7 @@ namespace TelreTia.Common.RemoteOrders
         private int ExportTransactionsSplitCheck(Order order, Client client)
         {
             int i = 1;
-            m_ExportWriter.WriteLine("!TRNS TRNSID  TRNSTYPE    DATE    ACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tMEMO    CLEAR   TOPRINT ADDR1\tADDR2\tADDR3   ADDR4   ADDR5");
+            m_ExportWriter.WriteLine("!TRNS\tTRNSID\tTRNSTYPE\tDATE\tACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tMEMO\tCLEAR\tTOPRINT\tADDR1\tADDR2\tADDR3\tADDR4\tADDR5");
             m_ExportWriter.WriteLine("!SPL\tSPLID\tTRNSTYPE\tDATE\tACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tQNTY\tREIMBEXP");
             m_ExportWriter.WriteLine(@"!ENDTRNS");
             int nbr = 0;
@@ -254,7 +255,7 @@ namespace TelreTia.Common.RemoteOrders
         private int ExportTransactions(Order order, Client client)
         {
             int i = 1;
-            m_ExportWriter.WriteLine("!TRNS TRNSID  TRNSTYPE    DATE    ACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tMEMO    CLEAR   TOPRINT ADDR1\tADDR2\tADDR3   ADDR4   ADDR5");
+            m_ExportWriter.WriteLine("!TRNS\tTRNSID\tTRNSTYPE\tDATE\tACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tMEMO\tCLEAR\tTOPRINT\tADDR1\tADDR2\tADDR3\tADDR4\tADDR5");
             m_ExportWriter.WriteLine("!SPL\tSPLID\tTRNSTYPE\tDATE\tACCNT\tNAME\tCLASS\tAMOUNT\tDOCNUM\tQNTY\tREIMBEXP");
             m_ExportWriter.WriteLine(@"!ENDTRNS");
             int nbr = 0;
@@ -264,7 +265,7 @@ namespace TelreTia.Common.RemoteOrders
                 WriteStartTransaction(order, client);
                 ++i;
             }
-            WriteTransactionDetails(order, order.Lines.TotalNetPrice());
+            WriteTransactionDetails(order, order.AmountPaidCheck == 0 ? order.AmountPaidCash : order.AmountPaidCheck);
             ++nbr;
             WriteEndTransaction();
             return nbr;
@@ -329,7 +330,7 @@ namespace TelreTia.Common.RemoteOrders
             s += "CHECK" + "\t";
             s += order.S2_Datetime.ToString("MM/dd/yyyy") + "\t";
             // A ticket with no check amount is treated as a cash payment. Its SPL row is written
-            // with the lines' net total, not with AmountPaidCash.
+            // with AmountPaidCash.
             if (order.AmountPaidCheck == 0)
             {
                 s += @"Petty Cash" + "\t";
@@ -385,9 +386,9 @@ namespace TelreTia.Common.RemoteOrders
 
         private void RegisterExportTransactions(GenericCollection colOrders)
         {
-            // SCOPE_IDENTITY returns the new ExportedData id in the same batch. The dates use the
-            // current culture's ToString format.
-            string res = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
+            // SCOPE_IDENTITY returns the new ExportedData id in the same batch. The dates are
+            // written in ISO form, whatever the culture.
+            string res = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
             foreach (Order order in colOrders)
                 order.ExportedID = Convert.ToInt32(res);
             colOrders.WriteCollection();

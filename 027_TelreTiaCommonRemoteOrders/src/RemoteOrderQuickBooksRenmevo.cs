@@ -8,6 +8,7 @@ using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
 using System.IO;
 using System.Windows.Forms;
+using System.Globalization;
 
 
 namespace TelreTia.Common.RemoteOrders
@@ -149,9 +150,14 @@ namespace TelreTia.Common.RemoteOrders
                     FirstInvoiceNumberForm frm = new FirstInvoiceNumberForm();
                     DialogResult dr = frm.ShowDialog();
                     m_startingInvoiceNbr = frm.FirstInvoiceNumber;
-                    // The starting number is read before the Continue check. Cancelling returns 0
-                    // after BeginTransaction without commit or rollback.
-                    if (!frm.Continue) return 0;
+                    // The starting number is read before the Continue check. Cancelling rolls back
+                    // the transaction, closes the file and returns 0.
+                    if (!frm.Continue)
+                    {
+                        Engine.RollbackTransaction();
+                        m_ExportWriter.Close();
+                        return 0;
+                    }
                 }
 
                 //Sort Client names into a list
@@ -225,11 +231,13 @@ namespace TelreTia.Common.RemoteOrders
                         // has already handled.
                         if (project.ID != 0)
                         {
-                            // A project without a client stops the whole export. The return skips
-                            // the commit and leaves the transaction open and the writer unclosed.
+                            // A project without a client stops the whole export. The transaction is
+                            // rolled back and the writer closed before returning.
                             if (project.Client.Name == string.Empty)
                             {
                                 MessageBox.Show("WARNING: \nProject (" + project.Name + ") is not associated with a client.  \nPlease update and try again.");
+                                Engine.RollbackTransaction();
+                                m_ExportWriter.Close();
                                 return 0;
                             }
 
@@ -288,12 +296,18 @@ namespace TelreTia.Common.RemoteOrders
                     errMsg += "Lower the lenght of the names to less than 41 characters, or disable the setting for QuickBooks character warnings in parameters";
 
                     MessageBox.Show(errMsg);
+                    Engine.RollbackTransaction();
+                    m_ExportWriter.Close();
                     return 0;
                 }
 
                 //Quit if bad export
                 if (!m_GoodExport)
+                {
+                    Engine.RollbackTransaction();
+                    m_ExportWriter.Close();
                     return 0;
+                }
 
                 if (Convert.ToBoolean(DBAccess.GetAppSetting("AutoAssignInvoiceNumbers", false, null, department).Value))
                 {
@@ -1177,7 +1191,9 @@ namespace TelreTia.Common.RemoteOrders
                     }
                     else
                     {
-                        if (m_dbUnit == "Pounds")
+                        if (ol.Net == 0)
+                            return ol.ProdUnitPrice.ToString("0.00");
+                        else if (m_dbUnit == "Pounds")
                             return (ol.BaseAmount / (ol.Net / 2000)).ToString("0.00");
                         else
                             return (ol.BaseAmount / ol.Net).ToString("0.00");
@@ -1307,7 +1323,7 @@ namespace TelreTia.Common.RemoteOrders
             // is stamped on every order, and WriteCollection saves them inside the open
             // transaction.
             string exportedResult = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID +
-                                                                    ",'" + m_FromDate + "','" + m_ToDate + "'," + m_UserId + ",'" + m_FileName + "'," + "'QuickBooks'" +
+                                                                    ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId + ",'" + m_FileName + "'," + "'QuickBooks'" +
                                                                     ") SELECT SCOPE_IDENTITY()");
 
             foreach (Order order in colOrders)
@@ -1321,7 +1337,7 @@ namespace TelreTia.Common.RemoteOrders
             // Also stores the invoice-number range used by GetDocNum, so the numbers issued can be
             // traced.
             string exportedResult = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" +
-                                                                    m_departmentID + ",'" + m_FromDate + "','" + m_ToDate + "'," + m_UserId + ",'" + m_FileName + "'," + "'QuickBooks'" +
+                                                                    m_departmentID + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId + ",'" + m_FileName + "'," + "'QuickBooks'" +
                                                                     "," + m_startingInvoiceNbr + "," + m_lastInvoiceNbr +
                                                                     ") SELECT SCOPE_IDENTITY()");
             foreach (Order order in colOrders)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
@@ -107,6 +108,9 @@ namespace TelreTia.Common.RemoteOrders
 					if (!products.ContainsKey(order.Lines[0].Product.ID))
 						products.Add(order.Lines[0].Product.ID, order.Lines[0].Product);
 
+					if (order.ProjectName != string.Empty && !projects.ContainsKey(order.Project.ID))
+						projects.Add(order.Project.ID, order.Project);
+
 					// Orders without a job site are exported here, once per client-and-product
 					// pair. The key joins client name and product name with a space, so the pair
 					// is matched by name, not by ID.
@@ -118,12 +122,11 @@ namespace TelreTia.Common.RemoteOrders
 
 				}
 
-				// Clients are matched to projects by name, so two clients with the same name share
-				// each other's projects.
+				// Clients are matched to projects by ID.
 				foreach (Client client in clients.Values)
 					foreach (Project project in projects.Values)
 						foreach (Product product in products.Values)
-							if (project.Client.Name == client.Name)
+							if (project.Client.ID == client.ID)
 								if (client.Exportable) noOfTransactions += ExportTransactions(colOrders, client, project, department, product);
 
 				// Only a fresh export is registered. A re-export keeps the ExportedID the orders
@@ -602,9 +605,9 @@ namespace TelreTia.Common.RemoteOrders
 			tmpStr += "N" + "\t";
 			tmpStr += "Y" + "\t";
 			if (!order.Client.TaxExempt) 
-				tmpStr += "N" + "\t";
-			else
 				tmpStr += "Y" + "\t";
+			else
+				tmpStr += "N" + "\t";
 			tmpStr += order.ClientName + "\t";
 			tmpStr += order.ClientAddress1 + "\t";
 			tmpStr += order.Client.PostCode.PostOffice + ", " + order.Client.State + " " + order.Client.PostCode.Code + "\t";
@@ -724,9 +727,8 @@ namespace TelreTia.Common.RemoteOrders
 		/// </summary>
 		private void RegisterExportTransactions(GenericCollection colOrders)
 		{	
-			// The dates are written with the current culture's ToString format, so the database
-			// has to accept that culture's date format.
-			string exportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + this.m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
+			// The dates are written in ISO form, so the database reads them whatever the culture.
+			string exportedID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + this.m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
 
 			foreach(Order order in colOrders)
 				order.ExportedID = Convert.ToInt32(exportedID);

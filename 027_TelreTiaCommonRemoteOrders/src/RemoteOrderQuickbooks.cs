@@ -142,6 +142,7 @@ namespace TelreTia.Common.RemoteOrders
                 }
 
                 int Counter = 0;
+                List<int> exportedProjects = new List<int>();
 
                 foreach (Order order in colOrders)
                 {
@@ -189,6 +190,7 @@ namespace TelreTia.Common.RemoteOrders
                             // This writes one transaction block that gathers every order in the
                             // collection matching this client and the project of this order.
                             Counter += ExportTransactions(colOrders, order.Client, order.Project, department);
+                            exportedProjects.Add(order.Project.ID);
                         }
                     }
                     else
@@ -203,6 +205,7 @@ namespace TelreTia.Common.RemoteOrders
                                 ExportVendors(order.Supplier);
 
                             Counter += ExportTransactions(colOrders, order.Supplier, order.Project, department);
+                            exportedProjects.Add(order.Project.ID);
                         }
                     }
                 }
@@ -216,8 +219,8 @@ namespace TelreTia.Common.RemoteOrders
                         {
                             // Inside ExportTransactions orders are matched on project name and ID.
                             // A project that has no orders for this client still produces header
-                            // lines and an end line.
-                            if (project.Client.Name == client.Name)
+                            // lines and an end line. Projects the earlier loop wrote are skipped.
+                            if (project.Client.ID == client.ID && !exportedProjects.Contains(project.ID))
                             {
                                 if (BOLibrary.CurrentDepartment.ToString() != "QField" && BOLibrary.CurrentDepartment.ToString() != "DRT Builders & Supply Co")
                                 {
@@ -232,14 +235,12 @@ namespace TelreTia.Common.RemoteOrders
                                         ExportCustomers(client);
                                 }
 
-                                // The project with an empty name can match here as well as in the
-                                // earlier loop, so no-project orders may be written twice.
                                 Counter += ExportTransactions(colOrders, client, project, department);
                             }
                         }
                         else
                         {
-                            if (project.Supplier.Name == client.Name)
+                            if (project.Supplier.ID == client.ID && !exportedProjects.Contains(project.ID))
                             {
                                 if (!blVendorPO)
                                     ExportClients(client);
@@ -279,6 +280,8 @@ namespace TelreTia.Common.RemoteOrders
                     }
                     messageString = messageString + "Lower the lenght of the names to less than 41 characters, or disable the setting for QuickBooks character warnings in parameters";
                     MessageBox.Show(messageString);
+                    m_ExportWriter.Close();
+                    Engine.RollbackTransaction();
                     return 0;
                 }
 
@@ -614,7 +617,6 @@ namespace TelreTia.Common.RemoteOrders
             TransactionSectionTax += string.Empty + "\t";
             TransactionSectionTax += string.Empty + "\t";
             TransactionSectionTax += "Sales Tax Payable" + "\t";
-            TransactionSectionTax += string.Empty + "\t";
             TransactionSectionTax += string.Empty + "\t";
             TransactionSectionTax += string.Empty + "\t";
             TransactionSectionTax += string.Empty + "\t";
@@ -1792,7 +1794,6 @@ namespace TelreTia.Common.RemoteOrders
 
         private string GetOther1(string ticketNbr, OrderLine ol)
         {
-            ticketNbr = "123456789012345";
             // The pad length is 24 minus the ticket length, never less than zero, plus one leading
             // space. A 15-character ticket gets 10 spaces before the unit marker.
             int wnbl = 24 - ticketNbr.Length;
@@ -2159,7 +2160,7 @@ namespace TelreTia.Common.RemoteOrders
         private void RegisterExportTransactions(GenericCollection colOrders)
         {
             string ExportedDataID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) "
-                                   + "VALUES (" + m_departmentID + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
+                                   + "VALUES (" + m_departmentID + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId + ",'" + m_FileName + "','QuickBooks') SELECT SCOPE_IDENTITY()");
             foreach (Order o in colOrders)
                 o.ExportedID = Convert.ToInt32(ExportedDataID);
             // Writing the collection saves the tags inside the open transaction, so they are
@@ -2173,7 +2174,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             // This is the same registration, with the range of automatically assigned invoice
             // numbers. The fields hold the start and the adjusted last number.
-            string ExportedDataID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + m_departmentID + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId + ",'" + m_FileName + "','QuickBooks'," + m_startingInvoiceNbr + "," + m_lastInvoiceNbr + ") SELECT SCOPE_IDENTITY()");
+            string ExportedDataID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + m_departmentID + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId + ",'" + m_FileName + "','QuickBooks'," + m_startingInvoiceNbr + "," + m_lastInvoiceNbr + ") SELECT SCOPE_IDENTITY()");
             foreach (Order o in colOrders)
                 o.ExportedID = Convert.ToInt32(ExportedDataID);
             colOrders.WriteCollection();

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
@@ -414,6 +415,7 @@ namespace TelreTia.Common.RemoteOrders
                 }
                 else
                 {
+                    if (ol.Net == 0) return "0.000";
                     if (m_dbUnit == "Pounds")
                         return (ol.BaseAmount / (ol.Net / 2000)).ToString("0.000");
                     else return (ol.BaseAmount / ol.Net).ToString("0.000");
@@ -434,6 +436,7 @@ namespace TelreTia.Common.RemoteOrders
                 }
                 else
                 {
+                    if (ol.Net == 0) return "0.000";
                     if (m_dbUnit == "Pounds")
                         return (ol.BaseAmount / (ol.Net / 2000)).ToString("0.000");
                     else return (ol.BaseAmount / ol.Net).ToString("0.000");
@@ -530,14 +533,14 @@ namespace TelreTia.Common.RemoteOrders
         private void RegisterExportTransactions(GenericCollection colOrders)
         {
             string ID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) " +
-                "VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() +
+                "VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) +
                 "'," + m_UserId.ToString() + ",'" + m_FileName + "','Sage 100 VI') SELECT SCOPE_IDENTITY()");
             foreach (Order order in colOrders) order.ExportedID = Convert.ToInt32(ID);
             colOrders.WriteCollection();
         }
         private void RegisterExportTransactions(GenericCollection colOrders, int firstInvNbr, int lastInvNbr)
         {
-            string ID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','Sage 100 VI'," + m_startingInvoiceNbr.ToString() + "," + m_lastInvoiceNbr.ToString() + ") SELECT SCOPE_IDENTITY()");
+            string ID = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','Sage 100 VI'," + m_startingInvoiceNbr.ToString() + "," + m_lastInvoiceNbr.ToString() + ") SELECT SCOPE_IDENTITY()");
             foreach (Order order in colOrders) order.ExportedID = Convert.ToInt32(ID);
             colOrders.WriteCollection();
         }

@@ -1,6 +1,7 @@
 namespace TelreTia.Common.RemoteOrders
 {
     using System;
+    using System.Globalization;
     using System.Collections.Generic;
     using System.IO;
     using System.Text;
@@ -395,8 +396,7 @@ namespace TelreTia.Common.RemoteOrders
 
         /// <summary>
         /// The decimals must follow GetQnty's branches: unit price times quantity should match
-        /// AMTEXTN. A net or M3stk of zero makes the decimal division throw, which rolls back the
-        /// whole batch.
+        /// AMTEXTN. A zero net gives a price of zero.
         /// </summary>
         private string GetLineUnitPrice(OrderLine ol)
         {
@@ -428,6 +428,7 @@ namespace TelreTia.Common.RemoteOrders
                         return (ol.ProdUnitPrice / 0.000453592M).ToString("0.00");
                     else
                     {
+                            if (ol.Net == 0) return "0.000";
                             if (m_dbUnit == "Pounds")
                                 return (ol.BaseAmount / (ol.Net / 2000)).ToString("0.000");
                             else
@@ -440,6 +441,7 @@ namespace TelreTia.Common.RemoteOrders
                         return (ol.ProdUnitPrice / 0.000453592M).ToString("0.000");
                     else
                     {
+                        if (ol.Net == 0) return "0.000";
                         if (m_dbUnit == "Pounds")
                             return (ol.BaseAmount / (ol.Net / 2000)).ToString("0.000");
                         else
@@ -449,10 +451,12 @@ namespace TelreTia.Common.RemoteOrders
                 else if (BOLibrary.CurrentDepartment.ToString() == @"Harbor Panel Reclaim Britain Plc")
                 {
                     // Price per kilogram: a base amount of 100 over 2204.6 gives 100.000.
+                    if (ol.Net == 0) return "0.000";
                     return (ol.BaseAmount / (ol.Net / 2.2046M)).ToString("0.000");
                 }
                 else
                 {
+                    if (ol.Net == 0) return "0.000";
                     if (m_dbUnit == "Pounds")
                         return (ol.BaseAmount / (ol.Net / 2000)).ToString("0.000");
                     else
@@ -519,7 +523,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             // SCOPE_IDENTITY in the same command returns the ID of the row just inserted, not one
             // inserted by another session.
-            var idRegisterQuery = Engine.ExtecuteSQLReturnResult($"INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES ({m_departmentID.ToString()},'{m_FromDate.ToString()}','{m_ToDate.ToString()}',{m_UserId.ToString()},'{m_FileName}','SageERPAccpac500') SELECT SCOPE_IDENTITY()");
+            var idRegisterQuery = Engine.ExtecuteSQLReturnResult($"INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES ({m_departmentID.ToString()},'{m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)}','{m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture)}',{m_UserId.ToString()},'{m_FileName}','SageERPAccpac500') SELECT SCOPE_IDENTITY()");
 
             // Every order in the collection is stamped with the new batch ID and saved inside the
             // open transaction.

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
@@ -942,8 +943,7 @@ namespace TelreTia.Common.RemoteOrders
         }
         /// <summary>
         /// This is the amount divided by the same quantity as GetQuantity. For example, 300.00 over
-        /// a net of 40000 in "Pounds" gives 300 / 20 = "15.000". A zero quantity leaves the divisor
-        /// at zero.
+        /// a net of 40000 in "Pounds" gives 300 / 20 = "15.000". A zero quantity gives "0.000".
         /// </summary>
         private string GetUnitPrice(OrderLine ol)
         {
@@ -964,6 +964,7 @@ namespace TelreTia.Common.RemoteOrders
             }
             else
             {
+                if (ol.Net == 0) return "0.000";
                 if (m_dbUnit == "Pounds")
                     return ((decimal)(ol.BaseAmount / (ol.Net / 2000))).ToString("0.000");
                 else
@@ -1313,8 +1314,8 @@ namespace TelreTia.Common.RemoteOrders
                                                     "(ToID, FromDate, ToDate, UserID, FileName, ExportType) " +
                                                     "VALUES (" +
                                                     this.m_departmentID.ToString() + ",'" +
-                                                    this.m_FromDate.ToString() + "','" +
-                                                    m_ToDate.ToString() + "'," +
+                                                    this.m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" +
+                                                    m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," +
                                                     m_UserId.ToString() + ",'" +
                                                     m_FileName + "'," +
                                                     "'SageSoftware') " +
@@ -1339,8 +1340,8 @@ namespace TelreTia.Common.RemoteOrders
                                                         "FirstInvoiceNumber, LastInvoiceNumber) " +
                                                     "VALUES (" +
                                                     this.m_departmentID.ToString() + ",'" +
-                                                    this.m_FromDate.ToString() + "','" +
-                                                    m_ToDate.ToString() + "'," +
+                                                    this.m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" +
+                                                    m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," +
                                                     m_UserId.ToString() + ",'" +
                                                     m_FileName + "'," +
                                                     "'SageSoftware'," +

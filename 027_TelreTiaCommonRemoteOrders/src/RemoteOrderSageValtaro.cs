@@ -440,6 +440,7 @@ namespace TelreTia.Common.RemoteOrders
 			}
 			else
 			{
+				if (ol.Net == 0) return "0.00";
 				if (m_dbUnit == "Pounds")
 				return (ol.BaseAmount / (ol.Net/2000)).ToString("0.00");
 				else
@@ -533,8 +534,8 @@ namespace TelreTia.Common.RemoteOrders
 		{
 			string exportedID = TelreTia.Common.DBEngine.Engine.ExtecuteSQLReturnResult ("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + 
 				m_departmentID.ToString() + ",'" + 
-				this.m_FromDate.ToString() + "','" + 
-				this.m_ToDate.ToString() + "'," + 
+				this.m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "','" + 
+				this.m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'," + 
 				this.m_UserId.ToString() + ",'" + 
 				this.m_FileName + "',"
 				+ "'SageSoftware') SELECT SCOPE_IDENTITY()");
@@ -554,8 +555,8 @@ namespace TelreTia.Common.RemoteOrders
 		{
 			string exportedID = TelreTia.Common.DBEngine.Engine.ExtecuteSQLReturnResult ("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + 
 				m_departmentID.ToString() + ",'" + 
-				this.m_FromDate.ToString() + "','" + 
-				this.m_ToDate.ToString() + "'," + 
+				this.m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "','" + 
+				this.m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'," + 
 				this.m_UserId.ToString() + ",'" + 
 				this.m_FileName + "'," + 
 				"'SageSoftware'," + 

@@ -246,7 +246,8 @@ namespace TelreTia.Common.RemoteOrders
 			}
 			finally
 			{
-				executingThreadID = 0;
+				if (executingThreadID != 0 && executingThreadID == GetCurrentWin32ThreadId())
+					executingThreadID = 0;
 			}
 		}
 
@@ -601,6 +602,7 @@ namespace TelreTia.Common.RemoteOrders
 		{
             bool ordersRead = false;
             TextReader reader = null;
+            lock (Fields)
             try
             {
                 Thread.Sleep(100);

@@ -2,6 +2,7 @@ using TelreTia.Common.AppManagement;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -129,7 +130,7 @@ namespace TelreTia.Common.RemoteOrders
                 Engine.ExtecuteSQLReturnResult("UPDATE ExportedData SET UndoneAt = getdate() WHERE ID = " + exportedID.ToString());
 
                 // Clear exported ID in orders
-                Engine.ExtecuteSQLReturnResult("UPDATE Orders SET ExportedID = NULL WHERE LawExportedID = " + exportedID.ToString());
+                Engine.ExtecuteSQLReturnResult("UPDATE Orders SET ExportedID = NULL WHERE ExportedID = " + exportedID.ToString());
 
                 Engine.CommitTransaction();
             }
@@ -336,7 +337,7 @@ namespace TelreTia.Common.RemoteOrders
         private void RegisterExportTransactions(GenericCollection colOrders)
         {
             // Insert destination in ExportedData
-            string iExportedIDString = Engine.ExtecuteSQLReturnResult(@"INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString() + "','" + m_ToDate.ToString() + "'," + m_UserId.ToString() + ",'" + m_FileName + "','Vista') SELECT SCOPE_IDENTITY()");
+            string iExportedIDString = Engine.ExtecuteSQLReturnResult(@"INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','Vista') SELECT SCOPE_IDENTITY()");
 
             // Update orders with exported ID
             foreach (Order order in colOrders)

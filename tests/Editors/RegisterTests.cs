@@ -203,6 +203,28 @@ namespace Tests.Editors
             Assert.Equal(0, Count("SELECT COUNT(*) FROM TransportZones"));
         }
 
+        // A zone's vehicle-type price cleared and then entered again is stored: the cleared price's delete mark
+        // stayed on the link, so saving deleted it and the new price was lost.
+        [Fact]
+        public void TransportZoneEditor_StoresAPriceClearedAndEnteredAgain()
+        {
+            UseShippedDatabase();
+            var truck = new VehicleType { RefNo = 1, Name = "Truck" };
+            truck.Write();
+            var zone = new TransportZone { RefNo = 1, Name = "North", Company = BOLibrary.CurrentCompany };
+            zone.Write();
+            new TransportZoneVehicleType { TransportZone = zone, VehicleType = truck, UnitPrice = 10 }.Write();
+
+            var editor = OnForm(new TransportZoneEditorControl(zone));
+            var price = ((DataGridView)Find(editor, "vehicleTypesList")).Rows[0].Cells["colUnitPrice"];
+            price.Value = DBNull.Value;
+            editor.ControlToObject();
+            price.Value = 12m;
+            editor.ControlToObject();
+            Assert.True(editor.SaveObject());
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM TransportZonesVehicleTypes WHERE RecordDeleted = 0 AND UnitPrice = 12"));
+        }
+
         // A cash drawer's cleared Ref. No. is stored as 0, as its cleared balance is.
         [Fact]
         public void CashDrawerEditor_StoresAClearedRefNoAsZero()
@@ -253,6 +275,24 @@ namespace Tests.Editors
             var price = (InputTextBox)Find(editor, "txtUnitPrice");
             price.Text = "4800.50";
             Assert.True(price.HasValidInput);
+        }
+
+        // A new product saved with a price gets its price history row under its own ID: the row was written
+        // before the product, when it had none.
+        [Fact]
+        public void ProductEditor_NewProductWithAPrice_WritesItsPriceHistoryUnderItsID()
+        {
+            UseShippedDatabase();
+            EDLibrary.CurrentUser = new User();
+            EDLibrary.CurrentUser.Read(1);
+            AppLibrary.SetApplicationSettings();
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO ProductGroups (RefNo, Name, CompanyID) VALUES (1, 'Stone', 1)"));
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO ProductTypes (RefNo, Name, CompanyID) VALUES (1, 'Bulk', 1)"));
+            var editor = OnForm(new ProductEditorControl(new Product(), BOLibrary.CurrentCompany));
+            Find(editor, "txtName").Text = "Gravel";
+            Find(editor, "txtUnitPrice").Text = "12.50";
+            Assert.True(editor.SaveObject());
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM ProductPriceHistory WHERE Price = 12.5 AND ProductID = (SELECT ID FROM Products WHERE Name = 'Gravel')"));
         }
 
         // Jobs 10, 13: a client's Print ticket box (ticked for a new client) is stored, so a saved client's

@@ -62,7 +62,8 @@ namespace Tests.RemoteOrders
 
     /// <summary>
     /// Remote order integrations (027) against the SQL Server stand-in: the text export of a
-    /// finished weighing (RemoteOrderDrareno) and the request building of the InforM3 REST link.
+    /// finished weighing (RemoteOrderDrareno), the undo of an export (RemoteOrderComputerEase) and
+    /// the request building of the InforM3 REST link.
     /// </summary>
     [Collection("SqlServer")]
     public class RemoteOrderExportTests : IDisposable
@@ -74,7 +75,7 @@ namespace Tests.RemoteOrders
         {
             "Orders (" + Common + ", DFD bit NULL, DepartmentID int NULL, DepRunningNo int NULL, Status int NULL, ClientID int NULL, ProjectID int NULL, " +
                 "S1_DateTime datetime NULL, S2_DateTime datetime NULL, Payment bit NULL, Direction bit NULL, ReferenceNo nvarchar(30) NULL, " +
-                "Notes nvarchar(255) NULL, ExportedID int NULL, UserID int NULL, VehicleRefNo int NULL, VehicleRegNo nvarchar(20) NULL, " +
+                "Notes nvarchar(255) NULL, ExportedID int NULL, LawExportedID int NULL, UserID int NULL, VehicleRefNo int NULL, VehicleRegNo nvarchar(20) NULL, " +
                 "ClientRefNo bigint NULL, ClientName nvarchar(100) NULL)",
             "OrderLines (" + Common + ", OrderID int NULL, ProductID int NULL, ProductName nvarchar(100) NULL, UnitID int NULL, WheighingNo int NULL, " +
                 "TypeOfWeighing int NULL, S1_Weight decimal(18, 4) NULL, S2_Weight decimal(18, 4) NULL, S1_DateTime datetime NULL, S2_DateTime datetime NULL, " +
@@ -90,9 +91,11 @@ namespace Tests.RemoteOrders
 
         private readonly string m_Folder = Path.Combine(Path.GetTempPath(), "remoteorders-" + Guid.NewGuid().ToString("N"));
         private readonly Department m_Department;
+        private readonly SqlServerFixture m_Server;
 
         public RemoteOrderExportTests(SqlServerFixture server)
         {
+            m_Server = server;
             Engine.ConnectionString = server.NewDatabase("RemoteOrders");
             foreach (string table in Tables)
                 Engine.ExecuteCommand(new SqlCommand("CREATE TABLE " + table));
@@ -106,6 +109,100 @@ namespace Tests.RemoteOrders
         {
             if (Directory.Exists(m_Folder))
                 Directory.Delete(m_Folder, true);
+            BOLibrary.CurrentDepartment = null;
+            BOLibrary.CurrentCompany = null;
+            BOLibrary.AppSettings = null;
+        }
+
+        /// <summary>The shipped database, with the first start's company and department current.</summary>
+        private Department ShippedDepartment()
+        {
+            Engine.ConnectionString = Tests.Database.SchemaTests.ShippedDatabase(m_Server);
+            BOLibrary.AppSettings = null;
+            BOLibrary.CurrentCompany = new Company();
+            BOLibrary.CurrentCompany.Read(1);
+            BOLibrary.CurrentDepartment = new Department();
+            BOLibrary.CurrentDepartment.Read(1);
+            Directory.CreateDirectory(m_Folder);
+            return BOLibrary.CurrentDepartment;
+        }
+
+        private static Client NewClient(string name)
+        {
+            Client client = new Client();
+            client.Name = name;
+            Assert.True(client.Write());
+            return client;
+        }
+
+        private static Product NewProduct(string name, ProductCategory category)
+        {
+            Product product = new Product();
+            product.Name = name;
+            product.Category = category;
+            product.QBIncomeAccount = "Sales";
+            Assert.True(product.Write());
+            return product;
+        }
+
+        /// <summary>A finished, unpaid ticket of one line: 26.25 t of the product for 100.00 plus 7 % VAT.</summary>
+        private static Order Ticket(Department department, Client client, Client supplier, Product product)
+        {
+            Order order = new Order();
+            order.Department = department;
+            order.Status = OrderStatuses.CompletelyDone;
+            order.Client = client;
+            if (supplier != null)
+                order.Supplier = supplier;
+            order.Payment = false;
+            order.PaymentCard = false;
+            order.PaymentCheck = false;
+            OrderLine line = new OrderLine();
+            line.Order = order;
+            order.Lines.AddLine(line);
+            line.WheighingNo = 1;
+            line.Product = product;
+            line.S1_Weight = 12400;
+            line.S2_Weight = 38650;
+            line.BaseAmount = 100m;
+            line.VATPercent = 7m;
+            Assert.True(order.Write());
+            return order;
+        }
+
+        [Fact]
+        public void QuickBooksExportOfASupplierTicketWithoutProjectWritesItsInvoice()
+        {
+            Department department = ShippedDepartment();
+            Order order = Ticket(department, NewClient("Hill Contractors"), NewClient("Ridge Aggregates"), NewProduct("Gravel", ProductCategory.Item));
+
+            RemoteOrderQuickBooksDrareLor export = new RemoteOrderQuickBooksDrareLor(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.Equal(1, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, order.ID.ToString(), 1));
+
+            string[] lines = File.ReadAllLines(Directory.GetFiles(m_Folder, "*.IIF")[0]);
+            Assert.Single(lines, l => l.StartsWith("TRNS\t"));
+            Assert.Single(lines, l => l == "ENDTRNS");
+        }
+
+        [Fact]
+        public void QuickBooksOnlineProductInvoiceCarriesTheWholeTaxOnItsFirstLine()
+        {
+            Department department = ShippedDepartment();
+            Client client = NewClient("Hill Contractors");
+            Product product = NewProduct("Gravel", ProductCategory.OrdinaryArticle);
+            Order first = Ticket(department, client, null, product);
+            Order second = Ticket(department, client, null, product);
+
+            RemoteOrderQuickBooksOnlineProductInvoice export = new RemoteOrderQuickBooksOnlineProductInvoice(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.Equal(2, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, first.ID + "," + second.ID, 1));
+
+            // TaxAmt is the 32nd column: the invoice's 2 x 7.00 on its first line only.
+            string[] lines = File.ReadAllLines(Directory.GetFiles(m_Folder, "*.csv")[0]);
+            Assert.Equal(3, lines.Length);
+            Assert.Equal("14.00", lines[1].Split(',')[31]);
+            Assert.Equal(string.Empty, lines[2].Split(',')[31]);
         }
 
         private void Setting(string name, string value)
@@ -161,6 +258,21 @@ namespace Tests.RemoteOrders
                 Assert.True(remoteOrder.EndWeighing(order));
 
             Assert.False(Directory.Exists(m_Folder));
+        }
+
+        [Fact]
+        public void UndoingAnExportClearsTheExportStampOfItsOrders()
+        {
+            Engine.ExecuteCommand(new SqlCommand("CREATE TABLE ExportedData (" + Common + ", UndoneAt datetime NULL)"));
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO ExportedData (UndoneAt) VALUES (NULL)"));
+            Order order = Weighing(OrderStatuses.CompletelyDone);
+            order.ExportedID = 1;
+            Assert.True(order.Write());
+
+            using (RemoteOrderComputerEase remoteOrder = new RemoteOrderComputerEase(m_Department, false))
+                remoteOrder.UndoExportTransactions(1);
+
+            Assert.Equal(string.Empty, Engine.ExtecuteSQLReturnResult("SELECT ExportedID FROM Orders WHERE ID = " + order.ID));
         }
 
         const string PickList = "{\"Program\":\"DRS100MI\",\"Transaction\":\"LstShipPickDet\",\"MIRecord\":[" +

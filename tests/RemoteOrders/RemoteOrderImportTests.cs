@@ -2,16 +2,19 @@ using System;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
 using TelreTia.Common.RemoteOrders;
+using TelreTia.Common.RemoteOrders.Classes;
 using Tests.Database;
 using Xunit;
 
 namespace Tests.RemoteOrders
 {
-    /// <summary>Job 40: orders imported from an ERP file (027 RemoteOrderFileInFileOutG) on a database made from the shipped schema.</summary>
+    /// <summary>Job 40: orders imported from an ERP file (027 RemoteOrderFileInFileOutG, RemoteOrderFileInFileOutCalleren) on a database made from the shipped schema.</summary>
     [Collection("SqlServer")]
     public class RemoteOrderImportTests : IDisposable
     {
@@ -24,6 +27,14 @@ namespace Tests.RemoteOrders
             BOLibrary.CurrentDepartment = null;
             if (Directory.Exists(folder))
                 Directory.Delete(folder, true);
+        }
+
+        static void Setting(string name, string value)
+        {
+            var command = new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES (@name, @value, 1)");
+            command.Parameters.AddWithValue("@name", name);
+            command.Parameters.AddWithValue("@value", value);
+            Engine.ExecuteCommand(command);
         }
 
         /// <summary>One order in the file's fixed layout (433 characters): order number, line, client, product.</summary>
@@ -59,6 +70,64 @@ namespace Tests.RemoteOrders
                 Assert.Equal("4711", remoteOrder.ReadRemoteOrder("4711", "4711", "")?.ExternalOrder?.OrderNo);
                 Assert.Equal("4712", remoteOrder.ReadRemoteOrder("4712", "4712", "")?.ExternalOrder?.OrderNo);
             }
+        }
+
+        // A file named like one imported earlier the same day is still moved to the day's folder,
+        // so it is not left behind to stop the import on every later run.
+        [Fact]
+        public void DaniitFileNamedLikeOneImportedEarlierTodayIsMovedOut()
+        {
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
+            var department = BOLibrary.CurrentDepartment = new Department();
+            department.Read(1);
+            Setting("InterfacePath", folder);
+            Directory.CreateDirectory(folder);
+            var remoteOrder = new RemoteOrderDaniit(department, true);
+
+            for (int run = 1; run <= 2; run++)
+            {
+                File.WriteAllText(Path.Combine(folder, "weighings.csv"), "Date;TicketId;Time\r\n");
+                remoteOrder.StartProcessPrimaryData();
+                Assert.Empty(Directory.GetFiles(folder, "*.csv"));
+            }
+        }
+
+        // A login that cannot reach the service leaves the sync date as it was, so the next run
+        // asks for the same interval again.
+        [Fact]
+        public void MScalesFailedLoginKeepsTheSyncDate()
+        {
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
+            var department = BOLibrary.CurrentDepartment = new Department();
+            department.Read(1);
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            Setting("WSUrl", "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port);
+            probe.Stop();
+            Setting("WSDateFormat", "2026-01-05");
+
+            new RemoteOrderMScales(department, true).StartProcessPrimaryData();
+
+            Assert.Equal("2026-01-05", Engine.ExtecuteSQLReturnResult("SELECT Value FROM AppSettings WHERE Name = 'WSDateFormat'"));
+        }
+
+        // A file with two lines of one order (027 RemoteOrderFileInFileOutCalleren) keeps both lines.
+        [Fact]
+        public void EveryLineOfAnOrderInTheFileIsKept()
+        {
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
+            var department = BOLibrary.CurrentDepartment = new Department();
+            department.Read(1);
+            Setting("InterfacePath", folder);
+            Setting("InterfacePathEx", folder);
+            Directory.CreateDirectory(Path.Combine(folder, "Buffer"));
+            File.WriteAllLines(Path.Combine(folder, "Buffer", "orders.INN"),
+                new[] { "\t4711\t1\t\t5001\tHill Contractors", "\t4711\t2\t\t5001\tHill Contractors" }, Encoding.GetEncoding(1252));
+
+            using (var remoteOrder = new RemoteOrderFileInFileOutCalleren(department, true))
+                remoteOrder.ReadRemoteOrders();
+
+            Assert.Equal("2", Engine.ExtecuteSQLReturnResult("SELECT COUNT(*) FROM ExternalOrders WHERE OrderNo = '4711' AND RecordDeleted = 0"));
         }
     }
 }

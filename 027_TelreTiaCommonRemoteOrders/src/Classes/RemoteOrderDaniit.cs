@@ -90,7 +90,10 @@ namespace TelreTia.Common.RemoteOrders.Classes
                     // The move happens only after every line is processed. Because ProcessWeighing
                     // rethrows, one bad record stops this file and all remaining files, and the
                     // file stays in place to be read again on the next run.
-                    file.MoveTo(dirDone.FullName + @"\" + file.Name);
+                    string target = dirDone.FullName + @"\" + file.Name;
+                    if (File.Exists(target))
+                        target = dirDone.FullName + @"\" + Guid.NewGuid().ToString("N") + "_" + file.Name;
+                    file.MoveTo(target);
                 }
             }
             catch (Exception exc)
@@ -157,9 +160,8 @@ namespace TelreTia.Common.RemoteOrders.Classes
                     GenericCollection vehicleGroups = new GenericCollection("VehicleGroups");
                     vehicleGroups.Criteria = "RecordDeleted = 0 AND CompanyID = " + m_Department.Company.ID.ToString();
                     vehicleGroups.ReadCollection();
-                    // This assumes the company has at least one vehicle group. If it has none,
-                    // indexing position 0 throws and the record fails.
-                    vehicle.VehicleGroup = vehicleGroups[0] as VehicleGroup;
+                    if (vehicleGroups.Count > 0)
+                        vehicle.VehicleGroup = vehicleGroups[0] as VehicleGroup;
                     vehicle.Write();
                 }
 
@@ -177,7 +179,7 @@ namespace TelreTia.Common.RemoteOrders.Classes
                     order.Status = OrderStatuses.OpenOrder;
 
                 GenericCollection clients = new GenericCollection("Clients");
-                clients.Criteria = "RecordDeleted = 0 AND RefNo = " + SqlNumber(fields[3]);
+                clients.Criteria = "RecordDeleted = 0 AND RefNo = " + SqlNumber(fields[3]) + " AND CompanyID = " + BOLibrary.CurrentDepartment.Company.ID.ToString();
                 clients.ReadCollection();
 
                 Client _client = null;

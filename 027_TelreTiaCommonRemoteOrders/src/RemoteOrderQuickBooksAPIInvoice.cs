@@ -224,15 +224,7 @@ namespace TelreTia.Common.RemoteOrders
 				if (m_ExportWriter != null)
 					m_ExportWriter.WriteLine ("ENDTRNS");
 
-				if (m_InvoiceAdd != null)
-					GetResponse ();
-				m_InvoiceAdd = null;
-				m_InvoiceLineAdd = null;
-				//standard end session to proceed further
-				m_SessionManager.ClearErrorRecovery ();
-				m_SessionManager.EndSession ();
-				m_SessionBegun = false;
-				m_SessionManager.CloseConnection ();
+				SendInvoiceAndEndSession ();
 			}
 
 			//WRITE ORDER DETAILS
@@ -269,17 +261,7 @@ namespace TelreTia.Common.RemoteOrders
        					}
        				}
 					
-						// Sends whatever the grouping appended. The invoice references are cleared
-						// so the next project starts a new invoice.
-						if (m_InvoiceAdd != null)
-							GetResponse ();
-						m_InvoiceAdd = null;
-						m_InvoiceLineAdd = null;
-						//standard end session to proceed further
-						m_SessionManager.ClearErrorRecovery ();
-						m_SessionManager.EndSession ();
-						m_SessionBegun = false;
-						m_SessionManager.CloseConnection ();
+						SendInvoiceAndEndSession ();
        			}
 
 			}
@@ -406,6 +388,23 @@ namespace TelreTia.Common.RemoteOrders
 			}
 		}
 		
+		/// <summary>
+		/// Sends whatever the grouping appended and closes the session. The invoice references are
+		/// cleared so the next client or project starts a new invoice.
+		/// </summary>
+		void SendInvoiceAndEndSession()
+		{
+			if (m_InvoiceAdd != null)
+				GetResponse ();
+			m_InvoiceAdd = null;
+			m_InvoiceLineAdd = null;
+			//standard end session to proceed further
+			m_SessionManager.ClearErrorRecovery ();
+			m_SessionManager.EndSession ();
+			m_SessionBegun = false;
+			m_SessionManager.CloseConnection ();
+		}
+
 		/// <summary>
 		/// Sends the pending request set once and shows the outcome. A status code of 0 means the
 		/// invoice was accepted.

@@ -116,7 +116,12 @@ namespace TelreTia.Common.RemoteOrders
                     FirstInvoiceNumberForm ChosenForm = new FirstInvoiceNumberForm();
                     DialogResult ret = ChosenForm.ShowDialog();
                     m_startingInvoiceNbr = ChosenForm.FirstInvoiceNumber;
-                    if (!ChosenForm.Continue) return 0;
+                    if (!ChosenForm.Continue)
+                    {
+                        m_ExportWriterTransactions.Close();
+                        Engine.RollbackTransaction();
+                        return 0;
+                    }
                 }
 
                 // The dictionaries are keyed by ID, so each client, project and product appears
@@ -295,8 +300,8 @@ namespace TelreTia.Common.RemoteOrders
             s += GetQuantity(ol) + ",";
             s += ol.Order.DepRunningNo.ToString() + ",";
             s += GetUnitPrice(ol) + ",";
-            s += ol.Notes2+",";
-            s += ol.Order.ProjectName;
+            s += Escape(ol.Notes2)+",";
+            s += Escape(ol.Order.ProjectName);
             if (m_GoodExport)
                 m_ExportWriterTransactions.WriteLine(s);
         }

@@ -170,9 +170,10 @@ namespace TelreTia.Common.RemoteOrders
                                                 null).Value))
                 {
                     // The loop in ExportTransactions advances m_lastInvoiceNbr after every client
-                    // and project pass, so it ends one past the last number handed out. Stepping
-                    // back one gives the last number used. For example, starting at 1000 with two
-                    // passes, the counter ends at 1002 and 1001 is recorded.
+                    // and project pass that wrote an invoice, so it ends one past the last number
+                    // handed out. Stepping back one gives the last number used. For example,
+                    // starting at 1000 with two invoices, the counter ends at 1002 and 1001 is
+                    // recorded.
                     m_lastInvoiceNbr -= 1;
                     // A non-zero exportedID re-exports an existing batch. Those orders already
                     // carry that ExportedID, so no new ExportedData row is written.
@@ -380,10 +381,11 @@ namespace TelreTia.Common.RemoteOrders
                             }
                         }
 
-                        // Both values are reset or advanced even when no order matched this client
-                        // and project pair.
+                        // The distribution count is reset for every pair. The invoice number
+                        // advances only when this client and project pair wrote an invoice.
                         m_NbrOfDistributions = 1;
-                        m_lastInvoiceNbr++;
+                        if (invcOneTime > 1)
+                            m_lastInvoiceNbr++;
                     }
                 }
 
@@ -409,15 +411,15 @@ namespace TelreTia.Common.RemoteOrders
         private void WriteTransactionPayments(Order order, OrderLine orderLine)
         {
             string input = order.Supplier.RefNo + ",";
-            input += order.Supplier.Name + ",";
+            input += Escape(order.Supplier.Name) + ",";
             input += order.S2_Datetime.ToString("MM/dd/yyyy") + ",";
-            input += order.Notes + ",";
+            input += Escape(order.Notes) + ",";
             input += GetCashAccount(orderLine.Product.AccountNo) + ",";
             input += m_NbrOfDistributions + ",";
             // The quantity is M3stk when it is non-zero, otherwise the net weight.
             input += (orderLine.M3stk != 0 ? orderLine.M3stk : orderLine.Net) + ",";
             input += orderLine.Product.RefNo + ",";
-            input += orderLine.ProductName + ",";
+            input += Escape(orderLine.ProductName) + ",";
             input += GetInventoryAccount(orderLine.Product.AccountNo) + ",";
             input += orderLine.Product.UnitPrice + ",";
             input += orderLine.Net + ",";
@@ -516,8 +518,9 @@ namespace TelreTia.Common.RemoteOrders
 
         private string GetDescription(Order order, OrderLine ol)
         {
-            // Double quotes become two single quotes, so the description needs no CSV quoting.
-            return Regex.Replace(ol.Product.Name, "\"", "''");
+            // Double quotes become two single quotes, and the description is quoted if it holds a
+            // comma or newline.
+            return Escape(Regex.Replace(ol.Product.Name, "\"", "''"));
         }
 
         private string GetGLSalesAccount(OrderLine ol)
@@ -731,8 +734,8 @@ namespace TelreTia.Common.RemoteOrders
 
             foreach (Product product in m_Products.Values)
             {
-                string input = product.Name + ",";
-                input += product.Name + ",";
+                string input = Escape(product.Name) + ",";
+                input += Escape(product.Name) + ",";
                 input += product.UnitPrice + ",";
                 input += m_GLAccount + ",";
                 input += m_GLInventoryAccount + ",";

@@ -186,6 +186,24 @@ namespace Tests.RemoteOrders
         }
 
         [Fact]
+        public void SageSoftwareSalesRowQuotesAProductNameWithACommaAndKeepsItsColumns()
+        {
+            Department department = ShippedDepartment();
+            Order order = Ticket(department, NewClient("Hill Contractors"), null, NewProduct("Gravel, washed", ProductCategory.Item));
+
+            RemoteOrderSageSoftware export = new RemoteOrderSageSoftware(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.Equal(1, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, order.ID.ToString(), 1));
+
+            // Header, tax row, sales row; the quoted name counts as one of the header's 23 columns.
+            string[] lines = File.ReadAllLines(Directory.GetFiles(m_Folder, "SALES_*.csv")[0]);
+            Assert.Equal(3, lines.Length);
+            string[] fields = lines[2].Replace("\"Gravel, washed\"", "Gravel").Split(',');
+            Assert.Equal(lines[0].Split(',').Length, fields.Length);
+            Assert.Equal("Gravel", fields[17]);
+        }
+
+        [Fact]
         public void QuickBooksOnlineProductInvoiceCarriesTheWholeTaxOnItsFirstLine()
         {
             Department department = ShippedDepartment();

@@ -100,6 +100,8 @@ namespace TelreTia.Common.RemoteOrders
             }
             catch (Exception ex)
             {
+                if (m_ExportWriterTransactions != null)
+                    m_ExportWriterTransactions.Close();
                 Engine.RollbackTransaction();
                 throw ex;
             }
@@ -189,15 +191,13 @@ namespace TelreTia.Common.RemoteOrders
             s += order.VehicleRegNo + ",";
             s += string.Empty + ",";
             s += order.Client.RefNo.ToString() + ",";
-            // Free-text fields that may contain commas or quotes go through Escape. Other text
-            // fields, such as ProjectName or ProductName, are written raw and could shift the
-            // columns.
+            // Free-text fields that may contain commas or quotes go through Escape.
             s += Escape(order.Client.Name) + ",";
             s += order.Client.ClientGroup.RefNo.ToString() + ",";
             s += string.Empty + ",";
             s += string.Empty + ",";
-            s += order.ProjectName + ",";
-            s += order.ProjectName + ",";
+            s += Escape(order.ProjectName) + ",";
+            s += Escape(order.ProjectName) + ",";
             s += string.Empty + ",";
             s += string.Empty + ",";
             s += string.Empty + ",";
@@ -218,7 +218,7 @@ namespace TelreTia.Common.RemoteOrders
             s += "N" + ",";
             s += string.Empty + ",";
             s += orderLine.Product.AccountNo + ",";
-            s += orderLine.ProductName + ",";
+            s += Escape(orderLine.ProductName) + ",";
             s += orderLine.Product.UnitPrice.ToString("0.00") + ",";
             // Unit ID 12 is written as "PER TON". Its quantity is the absolute weight difference
             // divided by 2000. For example, 12000 minus 8000 gives 2.00.
@@ -246,9 +246,12 @@ namespace TelreTia.Common.RemoteOrders
             s += string.Empty + ",";
             s += string.Empty + ",";
             s += string.Empty + ",";
-            // The extended amount is unit price times net weight, whatever the unit. It is not the
-            // quantity written above.
-            s += (orderLine.Product.UnitPrice * orderLine.Net).ToString("0.00") + ",";
+            // For per-ton lines the extended amount is unit price times net weight in tons;
+            // otherwise it is unit price times net weight.
+            if (orderLine.Product.Unit.ID == 12)
+                s += (orderLine.Product.UnitPrice * orderLine.Net / 2000).ToString("0.00") + ",";
+            else
+                s += (orderLine.Product.UnitPrice * orderLine.Net).ToString("0.00") + ",";
             s += string.Empty;
             m_ExportWriterTransactions.WriteLine(s);
         }

@@ -223,6 +223,30 @@ namespace Tests.RemoteOrders
             Assert.Equal(string.Empty, lines[2].Split(',')[31]);
         }
 
+        [Fact]
+        public void SageJallaRixPerTonLineAmountIsThePriceTimesTheTons()
+        {
+            Department department = ShippedDepartment();
+            Engine.ExecuteCommand(new SqlCommand("SET IDENTITY_INSERT Units ON; INSERT Units (ID, Name, Symbol, Factor, BaseFactor, BaseIndex, Category) " +
+                "VALUES (12, N'Short ton', N'ton', 1, 907185, 0, 0); SET IDENTITY_INSERT Units OFF"));
+            Product product = NewProduct("Gravel", ProductCategory.Item);
+            Unit perTon = new Unit();
+            perTon.Read(12);
+            product.Unit = perTon;
+            product.UnitPrice = 12m;
+            Assert.True(product.Write());
+            Order order = Ticket(department, NewClient("Hill Contractors"), null, product);
+
+            RemoteOrderSageSoftwareJallaRix export = new RemoteOrderSageSoftwareJallaRix(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.Equal(1, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, order.ID.ToString(), 1));
+
+            // 26250 lb is 13.125 tons, quantity "13.13"; at 12.00 a ton the amount is 157.50.
+            string[] fields = File.ReadAllLines(Directory.GetFiles(m_Folder, "*.Dat")[0])[0].Split(',');
+            Assert.Equal("13.13", fields[fields.Length - 11]);
+            Assert.Equal("157.50", fields[fields.Length - 2]);
+        }
+
         private void Setting(string name, string value)
         {
             SqlCommand command = new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES (@name, @value, @department)");

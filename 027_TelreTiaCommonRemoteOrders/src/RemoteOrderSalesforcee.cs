@@ -148,10 +148,10 @@ namespace TelreTia.Common.RemoteOrders
 
             string line = order.DepRunningNo.ToString() + ",";
             line += order.Finish_DateTime.ToString("MM/dd/yyyy") + ",";
-            line += "\"" + order.Client.Name + "\",";
-            line += "\"" + order.Project.Name + "\",";
+            line += "\"" + order.Client.Name.Replace("\"", "\"\"") + "\",";
+            line += "\"" + order.Project.Name.Replace("\"", "\"\"") + "\",";
             line += order.Project.Code + ",";
-            line += "\"" + order.Lines[0].Product.Name + "\",";
+            line += "\"" + order.Lines[0].Product.Name.Replace("\"", "\"\"") + "\",";
 
             // Weights are divided by 2000 for the output. When an order has a surcharge line, the
             // net weight is halved as well. Example: 8000 becomes 8000 / 2000 / 2 = 2.

@@ -495,10 +495,10 @@ namespace TelreTia.Common.RemoteOrders
                     Encoding enc = Encoding.GetEncoding(1252);
                     TextWriter tw = new StreamWriter(fileName, false, enc);
                     tw.Write("#" + order.Vehicle.RegNo + "#");
-                    // Weights are in kilograms and are written in tonnes with two decimals and a
-                    // '.' separator whatever the culture; 25500 becomes "25.50". OrderedQuantity
-                    // is written unscaled.
-                    tw.Write((order.ExternalOrder.WeightOut / 1000).ToString("##0.00").Replace(",", ".") + "#");
+                    // The net weight is in kilograms and is written in tonnes with two decimals and a
+                    // '.' separator whatever the culture; 25500 becomes "25.50". WeightOut and
+                    // OrderedQuantity are already in tonnes and are written unscaled.
+                    tw.Write(order.ExternalOrder.WeightOut.ToString("##0.00").Replace(",", ".") + "#");
                     tw.Write(order.ExternalOrder.OrderNo + "#");
                     tw.Write(order.ClientRefNo.ToString() + "#");
                     tw.Write(order.ClientName + "#");

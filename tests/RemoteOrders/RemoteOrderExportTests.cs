@@ -247,6 +247,30 @@ namespace Tests.RemoteOrders
             Assert.Equal("157.50", fields[fields.Length - 2]);
         }
 
+        [Fact]
+        public void SaltWorksExportWritesTheLoadLimitInTheTonnesItWasImportedIn()
+        {
+            Department department = ShippedDepartment();
+            Setting("InterfacePath", m_Folder);
+            Setting("InterfacePathEx", m_Folder);
+            ExternalOrder external = new ExternalOrder();
+            external.OrderNo = "4711";
+            external.WeightOut = 25.5m;
+            external.OrderedQuantity = 25.5m;
+            Assert.True(external.Write());
+            Order order = Ticket(department, NewClient("Hill Contractors"), null, NewProduct("Salt", ProductCategory.OrdinaryArticle));
+            order.ExternalOrder = external;
+            order.Finish_DateTime = new DateTime(2026, 3, 2, 7, 40, 0);
+            Assert.True(order.Write());
+
+            using (RemoteOrderSaltWorks remoteOrder = new RemoteOrderSaltWorks(department, false))
+                Assert.True(remoteOrder.EndWeighing(order));
+
+            // The record is "#RegNo#WeightOut#OrderNo#...".
+            string record = File.ReadAllText(Directory.GetFiles(m_Folder, "*.txt_OUT")[0], Encoding.GetEncoding(1252));
+            Assert.Equal("25.50", record.Split('#')[2]);
+        }
+
         private void Setting(string name, string value)
         {
             SqlCommand command = new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES (@name, @value, @department)");

@@ -70,10 +70,14 @@ namespace TelreTia.Common.RemoteOrders
             }
 
             // No existing record for this order: append a new line instead of rewriting the file.
+            // A deleted order without a record adds nothing.
             if (lineUpdateNo == Int32.MinValue)
             {
-                write = new StreamWriter(file.FullName, true, Encoding.GetEncoding(1252));
-                write.WriteLine(line);
+                if (!order.IsDeleted)
+                {
+                    write = new StreamWriter(file.FullName, true, Encoding.GetEncoding(1252));
+                    write.WriteLine(line);
+                }
             }
             else
             {
@@ -85,8 +89,11 @@ namespace TelreTia.Common.RemoteOrders
                 lines = records.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                 write.WriteLine(string.Join("\r\n", lines));
             }
-            write.Flush();
-            write.Close();
+            if (write != null)
+            {
+                write.Flush();
+                write.Close();
+            }
 
             // Reset so the search in the arrival file starts with no match.
             lineUpdateNo = Int32.MinValue;
@@ -139,6 +146,7 @@ namespace TelreTia.Common.RemoteOrders
 
             if (lineUpdateNo == Int32.MinValue)
             {
+                if (order.IsDeleted) return true;
                 write = new StreamWriter(file.FullName, true, Encoding.GetEncoding(1252));
                 write.WriteLine(line);
             }
@@ -209,9 +217,8 @@ namespace TelreTia.Common.RemoteOrders
             string timeCode = records.Substring(29, 6);
             string netto = records.Substring(49, 6);
 
-            // The department code is compared with the unpadded RefNo, so a padded code such as
-            // "007" never equals "7".
-            if (order.Department.RefNo.ToString() != departmentCode) throw new Exception("Wrong department!");
+            // The department code is compared with the RefNo padded to three digits, e.g. "007".
+            if (order.Department.RefNo.ToString("000") != departmentCode) throw new Exception("Wrong department!");
 
             order.TransportRouteTxt = records;
             order.Client = GetClient(clientCode);

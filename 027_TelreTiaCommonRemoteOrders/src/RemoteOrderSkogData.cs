@@ -363,7 +363,7 @@ namespace TelreTia.Common.RemoteOrders
                 // so "00123-4" passes only for RefNo 123; a mismatch throws
                 // InvalidOperationException, which the catch below rethrows so the caller sees it
                 // instead of a null client.
-                if(m_Department.RefNo.ToString() != new string(delivery.Consignee.Value.Split('-')[0].Where(x => Char.IsDigit(x)).ToArray()))
+                if(m_Department.RefNo.ToString().TrimStart('0') != new string(delivery.Consignee.Value.Split('-')[0].Where(x => Char.IsDigit(x)).ToArray()).TrimStart('0'))
                     throw new InvalidOperationException("Ugyldig fraktbrev for denne avdelingen!"); 
 
                 GenericCollection clientCollection = new GenericCollection("Clients");

@@ -173,8 +173,8 @@ namespace TelreTia.Common.RemoteOrders
       else line += order.DepRunningNo.ToString() + ",";
       line += "" + ",";
       line += GetDate(order.RecordCreated.ToString("MM/dd/yy")) + ",";
-      line += GetTime(order.RecordCreated.ToString()) + ",";
-      line += order.Client.Name + ",";
+      line += order.RecordCreated.ToString("HH:mm:ss") + ",";
+      line += Escape(order.Client.Name) + ",";
       line += "" + ",";
       if (order.Vehicle.Name == "LORREVAN")
         line += order.Vehicle.RegNo + ",";
@@ -193,7 +193,7 @@ namespace TelreTia.Common.RemoteOrders
       // Weights are divided by 2000 to give tons, e.g. 30000 becomes 15.00.
       line += (order.Lines[0].S2_Weight / 2000M).ToString("0.00") + ",";
       line += (order.Lines[0].S1_Weight / 2000M).ToString("0.00") + ",";
-      line += order.ProjectName.Trim() + ",";
+      line += Escape(order.ProjectName.Trim()) + ",";
       line += order.Client.Bank + ",";
 
       // Units 6, 7 and 14 are exported by volume (M3stk) at unit price. Other units are exported
@@ -306,7 +306,7 @@ namespace TelreTia.Common.RemoteOrders
         line += order.Project.Code + ",";
       line += orderLine.Product.RefNo.ToString() + ",";
       line += GetDate(order.RecordCreated.ToString()) + ",";
-      line += GetTime(order.RecordCreated.ToString()) + ",";
+      line += order.RecordCreated.ToString("HH:mm:ss") + ",";
       if (BOLibrary.CurrentDepartment.ToString() == "Tidewater Contractors Inc.")
         line += "" + ",";
       line += order.Vehicle.RegNo + ",";
@@ -345,7 +345,7 @@ namespace TelreTia.Common.RemoteOrders
         line += order.Project.Code + ",";
       line += orderLine.Product.RefNo.ToString() + ",";
       line += GetDate(order.RecordCreated.ToString()) + ",";
-      line += GetTime(order.RecordCreated.ToString()) + ",";
+      line += order.RecordCreated.ToString("HH:mm:ss") + ",";
       if (BOLibrary.CurrentDepartment.ToString() == "Tidewater Contractors Inc.")
         line += "" + ",";
       line += order.Vehicle.RegNo + ",";

@@ -417,7 +417,6 @@ namespace TelreTia.Common.RemoteOrders
             m_XmlExportWriter.WriteStartElement("execution_comments");
             m_XmlExportWriter.WriteString(String.Empty);
             m_XmlExportWriter.WriteFullEndElement();
-            m_XmlExportWriter.WriteFullEndElement();
 
 
 

@@ -503,7 +503,7 @@ namespace TelreTia.Common.RemoteOrders
             string clientIn = await GetDataFromService("getClient_Balance_JSON", string.Format("?AparId={0}", client.RefNo));
             List<UBWClientCredit> credit = JsonConvert.DeserializeObject<List<UBWClientCredit>>(clientIn);
             // Only the first element of the returned list is used.
-            return credit == null ? null : credit[0];
+            return credit == null || credit.Count == 0 ? null : credit[0];
         }
     }
 }

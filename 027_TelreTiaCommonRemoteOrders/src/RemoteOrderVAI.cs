@@ -206,12 +206,12 @@ namespace TelreTia.Common.RemoteOrders
 			dataLine += GetDate(order.RecordCreated.ToString()) + ",";						
 			dataLine += order.Client.RefNo.ToString() + ",";					
 			dataLine += orderLine.Net.ToString() + ",";			
-			dataLine += orderLine.Product.Name + ",";			
+			dataLine += Escape(orderLine.Product.Name) + ",";			
 			dataLine += GetUnit(orderLine.Product.Unit.ToString()) + ",";
 			dataLine += order.DepRunningNo.ToString() + ",";
 			dataLine += Escape(order.Project.Name) + ",";
 			dataLine += Escape(order.Project.Address1) + ",";
-			dataLine += order.Project.PostOffice + ",";
+			dataLine += Escape(order.Project.PostOffice) + ",";
 			// State and zip are written only when a post office is set, so lines without one end
 			// after the post office field.
 			if (order.Project.PostOffice != "")

@@ -573,7 +573,7 @@ namespace TelreTia.Common.RemoteOrders
                     NetPrice = (double)wProduct.UnitPrice,
                     GrossPrice = (double)(wProduct.UnitPrice * (1 + (wProduct.VATPercent / 100))),
                     UnitId = wUnit.Id,
-                    CodingId = wCoding.Id
+                    CodingId = wCoding?.Id
                 };
 
                 request = new RestRequest("articles", DataFormat.Json);

@@ -266,11 +266,10 @@ namespace TelreTia.Common.RemoteOrders
 								DataRow[] drPostOffices = m_PostCodes.TableValue.Select("PostCode = " + nPostCode.ToString());
 								foreach (DataRow dr in drPostOffices)
 								{
-									// This compares the raw postcode text with its numeric form,
-									// so codes that carry leading zeros or letters (e.g. "0150"
-									// becomes 150) never match and the client keeps its old
-									// postcode.
-									if (item.postCode == nPostCode.ToString())
+									// This compares the raw postcode text, without its leading
+									// zeros, with its numeric form, so codes that carry letters
+									// never match and the client keeps its old postcode.
+									if (item.postCode.TrimStart('0') == nPostCode.ToString())
 									{
 										c.PostCode = ((PersistentCollection)m_PostCodes)["k" + dr["ID"].ToString()] as PostCode;
 										c.PostOffice = c.PostCode.PostOffice;
@@ -753,7 +752,7 @@ namespace TelreTia.Common.RemoteOrders
 				currentObject = propertyInfo.GetValue(currentObject, null);
 			}
 
-			return string.IsNullOrEmpty(currentObject.ToString()) ? null : currentObject;
+			return currentObject == null || string.IsNullOrEmpty(currentObject.ToString()) ? null : currentObject;
 		}
 
 		/// <summary>
@@ -912,7 +911,7 @@ namespace TelreTia.Common.RemoteOrders
 						// Header values are typed by the parameter file: int as a bare number,
 						// decimal with 2 places, anything else as an escaped string literal.
 						if (p.Type == "int") params_order += $"{p.Name} : {val:0} ";
-						else if (p.Type == "decimal") params_order += $"{p.Name} : {val:0.00} ";
+						else if (p.Type == "decimal") params_order += string.Format(CultureInfo.InvariantCulture, "{0} : {1:0.00} ", p.Name, val);
 						else params_order += $"{p.Name} : \"{EscapeGraphQLString(val)}\" ";
 					}
 				}
@@ -1103,7 +1102,7 @@ namespace TelreTia.Common.RemoteOrders
 						// Unlike EndWeighings, int values are written with their default
 						// formatting rather than "0".
 						if (p.Type == "int") params_order += string.Format("{0} : {1} ", p.Name, val);
-						else if (p.Type == "decimal") params_order += string.Format("{0} : {1:0.00} ", p.Name, val);
+						else if (p.Type == "decimal") params_order += string.Format(CultureInfo.InvariantCulture, "{0} : {1:0.00} ", p.Name, val);
 						else params_order += string.Format("{0} : \"{1}\" ", p.Name, EscapeGraphQLString(val));
 					}
 				}

@@ -78,11 +78,11 @@ namespace TelreTia.Common.RemoteOrders
                 ImportWeighings();
 
             }
-            catch
+            catch (Exception error)
             {
-                // All failures land here, including login errors, and they are logged only as an
-                // Information entry. The method never throws to its caller.
-                ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Information, "Interface Webgate", "Primary data processed", string.Empty, BOLibrary.CurrentDepartment, null, string.Empty);
+                // All failures land here, including login errors, and they are logged as an
+                // Error entry. The method never throws to its caller.
+                ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Interface Webgate", "Error processing primary data", error.Message, BOLibrary.CurrentDepartment, null, string.Empty);
             }
         }
 
@@ -150,13 +150,13 @@ namespace TelreTia.Common.RemoteOrders
                         for (int i = response2.Positions.GetUpperBound(0); i >= 0; i--)
                             ProcessWeighing(response2.Positions[i]);
 
-                        // The sync date is saved after each box. If a later box fails, the boxes
-                        // before it keep the new date, and the next run starts from today for
-                        // them. Weighings already imported are skipped by the WeightId check.
-                        m_DateSetting.Value = DateTime.Now.ToString("yyyy-MM-dd");
-                        m_DateSetting.Write();
                     }
 
+                    // The sync date is saved only after all boxes succeed. If a box fails, the
+                    // next run repeats the same range. Weighings already imported are skipped by
+                    // the WeightId check.
+                    m_DateSetting.Value = DateTime.Now.ToString("yyyy-MM-dd");
+                    m_DateSetting.Write();
                 }
                 else
                     throw new Exception(response.Error.Message); 
@@ -198,7 +198,7 @@ namespace TelreTia.Common.RemoteOrders
                 else
                 {
                     vehicle = new Vehicle();
-                    vehicle.RefNo = vehicle.RefNo;
+                    vehicle.RefNo = Convert.ToInt32(position.BoxName.Replace("Bil", "").Trim());
                     vehicle.RegNo = position.BoxName;
                     vehicle.Company = order.Department.Company;
                     // New vehicles go into the vehicle group with ID 1.
@@ -219,7 +219,9 @@ namespace TelreTia.Common.RemoteOrders
                 else
                 {
                     client = new Client();
-                    client.RefNo = client.RefNo;
+                    // A weighing without a container id gets the next free RefNo.
+                    if (!string.IsNullOrWhiteSpace(position.Weight.ContainerId))
+                        client.RefNo = Convert.ToInt64(position.Weight.ContainerId);
                     client.Name = client.RefNo.ToString();
                     client.Payment = false;
                     client.ClientType = ClientType.Private;

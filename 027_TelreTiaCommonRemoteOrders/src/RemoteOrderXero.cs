@@ -155,7 +155,8 @@ namespace TelreTia.Common.RemoteOrders
 					{
 
                         // Projects are matched to a client by name, not ID, so two clients with
-                        // the same name would share each other's projects.
+                        // the same name visit each other's projects; ExportTransactions then
+                        // writes only the orders of the client at hand.
                         if (project.Client.Name == client.Name)
                         {
                             // The number advances when the project changes within a client, so
@@ -246,6 +247,14 @@ namespace TelreTia.Common.RemoteOrders
             return string.Join(",", parts);
         }
 
+        private static string CsvField(object value)
+        {
+            string text = Convert.ToString(value);
+            if (text == null) return string.Empty;
+            if (text.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0) return text;
+            return "\"" + text.Replace("\"", "\"\"") + "\"";
+        }
+
         private void WriteHeader()
         {
             m_ExportWriter.WriteLine("*ContactName,EmailAddress,POAddressLine1,POAddressLine2,POAddressLine3,POAddressLine4,POCity,PORegion,POPostalCode,POCountry,*InvoiceNumber,Reference,*InvoiceDate,*DueDate,InventoryItemCode,*Description,*Quantity,*UnitAmount,Discount,*AccountCode,*TaxType,TrackingName1,TrackingOption1,TrackingName2,TrackingOption2,Currency,BrandingTheme");
@@ -256,8 +265,8 @@ namespace TelreTia.Common.RemoteOrders
 			int transactionWritens = 0;
 			foreach (Order order in colOrders)
             {
-                // Matching needs the same client name and the same project name and ID.
-                if (order.Client.Name == client.Name && order.Project.Name == project.Name && order.Project.ID == project.ID)
+                // Matching needs the same client ID and the same project name and ID.
+                if (order.Client.ID == client.ID && order.Project.Name == project.Name && order.Project.ID == project.ID)
                 {
                     WriteTransaction(order);
                     transactionWritens++;
@@ -267,27 +276,27 @@ namespace TelreTia.Common.RemoteOrders
         }
 
         /// <summary>
-        /// Fields are joined with bare commas and nothing is quoted, so a comma inside a name or
-        /// address shifts every later column.
+        /// Fields are joined with commas. Client and project text fields are quoted when they hold
+        /// a comma, quote or line break.
         /// </summary>
         private void WriteTransaction(Order order)
         {
-			var line = order.Client.Name + ",";
-		    line += order.Client.Email + ",";//add Email
-            line += order.Client.Address1 + ",";
-			line += order.Client.Address2 + ",";
+			var line = CsvField(order.Client.Name) + ",";
+		    line += CsvField(order.Client.Email) + ",";//add Email
+            line += CsvField(order.Client.Address1) + ",";
+			line += CsvField(order.Client.Address2) + ",";
 			line += string.Empty + ",";
 			line += string.Empty + ",";
-			line += order.Client.PostOffice + ",";
-			line += order.Client.State + ",";
-			line += order.Client.PostCode.Code + ",";
+			line += CsvField(order.Client.PostOffice) + ",";
+			line += CsvField(order.Client.State) + ",";
+			line += CsvField(order.Client.PostCode.Code) + ",";
 			line += string.Empty + ",";
 
             // Every order in one client/project group gets the same number, because the counter
             // only moves in the calling loops.
             line += m_startingInvoiceNbr.ToString() + ",";
 
-            line += order.Project.Name + " | " + order.Project.Address2 + " | " + order.Project.Address1 + ",";
+            line += CsvField(order.Project.Name + " | " + order.Project.Address2 + " | " + order.Project.Address1) + ",";
 			// Both the invoice date and the due date are based on the end of the export range, not
 			// on the order's own date.
 			line += m_ToDate.ToString("MM/dd/yyyy") + ",";
@@ -297,8 +306,12 @@ namespace TelreTia.Common.RemoteOrders
 			// The "#.##" format writes an empty string for zero and drops trailing zeros.
 			line += order.Lines.TotalNet().ToString("#.##") + ",";
 			// The unit amount is the first line's base amount divided by the absolute weight
-			// difference. Example: 150 / |2500 − 1000| = 0.10. Equal weights would divide by zero.
-			line += Math.Round((order.Lines[0].BaseAmount / Math.Abs(order.Lines[0].S2_Weight - order.Lines[0].S1_Weight)), 2, MidpointRounding.AwayFromZero).ToString() + ",";
+			// difference. Example: 150 / |2500 − 1000| = 0.10. Equal weights leave the field empty.
+			var weightDiff = Math.Abs(order.Lines[0].S2_Weight - order.Lines[0].S1_Weight);
+			if (weightDiff == 0)
+				line += string.Empty + ",";
+			else
+				line += Math.Round((order.Lines[0].BaseAmount / weightDiff), 2, MidpointRounding.AwayFromZero).ToString() + ",";
 			line += string.Empty + ",";
 			line += 400 + ",";
 			// A VAT total of exactly zero selects the exempt tax type.

@@ -224,6 +224,33 @@ namespace Tests.RemoteOrders
         }
 
         [Fact]
+        public void XeroWritesEachOrderOnceWhenTwoClientsShareAName()
+        {
+            Department department = ShippedDepartment();
+            Product product = NewProduct("Gravel", ProductCategory.OrdinaryArticle);
+            List<int> ids = new List<int>();
+            foreach (string site in new[] { "North Pit", "South Pit" })
+            {
+                Client client = NewClient("Hill Contractors");
+                Project project = new Project();
+                project.Name = site;
+                project.Client = client;
+                Assert.True(project.Write());
+                Order order = Ticket(department, client, null, product);
+                order.Project = project;
+                Assert.True(order.Write());
+                ids.Add(order.ID);
+            }
+
+            RemoteOrderXero export = new RemoteOrderXero(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.Equal(2, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, string.Join(",", ids), 1));
+
+            string[] lines = File.ReadAllLines(Directory.GetFiles(m_Folder, "*.csv")[0]);
+            Assert.Equal(3, lines.Length);
+        }
+
+        [Fact]
         public void SageJallaRixPerTonLineAmountIsThePriceTimesTheTons()
         {
             Department department = ShippedDepartment();

@@ -29,10 +29,9 @@ namespace TelreTia.Common.RemoteOrders
         {
             try
             {
-                // The loop body runs only while IsFileReady returns false. When it returns true on
-                // the first check, no order is read and the order field keeps its earlier value,
-                // or stays null.
-                while (!IsFileReady(fullFilePath))
+                // Waits up to 30 seconds for IsFileReady to return true, then reads a new order
+                // from the file. A file still not ready then fails to load and lands in the catch.
+                for (int wait = 0; wait < 300 && !IsFileReady(fullFilePath); wait++) System.Threading.Thread.Sleep(100);
                 {
                     order = new Order();
                     // Read XML
@@ -74,8 +73,9 @@ namespace TelreTia.Common.RemoteOrders
             catch (Exception)
             {
                 // Any failure, including the move above, lands here. If the file was already
-                // moved, this second move throws and escapes the handler.
-                Directory.Move(fullFilePath, m_filePath + "\\Error\\" + fileName);
+                // moved or is still locked, this second move fails and is ignored.
+                try { Directory.Move(fullFilePath, m_filePath + "\\Error\\" + fileName); }
+                catch (Exception) { }
             }
         }
 

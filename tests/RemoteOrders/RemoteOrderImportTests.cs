@@ -111,6 +111,27 @@ namespace Tests.RemoteOrders
             Assert.Equal("2026-01-05", Engine.ExtecuteSQLReturnResult("SELECT Value FROM AppSettings WHERE Name = 'WSDateFormat'"));
         }
 
+        // A complete XML file dropped into the watched folder (027 SynevelFileImport) becomes an
+        // order, and the file moves to Successful.
+        [Fact]
+        public void SynevelFileDroppedIntoTheFolderBecomesAnOrder()
+        {
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
+            var department = BOLibrary.CurrentDepartment = new Department();
+            department.Read(1);
+            Directory.CreateDirectory(folder);
+            var import = new SynevelFileImport(folder, string.Empty);
+            var imported = import.MonitorFolder();
+            string written = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            File.WriteAllText(written, "<Truck><DotNumber>1234567</DotNumber><LicensePlate>AB 12345</LicensePlate><LicenseState>OH</LicenseState>" +
+                "<Company>Hill Contractors</Company><UnitNumber>17</UnitNumber></Truck>");
+            File.Move(written, Path.Combine(folder, "truck.xml"));
+
+            Assert.True(imported.Wait(60000));
+            Assert.True(File.Exists(Path.Combine(folder, "Successful", "truck.xml")));
+            Assert.Equal("1234567", Engine.ExtecuteSQLReturnResult("SELECT Custom1 FROM Orders WHERE Notes = 'truck.xml'"));
+        }
+
         // A file with two lines of one order (027 RemoteOrderFileInFileOutCalleren) keeps both lines.
         [Fact]
         public void EveryLineOfAnOrderInTheFileIsKept()

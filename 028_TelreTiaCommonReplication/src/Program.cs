@@ -48,8 +48,11 @@ namespace TelreTia.Common.Replication
                     }
                 }
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                Console.Error.WriteLine(ex.ToString());
+                Environment.ExitCode = 1;
+            }
         }
 
         /// <summary>

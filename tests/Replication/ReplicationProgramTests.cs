@@ -97,6 +97,24 @@ namespace Tests.Replication
             Assert.Contains("[SubB]-[127.0.0.1].[PubB]:P2", log);
         }
 
+        // A subscriptions file cut short cannot be read: the run says so and ends with an error code
+        // instead of passing for a successful synchronization.
+        [Fact]
+        public void AllArgument_UnreadableSubscriptionsFile_EndsWithAnErrorCode()
+        {
+            File.WriteAllText(Path.Combine(m_Dir, "Subscriptions.xml"), "<Subscriptions>" + Row("SubA", "PubA", "P1").Substring(0, 60));
+
+            StringWriter errors;
+            using (Process p = Start("all", out errors))
+            {
+                Assert.True(p.WaitForExit(120000), "the program did not finish");
+                p.WaitForExit();
+                Assert.NotEqual(0, p.ExitCode);
+            }
+            lock (errors)
+                Assert.Contains("XmlException", errors.ToString());
+        }
+
         [Theory]
         [InlineData("?")]
         [InlineData("")]

@@ -104,8 +104,8 @@ namespace TelreTia.Common.Replication
             // Create an instance of a ListView column sorter and assign it 
             // to the ListView control.
             lvwColumnSorter = new ListViewColumnSorter();
-            // Only this constructor installs the sorter and fixed widths. lwSessions_ColumnClick
-            // reads lvwColumnSorter.
+            // Every constructor installs the sorter; only this one sets fixed widths.
+            // lwSessions_ColumnClick reads lvwColumnSorter.
             lwSessions.ListViewItemSorter = lvwColumnSorter;
             #endregion
             #region Sessions sumary list columns size setup
@@ -142,6 +142,8 @@ namespace TelreTia.Common.Replication
             subscriptionDBName = subscription.SubscriptionDBName;
             subscriberName = subscriber;
             InitializeComponent();
+            lvwColumnSorter = new ListViewColumnSorter();
+            lwSessions.ListViewItemSorter = lvwColumnSorter;
             // The task label stays blank until RefreshTasks fills it.
             lblSyncronizationTask.Text = string.Empty;
         }
@@ -167,6 +169,8 @@ namespace TelreTia.Common.Replication
             publicationDBName = publicationDb;
             subscriptionDBName = subscriptionDb;
             InitializeComponent();
+            lvwColumnSorter = new ListViewColumnSorter();
+            lwSessions.ListViewItemSorter = lvwColumnSorter;
         }
 
         #region Private Methods

@@ -67,6 +67,7 @@ namespace TelreTia.Common.Settings
 		private GenericCollection m_AppSettings = new GenericCollection("AppSetting");
 
 		private TelreTia.Common.BusinessObjects.Unit unit = new Unit();
+		private TelreTia.Common.BusinessObjects.Unit priceUnit = new Unit();
 
 		private bool? m_AutoUpdateEnabled = null;
 		private string m_AutoUpdateURL = null;
@@ -621,10 +622,8 @@ namespace TelreTia.Common.Settings
 				}
 				try
 				{
-					// DisplayUnit and DisplayUnitPriceUnit share the one cached unit field.
-					// Whichever getter runs first reads it, and the other then returns that same
-					// object until Reset. Setting either property replaces the unit that both of
-					// them return.
+					// The unit is read once and cached until Reset. DisplayUnitPriceUnit keeps
+					// its own cached unit.
 					if (unit.IsNew)
 					{
 						unit.Read(Convert.ToInt32(m_DisplayUnit.Value));
@@ -670,24 +669,23 @@ namespace TelreTia.Common.Settings
 				}
 				try
 				{
-					// If DisplayUnit already filled the shared unit, this block is skipped. The
-					// AppUnitPriceUnit value is then never read into it.
-					if (unit.IsNew)
+					// The price unit is read once from its own stored value and cached until Reset.
+					if (priceUnit.IsNew)
 					{
-						unit.Read(Convert.ToInt32(m_DisplayUnitPriceUnit.Value));
-						m_DisplayUnitPriceUnit.Value = unit.ID.ToString();
+						priceUnit.Read(Convert.ToInt32(m_DisplayUnitPriceUnit.Value));
+						m_DisplayUnitPriceUnit.Value = priceUnit.ID.ToString();
 						m_DisplayUnitPriceUnit.IsDirty = false;
 					}
 				}
 				catch { }
-				return unit;
+				return priceUnit;
 			}
 			set
 			{
 				if (value != null)
 				{
 					m_DisplayUnitPriceUnit.Value = value.ID.ToString();
-					unit = value;
+					priceUnit = value;
 				}
 			}
 		}
@@ -1159,10 +1157,11 @@ namespace TelreTia.Common.Settings
 		{
 			get
 			{
-				// This setting is read from the database on every get and is never added to
-				// m_AppSettings. Its setter's value is therefore not written by Save, and the next
-				// get reloads it.
-				m_PublicScalePoolInterval = DBAccess.GetAppSetting("PublicScalePoolInterval", 5000, null, null, null);
+				if (m_PublicScalePoolInterval == null)
+				{
+					m_PublicScalePoolInterval = DBAccess.GetAppSetting("PublicScalePoolInterval", 5000, null, null, null);
+					m_AppSettings.Add(m_PublicScalePoolInterval);
+				}
 				return Convert.ToInt32(m_PublicScalePoolInterval.Value);
 			}
 			set { m_PublicScalePoolInterval.Value = Convert.ToString(value); }
@@ -1262,9 +1261,10 @@ namespace TelreTia.Common.Settings
 		public override void Reset()
 		{
 			// Every cached setting is dropped, so the next get reloads it from the database and
-			// any unsaved edits are lost. The shared unit field is not cleared here, so the
-			// previously read unit is kept.
+			// any unsaved edits are lost. The cached units are cleared as well.
 			m_AppSettings = new GenericCollection("AppSettings");
+			unit = new Unit();
+			priceUnit = new Unit();
 			m_CurrenciesProperty = null;
 			m_UnitsProperty = null;
 			m_Language = null;
@@ -1307,6 +1307,7 @@ namespace TelreTia.Common.Settings
 			m_AutoRefreshTicketList = null;
 			m_TraceChanges = null;
 			m_PublicScaleURL = null;
+			m_PublicScalePoolInterval = null;
 			m_CreateOrdersOnPublication = null;
 
 			base.Reset();

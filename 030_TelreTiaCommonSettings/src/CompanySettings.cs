@@ -879,6 +879,7 @@ namespace TelreTia.Common.Settings
             m_UseEnvironmentalDocs          = null;
             m_AttachmentsPath               = null;
             m_AllowDeleteNotClosed          = null;
+            m_RefNoRangesProperty           = null;
             m_AdvancedExternalOrders        = null;
             m_AllowNegativeBalanceInventory = null;
             m_UseAdvancedPriceLists         = null;

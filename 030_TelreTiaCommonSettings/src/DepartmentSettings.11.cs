@@ -47,10 +47,11 @@ namespace TelreTia.Common.Settings
         // number.
         return (BooleanExtendedNoInherited)int.Parse(m_VehicleColorRequired.Value);
       }
-      // The setter writes into the setting object loaded by the getter, so it expects the getter
-      // to have run first. The property grid reads each value before it lets one be edited.
+      // The setter writes into the setting object loaded by the getter, and runs the getter first
+      // if the object has not been loaded yet.
       set
       {
+        if (m_VehicleColorRequired == null) { object loaded = VehicleColorRequired; }
         // The enum is cast to its integer before conversion so the stored text matches what the
         // getter parses back, such as "0" rather than the member name.
         m_VehicleColorRequired.Value = Convert.ToString((int)value);
@@ -80,6 +81,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_VehicleGroupRequired == null) { object loaded = VehicleGroupRequired; }
         m_VehicleGroupRequired.Value = Convert.ToString((int)value);
       }
     }
@@ -107,6 +109,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_ProductDescRequired == null) { object loaded = ProductDescRequired; }
         m_ProductDescRequired.Value = Convert.ToString((int)value);
       }
     }
@@ -135,6 +138,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_HumidityPercentRequired == null) { object loaded = HumidityPercentRequired; }
         m_HumidityPercentRequired.Value = Convert.ToString((int)value);
       }
     }
@@ -163,6 +167,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_ProductGroupRequired == null) { object loaded = ProductGroupRequired; }
         m_ProductGroupRequired.Value = Convert.ToString((int)value);
       }
     }
@@ -191,6 +196,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_ProductImageRequired == null) { object loaded = ProductImageRequired; }
         m_ProductImageRequired.Value = Convert.ToString((int)value);
       }
     }
@@ -220,6 +226,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_VehicleImageRequired == null) { object loaded = VehicleImageRequired; }
         m_VehicleImageRequired.Value = Convert.ToString((int)value);
       }
     }
@@ -248,6 +255,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_NoScaleImageCapture == null) { object loaded = NoScaleImageCapture; }
         m_NoScaleImageCapture.Value = Convert.ToString((int)value);
       }
     }
@@ -280,6 +288,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_UseDocumentLevelRounding == null) { object loaded = UseDocumentLevelRounding; }
         m_UseDocumentLevelRounding.Value = Convert.ToString((int)value);
       }
     }
@@ -310,6 +319,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_RoundCashOnly == null) { object loaded = RoundCashOnly; }
         m_RoundCashOnly.Value = Convert.ToString((int)value);
       }
     }
@@ -338,6 +348,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_UseSplitLoads == null) { object loaded = UseSplitLoads; }
         m_UseSplitLoads.Value = Convert.ToString((int)value);
       }
     }
@@ -377,6 +388,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_DefaultTicketDirection == null) { object loaded = DefaultTicketDirection; }
         m_DefaultTicketDirection.Value = Convert.ToString((int)value);
       }
     }
@@ -405,6 +417,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_SortOrderAlpha == null) { object loaded = SortOrderAlpha; }
         m_SortOrderAlpha.Value = Convert.ToString((int)value);
       }
     }
@@ -433,6 +446,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_SortOrderVehicleAlpha == null) { object loaded = SortOrderVehicleAlpha; }
         m_SortOrderVehicleAlpha.Value = Convert.ToString((int)value);
       }
     }
@@ -463,6 +477,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_SetTareFromPreviousGross == null) { object loaded = SetTareFromPreviousGross; }
         m_SetTareFromPreviousGross.Value = Convert.ToString((int)value);
       }
     }
@@ -498,6 +513,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_SiloExportFile == null) { object loaded = SiloExportFile; }
         m_SiloExportFile.Value = Convert.ToString(value);
       }
     }
@@ -528,6 +544,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_SplitPay == null) { object loaded = SplitPay; }
         m_SplitPay.Value = Convert.ToString((int)value);
       }
     }
@@ -557,6 +574,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_AutoDeletePdfTicketFiles == null) { object loaded = AutoDeletePdfTicketFiles; }
         m_AutoDeletePdfTicketFiles.Value = Convert.ToString((int)value);
       }
     }
@@ -588,6 +606,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_CheckCreditOnTerminal == null) { object loaded = CheckCreditOnTerminal; }
         m_CheckCreditOnTerminal.Value = Convert.ToString((int)value);
       }
     }
@@ -621,6 +640,7 @@ namespace TelreTia.Common.Settings
       {
         // This writes the boolean as "True" or "False", the same form Boolean.Parse reads in the
         // getter.
+        if (m_ExcludeImages == null) { object loaded = ExcludeImages; }
         m_ExcludeImages.Value = Convert.ToString(value);
       }
     }
@@ -657,6 +677,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_PaymentType == null) { object loaded = PaymentType; }
         m_PaymentType.Value = Convert.ToString((int)value);
       }
     }
@@ -688,6 +709,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_GetProductNamesFrom == null) { object loaded = GetProductNamesFrom; }
         m_GetProductNamesFrom.Value = Convert.ToString((int)value);
       }
     }
@@ -716,6 +738,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_GetClientNamesFrom == null) { object loaded = GetClientNamesFrom; }
         m_GetClientNamesFrom.Value = Convert.ToString((int)value);
       }
     }
@@ -750,6 +773,7 @@ namespace TelreTia.Common.Settings
       }
       set
       {
+        if (m_GetInvoiceNumberFrom == null) { object loaded = GetInvoiceNumberFrom; }
         m_GetInvoiceNumberFrom.Value = Convert.ToString((int)value);
       }
     }
@@ -782,6 +806,7 @@ namespace TelreTia.Common.Settings
       set
       {
         // value.ToString() needs a non-null value.
+        if (m_DefaultTerms == null) { object loaded = DefaultTerms; }
         m_DefaultTerms.Value = value.ToString();
       }
     }

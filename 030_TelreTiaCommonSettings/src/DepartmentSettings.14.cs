@@ -35,16 +35,20 @@ namespace TelreTia.Common.Settings
                     // The 1 is passed to the lookup as the default value, matching the Yes default
                     // declared in the attribute above.
                     m_NewOrderOrderFocus = DBAccess.GetAppSetting("NewOrderOrderFocus", 1, null, m_Department, null);
-                    // Only settings that have been read at least once end up in the collection, so
-                    // a setting that is never read is never saved.
+                    // Only settings that have been read or set at least once end up in the
+                    // collection, so a setting that is never touched is never saved.
                     m_DepartmentSettings.Add(m_NewOrderOrderFocus);
                 }
                 return (BooleanExtendedNoInherited)int.Parse(m_NewOrderOrderFocus.Value);
             }
             set
             {
-                // The setter does not load the setting first, so assigning before any read
-                // dereferences a null field. Read the property once before writing it.
+                // The setter loads and enrolls the setting first when it has not been read yet.
+                if (m_NewOrderOrderFocus == null)
+                {
+                    m_NewOrderOrderFocus = DBAccess.GetAppSetting("NewOrderOrderFocus", 1, null, m_Department, null);
+                    m_DepartmentSettings.Add(m_NewOrderOrderFocus);
+                }
                 m_NewOrderOrderFocus.Value = Convert.ToString((int)value);
             }
         }
@@ -73,8 +77,13 @@ namespace TelreTia.Common.Settings
             }
             set
             {
-                // As with the other setters, this assumes the getter has already populated the
-                // field.
+                // The setting is loaded and enrolled here if the getter has not populated the
+                // field yet.
+                if (m_SearchAnyhereInString == null)
+                {
+                    m_SearchAnyhereInString = DBAccess.GetAppSetting("SearchAnyhereInString",0, null,m_Department, null);
+                    m_DepartmentSettings.Add(m_SearchAnyhereInString);
+                }
                 m_SearchAnyhereInString.Value = Convert.ToString((int)value);
             }
         }

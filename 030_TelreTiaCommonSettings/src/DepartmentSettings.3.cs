@@ -420,11 +420,10 @@ namespace TelreTia.Common.Settings
                     this.m_MinTransportWeight = DBAccess.GetAppSetting("MinTransportWeight", 0, null, this.m_Department, null);
                     m_DepartmentSettings.Add(this.m_MinTransportWeight);
                 }
-                // This parse and the setter use the current culture, unlike VAT and
-                // MinimumTicketCharge. Under a comma culture, 12.5 is stored as "12,5", and that
-                // text parses back correctly only where the separator is also a comma. Reading and
-                // writing must stay on the same culture, or both must be changed together.
-                return decimal.Parse(this.m_MinTransportWeight.Value);
+                // The setter uses the current culture, unlike VAT and MinimumTicketCharge, so 12.5
+                // is stored as "12,5" by a comma machine and "12.5" by a dot machine. The parse
+                // takes either separator as the decimal point, as BOLibrary does.
+                return decimal.Parse(this.m_MinTransportWeight.Value.Replace(",", "."), CultureInfo.InvariantCulture);
             }
             set { this.m_MinTransportWeight.Value = Convert.ToString(value); }
         }
@@ -445,9 +444,9 @@ namespace TelreTia.Common.Settings
                     this.m_MaxWeightAllowed = DBAccess.GetAppSetting("MaxWeightAllowed", 0, null, this.m_Department, null);
                     m_DepartmentSettings.Add(this.m_MaxWeightAllowed);
                 }
-                // This follows the same current-culture rule as MinimumTransportWeight, so the
-                // stored text uses the decimal separator of the machine that wrote it.
-                return decimal.Parse(this.m_MaxWeightAllowed.Value);
+                // This follows the same rule as MinimumTransportWeight: the stored text uses the
+                // decimal separator of the machine that wrote it, and either is read back.
+                return decimal.Parse(this.m_MaxWeightAllowed.Value.Replace(",", "."), CultureInfo.InvariantCulture);
             }
             set { this.m_MaxWeightAllowed.Value = Convert.ToString(value); }
         }

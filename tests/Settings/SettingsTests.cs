@@ -155,6 +155,22 @@ namespace Tests.Settings
             Assert.Equal("1", SetLibrary.GetAppSetting(AppSettingsItems.DatabaseUnit).Value);
         }
 
+        // The department's transport weight limits are written in the writing computer's culture;
+        // a computer with the other decimal separator reads the same numbers.
+        [Fact]
+        public void DepartmentWeightLimits_ReadTheSameNumber_WhicheverDecimalSeparatorWroteThem()
+        {
+            NewDatabase();
+            Execute("INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES ('MinTransportWeight', '12,5', 1), ('MaxWeightAllowed', '40.5', 1)");
+            var department = new Department();
+            department.ID = 1;
+            var rm = new ResourceManager("TelreTia.Common.Settings.Properties.Resources", typeof(ApplicationSettings).Assembly);
+            var settings = new DepartmentSettings(rm, new CultureInfo("en-US"), department);
+
+            Assert.Equal(12.5m, settings.MinimumTransportWeight);
+            Assert.Equal(40.5m, settings.MaximumWeightAllowed);
+        }
+
         // The print paths' names for the receipt's template and printer are the ticket template and
         // printer the settings pages keep: this computer's value before the department's.
         [Fact]

@@ -134,6 +134,11 @@ namespace TelreTia.Common.Settings
             }
             set
             {
+                if (m_SendMailToCustomers == null)
+                {
+                    m_SendMailToCustomers = DBAccess.GetAppSetting("SendMailToCustomers", true, null, m_Department, null);
+                    m_DepartmentSettings.Add(m_SendMailToCustomers);
+                }
                 m_SendMailToCustomers.Value = Convert.ToString(value);
             }
         }

@@ -293,9 +293,9 @@ namespace TelreTia.Common.Settings
         {
             get
             {
-                // The field starts as "1024,768", not empty, so the store is read only after the
-                // field has been set to an empty string.
-                if (m_UISize == string.Empty)
+                // The store is read while the field still holds the default "1024,768". A missing
+                // key keeps the default.
+                if (m_UISize == "1024,768" && SetLibrary.m_DMSettings["UISize"] != null)
                 {
                     m_UISize = (string)SetLibrary.m_DMSettings["UISize"];
                 }
@@ -452,6 +452,10 @@ namespace TelreTia.Common.Settings
             m_TerminalLogSize = 30;
             m_LogType =  LogType.File;
             m_UISize = "1024,768";
+            m_SupervisorEmail = string.Empty;
+            m_DepartmentIDs = string.Empty;
+            m_PublicScaleURL = string.Empty;
+            m_UIDevices = string.Empty;
 
             base.Reset();
 

@@ -535,8 +535,9 @@ namespace TelreTia.Common.Settings
 
             m_PrintCopies = null;
 
-            // The cached Unit instance is not cleared here.
+            // The cached Unit instance is cleared as well, so it is read again from the store.
             m_DisplayUnit = null;
+            unit = new Unit();
             m_DisplayUnitDecimals = null;
 
             m_MinOvenTime = null;

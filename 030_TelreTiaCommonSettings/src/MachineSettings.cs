@@ -126,7 +126,8 @@ namespace TelreTia.Common.Settings
 
 		/// <summary>
 		/// The machine name is stored in m_Machine, but the getters look settings up by
-		/// ManagerLibrary.ComputerNameInRealEnvironment instead.
+		/// ManagerLibrary.ComputerNameInRealEnvironment instead; only DeviceManager uses
+		/// m_Machine, in the management application.
 		/// </summary>
 		public MachineSettings( ResourceManager rm, CultureInfo culture, string machine)
 		{
@@ -1378,11 +1379,12 @@ namespace TelreTia.Common.Settings
 			{
 				if (m_DeviceManager == null) 
 				{
-                    // Both branches build the same key. The setting is keyed by the computer name
+                    // The management application builds the key from the given machine name; the
+                    // other applications use this computer's name. The setting is keyed by the machine name
                     // plus a suffix rather than passed as the last parameter like the other
-                    // settings, so it is stored under a name unique to this machine.
+                    // settings, so it is stored under a name unique to that machine.
                     if (EDLibrary.CurrentApplication == TelreTiaApplications.AppsManagement)
-                        m_DeviceManager = DBAccess.GetAppSetting(ManagerLibrary.ComputerNameInRealEnvironment + " DeviceManagerIPs", "", null, null, null);
+                        m_DeviceManager = DBAccess.GetAppSetting(m_Machine + " DeviceManagerIPs", "", null, null, null);
                     else 
 					m_DeviceManager = DBAccess.GetAppSetting(ManagerLibrary.ComputerNameInRealEnvironment + " DeviceManagerIPs", "", null, null, null);
 					m_MachineSettings.Add(m_DeviceManager);
@@ -1436,7 +1438,7 @@ namespace TelreTia.Common.Settings
 		/// <summary>
 		/// Clears every cached setting so the next property read reloads it from the database. The
 		/// collection is replaced too; otherwise Save would still write the old AppSetting objects.
-		/// The cached Client objects m_Client and m_Supplier are not cleared here.
+		/// The cached Client objects m_Client and m_Supplier are replaced with new ones.
 		/// </summary>
 		public override void Reset()
 		{
@@ -1513,7 +1515,9 @@ namespace TelreTia.Common.Settings
 			m_HWWebServiceKey = null;
 			m_HWWebServiceUserID = null;
 			m_HWDefaultReceiver = null;
+			m_Client = new Client();
 			m_HWDefaultProducer = null;
+			m_Supplier = new Client();
 
 			// Reset Machine Settings page
 			m_DeviceManager = null;

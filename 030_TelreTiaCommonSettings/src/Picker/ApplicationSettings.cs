@@ -746,10 +746,18 @@ namespace TelreTia.Common.Settings.Picker
             m_PrinterName = null;
             m_TicketTemplate = null;
             m_WeightTemplate = null;
-            // m_ScaleOverloadValue is not set to null here. It stays loaded with Value set to "0"
-            // but is no longer in the new collection, so Save does not write it unless it is added
-            // again. The Picker fields and m_DeviceManager are not reset either.
+            // m_ScaleOverloadValue, m_DeviceManager, m_UseWebServiceForData and the Picker fields
+            // are also set to null, so they reload on their next read and are added to the new
+            // collection.
             if (m_ScaleOverloadValue != null) m_ScaleOverloadValue.Value = "0";
+            m_ScaleOverloadValue = null;
+            m_DeviceManager = null;
+            m_UseWebServiceForData = null;
+            m_PickerWeighingsRefreshRate = null;
+            m_PickerBarcodeLength = null;
+            m_PickerMaximumNumberOfLabels = null;
+            m_PickerFastWeighingEnabled = null;
+            m_PickerWeighingsSavingRate = null;
             m_Farmer = null;
             m_FarmerAddress = null;
 

@@ -276,8 +276,8 @@ namespace TelreTia.Common.Settings
 					// The inner call reads the department-level TicketCopies, with a default of 1.
 					// Its value then becomes the default for the user-level setting, so a user
 					// with no value of their own inherits the department's count. This call uses
-					// EDLibrary.CurrentUser, not m_User.
-					m_ReciptCopies = DBAccess.GetAppSetting("TicketCopies", DBAccess.GetAppSetting("TicketCopies", 1, null, BOLibrary.CurrentDepartment, null).Value, null, null, EDLibrary.CurrentUser);
+					// m_User, like the other settings.
+					m_ReciptCopies = DBAccess.GetAppSetting("TicketCopies", DBAccess.GetAppSetting("TicketCopies", 1, null, BOLibrary.CurrentDepartment, null).Value, null, null, m_User);
 					m_UserSettings.Add(m_ReciptCopies);
 				}
 
@@ -461,9 +461,10 @@ namespace TelreTia.Common.Settings
 		public override void Reset()
 		{
 			// A new, empty collection with all fields set to null forces every setting to be
-			// fetched from the database again on its next get. m_Department is not cleared here,
-			// and m_LawExport* are not cleared either.
+			// fetched from the database again on its next get. m_Department is not cleared here.
 			m_UserSettings = new GenericCollection("AppSettings");
+			m_LawExportUserName = null;
+			m_LawExportPassword = null;
 			m_UserPrintStatus = null;
 			m_PrinterName = null;
 			m_Language = null;

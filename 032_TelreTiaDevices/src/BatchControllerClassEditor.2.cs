@@ -129,6 +129,7 @@ namespace TelreTia.Devices
         private void btnOK_Click(object sender, EventArgs e)
         {
             // Save returns without telling the caller whether validation passed.
+            if (!ValidateInput()) return;
             Save();
             Close();
         }

@@ -162,9 +162,19 @@ namespace TelreTia.Devices
 
         ~BatchControllerForm()
         {
+            DetachControllerEvents();
+        }
+
+        #endregion
+
+        #region Private methods
+
+        private void DetachControllerEvents()
+        {
             // New delegates for the same method and target compare equal to the attached ones, so
             // these removals detach them.
             m_BatchController.DeviceEvent -= new DeviceEventHandler(BatchController_DeviceEvent);
+            m_BatchController.StatusChanged -= new BatchControllerEventHandler(BatchController_Changed);
             m_BatchController.TotalChanged -= new BatchControllerEventHandler(BatchController_Changed);
             m_BatchController.OrderedChanged -= new BatchControllerEventHandler(BatchController_Changed);
             m_BatchController.CountChanged -= new BatchControllerEventHandler(BatchController_Changed);
@@ -178,10 +188,6 @@ namespace TelreTia.Devices
             m_BatchController.CommandFailed -= new BatchControllerEventHandler(BatchController_Changed);
             m_BatchController.ShowLog -= new BatchControllerEventHandler(BatchController_ShowLog);
         }
-
-        #endregion
-
-        #region Private methods
 
         // RefreshUICallback 
         delegate void RefreshUICallback();        
@@ -269,7 +275,7 @@ namespace TelreTia.Devices
         public void SetSize()
         {
             // Outside a float window nothing changes, including tabDetails visibility.
-            if (this.ContentWindow != null)
+            if (this.ContentWindow != null && this.ContentWindow.FloatWindow != null)
             {
                 this.ContentWindow.FloatWindow.EnableFixedSize = true;
                 // Because + binds tighter than ?:, the Vista allowance of 10 applies only to the
@@ -912,9 +918,10 @@ namespace TelreTia.Devices
 
         private void ControlMouseEnter(object sender, EventArgs e)
         {
-            // Mouse over the toolbar brings the floating window to the front; ContentWindow must
-            // be set.
-            this.ContentWindow.FloatWindow.Activate();
+            // Mouse over the toolbar brings the floating window to the front; outside a float
+            // window nothing happens.
+            if (this.ContentWindow != null && this.ContentWindow.FloatWindow != null)
+                this.ContentWindow.FloatWindow.Activate();
         }
 
         #endregion
@@ -988,8 +995,11 @@ namespace TelreTia.Devices
         {
             // Disabled at once so a second click cannot start another batch before the status
             // changes. RefreshUI enables it again in Ready status.
+            decimal ordered;
+            if (!decimal.TryParse(txtOrdered.Text, out ordered))
+                return;
             btnSetOrdered.Enabled = false;
-            m_BatchController.StartBatch(Convert.ToDecimal(txtOrdered.Text), 0, 0);
+            m_BatchController.StartBatch(ordered, 0, 0);
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -1180,6 +1190,8 @@ namespace TelreTia.Devices
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && m_BatchController != null)
+                DetachControllerEvents();
             if (disposing && components != null)
             {
                 components.Dispose();

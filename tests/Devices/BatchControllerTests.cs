@@ -1,8 +1,15 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using TelreTia.Common.UIControls;
 using TelreTia.Devices;
+using TelreTia.Devices.Common;
 using Xunit;
 
 namespace Tests.Devices
 {
+    [Collection("WinForms")]
     public class BatchControllerTests
     {
         // Quantities go to the controller with one decimal as hex, least significant byte first:
@@ -13,6 +20,33 @@ namespace Tests.Devices
             string sent = BatchControllerLibrary.ReverseLSBMSB(BatchControllerLibrary.DecimalToHexa(12.5m, 2));
             Assert.Equal("7D00", sent);
             Assert.Equal(125, BatchControllerLibrary.HexaToInt(BatchControllerLibrary.ReverseLSBMSB(sent)));
+        }
+
+        // The editor docks at a side of the main window (it never floats): it opens there, the mouse
+        // can pass over its toolbar, and once closed the controller no longer holds it.
+        [Fact]
+        public void Editor_DockedInMainWindow_OpensAndIsReleasedOnClose()
+        {
+            BatchController batch = new BatchController();
+            batch.Name = "Mixer 1";
+            using (Form main = new Form { ClientSize = new Size(800, 600) })
+            {
+                DockManager dock = new DockManager { Dock = DockStyle.Fill };
+                main.Controls.Add(dock);
+                main.Show();
+
+                BatchControllerForm form = new BatchControllerForm(batch);
+                form.Show(dock);
+                Assert.Null(form.ContentWindow.FloatWindow);
+
+                typeof(BatchControllerForm).GetMethod("ControlMouseEnter", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { null, EventArgs.Empty });
+
+                form.Close();
+                Assert.True(form.IsDisposed);
+                Assert.Null(typeof(BatchController).GetField("StatusChanged", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(batch));
+                Assert.Null(typeof(Device).GetField("DeviceEvent", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(batch));
+            }
         }
     }
 }

@@ -572,14 +572,15 @@ namespace TelreTia.Devices
                                     // explicit value use the HttpWebRequest default.
                                     HttpWResp.Timeout = 5000;
 
-                                    WebResponse Wresp = HttpWResp.GetResponse();
-                                    Stream mystream = Wresp.GetResponseStream();
-
-                                    // Reads continue until the stream returns 0. Only the bytes
-                                    // actually received, 0 to offset, are decoded.
-                                    while ((readBytes = mystream.Read(buffer, offset, 100000)) != 0)
+                                    using (WebResponse Wresp = HttpWResp.GetResponse())
+                                    using (Stream mystream = Wresp.GetResponseStream())
                                     {
-                                        offset = offset + readBytes;
+                                        // Reads continue until the stream returns 0. Only the bytes
+                                        // actually received, 0 to offset, are decoded.
+                                        while ((readBytes = mystream.Read(buffer, offset, 100000)) != 0)
+                                        {
+                                            offset = offset + readBytes;
+                                        }
                                     }
                                     myBitmap = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(buffer, 0, offset));
                                 }
@@ -611,6 +612,7 @@ namespace TelreTia.Devices
                                     {
                                         offset = offset + readBytes;
                                     }
+                                    dlinkWresp.Close();
                                     myBitmap = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(buffer, 0, offset));
                                 }
                                 catch
@@ -636,6 +638,7 @@ namespace TelreTia.Devices
                                     {
                                         offset = offset + readBytes;
                                     }
+                                    grandWresp.Close();
                                     myBitmap = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(buffer, 0, offset));
 
                                 }
@@ -673,6 +676,7 @@ namespace TelreTia.Devices
                                     {
                                         offset = offset + readBytes;
                                     }
+                                    standardWresp.Close();
                                     myBitmap = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(buffer, 0, offset));
                                 }
                                 catch
@@ -706,6 +710,7 @@ namespace TelreTia.Devices
                                     {
                                         offset = offset + readBytes;
                                     }
+                                    actiWresp.Close();
                                     myBitmap = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(buffer, 0, offset));
                                 }
                                 catch
@@ -731,6 +736,7 @@ namespace TelreTia.Devices
                                     {
                                         offset = offset + readBytes;
                                     }
+                                    intelliWresp.Close();
                                     myBitmap = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(buffer, 0, offset));
                                 }
                                 catch
@@ -757,6 +763,7 @@ namespace TelreTia.Devices
                                     {
                                         offset = offset + readBytes;
                                     }
+                                    panasonicWresp.Close();
                                     myBitmap = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(buffer, 0, offset));
                                 }
                                 catch
@@ -786,6 +793,7 @@ namespace TelreTia.Devices
                                     {
                                         offset = offset + readBytes;
                                     }
+                                    toshibaWresp.Close();
                                     myBitmap = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(buffer, 0, offset));
                                 }
                                 catch
@@ -812,6 +820,7 @@ namespace TelreTia.Devices
                                     {
                                         offset = offset + readBytes;
                                     }
+                                    vivotekWresp.Close();
                                     myBitmap = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(buffer, 0, offset));
                                 }
                                 catch
@@ -840,6 +849,7 @@ namespace TelreTia.Devices
                                     {
                                         offset = offset + readBytes;
                                     }
+                                    trendnetWresp.Close();
                                     myBitmap = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(buffer, 0, offset));
                                 }
                                 catch
@@ -889,6 +899,7 @@ namespace TelreTia.Devices
                                         {
                                             offset = offset + readBytes;
                                         }
+                                        Wresp.Close();
                                         myBitmap = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(buffer, 0, offset));
                                     }
                                     catch
@@ -988,6 +999,7 @@ namespace TelreTia.Devices
                                         {
                                             offset = offset + readBytes;
                                         }
+                                        Wresp.Close();
                                         myBitmap = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(buffer, 0, offset));
                                     }
                                     catch (Exception)
@@ -1023,6 +1035,7 @@ namespace TelreTia.Devices
                                     {
                                         offset = offset + readBytes;
                                     }
+                                    dlinkWresp.Close();
                                     myBitmap = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(buffer, 0, offset));
                                 }
                                 catch
@@ -1048,6 +1061,7 @@ namespace TelreTia.Devices
                                     {
                                         offset = offset + readBytes;
                                     }
+                                    grandWresp.Close();
                                     myBitmap = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(buffer, 0, offset));
 
                                 }
@@ -1076,6 +1090,7 @@ namespace TelreTia.Devices
                                     {
                                         offset = offset + readBytes;
                                     }
+                                    standardWresp.Close();
                                     myBitmap = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(buffer, 0, offset));
                                 }
                                 catch
@@ -1122,6 +1137,7 @@ namespace TelreTia.Devices
                                     {
                                         offset = offset + readBytes;
                                     }
+                                    toshibaWresp.Close();
                                     myBitmap = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(buffer, 0, offset));
                                 }
                                 catch
@@ -1199,6 +1215,7 @@ namespace TelreTia.Devices
                                     {
                                         offset = offset + readBytes;
                                     }
+                                    trendnetWresp.Close();
                                     myBitmap = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(buffer, 0, offset));
                                 }
                                 catch

@@ -55,7 +55,8 @@ namespace TelreTia.Devices
 		/// </summary>
 		private void CameraForm_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			m_RefreshTimer.Elapsed += new System.Timers.ElapsedEventHandler(m_RefreshTimer_Elapsed);
+			m_CameraController.DeviceEvent -= new DeviceEventHandler(Camera_DeviceEvent);
+			m_RefreshTimer.Elapsed -= new System.Timers.ElapsedEventHandler(m_RefreshTimer_Elapsed);
 			m_RefreshTimer.Stop();
 			foreach (Capture c in m_CameraController.Captures)
 			{

@@ -85,7 +85,9 @@ namespace TelreTia.Devices
                 // A frame under 10 pixels wide counts as the camera having no picture.
                 bool error = (bitmap.Width < 10);
 
+                Bitmap original = bitmap;
                 bitmap = ResizeBitmap(bitmap, 384, 288);
+                original.Dispose();
 
                 if (error)
                     using (Graphics g = Graphics.FromImage(bitmap))
@@ -107,6 +109,7 @@ namespace TelreTia.Devices
                 bitmap.Save(m_PicturesPath + (m_PicturesPath.EndsWith(@"\") ? string.Empty : @"\") + fileName, ici, ep2);
             }
             catch { }
+            finally { bitmap.Dispose(); }
 
             // The name is returned even when encoding or saving failed inside the empty catch, so
             // the file may not exist.
@@ -128,7 +131,9 @@ namespace TelreTia.Devices
             {
                 bool error = (bitmap.Width < 10);
 
+                Bitmap original = bitmap;
                 bitmap = ResizeBitmap(bitmap, 384, 288);
+                original.Dispose();
 
                 if (error)
                     using (Graphics g = Graphics.FromImage(bitmap))

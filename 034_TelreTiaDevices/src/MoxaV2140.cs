@@ -83,8 +83,9 @@ namespace TelreTia.Devices
             mHTTPhelper.Cookie = cookie;
 
             Byte[] lb_Data = mHTTPhelper.GetEx();
-            MemoryStream lo_Ms = new MemoryStream(lb_Data);
-            Bitmap bitmap = new Bitmap(lo_Ms);
+            using (MemoryStream lo_Ms = new MemoryStream(lb_Data))
+            using (Bitmap bitmap = new Bitmap(lo_Ms))
+            {
 
             // Same naming rule as elsewhere: two captures of one camera in the same second share a
             // file name.
@@ -102,9 +103,15 @@ namespace TelreTia.Devices
                 // happens here.
                 bitmap.Save(m_PicturesPath + (m_PicturesPath.EndsWith(@"\") ? string.Empty : @"\") + fileName, ici, ep2);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                ManagerLibrary.LogEventIntoDatabase(
+                    EventLogEntryType.Error, this.Name, ex.Message, ex.StackTrace, (Department)null, (Order)null, string.Empty);
+                throw;
+            }
 
             return fileName;
+            }
         }
         public Bitmap GetPicture(int camera)
         {

@@ -94,7 +94,9 @@ namespace TelreTia.Devices
                 // frame under 10 pixels wide counts as no picture.
                 bool error = (bitmap.Width < 10);
 
+                Bitmap original = bitmap;
                 bitmap = ResizeBitmap(bitmap, 384, 288);
+                original.Dispose();
 
                 if (error)
                     using (Graphics g = Graphics.FromImage(bitmap))
@@ -112,9 +114,10 @@ namespace TelreTia.Devices
 
                 bitmap.Save(m_PicturesPath + (m_PicturesPath.EndsWith(@"\") ? string.Empty : @"\") + fileName, ici, ep2);
             }
-            catch { }
+            catch { throw; }
+            finally { bitmap.Dispose(); }
 
-            // Returned even if the save failed inside the empty catch.
+            // Returned only after the save succeeded.
             return fileName;
         }
 
@@ -133,7 +136,9 @@ namespace TelreTia.Devices
             {
                 bool error = (bitmap.Width < 10);
 
+                Bitmap original = bitmap;
                 bitmap = ResizeBitmap(bitmap, 384, 288);
+                original.Dispose();
 
                 if (error)
                     using (Graphics g = Graphics.FromImage(bitmap))

@@ -81,8 +81,8 @@ namespace TelreTia.Devices.Common
         {
             // Any extension already in the stored name is stripped, then exactly one is appended,
             // so "abc" and "abc" plus the extension both come back as "abc" plus the extension.
-            // The stored name must be set before this is read.
-            get { return m_FileName.Replace(DevicesLibrary.GetDeviceExtension(), string.Empty) + DevicesLibrary.GetDeviceExtension(); }
+            // Null while no name is set, so Load and the devices' Load overrides can return early.
+            get { return m_FileName == null ? null : m_FileName.Replace(DevicesLibrary.GetDeviceExtension(), string.Empty) + DevicesLibrary.GetDeviceExtension(); }
             set { m_FileName = value; }
         }
         [Browsable(false)]

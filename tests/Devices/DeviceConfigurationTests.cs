@@ -48,6 +48,21 @@ namespace Tests.Devices
             }
         }
 
+        // A device not saved yet has no file name: loading it reads nothing and keeps its settings.
+        [Fact]
+        public void Display_NotSavedYet_LoadKeepsItsSettings()
+        {
+            Display display = new Display();
+            display.Name = "Exit display";
+            display.StartChar = 5;
+
+            display.Load();
+
+            Assert.Null(display.FileName);
+            Assert.Equal("Exit display", display.Name);
+            Assert.Equal(5, display.StartChar);
+        }
+
         // Unit conversion goes through grams: 2 lb is 0.90718474 kg, 1 t is 1000 kg.
         [Fact]
         public void ToMeasurementUnit_ConvertsThroughGrams()

@@ -22,6 +22,7 @@ namespace TelreTia.Devices
         private String m_DeviceAddress = "0000";
         private bool m_SetInProgress = false;
         private Queue<DIORequest> m_DORequests = new Queue<DIORequest>();        
+        private readonly object m_DOLock = new object();
 
         #endregion
 
@@ -323,17 +324,24 @@ namespace TelreTia.Devices
 
             // Each queued request carries its own port and value, so a later request for the same
             // contact overrides an earlier one once both are applied.
-            m_DORequests.Enqueue(new DIORequest(portNumber1, portValue1));
+            lock (m_DOLock)
+                m_DORequests.Enqueue(new DIORequest(portNumber1, portValue1));
 
             // Requests are queued, and m_SetInProgress makes only the outermost call drain the
             // queue. A call made while another is writing just enqueues and returns, and the
             // running loop then applies it. Requests are applied in arrival order.
-            while (!m_SetInProgress && m_DORequests.Count > 0)
+            while (true)
             {
-                m_SetInProgress = true;
+                DIORequest request;
+                lock (m_DOLock)
+                {
+                    if (m_SetInProgress || m_DORequests.Count == 0)
+                        break;
+                    m_SetInProgress = true;
+                    request = m_DORequests.Dequeue();
+                }
                 try
                 {
-                    DIORequest request = m_DORequests.Dequeue();
                     int portNumber = request.PortNumber;
                     bool portValue = request.PortValue;
 
@@ -368,7 +376,8 @@ namespace TelreTia.Devices
                 }
                 finally
                 {
-                    m_SetInProgress = false;
+                    lock (m_DOLock)
+                        m_SetInProgress = false;
                 }                
             }
         }

@@ -477,7 +477,7 @@ namespace TelreTia.Devices
             else
             {
                 // An input lamp click drives SetOutput for the same port number from two worker
-                // threads started about 30 ms apart. Both threads share one argument list.
+                // threads started about 30 ms apart: on, then off. Each thread gets its own argument list.
                 ArrayList args = new ArrayList();
                 Int32 port = Convert.ToInt32((sender as Control).Tag.ToString().Replace("IN", String.Empty));
                 Boolean setState = true;
@@ -487,6 +487,7 @@ namespace TelreTia.Devices
                 testThread.Start(args);
                 Thread.Sleep(30);
                 setState = false;
+                args = new ArrayList(args);
                 args[1] = setState;
                 testThread = new Thread(new ParameterizedThreadStart(DIOTest));
                 testThread.Start(args);
@@ -495,7 +496,7 @@ namespace TelreTia.Devices
         private void DIOTest(Object param)
         {
             ArrayList args = (ArrayList)param;
-            m_DigitalIO.SetOutput(Convert.ToInt32(args[0]), true);
+            m_DigitalIO.SetOutput(Convert.ToInt32(args[0]), Convert.ToBoolean(args[1]));
             
         }
         #endregion

@@ -312,7 +312,7 @@ namespace TelreTia.Devices
                 SetLights(false);
                 SetBarriers(false);
 
-                if (m_DigitalIO != null && (SensorIn > 0 | SensorOut > 0))
+                if (m_DigitalIO != null && (SensorIn >= 0 | SensorOut >= 0))
                 {
                     m_DigitalIO.PortsChanged -= new EventHandler(m_DigitalIO_PortsChanged);
                     m_DigitalIO.PortsChanged += new EventHandler(m_DigitalIO_PortsChanged);
@@ -365,6 +365,8 @@ namespace TelreTia.Devices
                          + "\",\"latitude\":10.000000,\"longitude\":-20.000000,\"address\":\"" + BOLibrary.CurrentDepartment.Address1 + " " + BOLibrary.CurrentDepartment.PostOffice + " " + BOLibrary.CurrentDepartment.State + ", " + BOLibrary.CurrentDepartment.PostCode.Code
                          + "\",\"name\":\"" + this.Name + "\",\"hours\":\"" + string.Empty + "\",\"length\":0,\"capacity\":" + MaxLoad + ",\"cost\":0}";
 
+                    try
+                    {
                     HttpWebRequest colA = (HttpWebRequest)WebRequest.Create(url);
                     colA.ContentType = "application/json";
                     colA.Method = "GET";
@@ -379,6 +381,11 @@ namespace TelreTia.Devices
                             this.UseMyScale = true;
                             this.Save();
                         }
+                    }
+                    }
+                    catch (WebException ex2)
+                    {
+                        ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, this.Name, ex2.Message, ex2.StackTrace, null, null, string.Empty);
                     }
 
                 }
@@ -468,7 +475,7 @@ namespace TelreTia.Devices
                 m_DisplayTimerEx.Elapsed -= new ElapsedEventHandler(m_DisplayTimerEx_Elapsed);
                 m_DisplayTimerEx.Stop();
 
-                if (m_DigitalIO != null && (SensorIn > 0 | SensorOut > 0))
+                if (m_DigitalIO != null && (SensorIn >= 0 | SensorOut >= 0))
                     m_DigitalIO.PortsChanged -= new EventHandler(m_DigitalIO_PortsChanged);
 
                 // Resetting to Unstable makes the first reading after a restart count as a change.

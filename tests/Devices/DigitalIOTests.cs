@@ -2,6 +2,7 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using TelreTia.Common.AppManagement;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Devices;
 using Xunit;
@@ -135,6 +136,43 @@ namespace Tests.Devices
                 finally
                 {
                     dio.Stop();
+                }
+            }
+        }
+
+        // A scale whose entry sensor is wired to input 0 of the module: while that sensor is blocked
+        // (input off) the weights it reads are marked Improper.
+        [Fact]
+        public void ScaleSensorOnInput0_Blocked_MarksWeightImproper()
+        {
+            using (FakeModule module = new FakeModule())
+            {
+                module.Inputs = 0x04;
+                DigitalIO dio = StartModule(module);
+                TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                Scale scale = new Scale();
+                scale.Name = "Bridge 1";
+                TcpScaleTests.UseShippedClass(scale);
+                scale.HardwareCommunicator = new ScaleHardwareTCPIPCommunication { IPAddress = "127.0.0.1", TCPPort = ((IPEndPoint)listener.LocalEndpoint).Port };
+                scale.DigitalIO = dio;
+                scale.SensorIn = 0;
+                try
+                {
+                    scale.Start();
+                    using (TcpClient indicator = listener.AcceptTcpClient())
+                    {
+                        TcpScaleTests.Send(indicator, "  1234.5 kg\r\n");
+                        Assert.True(TcpScaleTests.WaitFor(() => scale.Weight == 1234.5m));
+                        Assert.Equal(ScaleStatuses.Improper, scale.ScaleStatus);
+                    }
+                }
+                finally
+                {
+                    scale.Stop();
+                    dio.Stop();
+                    listener.Stop();
+                    ManagerLibrary.SocketClients.Clear();
                 }
             }
         }

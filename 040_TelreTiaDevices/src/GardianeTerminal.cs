@@ -39,6 +39,8 @@ namespace TelreTia.Devices
         bool m_LockCardReader = false;
         bool[] m_Outputs = new bool[4];
         System.Threading.Timer m_StatusTimer = null;
+        // Serialises every exchange on the shared serial link.
+        private readonly object m_SyncRoot = new object();
 
         /// <summary>
         /// Example: "12 kg" with length 16 gives 11 spaces, so padLeft is 5 + 5 = 10, with 5 spaces
@@ -89,6 +91,7 @@ namespace TelreTia.Devices
                 short[] values = new short[1];
 
                 // With the port closed, the cached output states keep their last values.
+                lock (m_SyncRoot)
                 if (m_Modbus.isOpen)
                 {
                     m_Modbus.ReadRegisters(address, OUTPUTS_ADDRESS, 1, ref values);
@@ -163,6 +166,7 @@ namespace TelreTia.Devices
                 if (m_Outputs[2]) values[0] += Convert.ToInt16(Math.Pow(2, 2));
                 if (m_Outputs[3]) values[0] += Convert.ToInt16(Math.Pow(2, 3));
 
+                lock (m_SyncRoot)
                 if (m_Modbus.isOpen) return m_Modbus.WriteMultipleRegisters(address, OUTPUTS_ADDRESS, (ushort)values.Length, values);
                 return false;
             }
@@ -185,6 +189,7 @@ namespace TelreTia.Devices
                 byte[] stringToSend = Encoding.ASCII.GetBytes(topMessage.PadRight(16, ' ') + bottomMessage.PadRight(16, ' ')); //Concat messages and convert them to byte array
                 short[] registersToSend = new short[stringToSend.Length / 2];
                 ByteToSort(stringToSend, ref registersToSend);
+                lock (m_SyncRoot)
                 if (m_Modbus.isOpen) return m_Modbus.WriteMultipleRegisters(address, TOP_LINE_ADDRESS, (ushort)registersToSend.Length, registersToSend);
                 return false;
             }
@@ -205,6 +210,7 @@ namespace TelreTia.Devices
                 byte[] stringToSend = Encoding.ASCII.GetBytes(topMessage.PadRight(16, ' ') + bottomMessage.PadRight(16, ' ')); //Concat messages and convert them to byte array
                 short[] registersToSend = new short[stringToSend.Length / 2];
                 ByteToSort(stringToSend, ref registersToSend);
+                lock (m_SyncRoot)
                 if (m_Modbus.isOpen) return m_Modbus.WriteMultipleRegisters(address, BOTTOM_LINE_ADDRESS, (ushort)registersToSend.Length, registersToSend);
                 return false;
             }
@@ -224,6 +230,7 @@ namespace TelreTia.Devices
                 short[] values = new short[12];
 
                 // Writes 12 zero registers over the whole badge block.
+                lock (m_SyncRoot)
                 if (m_Modbus.isOpen) return m_Modbus.WriteMultipleRegisters(address, BADGE_ADDRESS, 12, values);
                 return false;
             }
@@ -240,6 +247,7 @@ namespace TelreTia.Devices
                 byte address = Convert.ToByte(m_TerminalId);
                 short[] values = new short[12];
 
+                lock (m_SyncRoot)
                 if (m_Modbus.isOpen)
                 {
                     m_Modbus.ReadRegisters(address, BADGE_ADDRESS, 12, ref values);
@@ -265,21 +273,27 @@ namespace TelreTia.Devices
             // unlocking.
             if (!m_LockCardReader)
             {
-                string badge = GetBadge();
-
-                // An empty result means no badge, a closed port or a failed read. A non-numeric
-                // badge is never cleared, so it is read again on every tick.
-                if (badge != string.Empty && BadgeAquired != null)
+                // A poll that finds the link busy is skipped; the next tick reads the badge.
+                if (!Monitor.TryEnter(m_SyncRoot)) return;
+                EventHandler handler;
+                int badgeNumber = 0;
+                try
                 {
-                    int badgeNumber = 0;
-                    if (int.TryParse(badge, out badgeNumber))
-                    {
-                        // The badge is cleared before the event fires, so the next tick does not
-                        // report the same badge again.
-                        ClearBadge();
-                        BadgeAquired(badgeNumber.ToString(), new EventArgs());
-                    }
+                    string badge = GetBadge();
+
+                    // An empty result means no badge, a closed port or a failed read. A non-numeric
+                    // badge is never cleared, so it is read again on every tick.
+                    handler = BadgeAquired;
+                    if (badge == string.Empty || handler == null || !int.TryParse(badge, out badgeNumber)) return;
+                    // The badge is cleared before the event fires, so the next tick does not
+                    // report the same badge again.
+                    ClearBadge();
                 }
+                finally
+                {
+                    Monitor.Exit(m_SyncRoot);
+                }
+                handler(badgeNumber.ToString(), new EventArgs());
             }
         }
 

@@ -1915,9 +1915,8 @@ namespace TelreTia.Devices
                 {
                     int len = weight.Length;
                     // The weight is right-aligned behind an 'R' into 8 chars. For example, "1234"
-                    // becomes "R   1234". A weight of 8 chars or more makes the space count
-                    // negative, and the string constructor then throws.
-                    weight = "R" + new string(' ', 8 - (len + 1)) + weight;
+                    // becomes "R   1234". A weight of 7 chars or more gets no padding spaces.
+                    weight = "R" + new string(' ', Math.Max(0, 8 - (len + 1))) + weight;
                     // '~' in the weight string separates lines within the weight area.
                     WriteRange(WEIGHT_AREA_FROM, WEIGHT_AREA_TO, weight.Split(new char[] { '~' }));
                 }
@@ -2102,9 +2101,9 @@ namespace TelreTia.Devices
                 // that no earlier receipt remains.
                 for (int i = 0; i < 50; i++)
                     ((HardwareOPCCommunicator)HardwareCommunicator).WriteVariable("S7 connection_1.db1." + (898 + 52 * i) + ",s50", string.Empty);
-                // The loop runs to the upper bound exclusively, so the last non-empty line is not
+                // The loop runs to the upper bound inclusively, so every non-empty line is
                 // written. The write after the loop then sets the print trigger.
-                for (int i = 0; i < lines.GetUpperBound(0); i++)
+                for (int i = 0; i <= lines.GetUpperBound(0); i++)
                     ((HardwareOPCCommunicator)HardwareCommunicator).WriteVariable("S7 connection_1.db1." + (898 + 52 * i) + ",s50", lines[i]);
                 ((HardwareOPCCommunicator)HardwareCommunicator).WriteVariable("S7 connection_1.db1.3552,b", "1");
             }

@@ -335,6 +335,8 @@ namespace TelreTia.Devices
 		/// </summary>
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
+			if(!ValidateInput())
+				return;
 			Save();
 			Close();
 		}
@@ -354,7 +356,7 @@ namespace TelreTia.Devices
         }
 		
 		/// <summary>
-		/// Both checks always run, so both error icons can show at once. Trim makes whitespace-only
+		/// All checks always run, so several error icons can show at once. Trim makes whitespace-only
 		/// text count as empty, but UIToObject stores the untrimmed text. Each passing check clears
 		/// its own icon, so a corrected field does not keep a stale one.
 		/// </summary>
@@ -375,6 +377,24 @@ namespace TelreTia.Devices
             }
             else
                 err.SetError(txtTerminalClassName, string.Empty);
+            foreach (TelreTia.Common.UIControls.InputTextBox box in new TelreTia.Common.UIControls.InputTextBox[] {
+                txtTerminalAreaX1, txtTerminalAreaY1, txtTerminalAreaX2, txtTerminalAreaY2,
+                txtDisplayAreaX1, txtDisplayAreaY1, txtDisplayAreaX2, txtDisplayAreaY2,
+                txtPrintErrorX1, txtPrintErrorY1, txtPrintErrorX2, txtPrintErrorY2,
+                txtPrintControlX1, txtPrintControlY1, txtPrintControlX2, txtPrintControlY2,
+                txtPrintControlCopyX1, txtPrintControlCopyY1, txtPrintControlCopyX2, txtPrintControlCopyY2,
+                txtReceiptAreaX1, txtReceiptAreaY1, txtReceiptAreaX2, txtReceiptAreaY2,
+                txtWeightAreaX1, txtWeightAreaY1, txtWeightAreaX2, txtWeightAreaY2 })
+            {
+                int value;
+                if (!int.TryParse(box.Text, out value))
+                {
+                    err.SetError(box, "Must enter a whole number!");
+                    valid = false;
+                }
+                else
+                    err.SetError(box, string.Empty);
+            }
             return valid;
 		}
 

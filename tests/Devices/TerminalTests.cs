@@ -164,5 +164,20 @@ namespace Tests.Devices
                 BOLibrary.DatabaseMU = null;
             }
         }
+
+        // Settings > Terminals > terminal class: OK with an area box cleared keeps the editor open
+        // with the box marked, instead of ending in a parse error.
+        [Fact]
+        public void ClassEditor_OKWithAClearedAreaBox_KeepsTheEditorOpen()
+        {
+            TerminalClass terminalClass = new TerminalClass { FileName = "Edited", Name = "Edited" };
+            using (TerminalClassEditor editor = new TerminalClassEditor(terminalClass))
+            {
+                editor.Show();
+                editor.Controls.Find("txtWeightAreaX1", true)[0].Text = string.Empty;
+                ((Button)editor.Controls.Find("btnOK", true)[0]).PerformClick();
+                Assert.True(editor.Visible);
+            }
+        }
     }
 }

@@ -57,13 +57,13 @@ namespace TelreTia.Devices
             #region Tara Weight
             if (m_TerminalProgram.Contains(TerminalProgramSteps.Tara))
             {
-                // A tare weight is taken from the card only when the vehicle has exactly one. With
+                // A tare weight is taken from the order's vehicle only when it has exactly one. With
                 // more than one, the result depends on the display area: an unset area stops the
                 // program, a Focus order with a set area goes on without tare, and anything else
                 // is recorded as a card problem.
                 if (m_Order.Vehicle.VehicleWeights.Count == 1)
                 {
-                    this.m_Order.VehicleWeight = m_Card.Vehicle.VehicleWeights[0] as VehicleWeight;
+                    this.m_Order.VehicleWeight = m_Order.Vehicle.VehicleWeights[0] as VehicleWeight;
                     this.m_OrderLine.S1_Weight = this.m_Order.VehicleWeight.TaraWeight;
                     this.m_OrderLine.Order_MaxWeight = this.m_Order.VehicleWeight.MaxWeight;
                 }

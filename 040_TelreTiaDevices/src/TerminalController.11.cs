@@ -259,6 +259,7 @@ namespace TelreTia.Devices
             //--------------------
             //update the order that gets linked to this order (if this is the case)
             //--------------------
+            bool writeLinkedOrder = false;
             if (this.m_Order.Status == OrderStatuses.Closed && !this.m_Order.LinkedOrder.IsNew)
             {
                 // The linked order receives this weighing's net weight as its adjustment and is
@@ -267,7 +268,7 @@ namespace TelreTia.Devices
                                                     = Math.Abs(m_OrderLine.S1_Weight - m_OrderLine.S2_Weight);
                 this.m_Order.LinkedOrder.Status = OrderStatuses.Closed;
                 this.m_Order.LinkedOrder.S2_Datetime = DateTime.Now;
-                this.m_Order.LinkedOrder.Write();
+                writeLinkedOrder = true;
             }
 
             //--------------------------------
@@ -363,6 +364,8 @@ namespace TelreTia.Devices
             // The order is written before transport and scheduled products are added, because
             // those work on the saved, closed order.
             this.m_Order.Write();
+            if (writeLinkedOrder)
+                this.m_Order.LinkedOrder.Write();
 
 
             if (this.m_Order.Status == OrderStatuses.Closed)
@@ -579,9 +582,9 @@ namespace TelreTia.Devices
                 }
                 lineTransport.Direction = 1;
                 lineTransport.ProductDirection = 1;
-                // The base amount multiplies the shared transport quantity by the line price and
-                // the product unit factor.
-                lineTransport.BaseAmount = transportQuantity * lineTransport.ProdUnitPrice* p.Unit.Factor;
+                // The base amount multiplies the line quantity (or the shared transport quantity
+                // when none is set) by the line price and the product unit factor.
+                lineTransport.BaseAmount = (lineTransport.M3stk != 0M ? lineTransport.M3stk : transportQuantity) * lineTransport.ProdUnitPrice* p.Unit.Factor;
                 lineTransport.DiscountValue = 0;
                 lineTransport.DiscountType = DiscountType.PercentageFromOriginalPrice;
                 lineTransport.TypeOfWeighing = WeighingType.DefaultWeihing;

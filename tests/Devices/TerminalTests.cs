@@ -179,5 +179,62 @@ namespace Tests.Devices
                 Assert.True(editor.Visible);
             }
         }
+
+        // A finished weighing on a transport vehicle gets its project's transport lines. A trip
+        // product (formula 102) is one trip: its line is 1 x the trip price, not the weighed
+        // quantity times it.
+        [Fact]
+        public void FinishedWeighing_ChargesATripTransportProductOnce()
+        {
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO Products (RefNo, Name, Category, CompanyID, UnitId, UnitPrice, VATPercent, CalcFormulaId) " +
+                "VALUES (10, 'Gravel', 0, 1, 2, 0.5, 25, 0), (20, 'Trip', 0, 1, 2, 0, 25, 102)"));
+            VehicleGroup group = new VehicleGroup { Name = "Trucks", Transport = true };
+            group.Write();
+            Vehicle vehicle = new Vehicle { RegNo = "AB 123", VehicleGroup = group };
+            vehicle.Write();
+            Project project = new Project { Name = "Site" };
+            project.Write();
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO ProjectsTransportProducts (ProjectID, DepartmentID, ProductID, UnitPrice) " +
+                "VALUES (" + project.ID + ", 1, 2, 300)"));
+
+            Order order = new Order();
+            Department department = new Department();
+            department.Read(1);
+            order.Department = department;
+            order.Vehicle = vehicle;
+            order.Project = project;
+            order.ZoneKm = "50";
+            order.Status = OrderStatuses.Closed;
+            OrderLine line = new OrderLine();
+            line.Order = order;
+            order.Lines.AddLine(line);
+            Product gravel = new Product();
+            gravel.Read(1);
+            line.Product = gravel;
+            line.S1_Weight = 12400;
+            line.S2_Weight = 38650;
+
+            Terminal terminal = new Terminal { Name = "Gate 3", HardwareCommunicator = new TerminalHardwareTCPIPCommunication() };
+            TerminalController controller = new TerminalController(terminal);
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(TerminalController).GetField("m_Order", flags).SetValue(controller, order);
+            typeof(TerminalController).GetField("m_OrderLine", flags).SetValue(controller, line);
+            BOLibrary.DatabaseMU = new Unit();
+            BOLibrary.DatabaseMU.Read(1);
+            try
+            {
+                typeof(TerminalController).GetMethod("GenerateTransport", flags).Invoke(controller, null);
+            }
+            finally
+            {
+                BOLibrary.DatabaseMU = null;
+            }
+
+            OrderLine trip = order.Lines.Cast<OrderLine>().Single(l => l.Product.ID == 2);
+            Assert.Equal(1m, trip.M3stk);
+            Assert.NotEqual(0m, trip.ProdUnitPrice);
+            Assert.Equal(trip.ProdUnitPrice * trip.Product.Unit.Factor, trip.BaseAmount);
+        }
     }
 }

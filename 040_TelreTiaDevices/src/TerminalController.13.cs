@@ -53,7 +53,7 @@ namespace TelreTia.Devices
 						"RecordDeleted = 0 AND Status IN (1, 3, 5, 7) " + condCompanyID + cond + condFilter + (string.IsNullOrEmpty(filter) ? string.Empty : " AND " + (EDLibrary.IsNumeric(filter) ? " RefNo like '%" + filter + "%'" : " Name like '%" + filter + "%'")));
 					totalRecordCount = Engine.GetCount(
 						"Clients", 
-						"RecordDeleted = 0 " + condCompanyID + cond + condFilter + (string.IsNullOrEmpty(filter) ? string.Empty : " AND " + (EDLibrary.IsNumeric(filter) ? " RefNo like '%" + filter + "%'" : " Name like '%" + filter + "%'")));
+						"RecordDeleted = 0 AND Status IN (1, 3, 5, 7) " + condCompanyID + cond + condFilter + (string.IsNullOrEmpty(filter) ? string.Empty : " AND " + (EDLibrary.IsNumeric(filter) ? " RefNo like '%" + filter + "%'" : " Name like '%" + filter + "%'")));
 					break;
 				case TerminalProgramSteps.Supplier:
 					condCompanyID = EDLibrary.ShareClientsBetweenCompanies | EDLibrary.ShareDataBetweenCompanies? String.Empty: " AND CompanyID = " + m_Order.Department.Company.ID;
@@ -62,7 +62,7 @@ namespace TelreTia.Devices
 						"RecordDeleted = 0 AND Status IN (2, 3, 6, 7) " + condCompanyID + (string.IsNullOrEmpty(filter) ? string.Empty : " AND " + (EDLibrary.IsNumeric(filter) ? " RefNo like '%" + filter + "%'" : " Name like '%" + filter + "%'")));
 					totalRecordCount = Engine.GetCount(
 						"Clients", 
-						"RecordDeleted = 0 " + condCompanyID + (string.IsNullOrEmpty(filter) ? string.Empty : " AND " + (EDLibrary.IsNumeric(filter) ? " RefNo like '%" + filter + "%'" : " Name like '%" + filter + "%'")));
+						"RecordDeleted = 0 AND Status IN (2, 3, 6, 7) " + condCompanyID + (string.IsNullOrEmpty(filter) ? string.Empty : " AND " + (EDLibrary.IsNumeric(filter) ? " RefNo like '%" + filter + "%'" : " Name like '%" + filter + "%'")));
 					break;
 				case TerminalProgramSteps.Haulier:
 					condCompanyID = EDLibrary.ShareClientsBetweenCompanies | EDLibrary.ShareDataBetweenCompanies? String.Empty: " AND CompanyID = " + m_Order.Department.Company.ID;
@@ -71,7 +71,7 @@ namespace TelreTia.Devices
 						"RecordDeleted = 0 AND Status IN (4, 5, 6, 7) " + condCompanyID + (string.IsNullOrEmpty(filter) ? string.Empty : " AND " + (EDLibrary.IsNumeric(filter) ? " RefNo like '%" + filter + "%'" : " Name like '%" + filter + "%'")));
 					totalRecordCount = Engine.GetCount(
 						"Clients", 
-						"RecordDeleted = 0 " + condCompanyID + (string.IsNullOrEmpty(filter) ? string.Empty : " AND " + (EDLibrary.IsNumeric(filter) ? " RefNo like '%" + filter + "%'" : " Name like '%" + filter + "%'")));
+						"RecordDeleted = 0 AND Status IN (4, 5, 6, 7) " + condCompanyID + (string.IsNullOrEmpty(filter) ? string.Empty : " AND " + (EDLibrary.IsNumeric(filter) ? " RefNo like '%" + filter + "%'" : " Name like '%" + filter + "%'")));
 					break;
 				case TerminalProgramSteps.Product:
 					string condProductTypeID = (m_Terminal.CardReaderMode == CardReaderModes.UseCreditCard)? " AND ProductTypeID IN (SELECT ID FROM ProductTypes WHERE Flag1 = 0)" : string.Empty;
@@ -435,38 +435,49 @@ namespace TelreTia.Devices
 
 		void m_Gardiane_BadgeAquired(object sender, EventArgs e)
 		{
-			System.Globalization.CultureInfo culture = LocLibrary.CultureInfo;
-			Thread.CurrentThread.CurrentUICulture = culture;
-			
-			if(DoCardAction(sender.ToString()))
+			try
 			{
-				m_TerminalProgram.SetProgramType(m_Card, ref m_Order, ref m_RemoteOrder);
-				m_Terminal.LockCardReader(true);
-				m_Terminal.LockKeyboard(false);
-				m_Terminal.Gardiane.LockCardReader = true;
-				if (DoAutoWeighing())
+				System.Globalization.CultureInfo culture = LocLibrary.CultureInfo;
+				Thread.CurrentThread.CurrentUICulture = culture;
+				
+				if(DoCardAction(sender.ToString()))
 				{
-					if(m_Terminal.Scale.DigitalIO != null)
-						Thread.Sleep(m_Terminal.Scale.LightWaitTime * 1000);
-					else
+					m_TerminalProgram.SetProgramType(m_Card, ref m_Order, ref m_RemoteOrder);
+					m_Terminal.LockCardReader(true);
+					m_Terminal.LockKeyboard(false);
+					m_Terminal.Gardiane.LockCardReader = true;
+					if (DoAutoWeighing())
 					{
-						m_Terminal.Gardiane.SetOutput(1, true);
-						m_Terminal.Gardiane.SetOutput(2, false);
-						Thread.Sleep(9000);
-						m_Terminal.Gardiane.SetOutput(2, true);
-						m_Terminal.Gardiane.SetOutput(1, false);
+						if(m_Terminal.Scale.DigitalIO != null)
+							Thread.Sleep(m_Terminal.Scale.LightWaitTime * 1000);
+						else
+						{
+							m_Terminal.Gardiane.SetOutput(1, true);
+							m_Terminal.Gardiane.SetOutput(2, false);
+							Thread.Sleep(9000);
+							m_Terminal.Gardiane.SetOutput(2, true);
+							m_Terminal.Gardiane.SetOutput(1, false);
+						}
+						Reset();
+						m_Terminal.Gardiane.LockCardReader = false;
 					}
-					Reset();
-					m_Terminal.Gardiane.LockCardReader = false;
+					else
+						m_TerminalProgram.NextStep();
 				}
 				else
-					m_TerminalProgram.NextStep();
+				{
+					PrepareDevice();
+					m_TerminalProgram.RestartStep();
+					m_Terminal.TerminalStatus = TerminalStatuses.Ready;
+				}
 			}
-			else
+			catch(Exception ex)
 			{
-				PrepareDevice();
-				m_TerminalProgram.RestartStep();
-				m_Terminal.TerminalStatus = TerminalStatuses.Ready;
+				OnShowMessage(ex.Message, true, sender.ToString());
+				OnShowError(ex);
+				Reset();
+				if(m_Terminal.Gardiane != null)
+					m_Terminal.Gardiane.LockCardReader = false;
 			}
 		}
 	}

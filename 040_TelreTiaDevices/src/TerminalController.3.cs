@@ -545,8 +545,11 @@ namespace TelreTia.Devices
                                 DoCardPaymentAction(tLog);
                             }
                         }
-                        catch (Exception)
-                        { }
+                        catch (Exception ex)
+                        {
+                            tmr.Enabled = true;
+                            ManagerLibrary.LogEventLocally(EventLogEntryType.Error, m_Terminal.Name, ex.Message, (string)sender, null, null, string.Empty);
+                        }
                     }
                     else if (m_TerminalProgram.CurrentStep == TerminalProgramSteps.Card)
                     {

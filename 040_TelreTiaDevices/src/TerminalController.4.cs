@@ -64,10 +64,9 @@ namespace TelreTia.Devices
                 m_TerminalProgram.ProgramEnd -= new ProgramEventHandler(m_TerminalProgram_Event);
                 m_TerminalProgram.StepStart -= new ProgramEventHandler(m_TerminalProgram_Event);
             }
-            // Stop unhooks the terminal and then reads m_Terminal.Name here, so a controller with
-            // only a program set (the guard above lets that through) reaches this line with
-            // m_Terminal null.
-            if (m_Terminal.Name.ToUpper().Contains("(ANPR)"))
+            // A controller with only a program set (the guard above lets that through) reaches
+            // this line with m_Terminal null, so the terminal is checked before its name is read.
+            if (m_Terminal != null && m_Terminal.Name.ToUpper().Contains("(ANPR)"))
             {
                 // The number-plate reader runs only on terminals whose name contains "(ANPR)", in
                 // any letter case; it is stopped before its event is detached and the reference is
@@ -80,7 +79,7 @@ namespace TelreTia.Devices
 
 
             // A badge reader is optional; its handler is only removed when one is attached.
-            if (m_Terminal.Gardiane!=null)
+            if (m_Terminal != null && m_Terminal.Gardiane!=null)
             {
                 m_Terminal.Gardiane.BadgeAquired -= m_Gardiane_BadgeAquired;
             }

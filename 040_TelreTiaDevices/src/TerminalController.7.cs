@@ -444,7 +444,7 @@ namespace TelreTia.Devices
 						
 						if(!eo.Vehicle.IsNew & order.Vehicle.IsNew)
 						
-							order.Vehicle = order.ExternalOrder.Vehicle;
+							order.Vehicle = eo.Vehicle;
 						
 							order.Client = !eo.Client.IsNew ? eo.Client : null;
 							order.Project = !eo.Project.IsNew ? eo.Project : null;

@@ -115,7 +115,7 @@ namespace TelreTia.Devices
                 TerminalLibrary.Test(EDLibrary.IsNumeric(zoneKm), Properties.Resources.InvalidInput);
 
                 GenericCollection transZones = new GenericCollection("TransportZones");
-                transZones.Criteria = "RecordDeleted = 0 AND RefNo = " + zoneKm +
+                transZones.Criteria = "RecordDeleted = 0 AND RefNo = " + zoneKm.Replace(",", ".") +
                     " AND CompanyID = " + m_Order.Department.Company.ID;
                 if (DBAccess.GetAppSetting("RestrictedTransportZones", 0, m_Order.Department.Company).Value == "1")
                     transZones.Criteria += " AND DepartmentID = " + m_Order.Department.ID;

@@ -444,6 +444,7 @@ namespace TelreTia.Devices
                         // goes to the last project. The list is loaded once per card and cleared
                         // when a new barcode is read.
                         LoadAllProjectsOnCurrentClient();
+                        if (m_ProjectsSearchColl.Count == 0) return;
 
                         if (m_ProjectsSearchIndex > 0) m_ProjectsSearchIndex--;
                         else m_ProjectsSearchIndex = m_ProjectsSearchColl.Count - 1;
@@ -490,6 +491,7 @@ namespace TelreTia.Devices
                     else if (m_TerminalProgram.CurrentStep == TerminalProgramSteps.Project)
                     {
                         LoadAllProjectsOnCurrentClient();
+                        if (m_ProjectsSearchColl.Count == 0) return;
 
                         // F2 wraps from the last project back to the first; from the initial -1 it
                         // goes to index 0.

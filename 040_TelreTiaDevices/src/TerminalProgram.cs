@@ -697,7 +697,7 @@ namespace TelreTia.Devices
         {
             if (!m_Order.IsNew) return;
 
-            if (m_Card.Vehicle.IsNew) Add(TerminalProgramSteps.Vehicle);
+            if (m_Card.Vehicle.IsNew && !List.Contains(TerminalProgramSteps.Vehicle) && !List.Contains(TerminalProgramSteps.PublicVehicle)) Add(TerminalProgramSteps.Vehicle);
             
             if (undefinedDepartment)
                 Add(TerminalProgramSteps.Department);

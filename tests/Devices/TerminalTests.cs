@@ -236,5 +236,28 @@ namespace Tests.Devices
             Assert.NotEqual(0m, trip.ProdUnitPrice);
             Assert.Equal(trip.ProdUnitPrice * trip.Product.Unit.Factor, trip.BaseAmount);
         }
+
+        // A driver whose card has no vehicle, on a layout with the Department step, is asked for
+        // the vehicle once: the program holds one Vehicle step.
+        [Fact]
+        public void CardWithoutVehicle_OnADepartmentLayout_AsksForTheVehicleOnce()
+        {
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
+            Department department = new Department();
+            department.Read(1);
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO AppSettings (Name, Value, Type, RecordDeleted) VALUES ('OrderLayout', '1', '" +
+                (int)department.BusinessType + "," + (int)department.SpecialType + "', 0)"));
+            Card card = new Card();
+            card.Department = department;
+            Order order = new Order();
+            order.Department = department;
+            TelreTia.Common.RemoteOrders.RemoteOrder remoteOrder = null;
+            Terminal terminal = new Terminal { Name = "Gate 4", CardReaderMode = CardReaderModes.UseCardReaderAndKeypad };
+
+            TerminalProgram program = new TerminalProgram(terminal);
+            program.SetProgramType(card, ref order, ref remoteOrder);
+
+            Assert.Equal(1, program.Cast<TerminalProgramSteps>().Count(step => step == TerminalProgramSteps.Vehicle));
+        }
     }
 }

@@ -311,6 +311,8 @@ namespace TelreTia.Devices
           // The template text must be built while this terminal's unit and decimal count are in
           // the global settings. Both are put back before anything is printed. Units other than kg
           // and lb leave the current unit in place.
+          try
+          {
           switch (pos.Scale.MeasurementUnit)
           {
             case MeasurementUnits.Kg:
@@ -329,10 +331,14 @@ namespace TelreTia.Devices
           order.Read(Convert.ToInt32(txtOrderNo.Text));
           TelreTia.Common.Editors.OrderPrint print = new TelreTia.Common.Editors.OrderPrint(order);
           s = print.GetTemplate(txtTerminalReciptFileName.Text).ToString();
+          }
+          finally
+          {
           // Restore the globals right after GetTemplate, so the next terminal starts from the
           // user's own settings.
           BOLibrary.CurrentMU = MU;
           TelreTia.Common.Editors.EDLibrary.DefaultUnitDecimals = dec;
+          }
          
           if (txtTerminalReciptFileName.Text.EndsWith(".mrt") == true)
           {

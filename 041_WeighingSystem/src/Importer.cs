@@ -210,7 +210,15 @@ namespace Weighing_System
                                 if (value[13] == string.Empty)
                                     customer.VATPercent = 0;
                                 else
-                                    customer.VATPercent = Convert.ToDecimal(value[13]);
+                                {
+                                    decimal vatPercent;
+                                    if (!decimal.TryParse(value[13], out vatPercent))
+                                    {
+                                        errorRow++;
+                                        continue;
+                                    }
+                                    customer.VATPercent = vatPercent;
+                                }
 
                                 customer.Remarks = value[18];
 
@@ -318,7 +326,15 @@ namespace Weighing_System
                                 if (value[13] == string.Empty)
                                     supplier.VATPercent = 0;
                                 else
-                                    supplier.VATPercent = Convert.ToDecimal(value[13]);
+                                {
+                                    decimal vatPercent;
+                                    if (!decimal.TryParse(value[13], out vatPercent))
+                                    {
+                                        errorRow++;
+                                        continue;
+                                    }
+                                    supplier.VATPercent = vatPercent;
+                                }
 
                                 supplier.DriversLicenseNbr = value[14];
                                 supplier.DriversLicense = value[15];
@@ -359,6 +375,14 @@ namespace Weighing_System
                             // CostUnitPrice (9).
                             if (value.Length == 10)
                             {
+                                // A price, VAT or amount column that is not a number counts the
+                                // row as an error and skips it.
+                                if (new[] { value[2], value[3], value[8], value[9] }.Any(v => v != string.Empty && !decimal.TryParse(v, out _)))
+                                {
+                                    errorRow++;
+                                    continue;
+                                }
+
                                 Product product = new Product();
                                 product.RefNo = DBAccess.GetNextRefNo("Products", BOLibrary.CurrentCompany);
                                 product.Category = ProductCategory.Bulk;
@@ -394,10 +418,13 @@ namespace Weighing_System
                                 else
                                 {
                                     int unitId;
-                                    // If the unit column can't be parsed, unitId stays 0. The
-                                    // lookup then runs for ID 0, and [0] throws if that finds
-                                    // nothing.
-                                    int.TryParse(value[1].Trim(), out unitId);
+                                    // If the unit column can't be parsed, the row is counted as
+                                    // an error and skipped.
+                                    if (!int.TryParse(value[1].Trim(), out unitId))
+                                    {
+                                        errorRow++;
+                                        continue;
+                                    }
 
                                     GenericCollection units = new GenericCollection("Units");
                                     units.Criteria = "RecordDeleted = 0 AND ID = " + unitId;
@@ -444,6 +471,9 @@ namespace Weighing_System
                     }	
                 }
             } // end if strLines.Length != 0
+
+            if (errorRow > 0)
+                MessageBox.Show(errorRow + " row(s) could not be imported.");
         }
 
         private void DoExcelImport()

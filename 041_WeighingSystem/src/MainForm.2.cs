@@ -291,7 +291,7 @@ namespace Weighing_System
                         return;
 
                     // For legacy Sitos exports
-                    if (EDLibrary.CurrentRemoteOrder != null && EDLibrary.CurrentRemoteOrder is RemoteOrderSitos)
+                    if (EDLibrary.CurrentRemoteOrder != null && EDLibrary.CurrentRemoteOrder is RemoteOrderSitos && order.ExternalOrder.IsNew)
                         EDLibrary.CurrentRemoteOrder.EndWeighing(order);
 
                     // An existing external order records whether ending the weighing worked, as

@@ -273,6 +273,7 @@ namespace Weighing_System
                 sameorder.Read(m_CurrentOrder.ID);
                 sameorder.CashMachineUsed = true;
                 sameorder.AmountDispensed = cm.AmountDispensed;
+                m_CurrentOrder.CashMachineUsed = true;
                 sameorder.Notes += "\r\n***CASH MACHINE DID NOT DISPENSE CORRECT AMOUNT*** \r\nAmount Dispensed: " + cm.AmountDispensed + "\r\nAmount should have been dispensed: " + amount + "!";
                 sameorder.Write();
             }
@@ -286,6 +287,7 @@ namespace Weighing_System
                     sameorder.Read(m_CurrentOrder.ID);
                     sameorder.CashMachineUsed = true;
                     sameorder.AmountDispensed = amount;
+                    m_CurrentOrder.CashMachineUsed = true;
                     sameorder.Write();
                 }
                 else

@@ -262,15 +262,14 @@ namespace Weighing_System
         /// <param name="order"></param>
         private void PrintOrder(Order order, bool b_SendEmail)
         {
-            // Called from another thread, the call is marshalled to the UI thread; only the order
-            // is passed, so the marshalled call receives no b_SendEmail argument, and any failure
-            // of Invoke is swallowed.
+            // Called from another thread, the call is marshalled to the UI thread with the order
+            // and b_SendEmail, and any failure of Invoke is swallowed.
             if (this.InvokeRequired)
             {
                 try
                 {
                     PrintOrderCallback d = new PrintOrderCallback(PrintOrder);
-                    this.Invoke(d, new object[] { order});
+                    this.Invoke(d, new object[] { order, b_SendEmail });
                 }
                 catch { }
             }
@@ -372,10 +371,10 @@ namespace Weighing_System
             {
                 try
                 {
-                    // This marshals to PrintOrder, not to SecondPrintOrder, so a call from a
-                    // worker thread uses the first printer's settings.
-                    PrintOrderCallback d = new PrintOrderCallback(PrintOrder);
-                    this.Invoke(d, new object[] { order });
+                    // This marshals to SecondPrintOrder on the UI thread, so a call from a
+                    // worker thread uses the second printer's settings.
+                    PrintOrderCallback d = new PrintOrderCallback(SecondPrintOrder);
+                    this.Invoke(d, new object[] { order, b_SendEmail });
                 }
                 catch { }
             }

@@ -204,7 +204,7 @@ namespace Weighing_System
                     for (int i = lvwMoistureReaders.Items.Count - 1; i >= 0; i--)
                         if (((MoistureReaderReader)lvwMoistureReaders.Items[i].Tag).RefID.ToString() == s.ToString())
                         {
-                            m_MoistureReadersReader.Remove(s);
+                            m_MoistureReadersReader.Remove(((MoistureReaderReader)lvwMoistureReaders.Items[i].Tag).Name);
                             lvwMoistureReaders.Items[i].Remove();
                             lvwMoistureReaders.Refresh();
                         }
@@ -545,16 +545,16 @@ namespace Weighing_System
                             // Results are read without sending a command. The reply must have
                             // exactly 15 comma-separated fields: product at 8, moisture at 3, test
                             // weight at 4, temperature at 5. These Convert.ToDecimal calls use the
-                            // current culture, unlike the invariant parse on the socket path.
+                            // invariant culture, like the parse on the socket path.
                             result = m.GetResults();
                             string[] array = result.Split(',');
                             if (array.Length == 15)
                             {
                                 stabileMoistureReader.MoistureID = "0";
                                 stabileMoistureReader.ProductName = array[8];
-                                stabileMoistureReader.MoisturePercentage = Convert.ToDecimal(array[3]);
-                                stabileMoistureReader.TestWeight = Convert.ToDecimal(array[4]);
-                                stabileMoistureReader.Temperature = Convert.ToDecimal(array[5]);
+                                stabileMoistureReader.MoisturePercentage = Convert.ToDecimal(array[3], CultureInfo.InvariantCulture);
+                                stabileMoistureReader.TestWeight = Convert.ToDecimal(array[4], CultureInfo.InvariantCulture);
+                                stabileMoistureReader.Temperature = Convert.ToDecimal(array[5], CultureInfo.InvariantCulture);
                                 UpdateList(m.Name, 1,"Prediction Complete");
                                 m.ResetData();
                             }
@@ -607,20 +607,29 @@ namespace Weighing_System
                                     result = m.GetResults();
                                     string[] array = result.Split(',');
                                     // Results are taken only when the first field echoes the
-                                    // requested ID. Otherwise the reader keeps its earlier values,
-                                    // but the row still shows "Prediction Complete".
+                                    // requested ID. Otherwise the values are marked invalid and
+                                    // the row shows "Invalid Results".
                                     if (array[0] == ID)
                                     {
                                         stabileMoistureReader.MoistureID = array[0];
                                         stabileMoistureReader.ProductName = array[1];
-                                        stabileMoistureReader.MoisturePercentage = Convert.ToDecimal(array[3]);
-                                        stabileMoistureReader.TestWeight = Convert.ToDecimal(array[4]);
+                                        stabileMoistureReader.MoisturePercentage = Convert.ToDecimal(array[3], CultureInfo.InvariantCulture);
+                                        stabileMoistureReader.TestWeight = Convert.ToDecimal(array[4], CultureInfo.InvariantCulture);
                                         // Only this path converts temperature from Celsius to
                                         // Fahrenheit. The other class stores temperature as
                                         // reported.
-                                        stabileMoistureReader.Temperature = CelsiusToFahrenheit(Convert.ToDecimal(array[5]));
+                                        stabileMoistureReader.Temperature = CelsiusToFahrenheit(Convert.ToDecimal(array[5], CultureInfo.InvariantCulture));
+                                        UpdateList(m.Name, 1, "Prediction Complete");
                                     }
-                                    UpdateList(m.Name, 1, "Prediction Complete");
+                                    else
+                                    {
+                                        stabileMoistureReader.MoistureID = string.Empty;
+                                        stabileMoistureReader.ProductName = string.Empty;
+                                        stabileMoistureReader.MoisturePercentage = -123.123m;
+                                        stabileMoistureReader.TestWeight = -123.123m;
+                                        stabileMoistureReader.Temperature = -123.123m;
+                                        UpdateList(m.Name, 1, "Invalid Results");
+                                    }
                                     // sending DUMP command
                                     m.WriteCommand("DUMP");
                                     UpdateList(m.Name, 1, "Dumping");

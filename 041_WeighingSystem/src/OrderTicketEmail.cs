@@ -399,7 +399,10 @@ namespace Weighing_System {
             }
             // Only the start date is supplied: tickets from the last email date onward, with every
             // other filter left null.
-            m_DataSet = GetSource(this.m_LastDateEmail, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
+            DataSet source = GetSource(this.m_LastDateEmail, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
+            if (source == null)
+                return;
+            m_DataSet = source;
             int tableIndex = 0;
             int rowIndex = 0;
             int mailIndex = 1;
@@ -439,7 +442,7 @@ namespace Weighing_System {
                 DataColumn column1 = new DataColumn("UserSignatureImage", typeof(Bitmap));
                 table.Columns.Add(column1);
                 m_DataSetProcess.Tables.Add(table.Clone());
-                foreach (DataRow row in table.Rows) {
+                foreach (DataRow row in table.Select(s)) {
                     if (row["OrderSignature"].ToString() != "") {
                         // The signature text is turned back into bytes with code page 1252, one
                         // byte per character, and the result is decoded as an image.
@@ -464,7 +467,7 @@ namespace Weighing_System {
                 }
                 tableIndex++;
             }
-            int remaining = m_DataSet.Tables[0].Rows.Count;
+            int remaining = m_DataSet.Tables[0].Select(s).Length;
             // The final partial batch is sent when the row count is not a multiple of the batch
             // size. For example, with 250 rows and a batch size of 100, two emails go out inside
             // the loop and this third one carries 50 rows. With exactly 200 rows, no extra email
@@ -560,7 +563,7 @@ namespace Weighing_System {
                     // Single quotes are doubled for the DataTable.Select filter syntax. For
                     // example, O'Neil becomes O''Neil.
                     composedFilter = string.Format(columnName + "= '{0}'", Regex.Replace(regNoList[i], @"'", "''"));
-                    DataRow[] rows = table.Select(composedFilter);
+                    DataRow[] rows = table.Select(s + " AND " + composedFilter);
 
                     if (c == 0) {
                         m_DataSetProcess.Tables.Add(table.Clone());
@@ -581,7 +584,7 @@ namespace Weighing_System {
                                 // time plus one second. That makes the window include this ticket
                                 // itself, so the summed net is the delivered quantity up to and
                                 // including this load.
-                                ordersProject.Criteria = "RecordDeleted = 0 AND DepartmentID = " + BOLibrary.CurrentDepartment.ID + " AND ProjectName = '" + Regex.Replace(regNoList[i], @"'", "''") + "' AND S2_DateTime < '" + toDate + "'";
+                                ordersProject.Criteria = "RecordDeleted = 0 AND DepartmentID = " + BOLibrary.CurrentDepartment.ID + " AND ProjectName = '" + Regex.Replace(regNoList[i], @"'", "''") + "' AND S2_DateTime < '" + toDate.ToString("yyyy-MM-dd'T'HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'";
                                 ordersProject.ReadCollection();
 
                                 decimal projectTotalQty = 0;
@@ -619,7 +622,7 @@ namespace Weighing_System {
                                     DateTime fromDate = DateTime.Parse(rows[j]["OrderS2_DateTime"].ToString());
                                     TimeSpan ts = new TimeSpan(0, 0, 0, 1, 0);
                                     DateTime toDate = fromDate.Add(ts);
-                                    ordersProject.Criteria = "RecordDeleted = 0 AND DepartmentID = " + BOLibrary.CurrentDepartment.ID + " AND ProjectName = '" + rows[j]["ProjectClientName"].ToString().Replace("'", "''") + "' AND S2_DateTime < '" + toDate + "'";
+                                    ordersProject.Criteria = "RecordDeleted = 0 AND DepartmentID = " + BOLibrary.CurrentDepartment.ID + " AND ProjectName = '" + rows[j]["ProjectClientName"].ToString().Replace("'", "''") + "' AND S2_DateTime < '" + toDate.ToString("yyyy-MM-dd'T'HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "'";
                                     ordersProject.ReadCollection();
 
                                     decimal projectTotalQty = 0;

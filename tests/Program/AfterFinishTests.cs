@@ -312,6 +312,31 @@ namespace Tests.Program
                 listener.Stop();
             }
         }
+
+        // Job 13: the scheduled grouped e-mail of a department that sends its tickets as multiple messages takes
+        // only that department's tickets, not those another department finished in the same time.
+        [Fact]
+        public void GroupedEmail_TakesOnlyTheDepartmentsTickets()
+        {
+            Department other = NewDepartment();
+            Department department = NewDepartment("GroupEmailType", ((int)GroupEmailTypes.Multiplemessages).ToString());
+            foreach (Department d in new[] { other, department })
+            {
+                d["RefNo"].Value = d.ID;
+                d.Write();
+            }
+            Ticket(other, OrderStatuses.Closed);
+            Order ticket = Ticket(department, OrderStatuses.Closed);
+
+            Type type = typeof(Weighing_System.MainForm).Assembly.GetType("Weighing_System.OrderTicketEmail");
+            object email = Activator.CreateInstance(type, true);
+            type.GetProperty("LastDateEmail").SetValue(email, DateTime.Now.AddHours(-1));
+            type.GetMethod("SendEmail").Invoke(email, null);
+
+            // With no mail server set for the department nothing is sent, and the batch keeps the tickets taken.
+            var taken = (System.Data.DataSet)type.GetField("m_DataSetProcess", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(email);
+            Assert.Equal(new[] { ticket.DepRunningNo }, taken.Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToInt32(r["OrderNumber"])));
+        }
         #endregion
 
         // With no network, the SMS built from the ticket for its vehicle (SendSMSToVehicles on, as the settings

@@ -161,9 +161,9 @@ namespace Weighing_System
             EDLibrary.SplashScreen.Close();
             try
             {
-                // The setting holds "name:encrypted-connection-string". A value with no colon
-                // gives a single element, and the connection editor is then offered.
-                string[] constr = Properties.Settings.Default.DBConnection.Split(':');
+                // The first "|"-separated entry of the setting is "name:encrypted-connection-string".
+                // A value with no colon gives a single element, and the connection editor is then offered.
+                string[] constr = Properties.Settings.Default.DBConnection.Split('|')[0].Split(':');
                 if (constr.GetUpperBound(0)==0)
                 {
                     try
@@ -174,7 +174,7 @@ namespace Weighing_System
                             return;
                         // Re-read after the editor closes, because the dialog may have changed the
                         // stored setting.
-                        constr= Properties.Settings.Default.DBConnection.Split(':');
+                        constr= Properties.Settings.Default.DBConnection.Split('|')[0].Split(':');
                     }
                     catch (Exception exc)
                     {

@@ -48,10 +48,24 @@ namespace Tests.Program
             finally { System.AppDomain.Unload(domain); }
         }
 
-        /// <summary>The program's login and start, run in the domain of the test above.</summary>
+        // Job 1: a connection setting that holds a second "|"-separated entry starts on its first entry's database.
+        [Fact]
+        public void Login_WithASecondConnectionInTheSetting_StartsOnTheFirst()
+        {
+            string connectionString = Tests.Database.SchemaTests.ShippedDatabase(server);
+            var domain = System.AppDomain.CreateDomain("Start", null, System.AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                var start = (StartRun)domain.CreateInstanceAndUnwrap(typeof(StartRun).Assembly.FullName, typeof(StartRun).FullName);
+                Assert.Equal(1, start.CountCashDrawerAtLogin(connectionString, "|branch:" + new TelreTia.Common.Cryptography.Encryptor().Encrypt(server.ConnectionString("Branch"))));
+            }
+            finally { System.AppDomain.Unload(domain); }
+        }
+
+        /// <summary>The program's login and start, run in the domain of the tests above.</summary>
         public class StartRun : System.MarshalByRefObject
         {
-            public int CountCashDrawerAtLogin(string connectionString)
+            public int CountCashDrawerAtLogin(string connectionString, string moreConnections = "")
             {
                 Engine.ConnectionString = connectionString;
                 var setup = new SqlCommand("INSERT INTO Users (Name, RecordDeleted) VALUES ('former', 1);" +
@@ -62,7 +76,7 @@ namespace Tests.Program
                 System.Type program = typeof(Weighing_System.MainForm).Assembly.GetType("Weighing_System.Program");
                 var settings = (System.Configuration.ApplicationSettingsBase)program.Assembly.GetType("Weighing_System.Properties.Settings").GetProperty("Default").GetValue(null, null);
                 settings["UseWS"] = false;
-                settings["DBConnection"] = "default:" + new TelreTia.Common.Cryptography.Encryptor().Encrypt(Engine.ConnectionString);
+                settings["DBConnection"] = "default:" + new TelreTia.Common.Cryptography.Encryptor().Encrypt(Engine.ConnectionString) + moreConnections;
                 EDLibrary.CurrentApplication = TelreTiaApplications.WeighingSystem;
                 BOLibrary.CurrentApplication = TelreTiaApps.WeighingSystem;
                 EDLibrary.SplashScreen = new SplashScreen(TelreTiaApplications.WeighingSystem);
@@ -88,6 +102,8 @@ namespace Tests.Program
                     // As Program.Run, an exception in a window's event goes to a handler instead of ending the process.
                     System.Threading.ThreadExceptionEventHandler failed = (s, e) => { };
                     Application.ThreadException += failed;
+                    // As in a new process, the start takes its connection from the setting alone.
+                    Engine.ConnectionString = string.Empty;
                     answer.Start();
                     try { program.GetMethod("DOSQLLogin", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null); }
                     finally { Application.ThreadException -= failed; }

@@ -500,6 +500,7 @@ namespace Weighing_System
                 m_RFID.RFIDStatuses = RFIDStatuses.BUSY;
 
                 m_Order = new Order();
+                m_OrderLine = new OrderLine();
 
                 m_Card = (Card)cards[0];
                 m_Order.CardRefNo = m_Card.RefNo;
@@ -914,8 +915,8 @@ namespace Weighing_System
 
         /// <summary>
         /// Reads the scale and converts the weight into the database unit. Example: scale in tonnes
-        /// with factor 1000, 2.5 read, base factor 1 gives 2500. SetMeasurementUnits must run
-        /// first.
+        /// with factor 1000000, 2.5 read, base factor 1000 (kilograms) gives 2500. SetMeasurementUnits
+        /// must run first.
         /// </summary>
         private decimal AquireWeightInDefaultMU()
         {
@@ -968,7 +969,7 @@ namespace Weighing_System
 
         /// <summary>
         /// An empty scale Guid means the scale is not configured. The factor is the number of
-        /// kilograms per scale unit; a unit not listed keeps the previous factor.
+        /// grams per scale unit, as BaseFactor is; a unit not listed keeps the previous factor.
         /// </summary>
         private void SetMeasurementUnits()
         {
@@ -985,13 +986,13 @@ namespace Weighing_System
             switch (m_RFID.Scale.MeasurementUnit)
             {
                 case MeasurementUnits.Kg:
-                    m_DisplayUnitConversionFactor = 1;
-                    break;
-                case MeasurementUnits.Tonn:
                     m_DisplayUnitConversionFactor = 1000;
                     break;
-                case MeasurementUnits.g:
+                case MeasurementUnits.Tonn:
                     m_DisplayUnitConversionFactor = 1000000;
+                    break;
+                case MeasurementUnits.g:
+                    m_DisplayUnitConversionFactor = 1;
                     break;
                 case MeasurementUnits.lb:
                     m_DisplayUnitConversionFactor = (decimal)453.59237;

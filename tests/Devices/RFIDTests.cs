@@ -2,14 +2,19 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using TelreTia.Common.DBEngine;
 using TelreTia.Devices;
 using TelreTia.Devices.Common;
 using Xunit;
 
 namespace Tests.Devices
 {
+    [Collection("SqlServer")]
     public class RFIDTests
     {
+        readonly SqlServerFixture server;
+        public RFIDTests(SqlServerFixture server) { this.server = server; }
+
         // A reader saved with its scale finds that scale again among the loaded scales by the
         // stored file name, and keeps its link and card settings.
         [Fact]
@@ -77,6 +82,26 @@ namespace Tests.Devices
                 {
                     if (File.Exists(file)) File.Delete(file);
                 }
+            }
+        }
+
+        // Job 17: the RFID window's automatic weighing takes its scale's reading into the database unit (tonnes,
+        // as shipped; a unit's BaseFactor is in grams) whatever unit the scale weighs in.
+        [Theory]
+        [InlineData(MeasurementUnits.Kg, 2200, "2.2")]
+        [InlineData(MeasurementUnits.g, 2200000, "2.2")]
+        [InlineData(MeasurementUnits.lb, 1000, "0.45359237")]
+        public void AutomaticWeighing_TakesTheScalesWeightInTheDatabaseUnit(MeasurementUnits unit, int reading, string tonnes)
+        {
+            Engine.ConnectionString = Tests.Database.SchemaTests.ShippedDatabase(server);
+            Scale scale = new Scale { Guid = Guid.NewGuid(), MeasurementUnit = unit, Weight = reading };
+            using (var window = new Weighing_System.RFIDReaders())
+            {
+                ((RFID)typeof(Weighing_System.RFIDReaders).GetField("m_RFID", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(window)).Scale = scale;
+                Func<string, object> run = name => typeof(Weighing_System.RFIDReaders).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window, null);
+                run("SetMeasurementUnits");
+
+                Assert.Equal(decimal.Parse(tonnes, System.Globalization.CultureInfo.InvariantCulture), (decimal)run("AquireWeightInDefaultMU"));
             }
         }
     }

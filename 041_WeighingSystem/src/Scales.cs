@@ -331,6 +331,7 @@ namespace Weighing_System
                 {
                     if (!this.m_ScalesReader.ContainsKey(scaleInfo[1]))
                     {
+                        this.scaleReader = null;
                         try
                         {
                             System.Guid g1 = new System.Guid(scaleInfo[1]);
@@ -362,6 +363,9 @@ namespace Weighing_System
                         this.scaleReader.MU = scaleInfo[4];
                     }
 
+                    if (this.scaleReader == null)
+                        return;
+
                     this.scaleReader.Name = scaleInfo[0];
 
                     // Maps the device status text to a Stability code. The code doubles as the
@@ -390,7 +394,7 @@ namespace Weighing_System
                         case "Resuming":
                         case "Aborting":
                         case "Aborted":
-                            this.scaleReader.Stability = 9;
+                            this.scaleReader.Stability = 4;
                             break;
                         case "Ready":
                             this.scaleReader.Stability = 5;

@@ -114,7 +114,16 @@ namespace Weighing_System
             WebClient Client = new WebClient();
             if (cboLawExportType.Text == "BWI")
             {
-                Client.DownloadFile("http://www.vendor-downloads.example/Downloads/BWI ProductGroups Import.sql", Application.StartupPath + "\\TelretiaBWIImport.sql");
+                try
+                {
+                    Client.DownloadFile("http://www.vendor-downloads.example/Downloads/BWI ProductGroups Import.sql", Application.StartupPath + "\\TelretiaBWIImport.sql");
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("File did not download! " + ex.Message, "Download Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    this.Cursor = Cursors.Default;
+                    return;
+                }
                 if (File.Exists(Application.StartupPath + "\\TelretiaBWIImport.sql"))
                 {
                     try
@@ -124,23 +133,29 @@ namespace Weighing_System
                         System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand();
                         cmd.CommandText = sql;
                         Engine.ExecuteCommand(cmd);
+                        btnRunScript.Visible = false;
+                        MessageBox.Show("Import Complete!", "Good Import", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                     catch (Exception et)
                     {
-                    }
-                    finally
-                    {
-                        btnRunScript.Visible = false;
-                        MessageBox.Show("Import Complete!", "Good Import", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-
+                        MessageBox.Show("Import failed: " + et.Message, "Import Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 else MessageBox.Show("File did not download!", "Download Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             else
             {
-                Client.DownloadFile("http://www.vendor-downloads.example/Downloads/TexasDPS_VehicleGroup_Import.sql", Application.StartupPath + "\\TelretiaTexasDPSVehicleImport.sql");
-                Client.DownloadFile("http://www.vendor-downloads.example/Downloads/TexasDPS_ProductGroup_Import.sql", Application.StartupPath + "\\TelretiaTexasDPSProductImport.sql");
+                try
+                {
+                    Client.DownloadFile("http://www.vendor-downloads.example/Downloads/TexasDPS_VehicleGroup_Import.sql", Application.StartupPath + "\\TelretiaTexasDPSVehicleImport.sql");
+                    Client.DownloadFile("http://www.vendor-downloads.example/Downloads/TexasDPS_ProductGroup_Import.sql", Application.StartupPath + "\\TelretiaTexasDPSProductImport.sql");
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("File did not download! " + ex.Message, "Download Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    this.Cursor = Cursors.Default;
+                    return;
+                }
                 if (File.Exists(Application.StartupPath + "\\TelretiaTexasDPSVehicleImport.sql"))
                 {
                     try
@@ -157,15 +172,12 @@ namespace Weighing_System
                         cmd.CommandText = sql;
                         Engine.ExecuteCommand(cmd);
 
+                        btnRunScript.Visible = false;
+                        MessageBox.Show("Import Complete!", "Good Import", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     }
                     catch (Exception et)
                     {
-                    }
-                    finally
-                    {
-                        btnRunScript.Visible = false;
-                        MessageBox.Show("Import Complete!", "Good Import", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-
+                        MessageBox.Show("Import failed: " + et.Message, "Import Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 else MessageBox.Show("File did not download!", "Download Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -176,8 +176,8 @@ namespace TelreTia.Common.RemoteOrders
 
 
         /// <summary>
-        /// One comma-joined record per order line. Values are joined without Escape, so a comma in
-        /// a name or address shifts every column after it. Field positions are fixed, so adding or
+        /// One comma-joined record per order line. Values are passed through Escape, so a comma in
+        /// a name or address is quoted and stays in its column. Field positions are fixed, so adding or
         /// removing a field moves all the later columns.
         /// </summary>
         private void WriteTransactionDetails(Order order, OrderLine orderLine)
@@ -244,7 +244,7 @@ namespace TelreTia.Common.RemoteOrders
             AddEmpty(fields, 1);
             fields.Add(GetProductCategory(orderLine.Product));
 
-            string exportString = string.Join(",", fields);
+            string exportString = string.Join(",", fields.Select(Escape));
 
             m_ExportWriter.WriteLine(exportString);
         }

@@ -414,6 +414,50 @@ namespace TelreTia.Common.Settings
 
             m_SearchAnyhereInString = null;
 
+            m_AllowZeroEntryForCountProducts = null;
+            m_DisableDiscountField = null;
+            m_DisableQBCharLimits = null;
+            m_DoNotBuyCheck = null;
+            m_EmailWithoutPrint = null;
+            m_EnableFolderMonitoring = null;
+            m_ImportFolderFileName = null;
+            m_ImportFolderName = null;
+            m_MediaPath = null;
+            m_PLCreationOnAccCreation = null;
+            m_PrintFDLEReport = null;
+            m_ProductMinTotalExcludesTax = null;
+            m_ProjectAddressRequired = null;
+            m_ProjectCityRequired = null;
+            m_ProjectJobNumberRequired = null;
+            m_ProjectMeasurementUnit = null;
+            m_ProjectPONumberRequired = null;
+            m_ProjectRequired = null;
+            m_ProjectStateRequired = null;
+            m_ProjectZipRequired = null;
+            m_ReciptCopies = null;
+            m_ReuseClientOnlyFromLastWeighing = null;
+            m_SecondaryEmailDisplayName = null;
+            m_SecondaryExchangePassword = null;
+            m_SecondaryExchangeServer = null;
+            m_SecondaryExchangeServerPort = null;
+            m_SecondaryExchangeUser = null;
+            m_SecondaryMailFrom = null;
+            m_SecondaryUseSSL = null;
+            m_SendDailyMailToCustomers = null;
+            m_SendDailyMailToDepartment = null;
+            m_SendDailyMailToHaulers = null;
+            m_SendDailyMailToProjects = null;
+            m_SendDailyMailToSuppliers = null;
+            m_SendDailyMailToVehicles = null;
+            m_ShowPrintPopup = null;
+            m_SortOrderVehicleAlpha = null;
+            m_UnfinishedTicketCopies = null;
+            m_UseInvoicesForBalance = null;
+            m_UseProjectMeasurementUnit = null;
+            m_UseSecondaryEmailForInvoicing = null;
+            m_VehicleOwnerAsHauler = null;
+            m_limitSearchToRefNo = null;
+
             // base.Reset runs last, after this class has cleared its own state.
             m_ExportParameters = null;
             base.Reset();

@@ -154,6 +154,7 @@ namespace TelreTia.Common.Settings
             m_SearchProjectFirst = null;
             m_TerminalTicketTemplate = null;
             m_DisplayUnit = null;
+            unit = new Unit();
             m_DisplayUnitDecimals = null;
             m_ProductRequired = null;
             m_SellerRequired = null;

@@ -461,8 +461,10 @@ namespace TelreTia.Common.Settings
 		public override void Reset()
 		{
 			// A new, empty collection with all fields set to null forces every setting to be
-			// fetched from the database again on its next get. m_Department is not cleared here.
+			// fetched from the database again on its next get. The cached m_Department is
+			// replaced with a new one, so it is read again as well.
 			m_UserSettings = new GenericCollection("AppSettings");
+			m_Department = new Department();
 			m_LawExportUserName = null;
 			m_LawExportPassword = null;
 			m_UserPrintStatus = null;

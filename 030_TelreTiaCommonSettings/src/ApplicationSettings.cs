@@ -782,9 +782,9 @@ namespace TelreTia.Common.Settings
 					m_MinWetNet = DBAccess.GetAppSetting("LabMinWetNet", 250, null, null, null);
 					m_AppSettings.Add(m_MinWetNet);
 				}
-				// decimal.Parse uses the current culture. A value written as "0.2" under a
-				// comma-decimal culture parses differently or throws.
-				return decimal.Parse(m_MinWetNet.Value);
+				// The setter writes the current culture's separator, so either separator is read
+				// back as the decimal point.
+				return decimal.Parse(m_MinWetNet.Value.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
 			}
 			set { m_MinWetNet.Value = Convert.ToString(value); }
 		}
@@ -808,10 +808,10 @@ namespace TelreTia.Common.Settings
 					m_MaxTrayWeightDev = DBAccess.GetAppSetting("LabMaxTrayWeightDev", 0.2, null, null, null);
 					m_AppSettings.Add(m_MaxTrayWeightDev);
 				}
-				return decimal.Parse(m_MaxTrayWeightDev.Value);
+				return decimal.Parse(m_MaxTrayWeightDev.Value.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
 			}
-			// Convert.ToString writes the decimal in the current culture. This keeps it paired
-			// with the culture-dependent parse in the getter.
+			// Convert.ToString writes the decimal in the current culture; the getter reads either
+			// separator back.
 			set { m_MaxTrayWeightDev.Value = Convert.ToString(value); }
 		}
 

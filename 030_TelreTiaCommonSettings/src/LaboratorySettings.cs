@@ -337,10 +337,9 @@ namespace TelreTia.Common.Settings
                     m_MinWetNet = DBAccess.GetAppSetting("LabMinWetNet", 250, company: null, department: null, user: null);
                     m_AppSettings.Add(m_MinWetNet);
                 }
-                // decimal.Parse and Convert.ToString both use the current culture. For example,
-                // 0.2 saved under a comma-decimal culture becomes "0,2", which parses back only
-                // under a culture with the same separator.
-                return decimal.Parse(m_MinWetNet.Value); 
+                // Convert.ToString uses the current culture, so 0.2 saved under a comma-decimal
+                // culture becomes "0,2"; the parse reads either separator as the decimal point.
+                return decimal.Parse(m_MinWetNet.Value.Replace(",", "."), CultureInfo.InvariantCulture); 
             }
             set { m_MinWetNet.Value = Convert.ToString(value); }
         }
@@ -368,7 +367,7 @@ namespace TelreTia.Common.Settings
                     m_MaxTrayWeightDev = DBAccess.GetAppSetting("LabMaxTrayWeightDev", 0.2, company: null, department: null, user: null);
                     m_AppSettings.Add(m_MaxTrayWeightDev);
                 }
-                return decimal.Parse(m_MaxTrayWeightDev.Value); 
+                return decimal.Parse(m_MaxTrayWeightDev.Value.Replace(",", "."), CultureInfo.InvariantCulture); 
             }
             set { m_MaxTrayWeightDev.Value = Convert.ToString(value); }
         }

@@ -244,15 +244,15 @@ namespace TelreTia.Common.Settings.Picker
                     // unless the setting is later changed.
                     m_ScaleOverloadValue = DBAccess.GetAppSetting("ScaleOverloadValue", 0);
 
-                    // Convert.ToDecimal and decimal.Parse use the current culture. A value stored
-                    // with a different decimal separator can throw or be misread.
-                    decimal result = Convert.ToDecimal(m_ScaleOverloadValue.Value);
+                    // The value is written in the current culture; either decimal separator is
+                    // read back as the decimal point.
+                    decimal result = Convert.ToDecimal(m_ScaleOverloadValue.Value.Replace(",", "."), CultureInfo.InvariantCulture);
                     if (result < 0) m_ScaleOverloadValue.Value = "0";
 
                     this.m_AppSettings.Add(m_ScaleOverloadValue);
                 }
 
-                return decimal.Parse(m_ScaleOverloadValue.Value);
+                return decimal.Parse(m_ScaleOverloadValue.Value.Replace(",", "."), CultureInfo.InvariantCulture);
             }
             set
             {

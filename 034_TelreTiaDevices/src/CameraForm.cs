@@ -719,7 +719,8 @@ namespace TelreTia.Devices
 
         private void tsMenu_MouseEnter(object sender, EventArgs e)
         {
-            ContentWindow.FloatWindow.Activate();
+            if (ContentWindow != null)
+                ContentWindow.FloatWindow.Activate();
         }
 
         private void UseCameraChanged(object sender, EventArgs e)

@@ -454,7 +454,8 @@ namespace TelreTia.Devices
         }
         private void ControlMouseEnter(object sender, EventArgs e)
         {
-            ContentWindow.FloatWindow.Activate();
+            if (ContentWindow != null)
+                ContentWindow.FloatWindow.Activate();
         }
         private void tsbReset_Click(object sender, EventArgs e)
         {
@@ -619,7 +620,8 @@ namespace TelreTia.Devices
 
         private void tsMenu_MouseEnter(object sender, EventArgs e)
         {
-            this.ContentWindow.FloatWindow.Activate();
+            if (this.ContentWindow != null)
+                this.ContentWindow.FloatWindow.Activate();
         }
     }
 }

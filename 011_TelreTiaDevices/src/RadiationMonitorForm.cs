@@ -377,7 +377,8 @@ namespace TelreTia.Devices
 
         private void ControlMouseEnter(object sender, EventArgs e)
         {
-            ContentWindow.FloatWindow.Activate();
+            if (ContentWindow != null)
+                ContentWindow.FloatWindow.Activate();
         }
 
         private void RadiationMonitorForm_FormClosing(object sender, FormClosingEventArgs e)

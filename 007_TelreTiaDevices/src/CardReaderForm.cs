@@ -384,7 +384,8 @@ namespace TelreTia.Devices
 
         private void ControlMouseEnter(object sender, EventArgs e)
         {
-            ((Form)ContentWindow.FloatWindow).Activate();
+            if (ContentWindow != null)
+                ((Form)ContentWindow.FloatWindow).Activate();
         }
 
         private void CardReaderForm_FormClosing(object sender, FormClosingEventArgs e)

@@ -474,7 +474,8 @@ namespace TelreTia.Devices
 
         private void ControlMouseEnter(object sender, EventArgs e)
         {
-            ContentWindow.FloatWindow.Activate();
+            if (ContentWindow != null)
+                ContentWindow.FloatWindow.Activate();
         }
 
         private void tsbReset_Click(object sender, EventArgs e)
@@ -492,7 +493,8 @@ namespace TelreTia.Devices
 
         private void tsMenu_MouseEnter(object sender, EventArgs e)
         {
-            ContentWindow.FloatWindow.Activate();
+            if (ContentWindow != null)
+                ContentWindow.FloatWindow.Activate();
         }
 
         #region IUICustomize Members

@@ -108,11 +108,9 @@ namespace TelreTia.Devices
                 // A backslash is added only when the path does not already end in one.
                 bitmap.Save(m_PicturesPath + (m_PicturesPath.EndsWith(@"\") ? string.Empty : @"\") + fileName, ici, ep2);
             }
-            catch { }
             finally { bitmap.Dispose(); }
 
-            // The name is returned even when encoding or saving failed inside the empty catch, so
-            // the file may not exist.
+            // Returned only after the save succeeded.
             return fileName;
         }
         public Bitmap GetPicture(int camera)

@@ -48,5 +48,25 @@ namespace Tests.Devices
                 Assert.Null(typeof(Device).GetField("DeviceEvent", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(batch));
             }
         }
+
+        // OK with the class name typed but no file name keeps the class editor open, so the error
+        // shows and nothing typed is lost.
+        [Fact]
+        public void ClassEditor_OkWithoutFileName_StaysOpen()
+        {
+            using (BatchControllerClassEditor editor = new BatchControllerClassEditor(new BatchControllerClass()))
+            {
+                Func<string, object> field = name => typeof(BatchControllerClassEditor).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(editor);
+                editor.Show();
+                ((TextBox)field("txtBatchControllerClassFileName")).Text = "  ";
+                ((TextBox)field("txtBatchControllerClassName")).Text = "Mixer";
+                ((Button)field("btnOK")).PerformClick();
+
+                Assert.False(editor.IsDisposed);
+                Assert.True(editor.Visible);
+                Assert.Equal("Mixer", ((TextBox)field("txtBatchControllerClassName")).Text);
+                editor.Close();
+            }
+        }
     }
 }

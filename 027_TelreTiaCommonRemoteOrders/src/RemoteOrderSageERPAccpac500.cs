@@ -130,6 +130,11 @@ namespace TelreTia.Common.RemoteOrders
             catch (Exception ex)
             {
                 Engine.RollbackTransaction();
+                m_ExportWriterInvoices?.Close();
+                m_ExportWriterInvoiceOptionalFields?.Close();
+                m_ExportWriterInvoiceDetails?.Close();
+                m_ExportWriterInvoiceDetailOptionalFields?.Close();
+                m_ExportWriterPaymentSchedules?.Close();
                 throw ex;
             }
         }
@@ -247,7 +252,8 @@ namespace TelreTia.Common.RemoteOrders
             foreach (Order o in colOrders)
             {
                 foreach (OrderLine ol in o.Lines)
-                    WriteInvoiceDetails(ol);
+                    if (!ol.IsDeleted)
+                        WriteInvoiceDetails(ol);
                 // Incremented once per order, not per line, so all lines of one order share one
                 // CNTITEM.
                 m_InvoiceLineCtr++;
@@ -534,16 +540,16 @@ namespace TelreTia.Common.RemoteOrders
 
         private void GetExportID(int exportedID)
         {
-            // With no previous batch the number is 1. Otherwise a re-export uses the highest
-            // existing ID plus one, and a new export uses the highest ID itself.
+            // With no previous batch the number is 1. Otherwise a re-export uses its own batch
+            // ID, and a new export uses the highest existing ID plus one.
             if (Engine.ExtecuteSQLReturnResult("SELECT TOP 1 ID FROM ExportedData ORDER BY ID DESC") == string.Empty)
                 m_ExportID = 1;
             else
             {
                 if (exportedID != 0)
-                    m_ExportID = 1 + Convert.ToInt32(Engine.ExtecuteSQLReturnResult("SELECT TOP 1 ID FROM ExportedData ORDER BY ID DESC"));
+                    m_ExportID = exportedID;
                 else
-                    m_ExportID = Convert.ToInt32(Engine.ExtecuteSQLReturnResult("SELECT TOP 1 ID FROM ExportedData ORDER BY ID DESC"));
+                    m_ExportID = 1 + Convert.ToInt32(Engine.ExtecuteSQLReturnResult("SELECT TOP 1 ID FROM ExportedData ORDER BY ID DESC"));
             }
         }
     }

@@ -112,6 +112,7 @@ namespace Tests.RemoteOrders
             BOLibrary.CurrentDepartment = null;
             BOLibrary.CurrentCompany = null;
             BOLibrary.AppSettings = null;
+            BOLibrary.CurrentMU = null;
         }
 
         /// <summary>The shipped database, with the first start's company and department current.</summary>
@@ -272,6 +273,42 @@ namespace Tests.RemoteOrders
             string[] fields = File.ReadAllLines(Directory.GetFiles(m_Folder, "*.Dat")[0])[0].Split(',');
             Assert.Equal("13.13", fields[fields.Length - 11]);
             Assert.Equal("157.50", fields[fields.Length - 2]);
+        }
+
+        [Fact]
+        public void SageAccpacNewExportCarriesItsOwnBatchNumberAndLeavesOutDeletedLines()
+        {
+            Department department = ShippedDepartment();
+            BOLibrary.CurrentMU = new Unit();
+            Client client = NewClient("Hill Contractors");
+            Product product = NewProduct("Gravel", ProductCategory.Item);
+            Order first = Ticket(department, client, null, product);
+            Order second = Ticket(department, client, null, product);
+            OrderLine deleted = new OrderLine();
+            deleted.Order = second;
+            second.Lines.AddLine(deleted);
+            deleted.WheighingNo = 2;
+            deleted.Product = product;
+            deleted.S1_Weight = 10000;
+            deleted.S2_Weight = 30000;
+            deleted.BaseAmount = 80m;
+            Assert.True(second.Write());
+            Engine.ExecuteCommand(new SqlCommand("UPDATE OrderLines SET RecordDeleted = 1 WHERE ID = " + deleted.ID));
+
+            Assert.Equal(1, new RemoteOrderSageERPAccpac500(department, false) { WorkingPath = m_Folder }
+                .ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, first.ID.ToString(), 1));
+            Assert.Equal(1, new RemoteOrderSageERPAccpac500(department, false) { WorkingPath = m_Folder }
+                .ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, second.ID.ToString(), 1));
+
+            // CNTBTCH, the first column of every row, is the batch the orders were stamped with.
+            string batch = Engine.ExtecuteSQLReturnResult("SELECT ExportedID FROM Orders WHERE ID = " + second.ID);
+            Assert.NotEqual(Engine.ExtecuteSQLReturnResult("SELECT ExportedID FROM Orders WHERE ID = " + first.ID), batch);
+            string[] invoices = File.ReadAllLines(Directory.GetFiles(m_Folder, "Invoices.csv")[0]);
+            string[] details = File.ReadAllLines(Directory.GetFiles(m_Folder, "Invoice_Details.csv")[0]);
+            Assert.Equal(2, invoices.Length);
+            Assert.Equal(batch, invoices[1].Split(',')[0]);
+            Assert.Equal(2, details.Length);
+            Assert.Equal(batch, details[1].Split(',')[0]);
         }
 
         [Fact]

@@ -207,14 +207,14 @@ namespace TelreTia.Common.RemoteOrders
             csvRecord = csvRecord + order.VehicleRegNo + ",";
             csvRecord = csvRecord + string.Empty + ","; //Department
             csvRecord = csvRecord + order.Client.RefNo.ToString() + ",";  //Client ref number
-            // Only client name and notes are escaped, so a comma in a project or product name
-            // would split that field into two columns.
+            // Free-text fields such as names and notes are escaped so a comma stays within its
+            // column.
             csvRecord = csvRecord + Escape(order.Client.Name) + ","; //Client Name
             csvRecord = csvRecord + order.Client.ClientGroup.RefNo.ToString() + ","; //Account Group
             csvRecord = csvRecord + string.Empty + ","; //entry date
             csvRecord = csvRecord + string.Empty + ",";  //print date
-            csvRecord = csvRecord + order.ProjectName + ",";   //shipto Name
-            csvRecord = csvRecord + order.ProjectName + ","; //shipto address
+            csvRecord = csvRecord + Escape(order.ProjectName) + ",";   //shipto Name
+            csvRecord = csvRecord + Escape(order.ProjectName) + ","; //shipto address
             csvRecord = csvRecord + string.Empty + ","; //ship2address2
             csvRecord = csvRecord + string.Empty + ","; //ship2city
             csvRecord = csvRecord + string.Empty + ","; //Ship2State
@@ -236,7 +236,7 @@ namespace TelreTia.Common.RemoteOrders
 
             csvRecord = csvRecord + string.Empty + ",";           // customer PO
             csvRecord = csvRecord + orderLine.Product.AccountNo + ","; // item
-            csvRecord = csvRecord + orderLine.ProductName + ","; //description
+            csvRecord = csvRecord + Escape(orderLine.ProductName) + ","; //description
             csvRecord = csvRecord + orderLine.Product.UnitPrice.ToString("0.00") + ","; //unit Price
             // Unit ID 12 is priced per ton: quantity is the difference of the two weighings
             // divided by 2000, e.g. 50000 and 30000 give 10.00.

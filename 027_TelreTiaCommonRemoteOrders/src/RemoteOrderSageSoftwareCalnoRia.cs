@@ -241,8 +241,8 @@ namespace TelreTia.Common.RemoteOrders
             s += Escape(order.Supplier.Name) + ",";
             s += Escape(order.CheckMadeTo) + ",";
             s += Escape(order.SupplierAddress1) + ",";
-            // Only the name, check name, address and notes pass through Escape; a comma in any
-            // other field shifts the columns after it.
+            // Only the name, check name, address, notes and product name pass through Escape; a
+            // comma in any other field shifts the columns after it.
             s += order.Supplier.PostOffice + ",";
             s += order.Supplier.State + ",";
             s += order.PostCode.Code + ",";
@@ -256,7 +256,7 @@ namespace TelreTia.Common.RemoteOrders
             // Quantity is M3stk when it is nonzero and falls back to the net weight otherwise.
             s += (orderLine.M3stk != 0 ? orderLine.M3stk.ToString() : orderLine.Net.ToString()) + ",";
             s += orderLine.Product.AccountNo + ",";
-            s += orderLine.ProductName + ",";
+            s += Escape(orderLine.ProductName) + ",";
             s += orderLine.Product.QBAssetAccount + ",";
             s += orderLine.Product.UnitPrice.ToString() + ",";
             s += orderLine.Net.ToString() + ",";
@@ -286,7 +286,7 @@ namespace TelreTia.Common.RemoteOrders
             s += m_NbrOfDistributions.ToString() + ",";
             s += (orderLine.M3stk != 0 ? orderLine.M3stk.ToString() : orderLine.Net.ToString()) + ",";
             s += orderLine.Product.AccountNo + ",";
-            s += orderLine.ProductName + ",";
+            s += Escape(orderLine.ProductName) + ",";
             s += orderLine.Product.QBAssetAccount + ",";
             s += orderLine.ProdUnitPrice.ToString() + ",";
             s += orderLine.Net.ToString() + ",";
@@ -357,8 +357,8 @@ namespace TelreTia.Common.RemoteOrders
 
             foreach (Product p in m_Products.Values)
             {
-                s = p.Name + ",";
-                s += p.Name + ",";
+                s = Escape(p.Name) + ",";
+                s += Escape(p.Name) + ",";
                 s += p.UnitPrice.ToString() + ",";
                 s += m_GLAccount + ",";
                 s += m_GLInventoryAccount + ",";

@@ -894,9 +894,8 @@ namespace TelreTia.Common.RemoteOrders
                     if (BOLibrary.CurrentDepartment.ToString() == "A - A Recycle & Sand, Inc." ||
                         BOLibrary.CurrentCompany.ToString() == "AA Recycle II, LLC")
                     {
-                        // This branch returns the raw product name without Escape, unlike the
-                        // others.
-                        return ol.Product.Name;
+                        // This branch returns only the escaped product name.
+                        return Escape(ol.Product.Name);
                     }
                     else
                     {
@@ -1104,7 +1103,7 @@ namespace TelreTia.Common.RemoteOrders
             foreach (Product item in m_Products.Values)
             {
                 string transaction = GetProductName(item) + ",";
-                transaction += item.Name + ",";
+                transaction += Escape(item.Name) + ",";
                 transaction += item.UnitPrice.ToString() + ",";
                 transaction += item.QBIncomeAccount + ",";
                 transaction += m_GLInventoryAccount + ",";

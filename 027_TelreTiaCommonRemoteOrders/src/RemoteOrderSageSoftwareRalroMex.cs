@@ -122,7 +122,7 @@ namespace TelreTia.Common.RemoteOrders
                 // ends.
                 if ((order.Finish_DateTime >= from) && (order.Finish_DateTime <= to))
                 {
-                    if (order.CheckNumber != 0)
+                    if (order.CheckNumber != 0 && order.CreditFromID == 0 && order.Status == OrderStatuses.Finished)
                     {
                         //getting duplicate numbers for a certain check
                         checkNumberList.Add(order.CheckNumber.ToString());
@@ -342,12 +342,12 @@ namespace TelreTia.Common.RemoteOrders
                 else
                     csvRecord = csvRecord + (-1 * orderLine.Net).ToString() + ",";   //quantity
             }
-            csvRecord = csvRecord + orderLine.Product.AccountNo + ",";   //ItemID
-            csvRecord = csvRecord + orderLine.ProductName + ",";   //Description
+            csvRecord = csvRecord + Escape(orderLine.Product.AccountNo) + ",";   //ItemID
+            csvRecord = csvRecord + Escape(orderLine.ProductName) + ",";   //Description
             csvRecord = csvRecord + orderLine.Product.QBAssetAccount + ",";   //G/L Account
 
             if (orderLine.DiscountValue != 0)
-                csvRecord = csvRecord + (orderLine.ProdUnitPrice * (orderLine.DiscountValue / 100)).ToString() + ",";   //Unit Price
+                csvRecord = csvRecord + orderLine.ProductDiscountedPrice().ToString() + ",";   //Unit Price
             else
                 csvRecord = csvRecord + orderLine.ProdUnitPrice.ToString() + ",";   //Unit Price
 

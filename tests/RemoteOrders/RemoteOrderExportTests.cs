@@ -312,6 +312,30 @@ namespace Tests.RemoteOrders
         }
 
         [Fact]
+        public void SageRalroMexPurchaseOfADiscountedLineCarriesTheDiscountedUnitPrice()
+        {
+            Department department = ShippedDepartment();
+            Product product = NewProduct("Copper", ProductCategory.Item);
+            product.Exportable = true;
+            Assert.True(product.Write());
+            Order order = Ticket(department, NewClient("Hill Contractors"), NewClient("Ridge Metals"), product);
+            OrderLine line = order.Lines[0];
+            line.ProdUnitPrice = 20m;
+            line.DiscountType = DiscountType.Percent;
+            line.DiscountValue = 10m;
+            Assert.True(order.Write());
+
+            RemoteOrderSageSoftwareRalroMex export = new RemoteOrderSageSoftwareRalroMex(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.Equal(1, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, order.ID.ToString(), 1));
+
+            // UnitPrice is the 9th column: 20.00 less 10 % is 18.00.
+            string[] lines = File.ReadAllLines(Directory.GetFiles(m_Folder, "PURCHASES_*.csv")[0]);
+            Assert.Equal(2, lines.Length);
+            Assert.Equal(18m, decimal.Parse(lines[1].Split(',')[8], System.Globalization.CultureInfo.InvariantCulture));
+        }
+
+        [Fact]
         public void SaltWorksExportWritesTheLoadLimitInTheTonnesItWasImportedIn()
         {
             Department department = ShippedDepartment();

@@ -139,8 +139,8 @@ namespace TelreTia.Common.RemoteOrders
 
 			//Commit DB transaction
 			TelreTia.Common.DBEngine.Engine.CommitTransaction();
-			// Commit and registration happen even when an invoice number was missing. In that case
-			// the caller gets 0 instead of the detail line count.
+			// Commit and registration happen even when an invoice number was missing or a project
+			// had no client. In that case the caller gets 0 instead of the detail line count.
 			if (m_GoodExport) return m_Transactions;
 			else return 0;
 		}
@@ -264,11 +264,12 @@ namespace TelreTia.Common.RemoteOrders
 		{
 			foreach (TelreTia.Common.BusinessObjects.Project project in m_Projects.Values)
 			{
-				// One project with an empty client name stops the whole export with 0. The caller
-				// still closes the file, registers the tickets and commits.
+				// One project with an empty client name stops the whole export and marks it bad.
+				// The batch is still registered, but 0 is returned, so DataExportUSA undoes it.
 				if (project.Client.Name == string.Empty)
 				{
 					System.Windows.Forms.MessageBox.Show("WARNING: \nProject (" + project.Name + ") is not associated with a client.  \nPlease update and regenerate.");
+					m_GoodExport = false;
 					return 0;
 				}
 				if (project.Client.ID == client.ID)
@@ -364,8 +365,8 @@ namespace TelreTia.Common.RemoteOrders
 			exportRecord = exportRecord + string.Empty + ",";											//Job Phase
 			exportRecord = exportRecord + string.Empty + ",";											//Item Code
 			exportRecord = exportRecord + string.Empty + ",";											//Description
-			exportRecord = exportRecord + string.Empty + ",";
 			exportRecord = exportRecord + "1800,";											//Allocation Account
+			exportRecord = exportRecord + string.Empty + ",";											//Memo
 			exportRecord = exportRecord + "Non-Taxable,";									//Taxable Code
 			exportRecord = exportRecord + "1,";												//Unit Price
 			// The tax line carries the group's total tax as one amount with a unit price of 1.

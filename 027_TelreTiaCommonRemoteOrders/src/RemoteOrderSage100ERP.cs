@@ -139,6 +139,7 @@ namespace TelreTia.Common.RemoteOrders
             catch (Exception ex)
             {
                 Engine.RollbackTransaction();
+                m_ExportWriterTransactions?.Close();
                 // Rethrowing with "throw ex" resets the stack trace to this method.
                 throw ex;
             }

@@ -214,6 +214,9 @@ namespace TelreTia.Common.RemoteOrders
             catch (Exception ex)
             {
                 Engine.RollbackTransaction();
+                m_ExportWriterTransactions?.Close();
+                m_ExportWriterClients?.Close();
+                m_ExportWriterItems?.Close();
                 throw ex;
             }
         }

@@ -187,7 +187,7 @@ namespace TelreTia.Common.RemoteOrders
                 }
 
                 // The writers are created in ExportClients, ExportItems and ExportTransactions.
-                // They are flushed and closed only on the success path.
+                // They are flushed and closed here; after a failure the catch closes them.
                 m_ExportWriterTransactions.Flush();
                 m_ExportWriterClients.Flush();
                 m_ExportWriterItems.Flush();
@@ -206,6 +206,9 @@ namespace TelreTia.Common.RemoteOrders
                 // Rolls back whatever ExportTransactions began. Files already written stay on
                 // disk.
                 Engine.RollbackTransaction();
+                m_ExportWriterTransactions?.Close();
+                m_ExportWriterClients?.Close();
+                m_ExportWriterItems?.Close();
                 throw ex;
             }
         }

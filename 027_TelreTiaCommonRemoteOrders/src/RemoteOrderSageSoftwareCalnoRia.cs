@@ -129,6 +129,9 @@ namespace TelreTia.Common.RemoteOrders
             catch (Exception e)
             {
                 Engine.RollbackTransaction();
+                m_ExportWriterPayments?.Close();
+                m_ExportWriterPurchases?.Close();
+                m_ExportWriterClients?.Close();
                 // Rethrowing with "throw e" restarts the stack trace at this line.
                 throw e;
             }

@@ -70,8 +70,8 @@ namespace TelreTia.Common.RemoteOrders
                 nExportedOrdersCount += ExportPurchases(colOrders);
                 if (exportedID == 0)
                     RegisterExportTransactions(colOrders);
-                // Both writers are flushed and closed only on success; after an exception they
-                // stay open until garbage collection.
+                // Both writers are flushed and closed here; after an exception the catch closes
+                // them.
                 m_ExportWriterTransactions.Flush();
                 m_ExportWriterPayments.Flush();
                 m_ExportWriterTransactions.Close();
@@ -84,6 +84,8 @@ namespace TelreTia.Common.RemoteOrders
             catch (Exception exc)
             {
                 Engine.RollbackTransaction();
+                m_ExportWriterPayments?.Close();
+                m_ExportWriterTransactions?.Close();
                 throw exc;
             }
         }

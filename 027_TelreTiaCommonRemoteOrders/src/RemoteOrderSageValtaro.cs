@@ -149,6 +149,7 @@ namespace TelreTia.Common.RemoteOrders
 			// Any failure undoes the database changes. The export file is left as far as it was
 			// written.
 			TelreTia.Common.DBEngine.Engine.RollbackTransaction();
+			m_ExportWriter?.Close();
 			throw ex;
 		}
 	}

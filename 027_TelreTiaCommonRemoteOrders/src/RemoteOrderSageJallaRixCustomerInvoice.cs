@@ -99,6 +99,7 @@ namespace TelreTia.Common.RemoteOrders
             catch (Exception exc)
             {
                 Engine.RollbackTransaction();
+                m_ExportWriterTransactions?.Close();
                 throw exc;
             }
         }

@@ -248,6 +248,9 @@ namespace TelreTia.Common.RemoteOrders
             catch (Exception e)
             {
                 Engine.RollbackTransaction();
+                m_ExportWriterTransactions?.Close();
+                m_ExportWriterClients?.Close();
+                m_ExportWriterItems?.Close();
                 // The exception is rethrown after the rollback, so the caller still sees the
                 // failure.
                 throw e;

@@ -92,6 +92,7 @@ namespace TelreTia.Common.RemoteOrders
             catch (Exception ex)
             {
                 Engine.RollbackTransaction();
+                m_ExportWriterPayments?.Close();
                 throw ex;
             }
         }

@@ -248,6 +248,9 @@ namespace TelreTia.Common.RemoteOrders
             catch (Exception e)
             {
                 Engine.RollbackTransaction();
+                m_ExportWriterTransactions?.Close();
+                m_ExportWriterClients?.Close();
+                m_ExportWriterItems?.Close();
                 // The exception is rethrown after the rollback, so the caller still sees the
                 // failure.
                 throw e;
@@ -894,9 +897,8 @@ namespace TelreTia.Common.RemoteOrders
                     if (BOLibrary.CurrentDepartment.ToString() == "A - A Recycle & Sand, Inc." ||
                         BOLibrary.CurrentCompany.ToString() == "AA Recycle II, LLC")
                     {
-                        // This branch returns the raw product name without Escape, unlike the
-                        // others.
-                        return ol.Product.Name;
+                        // This branch returns only the escaped product name.
+                        return Escape(ol.Product.Name);
                     }
                     else
                     {
@@ -1104,7 +1106,7 @@ namespace TelreTia.Common.RemoteOrders
             foreach (Product item in m_Products.Values)
             {
                 string transaction = GetProductName(item) + ",";
-                transaction += item.Name + ",";
+                transaction += Escape(item.Name) + ",";
                 transaction += item.UnitPrice.ToString() + ",";
                 transaction += item.QBIncomeAccount + ",";
                 transaction += m_GLInventoryAccount + ",";

@@ -70,8 +70,8 @@ namespace TelreTia.Common.RemoteOrders
                 nExportedOrdersCount += ExportPurchases(colOrders);
                 if (exportedID == 0)
                     RegisterExportTransactions(colOrders);
-                // Both writers are flushed and closed only on success; after an exception they
-                // stay open until garbage collection.
+                // Both writers are flushed and closed here; after an exception the catch closes
+                // them.
                 m_ExportWriterTransactions.Flush();
                 m_ExportWriterPayments.Flush();
                 m_ExportWriterTransactions.Close();
@@ -84,6 +84,8 @@ namespace TelreTia.Common.RemoteOrders
             catch (Exception exc)
             {
                 Engine.RollbackTransaction();
+                m_ExportWriterPayments?.Close();
+                m_ExportWriterTransactions?.Close();
                 throw exc;
             }
         }
@@ -122,7 +124,7 @@ namespace TelreTia.Common.RemoteOrders
                 // ends.
                 if ((order.Finish_DateTime >= from) && (order.Finish_DateTime <= to))
                 {
-                    if (order.CheckNumber != 0)
+                    if (order.CheckNumber != 0 && order.CreditFromID == 0 && order.Status == OrderStatuses.Finished)
                     {
                         //getting duplicate numbers for a certain check
                         checkNumberList.Add(order.CheckNumber.ToString());
@@ -342,12 +344,12 @@ namespace TelreTia.Common.RemoteOrders
                 else
                     csvRecord = csvRecord + (-1 * orderLine.Net).ToString() + ",";   //quantity
             }
-            csvRecord = csvRecord + orderLine.Product.AccountNo + ",";   //ItemID
-            csvRecord = csvRecord + orderLine.ProductName + ",";   //Description
+            csvRecord = csvRecord + Escape(orderLine.Product.AccountNo) + ",";   //ItemID
+            csvRecord = csvRecord + Escape(orderLine.ProductName) + ",";   //Description
             csvRecord = csvRecord + orderLine.Product.QBAssetAccount + ",";   //G/L Account
 
             if (orderLine.DiscountValue != 0)
-                csvRecord = csvRecord + (orderLine.ProdUnitPrice * (orderLine.DiscountValue / 100)).ToString() + ",";   //Unit Price
+                csvRecord = csvRecord + orderLine.ProductDiscountedPrice().ToString() + ",";   //Unit Price
             else
                 csvRecord = csvRecord + orderLine.ProdUnitPrice.ToString() + ",";   //Unit Price
 

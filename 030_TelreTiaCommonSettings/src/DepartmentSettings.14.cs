@@ -35,16 +35,20 @@ namespace TelreTia.Common.Settings
                     // The 1 is passed to the lookup as the default value, matching the Yes default
                     // declared in the attribute above.
                     m_NewOrderOrderFocus = DBAccess.GetAppSetting("NewOrderOrderFocus", 1, null, m_Department, null);
-                    // Only settings that have been read at least once end up in the collection, so
-                    // a setting that is never read is never saved.
+                    // Only settings that have been read or set at least once end up in the
+                    // collection, so a setting that is never touched is never saved.
                     m_DepartmentSettings.Add(m_NewOrderOrderFocus);
                 }
                 return (BooleanExtendedNoInherited)int.Parse(m_NewOrderOrderFocus.Value);
             }
             set
             {
-                // The setter does not load the setting first, so assigning before any read
-                // dereferences a null field. Read the property once before writing it.
+                // The setter loads and enrolls the setting first when it has not been read yet.
+                if (m_NewOrderOrderFocus == null)
+                {
+                    m_NewOrderOrderFocus = DBAccess.GetAppSetting("NewOrderOrderFocus", 1, null, m_Department, null);
+                    m_DepartmentSettings.Add(m_NewOrderOrderFocus);
+                }
                 m_NewOrderOrderFocus.Value = Convert.ToString((int)value);
             }
         }
@@ -73,8 +77,13 @@ namespace TelreTia.Common.Settings
             }
             set
             {
-                // As with the other setters, this assumes the getter has already populated the
-                // field.
+                // The setting is loaded and enrolled here if the getter has not populated the
+                // field yet.
+                if (m_SearchAnyhereInString == null)
+                {
+                    m_SearchAnyhereInString = DBAccess.GetAppSetting("SearchAnyhereInString",0, null,m_Department, null);
+                    m_DepartmentSettings.Add(m_SearchAnyhereInString);
+                }
                 m_SearchAnyhereInString.Value = Convert.ToString((int)value);
             }
         }
@@ -145,6 +154,7 @@ namespace TelreTia.Common.Settings
             m_SearchProjectFirst = null;
             m_TerminalTicketTemplate = null;
             m_DisplayUnit = null;
+            unit = new Unit();
             m_DisplayUnitDecimals = null;
             m_ProductRequired = null;
             m_SellerRequired = null;
@@ -404,6 +414,50 @@ namespace TelreTia.Common.Settings
             m_NewOrderOrderFocus = null;
 
             m_SearchAnyhereInString = null;
+
+            m_AllowZeroEntryForCountProducts = null;
+            m_DisableDiscountField = null;
+            m_DisableQBCharLimits = null;
+            m_DoNotBuyCheck = null;
+            m_EmailWithoutPrint = null;
+            m_EnableFolderMonitoring = null;
+            m_ImportFolderFileName = null;
+            m_ImportFolderName = null;
+            m_MediaPath = null;
+            m_PLCreationOnAccCreation = null;
+            m_PrintFDLEReport = null;
+            m_ProductMinTotalExcludesTax = null;
+            m_ProjectAddressRequired = null;
+            m_ProjectCityRequired = null;
+            m_ProjectJobNumberRequired = null;
+            m_ProjectMeasurementUnit = null;
+            m_ProjectPONumberRequired = null;
+            m_ProjectRequired = null;
+            m_ProjectStateRequired = null;
+            m_ProjectZipRequired = null;
+            m_ReciptCopies = null;
+            m_ReuseClientOnlyFromLastWeighing = null;
+            m_SecondaryEmailDisplayName = null;
+            m_SecondaryExchangePassword = null;
+            m_SecondaryExchangeServer = null;
+            m_SecondaryExchangeServerPort = null;
+            m_SecondaryExchangeUser = null;
+            m_SecondaryMailFrom = null;
+            m_SecondaryUseSSL = null;
+            m_SendDailyMailToCustomers = null;
+            m_SendDailyMailToDepartment = null;
+            m_SendDailyMailToHaulers = null;
+            m_SendDailyMailToProjects = null;
+            m_SendDailyMailToSuppliers = null;
+            m_SendDailyMailToVehicles = null;
+            m_ShowPrintPopup = null;
+            m_SortOrderVehicleAlpha = null;
+            m_UnfinishedTicketCopies = null;
+            m_UseInvoicesForBalance = null;
+            m_UseProjectMeasurementUnit = null;
+            m_UseSecondaryEmailForInvoicing = null;
+            m_VehicleOwnerAsHauler = null;
+            m_limitSearchToRefNo = null;
 
             // base.Reset runs last, after this class has cleared its own state.
             m_ExportParameters = null;

@@ -112,6 +112,7 @@ namespace Tests.RemoteOrders
             BOLibrary.CurrentDepartment = null;
             BOLibrary.CurrentCompany = null;
             BOLibrary.AppSettings = null;
+            BOLibrary.CurrentMU = null;
         }
 
         /// <summary>The shipped database, with the first start's company and department current.</summary>
@@ -186,6 +187,24 @@ namespace Tests.RemoteOrders
         }
 
         [Fact]
+        public void SageSoftwareSalesRowQuotesAProductNameWithACommaAndKeepsItsColumns()
+        {
+            Department department = ShippedDepartment();
+            Order order = Ticket(department, NewClient("Hill Contractors"), null, NewProduct("Gravel, washed", ProductCategory.Item));
+
+            RemoteOrderSageSoftware export = new RemoteOrderSageSoftware(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.Equal(1, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, order.ID.ToString(), 1));
+
+            // Header, tax row, sales row; the quoted name counts as one of the header's 23 columns.
+            string[] lines = File.ReadAllLines(Directory.GetFiles(m_Folder, "SALES_*.csv")[0]);
+            Assert.Equal(3, lines.Length);
+            string[] fields = lines[2].Replace("\"Gravel, washed\"", "Gravel").Split(',');
+            Assert.Equal(lines[0].Split(',').Length, fields.Length);
+            Assert.Equal("Gravel", fields[17]);
+        }
+
+        [Fact]
         public void QuickBooksOnlineProductInvoiceCarriesTheWholeTaxOnItsFirstLine()
         {
             Department department = ShippedDepartment();
@@ -203,6 +222,141 @@ namespace Tests.RemoteOrders
             Assert.Equal(3, lines.Length);
             Assert.Equal("14.00", lines[1].Split(',')[31]);
             Assert.Equal(string.Empty, lines[2].Split(',')[31]);
+        }
+
+        [Fact]
+        public void XeroWritesEachOrderOnceWhenTwoClientsShareAName()
+        {
+            Department department = ShippedDepartment();
+            Product product = NewProduct("Gravel", ProductCategory.OrdinaryArticle);
+            List<int> ids = new List<int>();
+            foreach (string site in new[] { "North Pit", "South Pit" })
+            {
+                Client client = NewClient("Hill Contractors");
+                Project project = new Project();
+                project.Name = site;
+                project.Client = client;
+                Assert.True(project.Write());
+                Order order = Ticket(department, client, null, product);
+                order.Project = project;
+                Assert.True(order.Write());
+                ids.Add(order.ID);
+            }
+
+            RemoteOrderXero export = new RemoteOrderXero(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.Equal(2, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, string.Join(",", ids), 1));
+
+            string[] lines = File.ReadAllLines(Directory.GetFiles(m_Folder, "*.csv")[0]);
+            Assert.Equal(3, lines.Length);
+        }
+
+        [Fact]
+        public void SageJallaRixPerTonLineAmountIsThePriceTimesTheTons()
+        {
+            Department department = ShippedDepartment();
+            Engine.ExecuteCommand(new SqlCommand("SET IDENTITY_INSERT Units ON; INSERT Units (ID, Name, Symbol, Factor, BaseFactor, BaseIndex, Category) " +
+                "VALUES (12, N'Short ton', N'ton', 1, 907185, 0, 0); SET IDENTITY_INSERT Units OFF"));
+            Product product = NewProduct("Gravel", ProductCategory.Item);
+            Unit perTon = new Unit();
+            perTon.Read(12);
+            product.Unit = perTon;
+            product.UnitPrice = 12m;
+            Assert.True(product.Write());
+            Order order = Ticket(department, NewClient("Hill Contractors"), null, product);
+
+            RemoteOrderSageSoftwareJallaRix export = new RemoteOrderSageSoftwareJallaRix(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.Equal(1, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, order.ID.ToString(), 1));
+
+            // 26250 lb is 13.125 tons, quantity "13.13"; at 12.00 a ton the amount is 157.50.
+            string[] fields = File.ReadAllLines(Directory.GetFiles(m_Folder, "*.Dat")[0])[0].Split(',');
+            Assert.Equal("13.13", fields[fields.Length - 11]);
+            Assert.Equal("157.50", fields[fields.Length - 2]);
+        }
+
+        [Fact]
+        public void SageAccpacNewExportCarriesItsOwnBatchNumberAndLeavesOutDeletedLines()
+        {
+            Department department = ShippedDepartment();
+            BOLibrary.CurrentMU = new Unit();
+            Client client = NewClient("Hill Contractors");
+            Product product = NewProduct("Gravel", ProductCategory.Item);
+            Order first = Ticket(department, client, null, product);
+            Order second = Ticket(department, client, null, product);
+            OrderLine deleted = new OrderLine();
+            deleted.Order = second;
+            second.Lines.AddLine(deleted);
+            deleted.WheighingNo = 2;
+            deleted.Product = product;
+            deleted.S1_Weight = 10000;
+            deleted.S2_Weight = 30000;
+            deleted.BaseAmount = 80m;
+            Assert.True(second.Write());
+            Engine.ExecuteCommand(new SqlCommand("UPDATE OrderLines SET RecordDeleted = 1 WHERE ID = " + deleted.ID));
+
+            Assert.Equal(1, new RemoteOrderSageERPAccpac500(department, false) { WorkingPath = m_Folder }
+                .ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, first.ID.ToString(), 1));
+            Assert.Equal(1, new RemoteOrderSageERPAccpac500(department, false) { WorkingPath = m_Folder }
+                .ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, second.ID.ToString(), 1));
+
+            // CNTBTCH, the first column of every row, is the batch the orders were stamped with.
+            string batch = Engine.ExtecuteSQLReturnResult("SELECT ExportedID FROM Orders WHERE ID = " + second.ID);
+            Assert.NotEqual(Engine.ExtecuteSQLReturnResult("SELECT ExportedID FROM Orders WHERE ID = " + first.ID), batch);
+            string[] invoices = File.ReadAllLines(Directory.GetFiles(m_Folder, "Invoices.csv")[0]);
+            string[] details = File.ReadAllLines(Directory.GetFiles(m_Folder, "Invoice_Details.csv")[0]);
+            Assert.Equal(2, invoices.Length);
+            Assert.Equal(batch, invoices[1].Split(',')[0]);
+            Assert.Equal(2, details.Length);
+            Assert.Equal(batch, details[1].Split(',')[0]);
+        }
+
+        [Fact]
+        public void SageRalroMexPurchaseOfADiscountedLineCarriesTheDiscountedUnitPrice()
+        {
+            Department department = ShippedDepartment();
+            Product product = NewProduct("Copper", ProductCategory.Item);
+            product.Exportable = true;
+            Assert.True(product.Write());
+            Order order = Ticket(department, NewClient("Hill Contractors"), NewClient("Ridge Metals"), product);
+            OrderLine line = order.Lines[0];
+            line.ProdUnitPrice = 20m;
+            line.DiscountType = DiscountType.Percent;
+            line.DiscountValue = 10m;
+            Assert.True(order.Write());
+
+            RemoteOrderSageSoftwareRalroMex export = new RemoteOrderSageSoftwareRalroMex(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.Equal(1, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, order.ID.ToString(), 1));
+
+            // UnitPrice is the 9th column: 20.00 less 10 % is 18.00.
+            string[] lines = File.ReadAllLines(Directory.GetFiles(m_Folder, "PURCHASES_*.csv")[0]);
+            Assert.Equal(2, lines.Length);
+            Assert.Equal(18m, decimal.Parse(lines[1].Split(',')[8], System.Globalization.CultureInfo.InvariantCulture));
+        }
+
+        [Fact]
+        public void SaltWorksExportWritesTheLoadLimitInTheTonnesItWasImportedIn()
+        {
+            Department department = ShippedDepartment();
+            Setting("InterfacePath", m_Folder);
+            Setting("InterfacePathEx", m_Folder);
+            ExternalOrder external = new ExternalOrder();
+            external.OrderNo = "4711";
+            external.WeightOut = 25.5m;
+            external.OrderedQuantity = 25.5m;
+            Assert.True(external.Write());
+            Order order = Ticket(department, NewClient("Hill Contractors"), null, NewProduct("Salt", ProductCategory.OrdinaryArticle));
+            order.ExternalOrder = external;
+            order.Finish_DateTime = new DateTime(2026, 3, 2, 7, 40, 0);
+            Assert.True(order.Write());
+
+            using (RemoteOrderSaltWorks remoteOrder = new RemoteOrderSaltWorks(department, false))
+                Assert.True(remoteOrder.EndWeighing(order));
+
+            // The record is "#RegNo#WeightOut#OrderNo#...".
+            string record = File.ReadAllText(Directory.GetFiles(m_Folder, "*.txt_OUT")[0], Encoding.GetEncoding(1252));
+            Assert.Equal("25.50", record.Split('#')[2]);
         }
 
         private void Setting(string name, string value)

@@ -244,15 +244,15 @@ namespace TelreTia.Common.Settings.Picker
                     // unless the setting is later changed.
                     m_ScaleOverloadValue = DBAccess.GetAppSetting("ScaleOverloadValue", 0);
 
-                    // Convert.ToDecimal and decimal.Parse use the current culture. A value stored
-                    // with a different decimal separator can throw or be misread.
-                    decimal result = Convert.ToDecimal(m_ScaleOverloadValue.Value);
+                    // The value is written in the current culture; either decimal separator is
+                    // read back as the decimal point.
+                    decimal result = Convert.ToDecimal(m_ScaleOverloadValue.Value.Replace(",", "."), CultureInfo.InvariantCulture);
                     if (result < 0) m_ScaleOverloadValue.Value = "0";
 
                     this.m_AppSettings.Add(m_ScaleOverloadValue);
                 }
 
-                return decimal.Parse(m_ScaleOverloadValue.Value);
+                return decimal.Parse(m_ScaleOverloadValue.Value.Replace(",", "."), CultureInfo.InvariantCulture);
             }
             set
             {
@@ -746,10 +746,18 @@ namespace TelreTia.Common.Settings.Picker
             m_PrinterName = null;
             m_TicketTemplate = null;
             m_WeightTemplate = null;
-            // m_ScaleOverloadValue is not set to null here. It stays loaded with Value set to "0"
-            // but is no longer in the new collection, so Save does not write it unless it is added
-            // again. The Picker fields and m_DeviceManager are not reset either.
+            // m_ScaleOverloadValue, m_DeviceManager, m_UseWebServiceForData and the Picker fields
+            // are also set to null, so they reload on their next read and are added to the new
+            // collection.
             if (m_ScaleOverloadValue != null) m_ScaleOverloadValue.Value = "0";
+            m_ScaleOverloadValue = null;
+            m_DeviceManager = null;
+            m_UseWebServiceForData = null;
+            m_PickerWeighingsRefreshRate = null;
+            m_PickerBarcodeLength = null;
+            m_PickerMaximumNumberOfLabels = null;
+            m_PickerFastWeighingEnabled = null;
+            m_PickerWeighingsSavingRate = null;
             m_Farmer = null;
             m_FarmerAddress = null;
 

@@ -17,22 +17,9 @@ namespace Tests.Devices
         [Fact]
         public void Moxa254_GetsSnapshotOfChannel()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-
-            byte[] picture;
-            using (Bitmap bitmap = new Bitmap(3, 2))
-            using (MemoryStream ms = new MemoryStream())
-            {
-                bitmap.Save(ms, ImageFormat.Png);
-                picture = ms.ToArray();
-            }
-
-            HttpListener listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
+            int port;
+            HttpListener listener = StartListener(out port);
+            byte[] picture = PictureOf3x2();
             string requested = null;
             Task server = Task.Run(() =>
             {
@@ -69,22 +56,9 @@ namespace Tests.Devices
         [Fact]
         public void Axis_RepeatedPictures_AllArrive()
         {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-
-            byte[] picture;
-            using (Bitmap bitmap = new Bitmap(3, 2))
-            using (MemoryStream ms = new MemoryStream())
-            {
-                bitmap.Save(ms, ImageFormat.Png);
-                picture = ms.ToArray();
-            }
-
-            HttpListener listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
+            int port;
+            HttpListener listener = StartListener(out port);
+            byte[] picture = PictureOf3x2();
             Task server = Task.Run(() =>
             {
                 try
@@ -118,6 +92,30 @@ namespace Tests.Devices
             {
                 camera.Stop();
                 listener.Close();
+            }
+        }
+
+        // A listener on a free local port, standing in for the camera's web server.
+        private static HttpListener StartListener(out int port)
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            return listener;
+        }
+
+        private static byte[] PictureOf3x2()
+        {
+            using (Bitmap bitmap = new Bitmap(3, 2))
+            using (MemoryStream ms = new MemoryStream())
+            {
+                bitmap.Save(ms, ImageFormat.Png);
+                return ms.ToArray();
             }
         }
     }

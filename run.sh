@@ -1,16 +1,16 @@
 #!/usr/bin/env bash
 # Starts one of the programs under Mono: ./run.sh <program> [arguments]
-#   program: weighing (041), updater (031), replication (028), backup (014, console mode), importexport (008)
+#   program: weighing, updater, replication, backup (console mode), importexport
 # Starts the SQL Server stand-in (stubs/SqlServerStandIn) on 127.0.0.1:1433 first when nothing listens there,
 # and runs windows under Xvfb when there is no display. Build first with the README's test command.
 set -euo pipefail
 top=$(cd "$(dirname "$0")" && pwd)
 case "${1:-}" in
-  weighing)     dir=041_WeighingSystem;            exe="Weighing System.exe" ;;
-  updater)      dir=031_TelreTiaCommonUpdater;     exe=TelreTia.Common.Updater.exe ;;
-  replication)  dir=028_TelreTiaCommonReplication; exe=TelreTia.Common.Replication.exe ;;
-  backup)       dir=014_BrivoMex;                  exe=BrivoMex.exe ;;
-  importexport) dir=008_TelreTiaCommonImportExport; exe=TelreTia.Common.ImportExport.exe ;;
+  weighing)     dir=WeighingSystem;               exe="Weighing System.exe" ;;
+  updater)      dir=TelreTia.Common.Updater;      exe=TelreTia.Common.Updater.exe ;;
+  replication)  dir=TelreTia.Common.Replication;  exe=TelreTia.Common.Replication.exe ;;
+  backup)       dir=BrivoMex;                     exe=BrivoMex.exe ;;
+  importexport) dir=TelreTia.Common.ImportExport; exe=TelreTia.Common.ImportExport.exe ;;
   *) sed -n '2,5p' "$0"; exit 2 ;;
 esac
 shift
@@ -24,7 +24,7 @@ fi
 
 export MONO_IOMAP=all
 # The backup service writes only to its event log: Mono keeps it as files (one per entry) under EventLog/.
-[ "$dir" = 014_BrivoMex ] && export MONO_EVENTLOG_TYPE=${MONO_EVENTLOG_TYPE:-local:$top/$dir/bin/Debug/EventLog}
+[ "$dir" = BrivoMex ] && export MONO_EVENTLOG_TYPE=${MONO_EVENTLOG_TYPE:-local:$top/$dir/bin/Debug/EventLog}
 cd "$top/$dir/bin/Debug"
 if [ -z "${DISPLAY:-}" ]; then
   exec xvfb-run -a mono "$exe" "$@"

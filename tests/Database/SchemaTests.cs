@@ -24,13 +24,13 @@ namespace Tests.Database
         internal static string CopyShippedFiles()
         {
             var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "041_WeighingSystem")))
+            while (dir != null && !Directory.Exists(Path.Combine(dir.FullName, "WeighingSystem")))
                 dir = dir.Parent;
             Assert.NotNull(dir);
             string target = Path.Combine(Path.GetTempPath(), "wsschema-" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(target);
             foreach (var name in new[] { "DBStructure.xsd", "CreateViewsProcFunc.sql", "InsertDefaults.sql" })
-                File.Copy(Path.Combine(dir.FullName, "041_WeighingSystem", name), Path.Combine(target, name));
+                File.Copy(Path.Combine(dir.FullName, "WeighingSystem", name), Path.Combine(target, name));
             return target;
         }
 

@@ -74,8 +74,8 @@ namespace Tests.Editors
         static string WeighingSystemFolder()
         {
             var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(dir.FullName, "041_WeighingSystem"))) dir = dir.Parent;
-            return Path.Combine(dir.FullName, "041_WeighingSystem");
+            while (!Directory.Exists(Path.Combine(dir.FullName, "WeighingSystem"))) dir = dir.Parent;
+            return Path.Combine(dir.FullName, "WeighingSystem");
         }
 
         // Every list a register menu of the main window opens (SelectorControl reads the list named as the

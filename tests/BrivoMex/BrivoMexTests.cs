@@ -20,7 +20,7 @@ namespace Tests.BrivoMex
             m_Server = server;
         }
 
-        // Job 47: the service's command line: one flag is handled, two arguments are refused.
+        // The service's command line: one flag is handled, two arguments are refused.
         [Theory]
         [InlineData(new[] { "-h" }, "-install")]
         [InlineData(new[] { "-x" }, "Invalid flag")]
@@ -67,7 +67,7 @@ namespace Tests.BrivoMex
             }
         }
 
-        // Job 47: the backup the worker runs behind the licence check (the service's command, through its SQL helper)
+        // The backup the worker runs behind the licence check (the service's command, through its SQL helper)
         // writes into the server's default backup folder a copy that the server opens as the database.
         [Fact]
         public void Backup_WritesIntoTheDefaultBackupFolder_ACopyThatOpensAsTheDatabase()

@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests.BusinessObjects
 {
     /// <summary>
-    /// Order and OrderLine (018) against the SQL Server stand-in. Every PersistentObject reads its
+    /// Order and OrderLine (BusinessObjects) against the SQL Server stand-in. Every PersistentObject reads its
     /// columns from the database when it is built (Engine.GetColumns), so the rule tests use a
     /// database too; they write nothing.
     /// </summary>

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.BusinessObjects
 {
-    /// <summary>018 business rules read and written through 021 Engine against the SQL Server stand-in.</summary>
+    /// <summary>Business rules read and written through the DBEngine's Engine against the SQL Server stand-in.</summary>
     [Collection("SqlServer")]
     public class PaymentsAndSchedulesDbTests
     {
@@ -33,7 +33,7 @@ namespace Tests.BusinessObjects
             return cs;
         }
 
-        // Job 30 (invoices): paying an invoice sets its status from its payment lines; a part paid is
+        // Invoices: paying an invoice sets its status from its payment lines; a part paid is
         // Partially_Paid, and the full amount with a not yet captured card authorization is Authorized.
         [Fact]
         public void UpdatePaymentStatus_SetsInvoiceStatusFromItsPayments()
@@ -74,7 +74,7 @@ namespace Tests.BusinessObjects
             Assert.NotEqual(DateTime.MinValue, found.CompletedDate);
         }
 
-        // Job 26 (cards): cards sharing a reference number may not have overlapping time windows.
+        // Cards sharing a reference number may not have overlapping time windows.
         [Fact]
         public void IsValidScheduled_RefusesACardWhoseWindowOverlapsAnotherWithTheSameRefNo()
         {
@@ -94,7 +94,7 @@ namespace Tests.BusinessObjects
             Assert.True(TimeScheduler.IsValidScheduled(apart));
         }
 
-        // Job 30 (payments): a payment saved with a new client is linked to the client's new ID.
+        // A payment saved with a new client is linked to the client's new ID.
         [Fact]
         public void PaymentWrite_LinksANewClientByItsID()
         {
@@ -118,7 +118,7 @@ namespace Tests.BusinessObjects
             }
         }
 
-        // Job (prices): a price list is valid through the whole of its last day, and an end left open
+        // A price list is valid through the whole of its last day, and an end left open
         // does not lift the start date.
         [Fact]
         public void PriceListIsValid_HoldsThroughTheLastDayAndKeepsTheStartOfAnOpenList()
@@ -137,7 +137,7 @@ namespace Tests.BusinessObjects
             Assert.False(fromApril.IsValid(new DateTime(2026, 3, 15, 14, 0, 0)));
         }
 
-        // Job (prices): with campaign prices on, a product without a valid campaign price keeps its own
+        // With campaign prices on, a product without a valid campaign price keeps its own
         // unit price; an expired campaign price does not apply.
         [Fact]
         public void ProductBasePrice_KeepsTheUnitPriceWhenTheCampaignHasExpired()
@@ -167,7 +167,7 @@ namespace Tests.BusinessObjects
             Assert.Equal(50m, product.ProductBasePrice(null, null, department, DateTime.Now));
         }
 
-        // Job 26 (cards): a card without a time window is valid all day, so it is checked against the
+        // A card without a time window is valid all day, so it is checked against the
         // other cards with its reference number instead of failing on the empty time.
         [Fact]
         public void IsValidScheduled_ChecksCardsWithoutATimeWindow()

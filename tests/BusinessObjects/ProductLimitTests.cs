@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.BusinessObjects
 {
-    /// <summary>ProductLimit (018) against the SQL Server stand-in.</summary>
+    /// <summary>ProductLimit (BusinessObjects) against the SQL Server stand-in.</summary>
     [Collection("SqlServer")]
     public class ProductLimitTests
     {
@@ -34,7 +34,7 @@ namespace Tests.BusinessObjects
 
         static void Exec(string sql) { Engine.ExecuteCommand(new SqlCommand(sql)); }
 
-        // Job (waste limits): the weight used against a client's product limit counts only the limit's
+        // Waste limits: the weight used against a client's product limit counts only the limit's
         // product, only this year's (reset period's) weighings of that client in that department, and
         // not the order being weighed.
         [Fact]

@@ -6,7 +6,7 @@ namespace Tests.Common
 {
     public class CommonTests
     {
-        // Job 1: the database connection string is kept encrypted and decrypted at start.
+        // The database connection string is kept encrypted and decrypted at start.
         [Fact]
         public void Encryptor_DecryptsWhatItEncrypted_AndAnotherPhraseCannot()
         {

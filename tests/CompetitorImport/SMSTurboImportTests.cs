@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.CompetitorImport
 {
-    /// <summary>019 SMS Turbo import (Actions > Administration), filled in and started as a user does, against the SQL Server stand-in.</summary>
+    /// <summary>The SMS Turbo competitor import (Actions > Administration), filled in and started as a user does, against the SQL Server stand-in.</summary>
     [Collection("SqlServer")]
     public class SMSTurboImportTests
     {

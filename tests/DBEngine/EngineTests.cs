@@ -7,7 +7,7 @@ using Xunit;
 namespace Tests.DBEngine
 {
     /// <summary>
-    /// 021's Engine and PersistentObject, as every business object uses them, against the SQL Server stand-in.
+    /// The DBEngine's Engine and PersistentObject, as every business object uses them, against the SQL Server stand-in.
     /// </summary>
     [Collection("SqlServer")]
     public class EngineTests

@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests.Database
 {
     /// <summary>
-    /// 022 DatabaseManager.Validate with the structure file and scripts shipped in 041 (DBStructure.xsd,
+    /// The DDL's DatabaseManager.Validate with the structure file and scripts WeighingSystem ships (DBStructure.xsd,
     /// CreateViewsProcFunc.sql, InsertDefaults.sql), against an empty SQL Server stand-in.
     /// </summary>
     [Collection("SqlServer")]

@@ -52,7 +52,7 @@ namespace Tests.Devices
             Assert.Equal("167772415/256000255", card);
         }
 
-        // Job 41: the reader's editor shows and saves the second failure output and its time; it
+        // The reader's editor shows and saves the second failure output and its time; it
         // used to handle the first failure output twice instead.
         [Fact]
         public void Editor_ShowsAndSavesOutput2Failure()

@@ -44,7 +44,7 @@ namespace Tests.Devices
             }
         }
 
-        // Job 18: a reader on the network asks for its identification when it starts and reads the
+        // A reader on the network asks for its identification when it starts and reads the
         // answer it sends back.
         [Fact]
         public void TcpReader_AsksForAndReadsItsIdentification()

@@ -56,7 +56,7 @@ namespace Tests.Devices
             }
         }
 
-        // Job 41: the reader's editor saves nothing for a TCP reader without a numeric port (the
+        // The reader's editor saves nothing for a TCP reader without a numeric port (the
         // next start would fail on it), and saves it once the port is given.
         [Fact]
         public void EditorSave_RefusesTcpReaderWithoutPort()
@@ -85,7 +85,7 @@ namespace Tests.Devices
             }
         }
 
-        // Job 17: the RFID window's automatic weighing takes its scale's reading into the database unit (tonnes,
+        // The RFID window's automatic weighing takes its scale's reading into the database unit (tonnes,
         // as shipped; a unit's BaseFactor is in grams) whatever unit the scale weighs in.
         [Theory]
         [InlineData(MeasurementUnits.Kg, 2200, "2.2")]

@@ -10,7 +10,7 @@ namespace Tests.Devices
 {
     public class RadiationMonitorTests
     {
-        // Job 41: the monitor's editor shows and saves the second failure output and its time; it
+        // The monitor's editor shows and saves the second failure output and its time; it
         // used to handle the first failure output twice instead.
         [Fact]
         public void Editor_ShowsAndSavesOutput2Failure()

@@ -57,7 +57,7 @@ namespace Tests.Devices
             }
         }
 
-        // Job 5: weights read from the indicator; a frame may arrive in pieces and after noise.
+        // Weights read from the indicator; a frame may arrive in pieces and after noise.
         [Fact]
         public void Frames_FromTheIndicator_GiveWeightAndStability()
         {

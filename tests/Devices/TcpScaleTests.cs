@@ -37,7 +37,7 @@ namespace Tests.Devices
             return false;
         }
 
-        // Job 5: a scale on the network, set up with the shipped Generic class (a weight a line,
+        // A scale on the network, set up with the shipped Generic class (a weight a line,
         // stable after the stability count of equal weights), shows what its indicator sends.
         [Fact]
         public void ShippedGenericClass_ReadsTheWeightsSentOverTcp()

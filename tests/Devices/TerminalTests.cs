@@ -47,7 +47,7 @@ namespace Tests.Devices
             return cs;
         }
 
-        // Job: a networked terminal follows the driver dialogue. Moving to the next step sends
+        // A networked terminal follows the driver dialogue. Moving to the next step sends
         // "name|guid|StepChanged|<step>|guid" with the end-of-message marker to the terminal.
         [Fact]
         public void NextStep_SendsStepChangedToNetworkTerminal()
@@ -93,7 +93,7 @@ namespace Tests.Devices
             }
         }
 
-        // Job 19: a networked terminal set up with the shipped Generic class starts, announces itself
+        // A networked terminal set up with the shipped Generic class starts, announces itself
         // to the terminal program and asks the driver for the card.
         [Fact]
         public void ShippedGenericClass_StartsAndAsksForTheCard()
@@ -127,7 +127,7 @@ namespace Tests.Devices
             }
         }
 
-        // Job 19: Settings > Terminals > Terminal program offers only the steps the terminal builds
+        // Settings > Terminals > Terminal program offers only the steps the terminal builds
         // from the saved program; a saved Card stopped it with "Unknown program step! (Card)".
         [Fact]
         public void ProgramEditor_OffersOnlyStepsTheTerminalBuilds()
@@ -143,7 +143,7 @@ namespace Tests.Devices
             }
         }
 
-        // Job 41: Settings > Terminals > Add opens the form of a new terminal (no class yet) with
+        // Settings > Terminals > Add opens the form of a new terminal (no class yet) with
         // every direction named; Mono ended the program on a direction without a text.
         [Fact]
         public void NewTerminal_FormOpens()

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests.Editors
 {
-    /// <summary>Job 34: Actions > Administration > Data export (023 DataExportUSA) on a database made from the shipped schema.</summary>
+    /// <summary>Actions > Administration > Data export (the Editors' DataExportUSA) on a database made from the shipped schema.</summary>
     [Collection("SqlServer")]
     public class DataExportTests : IDisposable
     {

@@ -16,7 +16,7 @@ using Xunit;
 namespace Tests.Editors
 {
     /// <summary>
-    /// Jobs 21-31 (registers): the lists the main window's menus open, and their editors adding and changing
+    /// Registers: the lists the main window's menus open, and their editors adding and changing
     /// records in a database made from the shipped schema.
     /// </summary>
     [Collection("SqlServer")]
@@ -99,7 +99,7 @@ namespace Tests.Editors
             Assert.All(opened, name => Assert.Contains(name, lists));
         }
 
-        // Job 27: once the company editor has switched inventory on, the storages list (the menu's, and the ticket
+        // Once the company editor has switched inventory on, the storages list (the menu's, and the ticket
         // line's storage picker) still reads: with storages shared between companies its criteria began with AND.
         [Fact]
         public void StoragesList_WithInventoryOn_ListsTheStorages()
@@ -113,7 +113,7 @@ namespace Tests.Editors
             Assert.Equal(1, storages.Count);
         }
 
-        // Job 27 in a grain department: the moisture readers window, loaded at the start, publishes its readers as
+        // In a grain department, the moisture readers window, loaded at the start, publishes its readers as
         // EDLibrary.Devices, which the storage editor's batcher list read as scale readers only (cast error).
         [Fact]
         public void StorageEditor_OpensWhileTheDevicesAreMoistureReaders()
@@ -295,9 +295,9 @@ namespace Tests.Editors
             Assert.Equal(1, Count("SELECT COUNT(*) FROM ProductPriceHistory WHERE Price = 12.5 AND ProductID = (SELECT ID FROM Products WHERE Name = 'Gravel')"));
         }
 
-        // Jobs 10, 13: a client's Print ticket box (ticked for a new client) is stored, so a saved client's
+        // A client's Print ticket box (ticked for a new client) is stored, so a saved client's
         // tickets are printed and mailed (the column defaults to 0); unticked it is stored as not to print.
-        // Job 7: the client's price list, whose lines price its tickets, is stored too.
+        // The client's price list, whose lines price its tickets, is stored too.
         [Fact]
         public void ClientEditor_StoresPrintTicketAndPriceList()
         {
@@ -318,7 +318,7 @@ namespace Tests.Editors
             Assert.Equal(1, Count("SELECT COUNT(*) FROM Clients WHERE Name = 'Acme' AND PrintTicket = 0"));
         }
 
-        // Jobs 12, 49: a department's check printing and card processing are stored, the transaction key
+        // A department's check printing and card processing are stored, the transaction key
         // encrypted as the card payment decrypts it.
         [Fact]
         public void DepartmentEditor_StoresCheckPrintingAndCardProcessing()

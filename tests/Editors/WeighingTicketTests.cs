@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests.Editors
 {
     /// <summary>
-    /// The weighing ticket (jobs 4, 6, 7): the order lines list and line editor (023) on a database made from the
+    /// The weighing ticket: the Editors' order lines list and line editor on a database made from the
     /// shipped schema, with the settings the main window applies at its start.
     /// </summary>
     [Collection("SqlServer")]
@@ -70,7 +70,7 @@ namespace Tests.Editors
         }
 
         // A new ticket opens with one product line; the product chosen in its box is weighed, so the two weights
-        // typed are kept with their times and give the net, and the written ticket holds them. Job 6: with no price
+        // typed are kept with their times and give the net, and the written ticket holds them. With no price
         // structure of its own the ticket takes every pricing method, so the line is priced by the product's unit
         // price: 0.5 per kg is 500 per tonne, the unit the weights are kept in, so 26250 t give 13125000.
         [Fact]
@@ -157,7 +157,7 @@ namespace Tests.Editors
             Assert.Equal(((OrderLine)read.Lines[0]).S2_Datetime, read.S2_Datetime);
         }
 
-        // Job 8: Unfinish (answered Yes) reopens a finished ticket and writes the time it was reopened.
+        // Unfinish (answered Yes) reopens a finished ticket and writes the time it was reopened.
         [Fact]
         public void Unfinish_WritesTheUnfinishTime()
         {
@@ -198,7 +198,7 @@ namespace Tests.Editors
             }
         }
 
-        // Job 18: on a layout with the weighing-details line, the moisture button asks the moisture readers window,
+        // On a layout with the weighing-details line, the moisture button asks the moisture readers window,
         // which reads the analyser's last reading, and its moisture, test weight and temperature go on the ticket line.
         [Fact]
         public void MoistureButton_PutsTheAnalysersReadingOnTheTicketLine()
@@ -271,7 +271,7 @@ namespace Tests.Editors
         }
 
         // The finish writes Closed, and the receipt of a finished ticket is printed from the receipt template,
-        // while a ticket still open takes the "-1" template (first commit: status FullyCompleted).
+        // while a ticket still open takes the "-1" template (the print checks FullyCompleted, which is Closed).
         [Theory]
         [InlineData(OrderStatuses.Closed, "finished")]
         [InlineData(OrderStatuses.NewOrder, "open")]

@@ -18,7 +18,7 @@ namespace Tests.Exporter
             using (var cmd = new SqlCommand(sql, c)) return cmd.ExecuteScalar();
         }
 
-        // Job 35 (export dialog, "new/updated clients"): the company's clients edited since their last
+        // The export dialog's "new/updated clients": the company's clients edited since their last
         // backup go to the file in the shipped KUNDER format; a second run finds nothing new.
         [Fact]
         public void Export_WritesTheCompanysClientsChangedSinceLastBackup_Once()

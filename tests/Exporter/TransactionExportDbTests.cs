@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests.Exporter
 {
-    /// <summary>Transaction export of orders read from the SQL Server stand-in, through 024's own classes.</summary>
+    /// <summary>Transaction export of orders read from the SQL Server stand-in, through the Exporter's own classes.</summary>
     [Collection("SqlServer")]
     public class TransactionExportDbTests
     {
@@ -52,7 +52,7 @@ namespace Tests.Exporter
             return cs;
         }
 
-        // Job 35 (order list "export", and the export dialog): the finished credit orders of the
+        // The order list's "export", and the export dialog: the finished credit orders of the
         // department go to the file in the shipped "Orders" format, and are marked exported.
         [Fact]
         public void Export_WritesTheDepartmentsFinishedCreditOrders_AndMarksThemExported()

@@ -88,7 +88,7 @@ namespace Tests.Interop
 
     public class PreciaMolenTCPWeightTests
     {
-        // Job 41: the weight is taken from its own frame, and a frame cut off at the end of a read
+        // The weight is taken from its own frame, and a frame cut off at the end of a read
         // is completed by the next read instead of losing that read and the next one.
         [Fact]
         public void WeightFrameAfterPromptAnswerIsReadAndCutFrameCompletedByNextRead()

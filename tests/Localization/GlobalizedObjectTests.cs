@@ -58,7 +58,7 @@ namespace Tests.Localization
             try { Directory.Delete(m_Folder, true); } catch (IOException) { }
         }
 
-        // Job: a settings page shows each property under the texts its resources hold for the
+        // A settings page shows each property under the texts its resources hold for the
         // object's culture, and follows a change of that culture.
         [Fact]
         public void PropertyGrid_ShowsTextsOfTheObjectsCulture()

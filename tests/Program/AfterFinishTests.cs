@@ -20,7 +20,7 @@ using Xunit;
 namespace Tests.Program
 {
     /// <summary>
-    /// 041 after a ticket is finished (jobs 10-16): the order list, the settings the main window acts on, the
+    /// The main program after a ticket is finished: the order list, the settings the main window acts on, the
     /// receipt e-mail, the SMS and the ticket's media, on a database made from the shipped schema.
     /// </summary>
     [Collection("SqlServer")]
@@ -313,7 +313,7 @@ namespace Tests.Program
             }
         }
 
-        // Job 13: the scheduled grouped e-mail of a department that sends its tickets as multiple messages takes
+        // The scheduled grouped e-mail of a department that sends its tickets as multiple messages takes
         // only that department's tickets, not those another department finished in the same time.
         [Fact]
         public void GroupedEmail_TakesOnlyTheDepartmentsTickets()

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests.Program
 {
-    /// <summary>Job 51: the main window's client side of the device-manager socket protocol.</summary>
+    /// <summary>The main window's client side of the device-manager socket protocol.</summary>
     [Collection("SqlServer")]
     public class DeviceManagerSocketsTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Tests.Program
 {
-    /// <summary>041 start-up (job 3): the main window's first step takes the user's department and its settings.</summary>
+    /// <summary>The main program's start-up: the main window's first step takes the user's department and its settings.</summary>
     [Collection("SqlServer")]
     public class StartSettingsTests : System.IDisposable
     {
@@ -32,7 +32,7 @@ namespace Tests.Program
             BOLibrary.AppSettings = null;
         }
 
-        // Jobs 3 and 31: the user logged in at the start is the one the business objects write, so the start's
+        // The user logged in at the start is the one the business objects write, so the start's
         // count of the chosen cash drawer (120.00 against 0) logs the balance change under that user.
         [Fact]
         public void Login_TheStartsCashDrawerCountIsLoggedUnderTheLoggedInUser()
@@ -48,7 +48,7 @@ namespace Tests.Program
             finally { System.AppDomain.Unload(domain); }
         }
 
-        // Job 1: a connection setting that holds a second "|"-separated entry starts on its first entry's database.
+        // A connection setting that holds a second "|"-separated entry starts on its first entry's database.
         [Fact]
         public void Login_WithASecondConnectionInTheSetting_StartsOnTheFirst()
         {

@@ -61,7 +61,7 @@ namespace Tests.RemoteOrders
     }
 
     /// <summary>
-    /// Remote order integrations (027) against the SQL Server stand-in: the text export of a
+    /// Remote order integrations (RemoteOrders) against the SQL Server stand-in: the text export of a
     /// finished weighing (RemoteOrderDrareno), the undo of an export (RemoteOrderComputerEase) and
     /// the request building of the InforM3 REST link.
     /// </summary>

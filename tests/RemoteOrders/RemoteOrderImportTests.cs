@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Tests.RemoteOrders
 {
-    /// <summary>Job 40: orders imported from an ERP file (027 RemoteOrderFileInFileOutG, RemoteOrderFileInFileOutCalleren) on a database made from the shipped schema.</summary>
+    /// <summary>Orders imported from an ERP file (RemoteOrderFileInFileOutG, RemoteOrderFileInFileOutCalleren) on a database made from the shipped schema.</summary>
     [Collection("SqlServer")]
     public class RemoteOrderImportTests : IDisposable
     {
@@ -111,7 +111,7 @@ namespace Tests.RemoteOrders
             Assert.Equal("2026-01-05", Engine.ExtecuteSQLReturnResult("SELECT Value FROM AppSettings WHERE Name = 'WSDateFormat'"));
         }
 
-        // A complete XML file dropped into the watched folder (027 SynevelFileImport) becomes an
+        // A complete XML file dropped into the watched folder (SynevelFileImport) becomes an
         // order, and the file moves to Successful.
         [Fact]
         public void SynevelFileDroppedIntoTheFolderBecomesAnOrder()
@@ -132,7 +132,7 @@ namespace Tests.RemoteOrders
             Assert.Equal("1234567", Engine.ExtecuteSQLReturnResult("SELECT Custom1 FROM Orders WHERE Notes = 'truck.xml'"));
         }
 
-        // A file with two lines of one order (027 RemoteOrderFileInFileOutCalleren) keeps both lines.
+        // A file with two lines of one order (RemoteOrderFileInFileOutCalleren) keeps both lines.
         [Fact]
         public void EveryLineOfAnOrderInTheFileIsKept()
         {

@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests.Reports
 {
     /// <summary>
-    /// Reports (023 ReportsViewer with the templates 041 ships) and the data export's files (027), on a database made
+    /// Reports (the Editors' ReportsViewer with the templates WeighingSystem ships) and the data export's files (RemoteOrders), on a database made
     /// from the shipped schema holding two finished tickets of two customers and two products.
     /// </summary>
     [Collection("SqlServer")]

@@ -16,7 +16,7 @@ namespace Tests.Scanners
 
         const string Record = "RecordCreated datetime NULL DEFAULT (getdate()), RecordEdited datetime NULL, RecordDeleted bit NOT NULL DEFAULT ((0))";
 
-        // Job: a register opens the scanner window for one of its records (the supplier editor passes
+        // A register opens the scanner window for one of its records (the supplier editor passes
         // "Supplier"); the window lists that kind of record and tags the scan with it. Without a scanner
         // it says so, and a scan stores nothing.
         [Fact]

@@ -10,7 +10,7 @@ namespace Tests.Settings
 {
     using Editors = TelreTia.Common.Editors.Editors;
 
-    /// <summary>Job 32: profiles and the module rights they give their users.</summary>
+    /// <summary>Profiles and the module rights they give their users.</summary>
     [Collection("SqlServer")]
     public class RightsTests : System.IDisposable
     {

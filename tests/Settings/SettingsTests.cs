@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Tests.Settings
 {
-    /// <summary>030 settings pages: their texts in the property grid, and the language setting.</summary>
+    /// <summary>The settings pages: their texts in the property grid, and the language setting.</summary>
     [Collection("SqlServer")]
     public class SettingsTests : IDisposable
     {
@@ -90,7 +90,7 @@ namespace Tests.Settings
             Assert.Equal("General", units.Category);
         }
 
-        // Job 1 (start-up): the stored language number picks the program's culture.
+        // At start-up the stored language number picks the program's culture.
         [Fact]
         public void InitializeCultureInfo_UsesTheCultureOfTheStoredLanguage()
         {
@@ -101,7 +101,7 @@ namespace Tests.Settings
             Assert.Equal("nb-NO", LocLibrary.CultureInfo.Name);
         }
     
-        // Job 39: values changed on the application and machine pages (the database unit read on
+        // Values changed on the application and machine pages (the database unit read on
         // the way) are saved to AppSettings, new pages show them, and the next start takes this
         // computer's chosen cash drawer.
         [Fact]

@@ -10,7 +10,7 @@ namespace Tests.Updater
 {
     public class UpdaterTests
     {
-        // Job 44: a package made by the updater itself (no arguments: the selection dialog, accepted as it opens)
+        // A package made by the updater itself (no arguments: the selection dialog, accepted as it opens)
         // from a folder with a sub-folder is applied by the four-argument update from a local folder (the
         // caller is stopped, the files replaced, the old ones kept), and the one-argument rollback puts them back.
         [Fact]

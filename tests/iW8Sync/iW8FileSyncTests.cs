@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests.iW8Sync
 {
-    /// <summary>025 iW8 file sync (job 45).</summary>
+    /// <summary>iW8 file sync.</summary>
     public class iW8FileSyncTests
     {
         // Downloaded pictures are sorted into subfolders named from their file names, where

@@ -1,5 +1,5 @@
 // Stand-in for the AuthorizeNet SDK API v1 (AuthorizeNet.Api.Contracts.V1, .Controllers, .Controllers.Bases):
-// the request/response contracts 023 fills and reads. No gateway is reachable from here: a mobile-device login
+// the request/response contracts the Editors fill and read. No gateway is reachable from here: a mobile-device login
 // is answered with an error message and no session token.
 namespace AuthorizeNet.Api.Contracts.V1
 {

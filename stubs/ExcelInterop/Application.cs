@@ -1,5 +1,5 @@
-// Stand-in for the Excel COM interop assembly (Microsoft.Office.Interop.Excel): only the types and members 027
-// uses (RemoteOrderNewMexico), with the type library's GUIDs. 027 carried embedded copies of some of them
+// Stand-in for the Excel COM interop assembly (Microsoft.Office.Interop.Excel): only the types and members RemoteOrders
+// uses (RemoteOrderNewMexico), with the type library's GUIDs. RemoteOrders carried embedded copies of some of them
 // (src/Microsoft/Office/Interop/Excel/*.cs); with this assembly referenced those copies are left out of its build.
 // Excel is not installed here, so creating an Application fails the way CoCreateInstance does for an
 // unregistered class; no call ever reaches the interfaces.

@@ -1,5 +1,5 @@
 // Stand-in for the PowerOffice Go client library (GoApi), an outside accounting service that cannot be reached
-// here. Only the members 027 calls are present. A client can be created (no request is made at that point), the
+// here. Only the members RemoteOrders calls are present. A client can be created (no request is made at that point), the
 // service is "not connected": every query and every save fails with a WebException that the import and export
 // code catches and logs.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the OPC Foundation UA stack (namespace Opc.Ua): only the types and members that 036 OPCClient
+// Stand-in for the OPC Foundation UA stack (namespace Opc.Ua): only the types and members that the Devices.Common OPCClient
 // uses. There is no OPC UA server and no UA transport here; the client side (Siemens.OpcUA.cs) fails as a
 // client with no reachable server does.
 using System;

@@ -1,7 +1,7 @@
 // Stand-in for the Siemens.OpcUA client wrapper (Server, Subscription, Discovery, EndpointWrapper) over the
 // OPC UA stack. No OPC UA server can be reached here: discovery and connecting fail as they do when no server
 // answers, and a Server that never connected refuses reads, writes and subscriptions.
-// The two delegates were in 036 OPCClient.cs (after the OPCClient class); they belong to this wrapper.
+// The two delegates were in the Devices.Common OPCClient.cs (after the OPCClient class); they belong to this wrapper.
 using System;
 using Opc.Ua;
 

@@ -1,7 +1,7 @@
 // Stand-in for the QuickBooks QBFC13 COM interop assembly (Interop.QBFC13). QuickBooks Desktop and its
 // COM server cannot be had here: creating a QBSessionManager fails as on a machine without QuickBooks
 // ("class not registered"), so no request ever reaches these interfaces.
-// 018 and 027 each embed their own copies of some of these interfaces ([TypeIdentifier]); this assembly
+// BusinessObjects and RemoteOrders each embed their own copies of some of these interfaces ([TypeIdentifier]); this assembly
 // carries the canonical types (marked as imported from the type library so those copies unify with them).
 using System;
 using System.Runtime.InteropServices;

@@ -1,4 +1,4 @@
-// Stand-in for Tamir.SharpSsh (a legacy SFTP library with no package): only the Sftp members 027 calls. The work
+// Stand-in for Tamir.SharpSsh (a legacy SFTP library with no package): only the Sftp members RemoteOrders calls. The work
 // is done for real by the served SSH.NET package (Renci.SshNet.SftpClient).
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// Stand-in for the Topaz signature pad SDK (SigPlusNET, Topaz): the namespaces are imported by 023, but nothing
+// Stand-in for the Topaz signature pad SDK (SigPlusNET, Topaz): the namespaces are imported by the Editors, but nothing
 // from them is used, so each holds one placeholder type.
 namespace SigPlusNET
 {

@@ -1,7 +1,7 @@
 // Stand-in for the Task Scheduler 2.0 COM interop assembly (taskschd.dll) that BackupService uses: its
-// interfaces and enums, with only the members the service calls. 014 embeds copies of four of them
+// interfaces and enums, with only the members the service calls. BrivoMex embeds copies of four of them
 // (src/TaskScheduler, [TypeIdentifier]); this assembly carries the types whole, so those copies are left out
-// of 014's build. The Windows task scheduler is not on this machine; see TaskScheduler.cs.
+// of BrivoMex's build. The Windows task scheduler is not on this machine; see TaskScheduler.cs.
 namespace TaskScheduler
 {
     using System.Collections;

@@ -1,4 +1,4 @@
-// Stand-in for the unknown namespace `Devices`: 041 (SettingsEx.3.cs) imports it, but nothing from it is used,
+// Stand-in for the unknown namespace `Devices`: WeighingSystem (SettingsEx.3.cs) imports it, but nothing from it is used,
 // so it holds one placeholder type.
 namespace Devices
 {

@@ -1,5 +1,5 @@
 // Stand-in for the missing part of the ActiveX wrapper of the Precia-Molen MPActiveX weighing-terminal
-// control: the AxHost control AxMPActiveX (only the members the callers in 004 and the in-tree
+// control: the AxHost control AxMPActiveX (only the members the callers in TelreTia.Devices.PreciaMolen and the in-tree
 // AxMPActiveXEventMulticaster use), its 10 event-argument classes and their delegates, in the form
 // the wrapper generator gives. The control's class id is not known and is not made up: the wrapper
 // names the empty class id, so on Windows creating the control fails with "class not registered",

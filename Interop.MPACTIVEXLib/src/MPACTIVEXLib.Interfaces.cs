@@ -1,9 +1,9 @@
 // Stand-in for the missing part of the imported type library of the Precia-Molen MPActiveX
 // weighing-terminal control: the control interface _DMPActiveX (only the members the callers in
-// 004 use), the events interface _DMPActiveXEvents and its 10 event delegates. The control's
+// TelreTia.Devices.PreciaMolen use), the events interface _DMPActiveXEvents and its 10 event delegates. The control's
 // type library is not to be had, so its IIDs and DispIds are not known and are not made up: the
 // interfaces carry no [Guid]/[DispId], and no COM object here can be cast to them. The control
-// cannot be created without the real component (see AxMPActiveX in 001).
+// cannot be created without the real component (see AxMPActiveX in AxInterop.MPACTIVEXLib).
 namespace MPACTIVEXLib
 {
     [System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]

@@ -1,7 +1,8 @@
 //------------------------------------------------------------------------------
 // Strongly-typed resource class of TelreTia.Devices.Terminal: the names this assembly uses.
-// 005's Resources holds the Terminal texts; its designer documents none of them, so the texts
-// are those of 005's Resources.resx, for a few names the doc comments of 023/032/033/034/039,
+// The RFID part's Resources holds the Terminal texts; its designer documents none of them, so the
+// texts are those of its Resources.resx, for a few names the doc comments of the Editors,
+// BatchController, Batcher, Camera and Scale parts,
 // and for the names found in neither the words of the name.
 //------------------------------------------------------------------------------
 

@@ -1136,7 +1136,7 @@ namespace TelreTia.Common.BusinessObjects
             changeLog.Application = BOLibrary.CurrentApplication.ToString();
             changeLog.Machine = BOLibrary.ComputerName;
             changeLog.ObjectType = (changedObject as PersistentObject).TableName;
-            changeLog.ObjectID = (decimal)(changedObject as PersistentObject).ID;
+            changeLog.ObjectID = (changedObject as PersistentObject).ID;
             changeLog.ObjectValue = changedObject as PersistentObject;
             return changeLog.HasChanges() ? changeLog : null;
         }

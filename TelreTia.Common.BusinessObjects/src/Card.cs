@@ -664,9 +664,8 @@ namespace TelreTia.Common.BusinessObjects
                 // any adjustment, with NULL taken as 0. For example, S1 = 12000 and S2 = 4000 with
                 // an adjustment of 500 gives 7500. The ABS keeps the result positive whichever
                 // weighing was the heavier one. The same order, department, client and date
-                // filters apply as in the count above. The cast to decimal assumes GetSum returns
-                // a boxed decimal.
-                m_FreeWeightDelivered = (decimal)Engine.GetSum(
+                // filters apply as in the count above.
+                m_FreeWeightDelivered = Engine.GetSum(
                     "OrderLines",
                     "(ABS(dbo.OrderLines.S1_Weight - dbo.OrderLines.S2_Weight) - isnull(dbo.OrderLines.AdjustmentWeight, 0))",
                     "(Remarks <> 'IgnoreDelivery' OR Remarks IS NULL) AND OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status = 2 AND DepartmentID = "

@@ -167,7 +167,7 @@ namespace TelreTia.Common.BusinessObjects {
       // Format is date;time;running number;total;net, with amounts negated when DFD is set.
       // Example: 2.5 with DFD gives "-2.50"; the comma swap keeps a point separator under any
       // culture.
-      this.TransactionData = m_Order.S2_Datetime.ToString("yyyy-MM-dd")+";"+m_Order.S2_Datetime.ToString("HH:mm:ss")+";"+m_Order.DepRunningNo.ToString()+";"+((decimal)(m_Order.DFD?-1:1)*m_Order.Lines.TotalOrder()).ToString("######0.00").Replace(",",".")+";"+((decimal)(m_Order.DFD?-1:1)*m_Order.Lines.TotalNetPrice()).ToString("######0.00").Replace(",",".");
+      this.TransactionData = m_Order.S2_Datetime.ToString("yyyy-MM-dd")+";"+m_Order.S2_Datetime.ToString("HH:mm:ss")+";"+m_Order.DepRunningNo.ToString()+";"+((m_Order.DFD?-1:1)*m_Order.Lines.TotalOrder()).ToString("######0.00").Replace(",",".")+";"+((m_Order.DFD?-1:1)*m_Order.Lines.TotalNetPrice()).ToString("######0.00").Replace(",",".");
       // The signature must be computed before Write so it chains to the latest stored signature,
       // not to this row's own.
       this.Signature = EncryptTransaction(GetPreviousSignature()+";"+this.TransactionData);

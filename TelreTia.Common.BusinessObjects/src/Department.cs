@@ -105,7 +105,7 @@ namespace TelreTia.Common.BusinessObjects
 					this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, Company);
 					IsDirty = false;
 				}
-				return ((int)(this[m_RefNo_ColumnName].ValueAsInt32()));
+				return this[m_RefNo_ColumnName].ValueAsInt32();
 			}
 			set
 			{
@@ -120,7 +120,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((string)(this[m_Name_ColumnName].ValueAsString()));
+				return this[m_Name_ColumnName].ValueAsString();
 			}
 			set
 			{
@@ -135,7 +135,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((string)(this[m_Remarks_ColumnName].ValueAsString()));
+				return this[m_Remarks_ColumnName].ValueAsString();
 			}
 			set
 			{
@@ -150,7 +150,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((string)(this[m_Address1_ColumnName].ValueAsString()));
+				return this[m_Address1_ColumnName].ValueAsString();
 			}
 			set
 			{
@@ -165,7 +165,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((string)(this[m_Address2_ColumnName].ValueAsString()));
+				return this[m_Address2_ColumnName].ValueAsString();
 			}
 			set
 			{
@@ -215,7 +215,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((string)(this[m_PostOffice_ColumnName].ValueAsString()));
+				return this[m_PostOffice_ColumnName].ValueAsString();
 			}
 			set
 			{
@@ -230,7 +230,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((string)(this[m_State_ColumnName].ValueAsString()));
+				return this[m_State_ColumnName].ValueAsString();
 			}
 			set
 			{
@@ -245,7 +245,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((string)(this[m_Tel1_ColumnName].ValueAsString()));
+				return this[m_Tel1_ColumnName].ValueAsString();
 			}
 			set
 			{
@@ -260,7 +260,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((string)(this[m_Tel2_ColumnName].ValueAsString()));
+				return this[m_Tel2_ColumnName].ValueAsString();
 			}
 			set
 			{
@@ -275,7 +275,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((string)(this[m_Fax1_ColumnName].ValueAsString()));
+				return this[m_Fax1_ColumnName].ValueAsString();
 			}
 			set
 			{
@@ -290,7 +290,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((string)(this[m_Fax2_ColumnName].ValueAsString()));
+				return this[m_Fax2_ColumnName].ValueAsString();
 			}
 			set
 			{
@@ -305,7 +305,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((string)(this[m_Email_ColumnName].ValueAsString()));
+				return this[m_Email_ColumnName].ValueAsString();
 			}
 			set
 			{
@@ -320,7 +320,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((string)(this[m_Web_ColumnName].ValueAsString()));
+				return this[m_Web_ColumnName].ValueAsString();
 			}
 			set
 			{
@@ -335,7 +335,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((string)(this[m_AccountNo_ColumnName].ValueAsString()));
+				return this[m_AccountNo_ColumnName].ValueAsString();
 			}
 			set
 			{
@@ -350,7 +350,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((string)(this[m_OrgNo_ColumnName].ValueAsString()));
+				return this[m_OrgNo_ColumnName].ValueAsString();
 			}
 			set
 			{
@@ -362,7 +362,7 @@ namespace TelreTia.Common.BusinessObjects
         {
             get
             {
-                return ((int)(this[m_QuarryNo_ColumnName].ValueAsInt32()));
+                return this[m_QuarryNo_ColumnName].ValueAsInt32();
             }
             set
             {
@@ -374,7 +374,7 @@ namespace TelreTia.Common.BusinessObjects
         {
             get
             {
-                return ((int)(this[m_QuarryLocationNo_ColumnName].ValueAsInt32()));
+                return this[m_QuarryLocationNo_ColumnName].ValueAsInt32();
             }
             set
             {
@@ -483,7 +483,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((int)(this[m_LastRunningNo_ColumnName].ValueAsInt32()));
+				return this[m_LastRunningNo_ColumnName].ValueAsInt32();
 			}
 			set
 			{
@@ -517,7 +517,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((string)(this[m_Certificate_ColumnName].ValueAsString()));
+				return this[m_Certificate_ColumnName].ValueAsString();
 			}
 			set
 			{
@@ -647,7 +647,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((string)(this[m_SQLServerName_ColumnName].ValueAsString()));
+				return this[m_SQLServerName_ColumnName].ValueAsString();
 			}
 			set
 			{
@@ -661,7 +661,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((string)(this[m_CheckPrinterName_ColumnName].ValueAsString()));
+				return this[m_CheckPrinterName_ColumnName].ValueAsString();
 			}
 			set
 			{
@@ -675,7 +675,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((int)(this[m_CurrentCheckNumber_ColumnName].ValueAsInt32()));
+				return this[m_CurrentCheckNumber_ColumnName].ValueAsInt32();
 			}
 			set
 			{
@@ -689,7 +689,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((string)(this[m_CheckAccountingNumber_ColumnName].ValueAsString()));
+				return this[m_CheckAccountingNumber_ColumnName].ValueAsString();
 			}
 			set
 			{
@@ -703,7 +703,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((string)(this[m_CheckRoutingNumber_ColumnName].ValueAsString()));
+				return this[m_CheckRoutingNumber_ColumnName].ValueAsString();
 			}
 			set
 			{
@@ -717,7 +717,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((int)(this[m_CheckThreshold_ColumnName].ValueAsInt32()));
+				return this[m_CheckThreshold_ColumnName].ValueAsInt32();
 			}
 			set
 			{
@@ -770,7 +770,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((bool)(this[m_UsePrintChecks_ColumnName].ValueAsBoolean()));
+				return this[m_UsePrintChecks_ColumnName].ValueAsBoolean();
 			}
 			set
 			{
@@ -785,7 +785,7 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
 			{
-				return ((bool)(this[m_PromptUser_ColumnName].ValueAsBoolean()));
+				return this[m_PromptUser_ColumnName].ValueAsBoolean();
 			}
 			set
 			{
@@ -801,7 +801,7 @@ namespace TelreTia.Common.BusinessObjects
         {
             get
             {
-                return ((bool)(this[m_EnableCheckNumber_ColumnName].ValueAsBoolean()));
+                return this[m_EnableCheckNumber_ColumnName].ValueAsBoolean();
             }
             set
             {
@@ -813,7 +813,7 @@ namespace TelreTia.Common.BusinessObjects
         {
             get
             {
-                return ((bool)(this[m_PaymentOption_ColumnName].ValueAsBoolean()));
+                return this[m_PaymentOption_ColumnName].ValueAsBoolean();
             }
             set
             {
@@ -825,7 +825,7 @@ namespace TelreTia.Common.BusinessObjects
         {
             get
             {
-                return ((bool)(this[m_UseCreditCardProcessing_ColumnName].ValueAsBoolean()));
+                return this[m_UseCreditCardProcessing_ColumnName].ValueAsBoolean();
             }
             set
             {
@@ -837,7 +837,7 @@ namespace TelreTia.Common.BusinessObjects
         {
             get
             {
-                return ((string)(this[m_APILoginKey_ColumnName].ValueAsString()));
+                return this[m_APILoginKey_ColumnName].ValueAsString();
             }
             set
             {
@@ -849,7 +849,7 @@ namespace TelreTia.Common.BusinessObjects
         {
             get
             {
-                return ((string)(this[m_TransactionKey_ColumnName].ValueAsString()));
+                return this[m_TransactionKey_ColumnName].ValueAsString();
             }
             set
             {
@@ -861,7 +861,7 @@ namespace TelreTia.Common.BusinessObjects
         {
             get
             {
-                return ((string)(this[m_ANETUsername_ColumnName].ValueAsString()));
+                return this[m_ANETUsername_ColumnName].ValueAsString();
             }
             set
             {
@@ -873,7 +873,7 @@ namespace TelreTia.Common.BusinessObjects
         {
             get
             {
-                return ((string)(this[m_ANETPassword_ColumnName].ValueAsString()));
+                return this[m_ANETPassword_ColumnName].ValueAsString();
             }
             set
             {
@@ -888,7 +888,7 @@ namespace TelreTia.Common.BusinessObjects
         {
             get
             {
-                return ((int)(this[m_CardProcessingType_ColumnName].ValueAsInt32()));
+                return this[m_CardProcessingType_ColumnName].ValueAsInt32();
             }
             set
             {
@@ -903,7 +903,7 @@ namespace TelreTia.Common.BusinessObjects
         {
             get
             {
-                return ((string)(this[m_SupervisorEmail_ColumnName].ValueAsString()));
+                return this[m_SupervisorEmail_ColumnName].ValueAsString();
             }
             set
             {
@@ -917,7 +917,7 @@ namespace TelreTia.Common.BusinessObjects
         {
             get
             {
-                return ((bool)(this[m_AutoAddScheduledProducts_ColumnName].ValueAsBoolean()));
+                return this[m_AutoAddScheduledProducts_ColumnName].ValueAsBoolean();
             }
             set
             {
@@ -929,7 +929,7 @@ namespace TelreTia.Common.BusinessObjects
         {
             get
             {
-                return ((string)(this[m_PointNPayUsername_ColumnName].ValueAsString()));
+                return this[m_PointNPayUsername_ColumnName].ValueAsString();
             }
             set
             {
@@ -941,7 +941,7 @@ namespace TelreTia.Common.BusinessObjects
         {
             get
             {
-                return ((string)(this[m_PointNPayPassword_ColumnName].ValueAsString()));
+                return this[m_PointNPayPassword_ColumnName].ValueAsString();
             }
             set
             {
@@ -953,7 +953,7 @@ namespace TelreTia.Common.BusinessObjects
         {
             get
             {
-                return ((string)(this[m_PointNPayPartnerCode_ColumnName].ValueAsString()));
+                return this[m_PointNPayPartnerCode_ColumnName].ValueAsString();
             }
             set
             {

@@ -59,7 +59,7 @@ namespace TelreTia.Common.BusinessObjects
 					this[m_DepartmentID_ColumnName].Value = DBNull.Value;
 					return;
 				}
-				m_Department = (Department)value;
+				m_Department = value;
 				this[m_DepartmentID_ColumnName].Value = m_Department.ID;
 			}
 		}
@@ -83,7 +83,7 @@ namespace TelreTia.Common.BusinessObjects
 					this[m_ProductID_ColumnName].Value = DBNull.Value;
 					return;
 				}
-				m_Product = (Product)value;
+				m_Product = value;
 				this[m_ProductID_ColumnName].Value = m_Product.ID;
 			}
 		}
@@ -108,7 +108,7 @@ namespace TelreTia.Common.BusinessObjects
 					this[m_ProductGroupID_ColumnName].Value = DBNull.Value;
 					return;
 				}
-				m_ProductGroup = (ProductGroup)value;
+				m_ProductGroup = value;
 				this[m_ProductGroupID_ColumnName].Value = m_ProductGroup.ID;
 			}
 		}
@@ -133,7 +133,7 @@ namespace TelreTia.Common.BusinessObjects
 					this[m_ProductTypeID_ColumnName].Value = DBNull.Value;
 					return;
 				}
-				m_ProductType = (ProductType)value;
+				m_ProductType = value;
 				this[m_ProductTypeID_ColumnName].Value = m_ProductType.ID;
 			}
 		}

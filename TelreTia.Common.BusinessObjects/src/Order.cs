@@ -343,7 +343,7 @@ namespace TelreTia.Common.BusinessObjects
             set
             {
                 m_PostCode = value ?? new PostCode();
-                this[m_PostCode_ColumnName].Value = value == null ? (object)DBNull.Value : value.Code;
+                this[m_PostCode_ColumnName].Value = value == null ? DBNull.Value : value.Code;
             }
         }
 

@@ -46,7 +46,7 @@ namespace TelreTia.Common.BusinessObjects
 					this[m_PostRegionID_ColumnName].Value = DBNull.Value;
 					return;
 				}
-				m_PostRegion = (PostRegion)value;
+				m_PostRegion = value;
 				this[m_PostRegionID_ColumnName].Value = m_PostRegion.ID;
 			}
 		}

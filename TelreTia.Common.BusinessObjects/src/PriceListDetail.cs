@@ -53,7 +53,7 @@ namespace TelreTia.Common.BusinessObjects
 					this[m_PriceListID_ColumnName].Value = DBNull.Value;
 					return;
 				}
-				m_PriceList = (PriceList)value;
+				m_PriceList = value;
                 if (m_PriceList != null)
 				    this[m_PriceListID_ColumnName].Value = m_PriceList.ID;
 			}
@@ -77,7 +77,7 @@ namespace TelreTia.Common.BusinessObjects
 					this[m_ProductID_ColumnName].Value = DBNull.Value;
 					return;
 				}
-				m_Product = (Product)value;
+				m_Product = value;
                 if (m_Product != null)
 				    this[m_ProductID_ColumnName].Value = m_Product.ID;
 			}
@@ -122,7 +122,7 @@ namespace TelreTia.Common.BusinessObjects
 					this[m_ProductGroupID_ColumnName].Value = DBNull.Value;
 					return;
 				}
-				m_ProductGroup = (ProductGroup)value;
+				m_ProductGroup = value;
                 if (m_ProductGroup != null)
 				    this[m_ProductGroupID_ColumnName].Value = m_ProductGroup.ID;
 			}
@@ -146,7 +146,7 @@ namespace TelreTia.Common.BusinessObjects
 					this[m_DepartmentID_ColumnName].Value = DBNull.Value;
 					return;
 				}
-				m_Department = (Department)value;
+				m_Department = value;
                 if (m_Department != null)
 				    this[m_DepartmentID_ColumnName].Value = m_Department.ID;
 			}

@@ -751,7 +751,7 @@ namespace TelreTia.Common.BusinessObjects
                 // Connect to QuickBooks and begin a session
                 m_SessionManager.OpenConnection("", "Telretia W8");
 
-                String interfacePath = DBAccess.GetAppSetting("InterfacePath", (object)String.Empty, (Company)null, BOLibrary.CurrentDepartment, (User)null).Value;
+                String interfacePath = DBAccess.GetAppSetting("InterfacePath", String.Empty, null, BOLibrary.CurrentDepartment, null).Value;
                 if (File.Exists(interfacePath))
                 {
                     m_SessionManager.BeginSession(interfacePath, (QB::Interop.QBFC13.ENOpenMode)ENOpenMode.omDontCare);

@@ -71,7 +71,7 @@ namespace TelreTia.Common.BusinessObjects
 					this[m_ProfileID_ColumnName].Value = DBNull.Value;
 					return;
 				}
-				m_profile = (Profile)value;
+				m_profile = value;
 				// The column takes the ID the profile has at this moment. The getter does not
 				// write it back later.
 				this[m_ProfileID_ColumnName].Value = m_profile.ID;
@@ -96,7 +96,7 @@ namespace TelreTia.Common.BusinessObjects
 					this[m_DepartmentID_ColumnName].Value = DBNull.Value;
 					return;
 				}
-				m_department = (Department)value;
+				m_department = value;
 				this[m_DepartmentID_ColumnName].Value = m_department.ID;
 			}
 		}
@@ -119,7 +119,7 @@ namespace TelreTia.Common.BusinessObjects
                     this[m_userID_ColumnName].Value = DBNull.Value;
                     return;
                 }
-                m_user = (User)value;
+                m_user = value;
                 this[m_userID_ColumnName].Value = m_user.ID;
             }
         }
@@ -142,7 +142,7 @@ namespace TelreTia.Common.BusinessObjects
 					this[m_ModuleID_ColumnName].Value = DBNull.Value;
 					return;
 				}
-				m_module = (Module)value;
+				m_module = value;
 				this[m_ModuleID_ColumnName].Value = m_module.ID;
 			}
 		}

@@ -495,7 +495,7 @@ namespace TelreTia.Common.BusinessObjects
 			{
 				// Counts order lines of finished orders. A project ID of 0 gives 0 without
 				// querying.
-				return (decimal)
+				return
 				DBAccess.GetCount(
 					"OrderLines",
 					"CalcFormula = 0 AND " +
@@ -503,7 +503,7 @@ namespace TelreTia.Common.BusinessObjects
 				);
 			}
 			else
-			return (decimal)
+			return
 				DBAccess.GetCount(
 					"OrderLines",
 					"CalcFormula = 0 AND " +
@@ -517,7 +517,7 @@ namespace TelreTia.Common.BusinessObjects
 			if (projectID == 0) return decimal.Zero;
 			if (this.Client.ID == 0 && this.Supplier.ID != 0)
 			{
-				return (decimal)
+				return
 					DBAccess.GetCount(
 						"OrderLines",
 						"CalcFormula = 0 AND " +
@@ -525,7 +525,7 @@ namespace TelreTia.Common.BusinessObjects
 					);
 			}
 			else
-			return (decimal)
+			return
 				DBAccess.GetCount(
 					"OrderLines",
 					"CalcFormula = 0 AND " +
@@ -562,14 +562,14 @@ namespace TelreTia.Common.BusinessObjects
 			{
 				// In-progress means any order that is not deleted and whose status is not 2. All
 				// lines of those orders count, including those with CalcFormula not equal to 0.
-				return (decimal)
+				return
 					DBAccess.GetCount(
 					"OrderLines",
 					"OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status <> 2 AND SupplierProjectID  = " + projectID.ToString() + ")"
 				);
 			}
 			else
-			return (decimal)
+			return
 				DBAccess.GetCount(
 					"OrderLines",
 					"OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status <> 2 AND ProjectID  = " + projectID.ToString() + ")"
@@ -581,14 +581,14 @@ namespace TelreTia.Common.BusinessObjects
 			if (projectID == 0) return decimal.Zero;
 			if (this.Client.ID == 0 && this.Supplier.ID != 0)
 			{
-				return (decimal)
+				return
 					DBAccess.GetCount(
 						"OrderLines",
 						"OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status <> 2 AND SupplierProjectID IN (SELECT ID FROM Projects WHERE ProjectSupplierID = " + projectID.ToString() + "))"
 					);
 			}
 			else
-			return (decimal)
+			return
 				DBAccess.GetCount(
 					"OrderLines",
 					"OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status <> 2 AND ProjectID IN (SELECT ID FROM Projects WHERE ProjectID = " + projectID.ToString() + "))"

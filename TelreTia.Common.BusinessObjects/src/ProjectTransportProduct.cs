@@ -52,7 +52,7 @@ namespace TelreTia.Common.BusinessObjects
 					this[m_ProjectID_ColumnName].Value = DBNull.Value;
 					return;
 				}
-				m_Project = (Project)value;
+				m_Project = value;
                 if (m_Project != null)
 				this[m_ProjectID_ColumnName].Value = m_Project.ID;
 			}
@@ -78,7 +78,7 @@ namespace TelreTia.Common.BusinessObjects
 					this[m_DepartmentID_ColumnName].Value = DBNull.Value;
 					return;
 				}
-				m_Department = (Department)value;
+				m_Department = value;
                 if (m_Department != null)
 				this[m_DepartmentID_ColumnName].Value = m_Department.ID;
 			}
@@ -103,7 +103,7 @@ namespace TelreTia.Common.BusinessObjects
 					this[m_ProductID_ColumnName].Value = DBNull.Value;
 					return;
 				}
-				m_Product = (Product)value;
+				m_Product = value;
                 if (m_Product != null)
 				this[m_ProductID_ColumnName].Value = m_Product.ID;
 			}
@@ -149,7 +149,7 @@ namespace TelreTia.Common.BusinessObjects
 					this[m_ExternalOrderID_ColumnName].Value = DBNull.Value;
 					return;
 				}
-				m_ExternalOrder = (ExternalOrder)value;
+				m_ExternalOrder = value;
 				this[m_ExternalOrderID_ColumnName].Value = m_ExternalOrder.ID;
 			}
 		}

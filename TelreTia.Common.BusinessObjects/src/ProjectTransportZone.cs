@@ -48,7 +48,7 @@ namespace TelreTia.Common.BusinessObjects
 					this[m_ProjectID_ColumnName].Value = DBNull.Value;
 					return;
 				}
-				m_Project = (Project)value;
+				m_Project = value;
 				this[m_ProjectID_ColumnName].Value = m_Project.ID;
 			}
 		}
@@ -72,7 +72,7 @@ namespace TelreTia.Common.BusinessObjects
 					this[m_DepartmentID_ColumnName].Value = DBNull.Value;
 					return;
 				}
-				m_Department = (Department)value;
+				m_Department = value;
 				this[m_DepartmentID_ColumnName].Value = m_Department.ID;
 			}
 		}
@@ -97,7 +97,7 @@ namespace TelreTia.Common.BusinessObjects
 					this[m_TransportZoneID_ColumnName].Value = DBNull.Value;
 					return;
 				}
-				m_TransportZone = (TransportZone)value;
+				m_TransportZone = value;
 				this[m_TransportZoneID_ColumnName].Value = m_TransportZone.ID;
 			}
 		}

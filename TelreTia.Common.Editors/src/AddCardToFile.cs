@@ -358,7 +358,7 @@ namespace TelreTia.Common.Editors
                                 ExpirationMonth = getTokenInfoResponse.TokenData.ExpirationMonth.ToString(),
                                 ExpirationYear = getTokenInfoResponse.TokenData.ExpirationYear.ToString(),
                                 FullsteamToken = getTokenInfoResponse.TokenData.TokenGuid.ToString(),
-                                TypeOfCard = (Int32)getTokenInfoResponse.TokenData.PaymentMethod,
+                                TypeOfCard = getTokenInfoResponse.TokenData.PaymentMethod,
                                 RecordEdited = DateTime.Now
                             };
                             if (clientContact != null)

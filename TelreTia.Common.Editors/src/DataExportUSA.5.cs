@@ -30,11 +30,10 @@ namespace TelreTia.Common.Editors
         private void ExportUsingRemoteOrders(int exportID, string IDs)
         {
             // Reads the user ID before any exporter is built, so every branch passes the same
-            // checkInID to Export. The cast to PersistentObject throws InvalidCastException if
-            // CurrentUser is not one, and a NullReferenceException is thrown if no user is set.
-            // Both happen before CurrentRemoteOrder is changed, so a failure here leaves the
+            // checkInID to Export. A NullReferenceException is thrown if no user is set. That
+            // happens before CurrentRemoteOrder is changed, so a failure here leaves the
             // previously active exporter in place.
-            int checkInID = ((PersistentObject)EDLibrary.CurrentUser).ID;
+            int checkInID = EDLibrary.CurrentUser.ID;
             if (m_RemoteOrderExport == "RemoteOrderQuickBooksEvsaRio")
             {
                 // In every branch, the assignment comes before Export so that Export runs against

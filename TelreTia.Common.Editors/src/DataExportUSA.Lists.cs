@@ -166,7 +166,7 @@ namespace TelreTia.Common.Editors
                     Order order = new Order();
                     order.Read(Convert.ToInt32(row[0]));
                     tickets.Rows.Add(order.DepRunningNo, order.ID, order.Client.ID,
-                        order.S2_Datetime == DateTime.MinValue ? (object)DBNull.Value : order.S2_Datetime,
+                        order.S2_Datetime == DateTime.MinValue ? DBNull.Value : order.S2_Datetime,
                         order.ClientName, order.SupplierName, order.ProjectName, order.VehicleRegNo,
                         order.Lines.Count > 0 ? order.Lines[0].Product.Name : string.Empty,
                         order.AmountPaidCash, order.AmountPaidCheck, order.TotalOrder());

@@ -358,7 +358,7 @@ namespace TelreTia.Common.Editors
             ParameterizedThreadStart ts = new ParameterizedThreadStart(SendOrderAsEmailNewThread);
             Thread th = new Thread(ts);
             ArrayList param = new ArrayList();
-            param.Add((Order)order);
+            param.Add(order);
             param.Add(template);
             param.Add(emailAddress);
             if (se != null)
@@ -375,7 +375,7 @@ namespace TelreTia.Common.Editors
             ArrayList parameter = (ArrayList)param;
             
             Order order = (Order)parameter[0];
-            object o = (object)parameter[1];
+            object o = parameter[1];
             string sendTestTo = Convert.ToString(parameter[2]);
             Thread.CurrentThread.CurrentUICulture = LocLibrary.CultureInfo;
             string mailFrom;

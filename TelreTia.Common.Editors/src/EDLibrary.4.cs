@@ -492,7 +492,7 @@ namespace TelreTia.Common.Editors
                                     // id 1.
                                     newProduct = new Product();
                                     newProduct.Direction = 3;
-                                    newProduct.RefNo = (long)ROLibrary.NumericValue(productRefNo);
+                                    newProduct.RefNo = ROLibrary.NumericValue(productRefNo);
                                     newProduct.Name = productName;
                                     newProduct.Company = order.Department.Company;
                                     newProduct.CalcFormulaId = 0;

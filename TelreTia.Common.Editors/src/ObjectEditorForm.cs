@@ -18,12 +18,12 @@ namespace TelreTia.Common.Editors
         private readonly Button btnCancel;
 
         public ObjectEditorForm(object editedObject)
-            : this(editedObject, (object)null)
+            : this(editedObject, null)
         {
         }
 
         public ObjectEditorForm(object editedObject, Editors editor)
-            : this(editedObject, (object)null)
+            : this(editedObject, null)
         {
             ObjectType = editor;
         }

@@ -457,7 +457,7 @@ namespace TelreTia.Common.Editors
                 decimal sum = 0;
                 // Only the net weight of each order's first line is added up.
                 foreach (DataGridViewRow row in declarationsList.Rows)
-                    if (row.Cells["colSelected"].Value?.ToString() == "True") sum += ((m_SumDeclarations as GenericCollection)[("k" + row.Cells["ID"].Value?.ToString())] as Order).Lines[0].Net;
+                    if (row.Cells["colSelected"].Value?.ToString() == "True") sum += (m_SumDeclarations [("k" + row.Cells["ID"].Value?.ToString())] as Order).Lines[0].Net;
                 // The format groups thousands and has no decimals; for example, 12345.6 is shown
                 // as "12,346".
                 lblTotal.Text = $"{Resources.Quantity}: {sum:###,##0}";

@@ -230,7 +230,7 @@ namespace TelreTia.Common.Editors
         /// </summary>
         private void Part_MoistureRequest(object sender, EventArgs e)
         {
-            OrderLine line = m_Order.Lines[0] as OrderLine;
+            OrderLine line = m_Order.Lines[0];
             MoistureReaderAquiredData data = ((IMoistureReaderManager)EDLibrary.MoistureReaderManager.MoistureReaderForm).GetMoistureReaderAquiredData(line.Product.Name);
             if (data == null || data.MoisturePercent == -123.123m) return;
             line.HumidityPercent = data.MoisturePercent;

@@ -245,7 +245,7 @@ namespace TelreTia.Common.Editors
       // For Brise only, matches GroupOrderComments to the project type's RefNo. A new project type
       // adds no restriction.
       if (EDLibrary.CurrentRemoteOrder != null && EDLibrary.CurrentRemoteOrder is RemoteOrderBrise)
-        m_ExternalOrderCriteria = m_Order.ProjectType.IsNew ? string.Empty : " AND GroupOrderComments = '" + EscapeSqlValue(((ProjectType)m_Order.ProjectType).RefNo.ToString()) + "'";
+        m_ExternalOrderCriteria = m_Order.ProjectType.IsNew ? string.Empty : " AND GroupOrderComments = '" + EscapeSqlValue(m_Order.ProjectType.RefNo.ToString()) + "'";
 
       // Assigns the whole criteria, so clauses appended earlier by the Order setter are replaced.
       externalOrderQuickSelector.Criteria = "RecordDeleted = 0 AND Processed < 2 AND RecordStatus = 'N' AND RecordInfo = '1'" + m_ExternalOrderCriteria;

@@ -79,7 +79,7 @@ namespace TelreTia.Common.Editors
         void timer_Tick(object sender, EventArgs e)
         {
            Bitmap bmp = FingerprintLibrary.GetImage();
-            pictureBox1.BackgroundImage = (Image)bmp;
+            pictureBox1.BackgroundImage = bmp;
         }
 
 		public Order Order
@@ -135,7 +135,7 @@ namespace TelreTia.Common.Editors
 			{
                 timer.Enabled = false;
                 tsbCapture.Text = "Live Feed";
-                pictureBox1.BackgroundImage = (Image)m_Order.Fingerprint;
+                pictureBox1.BackgroundImage = m_Order.Fingerprint;
 
 			}
 			else if ((m_Order.FingerPrintPath != string.Empty))

@@ -52,7 +52,7 @@ public partial class OrderLineControl:UserControl, IUICustomize
                 txtCorr.Text = BOLibrary.WeightFromDefaultMU(m_OrderLine.SupplyWeight).ToString();
 
                 //color difference between supply weight in order and net weight in orderline
-                if (m_OrderLine.SupplyWeight > decimal.Zero && Math.Abs(m_OrderLine.SupplyWeight - m_OrderLine.Net) * 100 / m_OrderLine.SupplyWeight <= (decimal)1)
+                if (m_OrderLine.SupplyWeight > decimal.Zero && Math.Abs(m_OrderLine.SupplyWeight - m_OrderLine.Net) * 100 / m_OrderLine.SupplyWeight <= 1)
                 {
                     txtCorr.ForeColor = Color.Blue;
                     txtCorr.Font = new Font(txtCorr.Font, FontStyle.Regular);
@@ -99,7 +99,7 @@ public partial class OrderLineControl:UserControl, IUICustomize
         }
         // The second value is decimal.MinValue, built from its raw parts; like zero, it leaves the
         // field blank.
-        txtRejectedPercent.Text = (m_OrderLine.RejectedPercent == decimal.Zero || m_OrderLine.RejectedPercent == new decimal(-1, -1, -1, true, (byte)0)) ? string.Empty : m_OrderLine.RejectedPercent.ToString();
+        txtRejectedPercent.Text = (m_OrderLine.RejectedPercent == decimal.Zero || m_OrderLine.RejectedPercent == new decimal(-1, -1, -1, true, 0)) ? string.Empty : m_OrderLine.RejectedPercent.ToString();
         txtHumidityPercent.Text = (m_OrderLine.HumidityPercent == decimal.Zero) ? string.Empty : m_OrderLine.HumidityPercent.ToString();
         txtNotes.Text = m_OrderLine.Notes2;
         txtNotes1.Text = m_OrderLine.Notes;
@@ -234,7 +234,7 @@ public partial class OrderLineControl:UserControl, IUICustomize
 			}
 		}
 
-        if (BOLibrary.ChooseUnit && ((object)m_OrderLine.ChosenUnit) != null)
+        if (BOLibrary.ChooseUnit && m_OrderLine.ChosenUnit != null)
         {
             if (m_OrderLine.Product.Unit.Category == (int)UnitCategory.Mass && !m_OrderLine.Product.PriceOnSecondUnit)
             {

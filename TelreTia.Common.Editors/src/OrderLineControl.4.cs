@@ -465,12 +465,12 @@ namespace TelreTia.Common.Editors
                         // entirely at the limit price; a zero net weight carries no fee.
                         if (remainingAmt >= m_OrderLine.Net || m_OrderLine.Net == 0)
                         {
-                            m_OrderLine.DepositFee = m_OrderLine.Net * (decimal)m_OrderLine.Order.ProductLimit.Price;
+                            m_OrderLine.DepositFee = m_OrderLine.Net * m_OrderLine.Order.ProductLimit.Price;
                         }
                         else
                         {
                             decimal netAmt = m_OrderLine.Net - remainingAmt;
-                            decimal feeAmt = remainingAmt * (decimal)m_OrderLine.Order.ProductLimit.Price;
+                            decimal feeAmt = remainingAmt * m_OrderLine.Order.ProductLimit.Price;
                             decimal costAmt = netAmt * m_OrderLine.ProdUnitPrice;
                             m_OrderLine.DepositFee = feeAmt + costAmt;
                         }

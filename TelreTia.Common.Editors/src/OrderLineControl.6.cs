@@ -144,7 +144,7 @@ namespace TelreTia.Common.Editors
                 if (EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem)
                 {
                     // This setting is read per department on every Enter, not cached.
-                    if (Convert.ToBoolean(((AppSetting)DBAccess.GetAppSetting("AskForAddMoreLines", false, null, m_OrderLine.Order.Department, null)).Value))
+                    if (Convert.ToBoolean(DBAccess.GetAppSetting("AskForAddMoreLines", false, null, m_OrderLine.Order.Department, null).Value))
                     {
                         DialogResult mbResult = MessageBox.Show(Resources.DoYouWantToAddNewLine, string.Empty, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
 
@@ -180,7 +180,7 @@ namespace TelreTia.Common.Editors
                     // returns on Enter from any field; 104 returns only from txtCorr.
                     if (m_OrderLine.Product.CalcFormulaId == 103 | m_OrderLine.Product.CalcFormulaId == 104 && (sender as Control).Name == "txtCorr") return;
 
-                    if (Convert.ToBoolean(((AppSetting)DBAccess.GetAppSetting("AskForAddMoreLines", false, null, m_OrderLine.Order.Department, null)).Value) && m_OrderLine.Order.IsValidToClose)
+                    if (Convert.ToBoolean(DBAccess.GetAppSetting("AskForAddMoreLines", false, null, m_OrderLine.Order.Department, null).Value) && m_OrderLine.Order.IsValidToClose)
                     {
                         DialogResult mbResult = MessageBox.Show(Resources.DoYouWantToAddNewLine, string.Empty, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
 

@@ -400,7 +400,7 @@ namespace TelreTia.Common.Editors
             InputTextBox txtBox = sender as InputTextBox;
             // An empty box passes; otherwise the value must lie within 0 to 100. Non-numeric text
             // makes Convert throw.
-            if (((Control)txtBox).Text.Length > 0 && (Convert.ToDecimal(((Control)txtBox).Text) > 100 | Convert.ToDecimal(((Control)txtBox).Text) < 0))
+            if (txtBox.Text.Length > 0 && (Convert.ToDecimal(txtBox.Text) > 100 | Convert.ToDecimal(txtBox.Text) < 0))
             {
                 e.Cancel = true;
                 txtBox.SetErrorWithCustomMessage(Properties.Resources.InvalidInput);

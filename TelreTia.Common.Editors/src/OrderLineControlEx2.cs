@@ -397,7 +397,7 @@ namespace TelreTia.Common.Editors
 				return;
 			// With AskForAddMoreLines on, Yes adds a line, No finishes and Cancel does nothing.
 			// Otherwise Enter finishes at once.
-			if (Convert.ToBoolean(DBAccess.GetAppSetting("AskForAddMoreLines", (object)false, (Company)null, m_OrderLine.Order.Department, (User)null).Value))
+			if (Convert.ToBoolean(DBAccess.GetAppSetting("AskForAddMoreLines", false, null, m_OrderLine.Order.Department, null).Value))
 			{
 				switch (MessageBox.Show(Properties.Resources.DoYouWantToAddNewLine, string.Empty, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
 				{

@@ -174,8 +174,8 @@ namespace TelreTia.Common.Editors
 
          public void UpdateMU()
          {
-             InputTextBox txtWh1Clone = txtWh1 as InputTextBox;
-             InputTextBox txtWh2Clone = txtWh2 as InputTextBox;
+             InputTextBox txtWh1Clone = txtWh1;
+             InputTextBox txtWh2Clone = txtWh2;
 
              txtWh2Clone.MaskedDecimalDigits = txtWh1Clone.MaskedDecimalDigits = txtNet.MaskedDecimalDigits = txtCorrection.MaskedDecimalDigits = EDLibrary.DefaultUnitDecimals;
 
@@ -327,7 +327,7 @@ namespace TelreTia.Common.Editors
                 // order's line first.
                 if (BOLibrary.CurrentApplication == TelreTiaApps.WeighingSystem)
                 {
-                    m_OrderLine = m_Order.Lines[0] as OrderLine;
+                    m_OrderLine = m_Order.Lines[0];
                     priceManager = new PriceManager(ref m_OrderLine);
                 }
                 ((IUICustomize)this).UpdateMU();
@@ -485,7 +485,7 @@ namespace TelreTia.Common.Editors
 
         public void RefreshOrderLines()
         {
-            m_OrderLine = m_Order.Lines[0] as OrderLine;
+            m_OrderLine = m_Order.Lines[0];
             m_DontTriggerChangeEvents = true;
             productQuickSelector.SelectedObject = m_OrderLine.Product;
             // Zero values are shown as empty boxes, so an empty box and 0 mean the same to
@@ -653,7 +653,7 @@ namespace TelreTia.Common.Editors
         internal void RefreshProducts()
         {
             if (EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem &&
-                (BOLibrary.CurrentDepartment as Department).BusinessType == BusinessTypes.Silo)
+                BOLibrary.CurrentDepartment .BusinessType == BusinessTypes.Silo)
             {
             }
             else
@@ -1072,8 +1072,8 @@ namespace TelreTia.Common.Editors
             {
                 tsmiSelect.Enabled = tsmiAddNew.Enabled = m_Order.Status != OrderStatuses.Historic;
                 tsmiEdit.Enabled = tsmiClearProduct.Enabled = m_Order.Status != OrderStatuses.Historic &&
-                    m_Order.Lines.Count > 0 && !(m_Order.Lines[0] as OrderLine).Product.IsNew;
-                tsmiMediaAdd.Enabled = tsmiMediaScan.Enabled = m_Order.Lines.Count > 0 && !(m_Order.Lines[0] as OrderLine).Product.IsNew;
+                    m_Order.Lines.Count > 0 && !m_Order.Lines[0] .Product.IsNew;
+                tsmiMediaAdd.Enabled = tsmiMediaScan.Enabled = m_Order.Lines.Count > 0 && !m_Order.Lines[0] .Product.IsNew;
                 tsmiMediaView.Enabled = MediaEnabled;
                 if(e.Button == MouseButtons.Right)
                     cmProduct.Show(this, e.X, e.Y);

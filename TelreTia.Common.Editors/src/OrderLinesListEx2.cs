@@ -56,7 +56,7 @@ namespace TelreTia.Common.Editors
                 // before the rows are rebuilt.
                 if (m_Order.Lines.CountNotDeleted == 0)
                     AddNewOrderLine(false);
-                txtTotalNet.MaskedDecimalDigits = txtTruckNet.MaskedDecimalDigits = txtTruckGross.MaskedDecimalDigits = txtTruckTare.MaskedDecimalDigits = (int)EDLibrary.DefaultUnitDecimals;
+                txtTotalNet.MaskedDecimalDigits = txtTruckNet.MaskedDecimalDigits = txtTruckGross.MaskedDecimalDigits = txtTruckTare.MaskedDecimalDigits = EDLibrary.DefaultUnitDecimals;
                 ClearOrderLinesControls();
                 RefreshOrderLines();
                 // White means no value is entered; Highlight means one is. The same rule is
@@ -420,7 +420,7 @@ namespace TelreTia.Common.Editors
                             // conversion fails, the adjustment stays as it was, but the line is
                             // still written.
                             decimal corr = BOLibrary.WeightToDefaultMU(Convert.ToDecimal(txtCorrections.Text));
-                            if (corr == (decimal)intTarget)
+                            if (corr == intTarget)
                                 return;
                             ol.AdjustmentWeight = ol.Brut - corr;
                         }
@@ -609,7 +609,7 @@ namespace TelreTia.Common.Editors
             // set. With 2 default decimals the format is "###,###,##0.00". A delivered 19800
             // against an expected 20000 shows a difference of -200.
             if(m_Order.OrderedQuantity == 0 | String.IsNullOrEmpty(m_Order.OrderTxt)) return;
-            string s = "###,###,##0." + new String(Convert.ToChar("0"), (int)EDLibrary.DefaultUnitDecimals);
+            string s = "###,###,##0." + new String(Convert.ToChar("0"), EDLibrary.DefaultUnitDecimals);
             MessageBox.Show(Resources.DeliveredWeight + ": " + BOLibrary.WeightFromDefaultMU(m_Order.Lines.TotalNet()).ToString(s) + " " + BOLibrary.CurrentMU.Symbol + "\r\n" + Resources.ExpectedWeight + ": " + GetTruckNet().ToString(s) + " " + BOLibrary.CurrentMU.Symbol + "\r\n" + Resources.Difference + " (" + Resources.DeliveredWeight + " - " + Resources.ExpectedWeight + "): " + (BOLibrary.WeightFromDefaultMU(m_Order.Lines.TotalNet()) - GetTruckNet()).ToString(s) + " " + BOLibrary.CurrentMU.Symbol, "Weighing System", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
         }
 

@@ -398,8 +398,8 @@ namespace TelreTia.Common.Editors
             {
                 // Math.Round with no mode uses banker's rounding to a whole unit: 2.5 becomes 2
                 // and 3.5 becomes 4.
-                txtTotalNetPrice.Text = Math.Round((Decimal)m_Order.Lines.TotalNetPrice()).ToString();
-                txtTotalInclVAT.Text = Math.Round((Decimal)m_Order.Lines.TotalOrder()).ToString();
+                txtTotalNetPrice.Text = Math.Round(m_Order.Lines.TotalNetPrice()).ToString();
+                txtTotalInclVAT.Text = Math.Round(m_Order.Lines.TotalOrder()).ToString();
             }
             else if (EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem && BOLibrary.CurrentDepartment.BusinessType == BusinessTypes.Scrap)
             {

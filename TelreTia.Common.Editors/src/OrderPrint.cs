@@ -726,7 +726,7 @@ namespace TelreTia.Common.Editors
                 {
                     logo = new Bitmap(pathLogo, true);
                     // The logo is scaled to the width and height from the logo array.
-                    logo = new Bitmap((Bitmap)logo, new Size(widthLogo, heightLogo));
+                    logo = new Bitmap(logo, new Size(widthLogo, heightLogo));
                 }
             }
             return logo;

@@ -82,7 +82,7 @@ namespace TelreTia.Common.Editors
             // An empty SignaturePath means the image lives only in memory on the order. A stored
             // file name takes precedence over Signature.
             if (m_Order.SignaturePath == string.Empty)
-                picSignature.Image = (Image)m_Order.Signature;
+                picSignature.Image = m_Order.Signature;
             else
             {
                 // Any failure here (short or null path, missing or unreadable file) is swallowed

@@ -79,7 +79,7 @@ namespace TelreTia.Common.Editors
             if (Int32.TryParse(stringInput, out IntInput))
             {
                 _validInput = true;
-                _inputAdjustment = ((Decimal)IntInput) / 100.00M;
+                _inputAdjustment = IntInput / 100.00M;
             }
             else if (Decimal.TryParse(stringInput, out _inputAdjustment))
             {

@@ -170,7 +170,7 @@ namespace TelreTia.Common.Editors
                 // Formula 0 chooses the quantity in this order: the chosen unit, then the second
                 // product unit, then the main unit. A NetWeight unit multiplies by Net, and any
                 // other unit by M3stk.
-                case 0: if (((TelreTia.Common.DBEngine.PersistentObject)orderline.ChosenUnit).ID != 0)
+                case 0: if (orderline.ChosenUnit.ID != 0)
                     {
                         if (((UnitCategory)orderline.ChosenUnit.Category) == UnitCategory.NetWeight)
                             return new Tuple<bool, decimal>(true, (orderline.Net * unitPrice));

@@ -269,7 +269,7 @@ namespace TelreTia.Common.Editors {
 					}
 				}
 				if (!_notExists)
-					m_colProfilePermissions.Add(new ProfilePermission((Module)m_colModules["k"+_module], m_profile, (Department)null, (User)null, _permission));
+					m_colProfilePermissions.Add(new ProfilePermission((Module)m_colModules["k"+_module], m_profile, null, null, _permission));
 
         ObjectChanged(null, null);
 			}

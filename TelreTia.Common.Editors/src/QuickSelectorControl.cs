@@ -605,7 +605,7 @@ namespace TelreTia.Common.Editors
                     Engine.ExtecuteSQLReturnResult("UPDATE ExternalOrders SET " +
                         "RecordDeleted = 1 WHERE RecordDeleted = 0 " +
                         "AND NOT EXISTS (SELECT * FROM Orders WHERE ExternalOrderID = ExternalOrders.ID) " +
-                        string.Format("AND CompanyID = {0}", (BOLibrary.CurrentCompany as PersistentObject).ID));
+                        string.Format("AND CompanyID = {0}", BOLibrary.CurrentCompany .ID));
                     
                     int plansAdded = 0;
                     if (filter.Contains("VehicleRegNo")) // filter by vehicle, do update of orders by vehicle

@@ -64,7 +64,7 @@ namespace TelreTia.Common.Editors
 				if (chkInvoice.Checked) appSetting.Value = "Invoice";
 				// Without the remember box the choice applies to this return value only and is not
 				// written.
-				if (chkRememberChoice.Checked) ((PersistentObject)appSetting).Write();
+				if (chkRememberChoice.Checked) appSetting.Write();
 			}
 			return appSetting;
 		}

@@ -70,7 +70,7 @@ namespace TelreTia.Common.Editors
                 string pCompanyID = cmbCompany.SelectedItem != null ? (cmbCompany.SelectedItem as Company).ID.ToString() : null;
 
                 string pDepartmentID = cmbDepartment.SelectedItem != null ? (cmbDepartment.SelectedItem as Department).ID.ToString() : GetAllowedDepartments();
-                if (((Control)departmentsQuickSelectorControl).Visible && departmentsQuickSelectorControl.SelectedObjects != null && departmentsQuickSelectorControl.SelectedObjects.Count > 0)
+                if (departmentsQuickSelectorControl.Visible && departmentsQuickSelectorControl.SelectedObjects != null && departmentsQuickSelectorControl.SelectedObjects.Count > 0)
                 {
                     pDepartmentID = string.Empty;
                     foreach (PersistentObject po in departmentsQuickSelectorControl.SelectedObjects)

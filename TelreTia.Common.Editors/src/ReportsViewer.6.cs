@@ -133,14 +133,14 @@ namespace TelreTia.Common.Editors
 
             // A report variable "AllClients" set to "1" drops the client filter, whatever clientID
             // was passed.
-            if (report.Dictionary.Variables.Contains("AllClients") && ((StiExpression)report.Dictionary.Variables["AllClients"]).Value == "1")
+            if (report.Dictionary.Variables.Contains("AllClients") && report.Dictionary.Variables["AllClients"].Value == "1")
                 clientID = null;
 
 
             // A non-empty "DepartmentID" stored in the report overrides the departments allowed
             // for the user.
-            if (report.Dictionary.Variables.Contains("DepartmentID") && !string.IsNullOrEmpty(((StiExpression)report.Dictionary.Variables["DepartmentID"]).Value))
-                allowedDepartments = ((StiExpression)report.Dictionary.Variables["DepartmentID"]).Value;
+            if (report.Dictionary.Variables.Contains("DepartmentID") && !string.IsNullOrEmpty(report.Dictionary.Variables["DepartmentID"].Value))
+                allowedDepartments = report.Dictionary.Variables["DepartmentID"].Value;
 
 
             dept = string.IsNullOrEmpty(dept) ? "Null" : "'" + dept + "'";
@@ -180,72 +180,72 @@ namespace TelreTia.Common.Editors
                     format = "###,###,##0." + new String(Convert.ToChar("0"), EDLibrary.DefaultUnitDecimals);
                         
                 if (report.Dictionary.Variables.Contains("StartDate"))
-                    ((StiExpression)report.Dictionary.Variables["StartDate"]).Value = dateFromFormatted.ToString(iv);
+                    report.Dictionary.Variables["StartDate"].Value = dateFromFormatted.ToString(iv);
                 if (report.Dictionary.Variables.Contains("EndDate"))
-                    ((StiExpression)report.Dictionary.Variables["EndDate"]).Value = dateToFormatted.ToString(iv);
+                    report.Dictionary.Variables["EndDate"].Value = dateToFormatted.ToString(iv);
 
                 if (report.Dictionary.Variables.Contains("Department"))
-                    ((StiExpression)report.Dictionary.Variables["Department"]).Value = cmbDepartment.SelectedItem != null ? (cmbDepartment.SelectedItem as Department).Name : null;
+                    report.Dictionary.Variables["Department"].Value = cmbDepartment.SelectedItem != null ? (cmbDepartment.SelectedItem as Department).Name : null;
 
                 if (report.Dictionary.Variables.Contains("WeightsFormat"))
-                    ((StiExpression)report.Dictionary.Variables["WeightsFormat"]).Value = format;
+                    report.Dictionary.Variables["WeightsFormat"].Value = format;
 
                 if (report.Dictionary.Variables.Contains("CurrencyFormat"))
-                    ((StiExpression)report.Dictionary.Variables["CurrencyFormat"]).Value =
+                    report.Dictionary.Variables["CurrencyFormat"].Value =
                         "###,###,##0." + new String(Convert.ToChar("0"), EDLibrary.DefaultCurrencyDecimals);
 
                 if (report.Dictionary.Variables.Contains("CustomDateFormat"))
-                    ((StiExpression)report.Dictionary.Variables["CustomDateFormat"]).Value = EDLibrary.CustomDateFormat;
+                    report.Dictionary.Variables["CustomDateFormat"].Value = EDLibrary.CustomDateFormat;
 
                 if (report.Dictionary.Variables.Contains("CompanyID"))
-                    ((StiExpression)report.Dictionary.Variables["CompanyID"]).Value =
+                    report.Dictionary.Variables["CompanyID"].Value =
                         cmbCompany.SelectedItem != null ? (cmbCompany.SelectedItem as Company).ID.ToString() : "0";
 
                 if (report.Dictionary.Variables.Contains("DepartmentID"))
-                    ((StiExpression)report.Dictionary.Variables["DepartmentID"]).Value =
+                    report.Dictionary.Variables["DepartmentID"].Value =
                         cmbDepartment.SelectedItem != null ? (cmbDepartment.SelectedItem as Department).ID.ToString() : "0";
 
                 // Report variables use "0" for "no filter" where the SQL text uses Null.
                 if (report.Dictionary.Variables.Contains("ClientID"))
-                    ((StiExpression)report.Dictionary.Variables["ClientID"]).Value = (xClientID != "Null" ? xClientID : "0");
+                    report.Dictionary.Variables["ClientID"].Value = (xClientID != "Null" ? xClientID : "0");
 
                 // Multi-value lists are stored quoted and comma-terminated. The quotes and the
                 // trailing comma are stripped for the report variable.
                 if (report.Dictionary.Variables.Contains("ProjectID"))
-                    ((StiExpression)report.Dictionary.Variables["ProjectID"]).Value = projectClientID != "Null" ? projectClientID.Replace("'", "").TrimEnd(',') : "0";
+                    report.Dictionary.Variables["ProjectID"].Value = projectClientID != "Null" ? projectClientID.Replace("'", "").TrimEnd(',') : "0";
 
                 if (report.Dictionary.Variables.Contains("ProductID"))
-                    ((StiExpression)report.Dictionary.Variables["ProductID"]).Value = productID != "Null" ? productID.Replace("'", "").TrimEnd(',') : "0";
+                    report.Dictionary.Variables["ProductID"].Value = productID != "Null" ? productID.Replace("'", "").TrimEnd(',') : "0";
 
                 if (report.Dictionary.Variables.Contains("VehicleID"))
-                    ((StiExpression)report.Dictionary.Variables["VehicleID"]).Value = vehicleID != "Null" ? vehicleID.Replace("'", "").TrimEnd(',') : "0";
+                    report.Dictionary.Variables["VehicleID"].Value = vehicleID != "Null" ? vehicleID.Replace("'", "").TrimEnd(',') : "0";
 
                 if (report.Dictionary.Variables.Contains("PriceListID"))
-                    ((StiExpression)report.Dictionary.Variables["PriceListID"]).Value = m_PriceListID.ToString();
+                    report.Dictionary.Variables["PriceListID"].Value = m_PriceListID.ToString();
 
                 if (report.Dictionary.Variables.Contains("ExtraInfo"))
-                    ((StiExpression)report.Dictionary.Variables["ExtraInfo"]).Value = m_ExtraInfo;
+                    report.Dictionary.Variables["ExtraInfo"].Value = m_ExtraInfo;
 
 
                 // The payment sums use open bounds on both ends, and only count orders with Status
                 // 2 that are not deleted.
                 if (report.Dictionary.Variables.Contains("TotalCheckAmount"))
                 {
-                    ((StiExpression)report.Dictionary.Variables["TotalCheckAmount"]).Value =
+                    report.Dictionary.Variables["TotalCheckAmount"].Value =
                         DBAccess.GetSum("Orders", "AmountPaidCheck", " RecordDeleted = 0 AND Status = 2 AND (S2_DateTime > '" + dateFromFormatted.ToString(iv) + "' AND S2_DateTime < '" + dateToFormatted.ToString(iv) + "')").ToString();
                 }
                 if (report.Dictionary.Variables.Contains("TotalCashAmount"))
                 {
-                    ((StiExpression)report.Dictionary.Variables["TotalCashAmount"]).Value =
+                    report.Dictionary.Variables["TotalCashAmount"].Value =
                         DBAccess.GetSum("Orders", "AmountPaidCash", "RecordDeleted = 0 AND Status = 2 AND (S2_DateTime > '" + dateFromFormatted.ToString(iv) + "' AND S2_DateTime < '" + dateToFormatted.ToString(iv) + "')").ToString();
                 }
                 if (report.Dictionary.Variables.Contains("AverageProductPrice"))
                 {
-                    ((StiExpression)report.Dictionary.Variables["AverageProductPrice"]).Value =
+                    report.Dictionary.Variables["AverageProductPrice"].Value =
                         DBAccess.GetSum("Orders", "AmountPaidCash", "RecordDeleted = 0 AND Status = 2 AND (S2_DateTime > '" + dateFromFormatted.ToString(iv) + "' AND S2_DateTime < '" + dateToFormatted.ToString(iv) + "')").ToString();
                 }
                 if (report.Dictionary.Variables.Contains("MediaPath"))
-                    ((StiExpression)report.Dictionary.Variables["MediaPath"]).Value = BOLibrary.MediaPath;
+                    report.Dictionary.Variables["MediaPath"].Value = BOLibrary.MediaPath;
 
                 // The filter caption lists one line for each active selector. A custom
                 // m_FilterByEx replaces the whole text.
@@ -316,7 +316,7 @@ namespace TelreTia.Common.Editors
                 if (!string.IsNullOrEmpty(m_FilterByEx))
                     filters = m_FilterByEx;
                 if (report.Dictionary.Variables.Contains("FilterBy"))
-                    ((StiExpression)report.Dictionary.Variables["FilterBy"]).Value = filters.ToString();
+                    report.Dictionary.Variables["FilterBy"].Value = filters.ToString();
 
 
             }
@@ -597,7 +597,7 @@ namespace TelreTia.Common.Editors
                 {
                     dateFrom.Value = DateTime.Now.AddDays(-30);
                     if (report.Dictionary.Variables.Contains("StartDate"))
-                        ((StiExpression)report.Dictionary.Variables["StartDate"]).Value = DateTime.Now.AddDays(-30).ToString();
+                        report.Dictionary.Variables["StartDate"].Value = DateTime.Now.AddDays(-30).ToString();
                 }
             }
             // A compile error is shown in a topmost dialog. Rendering and mailing go on

@@ -15,7 +15,7 @@ namespace TelreTia.Common.Editors
         {
             // An empty selection stores 0, the same value written when the screen is deactivated,
             // so 0 stands for no chosen department.
-            EDLibrary.CurrentDepartmentIDOnReports = ((ComboBox)cmbDepartment).SelectedItem == null ? 0 : (((ComboBox)cmbDepartment).SelectedItem as Department).ID;           
+            EDLibrary.CurrentDepartmentIDOnReports = cmbDepartment.SelectedItem == null ? 0 : (cmbDepartment.SelectedItem as Department).ID;           
         }
 
         private void ReportsViewer_Deactivate(object sender, EventArgs e)

@@ -300,7 +300,7 @@ namespace TelreTia.Common.Editors
                     foreach (PersistentObject obj in selected)
                     {
                         Column column = obj[columnName];
-                        column.Value = string.IsNullOrEmpty(txtValue.Text) && column.AllowNull ? (object)DBNull.Value : ConvertValue(txtValue.Text, column.ColumnType);
+                        column.Value = string.IsNullOrEmpty(txtValue.Text) && column.AllowNull ? DBNull.Value : ConvertValue(txtValue.Text, column.ColumnType);
                         ChangeLog changes = BOLibrary.GetObjectChanges(obj);
                         if (!obj.Write()) throw new Exception(Properties.Resources.Error);
                         if (changes != null) changes.Write();

@@ -345,7 +345,7 @@ namespace TelreTia.Common.Editors
             {
                 m_PostCodes = new GenericCollection("PostCodes");
                 m_PostCodes.SelectCommandText = "SELECT ID, PostCode FROM PostCodes";
-                ((PersistentCollection)m_PostCodes).ReadCollection(false);
+                m_PostCodes.ReadCollection(false);
             }
         }
         #endregion

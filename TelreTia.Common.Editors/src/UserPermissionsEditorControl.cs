@@ -1231,7 +1231,7 @@ namespace TelreTia.Common.Editors
                                         {
                                             m_colUserPermissions.Add(dep.ID, colTemp);
                                             SetupColPermisions(dep);
-                                            (nodesDep[j] as TreeNode).Checked = true;
+                                            nodesDep[j] .Checked = true;
                                         }
                                     }
                                 }
@@ -1397,7 +1397,7 @@ namespace TelreTia.Common.Editors
                 if (e.Node.Checked)
                 {
                     if (!m_colUserPermissions.ContainsKey(d.ID))
-                        m_colUserPermissions.Add(d.ID, (GenericCollection)m_user.Profile.GetFormatedPermissions(m_user, d));
+                        m_colUserPermissions.Add(d.ID, m_user.Profile.GetFormatedPermissions(m_user, d));
                     SetupColPermisions(d);
                 }
                 else

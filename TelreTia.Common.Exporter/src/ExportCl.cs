@@ -99,7 +99,7 @@ namespace TelreTia.Common.Exporter {
                 set {
                     // Any value of zero or below is stored as 0 and anything else as 1. KeyField
                     // therefore only ever holds 0 or 1, and setting 5 reads back as 1.
-                    mKeyField = (byte)Conversions.ToByte(Interaction.IIf(value <= 0, 0, 1));
+                    mKeyField = Conversions.ToByte(Interaction.IIf(value <= 0, 0, 1));
                 }
             }
 

@@ -324,7 +324,7 @@ namespace TelreTia.Common.Exporter
                                         {
                                             if (fld.FieldName.IndexOf("?") > 0)
                                             {
-                                                if (NewLateBinding.LateIndexGet(rd, new object[] { fld.AliasName + "_1" }, null) == (object)DBNull.Value)
+                                                if (NewLateBinding.LateIndexGet(rd, new object[] { fld.AliasName + "_1" }, null) == DBNull.Value)
                                                     value = NewLateBinding.LateIndexGet(rd, new object[] { fld.AliasName + "_2" }, null);
                                                 else
                                                 {
@@ -386,7 +386,7 @@ namespace TelreTia.Common.Exporter
                                         {
                                             if (fld.FieldName.IndexOf("?") > 0)
                                             {
-                                                if (NewLateBinding.LateIndexGet(rd, new object[] { fld.AliasName + "_1" }, null) == (object)DBNull.Value)
+                                                if (NewLateBinding.LateIndexGet(rd, new object[] { fld.AliasName + "_1" }, null) == DBNull.Value)
                                                     value = NewLateBinding.LateIndexGet(rd, new object[] { fld.AliasName + "_2" }, null);
                                                 else
                                                 {
@@ -442,7 +442,7 @@ namespace TelreTia.Common.Exporter
                 if (I >= 0)
                 {
                     aFormat = null;
-                    aFormat = (ExpFormat)((ExpFormat)(mFormats[I]));
+                    aFormat = (ExpFormat)(mFormats[I]);
                     if (FieldName.Length > 0)
                     {
                         var myField = new ExpField();
@@ -563,11 +563,11 @@ namespace TelreTia.Common.Exporter
                 var loopTo = o1.Count - 1;
                 for (I = 0; I <= loopTo; I++)
                 {
-                    if (o1[I] == (object)DBNull.Value & ! (o2[I] == (object)DBNull.Value))
+                    if (o1[I] == DBNull.Value & ! (o2[I] == DBNull.Value))
                         return -1;
-                    if (o2[I] == (object)DBNull.Value & ! (o1[I] == (object)DBNull.Value))
+                    if (o2[I] == DBNull.Value & ! (o1[I] == DBNull.Value))
                         return 1;
-                    if (o1[I] == (object)DBNull.Value & o2[I] == (object)DBNull.Value)
+                    if (o1[I] == DBNull.Value & o2[I] == DBNull.Value)
                     {
                         // do nothing, they are equal so far
                     }

@@ -242,31 +242,31 @@ namespace TelreTia.Common.Exporter
                                                 // LINECOUNT gives 3, LINECOUNT1 gives 4, LINECOUNT2
                                                 // gives 5, 2LINECOUNT gives 6, 2LINECOUNT1 gives 7,
                                                 // 2LINECOUNT2 gives 8, and 2LINECOUNT3 gives 9.
-                                                range1 += this.InternalFieldToText(current, (object)arRowNo[num2]);
+                                                range1 += this.InternalFieldToText(current, arRowNo[num2]);
                                                 break;
                                             case "{LINECOUNT1}":
-                                                range1 += this.InternalFieldToText(current, (object)checked(arRowNo[num2] + 1));
+                                                range1 += this.InternalFieldToText(current, checked(arRowNo[num2] + 1));
                                                 break;
                                             case "{LINECOUNT2}":
-                                                range1 += this.InternalFieldToText(current, (object)checked(arRowNo[num2] + 1 + 1));
+                                                range1 += this.InternalFieldToText(current, checked(arRowNo[num2] + 1 + 1));
                                                 break;
                                             case "{2LINECOUNT}":
-                                                range1 += this.InternalFieldToText(current, (object)checked(2 * arRowNo[num2]));
+                                                range1 += this.InternalFieldToText(current, checked(2 * arRowNo[num2]));
                                                 break;
                                             case "{2LINECOUNT1}":
-                                                range1 += this.InternalFieldToText(current, (object)checked(2 * arRowNo[num2] + 1));
+                                                range1 += this.InternalFieldToText(current, checked(2 * arRowNo[num2] + 1));
                                                 break;
                                             case "{2LINECOUNT2}":
-                                                range1 += this.InternalFieldToText(current, (object)checked(2 * (arRowNo[num2] + 1)));
+                                                range1 += this.InternalFieldToText(current, checked(2 * (arRowNo[num2] + 1)));
                                                 break;
                                             case "{2LINECOUNT3}":
-                                                range1 += this.InternalFieldToText(current, (object)checked(2 * (arRowNo[num2] + 1) + 1));
+                                                range1 += this.InternalFieldToText(current, checked(2 * (arRowNo[num2] + 1) + 1));
                                                 break;
                                             case "{FROMDATE}":
-                                                range1 += this.InternalFieldToText(current, (object)this.mDate1);
+                                                range1 += this.InternalFieldToText(current, mDate1);
                                                 break;
                                             case "{TODATE}":
-                                                range1 += this.InternalFieldToText(current, (object)this.mDate2);
+                                                range1 += this.InternalFieldToText(current, mDate2);
                                                 break;
                                             default:
                                                 // {LINECOUNTOF_n} reads the counter of level n. The
@@ -283,9 +283,9 @@ namespace TelreTia.Common.Exporter
                                                     else
                                                         countIndex = num2;
                                                     if (countIndex >= 0 & countIndex < arRowNo.Length)
-                                                        range1 += this.InternalFieldToText(current, (object)arRowNo[countIndex]);
+                                                        range1 += this.InternalFieldToText(current, arRowNo[countIndex]);
                                                     else
-                                                        range1 += this.InternalFieldToText(current, (object)arRowNo[checked(arRowNo.Length - 1)]);
+                                                        range1 += this.InternalFieldToText(current, arRowNo[checked(arRowNo.Length - 1)]);
                                                 }
                                                 break;
                                         }
@@ -356,28 +356,28 @@ namespace TelreTia.Common.Exporter
                                         switch (current.FieldName.ToUpper())
                                         {
                                             case "{LINECOUNT}":
-                                                range1 += this.InternalFieldToText(current, (object)arRowNo[num2]);
+                                                range1 += this.InternalFieldToText(current, arRowNo[num2]);
                                                 break;
                                             case "{LINECOUNT1}":
-                                                range1 += this.InternalFieldToText(current, (object)checked(arRowNo[num2] + 1));
+                                                range1 += this.InternalFieldToText(current, checked(arRowNo[num2] + 1));
                                                 break;
                                             case "{2LINECOUNT}":
-                                                range1 += this.InternalFieldToText(current, (object)checked(2 * arRowNo[num2]));
+                                                range1 += this.InternalFieldToText(current, checked(2 * arRowNo[num2]));
                                                 break;
                                             case "{2LINECOUNT1}":
-                                                range1 += this.InternalFieldToText(current, (object)checked(2 * arRowNo[num2] + 1));
+                                                range1 += this.InternalFieldToText(current, checked(2 * arRowNo[num2] + 1));
                                                 break;
                                             case "{2LINECOUNT2}":
-                                                range1 += this.InternalFieldToText(current, (object)checked(2 * (arRowNo[num2] + 1)));
+                                                range1 += this.InternalFieldToText(current, checked(2 * (arRowNo[num2] + 1)));
                                                 break;
                                             case "{2LINECOUNT3}":
-                                                range1 += this.InternalFieldToText(current, (object)checked(2 * (arRowNo[num2] + 1) + 1));
+                                                range1 += this.InternalFieldToText(current, checked(2 * (arRowNo[num2] + 1) + 1));
                                                 break;
                                             case "{FROMDATE}":
-                                                range1 += this.InternalFieldToText(current, (object)this.mDate1);
+                                                range1 += this.InternalFieldToText(current, mDate1);
                                                 break;
                                             case "{TODATE}":
-                                                range1 += this.InternalFieldToText(current, (object)this.mDate2);
+                                                range1 += this.InternalFieldToText(current, mDate2);
                                                 break;
                                             default:
                                                 if (current.FieldName.ToUpper().StartsWith("{LINECOUNTOF_", StringComparison.Ordinal))
@@ -388,9 +388,9 @@ namespace TelreTia.Common.Exporter
                                                     else
                                                         countIndex = num2;
                                                     if (countIndex >= 0 & countIndex < arRowNo.Length)
-                                                        range1 += this.InternalFieldToText(current, (object)arRowNo[countIndex]);
+                                                        range1 += this.InternalFieldToText(current, arRowNo[countIndex]);
                                                     else
-                                                        range1 += this.InternalFieldToText(current, (object)arRowNo[checked(arRowNo.Length - 1)]);
+                                                        range1 += this.InternalFieldToText(current, arRowNo[checked(arRowNo.Length - 1)]);
                                                 }
                                                 break;
                                         }

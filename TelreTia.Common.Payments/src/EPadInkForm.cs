@@ -86,11 +86,11 @@ namespace TelreTia.Common.Payments
             // Open connection with the device - make it 0 to use any port
             pad.OpenConnection(0);
             // Get the min/max values for the x of data based on the min/max 
-            xMin = (long)pad.connGetDataRangeMinX();
-            xMax = (long)pad.connGetDataRangeMaxX();
+            xMin = pad.connGetDataRangeMinX();
+            xMax = pad.connGetDataRangeMaxX();
             // Minimum/Maximum for the y values
-            yMin = (long)pad.connGetDataRangeMinY();
-            yMax = (long)pad.connGetDataRangeMaxY();
+            yMin = pad.connGetDataRangeMinY();
+            yMax = pad.connGetDataRangeMaxY();
 
             // The device is treated as absent only when both axis ranges collapse.
             if ((xMin == xMax) & (yMin == yMax))
@@ -146,11 +146,11 @@ namespace TelreTia.Common.Payments
         {
             pad.OpenConnection(0);
             // Get the min/max values for the x of data based on the min/max 
-            xMin = (long)pad.connGetDataRangeMinX();
-            xMax = (long)pad.connGetDataRangeMaxX();
+            xMin = pad.connGetDataRangeMinX();
+            xMax = pad.connGetDataRangeMaxX();
             // Minimum/Maximum for the y values
-            yMin = (long)pad.connGetDataRangeMinY();
-            yMax = (long)pad.connGetDataRangeMaxY();
+            yMin = pad.connGetDataRangeMinY();
+            yMax = pad.connGetDataRangeMaxY();
             pad.CloseConnection();
 
             if ((xMin == xMax) & (yMin == yMax))

@@ -150,7 +150,7 @@ namespace TelreTia.Common.Payments
             Debug.WriteLine("Result: " + result.ToString() + "\r\nLocalModeData: " + TransactionDetails + "\r\nDisplay: " + m_PayPoint.display);
             string printMsg = m_PayPoint.printNormal.Replace("\n", "\r\n");
             if (TransactionDone != null && result == 32) TransactionDone(string.IsNullOrEmpty(printMsg) ? "N/A" : printMsg, new EventArgs());
-            if (TransactionFailed != null && m_PayPoint.result != 32) TransactionFailed((object)result, new EventArgs());
+            if (TransactionFailed != null && m_PayPoint.result != 32) TransactionFailed(result, new EventArgs());
         }
         private void m_PayPoint_OnStatus(short statusType)
         {

@@ -164,7 +164,7 @@ namespace TelreTia.Common.Payments
                 {
                     // The data is row-major, so the index is y*width+x. Each byte is a grey level
                     // from 0 to 255 and is copied into R, G and B.
-                    i = imgData[(int)(y * m_ImageWidth + x)];
+                    i = imgData[y * m_ImageWidth + x];
                     srcImage.SetPixel(x, y, Color.FromArgb(i, i, i));
                 }
             }

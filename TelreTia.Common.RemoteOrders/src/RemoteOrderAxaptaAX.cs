@@ -258,7 +258,7 @@ namespace TelreTia.Common.RemoteOrders
                 else
                 {
                     clientBO = new Client();
-                    clientBO.RefNo = (long)Convert.ToInt32(clientRefNo);
+                    clientBO.RefNo = Convert.ToInt32(clientRefNo);
                     clientBO.Payment = false;
 
                     GenericCollection clientGroups = new GenericCollection("ClientGroups");

@@ -33,7 +33,7 @@ namespace TelreTia.Common.RemoteOrders
     public RemoteOrderAxaptaGeneric(Department department, bool importLocally)
       : base(department, importLocally)
     {
-      ((PersistentObject)(this.RemoteOrderUnit = new Unit())).Read(1);
+      (this.RemoteOrderUnit = new Unit()).Read(1);
       this.WeightsFormat = "00.00";
       this.ReadWebServiceParameters(department);
       this.m_AxaptaOutput = new Queue();
@@ -201,7 +201,7 @@ namespace TelreTia.Common.RemoteOrders
       catch (Exception ex)
       {
         if (this.m_LogType == LogType.ErrorsAndExports || this.m_LogType == LogType.ErrorsOnly)
-          ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Axapta", "<Web service answer :  GetProductName> " + ex.Message, string.Empty, (Department)null, (Order)null, string.Empty);
+          ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Axapta", "<Web service answer :  GetProductName> " + ex.Message, string.Empty, null, null, string.Empty);
       }
       return productName;
     }
@@ -221,7 +221,7 @@ namespace TelreTia.Common.RemoteOrders
       catch (Exception ex)
       {
         if (this.m_LogType == LogType.ErrorsAndExports || this.m_LogType == LogType.ErrorsOnly)
-          ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Axapta", "<Web service answer :  GetProductGroup> " + ex.Message, string.Empty, (Department)null, (Order)null, string.Empty);
+          ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Axapta", "<Web service answer :  GetProductGroup> " + ex.Message, string.Empty, null, null, string.Empty);
       }
       return productGroup;
     }
@@ -263,59 +263,59 @@ namespace TelreTia.Common.RemoteOrders
     /// </summary>
     protected override void BuildFields()
     {
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.OrderNo, 10, PadDirection.PadLeft));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.LineNo, 7, PadDirection.PadLeft, '0'));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ClientRefNo, 15, PadDirection.PadLeft));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ClientName, 45, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ClientAddress1, 45, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ClientAddress2, 45, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ClientPostNo, 20, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ClientPostOffice, 45, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ClientPhone, 20, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ClientFax, 20, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ClientEmail, 30, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ClientWWW, 50, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ClientBetBet, 15, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ClientOrgNo, 15, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ProductRefNo, 30, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ProductName, 45, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.MeasurementUnit, 6, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ProductGroup, 10, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.DeliveryDate, 6, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ExportDate, 6, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.NetWeight, 22, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.VehicleRegNo, 10, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.WeighingID, 10, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ClientProjectName, 30, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.CountyNo, 10, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.Payment, 1, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.VehicleRefNo, 15, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ClientProjectRefNo, 30, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.Notes, 255, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.DateIn, 6, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.TimeIn, 5, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.WeightIn, 22, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.DateOut, 6, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.TimeOut, 5, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.WeightOut, 22, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.InvoiceNotes, 100, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.LineNo, 10, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ClientProjectCode, 10, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.Driver, 10, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ClientProjectName, 50, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ClientProjectAddress1, 30, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ClientProjectAddress2, 30, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ClientProjectPostNo, 10, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ClientProjectPostOffice, 50, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.ProductUnitPrice, 22, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.DiscountValue, 22, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.DiscountPercent, 22, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.TotalValue, 22, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.TransporterValue, 22, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.AdministrativePercent, 22, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.IncludeProduct, 1, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.AddProduct, 1, PadDirection.PadRight));
-      this.Fields.Enqueue((object)new RemoteOrderField(RemoteOrderFields.WeighingNo, 10, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.OrderNo, 10, PadDirection.PadLeft));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.LineNo, 7, PadDirection.PadLeft, '0'));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ClientRefNo, 15, PadDirection.PadLeft));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ClientName, 45, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ClientAddress1, 45, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ClientAddress2, 45, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ClientPostNo, 20, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ClientPostOffice, 45, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ClientPhone, 20, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ClientFax, 20, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ClientEmail, 30, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ClientWWW, 50, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ClientBetBet, 15, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ClientOrgNo, 15, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ProductRefNo, 30, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ProductName, 45, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.MeasurementUnit, 6, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ProductGroup, 10, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.DeliveryDate, 6, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ExportDate, 6, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.NetWeight, 22, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.VehicleRegNo, 10, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.WeighingID, 10, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ClientProjectName, 30, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.CountyNo, 10, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.Payment, 1, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.VehicleRefNo, 15, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ClientProjectRefNo, 30, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.Notes, 255, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.DateIn, 6, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.TimeIn, 5, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.WeightIn, 22, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.DateOut, 6, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.TimeOut, 5, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.WeightOut, 22, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.InvoiceNotes, 100, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.LineNo, 10, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ClientProjectCode, 10, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.Driver, 10, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ClientProjectName, 50, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ClientProjectAddress1, 30, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ClientProjectAddress2, 30, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ClientProjectPostNo, 10, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ClientProjectPostOffice, 50, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.ProductUnitPrice, 22, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.DiscountValue, 22, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.DiscountPercent, 22, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.TotalValue, 22, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.TransporterValue, 22, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.AdministrativePercent, 22, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.IncludeProduct, 1, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.AddProduct, 1, PadDirection.PadRight));
+      this.Fields.Enqueue(new RemoteOrderField(RemoteOrderFields.WeighingNo, 10, PadDirection.PadRight));
     }
 
     protected override ExternalOrder ProcessInput(string remoteOrderGroupNumber, string remoteOrderNumber, string remoteOrderLineNumber)
@@ -323,10 +323,10 @@ namespace TelreTia.Common.RemoteOrders
       // Only the newest-style ("N", "1") unprocessed record matching the order number is taken.
       // Quotes are doubled because the number goes straight into the SQL criteria.
       GenericCollection genericCollection = new GenericCollection("ExternalOrders");
-      ((PersistentCollection)genericCollection).Criteria = "Processed < 2 AND RecordDeleted = 0 AND OrderNo = '" + (remoteOrderNumber ?? string.Empty).Replace("'", "''") + "' AND RecordStatus = 'N' AND RecordInfo = '1'";
-      ((PersistentCollection)genericCollection).ReadCollection();
+      genericCollection.Criteria = "Processed < 2 AND RecordDeleted = 0 AND OrderNo = '" + (remoteOrderNumber ?? string.Empty).Replace("'", "''") + "' AND RecordStatus = 'N' AND RecordInfo = '1'";
+      genericCollection.ReadCollection();
       ExternalOrder externalOrder = null;
-      if (((PersistentCollection)genericCollection).Count > 0)
+      if (genericCollection.Count > 0)
         externalOrder = ((PersistentCollection)genericCollection)[0] as ExternalOrder;
       else
         return null;
@@ -352,7 +352,7 @@ namespace TelreTia.Common.RemoteOrders
       // Marked Processed at once, so the same external order is not picked again by the Processed
       // < 2 filter.
       externalOrder.Processed = ProcessStates.Processed;
-      ((PersistentObject)externalOrder).Write();
+      externalOrder.Write();
       return externalOrder;
     }
 
@@ -372,7 +372,7 @@ namespace TelreTia.Common.RemoteOrders
       {
         // A new, unsaved external order means the weighing has no remote order, so the order
         // number is sent empty.
-        this[RemoteOrderFields.OrderNo].FieldValue = ((PersistentObject)order.ExternalOrder).IsNew ? string.Empty : order.ExternalOrder.OrderNo;
+        this[RemoteOrderFields.OrderNo].FieldValue = order.ExternalOrder.IsNew ? string.Empty : order.ExternalOrder.OrderNo;
         this[RemoteOrderFields.ClientRefNo].FieldValue = order.Client.RefNo.ToString();
         this[RemoteOrderFields.ClientName].FieldValue = order.Client.Name;
         this[RemoteOrderFields.ClientAddress1].FieldValue = order.Client.Address1;
@@ -393,7 +393,7 @@ namespace TelreTia.Common.RemoteOrders
         this[RemoteOrderFields.ExportDate].FieldValue = DateTime.Now.ToString("yyMMdd");
         // Volume in M3stk takes precedence over net weight when positive. DFD flips the sign of
         // quantities and amounts, e.g. a net of 12.5 becomes "-12.50".
-        this[RemoteOrderFields.NetWeight].FieldValue = line.M3stk > Decimal.Zero ? (line.M3stk * (Decimal)(order.DFD ? -1 : 1)).ToString(this.WeightsFormat).Replace(",", ".") : (line.Net * (Decimal)(order.DFD ? -1 : 1)).ToString(this.WeightsFormat).Replace(",", ".");
+        this[RemoteOrderFields.NetWeight].FieldValue = line.M3stk > Decimal.Zero ? (line.M3stk * (order.DFD ? -1 : 1)).ToString(this.WeightsFormat).Replace(",", ".") : (line.Net * (order.DFD ? -1 : 1)).ToString(this.WeightsFormat).Replace(",", ".");
         this[RemoteOrderFields.VehicleRegNo].FieldValue = order.Vehicle.RegNo;
         this[RemoteOrderFields.WeighingID].FieldValue = order.DepRunningNo.ToString();
         this[RemoteOrderFields.ClientProjectName].FieldValue = order.Project.Name;
@@ -422,15 +422,15 @@ namespace TelreTia.Common.RemoteOrders
         this[RemoteOrderFields.ProductUnitPrice].FieldValue = line.ProdUnitPrice.ToString("#0.00").Replace(",", ".");
         this[RemoteOrderFields.DiscountValue].FieldValue = (line.DiscountType != DiscountType.Percentage ? line.DiscountValue : Decimal.Zero).ToString("00.00").Replace(",", ".");
         this[RemoteOrderFields.DiscountPercent].FieldValue = (line.DiscountType == DiscountType.Percentage ? line.DiscountValue : Decimal.Zero).ToString("00.00").Replace(",", ".");
-        this[RemoteOrderFields.TotalValue].FieldValue = (line.BaseAmount * (Decimal)(order.DFD ? -1 : 1)).ToString("00.00").Replace(",", ".");
-        this[RemoteOrderFields.TransporterValue].FieldValue = (line.CostPrice * (Decimal)(order.DFD ? -1 : 1)).ToString("00.00").Replace(",", ".");
+        this[RemoteOrderFields.TotalValue].FieldValue = (line.BaseAmount * (order.DFD ? -1 : 1)).ToString("00.00").Replace(",", ".");
+        this[RemoteOrderFields.TransporterValue].FieldValue = (line.CostPrice * (order.DFD ? -1 : 1)).ToString("00.00").Replace(",", ".");
         this[RemoteOrderFields.AdministrativePercent].FieldValue = string.Empty;
         // AddProduct is "1" for a line with its own transport flag, or for a useful-product line
         // when some other non-useful line carries transport.
         this[RemoteOrderFields.AddProduct].FieldValue = line.IncludeTransport || includeTransport && line.Product.Category == ProductCategory.UsefulProduct ? "1" : "0";
         this[RemoteOrderFields.IncludeProduct].FieldValue = "0";
         this[RemoteOrderFields.WeighingNo].FieldValue = order.DepRunningNo.ToString();
-        this.m_AxaptaOutput.Enqueue((object)this.BuildOutput(order));
+        this.m_AxaptaOutput.Enqueue(this.BuildOutput(order));
         ++lineNo;
       }
     }
@@ -464,10 +464,10 @@ namespace TelreTia.Common.RemoteOrders
         this.ProcessOutput(order);
         // The external order is marked Exported before sending. If sending fails it stays in that
         // state, which is the state SendCompletedAndNotExported selects for a retry.
-        if (!((PersistentObject)order.ExternalOrder).IsNew)
+        if (!order.ExternalOrder.IsNew)
         {
           order.ExternalOrder.Processed = ProcessStates.Exported;
-          ((PersistentObject)order.ExternalOrder).Write();
+          order.ExternalOrder.Write();
         }
         try
         {
@@ -490,7 +490,7 @@ namespace TelreTia.Common.RemoteOrders
             if (message.IndexOf("error") >= 0 || message.IndexOf("Feil!") >= 0)
               throw new Exception(message);
             order.Lines[index].ExportedID = DateTime.Now;
-            ((PersistentObject)order.Lines[index]).Write();
+            order.Lines[index].Write();
             if (this.m_LogType == LogType.ErrorsAndExports)
               ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.SuccessAudit, "Axapta", "<Web service answer :  CreateWeight> " + message, string.Empty, order.Department, order, string.Empty);
             ++index;
@@ -504,12 +504,12 @@ namespace TelreTia.Common.RemoteOrders
         }
         // ExportedID stores the export date as a yyyyMMdd number, e.g. 20240315.
         order.ExportedID = Convert.ToInt32(DateTime.Now.ToString("yyyyMMdd"));
-        ((PersistentObject)order).Write();
+        order.Write();
         // The external order reaches CheckedOut only after every line has been accepted.
-        if (!((PersistentObject)order.ExternalOrder).IsNew)
+        if (!order.ExternalOrder.IsNew)
         {
           order.ExternalOrder.Processed = ProcessStates.CheckedOut;
-          ((PersistentObject)order.ExternalOrder).Write();
+          order.ExternalOrder.Write();
         }
         return true;
       }
@@ -526,7 +526,7 @@ namespace TelreTia.Common.RemoteOrders
       try
       {
         if (this.m_LogType == LogType.ErrorsAndExports)
-          ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.SuccessAudit, "Axapta", "<Web service output :  TransportationOrder> " + remoteOrderNumber, string.Empty, (Department)null, (Order)null, string.Empty);
+          ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.SuccessAudit, "Axapta", "<Web service output :  TransportationOrder> " + remoteOrderNumber, string.Empty, null, null, string.Empty);
         try
         {
           response = this.m_AxaptaClient.GetCustomerData(this.m_WSUserName, this.m_WSUserType, this.m_WSPassword, this.m_WSCompany, "#TransportationOrder#" + remoteOrderNumber + "#");
@@ -534,7 +534,7 @@ namespace TelreTia.Common.RemoteOrders
         catch (Exception ex)
         {
           if (this.m_LogType == LogType.ErrorsAndExports)
-            ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Axapta", "<Web service output :  TransportationOrder> " + ex.Message, string.Empty, (Department)null, (Order)null, string.Empty);
+            ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Axapta", "<Web service output :  TransportationOrder> " + ex.Message, string.Empty, null, null, string.Empty);
           // Only a message containing "Axapta error" aborts here; any other failure leaves
           // response empty, the field checks fail, and the CustomerOrder query is tried next.
           if (ex.Message.IndexOf("Axapta error") >= 0)
@@ -564,14 +564,14 @@ namespace TelreTia.Common.RemoteOrders
           catch (Exception ex)
           {
             if (this.m_LogType == LogType.ErrorsAndExports)
-              ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Axapta", "<Web service output : CustomerOrder> " + ex.Message, string.Empty, (Department)null, (Order)null, string.Empty);
+              ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Axapta", "<Web service output : CustomerOrder> " + ex.Message, string.Empty, null, null, string.Empty);
             // Here a failure containing "Axapta error" means neither query found the order, so the
             // method returns false instead of throwing.
             if (ex.Message.IndexOf("Axapta error") >= 0)
               return false;
           }
           if (this.m_LogType == LogType.ErrorsAndExports)
-            ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Axapta", "<Web service answer : TransportationOrder> " + response, string.Empty, (Department)null, (Order)null, string.Empty);
+            ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Axapta", "<Web service answer : TransportationOrder> " + response, string.Empty, null, null, string.Empty);
           if (response.IndexOf("error") >= 0 || response.IndexOf("Feil!") >= 0)
             throw new Exception(response);
           customerSection = this.GetSubData(response, "CustTable", "Tra_CustTable");
@@ -639,7 +639,7 @@ namespace TelreTia.Common.RemoteOrders
       catch (Exception ex)
       {
         if (this.m_LogType == LogType.ErrorsAndExports || this.m_LogType == LogType.ErrorsOnly)
-          ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Axapta", "<Web service answer :  Axapta error> " + ex.ToString(), string.Empty, (Department)null, (Order)null, string.Empty);
+          ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Axapta", "<Web service answer :  Axapta error> " + ex.ToString(), string.Empty, null, null, string.Empty);
         throw new Exception(ex.Message, ex);
       }
     }
@@ -654,7 +654,7 @@ namespace TelreTia.Common.RemoteOrders
       // Reference numbers are stored only when they are non-zero numbers; Convert.ToInt32 throws
       // for values beyond the int range.
       if (ROLibrary.NumericValue(this[RemoteOrderFields.ClientRefNo].FieldValueTrimmed) != 0L)
-        externalOrder.ClientRefNo = (long)Convert.ToInt32(this[RemoteOrderFields.ClientRefNo].FieldValueTrimmed);
+        externalOrder.ClientRefNo = Convert.ToInt32(this[RemoteOrderFields.ClientRefNo].FieldValueTrimmed);
       // Name and address are cut to 30 characters to fit the external order columns.
       externalOrder.ClientName = this.TrimTo(this[RemoteOrderFields.ClientName].FieldValueTrimmed, 30);
       externalOrder.ClientAddress1 = this.TrimTo(this[RemoteOrderFields.ClientAddress1].FieldValueTrimmed, 30);
@@ -667,9 +667,9 @@ namespace TelreTia.Common.RemoteOrders
         externalOrder.ClientProjectRefNo = Convert.ToInt32(this[RemoteOrderFields.ClientProjectRefNo].FieldValueTrimmed);
       externalOrder.ClientProjectName = this[RemoteOrderFields.ClientProjectName].FieldValueTrimmed;
       if (ROLibrary.NumericValue(this[RemoteOrderFields.ProductRefNo].FieldValueTrimmed) != 0L)
-        externalOrder.ProductRefNo = (long)Convert.ToInt32(this[RemoteOrderFields.ProductRefNo].FieldValueTrimmed);
+        externalOrder.ProductRefNo = Convert.ToInt32(this[RemoteOrderFields.ProductRefNo].FieldValueTrimmed);
       externalOrder.ProductName = this[RemoteOrderFields.ProductName].FieldValueTrimmed;
-      ((PersistentObject)externalOrder).Write();
+      externalOrder.Write();
       // Every newly written external order starts a background retry of earlier orders whose
       // external order is still marked Exported. Failures in that thread are swallowed.
       new Thread(new ThreadStart(this.SendCompletedAndNotExported))
@@ -689,8 +689,8 @@ namespace TelreTia.Common.RemoteOrders
         lock (m_ExportLock)
         {
           GenericCollection genericCollection = new GenericCollection("Orders");
-          ((PersistentCollection)genericCollection).Criteria = "RecordDeleted = 0 AND ExternalOrderID IN (SELECT ID FROM ExternalOrders WHERE RecordDeleted = 0 AND Processed = 2)";
-          ((PersistentCollection)genericCollection).ReadCollection();
+          genericCollection.Criteria = "RecordDeleted = 0 AND ExternalOrderID IN (SELECT ID FROM ExternalOrders WHERE RecordDeleted = 0 AND Processed = 2)";
+          genericCollection.ReadCollection();
           foreach (Order order in (PersistentCollection)genericCollection)
           {
             // A failed order is logged by EndWeighing; the pass goes on with the next one.

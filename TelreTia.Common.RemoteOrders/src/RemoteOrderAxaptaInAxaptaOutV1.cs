@@ -521,9 +521,9 @@ namespace TelreTia.Common.RemoteOrders
                 // --Product unit price 
                 this[RemoteOrderFields.ProductUnitPrice].FieldValue = line.ProdUnitPrice.ToString("#0.00").Replace(",", ".");  
                 // --Discount value
-                this[RemoteOrderFields.DiscountValue].FieldValue = (line.DiscountType != DiscountType.DiscountPercent ? (line.DiscountValue) : (decimal)0).ToString("00.00").Replace(",", ".");
+                this[RemoteOrderFields.DiscountValue].FieldValue = (line.DiscountType != DiscountType.DiscountPercent ? (line.DiscountValue) : 0).ToString("00.00").Replace(",", ".");
                 // --Discount percents
-                this[RemoteOrderFields.DiscountPercent].FieldValue = Convert.ToString(line.DiscountType == DiscountType.DiscountPercent ? (line.DiscountValue) : (decimal)0).Replace(",", ".");
+                this[RemoteOrderFields.DiscountPercent].FieldValue = Convert.ToString(line.DiscountType == DiscountType.DiscountPercent ? (line.DiscountValue) : 0).Replace(",", ".");
                 // --Total value             
                 this[RemoteOrderFields.TotalValue].FieldValue = (line.BaseAmount * (order.DFD ? -1 : 1)).ToString("00.00").Replace(",", ".");   
                 // --Transporter value              

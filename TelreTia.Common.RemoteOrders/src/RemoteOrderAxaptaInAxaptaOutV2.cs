@@ -212,52 +212,52 @@ namespace TelreTia.Common.RemoteOrders
             output += "#"; //since v002 included, but no data in use
 
             //For all
-            output += (string)this[RemoteOrderFields.ClientRefNo].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.ClientName].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.ClientRefNo].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.ClientName].FieldValueTrimmed + "#";
             // The two address lines are joined by "\r\n" inside one field, and the second line is
             // added only when it is not empty.
-            output += (string)this[RemoteOrderFields.ClientAddress1].FieldValueTrimmed + (this[RemoteOrderFields.ClientAddress2].FieldValueTrimmed.Length > 0 ? "\r\n" + this[RemoteOrderFields.ClientAddress2].FieldValueTrimmed : string.Empty) + "#"; //The two fields may be united. Separated with "\r\n" which is 0Dh 0Ah in hex.
-            output += (string)this[RemoteOrderFields.ClientPostNo].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.ClientPostOffice].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.ClientOrgNo].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.ClientBetBet].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.ClientProjectRefNo].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.CountyNo].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.Payment].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.VehicleRegNo].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.VehicleRefNo].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.WeighingID].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.ProductRefNo].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.ProductName].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.MeasurementUnit].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.ClientAddress1].FieldValueTrimmed + (this[RemoteOrderFields.ClientAddress2].FieldValueTrimmed.Length > 0 ? "\r\n" + this[RemoteOrderFields.ClientAddress2].FieldValueTrimmed : string.Empty) + "#"; //The two fields may be united. Separated with "\r\n" which is 0Dh 0Ah in hex.
+            output += this[RemoteOrderFields.ClientPostNo].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.ClientPostOffice].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.ClientOrgNo].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.ClientBetBet].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.ClientProjectRefNo].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.CountyNo].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.Payment].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.VehicleRegNo].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.VehicleRefNo].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.WeighingID].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.ProductRefNo].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.ProductName].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.MeasurementUnit].FieldValueTrimmed + "#";
             // NetWeight is written twice, once after MeasurementUnit and again after WeightOut.
             // Both positions carry the same value.
-            output += (string)this[RemoteOrderFields.NetWeight].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.DateIn].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.TimeIn].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.WeightIn].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.DateOut].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.TimeOut].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.WeightOut].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.NetWeight].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.Notes].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.InvoiceNotes].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.LineNo].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.ClientProjectCode].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.Driver].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.ClientProjectName].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.ClientProjectAddress1].FieldValueTrimmed + (this[RemoteOrderFields.ClientProjectAddress2].FieldValueTrimmed.Length > 0 ? "\r\n" + this[RemoteOrderFields.ClientProjectAddress2].FieldValueTrimmed : string.Empty) + "#"; //The two fields may be united. Separated with "\r\n" which is 0Dh 0Ah in hex.
-            output += (string)this[RemoteOrderFields.ClientProjectPostNo].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.ClientProjectPostOffice].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.ProductUnitPrice].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.DiscountValue].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.DiscountPercent].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.TotalValue].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.TransporterValue].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.AdministrativePercent].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.AddProduct].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.IncludeProduct].FieldValueTrimmed + "#";
-            output += (string)this[RemoteOrderFields.ProductGroup].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.NetWeight].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.DateIn].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.TimeIn].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.WeightIn].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.DateOut].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.TimeOut].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.WeightOut].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.NetWeight].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.Notes].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.InvoiceNotes].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.LineNo].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.ClientProjectCode].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.Driver].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.ClientProjectName].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.ClientProjectAddress1].FieldValueTrimmed + (this[RemoteOrderFields.ClientProjectAddress2].FieldValueTrimmed.Length > 0 ? "\r\n" + this[RemoteOrderFields.ClientProjectAddress2].FieldValueTrimmed : string.Empty) + "#"; //The two fields may be united. Separated with "\r\n" which is 0Dh 0Ah in hex.
+            output += this[RemoteOrderFields.ClientProjectPostNo].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.ClientProjectPostOffice].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.ProductUnitPrice].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.DiscountValue].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.DiscountPercent].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.TotalValue].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.TransporterValue].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.AdministrativePercent].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.AddProduct].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.IncludeProduct].FieldValueTrimmed + "#";
+            output += this[RemoteOrderFields.ProductGroup].FieldValueTrimmed + "#";
 
             return output;
         }

@@ -226,7 +226,7 @@ namespace TelreTia.Common.RemoteOrders
 		/// </summary>
 		public override void StartProcessPrimaryData()
 		{
-            AppSetting setting = DBAccess.GetAppSetting("WSDateFormat", (object) "2000-01-01 00:00", (Company) null, BOLibrary.CurrentDepartment, (User) null);
+            AppSetting setting = DBAccess.GetAppSetting("WSDateFormat", "2000-01-01 00:00", null, BOLibrary.CurrentDepartment, null);
             try
             {
                 // The last sync time is kept as "yyyy-MM-dd HH:mm"; if it is missing or will not

@@ -166,7 +166,7 @@ namespace TelreTia.Common.RemoteOrders
                 }
                 catch (Exception exp)
                 {
-                    ManagerLibrary.LogEventIntoDatabase(System.Diagnostics.EventLogEntryType.Error, "Interface BPO", "Error exporting weighing", exp.Message, BOLibrary.CurrentDepartment, (Order)null, string.Empty);
+                    ManagerLibrary.LogEventIntoDatabase(System.Diagnostics.EventLogEntryType.Error, "Interface BPO", "Error exporting weighing", exp.Message, BOLibrary.CurrentDepartment, null, string.Empty);
                     return false;
                 }
             }

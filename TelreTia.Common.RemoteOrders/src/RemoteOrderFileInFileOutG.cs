@@ -392,7 +392,7 @@ namespace TelreTia.Common.RemoteOrders
 			catch (Exception er)
 			{
 				ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Interface G", "Error at files transfer",
-				                                    er.Message, BOLibrary.CurrentDepartment, (Order)null, string.Empty);
+				                                    er.Message, BOLibrary.CurrentDepartment, null, string.Empty);
 			}
 			finally
 			{

@@ -190,7 +190,7 @@ namespace TelreTia.Common.RemoteOrders
 
 			// The rounding mode is read from the department's settings for every group, before any
 			// header is built.
-			DocumentLevelRounding = Convert.ToBoolean(DBAccess.GetAppSetting("UseDocumentLevelRounding", false, (Company)null, department, (User)null).Value);
+			DocumentLevelRounding = Convert.ToBoolean(DBAccess.GetAppSetting("UseDocumentLevelRounding", false, null, department, null).Value);
 
 			foreach(Order order in colOrders) 
 			{
@@ -242,7 +242,7 @@ namespace TelreTia.Common.RemoteOrders
 			}
 
 			// An empty VAT setting leaves the rate at zero.
-			AppSetting ASvat=DBAccess.GetAppSetting("VAT",string.Empty, (Company)null,order.Department, (User) null);
+			AppSetting ASvat=DBAccess.GetAppSetting("VAT",string.Empty, null,order.Department, null);
 			Decimal vatRate=Decimal.Zero;
 			if (ASvat.Value.ToString()!=String.Empty)
 				vatRate=Convert.ToDecimal(ASvat.Value);

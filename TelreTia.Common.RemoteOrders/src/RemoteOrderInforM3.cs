@@ -314,7 +314,7 @@ namespace TelreTia.Common.RemoteOrders
                 // is returned.
                 string refNo1 = m_DRS100MI_Record[M3Fields.CONA].Value;
                 if (ROLibrary.NumericLongValue(refNo1) == 0L)
-                    return (Client)null;
+                    return null;
                 GenericCollection genericCollection = new GenericCollection("Clients");
                 // Lookup by numeric RefNo within the current department's company, ignoring
                 // deleted rows.
@@ -333,7 +333,7 @@ namespace TelreTia.Common.RemoteOrders
                         client = new Client();
                         // If a reference does not fit in an int, this line throws. The catch
                         // below then logs the error and makes the method return no client.
-                        client.RefNo = (long)Convert.ToInt32(refNo1);
+                        client.RefNo = Convert.ToInt32(refNo1);
                         client.Payment = false;
                         client.ClientType = ClientType.Customer;
                         client.Company = BOLibrary.CurrentCompany;
@@ -366,7 +366,7 @@ namespace TelreTia.Common.RemoteOrders
                 string refNo1 = m_MMS060MI_Record[M3Fields.ITNO].Value;
                 // A non-numeric or zero item number yields no product.
                 if (ROLibrary.NumericValue(refNo1) == 0)
-                    return (Product)null;
+                    return null;
                 GenericCollection genericCollection = new GenericCollection("Products");
                 genericCollection.Criteria = "RecordDeleted = 0 AND CompanyID = " + BOLibrary.CurrentCompany.ID.ToString() + " AND RefNo = " + ROLibrary.NumericLongValue(refNo1).ToString();
                 genericCollection.ReadCollection();
@@ -379,7 +379,7 @@ namespace TelreTia.Common.RemoteOrders
                     // New products receive fixed defaults, plus the first product group and
                     // product type of the current company when one exists.
                     product.Direction = 3;
-                    product.RefNo = (long)Convert.ToInt32(refNo1);
+                    product.RefNo = Convert.ToInt32(refNo1);
                     product.Company = BOLibrary.CurrentCompany;
                     product.CalcFormulaId = 0;
                     GenericCollection genericCollection3 = new GenericCollection("ProductGroups");

@@ -109,7 +109,7 @@ namespace TelreTia.Common.RemoteOrders
 					m_FromDate = dateFrom;
 					m_ToDate = dateTo;
 					m_UserId = userID;
-					m_departmentID = ((PersistentObject)department).ID;
+					m_departmentID = department.ID;
 
 					// The timestamp goes down to seconds, so two exports started within the same
 					// second would target the same file name. The writer overwrites rather than
@@ -144,7 +144,7 @@ namespace TelreTia.Common.RemoteOrders
 						// Clients are keyed by name and ID, and products by name, so only the first
 						// product object seen for each name is kept. The SortedDictionary makes invoices
 						// come out in client-name order and lines in product-name order.
-						string clientKey = order.Client.Name + "|" + ((PersistentObject)order.Client).ID.ToString("D10");
+						string clientKey = order.Client.Name + "|" + order.Client.ID.ToString("D10");
 						if (!m_SortedClients.ContainsKey(clientKey))
 							m_SortedClients.Add(clientKey, order.Client);
 
@@ -249,7 +249,7 @@ namespace TelreTia.Common.RemoteOrders
 			{
 				foreach (Order ord in colOrders)
 				{
-					if (((PersistentObject)ord.Client).ID == ((PersistentObject)client).ID)
+					if (ord.Client.ID == client.ID)
 					{
 						// The header is written once per client, on the first matching order
 						// found. Its TRNSID, ship date and project come from that order.
@@ -282,7 +282,7 @@ namespace TelreTia.Common.RemoteOrders
 			{
 				if (!ord.PaymentCard && !ord.PaymentCheck && !ord.Payment)
 				{
-					if (((PersistentObject)ord.Client).ID == ((PersistentObject)client).ID)
+					if (ord.Client.ID == client.ID)
 					{
 						foreach (OrderLine ol in ord.Lines)
 						{
@@ -495,7 +495,7 @@ namespace TelreTia.Common.RemoteOrders
 			// 120.00 / 8 gives 15.00. A Net of zero when M3stk is not positive makes decimal
 			// division throw DivideByZeroException.
 			if (ol.M3stk > 0)
-				if ((int)ol.Product.Category == 0)
+				if (ol.Product.Category == 0)
 					return (ol.BaseAmount / ol.M3stk).ToString("0.00");
 				else
 					return (ol.BaseAmount / ol.M3stk).ToString("0.00");
@@ -525,12 +525,12 @@ namespace TelreTia.Common.RemoteOrders
 		private string GetQnty(OrderLine ol)
 		{
 			if (ol.M3stk > 0)
-				if ((int)ol.Product.Category == 0)
-					return ((decimal)-1 * ol.M3stk).ToString("0.00");
+				if (ol.Product.Category == 0)
+					return (-1 * ol.M3stk).ToString("0.00");
 				else
-					return ((decimal)-1 * ol.M3stk).ToString("0.00");
+					return (-1 * ol.M3stk).ToString("0.00");
 			else
-				return ((decimal)-1 * ol.Net).ToString("0.00");
+				return (-1 * ol.Net).ToString("0.00");
 		}
 
 		private string GetDBUnit()

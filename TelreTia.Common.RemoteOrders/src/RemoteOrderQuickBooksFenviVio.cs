@@ -709,11 +709,11 @@ namespace TelreTia.Common.RemoteOrders
                 if (ol.Product.Category != ProductCategory.PRODUCT)
                 {
                     if (m_dbUnit == "Pounds")
-                        return Math.Round(-1 * ol.M3stk / (decimal)2000, 2, System.MidpointRounding.AwayFromZero).ToString("0.000");
+                        return Math.Round(-1 * ol.M3stk / 2000, 2, System.MidpointRounding.AwayFromZero).ToString("0.000");
                     else if (m_dbUnit == "Kilograms")
-                        return Math.Round(-1 * ol.M3stk / (decimal)1000, 2, System.MidpointRounding.AwayFromZero).ToString("0.000");
+                        return Math.Round(-1 * ol.M3stk / 1000, 2, System.MidpointRounding.AwayFromZero).ToString("0.000");
                     else if (m_dbUnit == "Tonn")
-                        return Math.Round(-1 * ol.M3stk / (decimal)2204, 2, System.MidpointRounding.AwayFromZero).ToString("0.000");
+                        return Math.Round(-1 * ol.M3stk / 2204, 2, System.MidpointRounding.AwayFromZero).ToString("0.000");
                     else
                         return (-1 * ol.M3stk).ToString("0.00");
                 }
@@ -723,11 +723,11 @@ namespace TelreTia.Common.RemoteOrders
             else
             {
                 if (m_dbUnit == "Pounds")
-                    return Math.Round(-1 * ol.Net / (decimal)2000, 2, System.MidpointRounding.AwayFromZero).ToString("0.000");
+                    return Math.Round(-1 * ol.Net / 2000, 2, System.MidpointRounding.AwayFromZero).ToString("0.000");
                 else if (m_dbUnit == "Kilograms")
-                    return Math.Round(-1 * ol.Net / (decimal)1000, 2, System.MidpointRounding.AwayFromZero).ToString("0.000");
+                    return Math.Round(-1 * ol.Net / 1000, 2, System.MidpointRounding.AwayFromZero).ToString("0.000");
                 else if (m_dbUnit == "Tonn")
-                    return Math.Round(-1 * ol.Net / (decimal)2204, 2, System.MidpointRounding.AwayFromZero).ToString("0.000");
+                    return Math.Round(-1 * ol.Net / 2204, 2, System.MidpointRounding.AwayFromZero).ToString("0.000");
                 else
                     return (-1 * ol.Net).ToString("0.00");
             }

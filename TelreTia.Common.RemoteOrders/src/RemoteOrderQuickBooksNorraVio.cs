@@ -393,7 +393,7 @@ namespace TelreTia.Common.RemoteOrders
             sline = sline + orderLine.Product.QBCOGSAccount + "\t";
             sline = sline + string.Empty + "\t";
             sline = sline + string.Empty + "\t";
-            sline = sline + ((decimal)(-1) * orderLine.BaseAmount).ToString("0.00") + "\t";
+            sline = sline + (-1 * orderLine.BaseAmount).ToString("0.00") + "\t";
             sline = sline + string.Empty + "\t";
             sline = sline + orderLine.Product.Name + "\t";
             sline = sline + "N\t";
@@ -401,8 +401,8 @@ namespace TelreTia.Common.RemoteOrders
             // With no cubic volume, the net weight is divided by 2000, so 4000 becomes -2.000. The
             // unit price is then multiplied by 2000 to keep the quantity times price equal to the
             // amount.
-            if (orderLine.M3stk > 0) sline = sline + ((decimal)(-1) * orderLine.M3stk).ToString("0.000") + "\t";
-            else sline = sline + ((decimal)(-1) * orderLine.Net/2000).ToString("0.000") + "\t";
+            if (orderLine.M3stk > 0) sline = sline + (-1 * orderLine.M3stk).ToString("0.000") + "\t";
+            else sline = sline + (-1 * orderLine.Net/2000).ToString("0.000") + "\t";
 
             if (orderLine.M3stk > 0) sline = sline + orderLine.ProdUnitPrice.ToString("0.00") + "\t";
             else sline = sline + (orderLine.ProdUnitPrice*2000).ToString("0.00") + "\t";
@@ -560,7 +560,7 @@ namespace TelreTia.Common.RemoteOrders
             sline = sline + "*Sales Tax Payable\t";
             sline = sline + "BOARD OF EQUALIZATION\t";
             sline = sline + string.Empty + "\t";
-            sline = sline + ((decimal)(-1)*(totTaxAmount)).ToString("0.00") + "\t";
+            sline = sline + (-1*(totTaxAmount)).ToString("0.00") + "\t";
             sline = sline + "0\t";
             sline = sline + string.Empty + "\t";
             sline = sline + "N\t";

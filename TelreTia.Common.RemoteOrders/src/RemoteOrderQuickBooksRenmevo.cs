@@ -1230,19 +1230,19 @@ namespace TelreTia.Common.RemoteOrders
                     if (ol.Product.Category != 0)
                     {
                         if (m_dbUnit == "Pounds")
-                            return Math.Round(((decimal)-1 * ol.M3stk) / 2000, 3, MidpointRounding.AwayFromZero).ToString("0.000");
+                            return Math.Round((-1 * ol.M3stk) / 2000, 3, MidpointRounding.AwayFromZero).ToString("0.000");
                         else
-                            return ((decimal)-1 * ol.M3stk).ToString("0.000");
+                            return (-1 * ol.M3stk).ToString("0.000");
                     }
                     else
-                        return ((decimal)-1 * ol.M3stk).ToString("0.000");
+                        return (-1 * ol.M3stk).ToString("0.000");
                 }
                 else
                 {
                     if (m_dbUnit == "Pounds")
-                        return Math.Round(((decimal)-1 * ol.Net / 2000), 3, MidpointRounding.AwayFromZero).ToString("0.000");
+                        return Math.Round((-1 * ol.Net / 2000), 3, MidpointRounding.AwayFromZero).ToString("0.000");
                     else
-                        return ((decimal)-1 * ol.Net).ToString("0.0000");
+                        return (-1 * ol.Net).ToString("0.0000");
                 }
             }
         }

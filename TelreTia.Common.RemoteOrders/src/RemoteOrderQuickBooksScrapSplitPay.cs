@@ -437,7 +437,7 @@ namespace TelreTia.Common.RemoteOrders
             line += string.Empty + "\t";
             // The TRNS amount is the negative of the payment and the SPL lines carry the positive
             // side, so the transaction balances.
-            line += ((decimal)-1 * order.AmountPaidCheck).ToString("0.00") + "\t";
+            line += (-1 * order.AmountPaidCheck).ToString("0.00") + "\t";
             line += GetCheckNumber(order) + "\t";
             line += "Ticket # " + order.DepRunningNo.ToString()  + "\t";
             line += "N" + "\t";
@@ -464,7 +464,7 @@ namespace TelreTia.Common.RemoteOrders
                 line += Regex.Replace(order.CheckMadeTo, @"\s+", " ").ToUpper() + "\t";
 
             line += string.Empty + "\t";
-            line += ((decimal)-1 * order.AmountPaidCash).ToString("0.00") + "\t";
+            line += (-1 * order.AmountPaidCash).ToString("0.00") + "\t";
             line += "Cash" + "\t";
             line += "Ticket # " + order.DepRunningNo.ToString() + "\t";
             line += "N" + "\t";
@@ -486,7 +486,7 @@ namespace TelreTia.Common.RemoteOrders
             line += "Inventory Adjustments" + "\t";
             line += string.Empty + "\t";
             line += string.Empty + "\t";
-            line += ((decimal)-1 * GetTotal(order)).ToString("0.00") + "\t";
+            line += (-1 * GetTotal(order)).ToString("0.00") + "\t";
             line += string.Empty + "\t";
             line += "Ticket # " + order.DepRunningNo.ToString() + "\t";
             line += string.Empty + "\t";
@@ -634,7 +634,7 @@ namespace TelreTia.Common.RemoteOrders
 					line +=  Regex.Replace(order.CheckMadeTo, @"\s+", " ").ToUpper() + "\t";
 
 				line += string.Empty + "\t";
-				line += ((decimal)-1 * order.AmountPaidCash).ToString("0.00") + "\t";
+				line += (-1 * order.AmountPaidCash).ToString("0.00") + "\t";
 				line += "Cash" + "\t";
 			}
 			else 
@@ -647,7 +647,7 @@ namespace TelreTia.Common.RemoteOrders
 					line +=  Regex.Replace(order.CheckMadeTo, @"\s+", " ").ToUpper() + "\t";
 
 				line += string.Empty + "\t";
-				line += ((decimal)-1 * order.AmountPaidCheck).ToString("0.00") + "\t";
+				line += (-1 * order.AmountPaidCheck).ToString("0.00") + "\t";
 				line += GetCheckNumber(order) + "\t";
 			}
 			
@@ -732,10 +732,10 @@ namespace TelreTia.Common.RemoteOrders
                     line += "Income Account" + "\t";
                     line += string.Empty + "\t";
                     line += string.Empty + "\t";
-                    line += ((decimal)-1 * difference).ToString("0.00") + "\t";
+                    line += (-1 * difference).ToString("0.00") + "\t";
                     line += string.Empty + "\t";
                     line += string.Empty + "\t";
-                    line += ((decimal)-1 * difference).ToString("0.00") + "\t";
+                    line += (-1 * difference).ToString("0.00") + "\t";
                     line += "1.00" + "\t";
                     line += ("Offset") + "\t";
                     m_ExportWriter.WriteLine(line);

@@ -15,7 +15,7 @@ namespace TelreTia.Common.RemoteOrders
     {
         private bool DocumentLevelRounding;
         Dictionary<int, Common.BusinessObjects.Client> clients = new Dictionary<int, Client>();
-        private decimal totTaxAmount = (decimal)0;
+        private decimal totTaxAmount = 0;
         private bool m_ContinueExport = true;
         private DateTime m_FromDate = DateTime.MinValue;
         private DateTime m_ToDate = DateTime.MinValue;
@@ -68,7 +68,7 @@ namespace TelreTia.Common.RemoteOrders
                     return 0;
                 // Only the exact setting value "1" switches tax totals to document-level rounding.
                 // Any other value, or no value, uses per-line rounding.
-                this.DocumentLevelRounding = Common.BusinessObjects.DBAccess.GetAppSetting("UseDocumentLevelRounding", false, (Company)null, department, (User)null).Value == "1";
+                this.DocumentLevelRounding = Common.BusinessObjects.DBAccess.GetAppSetting("UseDocumentLevelRounding", false, null, department, null).Value == "1";
                 this.m_FromDate = dateFrom;
                 this.m_ToDate = dateTo;
                 this.m_UserId = userID;

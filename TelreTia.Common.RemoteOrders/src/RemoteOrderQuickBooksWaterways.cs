@@ -660,11 +660,11 @@ namespace TelreTia.Common.RemoteOrders
 			tmpStr += "47900 · Sales - Gravel" + "\t";
 			tmpStr += string.Empty + "\t";
 			tmpStr += string.Empty + "\t";
-			tmpStr += ((decimal)-1 * orderLine.BaseAmount).ToString("0.00") + "\t";
+			tmpStr += (-1 * orderLine.BaseAmount).ToString("0.00") + "\t";
 			tmpStr += string.Empty + "\t";
 			tmpStr += orderLine.Product.Remarks + " TICKET #" + orderLine.Order.DepRunningNo + "\t";
 			tmpStr += "N" + "\t";
-			tmpStr += ((decimal)-1 * orderLine.Net).ToString("0.00") + "\t";
+			tmpStr += (-1 * orderLine.Net).ToString("0.00") + "\t";
 			tmpStr += orderLine.ProdUnitPrice.ToString("0.00") + "\t";
 			tmpStr += orderLine.ProductName.Replace("\"", "''") + "\t";
 			tmpStr += string.Empty + "\t";
@@ -698,7 +698,7 @@ namespace TelreTia.Common.RemoteOrders
 			tmpStr += "Sales Tax Payable" + "\t";
 			tmpStr += "TaxAgencyVendor" + "\t";
 			tmpStr += string.Empty + "\t";
-			tmpStr += ((decimal)-1 * totTaxAmount).ToString("0.00") + "\t";
+			tmpStr += (-1 * totTaxAmount).ToString("0.00") + "\t";
 			tmpStr += "0" + "\t";
 			tmpStr += string.Empty + "\t";
 			tmpStr += "N" + "\t";

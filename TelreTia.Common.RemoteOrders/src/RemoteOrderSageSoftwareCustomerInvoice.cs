@@ -924,7 +924,7 @@ namespace TelreTia.Common.RemoteOrders
                 if (ol.Product.Category != ProductCategories.M3)
                 {
                     if (m_dbUnit == "Pounds")
-                        return ((decimal)(ol.M3stk / 2000)).ToString("0.00");
+                        return (ol.M3stk / 2000).ToString("0.00");
                     else
                         return ol.M3stk.ToString("0.00");
                 }
@@ -936,7 +936,7 @@ namespace TelreTia.Common.RemoteOrders
             else
             {
                 if (m_dbUnit == "Pounds")
-                    return ((decimal)(ol.Net / 2000)).ToString("0.00");
+                    return (ol.Net / 2000).ToString("0.00");
                 else
                     return ol.Net.ToString("0.00");
             }
@@ -954,23 +954,23 @@ namespace TelreTia.Common.RemoteOrders
                 if (ol.Product.Category != ProductCategories.M3)
                 {
                     if (m_dbUnit == "Pounds")
-                        return ((decimal)(ol.BaseAmount / (ol.M3stk / 2000))).ToString("0.000");
+                        return (ol.BaseAmount / (ol.M3stk / 2000)).ToString("0.000");
                     else
-                        return ((decimal)(ol.BaseAmount / ol.M3stk)).ToString("0.000");
+                        return (ol.BaseAmount / ol.M3stk).ToString("0.000");
                 }
                 else
                 {
                     // Volume-category prices get two decimals. All other cases get three.
-                    return ((decimal)(ol.BaseAmount / ol.M3stk)).ToString("0.00");
+                    return (ol.BaseAmount / ol.M3stk).ToString("0.00");
                 }
             }
             else
             {
                 if (ol.Net == 0) return "0.000";
                 if (m_dbUnit == "Pounds")
-                    return ((decimal)(ol.BaseAmount / (ol.Net / 2000))).ToString("0.000");
+                    return (ol.BaseAmount / (ol.Net / 2000)).ToString("0.000");
                 else
-                    return ((decimal)(ol.BaseAmount / ol.Net)).ToString("0.000");
+                    return (ol.BaseAmount / ol.Net).ToString("0.000");
             }
         }
         /// <summary>

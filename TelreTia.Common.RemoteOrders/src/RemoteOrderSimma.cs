@@ -236,9 +236,9 @@ namespace TelreTia.Common.RemoteOrders
 
                             // These checks run in order, so a later flag overrides an earlier one.
                             // A contact marked both customer and carrier ends up as type 4.
-                            if ((bool)sClient.iscustomer) { cl.ClientType = (ClientType)1; }
-                            if ((bool)sClient.ismanufacturer) { cl.ClientType = (ClientType)2; }
-                            if ((bool)sClient.iscarrier) { cl.ClientType = (ClientType)4; }
+                            if (sClient.iscustomer) { cl.ClientType = (ClientType)1; }
+                            if (sClient.ismanufacturer) { cl.ClientType = (ClientType)2; }
+                            if (sClient.iscarrier) { cl.ClientType = (ClientType)4; }
                             cl.Company = BOLibrary.CurrentCompany;
                             // A new client gets the first client group. If there are no groups,
                             // none is set.

@@ -417,7 +417,7 @@ namespace TelreTia.Common.RemoteOrders
                             // A DFD order writes a negative count. The count is M3stk when the
                             // product unit is not mass or when a calculation formula applies;
                             // otherwise it is the net weight.
-                            writer.Write(((decimal)(order.DFD ? -1 : 1) * ((lineOrder.Product.Unit.Category != (int)UnitCategory.Mass || lineOrder.CalcFormula != (int)CalcFormulas.None) ? lineOrder.M3stk : lineOrder.Net)).ToString("#####0.00").Replace(",", ".") + ";");
+                            writer.Write(((order.DFD ? -1 : 1) * ((lineOrder.Product.Unit.Category != (int)UnitCategory.Mass || lineOrder.CalcFormula != (int)CalcFormulas.None) ? lineOrder.M3stk : lineOrder.Net)).ToString("#####0.00").Replace(",", ".") + ";");
                             writer.Write((lineOrder.DiscountType == TelreTia.Common.BusinessObjects.DiscountType.None ? lineOrder.DiscountValue : 0).ToString("#####0.00").Replace(",", ".") + ";");
                             writer.Write("3;");
                             writer.Write(order.Client.Fax2 ?? "");

@@ -151,7 +151,7 @@ namespace TelreTia.Common.RemoteOrders
                                 CreditLimit creditLimit = new CreditLimit();
                                 creditLimit.Company = m_Department.Company;
                                 creditLimit.RefNo = creditLimit.RefNo;
-                                creditLimit.Limit = (decimal)clientIN.CreditLimit;
+                                creditLimit.Limit = clientIN.CreditLimit;
                                 creditLimit.Reaction = 1;
                                 creditLimit.Name = clientIN.CreditLimit.ToString();
                                 creditLimit.Write();

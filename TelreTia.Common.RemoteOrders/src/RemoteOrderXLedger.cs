@@ -472,7 +472,7 @@ namespace TelreTia.Common.RemoteOrders
                             // Net is used for units in category 0 with no calculation formula, and
                             // M3stk for all others. DFD orders are written as negative quantities.
                             // A comma decimal is turned into a dot, so 12,5 becomes "12.50".
-                            fileStr.Write(((decimal)((o.DFD) ? -1 : 1) * ((ol.Product.Unit.Category == 0 && ol.CalcFormula == 0) ? ol.Net : ol.M3stk)).ToString("#####0.00").Replace(",", ".") + ";");
+                            fileStr.Write((((o.DFD) ? -1 : 1) * ((ol.Product.Unit.Category == 0 && ol.CalcFormula == 0) ? ol.Net : ol.M3stk)).ToString("#####0.00").Replace(",", ".") + ";");
                             fileStr.Write(";");
                             fileStr.Write(ol.ProdUnitPrice.ToString("#####0.00").Replace(",", ".") + ";");
                             // Only one of these two discount columns is non-zero, depending on the

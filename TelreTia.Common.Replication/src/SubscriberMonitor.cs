@@ -445,7 +445,7 @@ namespace TelreTia.Common.Replication
                     // rows have no icon.
                     if (msdDetail.DetailType == MergeSessionDetailType.Article || msdDetail.DetailType == MergeSessionDetailType.BatchInfo)
                     {
-                        item = new ListViewItem(string.Empty, (int)0);
+                        item = new ListViewItem(string.Empty, 0);
                     }
                     else
                     {

@@ -30,7 +30,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_AllowZeroNetWeight == null)
                 {
-                    m_AllowZeroNetWeight = DBAccess.GetAppSetting("AllowZeroNetWeight", (object)false, department: m_Department);
+                    m_AllowZeroNetWeight = DBAccess.GetAppSetting("AllowZeroNetWeight", false, department: m_Department);
                     m_DepartmentSettings.Add(m_AllowZeroNetWeight);
                 }
                 // The stored text must be "True" or "False", as written by Convert.ToString(bool)
@@ -60,7 +60,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_CTCIDPrinterName == null)
                 {
-                    m_CTCIDPrinterName = DBAccess.GetAppSetting("CTCIDPrinterName", (object)string.Empty, department: m_Department);
+                    m_CTCIDPrinterName = DBAccess.GetAppSetting("CTCIDPrinterName", string.Empty, department: m_Department);
                     m_DepartmentSettings.Add(m_CTCIDPrinterName);
                 }
                 return m_CTCIDPrinterName.Value;
@@ -70,7 +70,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_CTCIDPrinterName == null)
                 {
-                    m_CTCIDPrinterName = DBAccess.GetAppSetting("CTCIDPrinterName", (object)string.Empty, department: m_Department);
+                    m_CTCIDPrinterName = DBAccess.GetAppSetting("CTCIDPrinterName", string.Empty, department: m_Department);
                     m_DepartmentSettings.Add(m_CTCIDPrinterName);
                 }
                 // value.ToString() requires a non-null string. Assigning null would throw before
@@ -88,7 +88,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_CTCMagStripe == null)
                 {
-                    m_CTCMagStripe = DBAccess.GetAppSetting("CTCMagStripe", (object)0, department: m_Department);
+                    m_CTCMagStripe = DBAccess.GetAppSetting("CTCMagStripe", 0, department: m_Department);
                     m_DepartmentSettings.Add(m_CTCMagStripe);
                 }
                 // Tri-state options are stored as the enum's integer value, with a default of 0,
@@ -118,7 +118,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_CTCIDTemplate == null)
                 {
-                    m_CTCIDTemplate = DBAccess.GetAppSetting("CTCIDTemplate", (object)string.Empty, department: m_Department);
+                    m_CTCIDTemplate = DBAccess.GetAppSetting("CTCIDTemplate", string.Empty, department: m_Department);
                     m_DepartmentSettings.Add(m_CTCIDTemplate);
                 }
                 return m_CTCIDTemplate.Value;
@@ -128,7 +128,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_CTCIDTemplate == null)
                 {
-                    m_CTCIDTemplate = DBAccess.GetAppSetting("CTCIDTemplate", (object)string.Empty, department: m_Department);
+                    m_CTCIDTemplate = DBAccess.GetAppSetting("CTCIDTemplate", string.Empty, department: m_Department);
                     m_DepartmentSettings.Add(m_CTCIDTemplate);
                 }
                 // Like the printer name, this loads the row first so a set can come before any
@@ -149,7 +149,7 @@ namespace TelreTia.Common.Settings
                     // The signature is read fresh from the database on every get instead of using
                     // the cached field, so the bitmap always reflects the stored value rather than
                     // an earlier load.
-                    m_CTCApprovalSignature = DBAccess.GetAppSetting("CTCApprovalSignature", (object)string.Empty, department: m_Department); //here we are transfering the CTCApprovalSignature value to datastring.
+                    m_CTCApprovalSignature = DBAccess.GetAppSetting("CTCApprovalSignature", string.Empty, department: m_Department); //here we are transfering the CTCApprovalSignature value to datastring.
                     // The stored text is turned back into bytes with code page 1252, the same
                     // encoding the setter uses to turn the PNG bytes into text. Both sides must
                     // use the same encoding or the image bytes will not come back unchanged.
@@ -176,7 +176,7 @@ namespace TelreTia.Common.Settings
                     // the getter was never called on this instance.
                     if (m_CTCApprovalSignature == null) //here we iitialising m_CTCApprovalSignature.Also checking for null.
                     {
-                        m_CTCApprovalSignature = DBAccess.GetAppSetting("CTCApprovalSignature", (object)string.Empty, department: m_Department);
+                        m_CTCApprovalSignature = DBAccess.GetAppSetting("CTCApprovalSignature", string.Empty, department: m_Department);
                         m_DepartmentSettings.Add(m_CTCApprovalSignature);
                     }
                     System.IO.MemoryStream memStream = new MemoryStream();
@@ -205,7 +205,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_ExportVoidedTickets == null)
                 {
-                    m_ExportVoidedTickets = DBAccess.GetAppSetting("ExportVoidedTickets", (object)0, department: m_Department);
+                    m_ExportVoidedTickets = DBAccess.GetAppSetting("ExportVoidedTickets", 0, department: m_Department);
                     m_DepartmentSettings.Add(m_ExportVoidedTickets);
                 }
                 return (BooleanExtendedNoInherited)int.Parse(m_ExportVoidedTickets.Value);
@@ -226,7 +226,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_ShowCorrectionWarning == null)
                 {
-                    m_ShowCorrectionWarning = DBAccess.GetAppSetting("ShowCorrectionWarning", (object)0, department: m_Department);
+                    m_ShowCorrectionWarning = DBAccess.GetAppSetting("ShowCorrectionWarning", 0, department: m_Department);
                     m_DepartmentSettings.Add(m_ShowCorrectionWarning);
                 }
                 return (BooleanExtendedNoInherited)int.Parse(m_ShowCorrectionWarning.Value);
@@ -247,7 +247,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_DisableCorrectionField == null)
                 {
-                    m_DisableCorrectionField = DBAccess.GetAppSetting("DisableCorrectionField", (object)0, department: m_Department);
+                    m_DisableCorrectionField = DBAccess.GetAppSetting("DisableCorrectionField", 0, department: m_Department);
                     m_DepartmentSettings.Add(m_DisableCorrectionField);
                 }
                 return (BooleanExtendedNoInherited)int.Parse(m_DisableCorrectionField.Value);
@@ -268,7 +268,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_InverseDiscountPercentage == null)
                 {
-                    m_InverseDiscountPercentage = DBAccess.GetAppSetting("InverseDiscountPercentage", (object)0, department: m_Department);
+                    m_InverseDiscountPercentage = DBAccess.GetAppSetting("InverseDiscountPercentage", 0, department: m_Department);
                     m_DepartmentSettings.Add(m_InverseDiscountPercentage);
                 }
                 return (BooleanExtendedNoInherited)int.Parse(m_InverseDiscountPercentage.Value);
@@ -289,7 +289,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_PercentageBasedWeightReduction == null)
                 {
-                    m_PercentageBasedWeightReduction = DBAccess.GetAppSetting("PercentageBasedWeightReduction", (object)0, department: m_Department);
+                    m_PercentageBasedWeightReduction = DBAccess.GetAppSetting("PercentageBasedWeightReduction", 0, department: m_Department);
                     m_DepartmentSettings.Add(m_PercentageBasedWeightReduction);
                 }
                 return (BooleanExtendedNoInherited)int.Parse(m_PercentageBasedWeightReduction.Value);
@@ -310,7 +310,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_ShowWeight2Units == null)
                 {
-                    m_ShowWeight2Units = DBAccess.GetAppSetting("ShowWeight2Units", (object)0, department: m_Department);
+                    m_ShowWeight2Units = DBAccess.GetAppSetting("ShowWeight2Units", 0, department: m_Department);
                     m_DepartmentSettings.Add(m_ShowWeight2Units);
                 }
                 return (BooleanExtendedNoInherited)int.Parse(m_ShowWeight2Units.Value);
@@ -331,7 +331,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_ShowWeight2UnitsUnit == null)
                 {
-                    m_ShowWeight2UnitsUnit = DBAccess.GetAppSetting("ShowWeight2UnitsUnit", (object)string.Empty, department: m_Department);
+                    m_ShowWeight2UnitsUnit = DBAccess.GetAppSetting("ShowWeight2UnitsUnit", string.Empty, department: m_Department);
                     m_DepartmentSettings.Add(m_ShowWeight2UnitsUnit);
                 }
                 // The unit is free text with an empty default. It only has meaning when
@@ -357,7 +357,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_ImportFolderName == null)
                 {
-                    m_ImportFolderName = DBAccess.GetAppSetting("ImportFolderName", (object)string.Empty, department: m_Department);
+                    m_ImportFolderName = DBAccess.GetAppSetting("ImportFolderName", string.Empty, department: m_Department);
                     m_DepartmentSettings.Add(m_ImportFolderName);
                 }
                 return m_ImportFolderName.Value.ToString();
@@ -377,7 +377,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_ImportFolderFileName == null)
                 {
-                    m_ImportFolderFileName = DBAccess.GetAppSetting("ImportFolderFileName", (object)string.Empty, department: m_Department);
+                    m_ImportFolderFileName = DBAccess.GetAppSetting("ImportFolderFileName", string.Empty, department: m_Department);
                     m_DepartmentSettings.Add(m_ImportFolderFileName);
                 }
                 return m_ImportFolderFileName.Value.ToString();
@@ -397,7 +397,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_SearchRefNoOnly == null)
                 {
-                    m_SearchRefNoOnly = DBAccess.GetAppSetting("SearchRefNoOnly", (object)0, department: m_Department);
+                    m_SearchRefNoOnly = DBAccess.GetAppSetting("SearchRefNoOnly", 0, department: m_Department);
                     m_DepartmentSettings.Add(m_SearchRefNoOnly);
                 }
                 return (BooleanExtendedNoInherited)int.Parse(m_SearchRefNoOnly.Value);
@@ -418,7 +418,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_ChooseUnit == null)
                 {
-                    m_ChooseUnit = DBAccess.GetAppSetting("ChooseUnit", (object)0, department: m_Department);
+                    m_ChooseUnit = DBAccess.GetAppSetting("ChooseUnit", 0, department: m_Department);
                     m_DepartmentSettings.Add(m_ChooseUnit);
                 }
                 return (BooleanExtendedNoInherited)int.Parse(m_ChooseUnit.Value);
@@ -439,7 +439,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_ShortenedProductLine == null)
                 {
-                    m_ShortenedProductLine = DBAccess.GetAppSetting("ShortenedProductLine", (object)0, department: m_Department);
+                    m_ShortenedProductLine = DBAccess.GetAppSetting("ShortenedProductLine", 0, department: m_Department);
                     m_DepartmentSettings.Add(m_ShortenedProductLine);
                 }
                 return (BooleanExtendedNoInherited)int.Parse(m_ShortenedProductLine.Value);
@@ -460,7 +460,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_PLCreationOnAccCreation == null)
                 {
-                    m_PLCreationOnAccCreation = DBAccess.GetAppSetting("PLCreationOnAccCreation", (object)0, department: m_Department);
+                    m_PLCreationOnAccCreation = DBAccess.GetAppSetting("PLCreationOnAccCreation", 0, department: m_Department);
                     m_DepartmentSettings.Add(m_PLCreationOnAccCreation);
                 }
                 return (BooleanExtendedNoInherited)int.Parse(m_PLCreationOnAccCreation.Value);
@@ -485,7 +485,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_ExportClientView == null)
                 {
-                    m_ExportClientView = DBAccess.GetAppSetting("ExportClientView", (object)string.Empty, department: m_Department);
+                    m_ExportClientView = DBAccess.GetAppSetting("ExportClientView", string.Empty, department: m_Department);
                     m_DepartmentSettings.Add(m_ExportClientView);
                 }
                 return m_ExportClientView.Value.ToString();
@@ -505,7 +505,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_ExportProductView == null)
                 {
-                    m_ExportProductView = DBAccess.GetAppSetting("ExportProductView", (object)string.Empty, department: m_Department);
+                    m_ExportProductView = DBAccess.GetAppSetting("ExportProductView", string.Empty, department: m_Department);
                     m_DepartmentSettings.Add(m_ExportProductView);
                 }
                 return m_ExportProductView.Value.ToString();
@@ -529,7 +529,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_ExportParameters == null)
                 {
-                    m_ExportParameters = DBAccess.GetAppSetting("ExportParameters", (object)string.Empty, department: m_Department);
+                    m_ExportParameters = DBAccess.GetAppSetting("ExportParameters", string.Empty, department: m_Department);
                     m_DepartmentSettings.Add(m_ExportParameters);
                 }
                 return m_ExportParameters.Value.ToString();
@@ -553,7 +553,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_ShowPrintPopup == null)
                 {
-                    m_ShowPrintPopup = DBAccess.GetAppSetting("ShowPrintPopup", (object)false, department: m_Department);
+                    m_ShowPrintPopup = DBAccess.GetAppSetting("ShowPrintPopup", false, department: m_Department);
                     m_DepartmentSettings.Add(m_ShowPrintPopup);
                 }
                 return bool.Parse(m_ShowPrintPopup.Value);
@@ -578,7 +578,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_EnableFolderMonitoring == null)
                 {
-                    m_EnableFolderMonitoring = DBAccess.GetAppSetting("EnableFolderMonitoring", (object)false, department: m_Department);
+                    m_EnableFolderMonitoring = DBAccess.GetAppSetting("EnableFolderMonitoring", false, department: m_Department);
                     m_DepartmentSettings.Add(m_EnableFolderMonitoring);
                 }
                 return bool.Parse(m_EnableFolderMonitoring.Value);
@@ -602,7 +602,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_DoNotBuyCheck == null)
                 {
-                    m_DoNotBuyCheck = DBAccess.GetAppSetting("DoNotBuyCheck", (object)false, department: m_Department);
+                    m_DoNotBuyCheck = DBAccess.GetAppSetting("DoNotBuyCheck", false, department: m_Department);
                     m_DepartmentSettings.Add(m_DoNotBuyCheck);
                 }
                 return bool.Parse(m_DoNotBuyCheck.Value);
@@ -626,7 +626,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_UseInvoicesForBalance == null)
                 {
-                    m_UseInvoicesForBalance = DBAccess.GetAppSetting("UseInvoicesForBalance", (object)0, department: m_Department);
+                    m_UseInvoicesForBalance = DBAccess.GetAppSetting("UseInvoicesForBalance", 0, department: m_Department);
                     m_DepartmentSettings.Add(m_UseInvoicesForBalance);
                 }
                 return (BooleanExtendedNoInherited)int.Parse(m_UseInvoicesForBalance.Value);
@@ -651,7 +651,7 @@ namespace TelreTia.Common.Settings
 			{
                 if (m_DisableQBCharLimits == null)
                 {
-                    m_DisableQBCharLimits = DBAccess.GetAppSetting("DisableQBCharLimits", (object)false, department: m_Department);
+                    m_DisableQBCharLimits = DBAccess.GetAppSetting("DisableQBCharLimits", false, department: m_Department);
                     m_DepartmentSettings.Add(m_DisableQBCharLimits);
                 }
                 return bool.Parse(m_DisableQBCharLimits.Value);

@@ -148,8 +148,7 @@ namespace TelreTia.Common.Settings
         {
             get
             {
-                // The object cast makes this a plain reference comparison against null.
-                if ((object)m_PrintStatus == null)
+                if (m_PrintStatus == null)
                 {
                     // This is the only setting in the class loaded with -1 as its default.
                     m_PrintStatus = DBAccess.GetAppSetting("PrintStatus", -1, null, m_Department, null);
@@ -204,7 +203,7 @@ namespace TelreTia.Common.Settings
         {
             get
             {
-                if ((object)m_IDCardPrinterStatus == null)
+                if (m_IDCardPrinterStatus == null)
                 {
                     // The default is the bool false. The getter expects the stored value to be
                     // text that bool.Parse accepts.
@@ -233,7 +232,7 @@ namespace TelreTia.Common.Settings
         {
             get
             {
-                if ((object)m_SecondPrinterStatus == null)
+                if (m_SecondPrinterStatus == null)
                 {
                     // Same storage rules as IDCardPrinterStatus: the value is held as "True" or
                     // "False" text.
@@ -286,7 +285,7 @@ namespace TelreTia.Common.Settings
         {
             get
             {
-                if ((object)m_SecondPrinterTicketCopies == null)
+                if (m_SecondPrinterTicketCopies == null)
                 {
                     // Defaults to 1 copy. The getter returns the stored integer with no range
                     // check, so 0 or a negative number passes through.
@@ -314,7 +313,7 @@ namespace TelreTia.Common.Settings
         {
             get
             {
-                if ((object)m_MediaPrintStatus == null)
+                if (m_MediaPrintStatus == null)
                 {
                     // Default 0 matches DefaultValue(BooleanExtendedNoInherited.No) only if No
                     // equals 0 in that enum.
@@ -342,7 +341,7 @@ namespace TelreTia.Common.Settings
         {
             get
             {
-                if ((object)m_PrintCashDrawer == null)
+                if (m_PrintCashDrawer == null)
                 {
                     // From here on, each tri-state flag follows the same pattern: key equal to the
                     // property name, default 0, value stored as integer text.
@@ -371,7 +370,7 @@ namespace TelreTia.Common.Settings
         {
             get
             {
-                if ((object)m_EnablePOSWindow == null)
+                if (m_EnablePOSWindow == null)
                 {
                     // Key "EnablePOSWindow". Renaming the property does not change the database
                     // key.
@@ -397,7 +396,7 @@ namespace TelreTia.Common.Settings
         {
             get
             {
-                if ((object)m_AllowMultiplePayments == null)
+                if (m_AllowMultiplePayments == null)
                 {
                     // Key "AllowMultiplePayments", loaded with a default of 0.
                     m_AllowMultiplePayments = DBAccess.GetAppSetting("AllowMultiplePayments", 0, null, m_Department, null);
@@ -422,7 +421,7 @@ namespace TelreTia.Common.Settings
         {
             get
             {
-                if ((object)m_SendExport == null)
+                if (m_SendExport == null)
                 {
                     // This flag sits alongside SendExportHour, which holds the time of day as
                     // text.
@@ -450,7 +449,7 @@ namespace TelreTia.Common.Settings
             {
                 // The backing field starts with a lowercase letter here. The database key
                 // "LimitSearchToRefNo" does not.
-                if ((object)m_limitSearchToRefNo == null)
+                if (m_limitSearchToRefNo == null)
                 {
                     m_limitSearchToRefNo = DBAccess.GetAppSetting("LimitSearchToRefNo", 0, null, m_Department, null);
                     m_DepartmentSettings.Add(m_limitSearchToRefNo);
@@ -474,7 +473,7 @@ namespace TelreTia.Common.Settings
         {
             get
             {
-                if ((object)m_combineVehicleContainerTares == null)
+                if (m_combineVehicleContainerTares == null)
                 {
                     // Key "CombineVehicleContainerTares". The backing field starts with a
                     // lowercase letter.
@@ -500,7 +499,7 @@ namespace TelreTia.Common.Settings
         {
             get
             {
-                if ((object)m_AllowZeroEntryForCountProducts == null)
+                if (m_AllowZeroEntryForCountProducts == null)
                 {
                     // Key "AllowZeroEntryForCountProducts", loaded with a default of 0.
                     m_AllowZeroEntryForCountProducts = DBAccess.GetAppSetting("AllowZeroEntryForCountProducts", 0, null, m_Department, null);
@@ -525,7 +524,7 @@ namespace TelreTia.Common.Settings
         {
             get
             {
-                if ((object)m_ProductMinTotalExcludesTax == null)
+                if (m_ProductMinTotalExcludesTax == null)
                 {
                     // Key "ProductMinTotalExcludesTax", loaded with a default of 0.
                     m_ProductMinTotalExcludesTax = DBAccess.GetAppSetting("ProductMinTotalExcludesTax", 0, null, m_Department, null);
@@ -550,7 +549,7 @@ namespace TelreTia.Common.Settings
         {
             get
             {
-                if ((object)m_DisableDiscountField == null)
+                if (m_DisableDiscountField == null)
                 {
                     // Key "DisableDiscountField", loaded with a default of 0.
                     m_DisableDiscountField = DBAccess.GetAppSetting("DisableDiscountField", 0, null, m_Department, null);
@@ -575,7 +574,7 @@ namespace TelreTia.Common.Settings
         {
             get
             {
-                if ((object)m_SaveDataOnImage == null)
+                if (m_SaveDataOnImage == null)
                 {
                     // Key "SaveDataOnImage", loaded with a default of 0.
                     m_SaveDataOnImage = DBAccess.GetAppSetting("SaveDataOnImage", 0, null, m_Department, null);
@@ -600,7 +599,7 @@ namespace TelreTia.Common.Settings
         {
             get
             {
-                if ((object)m_EmailWithoutPrint == null)
+                if (m_EmailWithoutPrint == null)
                 {
                     // Key "EmailWithoutPrint", loaded with a default of 0.
                     m_EmailWithoutPrint = DBAccess.GetAppSetting("EmailWithoutPrint", 0, null, m_Department, null);
@@ -625,7 +624,7 @@ namespace TelreTia.Common.Settings
         {
             get
             {
-                if ((object)m_VehicleOwnerAsHauler == null)
+                if (m_VehicleOwnerAsHauler == null)
                 {
                     // Key "VehicleOwnerAsHauler", loaded with a default of 0.
                     m_VehicleOwnerAsHauler = DBAccess.GetAppSetting("VehicleOwnerAsHauler", 0, null, m_Department, null);
@@ -650,7 +649,7 @@ namespace TelreTia.Common.Settings
         {
             get
             {
-                if ((object)m_SendExportHour == null)
+                if (m_SendExportHour == null)
                 {
                     // The default is the text "00:00". The value is kept and returned as a string
                     // and is never parsed as a time here.

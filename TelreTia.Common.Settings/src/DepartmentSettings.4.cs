@@ -344,7 +344,7 @@ namespace TelreTia.Common.Settings
         /// changes, so dependent displays pick up the new decimal count.
         /// </summary>
         [GlobalizedProperty("ApplicationSettings_DisplayUnitDecimals_Name", Description = "ApplicationSettings_DisplayUnitDecimals_Description", Category = "ApplicationSettings_General_Category")]
-        [DefaultValue((int)2), Browsable(true), RefreshProperties(RefreshProperties.All)]
+        [DefaultValue(2), Browsable(true), RefreshProperties(RefreshProperties.All)]
         [Category("ApplicationSettings")]
         public int DisplayUnitDecimals
         {

@@ -26,7 +26,7 @@ namespace TelreTia.Common.Settings
                     // The setting is looked up by department only, with no company and no user.
                     // The null check makes this load happen once per instance, so the Add below
                     // puts each setting into m_DepartmentSettings at most once.
-                    m_ExportOnlySelected = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("ExportOnlySelected", 0, (Company)null, m_Department, (User)null);
+                    m_ExportOnlySelected = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("ExportOnlySelected", 0, null, m_Department, null);
                     // This registers the loaded setting in the department collection. It only
                     // happens on first read, so a setting that is never read never joins the
                     // collection.
@@ -56,7 +56,7 @@ namespace TelreTia.Common.Settings
                 {
                     // This loads from the department scope on first read and is cached in the
                     // field afterwards.
-                    m_ExportOnlyExternal = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("ExportOnlyExternal", 0, (Company)null, m_Department, (User)null);
+                    m_ExportOnlyExternal = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("ExportOnlyExternal", 0, null, m_Department, null);
                     m_DepartmentSettings.Add(m_ExportOnlyExternal);
                 }
                 // The same parse rules apply as for ExportOnlySelected: the stored text must be a
@@ -84,7 +84,7 @@ namespace TelreTia.Common.Settings
                     // This is the only Boolean-style setting here that passes 1 instead of 0 as
                     // the second argument. It matches DefaultValue Yes on the attribute, where the
                     // others pair 0 with No.
-                    m_ExportCashWeighings = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("ExportCashWeighings", 1, (Company)null, m_Department, (User)null);
+                    m_ExportCashWeighings = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("ExportCashWeighings", 1, null, m_Department, null);
                     m_DepartmentSettings.Add(m_ExportCashWeighings);
                 }
                 return (BooleanExtendedNoInherited)int.Parse(m_ExportCashWeighings.Value);
@@ -106,7 +106,7 @@ namespace TelreTia.Common.Settings
                 {
                     // The value is loaded once per instance. Later reads use the cached setting
                     // object, not the database.
-                    m_PublicWeighing = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("PublicWeighing", 0, (Company)null, m_Department, (User)null);
+                    m_PublicWeighing = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("PublicWeighing", 0, null, m_Department, null);
                     m_DepartmentSettings.Add(m_PublicWeighing);
                 }
                 // Non-numeric stored text makes this read throw, not fall back to a default.
@@ -128,7 +128,7 @@ namespace TelreTia.Common.Settings
                 {
                     // Like the other flags, this is read once from the department scope and then
                     // kept in the field.
-                    m_CalculateNetUsingMC = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("CalculateNetUsingMC", 0, (Company)null, m_Department, (User)null);
+                    m_CalculateNetUsingMC = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("CalculateNetUsingMC", 0, null, m_Department, null);
                     m_DepartmentSettings.Add(m_CalculateNetUsingMC);
                 }
                 // The stored integer text is mapped onto BooleanExtendedNoInherited without
@@ -151,7 +151,7 @@ namespace TelreTia.Common.Settings
                 {
                     // This loads once, and the setting object joins m_DepartmentSettings on that
                     // first read.
-                    m_CalculateNetUsingImpurities = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("CalculateNetUsingImpurities", 0, (Company)null, m_Department, (User)null);
+                    m_CalculateNetUsingImpurities = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("CalculateNetUsingImpurities", 0, null, m_Department, null);
                     m_DepartmentSettings.Add(m_CalculateNetUsingImpurities);
                 }
                 return (BooleanExtendedNoInherited)int.Parse(m_CalculateNetUsingImpurities.Value);
@@ -172,7 +172,7 @@ namespace TelreTia.Common.Settings
                 {
                     // This loads once per instance and is registered in the department collection
                     // only on that first read.
-                    m_CalculateNetWhenExceedStandard = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("CalculateNetWhenExceedStandard", 0, (Company)null, m_Department, (User)null);
+                    m_CalculateNetWhenExceedStandard = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("CalculateNetWhenExceedStandard", 0, null, m_Department, null);
                     m_DepartmentSettings.Add(m_CalculateNetWhenExceedStandard);
                 }
                 return (BooleanExtendedNoInherited)int.Parse(m_CalculateNetWhenExceedStandard.Value);
@@ -193,7 +193,7 @@ namespace TelreTia.Common.Settings
                 {
                     // The first read fetches this and adds it to m_DepartmentSettings; later reads
                     // reuse the field.
-                    m_CalculatePriceUsingMC = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("CalculatePriceUsingMC", 0, (Company)null, m_Department, (User)null);
+                    m_CalculatePriceUsingMC = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("CalculatePriceUsingMC", 0, null, m_Department, null);
                     m_DepartmentSettings.Add(m_CalculatePriceUsingMC);
                 }
                 // Empty or non-numeric stored text throws here.
@@ -218,7 +218,7 @@ namespace TelreTia.Common.Settings
                 {
                     // Text settings pass string.Empty as the second argument, where the enum
                     // settings pass a number.
-                    m_CorrectionScale = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("CorrectionScale", string.Empty, (Company)null, m_Department, (User)null);
+                    m_CorrectionScale = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("CorrectionScale", string.Empty, null, m_Department, null);
                     m_DepartmentSettings.Add(m_CorrectionScale);
                 }
                 // Value is already text, so ToString returns the same string. It throws if the
@@ -243,7 +243,7 @@ namespace TelreTia.Common.Settings
                 if (m_TerminalPrinter == null)
                 {
                     // This loads the printer name once from the department scope.
-                    m_TerminalPrinter = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("TerminalPrinter", string.Empty, (Company)null, m_Department, (User)null);
+                    m_TerminalPrinter = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("TerminalPrinter", string.Empty, null, m_Department, null);
                     m_DepartmentSettings.Add(m_TerminalPrinter);
                 }
                 return m_TerminalPrinter.Value;
@@ -272,7 +272,7 @@ namespace TelreTia.Common.Settings
                 {
                     // The file setting is read once per instance and registered in
                     // m_DepartmentSettings on that read.
-                    m_StaticExportFile = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("StaticExportFile", string.Empty, (Company)null, m_Department, (User)null);
+                    m_StaticExportFile = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("StaticExportFile", string.Empty, null, m_Department, null);
                     m_DepartmentSettings.Add(m_StaticExportFile);
                 }
                 return m_StaticExportFile.Value.ToString();
@@ -293,7 +293,7 @@ namespace TelreTia.Common.Settings
                 {
                     // This loads on first read like the other text settings, keyed by
                     // "StaticExportFormat" for this department.
-                    m_StaticExportFormat = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("StaticExportFormat", string.Empty, (Company)null, m_Department, (User)null);
+                    m_StaticExportFormat = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("StaticExportFormat", string.Empty, null, m_Department, null);
                     m_DepartmentSettings.Add(m_StaticExportFormat);
                 }
                 return m_StaticExportFormat.Value.ToString();
@@ -319,7 +319,7 @@ namespace TelreTia.Common.Settings
                 {
                     // This is read only when accessed, because the grid does not touch hidden
                     // properties.
-                    m_AccountingServer = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("AccountingServer", string.Empty, (Company)null, m_Department, (User)null);
+                    m_AccountingServer = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("AccountingServer", string.Empty, null, m_Department, null);
                     m_DepartmentSettings.Add(m_AccountingServer);
                 }
                 return m_AccountingServer.Value.ToString();
@@ -340,7 +340,7 @@ namespace TelreTia.Common.Settings
                 if (m_AccountingDatabase == null)
                 {
                     // Hidden from the grid, this loads only when code reads it.
-                    m_AccountingDatabase = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("AccountingDatabase", string.Empty, (Company)null, m_Department, (User)null);
+                    m_AccountingDatabase = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("AccountingDatabase", string.Empty, null, m_Department, null);
                     m_DepartmentSettings.Add(m_AccountingDatabase);
                 }
                 return m_AccountingDatabase.Value.ToString();
@@ -361,7 +361,7 @@ namespace TelreTia.Common.Settings
                 if (m_CashAccount == null)
                 {
                     // This account text loads once and is then served from the field.
-                    m_CashAccount = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("CashAccount", string.Empty, (Company)null, m_Department, (User)null);
+                    m_CashAccount = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("CashAccount", string.Empty, null, m_Department, null);
                     m_DepartmentSettings.Add(m_CashAccount);
                 }
                 return m_CashAccount.Value.ToString();
@@ -383,7 +383,7 @@ namespace TelreTia.Common.Settings
                 {
                     // The first read loads the value for this department and adds it to the
                     // collection.
-                    m_CheckingAccount = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("CheckingAccount", string.Empty, (Company)null, m_Department, (User)null);
+                    m_CheckingAccount = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("CheckingAccount", string.Empty, null, m_Department, null);
                     m_DepartmentSettings.Add(m_CheckingAccount);
                 }
                 return m_CheckingAccount.Value.ToString();
@@ -404,7 +404,7 @@ namespace TelreTia.Common.Settings
                 if (m_COGSAccount == null)
                 {
                     // This loads on demand; the grid does not show it.
-                    m_COGSAccount = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("COGSAccount", string.Empty, (Company)null, m_Department, (User)null);
+                    m_COGSAccount = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("COGSAccount", string.Empty, null, m_Department, null);
                     m_DepartmentSettings.Add(m_COGSAccount);
                 }
                 return m_COGSAccount.Value.ToString();
@@ -425,7 +425,7 @@ namespace TelreTia.Common.Settings
                 if (m_ARAccount == null)
                 {
                     // This is cached in the field after the first department lookup.
-                    m_ARAccount = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("ARAccount", string.Empty, (Company)null, m_Department, (User)null);
+                    m_ARAccount = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("ARAccount", string.Empty, null, m_Department, null);
                     m_DepartmentSettings.Add(m_ARAccount);
                 }
                 return m_ARAccount.Value.ToString();
@@ -446,7 +446,7 @@ namespace TelreTia.Common.Settings
                 if (m_APAccount == null)
                 {
                     // This loads once and is registered in m_DepartmentSettings at that point.
-                    m_APAccount = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("APAccount", string.Empty, (Company)null, m_Department, (User)null);
+                    m_APAccount = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("APAccount", string.Empty, null, m_Department, null);
                     m_DepartmentSettings.Add(m_APAccount);
                 }
                 return m_APAccount.Value.ToString();
@@ -467,7 +467,7 @@ namespace TelreTia.Common.Settings
                 if (m_GLAccount == null)
                 {
                     // This is read on demand from the department scope.
-                    m_GLAccount = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("GLAccount", string.Empty, (Company)null, m_Department, (User)null);
+                    m_GLAccount = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("GLAccount", string.Empty, null, m_Department, null);
                     m_DepartmentSettings.Add(m_GLAccount);
                 }
                 return m_GLAccount.Value.ToString();
@@ -493,7 +493,7 @@ namespace TelreTia.Common.Settings
                 {
                     // The ID is stored as text under the key "SalesTaxID", separate from
                     // "SalesTax".
-                    m_SalesTaxID = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("SalesTaxID", string.Empty, (Company)null, m_Department, (User)null);
+                    m_SalesTaxID = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("SalesTaxID", string.Empty, null, m_Department, null);
                     m_DepartmentSettings.Add(m_SalesTaxID);
                 }
                 return m_SalesTaxID.Value.ToString();
@@ -515,7 +515,7 @@ namespace TelreTia.Common.Settings
                 {
                     // This uses the same category and description keys as SalesTaxID but its own
                     // stored key.
-                    m_SalesTax = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("SalesTax", string.Empty, (Company)null, m_Department, (User)null);
+                    m_SalesTax = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("SalesTax", string.Empty, null, m_Department, null);
                     m_DepartmentSettings.Add(m_SalesTax);
                 }
                 return m_SalesTax.Value.ToString();
@@ -536,7 +536,7 @@ namespace TelreTia.Common.Settings
                 if (m_SalesTaxVendor == null)
                 {
                     // This loads once per instance on first access.
-                    m_SalesTaxVendor = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("SalesTaxVendor", string.Empty, (Company)null, m_Department, (User)null);
+                    m_SalesTaxVendor = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("SalesTaxVendor", string.Empty, null, m_Department, null);
                     m_DepartmentSettings.Add(m_SalesTaxVendor);
                 }
                 return m_SalesTaxVendor.Value.ToString();
@@ -557,7 +557,7 @@ namespace TelreTia.Common.Settings
                 if (m_SalesTaxAccount == null)
                 {
                     // Hidden from the grid, this is read only by code.
-                    m_SalesTaxAccount = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("SalesTaxAccount", string.Empty, (Company)null, m_Department, (User)null);
+                    m_SalesTaxAccount = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("SalesTaxAccount", string.Empty, null, m_Department, null);
                     m_DepartmentSettings.Add(m_SalesTaxAccount);
                 }
                 return m_SalesTaxAccount.Value.ToString();
@@ -583,7 +583,7 @@ namespace TelreTia.Common.Settings
                 {
                     // The setting is stored as integer text and loaded once from the department
                     // scope.
-                    m_OneInvoicePer = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("OneInvoicePer", 0, (Company)null, m_Department, (User)null);
+                    m_OneInvoicePer = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("OneInvoicePer", 0, null, m_Department, null);
                     m_DepartmentSettings.Add(m_OneInvoicePer);
                 }
                 // The stored number is cast to OneInvoicePer without a range check, and
@@ -609,7 +609,7 @@ namespace TelreTia.Common.Settings
             {
                 if (m_GroupInvoiceLinesBy == null)
                 {
-                    m_GroupInvoiceLinesBy = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("GroupInvoiceLinesBy", 0, (Company)null, m_Department, (User)null);
+                    m_GroupInvoiceLinesBy = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("GroupInvoiceLinesBy", 0, null, m_Department, null);
                     m_DepartmentSettings.Add(m_GroupInvoiceLinesBy);
                 }
                 // Parsing and casting follow the same rules as the other enum settings: the text
@@ -633,7 +633,7 @@ namespace TelreTia.Common.Settings
                 if (m_AccountingPeriod == null)
                 {
                     // This loads on first read, and later reads return the cached setting's text.
-                    m_AccountingPeriod = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("AccountingPeriod", string.Empty, (Company)null, m_Department, (User)null);
+                    m_AccountingPeriod = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("AccountingPeriod", string.Empty, null, m_Department, null);
                     m_DepartmentSettings.Add(m_AccountingPeriod);
                 }
                 return m_AccountingPeriod.Value.ToString();
@@ -659,7 +659,7 @@ namespace TelreTia.Common.Settings
                 {
                     // This is loaded from the department scope once and added to the collection at
                     // that point.
-                    m_ExportOnHold = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("ExportOnHold", 0, (Company)null, m_Department, (User)null);
+                    m_ExportOnHold = TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("ExportOnHold", 0, null, m_Department, null);
                     m_DepartmentSettings.Add(m_ExportOnHold);
                 }
                 // Empty or non-numeric stored text throws instead of reading as No.

@@ -104,7 +104,7 @@ namespace TelreTia.Common.Settings
 					m_UserSettings.Add(m_PrinterName);
 				}
 
-				return (string)m_PrinterName.Value;
+				return m_PrinterName.Value;
 			}
 			set
 			{
@@ -128,7 +128,7 @@ namespace TelreTia.Common.Settings
 					m_UserSettings.Add(m_LawExportUserName);
 				}
 
-				return (string)m_LawExportUserName.Value;
+				return m_LawExportUserName.Value;
 			}
 			set
 			{
@@ -152,7 +152,7 @@ namespace TelreTia.Common.Settings
 					m_UserSettings.Add(m_LawExportPassword);
 				}
 
-				return (string)m_LawExportPassword.Value;
+				return m_LawExportPassword.Value;
 			}
 			set
 			{
@@ -201,7 +201,7 @@ namespace TelreTia.Common.Settings
 					m_UserSettings.Add(m_WeightTemplateCheck);
 				}
 
-				return (string)m_WeightTemplateCheck.Value;
+				return m_WeightTemplateCheck.Value;
 			}
 			set
 			{
@@ -225,7 +225,7 @@ namespace TelreTia.Common.Settings
 					m_UserSettings.Add(m_TicketTemplate);
 				}
 
-				return (string)m_TicketTemplate.Value;
+				return m_TicketTemplate.Value;
 			}
 			set
 			{
@@ -357,7 +357,7 @@ namespace TelreTia.Common.Settings
 					m_UserSettings.Add(m_DoTicketSteps);
 				}
 
-				return (string)m_DoTicketSteps.Value;
+				return m_DoTicketSteps.Value;
 			}
 			set
 			{
@@ -381,7 +381,7 @@ namespace TelreTia.Common.Settings
 					m_UserSettings.Add(m_SkipTicketSteps);
 				}
 
-				return (string)m_SkipTicketSteps.Value;
+				return m_SkipTicketSteps.Value;
 			}
 			set
 			{

@@ -191,7 +191,7 @@ namespace TelreTia.Devices
             m_InputPorts.Clear();
             foreach (DataRow input in DeviceConfiguration.Tables["BatcherInputs"].Rows)
             {
-                object inputType = input["InputType"] == DBNull.Value ? null : (object)(BatcherInputTypes)Convert.ToInt32(input["InputType"]);
+                object inputType = input["InputType"] == DBNull.Value ? null : (BatcherInputTypes)Convert.ToInt32(input["InputType"]);
                 m_InputPorts.Add(new DIOPort(input["INContact"], inputType, input["NormallyClosed"]));
             }
         }

@@ -1276,7 +1276,7 @@ namespace TelreTia.Devices
             // The source is stretched to exactly nWidth x nHeight, so aspect ratio is not
             // preserved. The caller owns and disposes the returned bitmap.
             Bitmap b = new Bitmap(nWidth, nHeight);
-            Graphics g = Graphics.FromImage((System.Drawing.Image)b);
+            Graphics g = Graphics.FromImage(b);
             g.InterpolationMode = InterpolationMode.HighQualityBicubic;
 
             g.DrawImage(imgToResize, 0, 0, nWidth, nHeight);

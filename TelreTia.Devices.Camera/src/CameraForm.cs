@@ -65,7 +65,7 @@ namespace TelreTia.Devices
 			m_CameraController.Captures.Clear();
 			try
 			{
-                ((Control)DevicesLibrary.MainDockManager).FindForm().BringToFront();
+                DevicesLibrary.MainDockManager.FindForm().BringToFront();
 			}
 			catch { }
 		}

@@ -106,7 +106,7 @@ namespace TelreTia.Devices
             catch (Exception ex)
             {
                 ManagerLibrary.LogEventIntoDatabase(
-                    EventLogEntryType.Error, this.Name, ex.Message, ex.StackTrace, (Department)null, (Order)null, string.Empty);
+                    EventLogEntryType.Error, this.Name, ex.Message, ex.StackTrace, null, null, string.Empty);
                 throw;
             }
 
@@ -264,12 +264,12 @@ namespace TelreTia.Devices
                 this.Initialize();
 
                 ManagerLibrary.LogEventIntoDatabase(
-                    EventLogEntryType.SuccessAudit, this.Name, "Camera started", string.Empty, (Department)null, (Order)null, string.Empty);
+                    EventLogEntryType.SuccessAudit, this.Name, "Camera started", string.Empty, null, null, string.Empty);
             }
             catch (Exception ex)
             {
                 ManagerLibrary.LogEventIntoDatabase(
-                    EventLogEntryType.Error, this.Name, ex.Message, ex.StackTrace, (Department)null, (Order)null, string.Empty);
+                    EventLogEntryType.Error, this.Name, ex.Message, ex.StackTrace, null, null, string.Empty);
                 // "throw ex" resets the stack trace. The logged StackTrace keeps the original one.
                 throw ex;
             }
@@ -284,12 +284,12 @@ namespace TelreTia.Devices
                 base.Stop();
 
                 ManagerLibrary.LogEventIntoDatabase(
-                    EventLogEntryType.SuccessAudit, this.Name, "Camera stopped", string.Empty, (Department)null, (Order)null, string.Empty);
+                    EventLogEntryType.SuccessAudit, this.Name, "Camera stopped", string.Empty, null, null, string.Empty);
             }
             catch (Exception ex)
             {
                 ManagerLibrary.LogEventIntoDatabase(
-                    EventLogEntryType.Error, this.Name, ex.Message, ex.StackTrace, (Department)null, (Order)null, string.Empty);
+                    EventLogEntryType.Error, this.Name, ex.Message, ex.StackTrace, null, null, string.Empty);
                 throw ex;
             }
         }

@@ -92,7 +92,7 @@ namespace TelreTia.Devices
 
             if (m_CardReader.HardwareCommunicator.CommunicationType == CommunicationType.Serial)
             {
-                CardReaderHardwareSerialCommunicator temp = (CardReaderHardwareSerialCommunicator)(HardwareCommunicator)m_CardReader.HardwareCommunicator;
+                CardReaderHardwareSerialCommunicator temp = (CardReaderHardwareSerialCommunicator)m_CardReader.HardwareCommunicator;
 
                 serialCommunicationControl.PortName = temp.PortName;
                 serialCommunicationControl.BaudRates = temp.BaudRates;
@@ -142,7 +142,7 @@ namespace TelreTia.Devices
 
             if (m_CardReader.HardwareCommunicator.CommunicationType == CommunicationType.Serial)
             {
-                CardReaderHardwareSerialCommunicator temp = (CardReaderHardwareSerialCommunicator)(HardwareCommunicator)m_CardReader.HardwareCommunicator;
+                CardReaderHardwareSerialCommunicator temp = (CardReaderHardwareSerialCommunicator)m_CardReader.HardwareCommunicator;
 
                 temp.PortName = serialCommunicationControl.PortName;
                 temp.BaudRates = serialCommunicationControl.BaudRates;
@@ -385,7 +385,7 @@ namespace TelreTia.Devices
         private void ControlMouseEnter(object sender, EventArgs e)
         {
             if (ContentWindow != null)
-                ((Form)ContentWindow.FloatWindow).Activate();
+                ContentWindow.FloatWindow.Activate();
         }
 
         private void CardReaderForm_FormClosing(object sender, FormClosingEventArgs e)

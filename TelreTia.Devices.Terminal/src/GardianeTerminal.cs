@@ -62,7 +62,7 @@ namespace TelreTia.Devices
             int temp = 0;
             for (int i = 0; i < bytes.Length / 2; i++)
             {
-                values[i] = (byte)bytes[temp];
+                values[i] = bytes[temp];
                 values[i] <<= 8;
                 values[i] += bytes[temp + 1];
                 temp += 2;

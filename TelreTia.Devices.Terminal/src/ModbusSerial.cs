@@ -213,7 +213,7 @@ namespace TelreTia.Devices
                     // that many entries, and it is left untouched on failure.
                     for (int i = 0; i < (response.Length - 5) / 2; i++)
                     {
-                        values[i] = (byte)response[2 * i + 3];
+                        values[i] = response[2 * i + 3];
                         values[i] <<= 8;
                         values[i] += response[2 * i + 4];
                     }

@@ -624,7 +624,7 @@ namespace TelreTia.Devices
                             // Precia TCP reuses the connection object owned by the scale's TCP
                             // communicator, so the scale must be assigned and use TCP before
                             // Start.
-                            m_PreciaTCP = (((Device)m_Scale).HardwareCommunicator as ScaleHardwareTCPIPCommunication).m_PreciaTCP as PreciaMolenTCP;
+                            m_PreciaTCP = (m_Scale.HardwareCommunicator as ScaleHardwareTCPIPCommunication).m_PreciaTCP as PreciaMolenTCP;
                             m_PreciaTCP.OnBadge += new MachineEventHandler(m_PreciaTCP_OnBadge);
                             m_PreciaTCP.OnKeyPressed += new MachineEventHandler(m_PreciaTCP_OnKeyPressed);
                             m_PreciaTCP.OnKeyboardInput += new MachineEventHandler(m_PreciaTCP_OnKeyboardInput);

@@ -197,7 +197,7 @@ namespace TelreTia.Devices
 			{
 				GenericCollection cards = new GenericCollection("Cards");
 
-				foreach(TelreTia.Common.BusinessObjects.Card card in col as GenericCollection)
+				foreach(TelreTia.Common.BusinessObjects.Card card in col)
 					if(card.IsValidOnDate(DateTime.Now))
 						cards.Add(card);
 				if(cards.CountElements == 1 && (cards[0] as TelreTia.Common.BusinessObjects.Card).IsValidOnDate(DateTime.Now))

@@ -529,7 +529,7 @@ namespace TelreTia.Devices
                         int refidx = 1;
                         foreach (VehicleWeight vw_ in m_Order.Vehicle.VehicleWeights)
                         {
-                            vw = vw_ as VehicleWeight;
+                            vw = vw_;
                             tares[refidx] = m_Terminal.HasCharsOnMultiTara ? refidx + "." + vw.Remarks : Convert.ToString(refidx);
                             if (m_TerminalProgram.Contains(TerminalProgramSteps.Cubic) &&
                                 m_OrderLine.Product.Unit.ID == 7)
@@ -842,7 +842,7 @@ namespace TelreTia.Devices
                 {
                     // On credit-card terminals with five or fewer sellable products for this
                     // department and company, the list is sent for direct selection.
-                    int productCount = (int) Engine.GetCount("Products",
+                    int productCount = Engine.GetCount("Products",
                                                              "ID NOT IN (SELECT ProductID FROM DepartmentProductRestrictions WHERE RecordDeleted = 0 AND DepartmentID = " +
                                                              m_Order.Department.ID +
                                                              ") AND ProductTypeID NOT IN (SELECT ID FROM ProductTypes WHERE Flag1 = 1) AND RecordDeleted = 0 AND CompanyID = " +

@@ -331,7 +331,7 @@ namespace TelreTia.Devices
             try
             {
                 System.Threading.Thread.CurrentThread.CurrentUICulture = LocLibrary.CultureInfo;
-                Batcher b = (Batcher)sender;
+                Batcher b = sender;
 
                 // Error and Idle both end the batch. m_BatchStarted is cleared before printing so
                 // that a repeated status event cannot print twice.
@@ -380,7 +380,7 @@ namespace TelreTia.Devices
             try
             {
                 System.Threading.Thread.CurrentThread.CurrentUICulture = LocLibrary.CultureInfo;
-                BatchController b = (BatchController)sender;
+                BatchController b = sender;
                 if (b.BatchControllerStatus == BatchControllerStatuses.Error | b.BatchControllerStatus == BatchControllerStatuses.Idle)
                 {
                     if (m_BatchStarted)

@@ -459,13 +459,13 @@ namespace TelreTia.Devices
 					if (m_RemoteOrder is RemoteOrderPKLWS && order == null)
 						throw new Exception("Vehicle is missing from order " + orderNumber + "!");
 					
-					if(order.ExternalOrder.DeliveryDate != DateTime.MinValue && DBAccess.GetAppSetting("UseDeliveryDateLimits",(object)"0", (Company)null,m_Order.Department,(User)null).Value == "1")
+					if(order.ExternalOrder.DeliveryDate != DateTime.MinValue && DBAccess.GetAppSetting("UseDeliveryDateLimits","0", null,m_Order.Department,null).Value == "1")
 					{
 						double d_deliv = Math.Ceiling(order.ExternalOrder.DeliveryDate.Subtract(DateTime.Now).TotalDays);
 						double d_deliv1 = Math.Floor(DateTime.Now.Subtract(order.ExternalOrder.DeliveryDate).TotalDays);
 						
-						double minval = Convert.ToInt32(DBAccess.GetAppSetting("UseDeliveryDateLimitsMin",(object)"0", (Company)null,m_Order.Department,(User)null).Value);
-						double maxval = Convert.ToInt32(DBAccess.GetAppSetting("UseDeliveryDateLimitsMax",(object)"0", (Company)null,m_Order.Department,(User)null).Value);
+						double minval = Convert.ToInt32(DBAccess.GetAppSetting("UseDeliveryDateLimitsMin","0", null,m_Order.Department,null).Value);
+						double maxval = Convert.ToInt32(DBAccess.GetAppSetting("UseDeliveryDateLimitsMax","0", null,m_Order.Department,null).Value);
 						
 						if(d_deliv > minval | d_deliv1 > maxval)
 						{
@@ -519,7 +519,7 @@ namespace TelreTia.Devices
 				else
 				{
 					m_Card.ExternalOrderTXT = string.Empty;
-					if(DBAccess.GetAppSetting("ExternalOrdersUseOnly",0, (Company)null,m_Order.Department,(User)null).Value == "1")
+					if(DBAccess.GetAppSetting("ExternalOrdersUseOnly",0, null,m_Order.Department,null).Value == "1")
 					{
 						OnShowMessage(Properties.Resources.Order + "\r\n" + Properties.Resources.TerminalMessage_OrderClientNotExist2, true, orderNumber);
 						Thread.Sleep(5000);
@@ -555,7 +555,7 @@ namespace TelreTia.Devices
 					
 					if(!m_Order.Client.IsValidOnDepartment(m_Order.Department) | !m_Order.Client.IsValidOnDate(DateTime.Now))
 						throw new Exception(Properties.Resources.StepMessage_ClientProhibited1 + "\r\n" + Properties.Resources.StepMessage_ClientProhibited2);
-					if (DBAccess.GetAppSetting("CheckCreditOnTerminal",1, (Company)null,m_Order.Department,(User)null).Value == "1" && !EDLibrary.IsValidBalance(m_Order, false) && (m_Order.Client.CreditLimit.Reaction == 1 | m_Order.Client.CreditLimit.Reaction == 2))
+					if (DBAccess.GetAppSetting("CheckCreditOnTerminal",1, null,m_Order.Department,null).Value == "1" && !EDLibrary.IsValidBalance(m_Order, false) && (m_Order.Client.CreditLimit.Reaction == 1 | m_Order.Client.CreditLimit.Reaction == 2))
 						throw new Exception(Properties.Resources.TerminalMessage_CustomerCredit1 + "\r\n" + Properties.Resources.TerminalMessage_CustomerCredit2);
 					if(!CheckCreditLimit(true))
 						return false;

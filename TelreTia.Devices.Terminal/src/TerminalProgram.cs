@@ -1007,7 +1007,7 @@ namespace TelreTia.Devices
             try
             {
                 if (m_Terminal.HardwareCommunicator is TelreTia.Devices.Common.HardwareTCPIPCommunicator)
-                    m_Terminal.HardwareCommunicator.Write((object)(m_Terminal.Name + "|" + m_Terminal.Guid + "|StepChanged|" + CurrentStep.ToString() + "|" + m_Terminal.Guid + TelreTia.Common.AppManagement.ManagerLibrary.EOF));
+                    m_Terminal.HardwareCommunicator.Write(m_Terminal.Name + "|" + m_Terminal.Guid + "|StepChanged|" + CurrentStep.ToString() + "|" + m_Terminal.Guid + TelreTia.Common.AppManagement.ManagerLibrary.EOF);
             }
             catch { }
         }

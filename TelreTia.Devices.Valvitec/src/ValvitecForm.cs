@@ -487,7 +487,7 @@ namespace TelreTia.Devices
             m_Valvitec.Start();
             RefreshUI();
             ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.SuccessAudit,
-                this.Name, "Valvitec reseted", string.Empty, (Department)null, (Order)null, string.Empty);
+                this.Name, "Valvitec reseted", string.Empty, null, null, string.Empty);
 
         }
 

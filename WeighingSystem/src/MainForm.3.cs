@@ -39,7 +39,7 @@ namespace Weighing_System
                 // Counts as over the threshold only when the department prints checks. The net
                 // total is rounded to whole units first, so with a threshold of 500 a total of
                 // 499.60 rounds to 500 and counts as over.
-                Boolean overThreshold = (m_CurrentOrder.Department.UsePrintChecks && (decimal)m_CurrentOrder.Department.CheckThreshold <= Math.Round(m_CurrentOrder.Lines.TotalNetPrice())) ? true : false;
+                Boolean overThreshold = (m_CurrentOrder.Department.UsePrintChecks && m_CurrentOrder.Department.CheckThreshold <= Math.Round(m_CurrentOrder.Lines.TotalNetPrice())) ? true : false;
                 //      skip if a check is issued or greater than or equal to the threshold
 
                 if (!(paymentIsTicket || overThreshold))
@@ -418,11 +418,11 @@ namespace Weighing_System
                    
                     Camera camera = dev as Camera;
                     // Cameras that are not started are skipped.
-                    if ((camera as Camera).IsStarted == false)
+                    if (camera .IsStarted == false)
                         continue;
                     // Each of the four targets is matched on its own guid, so a camera whose
                     // targets share the guid takes several photos.
-                    if (camera.Target1 != null && (camera as Camera).Target1.Guid.ToString() == code[0])
+                    if (camera.Target1 != null && camera .Target1.Guid.ToString() == code[0])
                     {
                         string file;
                        
@@ -432,21 +432,21 @@ namespace Weighing_System
                         m_ScalesForm.OnSocketEventHandler(null, new SocketMessageEventArgs(code[0] + "|" + code[1] + "|" + code[2] + "|" + file + "|PictureAquired" + ManagerLibrary.EOF));
                     }
 
-                    if (camera.Target2 != null && (camera as Camera).Target2.Guid.ToString() == code[0])
+                    if (camera.Target2 != null && camera .Target2.Guid.ToString() == code[0])
                     {
                         string file;
 
                         file = camera.AquirePhotoAndSave(2);
                         m_ScalesForm.OnSocketEventHandler(null, new SocketMessageEventArgs(code[0] + "|" + code[1] + "|" + code[2] + "|" + file + "|PictureAquired" + ManagerLibrary.EOF));
                     }
-                    if (camera.Target3 != null && (camera as Camera).Target3.Guid.ToString() == code[0])
+                    if (camera.Target3 != null && camera .Target3.Guid.ToString() == code[0])
                     {
                         string file;
 
                         file = camera.AquirePhotoAndSave(3);
                         m_ScalesForm.OnSocketEventHandler(null, new SocketMessageEventArgs(code[0] + "|" + code[1] + "|" + code[2] + "|" + file + "|PictureAquired" + ManagerLibrary.EOF));
                     }
-                    if (camera.Target4 != null && (camera as Camera).Target4.Guid.ToString() == code[0])
+                    if (camera.Target4 != null && camera .Target4.Guid.ToString() == code[0])
                     {
                         string file;
 

@@ -28,7 +28,7 @@ namespace Weighing_System
                 omd.Order = m_CurrentOrder;
                 // The media ticket template is looked up for the current department, with an empty
                 // string as the default value.
-                AppSetting _aSet = DBAccess.GetAppSetting("MediaTicketTemplate", (object)string.Empty,null, BOLibrary.CurrentDepartment,null, null);
+                AppSetting _aSet = DBAccess.GetAppSetting("MediaTicketTemplate", string.Empty,null, BOLibrary.CurrentDepartment,null, null);
                    omd.MediaTicketTemplatePath =  _aSet.Value;
                 omd.Show(TelreTia.Common.Editors.EDLibrary.MainDockManager);
             }
@@ -119,7 +119,7 @@ namespace Weighing_System
             if (_ts.Text.Contains("Upgrade")) new NTEPAgreementForm().Show();
             else
             {
-                AppSetting _aSet = DBAccess.GetAppSetting("UseNTEP", (object)false, null, BOLibrary.CurrentDepartment, null);
+                AppSetting _aSet = DBAccess.GetAppSetting("UseNTEP", false, null, BOLibrary.CurrentDepartment, null);
                 _aSet.Value = "False";
                 _aSet.Write();
                 Application.Restart();

@@ -162,7 +162,7 @@ namespace Weighing_System
                     // weighing is started at once.
                     if (EDLibrary.SingleWeighingInterface)
                     {
-                        ((Control)editor.EditorControl).FindForm().Close();
+                        editor.EditorControl.FindForm().Close();
                         AddNewWeighing();
                     }
                 }

@@ -259,7 +259,7 @@ namespace Weighing_System
                     ClearList(moistureReaderInfo);
 
                     //CLOSING CONNECTIONS WITH CAMERAS BOARD WHEN A SERVICE IS DISCONNECTED
-                    MainForm mainForm = ((MainForm)EDLibrary.MainDockManager.FindForm()) as MainForm;
+                    MainForm mainForm = (MainForm)EDLibrary.MainDockManager.FindForm();
                     mainForm.DisconnectCameraController();
 
                     foreach (SocketClient s in ManagerLibrary.SocketClients.Values)

@@ -55,7 +55,7 @@ namespace Weighing_System
 
         private void btnAgree_Click(object sender, EventArgs e)
         {
-            AppSetting setting = DBAccess.GetAppSetting("UseNTEP", (object)false, null, BOLibrary.CurrentDepartment, null);
+            AppSetting setting = DBAccess.GetAppSetting("UseNTEP", false, null, BOLibrary.CurrentDepartment, null);
             setting.Value = "True";
             setting.Write();
             Application.Restart();

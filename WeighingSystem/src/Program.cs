@@ -116,7 +116,7 @@ namespace Weighing_System
 
                 //Initialize the Splash Screen
                 EDLibrary.SplashScreen = new SplashScreen(TelreTiaApplications.WeighingSystem);
-                EDLibrary.SplashScreen.Splash = (System.Drawing.Image)Properties.Resources.TelreTia_BackGround;
+                EDLibrary.SplashScreen.Splash = Properties.Resources.TelreTia_BackGround;
 
                 //Initialize the DatabaseStructureFile
                 AppLibrary.DatabaseStructureFile = new FileInfo(Assembly.GetExecutingAssembly().Location).DirectoryName + "\\DBStructure.xsd";
@@ -221,7 +221,7 @@ namespace Weighing_System
                     if (EDLibrary.SplashScreen == null || EDLibrary.SplashScreen.IsDisposed)
                     {
                         EDLibrary.SplashScreen = new SplashScreen(TelreTiaApplications.WeighingSystem);
-                        EDLibrary.SplashScreen.Splash = (System.Drawing.Image)Properties.Resources.TelreTia_BackGround;
+                        EDLibrary.SplashScreen.Splash = Properties.Resources.TelreTia_BackGround;
                     }
 
                     EDLibrary.SplashScreen.ShowMessage("Database validation started...");
@@ -262,7 +262,7 @@ namespace Weighing_System
                     if (EDLibrary.SplashScreen == null || EDLibrary.SplashScreen.IsDisposed)
                     {
                         EDLibrary.SplashScreen = new SplashScreen(TelreTiaApplications.WeighingSystem);
-                        EDLibrary.SplashScreen.Splash = (System.Drawing.Image)Properties.Resources.TelreTia_BackGround;
+                        EDLibrary.SplashScreen.Splash = Properties.Resources.TelreTia_BackGround;
                     }
 
                     EDLibrary.SplashScreen.ShowUser(EDLibrary.CurrentUser.Name);
@@ -302,7 +302,7 @@ namespace Weighing_System
                     cw.Url = Properties.Settings.Default.WSConnectivity;
                     SerializableConnectionString[] connections;
 
-                    connections = (SerializableConnectionString[])cw.GetConnectionStrings();
+                    connections = cw.GetConnectionStrings();
                     // Connection strings come from the web service. When it returns none, the user
                     // must set one up before validation.
                     EDLibrary.SplashScreen.Done();
@@ -431,7 +431,7 @@ namespace Weighing_System
                         using (Connectivity.Connectivity cw = new Connectivity.Connectivity())
                         {
                             cw.Url = Properties.Settings.Default.WSConnectivity;
-                            database = (SerializableConnectionString[])cw.GetConnectionStrings();
+                            database = cw.GetConnectionStrings();
 
                             if (database.Length > 0)
                             {
@@ -504,7 +504,7 @@ namespace Weighing_System
                     ManagerLibrary.ShowException(ex, BOLibrary.CurrentDepartment, EDLibrary.CurrentUser.Name);
                 else
                     ManagerLibrary.ShowException(EDLibrary.MainDockManager == null ? null : 
-                    EDLibrary.MainDockManager.FindForm(), ex, true, (Department)null, String.Empty);
+                    EDLibrary.MainDockManager.FindForm(), ex, true, null, String.Empty);
             }
 
             return isDBValid;

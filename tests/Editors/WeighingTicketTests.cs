@@ -86,13 +86,13 @@ namespace Tests.Editors
                 Find<TextBox>(form, "txtWh2").Text = "38650";
             }
 
-            var line = (OrderLine)order.Lines[0];
+            var line = order.Lines[0];
             Assert.Equal(new[] { 12400m, 38650m, 26250m }, new[] { line.S1_Weight, line.S2_Weight, line.Net });
             Assert.NotEqual(DateTime.MinValue, line.S1_Datetime);
             Assert.True(order.Write());
             var read = new Order();
             read.Read(order.ID);
-            var readLine = (OrderLine)read.Lines[0];
+            var readLine = read.Lines[0];
             Assert.Equal(1, readLine.Product.ID);
             Assert.Equal(26250m, readLine.Net);
             Assert.Equal(13125000m, readLine.BaseAmount);
@@ -130,7 +130,7 @@ namespace Tests.Editors
                 lines.Order = order;
                 Find<TextBox>(lines, "txtTemperature").Text = "19.4";
             }
-            Assert.Equal(19.4m, ((OrderLine)order.Lines[0]).Temperature);
+            Assert.Equal(19.4m, order.Lines[0].Temperature);
         }
 
         // Finishing a ticket in its editor writes the order's second weighing time, which the order list shows and
@@ -154,7 +154,7 @@ namespace Tests.Editors
             var read = new Order();
             read.Read(order.ID);
             Assert.Equal(OrderStatuses.Closed, read.Status);
-            Assert.Equal(((OrderLine)read.Lines[0]).S2_Datetime, read.S2_Datetime);
+            Assert.Equal(read.Lines[0].S2_Datetime, read.S2_Datetime);
         }
 
         // Job 8: Unfinish (answered Yes) reopens a finished ticket and writes the time it was reopened.
@@ -238,7 +238,7 @@ namespace Tests.Editors
                     Assert.Equal(Find<Control>(editor, "txtTestWeight").Left - 6, productBox.Right);
                     Find<Button>(editor, "btnStartMoisture").PerformClick();
                 }
-                var line = (OrderLine)order.Lines[0];
+                var line = order.Lines[0];
                 Assert.Equal(new[] { 13.7m, 59.1m, 19.4m }, new[] { line.HumidityPercent, line.M3stk, line.Temperature });
             }
             finally

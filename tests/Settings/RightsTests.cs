@@ -73,9 +73,9 @@ namespace Tests.Settings
             NewDatabase();
             var profile = new Profile();
             profile.Read(1);
-            new ProfilePermission(ModuleOf(Editors.Products), profile, (Department)null, (User)null, Permissions.None).Write();
-            new ProfilePermission(ModuleOf(Editors.Vehicles), profile, (Department)null, (User)null, Permissions.None).Write();
-            new ProfilePermission(ModuleOf(Editors.Clients), profile, (Department)null, (User)null, Permissions.Full).Write();
+            new ProfilePermission(ModuleOf(Editors.Products), profile, null, null, Permissions.None).Write();
+            new ProfilePermission(ModuleOf(Editors.Vehicles), profile, null, null, Permissions.None).Write();
+            new ProfilePermission(ModuleOf(Editors.Clients), profile, null, null, Permissions.Full).Write();
             var user = new User();
             user.Read(1);
             var department = new Department();

@@ -1094,7 +1094,7 @@ namespace TelreTia.Common.Editors.Classes
                     // Prints the var104a/var104f sum divided by 2000. decimal.Round keeps the
                     // value's own scale: 45,000 gives "22.5" and 45,010 gives "22.50", because the
                     // 22.505 midpoint goes to the even digit.
-                    output = decimal.Round((decimal)(m_TotalNet / 2000),2).ToString();
+                    output = decimal.Round(m_TotalNet / 2000,2).ToString();
                     break;
                 case "var104c":
                     // Direction false is stored as 0 and true as 1, to match the Direction column
@@ -1122,7 +1122,7 @@ namespace TelreTia.Common.Editors.Classes
                     output = totalProductFilter.ToString();
                     break;
                 case "var104d":
-                    output = decimal.Round((decimal)(m_TotalNetFiltered / 2000), 2).ToString();
+                    output = decimal.Round(m_TotalNetFiltered / 2000, 2).ToString();
                     break;
                 case "var104e":
                     // Count Total Trucks per Project
@@ -1159,7 +1159,7 @@ namespace TelreTia.Common.Editors.Classes
                     output = totalProductIDs.ToString();
                     break;
                 case "var104g":
-                    output = decimal.Round((decimal)(m_TotalNet / 2000), 2).ToString();
+                    output = decimal.Round(m_TotalNet / 2000, 2).ToString();
                     break;
                 case "var105":
                     string bulderIDs = "";

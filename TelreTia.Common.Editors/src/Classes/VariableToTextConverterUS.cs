@@ -142,7 +142,7 @@ namespace TelreTia.Common.Editors.Classes
                 case (int)EDLibrary.MeasurementUnits.Centner: break;
                 case (int)EDLibrary.MeasurementUnits.Kilograms: tNet = tNet / BOLibrary.CurrentMU.Factor; break;
                 case (int)EDLibrary.MeasurementUnits.Grams: tNet = tNet / BOLibrary.CurrentMU.Factor; break;
-                default: tNet = tNet / (decimal)2000; break;
+                default: tNet = tNet / 2000; break;
             }
         }
 
@@ -266,7 +266,7 @@ namespace TelreTia.Common.Editors.Classes
                 // becomes 900.00, while 12.50 prints as it is.
                 case "calreza.4":
                     {
-                        decimal tempUnitPrice = m_OrderLine.ProdUnitPrice * (decimal)2000;
+                        decimal tempUnitPrice = m_OrderLine.ProdUnitPrice * 2000;
                         {
                             if ((double)m_OrderLine.ProdUnitPrice <= .9)
                             {
@@ -285,7 +285,7 @@ namespace TelreTia.Common.Editors.Classes
                 case "brirario.1":
                     {
                         output = (m_OrderLine.Product.Unit.Category == 0 && m_OrderLine.Product.Category == ProductCategory.Merchandise ? decimal.Round(TelreTia.Common.BusinessObjects.BOLibrary.WeightFromDefaultMU(m_OrderLine.Net) /
-                                 (decimal)2000, 2).ToString(weightsFormat) : m_OrderLine.M3stk.ToString("##0.00")) + " " + (m_OrderLine.Product.Unit.Category == 0 ? TelreTia.Common.BusinessObjects.BOLibrary.CurrentMU.Symbol : m_OrderLine.Product.Unit.Symbol);
+                                 2000, 2).ToString(weightsFormat) : m_OrderLine.M3stk.ToString("##0.00")) + " " + (m_OrderLine.Product.Unit.Category == 0 ? TelreTia.Common.BusinessObjects.BOLibrary.CurrentMU.Symbol : m_OrderLine.Product.Unit.Symbol);
                         break;
                     }
                 default:
@@ -1090,7 +1090,7 @@ namespace TelreTia.Common.Editors.Classes
                 // 0.0125 becomes 25.00.
                 case "unitpricetoton":
                     {
-                        ton2000 = m_OrderLine.ProdUnitPrice * (decimal)2000;
+                        ton2000 = m_OrderLine.ProdUnitPrice * 2000;
                         output = (m_Order.PrintPrice || EDLibrary.PrintPrices) ?
                             ((m_OrderLine.M3stk != 0) ? m_OrderLine.ProdUnitPrice.ToString("0.00") : ton2000.ToString("0.00")) : string.Empty;
                         break;

@@ -628,7 +628,7 @@ namespace TelreTia.Common.Editors.Picker
                                 if (!order.Lines.ContainsKey("k" + this.m_OrderLine.ID.ToString()))
                                     order.Lines.AddLine(this.m_OrderLine);
                                 else
-                                    order.Lines["k" + this.m_OrderLine.ID.ToString()] = (OrderLine)this.m_OrderLine;
+                                    order.Lines["k" + this.m_OrderLine.ID.ToString()] = m_OrderLine;
                             }
                         }
                     }

@@ -95,7 +95,7 @@ namespace TelreTia.Common.Helpers
                         IntPtr srcScan0 = srcData.Scan0;
                         IntPtr newScan0 = newData.Scan0;
 
-                        byte[] data = new byte[(int)srcData.Stride * result.Height];
+                        byte[] data = new byte[srcData.Stride * result.Height];
                         Marshal.Copy(srcScan0, data, 0, data.Length);
                         Marshal.Copy(data, 0, newScan0, data.Length);
 

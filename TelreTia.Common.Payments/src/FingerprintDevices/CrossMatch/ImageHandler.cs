@@ -129,14 +129,14 @@ namespace TelreTia.Common.Payments.FingerprintDevices.CrossMatch
                         // used.
                         Array.Copy(bytBmih, 2, retainInteger, 0, sizeLong);
                         // Example: bytes 0x00 and 0x02 give 0 + 2 * 256 = 512.
-                        width = (int)retainInteger[2];
-                        width = width + (int)(retainInteger[3] * 256);
+                        width = retainInteger[2];
+                        width = width + retainInteger[3] * 256;
 
                         // Bytes from offset 6 give the low 16 bits of the header height field the
                         // same way.
                         Array.Copy(bytBmih, 6, retainInteger, 0, sizeLong);
-                        height = (int)retainInteger[2];
-                        height = height + (int)(retainInteger[3] * 256);
+                        height = retainInteger[2];
+                        height = height + retainInteger[3] * 256;
 
                         nSizebytUsbPixels = width * height;
                         nSizebytUsbImage = nSizebytUsbPixels + nDataOffset;
@@ -158,11 +158,11 @@ namespace TelreTia.Common.Payments.FingerprintDevices.CrossMatch
                         Marshal.Copy(retainPointer, bytBmih, 0, sizeBmih);
 
                         Array.Copy(bytBmih, 2, retainInteger, 0, sizeLong);
-                        width = (int)retainInteger[2];
-                        width = width + (int)(retainInteger[3] * 256);
+                        width = retainInteger[2];
+                        width = width + retainInteger[3] * 256;
                         Array.Copy(bytBmih, 6, retainInteger, 0, sizeLong);
-                        height = (int)retainInteger[2];
-                        height = height + (int)(retainInteger[3] * 256);
+                        height = retainInteger[2];
+                        height = height + retainInteger[3] * 256;
 
                         nSizebytUsbPixels = width * height;
                         nSizebytUsbImage = nSizebytUsbPixels + nDataOffset;

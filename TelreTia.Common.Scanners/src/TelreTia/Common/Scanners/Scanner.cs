@@ -542,10 +542,10 @@ namespace TelreTia.Common.Scanners
                                 {
                                     case (enumScanner.tcScanShell3100):
                                     case (enumScanner.tcScanShell3000):
-                                        mSLibEx.InOutScan = (Int16)1;
+                                        mSLibEx.InOutScan = 1;
                                         break;
                                     default:
-                                        mSLibEx.InOutScan = (Int16)0;
+                                        mSLibEx.InOutScan = 0;
                                         break;
                                 }
                             break;
@@ -555,11 +555,11 @@ namespace TelreTia.Common.Scanners
                             {
                                 case (enumScanner.tcScanShell1000):
                                 case (enumScanner.tcScanShell4000):
-                                    mSLibEx.InOutScan = (Int16)0;
+                                    mSLibEx.InOutScan = 0;
                                     break;
                                 case (enumScanner.tcScanShell3000):
                                 case (enumScanner.tcScanShell3100):
-                                    mSLibEx.InOutScan = (Int16)1;
+                                    mSLibEx.InOutScan = 1;
                                     break;
                                 default:
                                     MessageBox.Show("The scanner you using cannot scan passports","Scanner Error",MessageBoxButtons.OK,MessageBoxIcon.Information);
@@ -590,10 +590,10 @@ namespace TelreTia.Common.Scanners
                             {
                                 case (enumScanner.tcScanShell3100):
                                 case (enumScanner.tcScanShell3000):
-                                    mSLibEx.InOutScan = (Int16)1;
+                                    mSLibEx.InOutScan = 1;
                                     break;
                                 default:
-                                    mSLibEx.InOutScan = (Int16)0;
+                                    mSLibEx.InOutScan = 0;
                                     break;
                             }
                             break;
@@ -645,10 +645,10 @@ namespace TelreTia.Common.Scanners
                                 {
                                     case (enumScanner.tcScanShell3100):
                                     case (enumScanner.tcScanShell3000):
-                                        mSLibEx.InOutScan = (Int16)1;
+                                        mSLibEx.InOutScan = 1;
                                         break;
                                     default:
-                                        mSLibEx.InOutScan = (Int16)0;
+                                        mSLibEx.InOutScan = 0;
                                         break;
                                 }
 

@@ -33,8 +33,8 @@ namespace TelreTia.Devices
         private DeviceStatus m_PreviousDeviceStatus = DeviceStatus.Disconnected;
         private decimal m_PreviousWeight = 0;
         private char m_DecimalSeparator = '.';
-        private MeasurementUnits m_MeasurementUnit = ((int)EDLibrary.CurrentApplication == 5) ? MeasurementUnits.Kg : MeasurementUnits.Tonn;
-        private MeasurementUnits m_DisplayMU = ((int)EDLibrary.CurrentApplication == 5) ? MeasurementUnits.Kg : MeasurementUnits.Tonn;
+        private MeasurementUnits m_MeasurementUnit = (EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem) ? MeasurementUnits.Kg : MeasurementUnits.Tonn;
+        private MeasurementUnits m_DisplayMU = (EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem) ? MeasurementUnits.Kg : MeasurementUnits.Tonn;
         private int m_StabilityCount = 3;
         private int m_DecimalsCount = 2;
         private int m_DisplayDecimalsCount = 2;

@@ -521,7 +521,7 @@ namespace TelreTia.Devices
                             // is cleared so the step can be retried.
                             if (DBAccess.GetAppSetting("CheckCreditOnTerminal", 1, null, m_Order.Department, null).Value == "1" 
                                 && !EDLibrary.IsValidBalance(m_Order, false) 
-                                && (m_Order.Client.CreditLimit.Reaction == 1 | m_Order.Client.CreditLimit.Reaction == 2))
+                                && (m_Order.Client.CreditLimit.Reaction == CreditReaction.Warning | m_Order.Client.CreditLimit.Reaction == CreditReaction.Prohibited))
                             {
                                 OnShowError(new Exception(Resources.TerminalMessage_CustomerCredit1 + "\r\n" + Resources.TerminalMessage_CustomerCredit2), true);
                                 m_Order.Client = null;
@@ -567,7 +567,7 @@ namespace TelreTia.Devices
                     m_Order.ClientGroup = m_Order.Client.ClientGroup;
                     if (DBAccess.GetAppSetting("CheckCreditOnTerminal", 1, null, m_Order.Department, null).Value == "1" 
                         && !EDLibrary.IsValidBalance(m_Order, false) 
-                        && (m_Order.Client.CreditLimit.Reaction == 1 | m_Order.Client.CreditLimit.Reaction == 2))
+                        && (m_Order.Client.CreditLimit.Reaction == CreditReaction.Warning | m_Order.Client.CreditLimit.Reaction == CreditReaction.Prohibited))
                     {
                         OnShowError(new Exception(Resources.TerminalMessage_CustomerCredit1 + "\r\n" + Resources.TerminalMessage_CustomerCredit2),true);
                         m_Order.Client = null;

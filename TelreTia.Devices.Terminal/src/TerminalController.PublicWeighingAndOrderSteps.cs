@@ -555,7 +555,7 @@ namespace TelreTia.Devices
 					
 					if(!m_Order.Client.IsValidOnDepartment(m_Order.Department) | !m_Order.Client.IsValidOnDate(DateTime.Now))
 						throw new Exception(Properties.Resources.StepMessage_ClientProhibited1 + "\r\n" + Properties.Resources.StepMessage_ClientProhibited2);
-					if (DBAccess.GetAppSetting("CheckCreditOnTerminal",1, null,m_Order.Department,null).Value == "1" && !EDLibrary.IsValidBalance(m_Order, false) && (m_Order.Client.CreditLimit.Reaction == 1 | m_Order.Client.CreditLimit.Reaction == 2))
+					if (DBAccess.GetAppSetting("CheckCreditOnTerminal",1, null,m_Order.Department,null).Value == "1" && !EDLibrary.IsValidBalance(m_Order, false) && (m_Order.Client.CreditLimit.Reaction == CreditReaction.Warning | m_Order.Client.CreditLimit.Reaction == CreditReaction.Prohibited))
 						throw new Exception(Properties.Resources.TerminalMessage_CustomerCredit1 + "\r\n" + Properties.Resources.TerminalMessage_CustomerCredit2);
 					if(!CheckCreditLimit(true))
 						return false;

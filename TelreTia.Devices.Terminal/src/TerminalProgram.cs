@@ -412,7 +412,7 @@ namespace TelreTia.Devices
                 if (m_Terminal.TerminalController.CheckCreditLimit(false) == false)
                     throw new Exception(TelreTia.Devices.Properties.Resources.TerminalMessage_CustomerCredit1 + "\r\n" + TelreTia.Devices.Properties.Resources.TerminalMessage_CustomerCredit2);
 
-                if (DBAccess.GetAppSetting("CheckCreditOnTerminal", 1, null, m_Order.Department, null).Value == "1" && EDLibrary.IsValidBalance(m_Order, false) == false && (m_Order.Client.CreditLimit.Reaction == 1 | m_Order.Client.CreditLimit.Reaction == 2))
+                if (DBAccess.GetAppSetting("CheckCreditOnTerminal", 1, null, m_Order.Department, null).Value == "1" && EDLibrary.IsValidBalance(m_Order, false) == false && (m_Order.Client.CreditLimit.Reaction == CreditReaction.Warning | m_Order.Client.CreditLimit.Reaction == CreditReaction.Prohibited))
                     throw new Exception(TelreTia.Devices.Properties.Resources.TerminalMessage_CustomerCredit1 + "\r\n" + TelreTia.Devices.Properties.Resources.TerminalMessage_CustomerCredit2);
             }
         }

@@ -763,8 +763,7 @@ namespace TelreTia.Devices.Controller
         #region Internal Methods
         internal static string SaveScaleDataToDataBase(Scale scale)
         {
-            string result = "";
-            return result;
+            return "";
         }
 
         // TAKE PICTURES

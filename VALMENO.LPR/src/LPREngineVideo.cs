@@ -164,8 +164,7 @@ namespace VALMENO.LPR
         {
             // Width, height, stride and pixFormat go through unchanged and must describe the
             // buffer at pBuffer.
-            int result = DTKLPRDLL.LPREngineVideo_PutFrameImageBuffer(hEngine, pBuffer, width, height, stride, pixFormat, frameId);
-            return result;
+            return DTKLPRDLL.LPREngineVideo_PutFrameImageBuffer(hEngine, pBuffer, width, height, stride, pixFormat, frameId);
         }
 
 		/// <summary>

@@ -92,18 +92,18 @@ namespace TelreTia.Devices
 
             if (m_CardReader.HardwareCommunicator.CommunicationType == CommunicationType.Serial)
             {
-                CardReaderHardwareSerialCommunicator temp = (CardReaderHardwareSerialCommunicator)m_CardReader.HardwareCommunicator;
+                CardReaderHardwareSerialCommunicator communicator = (CardReaderHardwareSerialCommunicator)m_CardReader.HardwareCommunicator;
 
-                serialCommunicationControl.PortName = temp.PortName;
-                serialCommunicationControl.BaudRates = temp.BaudRates;
-                serialCommunicationControl.DataBits = temp.DataBits;
-                serialCommunicationControl.Parity = temp.Parity;
-                serialCommunicationControl.StopBits = temp.StopBits;
-                serialCommunicationControl.Handshake = temp.Handshake;
-                serialCommunicationControl.ReadTimeout = temp.ReadTimeout;
-                serialCommunicationControl.WriteTimeout = temp.WriteTimeout;
-                serialCommunicationControl.DTREnabled = temp.DTREnabled;
-                serialCommunicationControl.RTSEnabled = temp.RTSEnabled;
+                serialCommunicationControl.PortName = communicator.PortName;
+                serialCommunicationControl.BaudRates = communicator.BaudRates;
+                serialCommunicationControl.DataBits = communicator.DataBits;
+                serialCommunicationControl.Parity = communicator.Parity;
+                serialCommunicationControl.StopBits = communicator.StopBits;
+                serialCommunicationControl.Handshake = communicator.Handshake;
+                serialCommunicationControl.ReadTimeout = communicator.ReadTimeout;
+                serialCommunicationControl.WriteTimeout = communicator.WriteTimeout;
+                serialCommunicationControl.DTREnabled = communicator.DTREnabled;
+                serialCommunicationControl.RTSEnabled = communicator.RTSEnabled;
             }
 
             // Items are matched by Guid rather than by reference, because the list is built from
@@ -142,18 +142,18 @@ namespace TelreTia.Devices
 
             if (m_CardReader.HardwareCommunicator.CommunicationType == CommunicationType.Serial)
             {
-                CardReaderHardwareSerialCommunicator temp = (CardReaderHardwareSerialCommunicator)m_CardReader.HardwareCommunicator;
+                CardReaderHardwareSerialCommunicator communicator = (CardReaderHardwareSerialCommunicator)m_CardReader.HardwareCommunicator;
 
-                temp.PortName = serialCommunicationControl.PortName;
-                temp.BaudRates = serialCommunicationControl.BaudRates;
-                temp.DataBits = serialCommunicationControl.DataBits;
-                temp.Parity = serialCommunicationControl.Parity;
-                temp.StopBits = serialCommunicationControl.StopBits;
-                temp.Handshake =serialCommunicationControl.Handshake;
-                temp.ReadTimeout = serialCommunicationControl.ReadTimeout;
-                temp.WriteTimeout = serialCommunicationControl.WriteTimeout;
-                temp.DTREnabled = serialCommunicationControl.DTREnabled;
-                temp.RTSEnabled = serialCommunicationControl.RTSEnabled;
+                communicator.PortName = serialCommunicationControl.PortName;
+                communicator.BaudRates = serialCommunicationControl.BaudRates;
+                communicator.DataBits = serialCommunicationControl.DataBits;
+                communicator.Parity = serialCommunicationControl.Parity;
+                communicator.StopBits = serialCommunicationControl.StopBits;
+                communicator.Handshake =serialCommunicationControl.Handshake;
+                communicator.ReadTimeout = serialCommunicationControl.ReadTimeout;
+                communicator.WriteTimeout = serialCommunicationControl.WriteTimeout;
+                communicator.DTREnabled = serialCommunicationControl.DTREnabled;
+                communicator.RTSEnabled = serialCommunicationControl.RTSEnabled;
             }
             m_CardReader.DigitalIO = cmbDigitalIO.SelectedValue as DigitalIO;
 

@@ -59,13 +59,13 @@ namespace TelreTia.Devices
             // Bytes are paired big-endian, so "AB" becomes 0x4142. An odd trailing byte is
             // ignored.
             values = new short[bytes.Length / 2];
-            int temp = 0;
+            int byteIndex = 0;
             for (int i = 0; i < bytes.Length / 2; i++)
             {
-                values[i] = bytes[temp];
+                values[i] = bytes[byteIndex];
                 values[i] <<= 8;
-                values[i] += bytes[temp + 1];
-                temp += 2;
+                values[i] += bytes[byteIndex + 1];
+                byteIndex += 2;
             }
         }
 
@@ -73,13 +73,13 @@ namespace TelreTia.Devices
         private void ShortToBytes(short[] values, ref byte[] bytes)
         {
             bytes = new byte[values.Length * 2];
-            int temp = 0;
+            int valueIndex = 0;
             // Always fills exactly 24 bytes, which is 12 registers, the size of the badge block.
             for (int i = 0; i < 24; i += 2)
             {
-                bytes[i] = (byte)(values[temp] >> 8);
-                bytes[i + 1] = (byte)values[temp];
-                temp++;
+                bytes[i] = (byte)(values[valueIndex] >> 8);
+                bytes[i + 1] = (byte)values[valueIndex];
+                valueIndex++;
             }
         }
 
@@ -251,9 +251,9 @@ namespace TelreTia.Devices
                 if (m_Modbus.isOpen)
                 {
                     m_Modbus.ReadRegisters(address, BADGE_ADDRESS, 12, ref values);
-                    byte[] temp = new byte[values.Length * 2];
-                    ShortToBytes(values, ref temp);
-                    string Badge = System.Text.Encoding.ASCII.GetString(temp);
+                    byte[] badgeBytes = new byte[values.Length * 2];
+                    ShortToBytes(values, ref badgeBytes);
+                    string Badge = System.Text.Encoding.ASCII.GetString(badgeBytes);
                     // Only the text before the first 'm' is kept. Without an 'm', all 24
                     // characters come back, including padding.
                     if (Badge.Contains("m")) return Badge.Remove(Badge.ToString().IndexOf("m"));

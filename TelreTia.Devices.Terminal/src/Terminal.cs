@@ -1441,11 +1441,11 @@ namespace TelreTia.Devices
                 try
                 {
                     // Translate the two chars sent by terminal into a x,y value for the cursor
-                    char[] temp = input.ToCharArray();
+                    char[] replyChars = input.ToCharArray();
                     // The terminal answers row first, then column, each offset by 32. For example,
                     // "*+" means row 10, column 11. A short or missing reply gives (0,0).
-                    byte x = Convert.ToByte(temp[1]);
-                    byte y = Convert.ToByte(temp[0]);
+                    byte x = Convert.ToByte(replyChars[1]);
+                    byte y = Convert.ToByte(replyChars[0]);
 
                     // the sent values are relative to the end of the addressable
                     // edit screen, so we must adjust the reported location minus 32
@@ -2441,7 +2441,7 @@ namespace TelreTia.Devices
                     // The serial test sets the cursor and then reads it back, which is a full
                     // write and read round trip. The value read is not checked.
                     CursorPosition = new Point(10, 10);
-                    Point temp = CursorPosition;
+                    Point readBack = CursorPosition;
                     break;
             }
         }

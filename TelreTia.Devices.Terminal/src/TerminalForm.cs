@@ -853,9 +853,9 @@ namespace TelreTia.Devices
                         listANPR.Items.Add(DevicesProperties.Resources.ANPRPlatesFound + ":");
                         // The result is a '|'-separated plate list with a trailing '|'. Example:
                         // "AB123|CD456|" lists "1: AB123" and "2: CD456".
-                        string[] str = result.TrimEnd('|').Split(new char[] { '|' });
+                        string[] plates = result.TrimEnd('|').Split(new char[] { '|' });
                         int i = 1;
-                        foreach (string strLine in str)
+                        foreach (string strLine in plates)
                         {
                             listANPR.Items.Add(i++ + ": " + strLine);
                         }

@@ -921,12 +921,12 @@ namespace TelreTia.Devices
 		//convert a string of hex characters into a string of decimal values (last 8 digits)
 		private string ConvertHexToString(string str)
 		{
-			string[] temp = str.Split(' ');
+			string[] hexBytes = str.Split(' ');
 			string newstring = "";
 			int newnumb = 0;
 			Int32 x;
 
-			foreach (string s in temp)
+			foreach (string s in hexBytes)
 			{
 				if (s != string.Empty)
 				{

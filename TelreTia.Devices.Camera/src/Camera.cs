@@ -101,11 +101,11 @@ namespace TelreTia.Devices
             // Cookie will be clear at Start
             cookie = null;
 
-            var tmpInfo = new DirectoryInfo(m_PicturesPath);
-            if (!tmpInfo.Exists) tmpInfo.Create();
+            var picturesFolderInfo = new DirectoryInfo(m_PicturesPath);
+            if (!picturesFolderInfo.Exists) picturesFolderInfo.Create();
 
-            var tmpInfo2 = new DirectoryInfo(m_DefaultPicturesPath);
-            if (!tmpInfo2.Exists) tmpInfo2.Create();
+            var defaultFolderInfo = new DirectoryInfo(m_DefaultPicturesPath);
+            if (!defaultFolderInfo.Exists) defaultFolderInfo.Create();
         }
 
         /// <summary>
@@ -563,16 +563,16 @@ namespace TelreTia.Devices
                                 readBytes = 0;
                                 offset = 0;
 
-                                HttpWebRequest HttpWResp = (HttpWebRequest)WebRequest.Create(url);
-                                HttpWResp.Credentials = new NetworkCredential(UserName, Password);
+                                HttpWebRequest HttpWReq = (HttpWebRequest)WebRequest.Create(url);
+                                HttpWReq.Credentials = new NetworkCredential(UserName, Password);
                                 try
                                 {
                                     // The timeout is 5 seconds here, 10 seconds for Standard and 2
                                     // seconds in the non-FeedIT branch. Classes without an
                                     // explicit value use the HttpWebRequest default.
-                                    HttpWResp.Timeout = 5000;
+                                    HttpWReq.Timeout = 5000;
 
-                                    using (WebResponse Wresp = HttpWResp.GetResponse())
+                                    using (WebResponse Wresp = HttpWReq.GetResponse())
                                     using (Stream mystream = Wresp.GetResponseStream())
                                     {
                                         // Reads continue until the stream returns 0. Only the bytes
@@ -599,13 +599,13 @@ namespace TelreTia.Devices
                                 readBytes = 0;
                                 offset = 0;
 
-                                HttpWebRequest dlinkHttpWResp = (HttpWebRequest)WebRequest.Create(dlinkurl);
-                                dlinkHttpWResp.Credentials = new NetworkCredential(UserName, Password);
+                                HttpWebRequest dlinkHttpWReq = (HttpWebRequest)WebRequest.Create(dlinkurl);
+                                dlinkHttpWReq.Credentials = new NetworkCredential(UserName, Password);
                                 try
                                 {
-                                    dlinkHttpWResp.Timeout = 5000;
+                                    dlinkHttpWReq.Timeout = 5000;
 
-                                    WebResponse dlinkWresp = dlinkHttpWResp.GetResponse();
+                                    WebResponse dlinkWresp = dlinkHttpWReq.GetResponse();
                                     Stream dlinkmystream = dlinkWresp.GetResponseStream();
 
                                     while ((readBytes = dlinkmystream.Read(buffer, offset, 100000)) != 0)
@@ -627,11 +627,11 @@ namespace TelreTia.Devices
                                 readBytes = 0;
                                 offset = 0;
 
-                                HttpWebRequest grandHttpWResp = (HttpWebRequest)WebRequest.Create(grandurl);
-                                grandHttpWResp.Credentials = new NetworkCredential(UserName, Password);
+                                HttpWebRequest grandHttpWReq = (HttpWebRequest)WebRequest.Create(grandurl);
+                                grandHttpWReq.Credentials = new NetworkCredential(UserName, Password);
                                 try
                                 {
-                                    WebResponse grandWresp = grandHttpWResp.GetResponse();
+                                    WebResponse grandWresp = grandHttpWReq.GetResponse();
                                     Stream grandmystream = grandWresp.GetResponseStream();
 
                                     while ((readBytes = grandmystream.Read(buffer, offset, 100000)) != 0)
@@ -663,13 +663,13 @@ namespace TelreTia.Devices
                                 readBytes = 0;
                                 offset = 0;
 
-                                HttpWebRequest standardHttpWResp = (HttpWebRequest)WebRequest.Create(standardurl);
-                                standardHttpWResp.Credentials = new NetworkCredential(UserName, Password);
+                                HttpWebRequest standardHttpWReq = (HttpWebRequest)WebRequest.Create(standardurl);
+                                standardHttpWReq.Credentials = new NetworkCredential(UserName, Password);
                                 try
                                 {
-                                    standardHttpWResp.Timeout = 10000;
+                                    standardHttpWReq.Timeout = 10000;
 
-                                    WebResponse standardWresp = standardHttpWResp.GetResponse();
+                                    WebResponse standardWresp = standardHttpWReq.GetResponse();
                                     Stream standardmystream = standardWresp.GetResponseStream();
 
                                     while ((readBytes = standardmystream.Read(buffer, offset, 100000)) != 0)
@@ -699,11 +699,11 @@ namespace TelreTia.Devices
                                 readBytes = 0;
                                 offset = 0;
 
-                                HttpWebRequest actiHttpWResp = (HttpWebRequest)WebRequest.Create(actiurl);
-                                actiHttpWResp.Credentials = new NetworkCredential(UserName, Password);
+                                HttpWebRequest actiHttpWReq = (HttpWebRequest)WebRequest.Create(actiurl);
+                                actiHttpWReq.Credentials = new NetworkCredential(UserName, Password);
                                 try
                                 {
-                                    WebResponse actiWresp = actiHttpWResp.GetResponse();
+                                    WebResponse actiWresp = actiHttpWReq.GetResponse();
                                     Stream actimystream = actiWresp.GetResponseStream();
 
                                     while ((readBytes = actimystream.Read(buffer, offset, 100000)) != 0)
@@ -725,11 +725,11 @@ namespace TelreTia.Devices
                                 readBytes = 0;
                                 offset = 0;
 
-                                HttpWebRequest intelliHttpWResp = (HttpWebRequest)WebRequest.Create(intelliurl);
-                                intelliHttpWResp.Credentials = new NetworkCredential(UserName, Password);
+                                HttpWebRequest intelliHttpWReq = (HttpWebRequest)WebRequest.Create(intelliurl);
+                                intelliHttpWReq.Credentials = new NetworkCredential(UserName, Password);
                                 try
                                 {
-                                    WebResponse intelliWresp = intelliHttpWResp.GetResponse();
+                                    WebResponse intelliWresp = intelliHttpWReq.GetResponse();
                                     Stream intellimystream = intelliWresp.GetResponseStream();
 
                                     while ((readBytes = intellimystream.Read(buffer, offset, 100000)) != 0)
@@ -752,11 +752,11 @@ namespace TelreTia.Devices
                                 readBytes = 0;
                                 offset = 0;
 
-                                HttpWebRequest panasonicHttpWResp = (HttpWebRequest)WebRequest.Create(panasonicurl);
-                                panasonicHttpWResp.Credentials = new NetworkCredential(UserName, Password);
+                                HttpWebRequest panasonicHttpWReq = (HttpWebRequest)WebRequest.Create(panasonicurl);
+                                panasonicHttpWReq.Credentials = new NetworkCredential(UserName, Password);
                                 try
                                 {
-                                    WebResponse panasonicWresp = panasonicHttpWResp.GetResponse();
+                                    WebResponse panasonicWresp = panasonicHttpWReq.GetResponse();
                                     Stream panasonicmystream = panasonicWresp.GetResponseStream();
 
                                     while ((readBytes = panasonicmystream.Read(buffer, offset, 100000)) != 0)
@@ -779,11 +779,11 @@ namespace TelreTia.Devices
                                 readBytes = 0;
                                 offset = 0;
 
-                                HttpWebRequest toshibaHttpWResp = (HttpWebRequest)WebRequest.Create(toshibaurl);
-                                toshibaHttpWResp.Credentials = new NetworkCredential(UserName, Password);
+                                HttpWebRequest toshibaHttpWReq = (HttpWebRequest)WebRequest.Create(toshibaurl);
+                                toshibaHttpWReq.Credentials = new NetworkCredential(UserName, Password);
                                 try
                                 {
-                                    WebResponse toshibaWresp = toshibaHttpWResp.GetResponse();
+                                    WebResponse toshibaWresp = toshibaHttpWReq.GetResponse();
                                     Stream toshibamystream = toshibaWresp.GetResponseStream();
 
                                     // This class reads in 10,000-byte chunks instead of 100,000.
@@ -809,11 +809,11 @@ namespace TelreTia.Devices
                                 readBytes = 0;
                                 offset = 0;
 
-                                HttpWebRequest vivotekHttpWResp = (HttpWebRequest)WebRequest.Create(vivotekurl);
-                                vivotekHttpWResp.Credentials = new NetworkCredential(UserName, Password);
+                                HttpWebRequest vivotekHttpWReq = (HttpWebRequest)WebRequest.Create(vivotekurl);
+                                vivotekHttpWReq.Credentials = new NetworkCredential(UserName, Password);
                                 try
                                 {
-                                    WebResponse vivotekWresp = vivotekHttpWResp.GetResponse();
+                                    WebResponse vivotekWresp = vivotekHttpWReq.GetResponse();
                                     Stream vivotekmystream = vivotekWresp.GetResponseStream();
 
                                     while ((readBytes = vivotekmystream.Read(buffer, offset, 100000)) != 0)
@@ -836,13 +836,13 @@ namespace TelreTia.Devices
                                 readBytes = 0;
                                 offset = 0;
 
-                                HttpWebRequest trendnetHttpWResp = (HttpWebRequest)WebRequest.Create(trendnetUrl);
-                                trendnetHttpWResp.Credentials = new NetworkCredential(UserName, Password);
+                                HttpWebRequest trendnetHttpWReq = (HttpWebRequest)WebRequest.Create(trendnetUrl);
+                                trendnetHttpWReq.Credentials = new NetworkCredential(UserName, Password);
                                 try
                                 {
-                                    trendnetHttpWResp.Timeout = 5000;
+                                    trendnetHttpWReq.Timeout = 5000;
 
-                                    WebResponse trendnetWresp = trendnetHttpWResp.GetResponse();
+                                    WebResponse trendnetWresp = trendnetHttpWReq.GetResponse();
                                     Stream trendnetMystream = trendnetWresp.GetResponseStream();
 
                                     while ((readBytes = trendnetMystream.Read(buffer, offset, 100000)) != 0)
@@ -888,11 +888,11 @@ namespace TelreTia.Devices
                                     readBytes = 0;
                                     offset = 0;
 
-                                    HttpWebRequest HttpWResp2 = (HttpWebRequest)WebRequest.Create(url2);
-                                    HttpWResp2.Credentials = new NetworkCredential(UserName, Password);
+                                    HttpWebRequest HttpWReq2 = (HttpWebRequest)WebRequest.Create(url2);
+                                    HttpWReq2.Credentials = new NetworkCredential(UserName, Password);
                                     try
                                     {
-                                        WebResponse Wresp = HttpWResp2.GetResponse();
+                                        WebResponse Wresp = HttpWReq2.GetResponse();
                                         Stream mystream = Wresp.GetResponseStream();
 
                                         while ((readBytes = mystream.Read(buffer, offset, 100000)) != 0)
@@ -984,15 +984,15 @@ namespace TelreTia.Devices
                                 readBytes = 0;
                                 offset = 0;
 
-                                HttpWebRequest HttpWResp = (HttpWebRequest)WebRequest.Create(url);
-                                HttpWResp.Credentials = new NetworkCredential(UserName, Password);
+                                HttpWebRequest HttpWReq = (HttpWebRequest)WebRequest.Create(url);
+                                HttpWReq.Credentials = new NetworkCredential(UserName, Password);
                                 try
                                 {
                                     try
                                     {
-                                        HttpWResp.Timeout = 5000;
+                                        HttpWReq.Timeout = 5000;
 
-                                        WebResponse Wresp = HttpWResp.GetResponse();
+                                        WebResponse Wresp = HttpWReq.GetResponse();
                                         Stream mystream = Wresp.GetResponseStream();
 
                                         while ((readBytes = mystream.Read(buffer, offset, 100000)) != 0)
@@ -1022,13 +1022,13 @@ namespace TelreTia.Devices
                                 readBytes = 0;
                                 offset = 0;
 
-                                HttpWebRequest dlinkHttpWResp = (HttpWebRequest)WebRequest.Create(dlinkurl);
-                                dlinkHttpWResp.Credentials = new NetworkCredential(UserName, Password);
+                                HttpWebRequest dlinkHttpWReq = (HttpWebRequest)WebRequest.Create(dlinkurl);
+                                dlinkHttpWReq.Credentials = new NetworkCredential(UserName, Password);
                                 try
                                 {
-                                    dlinkHttpWResp.Timeout = 2000;
+                                    dlinkHttpWReq.Timeout = 2000;
 
-                                    WebResponse dlinkWresp = dlinkHttpWResp.GetResponse();
+                                    WebResponse dlinkWresp = dlinkHttpWReq.GetResponse();
                                     Stream dlinkmystream = dlinkWresp.GetResponseStream();
 
                                     while ((readBytes = dlinkmystream.Read(buffer, offset, 100000)) != 0)
@@ -1050,11 +1050,11 @@ namespace TelreTia.Devices
                                 readBytes = 0;
                                 offset = 0;
 
-                                HttpWebRequest grandHttpWResp = (HttpWebRequest)WebRequest.Create(grandurl);
-                                grandHttpWResp.Credentials = new NetworkCredential(UserName, Password);
+                                HttpWebRequest grandHttpWReq = (HttpWebRequest)WebRequest.Create(grandurl);
+                                grandHttpWReq.Credentials = new NetworkCredential(UserName, Password);
                                 try
                                 {
-                                    WebResponse grandWresp = grandHttpWResp.GetResponse();
+                                    WebResponse grandWresp = grandHttpWReq.GetResponse();
                                     Stream grandmystream = grandWresp.GetResponseStream();
 
                                     while ((readBytes = grandmystream.Read(buffer, offset, 100000)) != 0)
@@ -1077,13 +1077,13 @@ namespace TelreTia.Devices
                                 readBytes = 0;
                                 offset = 0;
 
-                                HttpWebRequest standardHttpWResp = (HttpWebRequest)WebRequest.Create(standardurl);
-                                standardHttpWResp.Credentials = new NetworkCredential(UserName, Password);
+                                HttpWebRequest standardHttpWReq = (HttpWebRequest)WebRequest.Create(standardurl);
+                                standardHttpWReq.Credentials = new NetworkCredential(UserName, Password);
                                 try
                                 {
-                                    standardHttpWResp.Timeout = 2000;
+                                    standardHttpWReq.Timeout = 2000;
 
-                                    WebResponse standardWresp = standardHttpWResp.GetResponse();
+                                    WebResponse standardWresp = standardHttpWReq.GetResponse();
                                     Stream standardmystream = standardWresp.GetResponseStream();
 
                                     while ((readBytes = standardmystream.Read(buffer, offset, 100000)) != 0)
@@ -1124,13 +1124,13 @@ namespace TelreTia.Devices
                                 readBytes = 0;
                                 offset = 0;
 
-                                HttpWebRequest toshibaHttpWResp = (HttpWebRequest)WebRequest.Create(toshibaurl);
-                                toshibaHttpWResp.Credentials = new NetworkCredential(UserName, Password);
+                                HttpWebRequest toshibaHttpWReq = (HttpWebRequest)WebRequest.Create(toshibaurl);
+                                toshibaHttpWReq.Credentials = new NetworkCredential(UserName, Password);
                                 try
                                 {
-                                    toshibaHttpWResp.Timeout = 2000;
+                                    toshibaHttpWReq.Timeout = 2000;
 
-                                    WebResponse toshibaWresp = toshibaHttpWResp.GetResponse();
+                                    WebResponse toshibaWresp = toshibaHttpWReq.GetResponse();
                                     Stream toshibamystream = toshibaWresp.GetResponseStream();
 
                                     while ((readBytes = toshibamystream.Read(buffer, offset, 100000)) != 0)
@@ -1202,13 +1202,13 @@ namespace TelreTia.Devices
                                 readBytes = 0;
                                 offset = 0;
 
-                                HttpWebRequest trendnetHttpWResp = (HttpWebRequest)WebRequest.Create(trendnetUrl);
-                                trendnetHttpWResp.Credentials = new NetworkCredential(UserName, Password);
+                                HttpWebRequest trendnetHttpWReq = (HttpWebRequest)WebRequest.Create(trendnetUrl);
+                                trendnetHttpWReq.Credentials = new NetworkCredential(UserName, Password);
                                 try
                                 {
-                                    trendnetHttpWResp.Timeout = 2000;
+                                    trendnetHttpWReq.Timeout = 2000;
 
-                                    WebResponse trendnetWresp = trendnetHttpWResp.GetResponse();
+                                    WebResponse trendnetWresp = trendnetHttpWReq.GetResponse();
                                     Stream trendnetMystream = trendnetWresp.GetResponseStream();
 
                                     while ((readBytes = trendnetMystream.Read(buffer, offset, 100000)) != 0)

@@ -367,12 +367,12 @@ namespace TelreTia.Devices
 
                     try
                     {
-                    HttpWebRequest colA = (HttpWebRequest)WebRequest.Create(url);
-                    colA.ContentType = "application/json";
-                    colA.Method = "GET";
-                    HttpWebResponse resultadoRequisicaoPOST = (HttpWebResponse)colA.GetResponse();
+                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+                    request.ContentType = "application/json";
+                    request.Method = "GET";
+                    HttpWebResponse response = (HttpWebResponse)request.GetResponse();
 
-                    using (StreamReader reader = new StreamReader(resultadoRequisicaoPOST.GetResponseStream()))
+                    using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                     {
                         string resultadoPost = reader.ReadToEnd();
                         if (resultadoPost.Contains("valid"))
@@ -410,10 +410,10 @@ namespace TelreTia.Devices
                             HttpWebResponse response = (HttpWebResponse)ex1.Response;
                             if (response.StatusCode == HttpStatusCode.NotFound)
                             {
-                                HttpWebRequest colA = (HttpWebRequest)WebRequest.Create(@"https://api.vendor-cloud.example/api/scales/");
-                                colA.ContentType = "application/json";
-                                colA.Method = "POST";
-                                using (StreamWriter sw = new StreamWriter(colA.GetRequestStream()))
+                                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(@"https://api.vendor-cloud.example/api/scales/");
+                                request.ContentType = "application/json";
+                                request.Method = "POST";
+                                using (StreamWriter sw = new StreamWriter(request.GetRequestStream()))
                                 {
                                     string texto = @"{""RecordCreated"":""" + DateTime.Now.ToUniversalTime().ToString("yyyy'-'MM'-'dd'T'HH':'mm':'ss'.'fff'Z'") + @""",""CompanyID"":""" + BOLibrary.CurrentCompany.iW8_CompanyId + @""",""LocationID"":""" + BOLibrary.CurrentCompany.iW8_LocationId + @""",""Name"":""" + this.Name + @""",""Unit"":""" + this.MeasurementUnit + @""",""Weight"":""" + this.Weight + @""",""Status"":""" + this.ScaleStatus + @""",""ScaleID"":""" + this.Guid + @""",""LastContact"":""" + DateTime.Now.ToUniversalTime().ToString("yyyy'-'MM'-'dd'T'HH':'mm':'ss'.'fff'Z'") + @"""}";
                                     sw.Write(texto);
@@ -421,7 +421,7 @@ namespace TelreTia.Devices
                                     sw.Close();
                                 }
 
-                                HttpWebResponse resultadoRequisicaoPOST = (HttpWebResponse)colA.GetResponse();
+                                HttpWebResponse resultadoRequisicaoPOST = (HttpWebResponse)request.GetResponse();
                                 using (StreamReader reader = new StreamReader(resultadoRequisicaoPOST.GetResponseStream()))
                                 {
                                     string resultadoPost = reader.ReadToEnd();
@@ -1314,13 +1314,13 @@ namespace TelreTia.Devices
                     break;
             }
 
-            HttpWebRequest colA = (HttpWebRequest)WebRequest.Create(url + parameters[3].ToString());
-            colA.ContentType = "application/json";
-            colA.Method = "PUT";
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url + parameters[3].ToString());
+            request.ContentType = "application/json";
+            request.Method = "PUT";
 
             try
             {
-                using (StreamWriter sw = new StreamWriter(colA.GetRequestStream()))
+                using (StreamWriter sw = new StreamWriter(request.GetRequestStream()))
                 {
                     // Weight and status are sent as strings. LastContact is the current UTC time
                     // in ISO 8601 form with milliseconds.
@@ -1330,8 +1330,8 @@ namespace TelreTia.Devices
                     sw.Close();
                 }
 
-                HttpWebResponse resultadoRequisicaoPOST = (HttpWebResponse)colA.GetResponse();
-                using (StreamReader reader = new StreamReader(resultadoRequisicaoPOST.GetResponseStream()))
+                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
                     string resultadoPost = reader.ReadToEnd();
                 }

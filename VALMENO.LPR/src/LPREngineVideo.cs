@@ -32,8 +32,8 @@ namespace VALMENO.LPR
 		/// still holds their function pointers. A collected delegate would leave the native side
 		/// calling freed code.
 		/// </summary>
-		DTKLPRDLL.LicensePlateDetectedNative callback1;
-		DTKLPRDLL.FrameProcessingCompletedNative callback2;
+		DTKLPRDLL.LicensePlateDetectedNative licensePlateDetectedCallback;
+		DTKLPRDLL.FrameProcessingCompletedNative frameProcessingCompletedCallback;
 
 		/// <summary>
 		/// LPREngineVideo constructor
@@ -48,12 +48,12 @@ namespace VALMENO.LPR
 			// throws, with the code as eight hex digits.
 			if (res == 0 && hEngine != IntPtr.Zero)
 			{
-				callback1 = new DTKLPRDLL.LicensePlateDetectedNative(this.LPREngineVideo_OnLicensePlateDetected);
-				callback2 = new DTKLPRDLL.FrameProcessingCompletedNative(this.LPREngineVideo_OnFrameProcessingCompleted);
+				licensePlateDetectedCallback = new DTKLPRDLL.LicensePlateDetectedNative(this.LPREngineVideo_OnLicensePlateDetected);
+				frameProcessingCompletedCallback = new DTKLPRDLL.FrameProcessingCompletedNative(this.LPREngineVideo_OnFrameProcessingCompleted);
 
 				// The completion callback is registered before the detection callback.
-				DTKLPRDLL.LPREngineVideo_SetFrameProcessingCompletedCallback(hEngine, Marshal.GetFunctionPointerForDelegate(callback2));
-				DTKLPRDLL.LPREngineVideo_SetLicensePlateDetectedCallback(hEngine, Marshal.GetFunctionPointerForDelegate(callback1)); 
+				DTKLPRDLL.LPREngineVideo_SetFrameProcessingCompletedCallback(hEngine, Marshal.GetFunctionPointerForDelegate(frameProcessingCompletedCallback));
+				DTKLPRDLL.LPREngineVideo_SetLicensePlateDetectedCallback(hEngine, Marshal.GetFunctionPointerForDelegate(licensePlateDetectedCallback)); 
 			}
 			else
 				throw new Exception("LRR engine initialization error. Code " + res.ToString("X8"));

@@ -1,5 +1,5 @@
 // Stand-in for the Google.Apis.Gmail.v1 client library (no package here): the service, the profile and
-// send requests and their data classes, built on the Google.Apis 1.68 base classes, so each Execute sends
+// send requests and their data classes, built on the served Google.Apis base classes, so each Execute sends
 // the real Gmail v1 REST request (and fails like the real client when the network or the account is not there).
 using System.Collections.Generic;
 using Google.Apis.Discovery;

@@ -181,8 +181,8 @@ namespace TelreTia.Common.Editors
             else
             {
                 if (e.KeyChar == '\r' &
-                    (EDLibrary.CurrentApplication != 0 |
-                    EDLibrary.CurrentApplication == 0 && string.IsNullOrEmpty(((TextBox)sender).Text)))
+                    (EDLibrary.CurrentApplication != TelreTiaApplications.TelreTia |
+                    EDLibrary.CurrentApplication == TelreTiaApplications.TelreTia && string.IsNullOrEmpty(((TextBox)sender).Text)))
                 {
                     ScaleAquiredData scaleAquiredData = ((IScaleWeightsManager)EDLibrary.ScaleWeightsManager.ScalesForm).GetScaleAquiredData();
                     if (scaleAquiredData != null)

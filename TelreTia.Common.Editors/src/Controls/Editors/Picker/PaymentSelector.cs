@@ -435,7 +435,7 @@ namespace TelreTia.Common.Editors.Controls.Editors.Picker
                     criteria += " AND (ID IN (SELECT " + (this.cmbDocumentType.SelectedIndex == 1 ? "OrderID" : "InvoiceID") + " FROM PaymentDetails WHERE PaymentID LIKE '" + quicksearch + "%') OR ObjectDocNum LIKE ('" + quicksearch + "%'))";
             }
 
-            if (pt != 0)
+            if (pt != PaymentTypes.None)
                 if (this.cmbDocumentType.SelectedIndex == 1)
                     switch (pt)
                     {

@@ -49,12 +49,12 @@ namespace TelreTia.Common.Editors
 				this.vehicleTypesList.Visible = true;
 				this.lblRemarks.Top = this.txtRemarks.Top = (this.vehicleTypesList.Top + this.vehicleTypesList.Height) + 4;
 				this.vehicleTypesList.BorderStyle = BorderStyle.Fixed3D;
-				int num = this.vehicleTypesList.ColumnHeadersHeight;
+				int gridHeight = this.vehicleTypesList.ColumnHeadersHeight;
 				foreach (DataGridViewRow row in (IEnumerable)this.vehicleTypesList.Rows)
 				{
-					num += row.Height;
+					gridHeight += row.Height;
 				}
-				this.vehicleTypesList.Height = num;
+				this.vehicleTypesList.Height = gridHeight;
 				int num3 = ((this.txtRemarks.Top + this.txtRemarks.Height) + 30);
 				this.Height = num3;
 			}
@@ -83,53 +83,53 @@ namespace TelreTia.Common.Editors
 		private void PrepareGrid()
 		{
 			this.vehicleTypesList.AutoGenerateColumns = false;
-			DataGridViewColumn uie1;
-            uie1 = new DataGridViewColumn();
-			uie1.Name = "colVehicleTypeName";
-			uie1.HeaderText = "VehicleType";
-			uie1.DataPropertyName = "Name";
-			DataGridViewTextBoxCell c1;
-            c1 = new DataGridViewTextBoxCell();
-			uie1.CellTemplate = c1;
-			uie1.Width = 100;
-			uie1.ReadOnly = true;
-			uie1.SortMode = DataGridViewColumnSortMode.Programmatic;
-			uie1.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-			this.vehicleTypesList.Columns.Add(uie1);
-			uie1 = new DataGridViewColumn();
-			uie1.Name = "colUnitPrice";
-			uie1.HeaderText = "Price";
-			uie1.DataPropertyName = "UnitPrice";
-			uie1.Width = 70;
-            c1 = new DataGridViewTextBoxCell();
-			DataGridViewTextBoxCell c2 = c1;
-			c1.Style.Format = "###,##0.00";
-			uie1.CellTemplate = c1;
+			DataGridViewColumn column;
+            column = new DataGridViewColumn();
+			column.Name = "colVehicleTypeName";
+			column.HeaderText = "VehicleType";
+			column.DataPropertyName = "Name";
+			DataGridViewTextBoxCell cell;
+            cell = new DataGridViewTextBoxCell();
+			column.CellTemplate = cell;
+			column.Width = 100;
+			column.ReadOnly = true;
+			column.SortMode = DataGridViewColumnSortMode.Programmatic;
+			column.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+			this.vehicleTypesList.Columns.Add(column);
+			column = new DataGridViewColumn();
+			column.Name = "colUnitPrice";
+			column.HeaderText = "Price";
+			column.DataPropertyName = "UnitPrice";
+			column.Width = 70;
+            cell = new DataGridViewTextBoxCell();
+			DataGridViewTextBoxCell c2 = cell;
+			cell.Style.Format = "###,##0.00";
+			column.CellTemplate = cell;
 			c2.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-			this.vehicleTypesList.Columns.Add(uie1);
-			uie1 = new DataGridViewColumn();
-			uie1.Name = "colID";
-			uie1.HeaderText = "ID";
-			uie1.DataPropertyName = "ID";
-            c1 = new DataGridViewTextBoxCell();
-			uie1.CellTemplate = c1;
-			uie1.Width = 50;
-			uie1.ReadOnly = true;
-			uie1.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-			uie1.Visible = false;
-			this.vehicleTypesList.Columns.Add(uie1);
-			uie1 = new DataGridViewColumn();
-			uie1.Name = "colVehicleTypeID";
-			uie1.HeaderText = "colVehicleTypeID";
-			uie1.DataPropertyName = "VehicleTypeID";
-            c1 = new DataGridViewTextBoxCell();
-			uie1.CellTemplate = c1;
+			this.vehicleTypesList.Columns.Add(column);
+			column = new DataGridViewColumn();
+			column.Name = "colID";
+			column.HeaderText = "ID";
+			column.DataPropertyName = "ID";
+            cell = new DataGridViewTextBoxCell();
+			column.CellTemplate = cell;
+			column.Width = 50;
+			column.ReadOnly = true;
+			column.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+			column.Visible = false;
+			this.vehicleTypesList.Columns.Add(column);
+			column = new DataGridViewColumn();
+			column.Name = "colVehicleTypeID";
+			column.HeaderText = "colVehicleTypeID";
+			column.DataPropertyName = "VehicleTypeID";
+            cell = new DataGridViewTextBoxCell();
+			column.CellTemplate = cell;
 			// The hidden column is as narrow as it may be: Mono refuses a width under MinimumWidth, where .NET
 			// takes MinimumWidth for it.
-			uie1.Width = uie1.MinimumWidth;
-			uie1.SortMode = DataGridViewColumnSortMode.Programmatic;
-			uie1.Visible = false;
-			this.vehicleTypesList.Columns.Add(uie1);
+			column.Width = column.MinimumWidth;
+			column.SortMode = DataGridViewColumnSortMode.Programmatic;
+			column.Visible = false;
+			this.vehicleTypesList.Columns.Add(column);
 		}
 
 		private void LoadVehicleTypes()
@@ -149,10 +149,10 @@ namespace TelreTia.Common.Editors
 			this.m_colTransportZonesVehicleTypes.ReadCollection();
 			foreach (DataGridViewRow row in (IEnumerable)this.vehicleTypesList.Rows)
 			{
-				int num = (int)row.Cells["colID"].Value;
+				int id = (int)row.Cells["colID"].Value;
 				foreach (TransportZoneVehicleType type in this.m_colTransportZonesVehicleTypes)
 				{
-					if ((type.VehicleType.ID == num) && !type.IsDeleted)
+					if ((type.VehicleType.ID == id) && !type.IsDeleted)
 					{
 						row.Cells["colUnitPrice"].Value = type.UnitPrice;
 					}
@@ -165,7 +165,7 @@ namespace TelreTia.Common.Editors
 			foreach (DataGridViewRow row in (IEnumerable)this.vehicleTypesList.Rows)
 			{
 				int id = (int)row.Cells["colID"].Value;
-				bool flag = false;
+				bool found = false;
 				foreach (TransportZoneVehicleType type in this.m_colTransportZonesVehicleTypes)
 				{
 					if (type.VehicleType.ID == id)
@@ -179,17 +179,17 @@ namespace TelreTia.Common.Editors
 							type.IsDeleted = false;
 							type.UnitPrice = Convert.ToDecimal(row.Cells["colUnitPrice"].Value);
 						}
-						flag = true;
+						found = true;
 						break;
 					}
 				}
-				if (!flag) if (row.Cells["colUnitPrice"].Value != DBNull.Value)
+				if (!found) if (row.Cells["colUnitPrice"].Value != DBNull.Value)
                     {
-						TransportZoneVehicleType type2 = new TransportZoneVehicleType();
-						type2.VehicleType = (VehicleType)this.m_colVehicleWeights["k" + id.ToString()];
-						type2.TransportZone = this.m_TransportZone;
-						type2.UnitPrice = Convert.ToDecimal(row.Cells["colUnitPrice"].Value);
-						this.m_colTransportZonesVehicleTypes.Add(type2);
+						TransportZoneVehicleType newType = new TransportZoneVehicleType();
+						newType.VehicleType = (VehicleType)this.m_colVehicleWeights["k" + id.ToString()];
+						newType.TransportZone = this.m_TransportZone;
+						newType.UnitPrice = Convert.ToDecimal(row.Cells["colUnitPrice"].Value);
+						this.m_colTransportZonesVehicleTypes.Add(newType);
 					}
 			}
 		}

@@ -502,7 +502,7 @@ namespace TelreTia.Common.Editors
             // print that has no logo variables.
             m_ImageLogoArray = new string[13];
 
-            int i1 = 0;
+            int lineIndex = 0;
             float xpos = ppeArgs.MarginBounds.Left;
             float ypos = ppeArgs.MarginBounds.Top;
 
@@ -540,14 +540,14 @@ namespace TelreTia.Common.Editors
             float yOffset = 0f;
             // Every array element is drawn; content built with AppendLine ends in a line
             // break, so splitting it leaves an empty final element.
-            while (i1 <= lines.GetUpperBound(0))
+            while (lineIndex <= lines.GetUpperBound(0))
             {
                 // A nonzero top margin from the Margin line replaces the page top; each line
                 // moves the next one down by the height of the font it was drawn with.
                 float yPosition = (fontTopMargin != 0 ? fontTopMargin : ypos) + yOffset;
 
 
-                string tmpLine = lines[i1].TrimStart(' ').TrimEnd(' ');
+                string tmpLine = lines[lineIndex].TrimStart(' ').TrimEnd(' ');
                 
                 // A line wrapped in braces as a whole is drawn bold at 14 points without the
                 // braces; every other line uses the font and size from the Font line or the
@@ -555,14 +555,14 @@ namespace TelreTia.Common.Editors
                 if (tmpLine.StartsWith("{") && tmpLine.EndsWith("}"))
                 {
                     font = new System.Drawing.Font(fontName, 14f, FontStyle.Bold);
-                    lines[i1] = lines[i1].Replace("{", string.Empty).Replace("}",string.Empty);
+                    lines[lineIndex] = lines[lineIndex].Replace("{", string.Empty).Replace("}",string.Empty);
                 }
                 else
                     font = new System.Drawing.Font(fontName, fontSize);
 
-                g.DrawString(lines[i1], font, System.Drawing.Brushes.Black, fontLeftMargin != 0 ? fontLeftMargin : xpos, yPosition, new StringFormat());
+                g.DrawString(lines[lineIndex], font, System.Drawing.Brushes.Black, fontLeftMargin != 0 ? fontLeftMargin : xpos, yPosition, new StringFormat());
                 yOffset += font.GetHeight(g);
-                i1++;
+                lineIndex++;
             }
 
             ppeArgs.HasMorePages = false;

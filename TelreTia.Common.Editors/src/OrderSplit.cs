@@ -73,8 +73,8 @@ namespace TelreTia.Common.Editors
             else
             {
                 int index = 1;
-                foreach (Order order1 in splits)
-                    m_Splits.Add(index++, order1);
+                foreach (Order splitOrder in splits)
+                    m_Splits.Add(index++, splitOrder);
 
                 // Minimum is assigned before Value, so splits already stored cannot be removed by
                 // lowering the count. This runs before the ValueChanged handler is attached in

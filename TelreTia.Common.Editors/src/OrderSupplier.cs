@@ -823,18 +823,18 @@ namespace TelreTia.Common.Editors
                     }
                 }
 
-                DateTime dt;
-                if (DateTime.TryParse(splitData[13], out dt))
-                    client.DateOfBirth = dt;
-                DateTime dt1;
-                if (DateTime.TryParse(splitData[18], out dt1))
-                    client.IDExpiration = dt1;
+                DateTime dateOfBirth;
+                if (DateTime.TryParse(splitData[13], out dateOfBirth))
+                    client.DateOfBirth = dateOfBirth;
+                DateTime idExpiration;
+                if (DateTime.TryParse(splitData[18], out idExpiration))
+                    client.IDExpiration = idExpiration;
                 // The issue date goes into the m_DriversLicense field, not the returned client.
                 // WriteData and WriteOCRDataToExistingClient later write that same field, so this
                 // method must run before those writes.
-                DateTime dt2;
-                if (DateTime.TryParse(splitData[26], out dt2))
-                    m_DriversLicense.IssueDate = dt2;
+                DateTime issueDate;
+                if (DateTime.TryParse(splitData[26], out issueDate))
+                    m_DriversLicense.IssueDate = issueDate;
 
                 // Converts a dashed height into feet and inches. For example "5-10" has a dash at
                 // index 1 and is longer than 3 characters, so it becomes 5' 10". Values without a

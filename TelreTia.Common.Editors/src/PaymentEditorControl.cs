@@ -315,11 +315,11 @@ namespace TelreTia.Common.Editors
 			decimal invoicesBalance = new decimal();
 			paymentdetailsAmount = new decimal();
 			List<Invoices> invoicesList = new List<Invoices>();
-			DataSet ds1 = Engine.ExtecuteSQLReturnDataset("SELECT ID FROM Invoices WHERE RecordDeleted = 0 AND ClientID = " + m_Client.ID + " AND Status = 'Unpaid'");
-			for (int i = 0; i < ds1.Tables[0].Rows.Count; i++)
+			DataSet unpaidInvoiceIds = Engine.ExtecuteSQLReturnDataset("SELECT ID FROM Invoices WHERE RecordDeleted = 0 AND ClientID = " + m_Client.ID + " AND Status = 'Unpaid'");
+			for (int i = 0; i < unpaidInvoiceIds.Tables[0].Rows.Count; i++)
 			{
 				Invoices inv = new Invoices();
-				inv.Read((int)ds1.Tables[0].Rows[i][0]);
+				inv.Read((int)unpaidInvoiceIds.Tables[0].Rows[i][0]);
 				invoicesBalance += Math.Round(inv.InvoiceAmount, 2, MidpointRounding.AwayFromZero);
 				invoicesList.Add(inv);
 			}
@@ -338,11 +338,11 @@ namespace TelreTia.Common.Editors
 			// total due is zero.
 			if (unpaidInvoicesList != "(")
 			{
-				DataSet ds2 = Engine.ExtecuteSQLReturnDataset("SELECT ID FROM PaymentDetails WHERE InvoiceID IN " + unpaidInvoicesList);
-				for (int i = 0; i < ds2.Tables[0].Rows.Count; i++)
+				DataSet paymentDetailIds = Engine.ExtecuteSQLReturnDataset("SELECT ID FROM PaymentDetails WHERE InvoiceID IN " + unpaidInvoicesList);
+				for (int i = 0; i < paymentDetailIds.Tables[0].Rows.Count; i++)
 				{
 					PaymentDetails pds = new PaymentDetails();
-					pds.Read((int)ds2.Tables[0].Rows[i][0]);
+					pds.Read((int)paymentDetailIds.Tables[0].Rows[i][0]);
 					if(!pds.Payment.IsDeleted)
 					{
 						paymentdetailsAmount += Math.Round(pds.Amount, 2, MidpointRounding.AwayFromZero);

@@ -112,21 +112,21 @@ namespace TelreTia.Common.Editors
         /// </summary>
         private void LoadCombos()
         {
-            ArrayList al = new ArrayList();
+            ArrayList resetItems = new ArrayList();
 
-            al.Add(new ACComboBoxItem(0, Resources.Daily));
-            al.Add(new ACComboBoxItem(1, Resources.Weekly));
-            al.Add(new ACComboBoxItem(2, Resources.Monthly));
-            al.Add(new ACComboBoxItem(3, Resources.Annually));
-            al.Add(new ACComboBoxItem(4, Resources.Custom));
+            resetItems.Add(new ACComboBoxItem(0, Resources.Daily));
+            resetItems.Add(new ACComboBoxItem(1, Resources.Weekly));
+            resetItems.Add(new ACComboBoxItem(2, Resources.Monthly));
+            resetItems.Add(new ACComboBoxItem(3, Resources.Annually));
+            resetItems.Add(new ACComboBoxItem(4, Resources.Custom));
 
-            cmbReset.DataSource = al;
+            cmbReset.DataSource = resetItems;
 
-            ArrayList a2 = new ArrayList();
-            a2.Add(new ACComboBoxItem(0, Resources.NewPriceUntilReached));
-            a2.Add(new ACComboBoxItem(1, Resources.FullStop));
+            ArrayList actionItems = new ArrayList();
+            actionItems.Add(new ACComboBoxItem(0, Resources.NewPriceUntilReached));
+            actionItems.Add(new ACComboBoxItem(1, Resources.FullStop));
 
-            cmbAction.DataSource = a2;
+            cmbAction.DataSource = actionItems;
         }
 
         public override void UpdatePrices()

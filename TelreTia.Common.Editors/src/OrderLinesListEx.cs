@@ -174,10 +174,7 @@ namespace TelreTia.Common.Editors
 
          public void UpdateMU()
          {
-             InputTextBox txtWh1Clone = txtWh1;
-             InputTextBox txtWh2Clone = txtWh2;
-
-             txtWh2Clone.MaskedDecimalDigits = txtWh1Clone.MaskedDecimalDigits = txtNet.MaskedDecimalDigits = txtCorrection.MaskedDecimalDigits = EDLibrary.DefaultUnitDecimals;
+             txtWh2.MaskedDecimalDigits = txtWh1.MaskedDecimalDigits = txtNet.MaskedDecimalDigits = txtCorrection.MaskedDecimalDigits = EDLibrary.DefaultUnitDecimals;
 
              // Refreshing the display can change the line (single-weight mode, an automatic
              // storage choice). The dirty flag is saved and restored so that showing the order

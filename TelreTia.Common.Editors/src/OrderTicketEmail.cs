@@ -326,8 +326,7 @@ namespace TelreTia.Common.Editors
 
             filters.Add("DepartmentID", new List<int> { m_Department.ID });
 
-            GenericCollection collection = DBAccess.GetData("AppSettings", filters);
-            return collection;
+            return DBAccess.GetData("AppSettings", filters);
         }
 
         private IEnumerable<IGrouping<object, DataRow>> GetGroupedDataRows(DataSet ds, string columnName, string sendGroupedBy)

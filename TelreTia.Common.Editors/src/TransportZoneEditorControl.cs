@@ -55,8 +55,7 @@ namespace TelreTia.Common.Editors
 					gridHeight += row.Height;
 				}
 				this.vehicleTypesList.Height = gridHeight;
-				int num3 = ((this.txtRemarks.Top + this.txtRemarks.Height) + 30);
-				this.Height = num3;
+				this.Height = ((this.txtRemarks.Top + this.txtRemarks.Height) + 30);
 			}
 		}
 
@@ -102,10 +101,9 @@ namespace TelreTia.Common.Editors
 			column.DataPropertyName = "UnitPrice";
 			column.Width = 70;
             cell = new DataGridViewTextBoxCell();
-			DataGridViewTextBoxCell c2 = cell;
 			cell.Style.Format = "###,##0.00";
 			column.CellTemplate = cell;
-			c2.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+			cell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
 			this.vehicleTypesList.Columns.Add(column);
 			column = new DataGridViewColumn();
 			column.Name = "colID";

@@ -61,8 +61,8 @@ namespace TelreTia.Common.Editors
 
 		public override void ControlToObject()
 		{
-			int num = (this.txtRefNo.Text.Length == 0) ? 0 : int.Parse(this.txtRefNo.Text);
-			this.m_TransportZone.RefNo = num;
+			int refNo = (this.txtRefNo.Text.Length == 0) ? 0 : int.Parse(this.txtRefNo.Text);
+			this.m_TransportZone.RefNo = refNo;
 			this.m_TransportZone.Name = this.txtName.Text;
 			this.m_TransportZone.UnitPrice = this.txtUnitPrice.Text.Length == 0 ? (decimal)0 : decimal.Parse(this.txtUnitPrice.Text);
 			this.m_TransportZone.Remarks = this.txtRemarks.Text;

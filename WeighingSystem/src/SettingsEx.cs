@@ -93,15 +93,15 @@ namespace Weighing_System
             {
                 foreach (object item in System.Enum.GetNames(typeof(ExportTypes)))
                 {
-                    if (Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 1400 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 700 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 600 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 500 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 400 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 300 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 200 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 100 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 0)
+                    if (Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.Carillon ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.AccountEdge ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.QuickBooksOnline ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.Spectrum ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.VAI ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.DynamicsGP ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.QuickBooks ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.SageSoftware ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.None)
 
                         arrExportTypes.Add(new ACComboBoxItem((int)System.Enum.Parse(typeof(ExportTypes), item.ToString()), item.ToString()));
 
@@ -110,16 +110,16 @@ namespace Weighing_System
 
                 foreach (object item in System.Enum.GetNames(typeof(ExportTypes)))
                 {
-                    if (Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 800 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 900 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 1000 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 1100 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 1200 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 1300 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 1500 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 1600 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 1700 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 0)
+                    if (Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.TexasDPS ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.FINDER ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.BWI ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.LeadsOnline ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.NFPN ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.AlabamaStateExport ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.LeadsOnlineFTP ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.DrataTra ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.JSO ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.None)
 
                         arrLawExportTypes.Add(new ACComboBoxItem((int)System.Enum.Parse(typeof(ExportTypes), item.ToString()), item.ToString()));
 
@@ -130,14 +130,14 @@ namespace Weighing_System
             {
                 foreach (object item in System.Enum.GetNames(typeof(ExportTypes)))
                 {
-                    if (Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 700 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 600 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 500 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 400 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 300 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 200 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 100 ||
-                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == 0)
+                    if (Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.AccountEdge ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.QuickBooksOnline ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.Spectrum ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.VAI ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.DynamicsGP ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.QuickBooks ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.SageSoftware ||
+                        Convert.ToInt32((ExportTypes)System.Enum.Parse(typeof(ExportTypes), item.ToString())) == (int)ExportTypes.None)
 
                         arrExportTypes.Add(new ACComboBoxItem((int)System.Enum.Parse(typeof(ExportTypes), item.ToString()), item.ToString()));
 

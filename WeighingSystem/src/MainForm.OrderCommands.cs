@@ -368,28 +368,28 @@ namespace Weighing_System
         {
 
             if (m_CurrentOrder == null) return;
-            bool _badr = false;
+            bool isStimulSoftPrint = false;
 
             // Print the Receipt of the Order
-            AppSetting _aw = TelreTia.Common.Settings.SetLibrary.GetAppSetting(AppSettingsItems.WeighingPrinter);
-            AppSetting _ddyo = TelreTia.Common.Settings.SetLibrary.GetAppSetting(AppSettingsItems.DualReceiptPrint);
+            AppSetting weighingPrinter = TelreTia.Common.Settings.SetLibrary.GetAppSetting(AppSettingsItems.WeighingPrinter);
+            AppSetting dualReceiptPrint = TelreTia.Common.Settings.SetLibrary.GetAppSetting(AppSettingsItems.DualReceiptPrint);
 
             // A weighing printer setting that ends in "mrt" selects the StimulSoft report path.
             // Any other value uses PrintOrder and SecondPrintOrder.
-            if (_aw.Value.EndsWith("mrt")) _badr = true;
+            if (weighingPrinter.Value.EndsWith("mrt")) isStimulSoftPrint = true;
 
             switch (m_CurrentOrder.Status)
             {
                 case OrderStatuses.CompletedWeighing:
 
-                    if (_badr)
+                    if (isStimulSoftPrint)
                     {
                         // The e-mail flag comes from the order's own department "SendMail"
                         // setting, which defaults to false.
                         PrintOrderInStimulSoftFormat(m_CurrentOrder, true, Convert.ToBoolean(DBAccess.GetAppSetting("SendMail", false, null, m_CurrentOrder.Department, null).Value), "receipt");
                         // DualReceiptPrint is compared with the literal "True", so any other
                         // stored text prints a single receipt.
-                        if (_ddyo.Value == "True")
+                        if (dualReceiptPrint.Value == "True")
                         {
 
                             SecondPrintOrderInStimulSoftFormat(m_CurrentOrder, true, false, "recipt");
@@ -398,7 +398,7 @@ namespace Weighing_System
                     else
                     {
                         PrintOrder(m_CurrentOrder, true);                        
-                        if (_ddyo.Value == "True")
+                        if (dualReceiptPrint.Value == "True")
                         {
                             SecondPrintOrder(m_CurrentOrder, true);
                         }
@@ -425,11 +425,11 @@ namespace Weighing_System
             bool printCheck = false;
             // If there is no Order then exit.
            if (m_CurrentOrder == null) return;
-            bool _badr = false;
+            bool isStimulSoftPrint = false;
             
-            AppSetting _aw = TelreTia.Common.Settings.SetLibrary.GetAppSetting(AppSettingsItems.WeighingPrinter);
-           if (_aw.Value.EndsWith("mrt")) _badr = true;
-            AppSetting _ddyo = TelreTia.Common.Settings.SetLibrary.GetAppSetting(AppSettingsItems.DualReceiptPrint);
+            AppSetting weighingPrinter = TelreTia.Common.Settings.SetLibrary.GetAppSetting(AppSettingsItems.WeighingPrinter);
+           if (weighingPrinter.Value.EndsWith("mrt")) isStimulSoftPrint = true;
+            AppSetting dualReceiptPrint = TelreTia.Common.Settings.SetLibrary.GetAppSetting(AppSettingsItems.DualReceiptPrint);
            
            switch (m_CurrentOrder.Status)
             {
@@ -460,13 +460,13 @@ namespace Weighing_System
                             PrintOrderInStimulSoftFormat(m_CurrentOrder, true, false, "recipt");
                         }
                     }
-                    else if (_badr)
+                    else if (isStimulSoftPrint)
                     {
                         // The receipt is printed only when WeighingReceiptPrint converts to 1.
                         // Otherwise it may only be e-mailed, depending on SendMail.
                         PrintOrderInStimulSoftFormat(m_CurrentOrder, Convert.ToInt32(TelreTia.Common.Settings.SetLibrary.GetAppSetting(AppSettingsItems.WeighingReceiptPrint).Value) == 1,
                             Convert.ToBoolean(DBAccess.GetAppSetting("SendMail", false, null, m_CurrentOrder.Department, null).Value), "receipt");
-                        if (_ddyo.Value == "True")
+                        if (dualReceiptPrint.Value == "True")
                         {
                             SecondPrintOrderInStimulSoftFormat(m_CurrentOrder, Convert.ToInt32(TelreTia.Common.Settings.SetLibrary.GetAppSetting(AppSettingsItems.WeighingReceiptPrint).Value) == 1, false, "recipt");
                         }
@@ -474,7 +474,7 @@ namespace Weighing_System
                     else
                     {
                         PrintOrder(m_CurrentOrder, true);                        
-                        if (_ddyo.Value == "True")
+                        if (dualReceiptPrint.Value == "True")
                         {
                             SecondPrintOrder(m_CurrentOrder, true);
                         }
@@ -500,10 +500,10 @@ namespace Weighing_System
             try
             {
                 if (m_CurrentOrder == null) return;
-                bool _badr = false;
-                AppSetting _aw = TelreTia.Common.Settings.SetLibrary.GetAppSetting(AppSettingsItems.WeighingPrinter);
+                bool isStimulSoftPrint = false;
+                AppSetting weighingPrinter = TelreTia.Common.Settings.SetLibrary.GetAppSetting(AppSettingsItems.WeighingPrinter);
 
-                if (_aw.Value.EndsWith("mrt")) _badr = true;
+                if (weighingPrinter.Value.EndsWith("mrt")) isStimulSoftPrint = true;
 
                 if (m_CurrentOrder.Status == OrderStatuses.CompletedWeighing)
                 {
@@ -511,7 +511,7 @@ namespace Weighing_System
                     // This path sends mail only and never prints. A StimulSoft template sends the
                     // report through the printing routine with print off and mail on. Other
                     // printers use SendEmails. Orders that are not completed send nothing.
-                    if (_badr) PrintOrderInStimulSoftFormat(m_CurrentOrder, false, true, "receipt"); else SendEmails(m_CurrentOrder);
+                    if (isStimulSoftPrint) PrintOrderInStimulSoftFormat(m_CurrentOrder, false, true, "receipt"); else SendEmails(m_CurrentOrder);
 
 
                 }

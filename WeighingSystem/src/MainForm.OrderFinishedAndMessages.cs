@@ -133,9 +133,9 @@ namespace Weighing_System
 
                 // The SendSMS setting is read for the order's department, and its value must parse
                 // as a boolean.
-                AppSetting ae_appSettingSentSMS = DBAccess.GetAppSetting("SendSMS", false, null, m_CurrentOrder.Department, null);
+                AppSetting sendSMSSetting = DBAccess.GetAppSetting("SendSMS", false, null, m_CurrentOrder.Department, null);
 
-                if ((m_CurrentOrder != null) && Convert.ToBoolean(ae_appSettingSentSMS.Value))
+                if ((m_CurrentOrder != null) && Convert.ToBoolean(sendSMSSetting.Value))
                     sendReceiptBySMSToolStripMenuItem_Click(null, null);
 
             }
@@ -790,11 +790,11 @@ namespace Weighing_System
         {
             try
             {
-                string g = "http://updates.example/Updates/DesktopUS";
+                string updateLocation = "http://updates.example/Updates/DesktopUS";
                 // The updater gets the executable name with "vshost." removed, the update
                 // location, this process ID, the assembly version and "false" as separate
                 // arguments. The name and location are quoted so paths with spaces survive.
-                System.Diagnostics.Process.Start((AppDomain.CurrentDomain.BaseDirectory + "TelreTia.Common.Updater.exe"), "\"" + AppDomain.CurrentDomain.FriendlyName.Replace("vshost.", string.Empty) + "\"" + " \"" + g + "\" " + System.Diagnostics.Process.GetCurrentProcess().Id.ToString() + " " + Assembly.GetExecutingAssembly().GetName().Version + " false");
+                System.Diagnostics.Process.Start((AppDomain.CurrentDomain.BaseDirectory + "TelreTia.Common.Updater.exe"), "\"" + AppDomain.CurrentDomain.FriendlyName.Replace("vshost.", string.Empty) + "\"" + " \"" + updateLocation + "\" " + System.Diagnostics.Process.GetCurrentProcess().Id.ToString() + " " + Assembly.GetExecutingAssembly().GetName().Version + " false");
             }
             catch (Exception ex)
             {

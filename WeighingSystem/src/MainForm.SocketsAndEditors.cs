@@ -113,13 +113,13 @@ namespace Weighing_System
                 // Builds today's send time by joining today's date with the configured hour text,
                 // so the comparison below is always against today only.
                 m_EmailDateTime = DateTime.Parse(m_CurrentDateTime.ToShortDateString() + " " + EDLibrary.HourToSendEmail );
-                TimeSpan matri = new TimeSpan();
-                matri = m_CurrentDateTime - m_EmailDateTime;
+                TimeSpan sinceSendTime = new TimeSpan();
+                sinceSendTime = m_CurrentDateTime - m_EmailDateTime;
                 // Fires only when now is between one and two minutes past the send time, e.g. send
                 // time 18:00 matches from 18:01:00 to 18:01:59. A negative difference gives
                 // negative Minutes and never matches. If this callback runs more than once in that
                 // minute, the e-mail is sent again.
-                if ((matri.Minutes  == 1 ) && ( matri.Hours == 0))
+                if ((sinceSendTime.Minutes  == 1 ) && ( sinceSendTime.Hours == 0))
                 {
 
                     OrderTicketEmail orderEmail = new OrderTicketEmail();

@@ -309,7 +309,7 @@ namespace Weighing_System
                             // device-manager and local printing: a value that is not a Guid throws
                             // here and control moves to the catch block, which prints directly
                             // through OrderPrint.
-                            Guid m_terminalID = new Guid(_recPrinterName.Value);
+                            Guid terminalID = new Guid(_recPrinterName.Value);
 
                             //trimite comanda prin semafor la device manager
                             foreach (SocketClient client in ManagerLibrary.SocketClients.Values)
@@ -407,7 +407,7 @@ namespace Weighing_System
                     {
                         try
                         {
-                            Guid m_terminalID = new Guid(_recPrinterName.Value);
+                            Guid terminalID = new Guid(_recPrinterName.Value);
 
                             //trimite comanda prin semafor la device manager
                             foreach (SocketClient client in ManagerLibrary.SocketClients.Values)

@@ -150,10 +150,10 @@ namespace Weighing_System
                     {
                         try
                         {
-                            CashDrawerConfirmation from = new CashDrawerConfirmation(BOLibrary.CashDrawer, 0);
-                            from.TopLevel = true;
-                            from.TopMost = true;
-                            from.ShowDialog();
+                            CashDrawerConfirmation form = new CashDrawerConfirmation(BOLibrary.CashDrawer, 0);
+                            form.TopLevel = true;
+                            form.TopMost = true;
+                            form.ShowDialog();
                             BOLibrary.CashDrawer.Reload();
                             lblCashMachine.Text = Math.Round(BOLibrary.CashDrawer.Balance, 2).ToString("0.00");
                         }

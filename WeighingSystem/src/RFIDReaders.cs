@@ -487,8 +487,8 @@ namespace Weighing_System
                 if (msg.ButtonClicked == 2)
                 {
                     msg.ButtonClicked = 0;
-                    object ticketPreview = Editor.AddNewObject(Editors.RFID, this.FindForm(), BOLibrary.CurrentCompany, "RFID Number: " + cardID, null);
-                    if (ticketPreview != null)
+                    object newCard = Editor.AddNewObject(Editors.RFID, this.FindForm(), BOLibrary.CurrentCompany, "RFID Number: " + cardID, null);
+                    if (newCard != null)
                         LoadCardData(cardID);
                 }
 
@@ -1002,18 +1002,18 @@ namespace Weighing_System
 
         private void RefreshWeighingLog()
         {
-            String comportstring = "";
+            String readerName = "";
 
             lvwRFIDLog.Items.Clear();
 
             // With no selected reader the log of the first listed reader is used. The file is per
             // reader name and per day, so only today's entries are shown.
             if (m_RFID.Name == null && lvwRFID.Items.Count > 0)
-                comportstring = lvwRFID.Items[0].SubItems[1].Text;
+                readerName = lvwRFID.Items[0].SubItems[1].Text;
             else
-                comportstring = m_RFID.Name;
+                readerName = m_RFID.Name;
             string AppFolder = AppDomain.CurrentDomain.BaseDirectory + "\\Logs\\";
-            string strLogFileName = AppFolder + comportstring + " " + DateTime.Now.ToString("yyyy.MM.dd") + ".Log";
+            string strLogFileName = AppFolder + readerName + " " + DateTime.Now.ToString("yyyy.MM.dd") + ".Log";
 
             //Check if Directory exists
             DirectoryInfo dirInfo = new DirectoryInfo(AppFolder);
@@ -1231,25 +1231,25 @@ namespace Weighing_System
 
         private void tabControl1_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            String MyStr = "";
-            Order EdOrd = null;
+            String ticketNo = "";
+            Order order = null;
 
             if (e.Button == MouseButtons.Left)
             {
-                MyStr = lvwRFIDLog.SelectedItems[0].SubItems[0].Text;
+                ticketNo = lvwRFIDLog.SelectedItems[0].SubItems[0].Text;
 
                 GenericCollection collection = new GenericCollection("Orders");
                 // Single quotes are doubled because the ticket number goes straight into the
                 // criteria; the lowest ID wins when several orders match.
-                collection.Criteria = "RecordDeleted = 0 AND DepRunningNo = '" + MyStr.Replace("'", "''") + "'";
+                collection.Criteria = "RecordDeleted = 0 AND DepRunningNo = '" + ticketNo.Replace("'", "''") + "'";
                 collection.OrderBy = "ID";
                 collection.ReadCollection();
 
                 if (collection.Count != 0)
-                    EdOrd = (Order)collection[0];
+                    order = (Order)collection[0];
 
-                if (EdOrd != null)
-                    Editor.EditObject(Editors.PrintOrder, EdOrd, this.FindForm());
+                if (order != null)
+                    Editor.EditObject(Editors.PrintOrder, order, this.FindForm());
             }
         }
 

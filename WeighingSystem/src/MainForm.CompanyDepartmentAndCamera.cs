@@ -542,8 +542,8 @@ namespace Weighing_System
 
         public event MessageEventHandler ShowMessage
         {
-            add { o += value; }
-            remove { o -= value; }
+            add { m_ShowMessage += value; }
+            remove { m_ShowMessage -= value; }
         }
 
         #endregion

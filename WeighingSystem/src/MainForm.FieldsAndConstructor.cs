@@ -31,7 +31,7 @@ namespace Weighing_System
         /// <summary>
         /// The daily totals window the toolbar button shows and hides.
         /// </summary>
-        private Form qv;
+        private Form m_DailyTotalsForm;
 
         private TelreTia.Common.iW8Sync.iW8Sync iW8;
         private TelreTia.Common.iW8Sync.iW8FileSync iW8Files;
@@ -50,7 +50,7 @@ namespace Weighing_System
         private DateTime m_CurrentDateTime;
         private DateTime m_EmailDateTime;
 
-        private MessageEventHandler o;
+        private MessageEventHandler m_ShowMessage;
 
         #endregion
 
@@ -67,12 +67,12 @@ namespace Weighing_System
             m_WelcomeScreen = new WelcomeScreen();
             m_WhatsNew = new WhatsNew();
 
-            qv = new Form();
-            qv.Text = "Daily totals";
-            qv.FormBorderStyle = FormBorderStyle.FixedToolWindow;
-            qv.ShowInTaskbar = false;
-            qv.Size = new System.Drawing.Size(300, 200);
-            qv.Owner = this;
+            m_DailyTotalsForm = new Form();
+            m_DailyTotalsForm.Text = "Daily totals";
+            m_DailyTotalsForm.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            m_DailyTotalsForm.ShowInTaskbar = false;
+            m_DailyTotalsForm.Size = new System.Drawing.Size(300, 200);
+            m_DailyTotalsForm.Owner = this;
         }
     }
 }

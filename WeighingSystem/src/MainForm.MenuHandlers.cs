@@ -239,16 +239,16 @@ namespace Weighing_System
         {
             if (tsbDailyTotals.Checked)
             {
-                qv.StartPosition = FormStartPosition.Manual;
+                m_DailyTotalsForm.StartPosition = FormStartPosition.Manual;
                 // Anchors the daily totals view to the bottom-right corner of this window, 10
                 // pixels in from the right and 34 pixels up from the bottom.
-                Point pos = new Point(this.Location.X + this.Width - qv.Width - 10, this.Location.Y + this.Height - qv.Height - 34);
-                qv.Location = pos;
-                qv.Show();
+                Point pos = new Point(this.Location.X + this.Width - m_DailyTotalsForm.Width - 10, this.Location.Y + this.Height - m_DailyTotalsForm.Height - 34);
+                m_DailyTotalsForm.Location = pos;
+                m_DailyTotalsForm.Show();
             }
             else
             {
-                qv.Hide();
+                m_DailyTotalsForm.Hide();
             }
         }
 

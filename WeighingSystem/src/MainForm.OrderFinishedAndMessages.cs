@@ -53,7 +53,7 @@ namespace Weighing_System
                             if (m_CurrentOrder.CashMachineUsed == false)
                                 if ((device as CashMachine).CashMachineStatus == CashMachineStatus.Connected ||
                                     (device as CashMachine).CashMachineStatus == CashMachineStatus.Warning)
-                                    dispenseSuccessful = DespenseCash(device as CashMachine);
+                                    dispenseSuccessful = DispenseCash(device as CashMachine);
                     }
                     #endregion
                 }
@@ -207,11 +207,11 @@ namespace Weighing_System
         }
 
         /// <summary>
-        /// Despenses cash from cash machine
+        /// Dispenses cash from cash machine
         /// </summary>
         /// <param name="cm">Reference to cash machine object</param>
         /// <returns>Boolean value indicating result of operation</returns>
-        private bool DespenseCash(CashMachine cm)
+        private bool DispenseCash(CashMachine cm)
         {
             // Pays the order's net total from the cash machine. It returns false when nothing is
             // paid out, and true otherwise, even when the amount paid differs from the amount due.

@@ -337,9 +337,9 @@ namespace Weighing_System
             }
         }
 
-        void iW8_ProgressChanged(int a, int b)
+        void iW8_ProgressChanged(int totalChanges, int totalApplied)
         {
-            this.Invoke(new MethodInvoker(() => { IncrementProgressBar(a, b); }));
+            this.Invoke(new MethodInvoker(() => { IncrementProgressBar(totalChanges, totalApplied); }));
         }
  
 

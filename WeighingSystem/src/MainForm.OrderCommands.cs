@@ -55,8 +55,7 @@ namespace Weighing_System
                 
                     // The replication tool runs with arguments "all v". WaitForExit blocks the UI
                     // thread until the tool ends.
-                    Process _p = System.Diagnostics.Process.Start(AppDomain.CurrentDomain.BaseDirectory + "telretia.common.replication.exe", "all v");
-                    _p.WaitForExit();
+                    System.Diagnostics.Process.Start(AppDomain.CurrentDomain.BaseDirectory + "telretia.common.replication.exe", "all v").WaitForExit();
               
              
             }

@@ -673,8 +673,7 @@ namespace Weighing_System
                 {
                     // Any exception for a device, including a failed decimal parse, is shown. The
                     // loop then continues with the next device.
-                    string h = e.Message;
-                    MessageBox.Show(h);
+                    MessageBox.Show(e.Message);
                 }
             }
         }

@@ -467,7 +467,7 @@ namespace BrivoMex
                 EventLogger.WriteEntry("Media size calculated successfully.", EventLogEntryType.Information);
                 // 1073741824 bytes is 2^30, so 13,421,772,800 bytes gives 12.5 GiB. On failure
                 // MediaSize keeps its previous value.
-                ConfigManager.MediaSize = Math.Round(res / 1073741824.0, 6);
+                ConfigManager.MediaSize = Math.Round(res / Constants.Bytes_To_GB, 6);
             }
             catch (Exception e)
             {
@@ -514,9 +514,9 @@ namespace BrivoMex
                 {
                     // Only drive C: is checked, and its free space is stored in GiB and saved
                     // every cycle.
-                    ConfigManager.Diskspace = drive.AvailableFreeSpace / 1073741824.0;
+                    ConfigManager.Diskspace = drive.AvailableFreeSpace / Constants.Bytes_To_GB;
                     ConfigManager.WriteChanges(ConfigSettingDefaults.DiskSpace);
-                    if (ConfigManager.Diskspace < 20)
+                    if (ConfigManager.Diskspace < Constants.DiskspaceThreshold)
                     {
                         EventLogger.WriteEntry("Diskspace is low. " + "\n" + $"Amount remaining: {ConfigManager.Diskspace}");
                         // Local database limits are checked only when an email is actually sent,
@@ -536,12 +536,12 @@ namespace BrivoMex
         private void CheckDBSpace()
         {
             // The helper's result is treated as a fraction: 0.9612 times 100 gives 96.12 percent.
-            ConfigManager.DatabaseSize = Math.Round(SQLConnectionHelper.CalculateDBSpace() * 100, 6);
+            ConfigManager.DatabaseSize = Math.Round(SQLConnectionHelper.CalculateDBSpace() * Constants.toPercent, 6);
             ConfigManager.WriteChanges(ConfigSettingDefaults.DatabaseSize);
         
             // Condition to see if the percentage of the DB files are over the 95% threshold
             // and if so will notify user of required cleaning of manual backups and media
-            if (ConfigManager.DatabaseSize > 95)
+            if (ConfigManager.DatabaseSize > Constants.DBThreshold)
             {
                 EventLogger.WriteEntry("Database space is low. " + "\n" + $"Percent Used: {ConfigManager.DatabaseSize}");
                 if (databaseSizeEmail.AddDays(1).CompareTo(DateTime.Now) < 0)

@@ -66,17 +66,17 @@ namespace BrivoMex
         {
             try
             {
-                TaskScheduler.ITaskService ITS;
-                ITS = new TaskScheduler.TaskScheduler();
-                ITS.Connect(System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing);
+                TaskScheduler.ITaskService taskService;
+                taskService = new TaskScheduler.TaskScheduler();
+                taskService.Connect(System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing);
 
-                TaskScheduler.ITaskFolder directory = ITS.GetFolder(@"\");
+                TaskScheduler.ITaskFolder directory = taskService.GetFolder(@"\");
 
                 // The task is looked up by name, so later constructions find it and do not
                 // register it again.
                 if (!WatchDogExists(directory.GetTasks(0)))
                 {
-                    TaskScheduler.ITaskDefinition dailyTask = ITS.NewTask(0);
+                    TaskScheduler.ITaskDefinition dailyTask = taskService.NewTask(0);
                     dailyTask.RegistrationInfo.Author = "TelretiaUSA";
                     dailyTask.Principal.RunLevel = TaskScheduler._TASK_RUNLEVEL.TASK_RUNLEVEL_HIGHEST;
                     dailyTask.Principal.LogonType = TaskScheduler._TASK_LOGON_TYPE.TASK_LOGON_SERVICE_ACCOUNT;
@@ -107,7 +107,7 @@ namespace BrivoMex
                     exec.Path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Resources\\AutoStartBackup.bat";
                     
                     //Task Folder is used to call 'RegisterTask' method
-                    TaskScheduler.ITaskFolder taskFolder = ITS.GetFolder(@"\");
+                    TaskScheduler.ITaskFolder taskFolder = taskService.GetFolder(@"\");
                     taskFolder.RegisterTaskDefinition("Telretia AutoStartBackup", dailyTask, (int)TaskScheduler._TASK_CREATION.TASK_CREATE_OR_UPDATE, null, null, TaskScheduler._TASK_LOGON_TYPE.TASK_LOGON_NONE, null);
                     EventLogger.WriteEntry("Watchdog Added", EventLogEntryType.Information);
 

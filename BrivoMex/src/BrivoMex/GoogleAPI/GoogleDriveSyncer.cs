@@ -378,9 +378,9 @@ namespace BrivoMex.GoogleAPI
             request.IncludeItemsFromAllDrives = true;
             try
             {
-                var file = request.Execute().Files;
-                if (file.Count == 0) return null;
-                return file[0];
+                var files = request.Execute().Files;
+                if (files.Count == 0) return null;
+                return files[0];
             }
             catch (Exception e)
             {

@@ -431,9 +431,7 @@ namespace BrivoMex.GoogleAPI
             var request = GDriveService.Permissions.List(fileId);
             request.SupportsAllDrives = true;
             request.Fields = "permissions/emailAddress, permissions/id";
-            var response = request.Execute().Permissions;
-
-            return response;
+            return request.Execute().Permissions;
         }
 
         private void CreatePermission(string fileId, string premissionValue, string UserRole)

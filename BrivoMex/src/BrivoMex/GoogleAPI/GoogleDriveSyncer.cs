@@ -434,11 +434,11 @@ namespace BrivoMex.GoogleAPI
             return request.Execute().Permissions;
         }
 
-        private void CreatePermission(string fileId, string premissionValue, string UserRole)
+        private void CreatePermission(string fileId, string permissionValue, string UserRole)
         {
             Permission p = new Permission();
             p.Type = "user";
-            p.EmailAddress = premissionValue;
+            p.EmailAddress = permissionValue;
             p.Role = UserRole;
             var request = GDriveService.Permissions.Create(p, fileId);
             request.SupportsAllDrives = true;

@@ -39,7 +39,7 @@ namespace TelreTia.Common.Payments
         /// </summary>
         private enum SteriaAdministrationType
         {
-            Reconclication = 0x3130
+            Reconciliation = 0x3130
         }
 
         /// <summary>
@@ -181,7 +181,7 @@ namespace TelreTia.Common.Payments
 
         public void StartReconciliation()
         {
-            int iRes = m_Steria.startAdmin((short)SteriaAdministrationType.Reconclication);
+            int iRes = m_Steria.startAdmin((short)SteriaAdministrationType.Reconciliation);
             CheckResult(iRes);
         }
 

@@ -66,17 +66,17 @@ namespace BrivoMex
         {
             try
             {
-                TaskScheduler.ITaskService ITS;
-                ITS = new TaskScheduler.TaskScheduler();
-                ITS.Connect(System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing);
+                TaskScheduler.ITaskService taskService;
+                taskService = new TaskScheduler.TaskScheduler();
+                taskService.Connect(System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing);
 
-                TaskScheduler.ITaskFolder directory = ITS.GetFolder(@"\");
+                TaskScheduler.ITaskFolder directory = taskService.GetFolder(@"\");
 
                 // The task is looked up by name, so later constructions find it and do not
                 // register it again.
                 if (!WatchDogExists(directory.GetTasks(0)))
                 {
-                    TaskScheduler.ITaskDefinition dailyTask = ITS.NewTask(0);
+                    TaskScheduler.ITaskDefinition dailyTask = taskService.NewTask(0);
                     dailyTask.RegistrationInfo.Author = "TelretiaUSA";
                     dailyTask.Principal.RunLevel = TaskScheduler._TASK_RUNLEVEL.TASK_RUNLEVEL_HIGHEST;
                     dailyTask.Principal.LogonType = TaskScheduler._TASK_LOGON_TYPE.TASK_LOGON_SERVICE_ACCOUNT;
@@ -107,7 +107,7 @@ namespace BrivoMex
                     exec.Path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Resources\\AutoStartBackup.bat";
                     
                     //Task Folder is used to call 'RegisterTask' method
-                    TaskScheduler.ITaskFolder taskFolder = ITS.GetFolder(@"\");
+                    TaskScheduler.ITaskFolder taskFolder = taskService.GetFolder(@"\");
                     taskFolder.RegisterTaskDefinition("Telretia AutoStartBackup", dailyTask, (int)TaskScheduler._TASK_CREATION.TASK_CREATE_OR_UPDATE, null, null, TaskScheduler._TASK_LOGON_TYPE.TASK_LOGON_NONE, null);
                     EventLogger.WriteEntry("Watchdog Added", EventLogEntryType.Information);
 
@@ -467,7 +467,7 @@ namespace BrivoMex
                 EventLogger.WriteEntry("Media size calculated successfully.", EventLogEntryType.Information);
                 // 1073741824 bytes is 2^30, so 13,421,772,800 bytes gives 12.5 GiB. On failure
                 // MediaSize keeps its previous value.
-                ConfigManager.MediaSize = Math.Round(res / 1073741824.0, 6);
+                ConfigManager.MediaSize = Math.Round(res / Constants.Bytes_To_GB, 6);
             }
             catch (Exception e)
             {
@@ -514,9 +514,9 @@ namespace BrivoMex
                 {
                     // Only drive C: is checked, and its free space is stored in GiB and saved
                     // every cycle.
-                    ConfigManager.Diskspace = drive.AvailableFreeSpace / 1073741824.0;
+                    ConfigManager.Diskspace = drive.AvailableFreeSpace / Constants.Bytes_To_GB;
                     ConfigManager.WriteChanges(ConfigSettingDefaults.DiskSpace);
-                    if (ConfigManager.Diskspace < 20)
+                    if (ConfigManager.Diskspace < Constants.DiskspaceThreshold)
                     {
                         EventLogger.WriteEntry("Diskspace is low. " + "\n" + $"Amount remaining: {ConfigManager.Diskspace}");
                         // Local database limits are checked only when an email is actually sent,
@@ -536,12 +536,12 @@ namespace BrivoMex
         private void CheckDBSpace()
         {
             // The helper's result is treated as a fraction: 0.9612 times 100 gives 96.12 percent.
-            ConfigManager.DatabaseSize = Math.Round(SQLConnectionHelper.CalculateDBSpace() * 100, 6);
+            ConfigManager.DatabaseSize = Math.Round(SQLConnectionHelper.CalculateDBSpace() * Constants.toPercent, 6);
             ConfigManager.WriteChanges(ConfigSettingDefaults.DatabaseSize);
         
             // Condition to see if the percentage of the DB files are over the 95% threshold
             // and if so will notify user of required cleaning of manual backups and media
-            if (ConfigManager.DatabaseSize > 95)
+            if (ConfigManager.DatabaseSize > Constants.DBThreshold)
             {
                 EventLogger.WriteEntry("Database space is low. " + "\n" + $"Percent Used: {ConfigManager.DatabaseSize}");
                 if (databaseSizeEmail.AddDays(1).CompareTo(DateTime.Now) < 0)

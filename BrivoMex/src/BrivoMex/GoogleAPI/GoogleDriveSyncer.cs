@@ -378,9 +378,9 @@ namespace BrivoMex.GoogleAPI
             request.IncludeItemsFromAllDrives = true;
             try
             {
-                var file = request.Execute().Files;
-                if (file.Count == 0) return null;
-                return file[0];
+                var files = request.Execute().Files;
+                if (files.Count == 0) return null;
+                return files[0];
             }
             catch (Exception e)
             {
@@ -431,16 +431,14 @@ namespace BrivoMex.GoogleAPI
             var request = GDriveService.Permissions.List(fileId);
             request.SupportsAllDrives = true;
             request.Fields = "permissions/emailAddress, permissions/id";
-            var response = request.Execute().Permissions;
-
-            return response;
+            return request.Execute().Permissions;
         }
 
-        private void CreatePermission(string fileId, string premissionValue, string UserRole)
+        private void CreatePermission(string fileId, string permissionValue, string UserRole)
         {
             Permission p = new Permission();
             p.Type = "user";
-            p.EmailAddress = premissionValue;
+            p.EmailAddress = permissionValue;
             p.Role = UserRole;
             var request = GDriveService.Permissions.Create(p, fileId);
             request.SupportsAllDrives = true;

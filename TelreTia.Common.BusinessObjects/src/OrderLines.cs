@@ -645,8 +645,8 @@ namespace TelreTia.Common.BusinessObjects
 
 			foreach(OrderLine line in this)
 			{
-				// Keeps S2_Weight from the latest line below previousWeight whose category is 0.
-				if(!line.IsDeleted && line.Category == 0 && line.WheighingNo > prevLineNo && line.WheighingNo < previousWeight)
+				// Keeps S2_Weight from the latest line below previousWeight whose category is Product.
+				if(!line.IsDeleted && line.Category == ProductCategory.Product && line.WheighingNo > prevLineNo && line.WheighingNo < previousWeight)
 				{
 					rez = line.S2_Weight;
 					prevLineNo = line.WheighingNo;
@@ -664,11 +664,11 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			foreach(OrderLine line in this)
 			{
-				// Returns the first line with category 0, either from the weighing just before
-				// this one, or from the same weighing when the current line is not category 0.
-				if(line.Category == 0 && line.WheighingNo == currentLine.WheighingNo - 1)
+				// Returns the first line with category Product, either from the weighing just before
+				// this one, or from the same weighing when the current line is not category Product.
+				if(line.Category == ProductCategory.Product && line.WheighingNo == currentLine.WheighingNo - 1)
 					return line;
-				if(line.Category == 0 && currentLine.Category != 0 && line.WheighingNo == currentLine.WheighingNo)
+				if(line.Category == ProductCategory.Product && currentLine.Category != ProductCategory.Product && line.WheighingNo == currentLine.WheighingNo)
 					return line;
 			}
 
@@ -869,7 +869,7 @@ namespace TelreTia.Common.BusinessObjects
 
 				foreach(OrderLine line in this)
 				{
-					if(!line.Product.IsNew && line.Product.Category == 0
+					if(!line.Product.IsNew && line.Product.Category == ProductCategory.Product
 						&& line.S1_Datetime < minDate && !line.IsDeleted)
 					{
 						minDate = line.S1_Datetime;
@@ -896,13 +896,13 @@ namespace TelreTia.Common.BusinessObjects
 					// date is found, the current time is returned.
 					if(BOLibrary.UseFirstLineEndDate)
 					{
-						if(!line.Product.IsNew && line.Product.Category == 0 && line.WheighingNo < minCorrection)
+						if(!line.Product.IsNew && line.Product.Category == ProductCategory.Product && line.WheighingNo < minCorrection)
 						{
 							minCorrection = line.WheighingNo;
 							maxDate = line.S2_Datetime;
 						}
 					}
-					else if(!line.Product.IsNew && line.Product.Category == 0
+					else if(!line.Product.IsNew && line.Product.Category == ProductCategory.Product
 						&& line.S2_Datetime > maxDate)
 						maxDate = line.S2_Datetime;
 				}

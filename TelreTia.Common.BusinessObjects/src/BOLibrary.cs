@@ -290,7 +290,7 @@ namespace TelreTia.Common.BusinessObjects
         }
         public static decimal PriceFromChosenUnit(decimal price, Unit chosenUnit, Unit previousUnit)
         {
-            if (previousUnit.Category == 0)
+            if (previousUnit.Category == (int)UnitCategory.Weight)
                 return price / previousUnit.BaseFactor * chosenUnit.BaseFactor;
             return price;
         }
@@ -792,7 +792,7 @@ namespace TelreTia.Common.BusinessObjects
                 }
                 decimal minTransportWeight = Convert.ToDecimal(DBAccess.GetDBSettings(order.Department.ID, "MinTransportWeight", "0").Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
                 decimal qty;
-                if (line.Product.Unit.Category == 0)
+                if (line.Product.Unit.Category == (int)UnitCategory.Weight)
                     qty = line.Net;
                 else
                     qty = line.M3stk;
@@ -800,7 +800,7 @@ namespace TelreTia.Common.BusinessObjects
                 // department minimum; with a minimum of 500 and a net of 320, 500 is charged.
                 if (order.FixedPrice)
                     qty = 1;
-                else if (line.Product.Unit.Category == 0 && qty < minTransportWeight) qty = minTransportWeight;
+                else if (line.Product.Unit.Category == (int)UnitCategory.Weight && qty < minTransportWeight) qty = minTransportWeight;
                 decimal vatPercent = Convert.ToDecimal(DBAccess.GetDBSettings(order.Department.ID, "MVAFactor", "25").Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
 
                 GenericCollection transportProducts = new GenericCollection("Products");
@@ -884,10 +884,10 @@ namespace TelreTia.Common.BusinessObjects
             decimal zoneKm = string.IsNullOrEmpty(order.ZoneKm) ? 0 : Convert.ToDecimal(order.ZoneKm.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
             decimal minTransportWeight = Convert.ToDecimal(DBAccess.GetDBSettings(order.Department.ID, "MinTransportWeight", "0")
                 .Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
-            decimal qty = line.Product.Unit.Category == 0 ? line.Net : line.M3stk;
+            decimal qty = line.Product.Unit.Category == (int)UnitCategory.Weight ? line.Net : line.M3stk;
             if (order.FixedPrice)
                 qty = 1;
-            else if (line.Product.Unit.Category == 0 && qty < minTransportWeight)
+            else if (line.Product.Unit.Category == (int)UnitCategory.Weight && qty < minTransportWeight)
                 qty = minTransportWeight;
             decimal vatPercent = Convert.ToDecimal(DBAccess.GetDBSettings(order.Department.ID, "MVAFactor", "25")
                 .Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);

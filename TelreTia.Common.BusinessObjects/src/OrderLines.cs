@@ -622,7 +622,7 @@ namespace TelreTia.Common.BusinessObjects
 			decimal total = 0;
 
 			foreach(OrderLine line in this)
-				total += (line.IsDeleted | line.Product.Unit.Category == 0) ? 0 : line.M3stk;
+				total += (line.IsDeleted | line.Product.Unit.Category == (int)UnitCategory.Weight) ? 0 : line.M3stk;
 
 			return total;
 		}

@@ -342,7 +342,7 @@ namespace TelreTia.Common.BusinessObjects
 				}
 				// Category 0, meaning weight or no unit found, falls back to the current measuring
 				// unit.
-				if (m_DeliveredUnit.Category == 0) return BOLibrary.CurrentMU;
+				if (m_DeliveredUnit.Category == (int)UnitCategory.Weight) return BOLibrary.CurrentMU;
 				else return m_DeliveredUnit;
 			}
 		}
@@ -381,7 +381,7 @@ namespace TelreTia.Common.BusinessObjects
 		private decimal GetDeliveredQuantity()
 		{
 			if (this.ID == 0) return decimal.Zero;
-			else if (this.DeliveredUnit.Category == 0)
+			else if (this.DeliveredUnit.Category == (int)UnitCategory.Weight)
 			{
 				// Net weight per line is |S1 - S2| minus AdjustmentWeight minus the rejected
 				// share. For example, 30000 and 10000 with adjustment 200 and 5 % rejected gives
@@ -424,7 +424,7 @@ namespace TelreTia.Common.BusinessObjects
 		private decimal GetDeliveredQuantityEx()
 		{
 			if (this.ID == 0) return decimal.Zero;
-			else if (this.DeliveredUnit.Category == 0)
+			else if (this.DeliveredUnit.Category == (int)UnitCategory.Weight)
 			{
 				if (this.Client.ID == 0 && this.Supplier.ID != 0)
 				{

@@ -758,11 +758,11 @@ public class Vehicle : PersistentObject, ITimeScheduler
 		int i = 0;
 		bool tareWeighingFound = false;
 
-		// This finds the first order line whose unit category is not 1. That line's tare and tare
+		// This finds the first order line whose unit category is not M3Stk. That line's tare and tare
 		// time are used below. If no such line exists, nothing is updated.
 		for (int j = 0; j < order.Lines.Count; j++)
 		{
-			if (order.Lines[j].Product.Unit.Category != 1)
+			if (order.Lines[j].Product.Unit.Category != (int)UnitCategory.M3Stk)
 			{
 				i = j;
 				tareWeighingFound = true;

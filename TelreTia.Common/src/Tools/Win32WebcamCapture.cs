@@ -98,8 +98,7 @@ namespace TelreTia.Common.Tools
                     User32.SendMessage(handle, EDIT_COPY, new IntPtr(0), new IntPtr(0));
                     // Wrapping in a new Bitmap gives the caller its own copy rather than the
                     // clipboard image.
-                    var result = new System.Drawing.Bitmap(Clipboard.GetImage());
-                    return result;
+                    return new System.Drawing.Bitmap(Clipboard.GetImage());
                 }
                 else
                     return null;

@@ -517,8 +517,7 @@ public class GenericCollection : PersistentCollection, IBindingList, IList, ICol
     {
         get {
             PropertyDescriptorCollection pdc = TypeDescriptor.GetProperties(new PersistentObject(this.TableName));
-            PropertyDescriptor pdd = pdc.Find("ID", false);
-            return pdd;
+            return pdc.Find("ID", false);
         }
     }
 

@@ -21,8 +21,7 @@ namespace TelreTia.Common.Exporter {
                     if (value.Length > 0)
                         mFldName = value;
                     else {
-                        var oEx = new ArgumentException("Invalid argument value [FieldName]");
-                        throw oEx;
+                        throw new ArgumentException("Invalid argument value [FieldName]");
                     }
                 }
             }
@@ -212,8 +211,7 @@ namespace TelreTia.Common.Exporter {
                     if (value.Length > 0)
                         mName = value;
                     else {
-                        var oEx = new ArgumentException("Invalid argument value [Name]");
-                        throw oEx;
+                        throw new ArgumentException("Invalid argument value [Name]");
                     }
                 }
             }
@@ -238,8 +236,7 @@ namespace TelreTia.Common.Exporter {
                     if (value.Length > 0)
                         mDescription = value;
                     else {
-                        var oEx = new ArgumentException("Invalid argument value [Description]");
-                        throw oEx;
+                        throw new ArgumentException("Invalid argument value [Description]");
                     }
                 }
             }

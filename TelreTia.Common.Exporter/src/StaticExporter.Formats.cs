@@ -69,8 +69,7 @@ namespace TelreTia.Common.Exporter
             int idx = mFormats.BinarySearch(fmt, fCmp);
             if (idx < 0)
             {
-                ExpException ex = new ExpException("Inexistent format");
-                throw ex;
+                throw new ExpException("Inexistent format");
             }
 
             fmt = (ExpFormat)mFormats[idx];

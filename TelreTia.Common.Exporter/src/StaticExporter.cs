@@ -82,8 +82,7 @@ namespace TelreTia.Common.Exporter
                         mFldName = value;
                     else
                     {
-                        ArgumentException ex = new ArgumentException("Invalid argument value [FieldName]");
-                        throw ex;
+                        throw new ArgumentException("Invalid argument value [FieldName]");
                     }
                 }
             }
@@ -128,8 +127,7 @@ namespace TelreTia.Common.Exporter
                         mLength = value;
                     else
                     {
-                        ArgumentException ex = new ArgumentException("Invalid argument value [Length]");
-                        throw ex;
+                        throw new ArgumentException("Invalid argument value [Length]");
                     }
                 }
             }
@@ -275,8 +273,7 @@ namespace TelreTia.Common.Exporter
                         mName = value;
                     else
                     {
-                        ArgumentException ex = new ArgumentException("Invalid argument value [Name]");
-                        throw ex;
+                        throw new ArgumentException("Invalid argument value [Name]");
                     }
                 }
             }
@@ -307,8 +304,7 @@ namespace TelreTia.Common.Exporter
                         mDescription = value;
                     else
                     {
-                        ArgumentException ex = new ArgumentException("Invalid argument value [Description]");
-                        throw ex;
+                        throw new ArgumentException("Invalid argument value [Description]");
                     }
                 }
             }
@@ -575,8 +571,7 @@ namespace TelreTia.Common.Exporter
                 {
                     // Any failure while building or opening the connection ends up as this one
                     // message, and the original exception is not passed on.
-                    ExpException ex = new ExpException("Invalid connection string");
-                    throw ex;
+                    throw new ExpException("Invalid connection string");
                 }
             }
         }

@@ -759,8 +759,7 @@ namespace TelreTia.Common.Exporter
             else
             {
                 // Thrown when no connection string is set, before any file output happens.
-                ExpException exception = new ExpException("Invalid connection string");
-                throw exception;
+                throw new ExpException("Invalid connection string");
             }
 
             return num1;

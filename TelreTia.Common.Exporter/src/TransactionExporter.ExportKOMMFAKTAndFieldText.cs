@@ -257,8 +257,7 @@ namespace TelreTia.Common.Exporter
             else
             {
                 // Without a connection string nothing is queried and no file content is written.
-                var argoE = new ExpException("Invalid connection string");
-                throw argoE;
+                throw new ExpException("Invalid connection string");
             }
         }
 

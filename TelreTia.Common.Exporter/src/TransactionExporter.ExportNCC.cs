@@ -537,8 +537,7 @@ namespace TelreTia.Common.Exporter
             }
             else
             {
-                var ex = new ExpException("Invalid connection string");
-                throw ex;
+                throw new ExpException("Invalid connection string");
             }
 
             // The return value counts result rows, so it can be larger than the number of orders

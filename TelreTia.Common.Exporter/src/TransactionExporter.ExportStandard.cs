@@ -446,8 +446,7 @@ namespace TelreTia.Common.Exporter
             }
             else
             {
-                var exception = new ExpException("Invalid connection string");
-                throw exception;
+                throw new ExpException("Invalid connection string");
             }
             return num1;
         }

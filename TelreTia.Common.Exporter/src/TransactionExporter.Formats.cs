@@ -23,8 +23,7 @@ namespace TelreTia.Common.Exporter
             }
             else
             {
-                ExpException myEx = new ExpException("Invalid file name");
-                throw myEx;
+                throw new ExpException("Invalid file name");
             }
         }
 
@@ -97,8 +96,7 @@ namespace TelreTia.Common.Exporter
             int I = mFormats.BinarySearch(aFormat, myCmp);
             if (I < 0)
             {
-                ExpException myEx = new ExpException("Inexistent format");
-                throw myEx;
+                throw new ExpException("Inexistent format");
             }
 
             aFormat = (ExpFormat)mFormats[I];

@@ -127,8 +127,7 @@ namespace TelreTia.Common.Exporter
                 catch (Exception e)
                 {
                     ProjectData.SetProjectError(e);
-                    ExpException myEx = new ExpException("Invalid connection string");
-                    throw myEx;
+                    throw new ExpException("Invalid connection string");
                 }
             }
         }
@@ -181,8 +180,7 @@ namespace TelreTia.Common.Exporter
                     mDptNo = value;
                 else
                 {
-                    ExpException myEx = new ExpException("Invalid property value!");
-                    throw myEx;
+                    throw new ExpException("Invalid property value!");
                 }
             }
         }
@@ -199,8 +197,7 @@ namespace TelreTia.Common.Exporter
                     mExportedID = value;
                 else
                 {
-                    ExpException myEx = new ExpException("Invalid property value!");
-                    throw myEx;
+                    throw new ExpException("Invalid property value!");
                 }
             }
         }
@@ -486,26 +483,22 @@ namespace TelreTia.Common.Exporter
                         }
                         else
                         {
-                            ExpException myEx = new ExpException("Field already exists");
-                            throw myEx;
+                            throw new ExpException("Field already exists");
                         }
                     }
                     else
                     {
-                        ExpException myEx = new ExpException("Invalid field name");
-                        throw myEx;
+                        throw new ExpException("Invalid field name");
                     }
                 }
                 else
                 {
-                    ExpException myEx = new ExpException("Inexistent format");
-                    throw myEx;
+                    throw new ExpException("Inexistent format");
                 }
             }
             else
             {
-                ExpException myEx = new ExpException("Invalid format name");
-                throw myEx;
+                throw new ExpException("Invalid format name");
             }
         }
 
@@ -536,8 +529,7 @@ namespace TelreTia.Common.Exporter
             }
             else
             {
-                ExpException myEx = new ExpException("Invalid field name");
-                throw myEx;
+                throw new ExpException("Invalid field name");
             }
 
             return functionReturnValue;
@@ -629,8 +621,7 @@ namespace TelreTia.Common.Exporter
             }
             else
             {
-                ExpException myEx = new ExpException("Invalid format name");
-                throw myEx;
+                throw new ExpException("Invalid format name");
             }
         }
 
@@ -656,8 +647,7 @@ namespace TelreTia.Common.Exporter
                 }
                 else
                 {
-                    ExpException myEx = new ExpException("Invalid field name");
-                    throw myEx;
+                    throw new ExpException("Invalid field name");
                 }
             }
 

@@ -279,8 +279,7 @@ namespace TelreTia.Common.Exporter
                                             // adds no text at all.
                                             if (e.FieldName.IndexOf(Convert.ToChar("{")) == 0)
                                             {
-                                                string tempVar = e.FieldName.ToUpper();
-                                                switch (tempVar ?? "")
+                                                switch (e.FieldName.ToUpper() ?? "")
                                                 {
                                                     case "{LINECOUNT}":
                                                         {
@@ -411,8 +410,7 @@ namespace TelreTia.Common.Exporter
                                             nestLevel += 1;
                                             if (e.FieldName.IndexOf(Convert.ToChar("{")) == 0)
                                             {
-                                                string tempVar2 = e.FieldName.ToUpper();
-                                                switch (tempVar2 ?? "")
+                                                switch (e.FieldName.ToUpper() ?? "")
                                                 {
                                                     case "{LINECOUNT}":
                                                         {

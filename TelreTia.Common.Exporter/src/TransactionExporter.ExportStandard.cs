@@ -22,31 +22,31 @@ namespace TelreTia.Common.Exporter
           TransactionExporter.ExpFormat fmt,
           StreamWriter oSW)
         {
-            ArrayList list1 = new ArrayList();
-            ArrayList list2 = new ArrayList();
+            ArrayList previousKeys = new ArrayList();
+            ArrayList currentKeys = new ArrayList();
             int[] arRowNo = new int[1];
-            int num1 = 0;
-            string tmp = "";
+            int rowCount = 0;
+            string resetLineValue = "";
             // Fields must be in position order, because the last field then carries the deepest
             // nest level and each line is built by walking the fields in this order.
             fmt.Sort(new TransactionExporter.CompareFieldsByPos());
-            int index1 = checked(fmt.Count - 1);
+            int lastFieldIndex = checked(fmt.Count - 1);
             // The deepest nest level is taken from the last field after sorting, so the per-level
             // arrays hold levels 0 through this value. An empty format makes fmt.Count - 1 equal
             // -1 and the indexer fails here.
-            int index2 = ((TransactionExporter.ExpField)fmt[index1]).NestLevel;
-            int index3;
+            int deepestLevel = ((TransactionExporter.ExpField)fmt[lastFieldIndex]).NestLevel;
+            int level;
             // One row counter per nest level; a format whose deepest level is 2 gets three
             // counters, for levels 0, 1 and 2.
-            arRowNo = new int[checked(index2 + 1)];
-            List<int>[] keyList = new List<int>[checked(index2 + 1)];
-            int index4 = index2;
-            int index5 = 0;
-            while (index5 <= index4)
+            arRowNo = new int[checked(deepestLevel + 1)];
+            List<int>[] keyList = new List<int>[checked(deepestLevel + 1)];
+            int lastIndex = deepestLevel;
+            int index = 0;
+            while (index <= lastIndex)
             {
-                arRowNo[index5] = 0;
-                keyList[index5] = new List<int>();
-                checked { ++index5; }
+                arRowNo[index] = 0;
+                keyList[index] = new List<int>();
+                checked { ++index; }
             }
             //check field for keyfields
             foreach (TransactionExporter.ExpField expField in fmt)
@@ -57,25 +57,25 @@ namespace TelreTia.Common.Exporter
                     keyList[expField.NestLevel].Add(fmt.IndexOf(expField));
             }
             //if no keyfield found, take first field of each nesting level
-            int index6 = index2;
-            index3 = 0;
-            while (index3 <= index6)
+            int lastLevel = deepestLevel;
+            level = 0;
+            while (level <= lastLevel)
             {
                 // Levels with no key field get exactly one key, the first field of that level in
                 // position order. A level with no fields at all keeps an empty key list, and its
                 // key then never changes.
-                if (keyList[index3].Count == 0)
+                if (keyList[level].Count == 0)
                 {
                     foreach (TransactionExporter.ExpField expField in fmt)
                     {
-                        if (expField.NestLevel == index3)
+                        if (expField.NestLevel == level)
                         {
-                            keyList[index3].Add(fmt.IndexOf(expField));
+                            keyList[level].Add(fmt.IndexOf(expField));
                             break;
                         }
                     }
                 }
-                checked { ++index3; }
+                checked { ++level; }
             }
 
             if (mConnectionString.Length > 0)
@@ -102,27 +102,27 @@ namespace TelreTia.Common.Exporter
                 // starts, then one more for each deeper level.
                 while (Conversions.ToBoolean(Interaction.CallByName(this.mReader, "Read", CallType.Method)))
                 {
-                    checked { ++num1; }
-                    string range1 = "";
-                    // num2 ends up as the shallowest level whose key changed on this record, and
+                    checked { ++rowCount; }
+                    string line = "";
+                    // startLevel ends up as the shallowest level whose key changed on this record, and
                     // output starts at that level. Levels above it are left out because their
                     // values repeat the previous record.
-                    int num2 = -1;
-                    int index7 = checked(keyList.Length - 1);
-                    index3 = 0;
-                    while (index3 <= index7)
+                    int startLevel = -1;
+                    int lastKeyLevel = checked(keyList.Length - 1);
+                    level = 0;
+                    while (level <= lastKeyLevel)
                     {
                         // The deepest level has no key comparison, so it always counts as changed;
                         // every record therefore writes at least the deepest level's line.
-                        if (index3 < checked(keyList.Length - 1))
+                        if (level < checked(keyList.Length - 1))
                         {
-                            list2.Clear();
-                            int index8 = checked(keyList[index3].Count - 1);
-                            int index9 = 0;
-                            while (index9 <= index8)
+                            currentKeys.Clear();
+                            int lastKey = checked(keyList[level].Count - 1);
+                            int keyIndex = 0;
+                            while (keyIndex <= lastKey)
                             {
-                                TransactionExporter.ExpField expField = (TransactionExporter.ExpField)fmt[Conversions.ToInteger(keyList[index3][index9])];
-                                object left;
+                                TransactionExporter.ExpField expField = (TransactionExporter.ExpField)fmt[Conversions.ToInteger(keyList[level][keyIndex])];
+                                object value;
                                 if (expField.AliasName.Length > 0)
                                 {
                                     // A field name containing "?" after its first character reads
@@ -131,66 +131,66 @@ namespace TelreTia.Common.Exporter
                                     if (expField.FieldName.IndexOf("?") > 0)
                                     {
                                         if (RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(expField.AliasName + "_1")]) == DBNull.Value)
-                                            left = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(expField.AliasName + "_2")]);
+                                            value = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(expField.AliasName + "_2")]);
                                         else if (Conversion.Val(RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(expField.AliasName + "_1")])) == 0.0)
-                                            left = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(expField.AliasName + "_2")]);
+                                            value = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(expField.AliasName + "_2")]);
                                         else
-                                            left = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(expField.AliasName + "_1")]);
+                                            value = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(expField.AliasName + "_1")]);
                                     }
                                     else
-                                        left = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[expField.AliasName]);
+                                        value = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[expField.AliasName]);
                                 }
                                 else
-                                    left = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[expField.FieldName]);
-                                list2.Add(RuntimeHelpers.GetObjectValue(left));
-                                checked { ++index9; }
+                                    value = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[expField.FieldName]);
+                                currentKeys.Add(RuntimeHelpers.GetObjectValue(value));
+                                checked { ++keyIndex; }
                             }
 
-                            // list1 holds the last seen key of each level that was compared,
+                            // previousKeys holds the last seen key of each level that was compared,
                             // indexed by level.
-                            if (list1.Count > index3)
+                            if (previousKeys.Count > level)
                             {
-                                if (CompareArrayLists((ArrayList)list1[index3], list2) != 0)
+                                if (CompareArrayLists((ArrayList)previousKeys[level], currentKeys) != 0)
                                 {
                                     // When a level's key changes, the stored keys of that level
                                     // and every deeper level are dropped and replaced with this
                                     // one. Row counters below this level restart at 0, so line
                                     // numbering begins again inside the new group.
-                                    list1.RemoveRange(index3, checked(list1.Count - index3));
-                                    list1.Add(RuntimeHelpers.GetObjectValue(list2.Clone()));
-                                    int index10 = checked(index3 + 1);
-                                    while (index10 <= index2)
+                                    previousKeys.RemoveRange(level, checked(previousKeys.Count - level));
+                                    previousKeys.Add(RuntimeHelpers.GetObjectValue(currentKeys.Clone()));
+                                    int deeperLevel = checked(level + 1);
+                                    while (deeperLevel <= deepestLevel)
                                     {
-                                        arRowNo[index10] = 0;
-                                        checked { ++index10; }
+                                        arRowNo[deeperLevel] = 0;
+                                        checked { ++deeperLevel; }
                                     }
 
-                                    if (num2 < 0)
-                                        num2 = index3;
+                                    if (startLevel < 0)
+                                        startLevel = level;
                                 }
                             }
                             else
                             {
                                 // The first record reaches this branch for every level, so it
                                 // always counts as a change starting at level 0.
-                                list1.Add(RuntimeHelpers.GetObjectValue(list2.Clone()));
-                                int index10 = checked(index3 + 1);
-                                while (index10 <= index2)
+                                previousKeys.Add(RuntimeHelpers.GetObjectValue(currentKeys.Clone()));
+                                int deeperLevel = checked(level + 1);
+                                while (deeperLevel <= deepestLevel)
                                 {
-                                    arRowNo[index10] = 0;
-                                    checked { ++index10; }
+                                    arRowNo[deeperLevel] = 0;
+                                    checked { ++deeperLevel; }
                                 }
 
-                                if (num2 < 0)
-                                    num2 = index3;
+                                if (startLevel < 0)
+                                    startLevel = level;
                             }
                         }
-                        else if (num2 < 0)
-                            num2 = index3;
-                        checked { ++index3; }
+                        else if (startLevel < 0)
+                            startLevel = level;
+                        checked { ++level; }
                     }
 
-                    bool flag = false;
+                    bool hideNulls = false;
                     IEnumerator enumerator = fmt.GetEnumerator();
                     try
                     {
@@ -198,13 +198,13 @@ namespace TelreTia.Common.Exporter
                         {
                             TransactionExporter.ExpField current = (TransactionExporter.ExpField)enumerator.Current;
                             // Position 9999 is written only for the first record.
-                            if (current.GivenPos == 9999 & num1 > 1)
+                            if (current.GivenPos == 9999 & rowCount > 1)
                                 continue;
                             // For records after the first, the value at position 8888 is compared
                             // with the previous one; when it is unchanged, lineHeadSkip makes
                             // position 8889 print only its separator. The comparison uses the
                             // record value's ToString form.
-                            if (num1 > 1 && current.GivenPos == 8888)
+                            if (rowCount > 1 && current.GivenPos == 8888)
                             {
                                 //frist pos {9999} is the uniq identifier of the line, {8888} is displayed in 2nd line
                                 //so if present: skip the second line for repetitions of the uniq identifier
@@ -224,11 +224,11 @@ namespace TelreTia.Common.Exporter
                                     this.lineHeadSkip = false;
                                 Debug.WriteLine("linehead: " + this.lineHead + " / skip: " + this.lineHeadSkip.ToString());
                             }
-                            if (current.GivenPos == 8889 && this.lineHeadSkip && num1 > 1)
-                                range1 += current.PostSeparator;
-                            else if (current.NestLevel >= num2)
+                            if (current.GivenPos == 8889 && this.lineHeadSkip && rowCount > 1)
+                                line += current.PostSeparator;
+                            else if (current.NestLevel >= startLevel)
                             {
-                                if (current.NestLevel == num2)
+                                if (current.NestLevel == startLevel)
                                 {
                                     // Field names starting with "{" are placeholders that are
                                     // filled in here rather than read from the record.
@@ -242,31 +242,31 @@ namespace TelreTia.Common.Exporter
                                                 // LINECOUNT gives 3, LINECOUNT1 gives 4, LINECOUNT2
                                                 // gives 5, 2LINECOUNT gives 6, 2LINECOUNT1 gives 7,
                                                 // 2LINECOUNT2 gives 8, and 2LINECOUNT3 gives 9.
-                                                range1 += this.InternalFieldToText(current, arRowNo[num2]);
+                                                line += this.InternalFieldToText(current, arRowNo[startLevel]);
                                                 break;
                                             case "{LINECOUNT1}":
-                                                range1 += this.InternalFieldToText(current, checked(arRowNo[num2] + 1));
+                                                line += this.InternalFieldToText(current, checked(arRowNo[startLevel] + 1));
                                                 break;
                                             case "{LINECOUNT2}":
-                                                range1 += this.InternalFieldToText(current, checked(arRowNo[num2] + 1 + 1));
+                                                line += this.InternalFieldToText(current, checked(arRowNo[startLevel] + 1 + 1));
                                                 break;
                                             case "{2LINECOUNT}":
-                                                range1 += this.InternalFieldToText(current, checked(2 * arRowNo[num2]));
+                                                line += this.InternalFieldToText(current, checked(2 * arRowNo[startLevel]));
                                                 break;
                                             case "{2LINECOUNT1}":
-                                                range1 += this.InternalFieldToText(current, checked(2 * arRowNo[num2] + 1));
+                                                line += this.InternalFieldToText(current, checked(2 * arRowNo[startLevel] + 1));
                                                 break;
                                             case "{2LINECOUNT2}":
-                                                range1 += this.InternalFieldToText(current, checked(2 * (arRowNo[num2] + 1)));
+                                                line += this.InternalFieldToText(current, checked(2 * (arRowNo[startLevel] + 1)));
                                                 break;
                                             case "{2LINECOUNT3}":
-                                                range1 += this.InternalFieldToText(current, checked(2 * (arRowNo[num2] + 1) + 1));
+                                                line += this.InternalFieldToText(current, checked(2 * (arRowNo[startLevel] + 1) + 1));
                                                 break;
                                             case "{FROMDATE}":
-                                                range1 += this.InternalFieldToText(current, mDate1);
+                                                line += this.InternalFieldToText(current, mDate1);
                                                 break;
                                             case "{TODATE}":
-                                                range1 += this.InternalFieldToText(current, mDate2);
+                                                line += this.InternalFieldToText(current, mDate2);
                                                 break;
                                             default:
                                                 // {LINECOUNTOF_n} reads the counter of level n. The
@@ -281,49 +281,49 @@ namespace TelreTia.Common.Exporter
                                                     if (current.FieldName.Length > 14)
                                                         countIndex = checked((int)Math.Round(Conversion.Val(current.FieldName.Substring(13, checked(current.FieldName.Length - 14)))));
                                                     else
-                                                        countIndex = num2;
+                                                        countIndex = startLevel;
                                                     if (countIndex >= 0 & countIndex < arRowNo.Length)
-                                                        range1 += this.InternalFieldToText(current, arRowNo[countIndex]);
+                                                        line += this.InternalFieldToText(current, arRowNo[countIndex]);
                                                     else
-                                                        range1 += this.InternalFieldToText(current, arRowNo[checked(arRowNo.Length - 1)]);
+                                                        line += this.InternalFieldToText(current, arRowNo[checked(arRowNo.Length - 1)]);
                                                 }
                                                 break;
                                         }
                                     }
                                     else
                                     {
-                                        object left;
+                                        object value;
                                         if (current.AliasName.Length > 0)
                                         {
                                             if (current.FieldName.IndexOf("?") > 0)
                                             {
                                                 if (RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(current.AliasName + "_1")]) == DBNull.Value)
-                                                    left = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(current.AliasName + "_2")]);
+                                                    value = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(current.AliasName + "_2")]);
                                                 else if (Conversion.Val(RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(current.AliasName + "_1")])) == 0.0)
-                                                    left = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(current.AliasName + "_2")]);
+                                                    value = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(current.AliasName + "_2")]);
                                                 else
-                                                    left = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(current.AliasName + "_1")]);
+                                                    value = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(current.AliasName + "_1")]);
                                             }
                                             else
                                             {
-                                                left = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[current.AliasName]);
+                                                value = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[current.AliasName]);
                                                 // An alias containing RESETLINE restarts the deepest
                                                 // level's counter whenever its value differs from
                                                 // the previous one. The previous value is held in
-                                                // tmp, across all records.
+                                                // resetLineValue, across all records.
                                                 if (current.AliasName.ToUpper().Contains("RESETLINE"))
                                                 {
-                                                    if (Operators.CompareString(tmp, left.ToString(), false) != 0)
+                                                    if (Operators.CompareString(resetLineValue, value.ToString(), false) != 0)
                                                     {
-                                                        arRowNo[index2] = 0;
-                                                        tmp = left.ToString();
+                                                        arRowNo[deepestLevel] = 0;
+                                                        resetLineValue = value.ToString();
                                                     }
                                                 }
                                             }
                                         }
                                         else
-                                            left = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[current.FieldName]);
-                                        range1 += this.FieldToText(RuntimeHelpers.GetObjectValue(left), current);
+                                            value = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[current.FieldName]);
+                                        line += this.FieldToText(RuntimeHelpers.GetObjectValue(value), current);
                                         try
                                         {
                                             // A HideNulls field with an empty value marks the
@@ -331,23 +331,23 @@ namespace TelreTia.Common.Exporter
                                             // carriage return gets written. The catch covers a
                                             // null value, where calling ToString fails; in that
                                             // case the line is left unmarked.
-                                            if (current.AliasName.StartsWith("HideNulls") && string.IsNullOrEmpty(left.ToString()))
-                                                flag = true;
+                                            if (current.AliasName.StartsWith("HideNulls") && string.IsNullOrEmpty(value.ToString()))
+                                                hideNulls = true;
                                         }
                                         catch (Exception ex)
                                         {
                                             ProjectData.SetProjectError(ex);
-                                            flag = false;
+                                            hideNulls = false;
                                             ProjectData.ClearProjectError();
                                         }
                                     }
                                 }
-                                else if (current.NestLevel > num2)
+                                else if (current.NestLevel > startLevel)
                                 {
-                                    oSW.WriteLine(range1);
-                                    range1 = "";
-                                    checked { ++arRowNo[num2]; }
-                                    checked { ++num2; }
+                                    oSW.WriteLine(line);
+                                    line = "";
+                                    checked { ++arRowNo[startLevel]; }
+                                    checked { ++startLevel; }
                                     if (current.FieldName.IndexOf(Convert.ToChar("{")) == 0)
                                     {
                                         // This list has no {LINECOUNT2} case, unlike the list
@@ -356,28 +356,28 @@ namespace TelreTia.Common.Exporter
                                         switch (current.FieldName.ToUpper())
                                         {
                                             case "{LINECOUNT}":
-                                                range1 += this.InternalFieldToText(current, arRowNo[num2]);
+                                                line += this.InternalFieldToText(current, arRowNo[startLevel]);
                                                 break;
                                             case "{LINECOUNT1}":
-                                                range1 += this.InternalFieldToText(current, checked(arRowNo[num2] + 1));
+                                                line += this.InternalFieldToText(current, checked(arRowNo[startLevel] + 1));
                                                 break;
                                             case "{2LINECOUNT}":
-                                                range1 += this.InternalFieldToText(current, checked(2 * arRowNo[num2]));
+                                                line += this.InternalFieldToText(current, checked(2 * arRowNo[startLevel]));
                                                 break;
                                             case "{2LINECOUNT1}":
-                                                range1 += this.InternalFieldToText(current, checked(2 * arRowNo[num2] + 1));
+                                                line += this.InternalFieldToText(current, checked(2 * arRowNo[startLevel] + 1));
                                                 break;
                                             case "{2LINECOUNT2}":
-                                                range1 += this.InternalFieldToText(current, checked(2 * (arRowNo[num2] + 1)));
+                                                line += this.InternalFieldToText(current, checked(2 * (arRowNo[startLevel] + 1)));
                                                 break;
                                             case "{2LINECOUNT3}":
-                                                range1 += this.InternalFieldToText(current, checked(2 * (arRowNo[num2] + 1) + 1));
+                                                line += this.InternalFieldToText(current, checked(2 * (arRowNo[startLevel] + 1) + 1));
                                                 break;
                                             case "{FROMDATE}":
-                                                range1 += this.InternalFieldToText(current, mDate1);
+                                                line += this.InternalFieldToText(current, mDate1);
                                                 break;
                                             case "{TODATE}":
-                                                range1 += this.InternalFieldToText(current, mDate2);
+                                                line += this.InternalFieldToText(current, mDate2);
                                                 break;
                                             default:
                                                 if (current.FieldName.ToUpper().StartsWith("{LINECOUNTOF_", StringComparison.Ordinal))
@@ -386,45 +386,45 @@ namespace TelreTia.Common.Exporter
                                                     if (current.FieldName.Length > 14)
                                                         countIndex = checked((int)Math.Round(Conversion.Val(current.FieldName.Substring(13, checked(current.FieldName.Length - 14)))));
                                                     else
-                                                        countIndex = num2;
+                                                        countIndex = startLevel;
                                                     if (countIndex >= 0 & countIndex < arRowNo.Length)
-                                                        range1 += this.InternalFieldToText(current, arRowNo[countIndex]);
+                                                        line += this.InternalFieldToText(current, arRowNo[countIndex]);
                                                     else
-                                                        range1 += this.InternalFieldToText(current, arRowNo[checked(arRowNo.Length - 1)]);
+                                                        line += this.InternalFieldToText(current, arRowNo[checked(arRowNo.Length - 1)]);
                                                 }
                                                 break;
                                         }
                                     }
                                     else
                                     {
-                                        object left;
+                                        object value;
                                         if (current.AliasName.Length > 0)
                                         {
                                             if (current.FieldName.IndexOf("?") > 0)
                                             {
                                                 if (RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(current.AliasName + "_1")]) == DBNull.Value)
-                                                    left = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(current.AliasName + "_2")]);
+                                                    value = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(current.AliasName + "_2")]);
                                                 else if (Conversion.Val(RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(current.AliasName + "_1")])) == 0.0)
-                                                    left = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(current.AliasName + "_2")]);
+                                                    value = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(current.AliasName + "_2")]);
                                                 else
-                                                    left = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(current.AliasName + "_1")]);
+                                                    value = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[checked(current.AliasName + "_1")]);
                                             }
                                             else
                                             {
-                                                left = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[current.AliasName]);
+                                                value = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[current.AliasName]);
                                                 if (current.AliasName.ToUpper().Contains("RESETLINE"))
                                                 {
-                                                    if (Operators.CompareString(tmp, left.ToString(), false) != 0)
+                                                    if (Operators.CompareString(resetLineValue, value.ToString(), false) != 0)
                                                     {
-                                                        arRowNo[index2] = 0;
-                                                        tmp = left.ToString();
+                                                        arRowNo[deepestLevel] = 0;
+                                                        resetLineValue = value.ToString();
                                                     }
                                                 }
                                             }
                                         }
                                         else
-                                            left = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[current.FieldName]);
-                                        range1 += this.FieldToText(RuntimeHelpers.GetObjectValue(left), current);
+                                            value = RuntimeHelpers.GetObjectValue(((IDataRecord)this.mReader)[current.FieldName]);
+                                        line += this.FieldToText(RuntimeHelpers.GetObjectValue(value), current);
                                     }
                                 }
                             }
@@ -436,19 +436,19 @@ namespace TelreTia.Common.Exporter
                         if (enumerator is IDisposable)
                             (enumerator as IDisposable).Dispose();
                     }
-                    if (flag)
-                        range1 = Strings.Split(range1, "\r")[0];
-                    oSW.WriteLine(range1);
+                    if (hideNulls)
+                        line = Strings.Split(line, "\r")[0];
+                    oSW.WriteLine(line);
                     // The deepest level's counter goes up once per record, after the record's last
                     // line has been written.
-                    checked { ++arRowNo[index2]; }
+                    checked { ++arRowNo[deepestLevel]; }
                 }
             }
             else
             {
                 throw new ExpException("Invalid connection string");
             }
-            return num1;
+            return rowCount;
         }
     }
 }

@@ -99,7 +99,7 @@ namespace TelreTia.Common.Settings
 			{
 				if (m_Language == null)
 				{
-					m_Language = DBAccess.GetAppSetting("Language", 0, null, null, null);
+					m_Language = DBAccess.GetAppSetting("Language", (int)Languages.System, null, null, null);
 					m_AppSettings.Add(m_Language);
 				}
 				// The stored text must be an integer. Any other content makes int.Parse throw when

@@ -272,7 +272,7 @@ namespace TelreTia.Common.Settings
 			{
 				if (m_TerminalType == null) 
 				{
-					m_TerminalType = DBAccess.GetAppSetting("TerminalType", 0, null, null, null, ManagerLibrary.ComputerNameInRealEnvironment);
+					m_TerminalType = DBAccess.GetAppSetting("TerminalType", (int)CardPaymentDevices.None, null, null, null, ManagerLibrary.ComputerNameInRealEnvironment);
 					m_MachineSettings.Add(m_TerminalType);
 				}
 

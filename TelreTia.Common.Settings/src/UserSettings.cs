@@ -71,8 +71,8 @@ namespace TelreTia.Common.Settings
 				if (null == m_UserPrintStatus)
 				{
 					// The second argument is the default used when the user has no stored value.
-					// Here -1 is cast to BooleanExtended in the getter.
-					m_UserPrintStatus = DBAccess.GetAppSetting("PrintStatus", -1, null, null, m_User);
+					// Here -1, Inherited, is cast to BooleanExtended in the getter.
+					m_UserPrintStatus = DBAccess.GetAppSetting("PrintStatus", (int)BooleanExtended.Inherited, null, null, m_User);
 					m_UserSettings.Add(m_UserPrintStatus);
 				}
 
@@ -173,7 +173,7 @@ namespace TelreTia.Common.Settings
 			{
 				if (null == m_WeightTemplate)
 				{
-					m_WeightTemplate = DBAccess.GetAppSetting("WeightTemplate", 1, null, null, m_User);
+					m_WeightTemplate = DBAccess.GetAppSetting("WeightTemplate", (int)BooleanExtendedNoInherited.Yes, null, null, m_User);
 					m_UserSettings.Add(m_WeightTemplate);
 				}
 
@@ -402,7 +402,7 @@ namespace TelreTia.Common.Settings
 			{
 				if (null == m_SaveUI)
 				{
-					m_SaveUI = DBAccess.GetAppSetting("SaveUI", 0, null, null, m_User);
+					m_SaveUI = DBAccess.GetAppSetting("SaveUI", (int)BooleanExtendedNoInherited.No, null, null, m_User);
 					m_UserSettings.Add(m_SaveUI);
 				}
 
@@ -427,7 +427,7 @@ namespace TelreTia.Common.Settings
             {
                 if (null == m_SearchAnyhereInString)
                 {
-                    m_SearchAnyhereInString = DBAccess.GetAppSetting("SearchAnyhereInString", 0, null, null, m_User);
+                    m_SearchAnyhereInString = DBAccess.GetAppSetting("SearchAnyhereInString", (int)BooleanExtendedNoInherited.No, null, null, m_User);
                     m_UserSettings.Add(m_SearchAnyhereInString);
                 }
 

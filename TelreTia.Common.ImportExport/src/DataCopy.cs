@@ -237,9 +237,9 @@ namespace TelreTia.Common.ImportExport
 
             if (index > 0)
             {
-                SelectedTableOptions tmp = m_SelectedTables[index] as SelectedTableOptions;
+                SelectedTableOptions table = m_SelectedTables[index] as SelectedTableOptions;
                 m_SelectedTables.RemoveAt(index);
-                m_SelectedTables.Insert(index - 1, tmp);
+                m_SelectedTables.Insert(index - 1, table);
 
                 RefreshLists();
 
@@ -257,9 +257,9 @@ namespace TelreTia.Common.ImportExport
 
             if (index < lstSelectedTables.Items.Count - 1)
             {
-                SelectedTableOptions tmp = m_SelectedTables[index] as SelectedTableOptions;
+                SelectedTableOptions table = m_SelectedTables[index] as SelectedTableOptions;
                 m_SelectedTables.RemoveAt(index);
-                m_SelectedTables.Insert(index + 1, tmp);
+                m_SelectedTables.Insert(index + 1, table);
 
                 RefreshLists();
 
@@ -300,10 +300,10 @@ namespace TelreTia.Common.ImportExport
             // order.
             m_AvailableTables.Clear();
 
-            foreach (SelectedTableOptions tmp in m_SourceTables)
+            foreach (SelectedTableOptions table in m_SourceTables)
             {
-                if (!m_SelectedTables.Contains(tmp))
-                    m_AvailableTables.Add(tmp);
+                if (!m_SelectedTables.Contains(table))
+                    m_AvailableTables.Add(table);
             }
         }
         private void StepsToList(ArrayList steps, ListBox lst)

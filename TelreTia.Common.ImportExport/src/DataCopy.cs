@@ -387,7 +387,7 @@ namespace TelreTia.Common.ImportExport
         private void GetSelectionOptions()
         {
             if (lstSelectedTables.SelectedItem != null)
-                RefreahTableOptions(lstSelectedTables.SelectedItem as SelectedTableOptions);
+                RefreshTableOptions(lstSelectedTables.SelectedItem as SelectedTableOptions);
 
             // The option handlers write into the selected item, so the controls are enabled only
             // while a selected table exists.
@@ -398,13 +398,13 @@ namespace TelreTia.Common.ImportExport
             lblOptions1.Text = lstSelectedTables.SelectedItem != null ? lstSelectedTables.SelectedItem.ToString() : string.Empty;
             lblDetailsFor1.Text = !string.IsNullOrEmpty(m_SelectedTablename) ? m_SelectedTablename : string.Empty;
         }
-        private void RefreahTableOptions(SelectedTableOptions tmp)
+        private void RefreshTableOptions(SelectedTableOptions table)
         {
-            chkDeleteDestination.Checked = tmp.DeleteRowsInDestination;
-            chkEnforceReplicationRange.Checked = tmp.EnforceReplicationIdentityRange;
-            chkOnlyRowsMissing.Checked = tmp.OnlyRowsMissingInDestination;
-            chkIdentityInsert.Checked = tmp.IdentityInsert;
-            txtAdditionalCriteria.Text = tmp.Criteria;
+            chkDeleteDestination.Checked = table.DeleteRowsInDestination;
+            chkEnforceReplicationRange.Checked = table.EnforceReplicationIdentityRange;
+            chkOnlyRowsMissing.Checked = table.OnlyRowsMissingInDestination;
+            chkIdentityInsert.Checked = table.IdentityInsert;
+            txtAdditionalCriteria.Text = table.Criteria;
         }
 
         private void DataCopy_Load(object sender, EventArgs e)

@@ -206,11 +206,11 @@ namespace TelreTia.Common.AppManagement
                 Byte[] imageData = s.ReadBytes(80);
 
 
-                String h = String.Empty;
+                String headerText = String.Empty;
                 Int32 j = 0;
                 foreach (Byte b in imageData)
                 {
-                    h += ((Char)b).ToString();
+                    headerText += ((Char)b).ToString();
                     j++;
                     if (j > 100)
                         break;
@@ -219,13 +219,13 @@ namespace TelreTia.Common.AppManagement
                 // The part header ends at the first blank line; the four bytes of "\r\n\r\n" are
                 // added so offset points at the first body byte. If no blank line is found,
                 // IndexOf gives -1 and offset becomes 3.
-                Int32 offset = h.IndexOf("\r\n\r\n") + 4;
-                String h2 = h.Substring(0, offset);
+                Int32 offset = headerText.IndexOf("\r\n\r\n") + 4;
+                String partHeader = headerText.Substring(0, offset);
 
-                h2 = h2.Replace("\r", String.Empty).Replace("\n", String.Empty);
+                partHeader = partHeader.Replace("\r", String.Empty).Replace("\n", String.Empty);
                 // Only the last colon-separated field is used as the frame length, so the header's
                 // final line must be a length header whose value holds no colon.
-                String[] array = h2.Split(':');
+                String[] array = partHeader.Split(':');
 
                 Int32 length = Convert.ToInt32(array[array.GetUpperBound(0)]);
 
@@ -252,22 +252,22 @@ namespace TelreTia.Common.AppManagement
                 // bytes cover a later frame whose header or body is slightly larger.
                 imageData = ReadUpTo(s.BaseStream, length + offset + 1000);
 
-                h = String.Empty;
+                headerText = String.Empty;
                 j = 0;
 
                 foreach (Byte b in imageData)
                 {
-                    h += ((Char)b).ToString();
+                    headerText += ((Char)b).ToString();
                     j++;
                     if (j > 100)
                         break;
                 }
 
-                offset = h.IndexOf("\r\n\r\n") + 4;
-                h2 = h.Substring(0, offset);
+                offset = headerText.IndexOf("\r\n\r\n") + 4;
+                partHeader = headerText.Substring(0, offset);
 
-                h2 = h2.Replace("\r", String.Empty).Replace("\n", String.Empty);
-                array = h2.Split(':');
+                partHeader = partHeader.Replace("\r", String.Empty).Replace("\n", String.Empty);
+                array = partHeader.Split(':');
 
                 // The length is taken again from the second reply, since its frame may differ in
                 // size from the one measured by the probe.

@@ -237,9 +237,9 @@ namespace TelreTia.Common.ImportExport
 
             if (index > 0)
             {
-                SelectedTableOptions tmp = m_SelectedTables[index] as SelectedTableOptions;
+                SelectedTableOptions table = m_SelectedTables[index] as SelectedTableOptions;
                 m_SelectedTables.RemoveAt(index);
-                m_SelectedTables.Insert(index - 1, tmp);
+                m_SelectedTables.Insert(index - 1, table);
 
                 RefreshLists();
 
@@ -257,9 +257,9 @@ namespace TelreTia.Common.ImportExport
 
             if (index < lstSelectedTables.Items.Count - 1)
             {
-                SelectedTableOptions tmp = m_SelectedTables[index] as SelectedTableOptions;
+                SelectedTableOptions table = m_SelectedTables[index] as SelectedTableOptions;
                 m_SelectedTables.RemoveAt(index);
-                m_SelectedTables.Insert(index + 1, tmp);
+                m_SelectedTables.Insert(index + 1, table);
 
                 RefreshLists();
 
@@ -300,10 +300,10 @@ namespace TelreTia.Common.ImportExport
             // order.
             m_AvailableTables.Clear();
 
-            foreach (SelectedTableOptions tmp in m_SourceTables)
+            foreach (SelectedTableOptions table in m_SourceTables)
             {
-                if (!m_SelectedTables.Contains(tmp))
-                    m_AvailableTables.Add(tmp);
+                if (!m_SelectedTables.Contains(table))
+                    m_AvailableTables.Add(table);
             }
         }
         private void StepsToList(ArrayList steps, ListBox lst)
@@ -387,7 +387,7 @@ namespace TelreTia.Common.ImportExport
         private void GetSelectionOptions()
         {
             if (lstSelectedTables.SelectedItem != null)
-                RefreahTableOptions(lstSelectedTables.SelectedItem as SelectedTableOptions);
+                RefreshTableOptions(lstSelectedTables.SelectedItem as SelectedTableOptions);
 
             // The option handlers write into the selected item, so the controls are enabled only
             // while a selected table exists.
@@ -398,13 +398,13 @@ namespace TelreTia.Common.ImportExport
             lblOptions1.Text = lstSelectedTables.SelectedItem != null ? lstSelectedTables.SelectedItem.ToString() : string.Empty;
             lblDetailsFor1.Text = !string.IsNullOrEmpty(m_SelectedTablename) ? m_SelectedTablename : string.Empty;
         }
-        private void RefreahTableOptions(SelectedTableOptions tmp)
+        private void RefreshTableOptions(SelectedTableOptions table)
         {
-            chkDeleteDestination.Checked = tmp.DeleteRowsInDestination;
-            chkEnforceReplicationRange.Checked = tmp.EnforceReplicationIdentityRange;
-            chkOnlyRowsMissing.Checked = tmp.OnlyRowsMissingInDestination;
-            chkIdentityInsert.Checked = tmp.IdentityInsert;
-            txtAdditionalCriteria.Text = tmp.Criteria;
+            chkDeleteDestination.Checked = table.DeleteRowsInDestination;
+            chkEnforceReplicationRange.Checked = table.EnforceReplicationIdentityRange;
+            chkOnlyRowsMissing.Checked = table.OnlyRowsMissingInDestination;
+            chkIdentityInsert.Checked = table.IdentityInsert;
+            txtAdditionalCriteria.Text = table.Criteria;
         }
 
         private void DataCopy_Load(object sender, EventArgs e)

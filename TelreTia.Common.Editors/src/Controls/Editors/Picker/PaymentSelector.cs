@@ -151,12 +151,12 @@ namespace TelreTia.Common.Editors.Controls.Editors.Picker
             paymentStatus.Width = (this.dataGridView1.Width - 48) / 6;
             DataGridViewComboBoxCell cbcell = new DataGridViewComboBoxCell();
             ArrayList combos = new ArrayList();
-            combos.Add(new m<string, string>("New", "New"));
-            combos.Add(new m<string, string>("Unpaid", "Unpaid"));
-            combos.Add(new m<string, string>("Partially_Paid", "Partially Paid"));
-            combos.Add(new m<string, string>("Partially_Authorized", "Partially Authorized"));
-            combos.Add(new m<string, string>("Authorized", "Authorized"));
-            combos.Add(new m<string, string>("Paid", "Paid"));
+            combos.Add(new ComboItem<string, string>("New", "New"));
+            combos.Add(new ComboItem<string, string>("Unpaid", "Unpaid"));
+            combos.Add(new ComboItem<string, string>("Partially_Paid", "Partially Paid"));
+            combos.Add(new ComboItem<string, string>("Partially_Authorized", "Partially Authorized"));
+            combos.Add(new ComboItem<string, string>("Authorized", "Authorized"));
+            combos.Add(new ComboItem<string, string>("Paid", "Paid"));
 
             cbcell.DataSource = combos;
             cbcell.ValueMember = "ItemValue";

@@ -4,9 +4,9 @@ namespace TelreTia.Common.BusinessObjects.Attributes
     /// A value with the text shown for it, for list and combo data sources
     /// (ValueMember "ItemValue", DisplayMember "ItemText").
     /// </summary>
-    public class m<TValue, TText>
+    public class ComboItem<TValue, TText>
     {
-        public m(TValue itemValue, TText itemText)
+        public ComboItem(TValue itemValue, TText itemText)
         {
             ItemValue = itemValue;
             ItemText = itemText;

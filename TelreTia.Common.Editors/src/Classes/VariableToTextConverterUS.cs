@@ -687,22 +687,22 @@ namespace TelreTia.Common.Editors.Classes
         /// </summary>
         private string FormatVariable(string output, string[] variable)
         {
-            string l_r_C = variable[1];
+            string alignment = variable[1];
             // An empty pad width means no padding. For example, "" gives 0, and "10" pads the
             // result to 10 characters.
             int padding = (variable[3] == string.Empty ? 0 : int.Parse(variable[3]));
             // An empty maximum length falls back to the pad width. If both are empty, the maximum
             // becomes 0 and every value is cut to an empty string before padding.
-            int maxLenth = (variable[5] == string.Empty ? padding : int.Parse(variable[5]));
+            int maxLength = (variable[5] == string.Empty ? padding : int.Parse(variable[5]));
             string formattedOutput = string.Empty;
 
             // The value is cut before it is padded, so the result never exceeds max(pad,
             // maxLength) characters. For example, "ABCDEFG" with max 4 and pad 6, right-aligned,
             // becomes "  ABCD".
-            if (output.Length > maxLenth)
-                output = output.Substring(0, maxLenth);
+            if (output.Length > maxLength)
+                output = output.Substring(0, maxLength);
 
-            if (l_r_C.ToLower() == "r")
+            if (alignment.ToLower() == "r")
                 formattedOutput = output.PadLeft(padding, ' ');
             else
                 formattedOutput = output.PadRight(padding, ' ');
@@ -3384,9 +3384,9 @@ namespace TelreTia.Common.Editors.Classes
 
                     // The weight label and the pieces label share one width, taken from the digits
                     // of the weight. For example, a weight of 12.50 gives a width of 5.
-                    int lenth = output.ToString().Length;
-                    string loadsText = string.Format("{0,8}: {1}", "Ton", output.ToString().PadLeft(lenth));
-                    string M3stk = string.Format("{0:8}: {1}", "PCS".PadLeft(8), outputM3stk.ToString().PadRight(lenth));
+                    int length = output.ToString().Length;
+                    string loadsText = string.Format("{0,8}: {1}", "Ton", output.ToString().PadLeft(length));
+                    string M3stk = string.Format("{0:8}: {1}", "PCS".PadLeft(8), outputM3stk.ToString().PadRight(length));
                     // The weight text is used only for weight-unit merchandise; every other
                     // product shows pieces. Each line ends in "\n". For example: "SAND   Loads:
                     // 4  Ton: 12.50  $1080.00".

@@ -144,11 +144,11 @@ namespace TelreTia.Common.Editors
                 colCashAmount.Name = "colCashAmount";
                 colCashAmount.HeaderText = "Cash Amount";
                 colCashAmount.DataPropertyName = "AmountPaidCash";
-                DataGridViewTextBoxCell tbCashAmout = new DataGridViewTextBoxCell();
+                DataGridViewTextBoxCell tbCashAmount = new DataGridViewTextBoxCell();
                 // "#######.#0" always keeps two decimals, so 12.5 shows as 12.50. A value below 1
                 // shows without a leading zero, so 0.5 shows as .50.
-                tbCashAmout.Style.Format = "#######.#0";
-                colCashAmount.CellTemplate = tbCashAmout;
+                tbCashAmount.Style.Format = "#######.#0";
+                colCashAmount.CellTemplate = tbCashAmount;
                 colCashAmount.Width = 70;
                 colCashAmount.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.Programmatic;
                 dgvExportHistoryTickets.Columns.Add(colCashAmount);

@@ -349,7 +349,7 @@ namespace TelreTia.Common.Editors
             // The caret position and text length are read only for an exact InputTextBox type. For
             // any other sender, both are 0, so Right and Left are never blocked by the caret.
             var selectionStart = (sender.GetType() == typeof(InputTextBox)) ? (sender as InputTextBox).SelectionStart : 0;
-            var textLenght = (sender.GetType() == typeof(InputTextBox)) ? (sender as InputTextBox).Text.Length : 0;
+            var textLength = (sender.GetType() == typeof(InputTextBox)) ? (sender as InputTextBox).Text.Length : 0;
             var selectedText = (sender.GetType() == typeof(InputTextBox)) ? (sender as InputTextBox).SelectionLength : 0;
 
             try
@@ -398,7 +398,7 @@ namespace TelreTia.Common.Editors
                         if (wasFocused)
                             this.Parent.Controls[control - cnt].Controls[item].Focus();
                     }
-                    else if (e.KeyCode == Keys.Right && item != this.Controls.Count && selectionStart == textLenght)
+                    else if (e.KeyCode == Keys.Right && item != this.Controls.Count && selectionStart == textLength)
                     {
                         var done = false;
 
@@ -600,13 +600,13 @@ namespace TelreTia.Common.Editors
             if(this.m_OrderLine.Order.Vehicle.UseFastTaraOnDepartment(this.m_OrderLine.Order.Department.ID))
             {
                 VehicleWeight vehWeight = null;
-                int lastWeightConut = this.m_OrderLine.Order.Vehicle.VehicleWeights.Count;
+                int lastWeightCount = this.m_OrderLine.Order.Vehicle.VehicleWeights.Count;
                 // With a single stored weight, that weight is used. It is added to line 0's
                 // vehicle tare when vehicle and container tares are combined.
-                if (lastWeightConut == 1)
+                if (lastWeightCount == 1)
                     if (BOLibrary.CombineVehicleContainerTares) SetTara(m_OrderLine.Order.Vehicle.LastVehicleWeight.TaraWeight + m_OrderLine.Order.Lines[0].Vehicle.LastVehicleWeight.TaraWeight);
                     else SetTara(m_OrderLine.Order.Vehicle.LastVehicleWeight.TaraWeight);
-                else if (lastWeightConut > 1 && this.m_OrderLine.Order.Lines.Count > 1)
+                else if (lastWeightCount > 1 && this.m_OrderLine.Order.Lines.Count > 1)
                 {
                     // Only a change coming from the product selector with no earlier tare opens
                     // the weight picker. Otherwise the earlier tare is reapplied, and a zero tare

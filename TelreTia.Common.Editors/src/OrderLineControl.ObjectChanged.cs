@@ -322,8 +322,8 @@ namespace TelreTia.Common.Editors
                 if (sender == txtUnitPrice)
                 {
                     decimal userPrice;
-                    bool ptn = decimal.TryParse(txtUnitPrice.Text,out userPrice);
-                    if (ptn)
+                    bool parsed = decimal.TryParse(txtUnitPrice.Text,out userPrice);
+                    if (parsed)
                     {
                         {
                             PriceListDetail basePLD = m_OrderLine.Product.ProductBasePriceList(m_OrderLine.Order.Client, m_OrderLine.Order.Project, m_OrderLine.Order.Department, DateTime.Now);

@@ -311,17 +311,17 @@ namespace TelreTia.Common.Editors
             try
             {
                 ArrayList parameters = (ArrayList)param;
-                Order x = parameters[0] as Order;
+                Order order = parameters[0] as Order;
 
-                AppSetting ticketTemplate = DBAccess.GetAppSetting("SecondTicketTemplate", string.Empty, null, x.Department, null, null);
-                AppSetting ticketPath = DBAccess.GetAppSetting("PDFTicketsPath", string.Empty, null, x.Department, null, null);
+                AppSetting ticketTemplate = DBAccess.GetAppSetting("SecondTicketTemplate", string.Empty, null, order.Department, null, null);
+                AppSetting ticketPath = DBAccess.GetAppSetting("PDFTicketsPath", string.Empty, null, order.Department, null, null);
                 // Nothing is saved unless both settings are filled in and the template file and
                 // the target folder exist.
                 if (string.IsNullOrEmpty(ticketTemplate.Value) | string.IsNullOrEmpty(ticketPath.Value) | !new FileInfo(ticketTemplate.Value).Exists | !new DirectoryInfo(ticketPath.Value).Exists)
                     return;
 
                 using (OrderTicketViewer v = new OrderTicketViewer()) {
-                    v.Order = x;
+                    v.Order = order;
                     v.Printer = ticketPath.Value;
                     v.ShiftPressed = false;
                     v.MustSendEmails = false;
@@ -329,7 +329,7 @@ namespace TelreTia.Common.Editors
                     v.IsMediaReport = false;
                     v.PDFSaveOnly = true;
                     v.TicketTemplatePath = ticketTemplate.Value;
-                    v.Text = v.TabText = "[" + x.DepRunningNo.ToString() + "] " + x.VehicleRegNo;
+                    v.Text = v.TabText = "[" + order.DepRunningNo.ToString() + "] " + order.VehicleRegNo;
                     // The viewer is placed off-screen at 1x1 so that only the PDF is produced.
                     // Printer holds the output folder because PDFSaveOnly is set.
                     v.Location = new Point(-1000, -1000);

@@ -109,7 +109,7 @@ namespace TelreTia.Common.Editors
 
                 // The warning applies only to unit category 0 and only before the first confirmed
                 // manual edit. Enter is excluded so that it does not trigger the question.
-                if (EDLibrary.WarnUnitPriceChanges && m_OrderLine.Product.Unit.Category == 0 && !this.m_ManualCorrection && (char.IsNumber(e.KeyChar) | char.IsControl(e.KeyChar)) && e.KeyChar != '\r')
+                if (EDLibrary.WarnUnitPriceChanges && m_OrderLine.Product.Unit.Category == (int)UnitCategory.Weight && !this.m_ManualCorrection && (char.IsNumber(e.KeyChar) | char.IsControl(e.KeyChar)) && e.KeyChar != '\r')
                 {
                     // When the price is on a second unit that exists, the correction is not
                     // treated as a price-affecting change, so no confirmation is asked.
@@ -129,7 +129,7 @@ namespace TelreTia.Common.Editors
                 // weighings is smaller than the adjustment weight, since the net would go
                 // negative. Example: S1 1000, S2 990, adjustment 20, difference 10 < 20, so the
                 // input is rejected.
-                if (e.KeyChar == '\r' && m_OrderLine.Product.Unit.Category == 0 && Math.Abs(m_OrderLine.S1_Weight - m_OrderLine.S2_Weight) < m_OrderLine.AdjustmentWeight && !BOLibrary.AllowNegativeNetWeights)
+                if (e.KeyChar == '\r' && m_OrderLine.Product.Unit.Category == (int)UnitCategory.Weight && Math.Abs(m_OrderLine.S1_Weight - m_OrderLine.S2_Weight) < m_OrderLine.AdjustmentWeight && !BOLibrary.AllowNegativeNetWeights)
                 {
                     MessageBox.Show(Resources.InvalidInput, Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     this.txtCorr.Focus();
@@ -586,7 +586,7 @@ namespace TelreTia.Common.Editors
                 // change only the date, user and flag.
                 if (m_OrderLine.Product.Unit.Category == 2)
                     this.txtCorr.Text = (EDLibrary.UseVolume) ? tara.Volume.ToString() : string.Empty;
-                else if (m_OrderLine.Product.Unit.Category == 0) this.txtWh1.Text = BOLibrary.WeightFromDefaultMU(tara.TaraWeight).ToString();
+                else if (m_OrderLine.Product.Unit.Category == (int)UnitCategory.Weight) this.txtWh1.Text = BOLibrary.WeightFromDefaultMU(tara.TaraWeight).ToString();
                 this.m_OrderLine.S1_Datetime = tara.TaraDate;
                 if (tara.User != null && !tara.User.IsNew) this.m_OrderLine.S1_User = tara.User;
                 this.m_OrderLine.TareUsed = true;

@@ -19,7 +19,7 @@ namespace TelreTia.Common.Editors
             m_DontTriggerChangeEvents = true;
             // Fills the first weight from the order's lines only while the second weight is still
             // zero.
-            if (m_OrderLine.WheighingNo > 1 && !m_OrderLine.Product.IsNew && m_OrderLine.Product.ValidFromDate != DateTime.MinValue | m_OrderLine.Product.ValidDays != 0 && m_OrderLine.Product.Unit.Category == 0 && m_OrderLine.Product.Category == ProductCategory.Service && m_OrderLine.S2_Weight == 0 && m_OrderLine.Product.AutoAddBySchedule && m_OrderLine.Product.IsValidOnDate(DateTime.Now))
+            if (m_OrderLine.WheighingNo > 1 && !m_OrderLine.Product.IsNew && m_OrderLine.Product.ValidFromDate != DateTime.MinValue | m_OrderLine.Product.ValidDays != 0 && m_OrderLine.Product.Unit.Category == (int)UnitCategory.Weight && m_OrderLine.Product.Category == ProductCategory.Service && m_OrderLine.S2_Weight == 0 && m_OrderLine.Product.AutoAddBySchedule && m_OrderLine.Product.IsValidOnDate(DateTime.Now))
             {
                 m_OrderLine.S1_Weight = m_OrderLine.Order.Lines.TotalNet(1);
                 // For example, a unit price of 2.5 and a weight of 400 give a base amount of 1000.

@@ -38,7 +38,7 @@ namespace TelreTia.Common.Editors
                     // the typed price is read from depends on the configuration: the database unit
                     // when either product unit has a category, otherwise the product's own unit.
                     m_OrderLine.ProdUnitPrice = !EDLibrary.IsNumeric(txtUnitPrice.Text) ? 0 :
-                                                        BOLibrary.PriceToDefaultMU(decimal.Parse(txtUnitPrice.Text), m_OrderLine.Product.Unit.Category > 0 || m_OrderLine.Product.Unit2.Category > 0
+                                                        BOLibrary.PriceToDefaultMU(decimal.Parse(txtUnitPrice.Text), m_OrderLine.Product.Unit.Category > (int)UnitCategory.Weight || m_OrderLine.Product.Unit2.Category > (int)UnitCategory.Weight
                                                                                                 ? BOLibrary.DatabaseMU : m_OrderLine.Product.Unit);
                 }
                 else
@@ -57,7 +57,7 @@ namespace TelreTia.Common.Editors
                         {
                             if (m_OrderLine.Product.PriceOnSecondUnit)
                             {
-                                if (m_OrderLine.Product.Unit2.Category > 0)
+                                if (m_OrderLine.Product.Unit2.Category > (int)UnitCategory.Weight)
                                     m_OrderLine.ProdUnitPrice = BOLibrary.PriceToDefaultMU(decimal.Parse(txtUnitPrice.Text), BOLibrary.DatabaseMU);
                                 else
                                     m_OrderLine.ProdUnitPrice = BOLibrary.PriceToDefaultMU(decimal.Parse(txtUnitPrice.Text), BOLibrary.DiplayUnitPriceUnit);
@@ -65,7 +65,7 @@ namespace TelreTia.Common.Editors
                             }
                             else
                             {
-                                if (m_OrderLine.Product.Unit.Category > 0)
+                                if (m_OrderLine.Product.Unit.Category > (int)UnitCategory.Weight)
                                     m_OrderLine.ProdUnitPrice = BOLibrary.PriceToDefaultMU(decimal.Parse(txtUnitPrice.Text), BOLibrary.DatabaseMU);
                                 else
                                     m_OrderLine.ProdUnitPrice = BOLibrary.PriceToDefaultMU(decimal.Parse(txtUnitPrice.Text), BOLibrary.DiplayUnitPriceUnit);
@@ -79,7 +79,7 @@ namespace TelreTia.Common.Editors
             else
             {
                 m_OrderLine.ProdUnitPrice = !EDLibrary.IsNumeric(txtUnitPrice.Text) ? 0 :
-                                                    BOLibrary.PriceToDefaultMU(decimal.Parse(txtUnitPrice.Text), m_OrderLine.Product.Unit.Category > 0 ? BOLibrary.DatabaseMU : BOLibrary.CurrentMU);
+                                                    BOLibrary.PriceToDefaultMU(decimal.Parse(txtUnitPrice.Text), m_OrderLine.Product.Unit.Category > (int)UnitCategory.Weight ? BOLibrary.DatabaseMU : BOLibrary.CurrentMU);
             }
 
             {

@@ -302,7 +302,7 @@ namespace TelreTia.Common.Editors
 
                             // A unit whose category is not zero is not weighed, so both weights
                             // and their inputs are cleared.
-                            if (m_OrderLine.Product.Unit.Category != 0)
+                            if (m_OrderLine.Product.Unit.Category != (int)UnitCategory.Weight)
                             {
                                 m_OrderLine.S1_Weight = m_OrderLine.S2_Weight = 0;
                                 txtWh1.Text = txtWh2.Text = string.Empty;
@@ -314,7 +314,7 @@ namespace TelreTia.Common.Editors
                             // as tare only for products with a unit of category zero.
                             if (EDLibrary.UseWeightFromPreviousLine)
                             {
-                                if (m_OrderLine.Product.IsNew || m_OrderLine.Product.Unit.Category != 0)
+                                if (m_OrderLine.Product.IsNew || m_OrderLine.Product.Unit.Category != (int)UnitCategory.Weight)
                                 {
                                     txtWh1.Text = string.Empty;
                                     m_OrderLine.TareUsed = false;
@@ -514,7 +514,7 @@ namespace TelreTia.Common.Editors
                             m_OrderLine.ChosenUnit = m_OrderLine.Product.Unit2;
                             cmbChooseUnit.Enabled = false;
                         }
-                        else if (m_OrderLine.Product.Unit.Category != 0)
+                        else if (m_OrderLine.Product.Unit.Category != (int)UnitCategory.Weight)
                         {
                             cmbChooseUnit.SelectedIndex = m_OrderLine.Product.Unit.ID;
                             m_OrderLine.ChosenUnit = m_OrderLine.Product.Unit;

@@ -650,8 +650,7 @@ namespace TelreTia.Common.Editors
             // This first displayValue is always overwritten below; only tmpProdUnitPrice is
             // carried forward.
             displayValue = BOLibrary.PriceFromDisplayMU(m_OrderLine.ProdUnitPrice, m_OrderLine.Product.Unit);
-            decimal value1 = BOLibrary.PriceToDisplayMU(m_OrderLine.ProdUnitPrice, m_OrderLine.Product.Unit);
-            tmpProdUnitPrice = BOLibrary.PriceToDefaultMU(value1, m_OrderLine.Product.Unit);
+            tmpProdUnitPrice = BOLibrary.PriceToDefaultMU(BOLibrary.PriceToDisplayMU(m_OrderLine.ProdUnitPrice, m_OrderLine.Product.Unit), m_OrderLine.Product.Unit);
             // The price is already held in the database unit, so choosing that unit needs no
             // conversion.
             if (chosenUnit.ID == BOLibrary.DatabaseMU.ID)

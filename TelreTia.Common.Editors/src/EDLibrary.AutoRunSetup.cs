@@ -530,8 +530,7 @@ namespace TelreTia.Common.Editors
 
                         if (scheduledEmail != null)
                         {
-                            DateTime dateTime = DateTime.Now;
-                            if (dateTime > scheduledEmail.ScheduledDateTime)
+                            if (DateTime.Now > scheduledEmail.ScheduledDateTime)
                             {
                                 ClientContact clientContact = new ClientContact();
                                 clientContact.Read(scheduledEmail.ClientContactID);

@@ -237,8 +237,7 @@ namespace TelreTia.Common.Editors.Classes
                 // hyphen, or a hyphen in the first position, leaves the output empty.
                 case "calreza.1":
                     {
-                        string temp = m_OrderLine.ProductName;
-                        int ind = temp.IndexOf('-');
+                        int ind = m_OrderLine.ProductName.IndexOf('-');
                         if (ind > 0)
                         {
                             output = m_OrderLine.ProductName.ToString().Substring(0, ind);

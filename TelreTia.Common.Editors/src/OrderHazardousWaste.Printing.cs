@@ -139,7 +139,7 @@ namespace TelreTia.Common.Editors
 						declarationsNumbers += "  Deklarasjonsnr   Avfallsstoffnummer                                       EalKode                                                                               Mengde\r\n";
 						declarationsNumbers += new string('-', 170) + "\r\n";
 						foreach (SamDeklarasjon samdeclaration in m_Declaration.SamdeklarasjonsKandidater.Deklarasjon)
-							declarationsNumbers += String.Format("    {0}      {1} {2}   {3} {4}   {5,6}\r\n", samdeclaration.Nummer, samdeclaration.Avfallsstoffnummer, ToFormattedLenght(m_Order.Lines[0].Product.Name, 50), samdeclaration.EalKode, ToFormattedLenght(EALDescription(samdeclaration.EalKode), 70), samdeclaration.Mengde);
+							declarationsNumbers += String.Format("    {0}      {1} {2}   {3} {4}   {5,6}\r\n", samdeclaration.Nummer, samdeclaration.Avfallsstoffnummer, ToFormattedLength(m_Order.Lines[0].Product.Name, 50), samdeclaration.EalKode, ToFormattedLength(EALDescription(samdeclaration.EalKode), 70), samdeclaration.Mengde);
 
 					}
 					else
@@ -177,7 +177,7 @@ namespace TelreTia.Common.Editors
 			}
 		}
 
-		private string ToFormattedLenght(string text, int length)
+		private string ToFormattedLength(string text, int length)
 		{
 			// The result is always exactly length characters: "Olje" with length 10 gives "Olje
 			// ", and a 60-character text keeps its first 50.

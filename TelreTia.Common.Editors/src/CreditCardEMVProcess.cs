@@ -60,7 +60,7 @@ namespace TelreTia.Common.Editors
         /// Reads the static controller, so it reflects the most recently loaded dialog. It throws
         /// NullReferenceException if read before any Load has run.
         /// </summary>
-        public bool TransactionSuccesful
+        public bool TransactionSuccessful
         {
             get { return EMVC.TransactionSuccessful; }
         }
@@ -112,7 +112,7 @@ namespace TelreTia.Common.Editors
 
         /// <summary>
         /// Raised for success, failure and manual close alike; handlers can check
-        /// TransactionSuccesful.
+        /// TransactionSuccessful.
         /// </summary>
         private void CreditCardProcess_OnFormClosing(object sender, FormClosingEventArgs e)
         {

@@ -468,7 +468,7 @@ namespace TelreTia.Common.Editors
         {
             // The EMV process records its own payment. This form only copies the outcome for its
             // caller.
-            Successful = (sender as CreditCardEMVProcess).TransactionSuccesful;
+            Successful = (sender as CreditCardEMVProcess).TransactionSuccessful;
             if(Successful)
                 AmountCharged = (sender as CreditCardEMVProcess).Amount;
             Close();

@@ -96,7 +96,7 @@ namespace Weighing_System
                     // The chip reader dialog runs from its constructor, for the order's total.
                     EventHandler cardPaymentCompleted = null;
                     CreditCardEMVProcess cardPayment = new CreditCardEMVProcess(m_CurrentOrder, m_CurrentOrder.Lines.TotalOrder(), ref cardPaymentCompleted);
-                    if (cardPayment.TransactionSuccesful)
+                    if (cardPayment.TransactionSuccessful)
                     {
                         // The charged amount is stored and written only after a successful charge.
                         // A cancelled or failed dialog leaves the order unchanged.

@@ -495,7 +495,7 @@ namespace TelreTia.Common.RemoteOrders
 			// 120.00 / 8 gives 15.00. A Net of zero when M3stk is not positive makes decimal
 			// division throw DivideByZeroException.
 			if (ol.M3stk > 0)
-				if (ol.Product.Category == 0)
+				if (ol.Product.Category == ProductCategory.Product)
 					return (ol.BaseAmount / ol.M3stk).ToString("0.00");
 				else
 					return (ol.BaseAmount / ol.M3stk).ToString("0.00");
@@ -525,7 +525,7 @@ namespace TelreTia.Common.RemoteOrders
 		private string GetQnty(OrderLine ol)
 		{
 			if (ol.M3stk > 0)
-				if (ol.Product.Category == 0)
+				if (ol.Product.Category == ProductCategory.Product)
 					return (-1 * ol.M3stk).ToString("0.00");
 				else
 					return (-1 * ol.M3stk).ToString("0.00");

@@ -1153,7 +1153,7 @@ namespace TelreTia.Common.RemoteOrders
 
                 if (ol.M3stk > 0)
                 {
-                    if (ol.Product.Category != 0)
+                    if (ol.Product.Category != ProductCategory.Product)
                         return Math.Round(ol.BaseAmount / (ol.M3stk / 2204.6M), 2, MidpointRounding.AwayFromZero).ToString("0.00");
                     else
                         return Math.Round(ol.BaseAmount / ol.M3stk, 2, MidpointRounding.AwayFromZero).ToString("0.00");
@@ -1165,7 +1165,7 @@ namespace TelreTia.Common.RemoteOrders
             {
                 if (ol.M3stk > 0)
                 {
-                    if (ol.Product.Category != 0)
+                    if (ol.Product.Category != ProductCategory.Product)
                     {
                         if (m_dbUnit == "Pounds")
                             return (ol.BaseAmount / (ol.M3stk / 2000)).ToString("0.00");
@@ -1227,7 +1227,7 @@ namespace TelreTia.Common.RemoteOrders
                     return string.Empty;
                 else if (ol.M3stk > 0)
                 {
-                    if (ol.Product.Category != 0)
+                    if (ol.Product.Category != ProductCategory.Product)
                     {
                         if (m_dbUnit == "Pounds")
                             return Math.Round((-1 * ol.M3stk) / 2000, 3, MidpointRounding.AwayFromZero).ToString("0.000");

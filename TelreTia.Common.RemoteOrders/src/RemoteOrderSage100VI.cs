@@ -403,7 +403,7 @@ namespace TelreTia.Common.RemoteOrders
             {
                 if (ol.M3stk > 0)
                 {
-                    if (ol.Product.Category != 0)
+                    if (ol.Product.Category != ProductCategory.Product)
                     {
                         if (m_dbUnit == "Pounds" && ol.Product.Unit.ID == 12)
                             return (ol.BaseAmount / (ol.M3stk / 2000)).ToString("0.000");
@@ -433,7 +433,7 @@ namespace TelreTia.Common.RemoteOrders
             {
                 if (ol.M3stk > 0)
                 {
-                    if (ol.Product.Category != 0)
+                    if (ol.Product.Category != ProductCategory.Product)
                     {
                         if (m_dbUnit == "Pounds")
                             return (ol.BaseAmount / (ol.M3stk / 2000)).ToString("0.000");
@@ -468,7 +468,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             if (ol.M3stk > 0)
             {
-                if (ol.Product.Category != 0)
+                if (ol.Product.Category != ProductCategory.Product)
                 {
                     if (m_dbUnit == "Pounds")
                         return (ol.M3stk / 2000).ToString("0.00");

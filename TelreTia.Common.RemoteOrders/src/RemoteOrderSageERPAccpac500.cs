@@ -363,7 +363,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             if (ol.M3stk > 0)
             {
-                if (ol.Product.Category != 0)
+                if (ol.Product.Category != ProductCategory.Product)
                 {
                     if (m_dbUnit == "Pounds")
                         return ((-1 * ol.M3stk) / 2000).ToString("0.00");
@@ -408,7 +408,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             if (ol.M3stk > 0)
             {
-                if (ol.Product.Category != 0)
+                if (ol.Product.Category != ProductCategory.Product)
                 {
                     if (m_dbUnit == "Pounds")
                         return (ol.BaseAmount / (ol.M3stk / 2000)).ToString("0.000");

@@ -248,8 +248,7 @@ namespace TelreTia.Common.RemoteOrders
                 int iFrom = found.IndexOf(searchFrom);
                 // An empty end marker means the section runs to the end of the string.
                 int iTo = (searchTo != string.Empty) ? found.IndexOf(searchTo) : found.Length;
-                string myString = stringToSearch.Substring(iFrom + searchFrom.Length, iTo - (iFrom + searchFrom.Length)).TrimStart('\t');
-                return myString;
+                return stringToSearch.Substring(iFrom + searchFrom.Length, iTo - (iFrom + searchFrom.Length)).TrimStart('\t');
             }
             catch 
             {

@@ -667,8 +667,7 @@ namespace TelreTia.Common.RemoteOrders
                     ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.Error, "Interface InforM3V2", json, requestUrl, BOLibrary.CurrentDepartment, null, string.Empty);
                     throw new Exception("Error: " + json, new Exception(requestUrl));
                 }
-                RESTResponseV2 objects = JsonConvert.DeserializeObject<RESTResponseV2>(json);
-                return objects;
+                return JsonConvert.DeserializeObject<RESTResponseV2>(json);
             }
             catch (Exception e)
             {

@@ -335,8 +335,7 @@ namespace TelreTia.Common.RemoteOrders
         #endregion
         private string GetState(string zip)
         {
-            string toReturn = "";
-            return toReturn;
+            return "";
         }
 
 

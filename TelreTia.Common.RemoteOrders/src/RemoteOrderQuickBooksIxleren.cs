@@ -352,8 +352,7 @@ namespace TelreTia.Common.RemoteOrders
 
         string GetState(string zip)
         {
-            string ret = "";
-            return ret;
+            return "";
         }
 
 

@@ -375,9 +375,7 @@ namespace TelreTia.Common.RemoteOrders
         //..................................................................
         private string GetState(string zip)
         {
-            string state = "";
-
-            return state;
+            return "";
         }
         //..................................................................
         private int ExportTransactions(Order order, Client client, Project project, Department department)

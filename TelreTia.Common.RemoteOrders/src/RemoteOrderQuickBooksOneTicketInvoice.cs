@@ -411,8 +411,7 @@ namespace TelreTia.Common.RemoteOrders
 
         private string GetState(string zip)
         {
-            string ZipCodeStateList = "";
-            return ZipCodeStateList;
+            return "";
         }
 
         #endregion

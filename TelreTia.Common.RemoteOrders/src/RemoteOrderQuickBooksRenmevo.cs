@@ -1062,8 +1062,7 @@ namespace TelreTia.Common.RemoteOrders
                 else if (order.Client.Remarks == "Net 30" || order.Client.Remarks == "")
                 {
                     // Blank remarks are treated as Net 30, the same default that GetTerms writes.
-                    string month = m_ToDate.AddDays(30).ToString("MM/dd/yyyy");
-                    return month;
+                    return m_ToDate.AddDays(30).ToString("MM/dd/yyyy");
                 }
                 else if (order.Client.Remarks == "Due on receipt")
                 {

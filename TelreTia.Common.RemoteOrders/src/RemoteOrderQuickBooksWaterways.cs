@@ -397,9 +397,7 @@ namespace TelreTia.Common.RemoteOrders
 		
 		private string GetState(string zip)
 		{
-			string strState = "";
-			
-			return strState;
+			return "";
 		}
 
 		

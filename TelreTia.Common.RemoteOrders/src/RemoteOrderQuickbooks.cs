@@ -875,8 +875,7 @@ namespace TelreTia.Common.RemoteOrders
 
         private string GetState(string zip)
         {
-            string state = "";
-            return state;
+            return "";
         }
 
         /// <summary>

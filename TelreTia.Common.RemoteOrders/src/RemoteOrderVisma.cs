@@ -56,9 +56,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             try
             {
-                bool successfully = false;
-
-                return successfully;
+                return false;
             }
             catch (Exception ex)
             {
@@ -71,9 +69,7 @@ namespace TelreTia.Common.RemoteOrders
         /// </summary>
         protected override ExternalOrder ProcessInput(string remoteOrderGroupNumber, string remoteOrderNumber, string remoteOrderLineNumber)
         {
-            ExternalOrder externalOrder = null;
-
-            return externalOrder;
+            return null;
         }
 
         protected override void ProcessOtherInputFields(Order order)

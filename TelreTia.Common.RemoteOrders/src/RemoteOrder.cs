@@ -401,20 +401,20 @@ namespace TelreTia.Common.RemoteOrders
             if (string.IsNullOrEmpty(this[RemoteOrderFields.VehicleRefNo].FieldValueTrimmed) & string.IsNullOrEmpty(this[RemoteOrderFields.VehicleRegNo].FieldValueTrimmed))
                 return;
 
-            BusinessObjects.GenericCollection vehiclesCOlletion = new BusinessObjects.GenericCollection("Vehicles");
+            BusinessObjects.GenericCollection vehiclesCollection = new BusinessObjects.GenericCollection("Vehicles");
             //if refno > 0 search by refno, otherwise by regNo
             if (!string.IsNullOrEmpty(this[RemoteOrderFields.VehicleRefNo].FieldValueTrimmed) && ROLibrary.NumericValue(this[RemoteOrderFields.VehicleRefNo].FieldValueTrimmed) != 0)
-                vehiclesCOlletion.Criteria = "RecordDeleted = 0 AND RefNo = " + ROLibrary.NumericValue(this[RemoteOrderFields.VehicleRefNo].FieldValueTrimmed).ToString();
+                vehiclesCollection.Criteria = "RecordDeleted = 0 AND RefNo = " + ROLibrary.NumericValue(this[RemoteOrderFields.VehicleRefNo].FieldValueTrimmed).ToString();
             else
-                vehiclesCOlletion.Criteria = "RecordDeleted = 0 AND replace(replace(regno, ' ', ''), '-', '') = '" + this[RemoteOrderFields.VehicleRegNo].FieldValueTrimmed.Replace(" ", "").Replace("-", "").Replace("'", "''") + "'";
+                vehiclesCollection.Criteria = "RecordDeleted = 0 AND replace(replace(regno, ' ', ''), '-', '') = '" + this[RemoteOrderFields.VehicleRegNo].FieldValueTrimmed.Replace(" ", "").Replace("-", "").Replace("'", "''") + "'";
 
-            vehiclesCOlletion.Criteria += " AND CompanyID = " + (this.Order == null ? BusinessObjects.BOLibrary.CurrentDepartment.Company.ID : this.Order.Department.Company.ID);
-            vehiclesCOlletion.ReadCollection();
+            vehiclesCollection.Criteria += " AND CompanyID = " + (this.Order == null ? BusinessObjects.BOLibrary.CurrentDepartment.Company.ID : this.Order.Department.Company.ID);
+            vehiclesCollection.ReadCollection();
             BusinessObjects.Vehicle vehicle = null;
 
 
-            if (vehiclesCOlletion.Count > 0)
-                vehicle = (BusinessObjects.Vehicle)vehiclesCOlletion[0];
+            if (vehiclesCollection.Count > 0)
+                vehicle = (BusinessObjects.Vehicle)vehiclesCollection[0];
             else
             {
                 vehicle = new BusinessObjects.Vehicle();

@@ -154,9 +154,9 @@ namespace TelreTia.Common.RemoteOrders
 			if (!failedDir.Exists)
 				failedDir.Create();
 
-			var succsededDir = new DirectoryInfo(workingDir.FullName + "\\Succeded\\In\\" + DateTime.Now.ToString("yyyyMMdd"));
-			if (!succsededDir.Exists)
-				succsededDir.Create();
+			var succeededDir = new DirectoryInfo(workingDir.FullName + "\\Succeded\\In\\" + DateTime.Now.ToString("yyyyMMdd"));
+			if (!succeededDir.Exists)
+				succeededDir.Create();
 
 			var workingFileNames = workingDir.GetFiles("*.csv");
 			foreach (var workingFileName in workingFileNames)
@@ -184,10 +184,10 @@ namespace TelreTia.Common.RemoteOrders
 
 					// When a file of the same name is already archived, a timestamp suffix keeps
 					// both copies.
-					if (new System.IO.FileInfo(succsededDir.FullName + "\\" + workingFileName.Name).Exists)
-						workingFileName.MoveTo(succsededDir.FullName + "\\" + workingFileName.Name + "." + DateTime.Now.ToString("ddMMyyyyhhmmss"));
+					if (new System.IO.FileInfo(succeededDir.FullName + "\\" + workingFileName.Name).Exists)
+						workingFileName.MoveTo(succeededDir.FullName + "\\" + workingFileName.Name + "." + DateTime.Now.ToString("ddMMyyyyhhmmss"));
 					else
-						workingFileName.MoveTo(succsededDir.FullName + "\\" + workingFileName.Name);
+						workingFileName.MoveTo(succeededDir.FullName + "\\" + workingFileName.Name);
 				}
 				catch (Exception ex)
 				{
@@ -452,10 +452,10 @@ namespace TelreTia.Common.RemoteOrders
 
 				var outputFile = m_LocalWorkingPath + "\\" + order.ExternalOrder.OrderNo + ".csv";
 				var encoding = Encoding.GetEncoding(1252);
-				TextWriter writter = new StreamWriter(outputFile, false, encoding);
-				writter.Write(data);
-				writter.Flush();
-				writter.Close();
+				TextWriter writer = new StreamWriter(outputFile, false, encoding);
+				writer.Write(data);
+				writer.Flush();
+				writer.Close();
 
 				foreach (OrderLine ol in order.Lines)
 					ol.ExportedID = DateTime.Now;
@@ -464,16 +464,16 @@ namespace TelreTia.Common.RemoteOrders
 				order.Write();
 
 				var workingDir = new DirectoryInfo(m_LocalWorkingPath);
-				var succsededDir = new DirectoryInfo(m_LocalWorkingPath + "\\Succeded\\Out\\" + DateTime.Now.ToString("yyyyMMdd"));
-				if (!succsededDir.Exists)
-					succsededDir.Create();
+				var succeededDir = new DirectoryInfo(m_LocalWorkingPath + "\\Succeded\\Out\\" + DateTime.Now.ToString("yyyyMMdd"));
+				if (!succeededDir.Exists)
+					succeededDir.Create();
 
 				// The archive gets a copy while the local file stays, so the move to WorkingPath
 				// below still finds it.
-				if (new System.IO.FileInfo(succsededDir.FullName + outputFile.Replace(m_LocalWorkingPath, "")).Exists)
-                    System.IO.File.Copy(outputFile, succsededDir.FullName + outputFile.Replace(m_LocalWorkingPath, "") + "." + DateTime.Now.ToString("ddMMyyyyhhmmss"));
+				if (new System.IO.FileInfo(succeededDir.FullName + outputFile.Replace(m_LocalWorkingPath, "")).Exists)
+                    System.IO.File.Copy(outputFile, succeededDir.FullName + outputFile.Replace(m_LocalWorkingPath, "") + "." + DateTime.Now.ToString("ddMMyyyyhhmmss"));
                 else
-                    System.IO.File.Copy(outputFile, succsededDir.FullName + outputFile.Replace(m_LocalWorkingPath, ""));
+                    System.IO.File.Copy(outputFile, succeededDir.FullName + outputFile.Replace(m_LocalWorkingPath, ""));
 
                 var workingFileNames = new DirectoryInfo(m_LocalWorkingPath);
 				var FileNameColl = workingFileNames.GetFiles("*" + OutExtension);

@@ -712,8 +712,8 @@ namespace TelreTia.Common.RemoteOrders
                 string[] customerData = customerOutput.Split('\t');
                 string transportationOutput = GetSubData(response, "Tra_CustTable", "Tra_Anlegg");
                 string[] transportationData = transportationOutput.Split('\t');
-                string plantOuput = GetSubData(response, "Tra_Anlegg", "Trc_ContainerUtleie");
-                string[] plantData = plantOuput.Split('\t');
+                string plantOutput = GetSubData(response, "Tra_Anlegg", "Trc_ContainerUtleie");
+                string[] plantData = plantOutput.Split('\t');
                 string placementOutput = GetSubData(response, "Trc_ContainerUtleie", "Trc_ContainerHistorikk");
                 string[] placementData = placementOutput.Split('\t');
                 string historyOutput = GetSubData(response, "Trc_ContainerHistorikk", string.Empty);
@@ -752,8 +752,8 @@ namespace TelreTia.Common.RemoteOrders
                     customerData = customerOutput.Split('\t');
                     transportationOutput = GetSubData(response, "Tra_CustTable", "Tra_Anlegg");
                     transportationData = transportationOutput.Split('\t');
-                    plantOuput = GetSubData(response, "Tra_Anlegg", "Trc_ContainerUtleie");
-                    plantData = plantOuput.Split('\t');
+                    plantOutput = GetSubData(response, "Tra_Anlegg", "Trc_ContainerUtleie");
+                    plantData = plantOutput.Split('\t');
                     // A customer-order reply has no history section, so the placement section runs
                     // to the end of the reply and history is not part of the readiness check.
                     // historyData keeps whatever the first reply produced.

@@ -224,7 +224,7 @@ namespace TelreTia.Common.RemoteOrders
 				Project project = null;
 
 				int refNo = Convert.ToInt32(order[2]);
-                string deafaultName = "???";
+                string defaultName = "???";
 
                 GenericCollection projects = new GenericCollection("Projects");
                 projects.Criteria = "ClientID = " + (clients[0] as Client).ID.ToString() + " AND RefNo = " + refNo.ToString();
@@ -236,7 +236,7 @@ namespace TelreTia.Common.RemoteOrders
                 	project = new Project();
                     project.RefNo = refNo;
                     project.Client = clients[0] as Client;
-                    project.Name = deafaultName;
+                    project.Name = defaultName;
                 }
                 project.IsDeleted = false;
                 project.Write();

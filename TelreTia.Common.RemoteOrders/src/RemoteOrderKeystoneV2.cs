@@ -472,10 +472,10 @@ namespace TelreTia.Common.RemoteOrders
 		private string NumberFromString(string input)
 		{
 			string result = string.Empty;
-			foreach (char carachter in input.ToCharArray())
+			foreach (char character in input.ToCharArray())
 			{
-				if (char.IsDigit(carachter))
-					result += carachter.ToString();
+				if (char.IsDigit(character))
+					result += character.ToString();
 			}
 			// Keeps only the digits and strips leading zeros, so "PRJ-00123" gives "123". An input
 			// with no digits, or only zeros, gives an empty string. A null input throws. The

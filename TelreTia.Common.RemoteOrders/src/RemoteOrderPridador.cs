@@ -310,17 +310,17 @@ namespace TelreTia.Common.RemoteOrders
 
                 client.Write();
 
-                List<string> allowedDEpartments = new List<string>();
+                List<string> allowedDepartments = new List<string>();
                 if (lClient.Site is JArray)
                 {
                     foreach (JToken site in lClient.Site as JArray)
                     {
                         JValue v = (JValue)site;
-                        allowedDEpartments.Add(v.Value.ToString());
+                        allowedDepartments.Add(v.Value.ToString());
                     }
                 }
-                else allowedDEpartments.Add((lClient.Site).ToString());
-                ProcessClientRestrictions(client, allowedDEpartments);
+                else allowedDepartments.Add((lClient.Site).ToString());
+                ProcessClientRestrictions(client, allowedDepartments);
 
                 return client.ID;
 

@@ -846,9 +846,9 @@ namespace TelreTia.Common.RemoteOrders
 		
 		void WriteSalesReceiptHeader(Order order, Client client, Project project)
 		{
-			decimal ToatlNetPrice = new decimal();
-			decimal ToatlTax = new decimal();
-			decimal ToatlPrice = new decimal();
+			decimal TotalNetPrice = new decimal();
+			decimal TotalTax = new decimal();
+			decimal TotalPrice = new decimal();
 
 			string trs = "TRNS" + "\t";
 			trs += order.ID.ToString () + "\t";
@@ -861,13 +861,13 @@ namespace TelreTia.Common.RemoteOrders
 			trs += GetHeaderClass (client) + "\t";
 			foreach (OrderLine line in order.Lines)
 			{
-				ToatlNetPrice += Math.Round(line.BaseAmount, 2, MidpointRounding.AwayFromZero);
-				ToatlTax += line.TotalVAT ();
+				TotalNetPrice += Math.Round(line.BaseAmount, 2, MidpointRounding.AwayFromZero);
+				TotalTax += line.TotalVAT ();
 			}
 			
-			ToatlPrice = ToatlNetPrice + Math.Round(ToatlTax, 2, MidpointRounding.AwayFromZero);
+			TotalPrice = TotalNetPrice + Math.Round(TotalTax, 2, MidpointRounding.AwayFromZero);
 			
-			trs += ToatlPrice.ToString ("0.00") + "\t";
+			trs += TotalPrice.ToString ("0.00") + "\t";
 			trs += string.Empty + "\t";
 			trs += order.Notes + "\t";
 			trs += "N" + "\t";

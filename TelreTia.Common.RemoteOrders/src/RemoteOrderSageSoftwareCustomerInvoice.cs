@@ -876,7 +876,7 @@ namespace TelreTia.Common.RemoteOrders
             // Double quotes in product names become two single quotes, so the description needs no
             // quote escaping for them.
             string productName = System.Text.RegularExpressions.Regex.Replace(ol.Product.Name, "\"", "\'\'");
-            string shortFinshDate = order.Finish_DateTime.ToString("MM / dd");
+            string shortFinishDate = order.Finish_DateTime.ToString("MM / dd");
 
             if (BOLibrary.CurrentDepartment.ToString() == "Zenbelio Excavating")
             {
@@ -888,7 +888,7 @@ namespace TelreTia.Common.RemoteOrders
             {
                 if (BOLibrary.CurrentCompany.ToString() == "Top Grade")
                 {
-                    description = Escape(shortFinshDate + " -- " + productName + " -- " + "tk# " + order.DepRunningNo.ToString());
+                    description = Escape(shortFinishDate + " -- " + productName + " -- " + "tk# " + order.DepRunningNo.ToString());
 
                     return description;
                 }
@@ -902,7 +902,7 @@ namespace TelreTia.Common.RemoteOrders
                     }
                     else
                     {
-                        description = Escape(shortFinshDate + " -- " + productName + " -- " + "tk# " +
+                        description = Escape(shortFinishDate + " -- " + productName + " -- " + "tk# " +
                             order.DepRunningNo.ToString() + " -- " + order.ProjectName);
 
                         return description;

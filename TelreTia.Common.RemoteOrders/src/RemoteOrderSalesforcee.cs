@@ -96,13 +96,13 @@ namespace TelreTia.Common.RemoteOrders
 
                 WriteHeader();
 
-                int transactionWritens = 0;
+                int transactionsWritten = 0;
                 foreach (Order order in colOrders)
                 {
                     this.WriteTransaction(order);
-                    transactionWritens++;
+                    transactionsWritten++;
                     // The loop stops after the 50th row.
-                    if(transactionWritens > 49)
+                    if(transactionsWritten > 49)
                     {
                         break;
                     }
@@ -115,7 +115,7 @@ namespace TelreTia.Common.RemoteOrders
 
                 Engine.CommitTransaction();
 
-                return transactionWritens;
+                return transactionsWritten;
 
             }
             catch (Exception ex)

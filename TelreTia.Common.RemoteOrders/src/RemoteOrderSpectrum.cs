@@ -288,17 +288,17 @@ namespace TelreTia.Common.RemoteOrders
       if (BOLibrary.CurrentDepartment.ToString() == "Tidewater Contractors Inc.")
       {
         long sn = order.Supplier.RefNo;
-        string searlizedNumber = sn.ToString();
-        if (searlizedNumber.Length < 6)
+        string serializedNumber = sn.ToString();
+        if (serializedNumber.Length < 6)
         {
-          int iterations = 6 - searlizedNumber.Length;
+          int iterations = 6 - serializedNumber.Length;
           for (int i = 0; i < iterations; i++)
           {
-            searlizedNumber = "0" + searlizedNumber;
+            serializedNumber = "0" + serializedNumber;
           }
         }
 
-        line += searlizedNumber + ",";
+        line += serializedNumber + ",";
       }
       else
         line += order.Supplier.RefNo.ToString() + ",";
@@ -328,16 +328,16 @@ namespace TelreTia.Common.RemoteOrders
       if (BOLibrary.CurrentDepartment.ToString() == "Tidewater Contractors Inc.")
       {
         long sn = order.Client.RefNo;
-        string searlizedNumber = sn.ToString();
-        if (searlizedNumber.Length < 6)
+        string serializedNumber = sn.ToString();
+        if (serializedNumber.Length < 6)
         {
-          int iterations = 6 - searlizedNumber.Length;
+          int iterations = 6 - serializedNumber.Length;
           for (int i = 0; i < iterations; i++)
           {
-            searlizedNumber = "0" + searlizedNumber;
+            serializedNumber = "0" + serializedNumber;
           }
         }
-        line += searlizedNumber + ",";
+        line += serializedNumber + ",";
       }
       else
         line += order.Client.RefNo.ToString() + ",";

@@ -456,7 +456,7 @@ namespace TelreTia.Common.RemoteOrders
             string[] request = { "order?orderDateFrom=", DateTime.Now.AddDays(-60).ToString("yyyy-MM-dd"), "&orderDateTo=", DateTime.Now.AddDays(1).ToString("yyyy-MM-dd"), "&from=0&count=1000&sorting=number" };
             var getOrder = new RestRequest(String.Concat(request));
 
-            var ensa = client.Get<TOrders>(getOrder);
+            var response = client.Get<TOrders>(getOrder);
             var appSetting = DBAccess.GetAppSetting("WSDateFormat", string.Empty, null, BOLibrary.CurrentDepartment, null);
 
             int ordersStart;
@@ -471,7 +471,7 @@ namespace TelreTia.Common.RemoteOrders
 
             // The result is the highest remote order number from the last 60 days, or the
             // configured start when none is higher.
-            return (ensa.Data.count == 0 || Convert.ToInt32(ensa.Data.values[ensa.Data.values.Count - 1].number) < ordersStart) ? ordersStart : Convert.ToInt32(ensa.Data.values[ensa.Data.values.Count - 1].number);
+            return (response.Data.count == 0 || Convert.ToInt32(response.Data.values[response.Data.values.Count - 1].number) < ordersStart) ? ordersStart : Convert.ToInt32(response.Data.values[response.Data.values.Count - 1].number);
         }
 
         private int GetLastOrderEx()
@@ -502,11 +502,11 @@ namespace TelreTia.Common.RemoteOrders
 
             var getCustomers = new RestRequest("customer");
 
-            var ensa = client.Get<TCustomers>(getCustomers);
-            if (ensa.IsSuccessful)
-                return ensa.Data;
+            var response = client.Get<TCustomers>(getCustomers);
+            if (response.IsSuccessful)
+                return response.Data;
             else
-                throw new Exception(ensa.ErrorMessage);
+                throw new Exception(response.ErrorMessage);
         }
 
         private TAddress GetAddress(long addressID)
@@ -529,11 +529,11 @@ namespace TelreTia.Common.RemoteOrders
 
             var getProducts = new RestRequest("product");
 
-            var ensa = client.Get<TProducts>(getProducts);
-            if (ensa.IsSuccessful)
-                return ensa.Data;
+            var response = client.Get<TProducts>(getProducts);
+            if (response.IsSuccessful)
+                return response.Data;
             else
-                throw new Exception(ensa.ErrorMessage);
+                throw new Exception(response.ErrorMessage);
         }
 
         private TUnit GetUnit(long unitID)

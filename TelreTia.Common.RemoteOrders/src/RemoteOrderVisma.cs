@@ -497,9 +497,9 @@ namespace TelreTia.Common.RemoteOrders
                 request = new RestRequest("termsofpayments", DataFormat.Json);
                 request.AddHeader("Authorization", "Bearer " + m_AccessToken);
                 request.AddParameter("$filter", "NumberOfDays eq 14");
-                var treponse = Client.Get<V_TermsOfPayments>(request);
+                var tresponse = Client.Get<V_TermsOfPayments>(request);
                 // The first terms of payment with 14 days is taken. An empty list throws here.
-                V_TermsOfPayment wPayment = treponse.Data.Data[0];
+                V_TermsOfPayment wPayment = tresponse.Data.Data[0];
 
                 V_Customer customer = new V_Customer()
                 {

@@ -126,7 +126,7 @@ namespace TelreTia.Common.RemoteOrders
 
 				WriteHeader();
 
-                int transactionWritens = 0;
+                int transactionsWritten = 0;
                 //no projects - section
                 foreach (Order order in colOrders)
                 {
@@ -142,7 +142,7 @@ namespace TelreTia.Common.RemoteOrders
                         clientsWOproject.Add(order.ClientName);
                         this.WriteTransaction(order);
                         m_startingInvoiceNbr++;
-                        transactionWritens++;
+                        transactionsWritten++;
                     }
                 }
                 //end no projects - section
@@ -165,7 +165,7 @@ namespace TelreTia.Common.RemoteOrders
                             // as 101, and the counter then moves to 102 for the next client.
                             if (project.Name != lastProjectName && lastProjectName != string.Empty) m_startingInvoiceNbr++;
 
-                            transactionWritens += ExportTransactions(colOrders, client, project, department);
+                            transactionsWritten += ExportTransactions(colOrders, client, project, department);
 
                             lastProjectName = project.Name;
                         }
@@ -195,7 +195,7 @@ namespace TelreTia.Common.RemoteOrders
 
 				Engine.CommitTransaction();
 
-				return transactionWritens;
+				return transactionsWritten;
 
 			}
 			catch (Exception ex)
@@ -262,17 +262,17 @@ namespace TelreTia.Common.RemoteOrders
 
         private int ExportTransactions(GenericCollection colOrders, Client client, Project project, Department department)
         {
-			int transactionWritens = 0;
+			int transactionsWritten = 0;
 			foreach (Order order in colOrders)
             {
                 // Matching needs the same client ID and the same project name and ID.
                 if (order.Client.ID == client.ID && order.Project.Name == project.Name && order.Project.ID == project.ID)
                 {
                     WriteTransaction(order);
-                    transactionWritens++;
+                    transactionsWritten++;
                 }
             }
-			return transactionWritens;
+			return transactionsWritten;
         }
 
         /// <summary>

@@ -109,7 +109,7 @@ namespace TelreTia.Common.RemoteOrders
     private void ImportFromAlvilin()
     {
       ImportClients();
-      ImporSuppliers();
+      ImportSuppliers();
       ImportProducts();
       ImportInternalTare();
       ImportNormalTare();
@@ -173,7 +173,7 @@ namespace TelreTia.Common.RemoteOrders
       System.IO.File.Delete(WorkingPath + "\\Products.csv");
     }
 
-    private void ImporSuppliers()
+    private void ImportSuppliers()
     {
       String[]                          lines                        = GetFileContent(WorkingPath + "\\Suppliers.csv");
       if (lines == null)

@@ -337,7 +337,7 @@ namespace TelreTia.Common.RemoteOrders
 
             foreach (Department dep in m_Departments)
             {
-                DepartmentClientRestriction cR = GetDepartmentCRestrinction(dep, cRestr);
+                DepartmentClientRestriction cR = GetDepartmentCRestriction(dep, cRestr);
                 //table values are exclusive
                 if (allowedDepartments.Contains(dep.AccountNo))
                 {
@@ -372,12 +372,12 @@ namespace TelreTia.Common.RemoteOrders
             }
         }
 
-        private DepartmentClientRestriction GetDepartmentCRestrinction(Department department, GenericCollection restrinctions)
+        private DepartmentClientRestriction GetDepartmentCRestriction(Department department, GenericCollection restrictions)
         {
-            var dataRows = restrinctions.TableValue.Select("DepartmentID = " + department.ID.ToString());
+            var dataRows = restrictions.TableValue.Select("DepartmentID = " + department.ID.ToString());
             foreach (DataRow dr in dataRows)
             {
-                if (dr["DepartmentID"].ToString() == department.ID.ToString()) return restrinctions["k" + dr["ID"].ToString()] as DepartmentClientRestriction;
+                if (dr["DepartmentID"].ToString() == department.ID.ToString()) return restrictions["k" + dr["ID"].ToString()] as DepartmentClientRestriction;
             }
             return null;
         }
@@ -470,7 +470,7 @@ namespace TelreTia.Common.RemoteOrders
 
             foreach (Department dep in m_Departments)
             {
-                DepartmentProjectRestriction pR = GetDepartmentPRestrinction(dep, pRestr);
+                DepartmentProjectRestriction pR = GetDepartmentPRestriction(dep, pRestr);
                 //table values are exclusive
                 if (allowedDepartments.Contains(dep.AccountNo))
                 {
@@ -505,12 +505,12 @@ namespace TelreTia.Common.RemoteOrders
             }
         }
 
-        private DepartmentProjectRestriction GetDepartmentPRestrinction(Department department, GenericCollection restrinctions)
+        private DepartmentProjectRestriction GetDepartmentPRestriction(Department department, GenericCollection restrictions)
         {
-            var dataRows = restrinctions.TableValue.Select("DepartmentID = " + department.ID.ToString());
+            var dataRows = restrictions.TableValue.Select("DepartmentID = " + department.ID.ToString());
             foreach (DataRow dr in dataRows)
             {
-                if (dr["DepartmentID"].ToString() == department.ID.ToString()) return restrinctions["k" + dr["ID"].ToString()] as DepartmentProjectRestriction;
+                if (dr["DepartmentID"].ToString() == department.ID.ToString()) return restrictions["k" + dr["ID"].ToString()] as DepartmentProjectRestriction;
             }
             return null;
         }

@@ -33,7 +33,7 @@ namespace TelreTia.Common.RemoteOrders
             m_Department = department;
         }
 
-        async Task AcquireTocken()
+        async Task AcquireToken()
         {
             // The token is fetched again only when none is held or its absolute expiry time has
             // passed. Otherwise every call in this instance reuses the cached token.
@@ -81,7 +81,7 @@ namespace TelreTia.Common.RemoteOrders
                 token.AccessToken = tr.AccessToken;
                 // The token response gives a lifetime in seconds, and this turns it into a local
                 // clock time. For example, 3600 becomes now plus one hour, which is what
-                // AcquireTocken compares with DateTime.Now.
+                // AcquireToken compares with DateTime.Now.
                 token.ExpiresIn = DateTime.Now.AddSeconds(tr.ExpiresIn);
             }
 
@@ -100,7 +100,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             try
             {
-                await AcquireTocken();
+                await AcquireToken();
 
                 // load LastSyncDate
                 try
@@ -277,7 +277,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             try
             {
-                await AcquireTocken();
+                await AcquireToken();
                 List<UBWWeighing> weighings = new List<UBWWeighing>();
                 foreach (OrderLine line in order.Lines)
                 {
@@ -499,7 +499,7 @@ namespace TelreTia.Common.RemoteOrders
 
         async Task<UBWClientCredit> GetCredit(Client client)
         {
-            await AcquireTocken();
+            await AcquireToken();
             string clientIn = await GetDataFromService("getClient_Balance_JSON", string.Format("?AparId={0}", client.RefNo));
             List<UBWClientCredit> credit = JsonConvert.DeserializeObject<List<UBWClientCredit>>(clientIn);
             // Only the first element of the returned list is used.

@@ -51,7 +51,7 @@ namespace TelreTia.Common.RemoteOrders
         /// MinValue means no token has been acquired yet. RefreshToken relies on this to force a
         /// full login.
         /// </summary>
-        private DateTime m_TokenAquired = DateTime.MinValue;
+        private DateTime m_TokenAcquired = DateTime.MinValue;
 
         public RemoteOrderInforM3V2(Department department, bool importLocally): base(department, importLocally)
         {
@@ -697,7 +697,7 @@ namespace TelreTia.Common.RemoteOrders
                     m_Token = response.Data.AccessToken;
                     m_RefreshToken = response.Data.RefreshToken;
                     m_TokenValidity = response.Data.ExpiresIn;
-                    m_TokenAquired = DateTime.Now;
+                    m_TokenAcquired = DateTime.Now;
                 }
             }
             catch (Exception e)
@@ -712,13 +712,13 @@ namespace TelreTia.Common.RemoteOrders
             {
                 // Beyond its lifetime, a token cannot be refreshed, so a full login is needed.
                 // Example: ExpiresIn 3600 and age 4000s gives false.
-                if (m_TokenAquired == DateTime.MinValue || DateTime.Now.Subtract(m_TokenAquired).TotalSeconds > m_TokenValidity)
+                if (m_TokenAcquired == DateTime.MinValue || DateTime.Now.Subtract(m_TokenAcquired).TotalSeconds > m_TokenValidity)
                     return false;
 
                 // During the first half of its lifetime, the token is reused without a call.
                 // Example: 3600s validity, age 1000s. Between 1800s and 3600s it is refreshed. The
                 // integer halving rounds down, so 3601 gives 1800.
-                if (DateTime.Now.Subtract(m_TokenAquired).TotalSeconds < m_TokenValidity / 2)
+                if (DateTime.Now.Subtract(m_TokenAcquired).TotalSeconds < m_TokenValidity / 2)
                     return true;
 
                 RestClient client = new RestClient(m_WSUserType);
@@ -734,7 +734,7 @@ namespace TelreTia.Common.RemoteOrders
                     m_Token = response.Data.AccessToken;
                     m_RefreshToken = response.Data.RefreshToken;
                     m_TokenValidity = response.Data.ExpiresIn;
-                    m_TokenAquired = DateTime.Now;
+                    m_TokenAcquired = DateTime.Now;
                     return true;
                 }
                 else

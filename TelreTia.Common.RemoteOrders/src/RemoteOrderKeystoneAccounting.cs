@@ -32,7 +32,7 @@ namespace TelreTia.Common.RemoteOrders
 
 		private string m_dbUnit = string.Empty;
 
-		private string m_Tmp = string.Empty;
+		private string m_InvoiceRow = string.Empty;
 
 		private string m_SalesTaxName = string.Empty;
 		private string m_SalesTaxVendor = string.Empty;
@@ -239,12 +239,12 @@ namespace TelreTia.Common.RemoteOrders
 				// same column count. A 2-line ticket with maxOrderLines 4 gets 6 extra commas.
 				for (int i = ord.Lines.Count; i < maxOrderLines; i++)
 				{
-					m_Tmp += ",,,";
+					m_InvoiceRow += ",,,";
 				}
 
-				m_ExportWriterInvoices.WriteLine(m_Tmp);
+				m_ExportWriterInvoices.WriteLine(m_InvoiceRow);
 				// The buffer is cleared after each row so the next ticket starts fresh.
-				m_Tmp = string.Empty;
+				m_InvoiceRow = string.Empty;
 			}
 		}
 		#endregion
@@ -255,30 +255,30 @@ namespace TelreTia.Common.RemoteOrders
 		{
 			// Every header field ends with a comma so that line fields can be appended to the same
 			// buffer.
-			m_Tmp = ticket.Finish_DateTime.ToString("MM/dd/yyyy") + ",";
-			m_Tmp += ticket.DepRunningNo.ToString() + ",";
-			m_Tmp += ticket.Finish_DateTime.ToString("HH:mm") + ",";
-			m_Tmp += Escape(client.Name, 10) + ",";
-			m_Tmp += Escape(ticket.Project.Name, 18) + ",";
-			m_Tmp += Escape(ticket.VehicleRegNo, 20) + ",";
-			m_Tmp += Escape(ticket.VehicleDriver, 10) + ",";
+			m_InvoiceRow = ticket.Finish_DateTime.ToString("MM/dd/yyyy") + ",";
+			m_InvoiceRow += ticket.DepRunningNo.ToString() + ",";
+			m_InvoiceRow += ticket.Finish_DateTime.ToString("HH:mm") + ",";
+			m_InvoiceRow += Escape(client.Name, 10) + ",";
+			m_InvoiceRow += Escape(ticket.Project.Name, 18) + ",";
+			m_InvoiceRow += Escape(ticket.VehicleRegNo, 20) + ",";
+			m_InvoiceRow += Escape(ticket.VehicleDriver, 10) + ",";
 
 			if (ticket.Project.Address2 != "")
-				m_Tmp += Escape(ticket.Project.Address2.ToString(), 16) + ",";
+				m_InvoiceRow += Escape(ticket.Project.Address2.ToString(), 16) + ",";
 			else
-				m_Tmp += Escape(ticket.Custom2, 16) + ",";
+				m_InvoiceRow += Escape(ticket.Custom2, 16) + ",";
 
-			m_Tmp += Escape(ticket.Vehicle.RegNo.ToString(), 10) + ",";
-			m_Tmp += Escape(ticket.Notes, 30) + ",";
+			m_InvoiceRow += Escape(ticket.Vehicle.RegNo.ToString(), 10) + ",";
+			m_InvoiceRow += Escape(ticket.Notes, 30) + ",";
 		}
 
 		private void WriteInvoiceLine(Client client, OrderLine ol, GroupInvoiceLinesBy groupLinesBy)
 		{
 			//Use Product Nr
-			m_Tmp += Escape(ol.Product.RefNo.ToString(), 7).Replace("\"", "''") + ",";
-			m_Tmp += GetQnty(ol) + ",";
+			m_InvoiceRow += Escape(ol.Product.RefNo.ToString(), 7).Replace("\"", "''") + ",";
+			m_InvoiceRow += GetQnty(ol) + ",";
 
-			m_Tmp += GetLineUnitPrice(ol) + ",";
+			m_InvoiceRow += GetLineUnitPrice(ol) + ",";
 		}
 
 		private string GetLineUnitPrice(OrderLine ol)

@@ -554,8 +554,8 @@ namespace TelreTia.Common.RemoteOrders
         // The TransportationOrder reply counts as usable only if every section splits into at
         // least this many tab fields; a short or missing section falls through to the
         // CustomerOrder query.
-        bool flag = customerFields.Length >= 140 && transportCustomerFields.Length >= 44 && siteFields.Length >= 49 && rentalFields.Length >= 130 && historyFields.Length >= 100;
-        if (!flag)
+        bool replyUsable = customerFields.Length >= 140 && transportCustomerFields.Length >= 44 && siteFields.Length >= 49 && rentalFields.Length >= 130 && historyFields.Length >= 100;
+        if (!replyUsable)
         {
           try
           {
@@ -585,9 +585,9 @@ namespace TelreTia.Common.RemoteOrders
           // The CustomerOrder reply has no Trc_ContainerHistorikk section, so the rental section
           // runs to the end of the response and history is not checked; historyFields keeps the
           // first reply's split.
-          flag = customerFields.Length >= 140 && transportCustomerFields.Length >= 44 && siteFields.Length >= 49 && rentalFields.Length >= 130;
+          replyUsable = customerFields.Length >= 140 && transportCustomerFields.Length >= 44 && siteFields.Length >= 49 && rentalFields.Length >= 130;
         }
-        if (flag)
+        if (replyUsable)
         {
           this[RemoteOrderFields.OrderNo].FieldValue = remoteOrderNumber;
           this[RemoteOrderFields.Payment].FieldValue = "N";

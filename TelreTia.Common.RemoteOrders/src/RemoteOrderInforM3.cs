@@ -312,13 +312,13 @@ namespace TelreTia.Common.RemoteOrders
             {
                 // CONA is used as the client reference. If it is not numeric or is zero, no client
                 // is returned.
-                string refNo1 = m_DRS100MI_Record[M3Fields.CONA].Value;
-                if (ROLibrary.NumericLongValue(refNo1) == 0L)
+                string refNo = m_DRS100MI_Record[M3Fields.CONA].Value;
+                if (ROLibrary.NumericLongValue(refNo) == 0L)
                     return null;
                 GenericCollection genericCollection = new GenericCollection("Clients");
                 // Lookup by numeric RefNo within the current department's company, ignoring
                 // deleted rows.
-                genericCollection.Criteria = "RecordDeleted = 0 AND CompanyID = " + BOLibrary.CurrentDepartment.Company.ID.ToString() + " AND RefNo = " + ROLibrary.NumericLongValue(refNo1).ToString();
+                genericCollection.Criteria = "RecordDeleted = 0 AND CompanyID = " + BOLibrary.CurrentDepartment.Company.ID.ToString() + " AND RefNo = " + ROLibrary.NumericLongValue(refNo).ToString();
                 genericCollection.ReadCollection();
                 Client client = null;
                 try
@@ -333,17 +333,17 @@ namespace TelreTia.Common.RemoteOrders
                         client = new Client();
                         // If a reference does not fit in an int, this line throws. The catch
                         // below then logs the error and makes the method return no client.
-                        client.RefNo = Convert.ToInt32(refNo1);
+                        client.RefNo = Convert.ToInt32(refNo);
                         client.Payment = false;
                         client.ClientType = ClientType.Customer;
                         client.Company = BOLibrary.CurrentCompany;
-                        GenericCollection genericCollection3 = new GenericCollection("ClientGroups");
+                        GenericCollection clientGroups = new GenericCollection("ClientGroups");
                         // A new client gets the first non-deleted group of the order's company, or
                         // of the current department's company when no order is set.
-                        genericCollection3.Criteria = "RecordDeleted = 0 AND CompanyID = " + ((this.Order == null) ? BOLibrary.CurrentDepartment.Company.ID : this.Order.Department.Company.ID).ToString();
-                        genericCollection3.ReadCollection();
-                        if (genericCollection3.Count > 0)
-                            client.ClientGroup = genericCollection3[0] as ClientGroup;
+                        clientGroups.Criteria = "RecordDeleted = 0 AND CompanyID = " + ((this.Order == null) ? BOLibrary.CurrentDepartment.Company.ID : this.Order.Department.Company.ID).ToString();
+                        clientGroups.ReadCollection();
+                        if (clientGroups.Count > 0)
+                            client.ClientGroup = clientGroups[0] as ClientGroup;
                     }
                     // Only trailing spaces are removed from the ERP name.
                     client.Name = restResponse.MIRecord[0][M3Fields.CUNM].Value.TrimEnd(' ');
@@ -363,12 +363,12 @@ namespace TelreTia.Common.RemoteOrders
             /// </summary>
             public Product GetProduct()
             {
-                string refNo1 = m_MMS060MI_Record[M3Fields.ITNO].Value;
+                string refNo = m_MMS060MI_Record[M3Fields.ITNO].Value;
                 // A non-numeric or zero item number yields no product.
-                if (ROLibrary.NumericValue(refNo1) == 0)
+                if (ROLibrary.NumericValue(refNo) == 0)
                     return null;
                 GenericCollection genericCollection = new GenericCollection("Products");
-                genericCollection.Criteria = "RecordDeleted = 0 AND CompanyID = " + BOLibrary.CurrentCompany.ID.ToString() + " AND RefNo = " + ROLibrary.NumericLongValue(refNo1).ToString();
+                genericCollection.Criteria = "RecordDeleted = 0 AND CompanyID = " + BOLibrary.CurrentCompany.ID.ToString() + " AND RefNo = " + ROLibrary.NumericLongValue(refNo).ToString();
                 genericCollection.ReadCollection();
                 Product product;
                 if (genericCollection.Count > 0)
@@ -379,19 +379,19 @@ namespace TelreTia.Common.RemoteOrders
                     // New products receive fixed defaults, plus the first product group and
                     // product type of the current company when one exists.
                     product.Direction = 3;
-                    product.RefNo = Convert.ToInt32(refNo1);
+                    product.RefNo = Convert.ToInt32(refNo);
                     product.Company = BOLibrary.CurrentCompany;
                     product.CalcFormulaId = 0;
-                    GenericCollection genericCollection3 = new GenericCollection("ProductGroups");
-                    genericCollection3.Criteria = "RecordDeleted = 0 AND CompanyID = " + BOLibrary.CurrentCompany.ID.ToString();
-                    genericCollection3.ReadCollection();
-                    if (genericCollection3.Count > 0)
-                        product.ProductGroup = genericCollection3[0] as ProductGroup;
-                    GenericCollection genericCollection4 = new GenericCollection("ProductTypes");
-                    genericCollection4.Criteria = "RecordDeleted = 0 AND CompanyID = " + BOLibrary.CurrentCompany.ID.ToString();
-                    genericCollection4.ReadCollection();
-                    if (genericCollection4.Count > 0)
-                        product.ProductType = genericCollection4[0] as ProductType;
+                    GenericCollection productGroups = new GenericCollection("ProductGroups");
+                    productGroups.Criteria = "RecordDeleted = 0 AND CompanyID = " + BOLibrary.CurrentCompany.ID.ToString();
+                    productGroups.ReadCollection();
+                    if (productGroups.Count > 0)
+                        product.ProductGroup = productGroups[0] as ProductGroup;
+                    GenericCollection productTypes = new GenericCollection("ProductTypes");
+                    productTypes.Criteria = "RecordDeleted = 0 AND CompanyID = " + BOLibrary.CurrentCompany.ID.ToString();
+                    productTypes.ReadCollection();
+                    if (productTypes.Count > 0)
+                        product.ProductType = productTypes[0] as ProductType;
                     Unit unit = new Unit();
                     unit.Read(1);
                     product.Unit = unit;

@@ -375,7 +375,7 @@ namespace TelreTia.Common.RemoteOrders
 
             // The header is written only once per invoice, for the first matching order. Every
             // later matching order adds only SPL lines to the same transaction.
-            int flag = 0;
+            int headersWritten = 0;
 
             // The !TRNS, !SPL and !ENDTRNS definition rows are written before every invoice, even
             // when no order matches. The column order here must match the order in which
@@ -396,14 +396,14 @@ namespace TelreTia.Common.RemoteOrders
                     {
                         if (order.Project.ID == project.ID)
                         {
-                            if (flag == 0)
+                            if (headersWritten == 0)
                             {
                                 // Totals must be summed over the whole collection before the
                                 // header is written, because the header carries the full invoice
                                 // amount.
                                 GetProjectInvoiceTotals(colOrders, client, project); // get the total of the invoice
                                 WriteInvoiceHeader(order, colOrders, client, project); // write the header so long as we have recorded transactions
-                                flag += 1;
+                                headersWritten += 1;
                             }
 
                             foreach (OrderLine orderLine in order.Lines)
@@ -415,11 +415,11 @@ namespace TelreTia.Common.RemoteOrders
                     }
                     else if ((order.ProjectName == string.Empty && project == null))
                     {
-                        if (flag == 0)
+                        if (headersWritten == 0)
                         {
                             GetNoProjectClientInvoiceTotals(colOrders, client); // get the total of the invoice
                             WriteInvoiceHeader(order, colOrders, client, null); // write the header so long as we have recorded transactions
-                            flag += 1;
+                            headersWritten += 1;
                         }
 
                         foreach (OrderLine orderLine in order.Lines)

@@ -149,18 +149,18 @@ namespace TelreTia.Common.RemoteOrders
 				count = 0;
 				if (localWorkingBufferFiles.Length == 0)
 				{
-					int transferedFiles = 0;
+					int transferredFiles = 0;
 					DirectoryInfo localWorkingDir = new DirectoryInfo(m_LocalWorkingPath);
 					FileInfo[] localWorkingFile = localWorkingDir.GetFiles("*" + this.InExtension);
 					foreach (FileInfo fi in localWorkingFile)
 					{
 						// The buffer is refilled only when it is empty, and with at most 50 files
 						// per pass, so one read pass works through a bounded batch.
-						if (transferedFiles >= 50) break;
+						if (transferredFiles >= 50) break;
 						try
 						{
 							File.Move(fi.FullName, m_LocalWorkingPath + @"\Buffer\" + fi.Name);
-							transferedFiles += 1;
+							transferredFiles += 1;
 						}
 						catch
 						{

@@ -1795,12 +1795,12 @@ namespace TelreTia.Common.RemoteOrders
         {
             // The pad length is 24 minus the ticket length, never less than zero, plus one leading
             // space. A 15-character ticket gets 10 spaces before the unit marker.
-            int wnbl = 24 - ticketNbr.Length;
-            if (wnbl > 0) { }
+            int padLength = 24 - ticketNbr.Length;
+            if (padLength > 0) { }
             else
-                wnbl = 0;
+                padLength = 0;
             string spaces = " ";
-            for (int i = 0; i < wnbl; i++)
+            for (int i = 0; i < padLength; i++)
             {
                 spaces += " ";
             }

@@ -516,7 +516,7 @@ namespace TelreTia.Common.RemoteOrders
         /// </summary>
         private string GetDBUnit()
         {
-            string dbPress = string.Empty;
+            string unit = string.Empty;
             
             GenericCollection appSettingsCol = new GenericCollection("AppSettings");
             appSettingsCol.Criteria = "RecordDeleted = 0 AND Name = 'AppDBUnit'";
@@ -525,12 +525,12 @@ namespace TelreTia.Common.RemoteOrders
             foreach (AppSetting ie in appSettingsCol)
             {
                 if (ie.Value == "12")
-                    dbPress = "Tons";
+                    unit = "Tons";
                 else if (ie.Value == "8")
-                    dbPress = "Pounds";
+                    unit = "Pounds";
                 else MessageBox.Show("DB Unit is unknown.");
             }
-            return dbPress;
+            return unit;
         }
 
         /// <summary>

@@ -215,7 +215,7 @@ namespace TelreTia.Common.RemoteOrders
 					// 50 per run, so one ReadRemoteOrders pass works on a bounded batch.
 					if (fiaBufferArr.Length == 0)
 					{
-						int writenFiles = 0;
+						int writtenFiles = 0;
 						DirectoryInfo diShadow_out = new DirectoryInfo(m_LocalWorkingPath);
 						FileInfo[] fiaShadowArr_out = diShadow_out.GetFiles("*" + InExtension);
 						foreach (FileInfo fi in fiaShadowArr_out)
@@ -225,13 +225,13 @@ namespace TelreTia.Common.RemoteOrders
 							if (fi.Extension.ToLower().Contains("_out"))
                                 continue;
 
-							if (writenFiles >= 50)
+							if (writtenFiles >= 50)
                                 break;
 
 							try
 							{
 								File.Move(fi.FullName, m_LocalWorkingPath + "\\Buffer\\" + fi.Name);
-								writenFiles++;
+								writtenFiles++;
 							}
 							catch
 							//File already in use, moving on...

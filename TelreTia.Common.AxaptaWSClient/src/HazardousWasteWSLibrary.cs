@@ -144,10 +144,10 @@ namespace TelreTia.Common.AxaptaWSClient
             try
             {
                 // Any failure writing the file is ignored so the lookup itself still completes.
-                TextWriter tw2 = new StreamWriter("Deklarasjon " + number + ".xml", false);
-                tw2.WriteLine(answer);
-                tw2.Flush();
-                tw2.Close();
+                TextWriter writer = new StreamWriter("Deklarasjon " + number + ".xml", false);
+                writer.WriteLine(answer);
+                writer.Flush();
+                writer.Close();
             }
             catch
             {

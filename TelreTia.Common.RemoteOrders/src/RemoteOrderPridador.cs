@@ -310,17 +310,17 @@ namespace TelreTia.Common.RemoteOrders
 
                 client.Write();
 
-                List<string> allowedDEpartments = new List<string>();
+                List<string> allowedDepartments = new List<string>();
                 if (lClient.Site is JArray)
                 {
                     foreach (JToken site in lClient.Site as JArray)
                     {
                         JValue v = (JValue)site;
-                        allowedDEpartments.Add(v.Value.ToString());
+                        allowedDepartments.Add(v.Value.ToString());
                     }
                 }
-                else allowedDEpartments.Add((lClient.Site).ToString());
-                ProcessClientRestrictions(client, allowedDEpartments);
+                else allowedDepartments.Add((lClient.Site).ToString());
+                ProcessClientRestrictions(client, allowedDepartments);
 
                 return client.ID;
 
@@ -337,7 +337,7 @@ namespace TelreTia.Common.RemoteOrders
 
             foreach (Department dep in m_Departments)
             {
-                DepartmentClientRestriction cR = GetDepartmentCRestrinction(dep, cRestr);
+                DepartmentClientRestriction cR = GetDepartmentCRestriction(dep, cRestr);
                 //table values are exclusive
                 if (allowedDepartments.Contains(dep.AccountNo))
                 {
@@ -372,12 +372,12 @@ namespace TelreTia.Common.RemoteOrders
             }
         }
 
-        private DepartmentClientRestriction GetDepartmentCRestrinction(Department department, GenericCollection restrinctions)
+        private DepartmentClientRestriction GetDepartmentCRestriction(Department department, GenericCollection restrictions)
         {
-            var dataRows = restrinctions.TableValue.Select("DepartmentID = " + department.ID.ToString());
+            var dataRows = restrictions.TableValue.Select("DepartmentID = " + department.ID.ToString());
             foreach (DataRow dr in dataRows)
             {
-                if (dr["DepartmentID"].ToString() == department.ID.ToString()) return restrinctions["k" + dr["ID"].ToString()] as DepartmentClientRestriction;
+                if (dr["DepartmentID"].ToString() == department.ID.ToString()) return restrictions["k" + dr["ID"].ToString()] as DepartmentClientRestriction;
             }
             return null;
         }
@@ -470,7 +470,7 @@ namespace TelreTia.Common.RemoteOrders
 
             foreach (Department dep in m_Departments)
             {
-                DepartmentProjectRestriction pR = GetDepartmentPRestrinction(dep, pRestr);
+                DepartmentProjectRestriction pR = GetDepartmentPRestriction(dep, pRestr);
                 //table values are exclusive
                 if (allowedDepartments.Contains(dep.AccountNo))
                 {
@@ -505,12 +505,12 @@ namespace TelreTia.Common.RemoteOrders
             }
         }
 
-        private DepartmentProjectRestriction GetDepartmentPRestrinction(Department department, GenericCollection restrinctions)
+        private DepartmentProjectRestriction GetDepartmentPRestriction(Department department, GenericCollection restrictions)
         {
-            var dataRows = restrinctions.TableValue.Select("DepartmentID = " + department.ID.ToString());
+            var dataRows = restrictions.TableValue.Select("DepartmentID = " + department.ID.ToString());
             foreach (DataRow dr in dataRows)
             {
-                if (dr["DepartmentID"].ToString() == department.ID.ToString()) return restrinctions["k" + dr["ID"].ToString()] as DepartmentProjectRestriction;
+                if (dr["DepartmentID"].ToString() == department.ID.ToString()) return restrictions["k" + dr["ID"].ToString()] as DepartmentProjectRestriction;
             }
             return null;
         }

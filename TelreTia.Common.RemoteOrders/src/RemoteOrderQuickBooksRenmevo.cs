@@ -375,7 +375,7 @@ namespace TelreTia.Common.RemoteOrders
 
             // The header is written only once per invoice, for the first matching order. Every
             // later matching order adds only SPL lines to the same transaction.
-            int flag = 0;
+            int headersWritten = 0;
 
             // The !TRNS, !SPL and !ENDTRNS definition rows are written before every invoice, even
             // when no order matches. The column order here must match the order in which
@@ -396,14 +396,14 @@ namespace TelreTia.Common.RemoteOrders
                     {
                         if (order.Project.ID == project.ID)
                         {
-                            if (flag == 0)
+                            if (headersWritten == 0)
                             {
                                 // Totals must be summed over the whole collection before the
                                 // header is written, because the header carries the full invoice
                                 // amount.
                                 GetProjectInvoiceTotals(colOrders, client, project); // get the total of the invoice
                                 WriteInvoiceHeader(order, colOrders, client, project); // write the header so long as we have recorded transactions
-                                flag += 1;
+                                headersWritten += 1;
                             }
 
                             foreach (OrderLine orderLine in order.Lines)
@@ -415,11 +415,11 @@ namespace TelreTia.Common.RemoteOrders
                     }
                     else if ((order.ProjectName == string.Empty && project == null))
                     {
-                        if (flag == 0)
+                        if (headersWritten == 0)
                         {
                             GetNoProjectClientInvoiceTotals(colOrders, client); // get the total of the invoice
                             WriteInvoiceHeader(order, colOrders, client, null); // write the header so long as we have recorded transactions
-                            flag += 1;
+                            headersWritten += 1;
                         }
 
                         foreach (OrderLine orderLine in order.Lines)
@@ -1062,8 +1062,7 @@ namespace TelreTia.Common.RemoteOrders
                 else if (order.Client.Remarks == "Net 30" || order.Client.Remarks == "")
                 {
                     // Blank remarks are treated as Net 30, the same default that GetTerms writes.
-                    string month = m_ToDate.AddDays(30).ToString("MM/dd/yyyy");
-                    return month;
+                    return m_ToDate.AddDays(30).ToString("MM/dd/yyyy");
                 }
                 else if (order.Client.Remarks == "Due on receipt")
                 {
@@ -1153,7 +1152,7 @@ namespace TelreTia.Common.RemoteOrders
 
                 if (ol.M3stk > 0)
                 {
-                    if (ol.Product.Category != 0)
+                    if (ol.Product.Category != ProductCategory.Product)
                         return Math.Round(ol.BaseAmount / (ol.M3stk / 2204.6M), 2, MidpointRounding.AwayFromZero).ToString("0.00");
                     else
                         return Math.Round(ol.BaseAmount / ol.M3stk, 2, MidpointRounding.AwayFromZero).ToString("0.00");
@@ -1165,7 +1164,7 @@ namespace TelreTia.Common.RemoteOrders
             {
                 if (ol.M3stk > 0)
                 {
-                    if (ol.Product.Category != 0)
+                    if (ol.Product.Category != ProductCategory.Product)
                     {
                         if (m_dbUnit == "Pounds")
                             return (ol.BaseAmount / (ol.M3stk / 2000)).ToString("0.00");
@@ -1227,7 +1226,7 @@ namespace TelreTia.Common.RemoteOrders
                     return string.Empty;
                 else if (ol.M3stk > 0)
                 {
-                    if (ol.Product.Category != 0)
+                    if (ol.Product.Category != ProductCategory.Product)
                     {
                         if (m_dbUnit == "Pounds")
                             return Math.Round((-1 * ol.M3stk) / 2000, 3, MidpointRounding.AwayFromZero).ToString("0.000");

@@ -403,7 +403,7 @@ namespace TelreTia.Common.RemoteOrders
             {
                 if (ol.M3stk > 0)
                 {
-                    if (ol.Product.Category != 0)
+                    if (ol.Product.Category != ProductCategory.Product)
                     {
                         if (m_dbUnit == "Pounds" && ol.Product.Unit.ID == 12)
                             return (ol.BaseAmount / (ol.M3stk / 2000)).ToString("0.000");
@@ -433,7 +433,7 @@ namespace TelreTia.Common.RemoteOrders
             {
                 if (ol.M3stk > 0)
                 {
-                    if (ol.Product.Category != 0)
+                    if (ol.Product.Category != ProductCategory.Product)
                     {
                         if (m_dbUnit == "Pounds")
                             return (ol.BaseAmount / (ol.M3stk / 2000)).ToString("0.000");
@@ -468,7 +468,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             if (ol.M3stk > 0)
             {
-                if (ol.Product.Category != 0)
+                if (ol.Product.Category != ProductCategory.Product)
                 {
                     if (m_dbUnit == "Pounds")
                         return (ol.M3stk / 2000).ToString("0.00");
@@ -516,7 +516,7 @@ namespace TelreTia.Common.RemoteOrders
         /// </summary>
         private string GetDBUnit()
         {
-            string dbPress = string.Empty;
+            string unit = string.Empty;
             
             GenericCollection appSettingsCol = new GenericCollection("AppSettings");
             appSettingsCol.Criteria = "RecordDeleted = 0 AND Name = 'AppDBUnit'";
@@ -525,12 +525,12 @@ namespace TelreTia.Common.RemoteOrders
             foreach (AppSetting ie in appSettingsCol)
             {
                 if (ie.Value == "12")
-                    dbPress = "Tons";
+                    unit = "Tons";
                 else if (ie.Value == "8")
-                    dbPress = "Pounds";
+                    unit = "Pounds";
                 else MessageBox.Show("DB Unit is unknown.");
             }
-            return dbPress;
+            return unit;
         }
 
         /// <summary>

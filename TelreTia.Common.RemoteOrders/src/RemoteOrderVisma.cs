@@ -56,9 +56,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             try
             {
-                bool successfully = false;
-
-                return successfully;
+                return false;
             }
             catch (Exception ex)
             {
@@ -71,9 +69,7 @@ namespace TelreTia.Common.RemoteOrders
         /// </summary>
         protected override ExternalOrder ProcessInput(string remoteOrderGroupNumber, string remoteOrderNumber, string remoteOrderLineNumber)
         {
-            ExternalOrder externalOrder = null;
-
-            return externalOrder;
+            return null;
         }
 
         protected override void ProcessOtherInputFields(Order order)
@@ -501,9 +497,9 @@ namespace TelreTia.Common.RemoteOrders
                 request = new RestRequest("termsofpayments", DataFormat.Json);
                 request.AddHeader("Authorization", "Bearer " + m_AccessToken);
                 request.AddParameter("$filter", "NumberOfDays eq 14");
-                var treponse = Client.Get<V_TermsOfPayments>(request);
+                var tresponse = Client.Get<V_TermsOfPayments>(request);
                 // The first terms of payment with 14 days is taken. An empty list throws here.
-                V_TermsOfPayment wPayment = treponse.Data.Data[0];
+                V_TermsOfPayment wPayment = tresponse.Data.Data[0];
 
                 V_Customer customer = new V_Customer()
                 {

@@ -46,7 +46,7 @@ namespace TelreTia.Common.RemoteOrders
         {
             ProcessPrimaryData = DBAccess.GetAppSetting("ProcessInputOrders", 0, null, null, null, ManagerLibrary.ComputerNameInRealEnvironment).Value == "1";
 
-            m_WSAddress = Engine.Engine.GetDBSettings(department.ID, "WSUrl", "http://weighserver.example/test/soa/soaweight.nsf/api/data");
+            m_WSAddress = Engine.Engine.GetDBSettings(department.ID, "WSUrl", "https://weighserver.example/test/soa/soaweight.nsf/api/data");
             m_WSUserName = Engine.Engine.GetDBSettings(department.ID, "WSLogin", "weighuser");
             m_WSPassword = Engine.Engine.GetDBSettings(department.ID, "WSPassword", "<password>");
             m_WSNoSaveDirectly = Engine.Engine.GetDBSettings(department.ID, "WSNoSaveDirectly", "False") == "True";
@@ -232,7 +232,7 @@ namespace TelreTia.Common.RemoteOrders
                 string authInfo = Convert.ToBase64String(Encoding.ASCII.GetBytes(m_WSUserName + ":" + m_WSPassword));
                 client.Headers[HttpRequestHeader.Authorization] = "Basic " + authInfo;
                 client.Encoding = Encoding.UTF8;
-                string result = client.DownloadString("http://weighserver.example/exporter/config/vekt_kunderpravdeling" + "/" + m_Department.AccountNo);
+                string result = client.DownloadString("https://weighserver.example/exporter/config/vekt_kunderpravdeling" + "/" + m_Department.AccountNo);
 
                 List<LClient> lClientList = JsonConvert.DeserializeObject<List<LClient>>(result);
 
@@ -392,7 +392,7 @@ namespace TelreTia.Common.RemoteOrders
                 string authInfo = Convert.ToBase64String(Encoding.ASCII.GetBytes(m_WSUserName + ":" + m_WSPassword));
                 client.Headers[HttpRequestHeader.Authorization] = "Basic " + authInfo;
                 client.Encoding = Encoding.UTF8;
-                string result = client.DownloadString("http://weighserver.example/exporter/config/vekt_jobberpravdeling");
+                string result = client.DownloadString("https://weighserver.example/exporter/config/vekt_jobberpravdeling");
 
                 List<LProject> lProjectList = JsonConvert.DeserializeObject<List<LProject>>(result);
 
@@ -529,7 +529,7 @@ namespace TelreTia.Common.RemoteOrders
                 client.Headers[HttpRequestHeader.Authorization] = "Basic " + authInfo;
 
                 client.Encoding = Encoding.GetEncoding("iso-8859-1");
-                string result = client.DownloadString("http://weighserver.example/soa/soaweight.nsf/api/data/collections/name/WeighslipsByDate?search=[_CreationDate] >=" + m_LastSyncDate.ToString("MM/dd/yyyy") + " AND [Site] = " +  m_Department.AccountNo + "&count=10000"); 
+                string result = client.DownloadString("https://weighserver.example/soa/soaweight.nsf/api/data/collections/name/WeighslipsByDate?search=[_CreationDate] >=" + m_LastSyncDate.ToString("MM/dd/yyyy") + " AND [Site] = " +  m_Department.AccountNo + "&count=10000"); 
 
                 List<LWeighing> lWeighingList = JsonConvert.DeserializeObject<List<LWeighing>>(result);
 

@@ -116,7 +116,7 @@ namespace Weighing_System
             {
                 try
                 {
-                    Client.DownloadFile("http://www.vendor-downloads.example/Downloads/BWI ProductGroups Import.sql", Application.StartupPath + "\\TelretiaBWIImport.sql");
+                    Client.DownloadFile("https://www.vendor-downloads.example/Downloads/BWI ProductGroups Import.sql", Application.StartupPath + "\\TelretiaBWIImport.sql");
                 }
                 catch (Exception ex)
                 {
@@ -147,8 +147,8 @@ namespace Weighing_System
             {
                 try
                 {
-                    Client.DownloadFile("http://www.vendor-downloads.example/Downloads/TexasDPS_VehicleGroup_Import.sql", Application.StartupPath + "\\TelretiaTexasDPSVehicleImport.sql");
-                    Client.DownloadFile("http://www.vendor-downloads.example/Downloads/TexasDPS_ProductGroup_Import.sql", Application.StartupPath + "\\TelretiaTexasDPSProductImport.sql");
+                    Client.DownloadFile("https://www.vendor-downloads.example/Downloads/TexasDPS_VehicleGroup_Import.sql", Application.StartupPath + "\\TelretiaTexasDPSVehicleImport.sql");
+                    Client.DownloadFile("https://www.vendor-downloads.example/Downloads/TexasDPS_ProductGroup_Import.sql", Application.StartupPath + "\\TelretiaTexasDPSProductImport.sql");
                 }
                 catch (Exception ex)
                 {

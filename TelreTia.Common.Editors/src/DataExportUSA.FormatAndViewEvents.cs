@@ -47,7 +47,7 @@ namespace TelreTia.Common.Editors
 
                     string passwordADD = Convert.ToString(DBAccess.GetAppSetting("add123password", string.Empty, null, BOLibrary.CurrentDepartment, null).Value);
                     if (passwordADD != string.Empty)
-                        this.passwordADD.Text = passwordADD;
+                        this.passwordADD.Text = Engine.Encryptor.Decrypt(passwordADD);
                 }
                 else if (this.ddlFormat.Text == "BWI")
                  {

@@ -294,10 +294,10 @@ namespace TelreTia.Common.Editors
 
         private void passwordADD_TextChanged(object sender, EventArgs e)
         {
-            // Writes the password text as typed, on every keystroke, with the same department
+            // Writes the password, encrypted, on every keystroke, with the same department
             // scope as the user name.
             AppSetting appSetting = DBAccess.GetAppSetting("add123password", string.Empty, null, BOLibrary.CurrentDepartment, null, null);
-            appSetting.Value = passwordADD.Text;
+            appSetting.Value = passwordADD.Text.Length > 0 ? Engine.Encryptor.Encrypt(passwordADD.Text) : string.Empty;
             appSetting.Write();
         }
 

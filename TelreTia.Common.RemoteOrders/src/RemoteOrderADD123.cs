@@ -94,6 +94,7 @@ namespace TelreTia.Common.RemoteOrders
 				// into every row of the file.
 				addusername = Convert.ToString(DBAccess.GetAppSetting("add123username", string.Empty, department: BOLibrary.CurrentDepartment).Value);
 				addpassword = Convert.ToString(DBAccess.GetAppSetting("add123password", string.Empty, department: BOLibrary.CurrentDepartment).Value);
+				if (addpassword.Length > 0) addpassword = Engine.Encryptor.Decrypt(addpassword);
 				int rowCount = 0;
 				foreach (Order order in colOrders)
 				{

@@ -26,9 +26,7 @@ namespace Tests.Editors
             EDLibrary.CurrentUser = null;
         }
 
-        // Export with no ticket selected (nothing left to export) tells so and leaves the window open.
-        [Fact]
-        public void ExportWithNothingSelected_SaysNoTicketsToExport()
+        private void OpenShippedDatabase()
         {
             Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
             BOLibrary.AppSettings = null;
@@ -39,6 +37,13 @@ namespace Tests.Editors
             EDLibrary.CurrentApplication = TelreTiaApplications.WeighingSystem;
             EDLibrary.CurrentUser = new User();
             EDLibrary.CurrentUser.Read(1);
+        }
+
+        // Export with no ticket selected (nothing left to export) tells so and leaves the window open.
+        [Fact]
+        public void ExportWithNothingSelected_SaysNoTicketsToExport()
+        {
+            OpenShippedDatabase();
 
             var captions = new List<string>();
             using (var answer = new Timer { Interval = 50 })
@@ -62,6 +67,26 @@ namespace Tests.Editors
             }
 
             Assert.Equal(new[] { "Export" }, captions);
+        }
+
+        // The Auto Data Direct password typed in the window is kept encrypted in the settings and shown again as typed.
+        [Fact]
+        public void AutoDataDirectPassword_IsStoredEncryptedAndShownAgain()
+        {
+            OpenShippedDatabase();
+            using (var form = new DataExportUSA())
+            {
+                form.Show();
+                ComboBox format = (ComboBox)form.Controls.Find("ddlFormat", true)[0];
+                TextBox password = (TextBox)form.Controls.Find("passwordADD", true)[0];
+                format.SelectedIndex = format.FindStringExact("Auto Data Direct");
+                password.Text = "s3cret";
+                Assert.NotEqual("s3cret", Engine.GetMax("AppSettings", "Value", "Name = 'add123password'"));
+
+                format.SelectedIndex = format.FindStringExact("Caselle");
+                format.SelectedIndex = format.FindStringExact("Auto Data Direct");
+                Assert.Equal("s3cret", password.Text);
+            }
         }
     }
 }

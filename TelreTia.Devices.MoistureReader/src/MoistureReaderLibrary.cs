@@ -12,7 +12,7 @@ namespace TelreTia.Devices
 		}
 
 		/// <summary>
-		/// Attaches the handler only to pooled sockets whose address matches ipAddress. The
+		/// Attaches the handler only to the pooled socket whose address and port match. The
 		/// delegate is also kept in EventBandler so DeinitializeSockets can detach this same
 		/// instance.
 		/// </summary>
@@ -22,7 +22,7 @@ namespace TelreTia.Devices
 
 			foreach (SocketClient socket in ManagerLibrary.SocketClients.Values)
 			{
-				if (socket.SocketIPAddress == ipAddress) socket.DataReceived += socket.EventBandler = new SocketMessageEventHandler(handler);
+				if (socket.SocketIPAddress == ipAddress && socket.SocketTCPPort == tcpPort) socket.DataReceived += socket.EventBandler = new SocketMessageEventHandler(handler);
 			}
 		}
 
@@ -30,7 +30,7 @@ namespace TelreTia.Devices
 		{
 			foreach (SocketClient socket in ManagerLibrary.SocketClients.Values)
 			{
-				if (socket.SocketIPAddress == ipAddress)
+				if (socket.SocketIPAddress == ipAddress && socket.SocketTCPPort == tcpPort)
 				{
 					// Stops first, then detaches through the stored EventBandler delegate.
 					socket.Stop();

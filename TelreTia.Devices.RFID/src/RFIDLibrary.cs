@@ -39,20 +39,18 @@ namespace TelreTia.Devices
         internal static void InitializeSockets(SocketMessageEventHandler handler, string ipAddress, int tcpPort)
         {
             // Registers this reader's address with the "RFIDIPs" socket clients before hooking
-            // events. Every client with the same IP, whatever its port, gets this handler.
+            // events. Only the client with this IP and port gets this handler.
             ManagerLibrary.InitializeSocketClients("RFIDIPs", ipAddress + ":" + tcpPort);
             foreach (SocketClient myClient in ManagerLibrary.SocketClients.Values)
-                if (myClient.SocketIPAddress == ipAddress)
+                if (myClient.SocketIPAddress == ipAddress && myClient.SocketTCPPort == tcpPort)
                     myClient.DataReceived += myClient.EventBandler = handler.Invoke;
         }
 
         internal static void DeinitializeSockets(SocketMessageEventHandler handler, string ipAddress, int tcpPort)
         {
             foreach (SocketClient myClient in ManagerLibrary.SocketClients.Values)
-                if (myClient.SocketIPAddress == ipAddress)
+                if (myClient.SocketIPAddress == ipAddress && myClient.SocketTCPPort == tcpPort)
                 {
-                    // Stops every client matching the IP, including ones added for other readers
-                    // on the same address.
                     myClient.Stop();
                     myClient.DataReceived -= myClient.EventBandler;
                 }

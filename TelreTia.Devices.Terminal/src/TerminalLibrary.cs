@@ -67,17 +67,17 @@ namespace TelreTia.Devices
         internal static void InitializeSockets(SocketMessageEventHandler handler, string ipAddress, int tcpPort)
         {
             // Registers this terminal's address with the "TerminalIPs" socket clients before
-            // hooking events. Every client with the same IP, whatever its port, gets this handler.
+            // hooking events. Only the client with this IP and port gets this handler.
             ManagerLibrary.InitializeSocketClients("TerminalIPs", ipAddress + ":" + tcpPort);
             foreach (SocketClient myClient in ManagerLibrary.SocketClients.Values)
-                if (myClient.SocketIPAddress == ipAddress)
+                if (myClient.SocketIPAddress == ipAddress && myClient.SocketTCPPort == tcpPort)
                     myClient.DataReceived += myClient.EventBandler = handler.Invoke;
         }
 
         internal static void DeinitializeSockets(SocketMessageEventHandler handler, string ipAddress, int tcpPort)
         {
             foreach (SocketClient myClient in ManagerLibrary.SocketClients.Values)
-                if (myClient.SocketIPAddress == ipAddress)
+                if (myClient.SocketIPAddress == ipAddress && myClient.SocketTCPPort == tcpPort)
                 {
                     myClient.Stop();
                     myClient.DataReceived -= myClient.EventBandler;

@@ -68,5 +68,46 @@ namespace Tests.Devices
                 ManagerLibrary.SocketClients.Clear();
             }
         }
+
+        // Two scales on one address, each on its own port, read only their own indicator, and
+        // stopping one leaves the other reading.
+        [Fact]
+        public void TwoScalesOnOneAddress_EachReadsOnlyItsOwnPort()
+        {
+            TcpListener listenerA = new TcpListener(IPAddress.Loopback, 0), listenerB = new TcpListener(IPAddress.Loopback, 0);
+            listenerA.Start();
+            listenerB.Start();
+            Scale scaleA = new Scale { Name = "Bridge A" }, scaleB = new Scale { Name = "Bridge B" };
+            UseShippedClass(scaleA);
+            UseShippedClass(scaleB);
+            scaleA.HardwareCommunicator = new ScaleHardwareTCPIPCommunication { IPAddress = "127.0.0.1", TCPPort = ((IPEndPoint)listenerA.LocalEndpoint).Port };
+            scaleB.HardwareCommunicator = new ScaleHardwareTCPIPCommunication { IPAddress = "127.0.0.1", TCPPort = ((IPEndPoint)listenerB.LocalEndpoint).Port };
+            try
+            {
+                scaleA.Start();
+                scaleB.Start();
+                using (TcpClient indicatorA = listenerA.AcceptTcpClient())
+                using (TcpClient indicatorB = listenerB.AcceptTcpClient())
+                {
+                    Send(indicatorB, "  2000.0 kg\r\n");
+                    Assert.True(WaitFor(() => scaleB.Weight == 2000m));
+                    Send(indicatorA, "  1234.5 kg\r\n  1500.0 kg\r\n");
+                    Assert.True(WaitFor(() => scaleA.Weight == 1500m));
+                    Assert.Equal(2000m, scaleB.Weight);
+
+                    scaleA.Stop();
+                    Send(indicatorB, "  3000.0 kg\r\n");
+                    Assert.True(WaitFor(() => scaleB.Weight == 3000m));
+                }
+            }
+            finally
+            {
+                scaleA.Stop();
+                scaleB.Stop();
+                listenerA.Stop();
+                listenerB.Stop();
+                ManagerLibrary.SocketClients.Clear();
+            }
+        }
     }
 }

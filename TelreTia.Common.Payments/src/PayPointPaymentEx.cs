@@ -118,7 +118,7 @@ namespace TelreTia.Common.Payments
             ManagerLibrary.InitializeSocketClients("PaymentIP", ipAddress + ":" + tcpPort.ToString());
             foreach (SocketClient client in ManagerLibrary.SocketClients.Values)
             {
-                if (client.SocketIPAddress == ipAddress) 
+                if (client.SocketIPAddress == ipAddress && client.SocketTCPPort == tcpPort) 
                     client.DataReceived += client.EventBandler = new SocketMessageEventHandler(handler);
             }
         }
@@ -127,7 +127,7 @@ namespace TelreTia.Common.Payments
         {
             foreach (SocketClient client in ManagerLibrary.SocketClients.Values)
             {
-                if (client.SocketIPAddress == ipAddress)
+                if (client.SocketIPAddress == ipAddress && client.SocketTCPPort == tcpPort)
                 {
                     client.Stop();
                     client.DataReceived -= client.EventBandler;

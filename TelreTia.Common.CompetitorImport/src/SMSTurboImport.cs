@@ -115,11 +115,9 @@ namespace TelreTia.Common.CompetitorImport
             {
                 builder.UserID = userBox.Text;
                 builder.Password = passwordBox.Text;
-                // With integrated security no initial catalog is set, so the unqualified UPDATE
-                // statements below run in the login's default database.
-                builder.InitialCatalog = wsdatabaseBox.Text;
-                builder.ConnectTimeout = 30;
             }
+            builder.InitialCatalog = wsdatabaseBox.Text;
+            builder.ConnectTimeout = 30;
             connectionString = builder.ConnectionString;
 
             SqlConnection conn = new SqlConnection( connectionString );

@@ -33,9 +33,9 @@ namespace Tests.CompetitorImport
         }
 
         /// <summary>Fills the form's connection, ticks customers only, presses Import and waits for the log to end.</summary>
-        static string[] Import(string wsDatabase, string smsDatabase, int port)
+        static string[] Import(string wsDatabase, string smsDatabase, int port, SMSTurboImport form = null)
         {
-            using (var form = new SMSTurboImport())
+            using (form = form ?? new SMSTurboImport())
             {
                 form.Show();
                 Control Find(string name) => form.Controls.Find(name, true).Single();
@@ -74,6 +74,22 @@ namespace Tests.CompetitorImport
 
             Assert.Equal("[Info] Done.", log.Last());
             Assert.Equal("7:7:Kovacs Kft:Fo utca 1:Pecs:cash only:HU111|9:9:Toth Bt:Rakoczi ut 2:Gyor::HU222", Clients(db[0]));
+        }
+
+        // With integrated security the import connects to the weighing database too, not the login's default one
+        // (the login itself needs Kerberos, which is not here, so only the connection the form builds is checked).
+        [Fact]
+        public void ImportWithIntegratedSecurityConnectsToTheWeighingDatabase()
+        {
+            string[] db = Databases("KH");
+            var form = new SMSTurboImport();
+            ((CheckBox)form.Controls.Find("integratedsecurityBox", true).Single()).Checked = true;
+            Import(db[1], db[2], server.Port, form);
+
+            var built = new SqlConnectionStringBuilder((string)typeof(SMSTurboImport).GetField("connectionString", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form));
+            Assert.True(built.IntegratedSecurity);
+            Assert.Equal(db[1], built.InitialCatalog);
+            Assert.Equal(30, built.ConnectTimeout);
         }
 
         // A source database without the clients table fails the import: the log names the clients and the weighing

@@ -110,6 +110,8 @@ namespace TelreTia.Common.Editors
         {
             dgLog.DataSource = null;
             SetupColumns();
+            if (m_CashDrawer == null)
+                return;
 
             GenericCollection Details = new GenericCollection("CashDrawerDetails");
             // The outer join keeps log rows whose UserID has no matching user; their User cell is

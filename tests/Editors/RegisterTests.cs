@@ -237,6 +237,16 @@ namespace Tests.Editors
             Assert.Equal(0, drawer.RefNo);
         }
 
+        // A cash drawer editor made without a drawer (as the designer makes it) comes up with its log's columns
+        // and no log read.
+        [Fact]
+        public void CashDrawerEditor_WithoutADrawer_ComesUpWithItsLogColumns()
+        {
+            var log = (DataGridView)Find(OnForm(new CashDrawerEditorControl()), "dgLog");
+            Assert.Contains("colRemarks", log.Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
+            Assert.Null(log.DataSource);
+        }
+
         // A client group's cleared Ref. No. is refused on OK as an empty required box: neither the parse at
         // each change nor the duplicate check (SQL built with the number) throws on it.
         [Fact]

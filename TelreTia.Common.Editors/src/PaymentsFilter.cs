@@ -57,7 +57,7 @@ namespace TelreTia.Common.Editors
 
                 // In the weighing system only the client restricts rows, matched on ClientID.
                 // Elsewhere the enabled state always adds a condition, and the client is matched
-                // on ID.
+                // on ClientID too.
                 if (EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem)
                 {
                     if (clientQuickSelector.SelectedObject != null)
@@ -75,7 +75,7 @@ namespace TelreTia.Common.Editors
 
                     if (clientQuickSelector.SelectedObject != null)
                         sbRetVal.Append((sbRetVal.Length == 0 ? " " : " AND ") +
-                            " (ID = " + (clientQuickSelector.SelectedObject as PersistentObject).ID.ToString() + ")");
+                            " (ClientID = " + (clientQuickSelector.SelectedObject as PersistentObject).ID.ToString() + ")");
                 }
                 // Outside the weighing system the result is never null, because the enabled
                 // condition is always appended.

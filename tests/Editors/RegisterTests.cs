@@ -192,6 +192,19 @@ namespace Tests.Editors
             Assert.Equal("1 - Demolition", combo.GetItemText(Assert.Single(combo.Items.Cast<object>())));
         }
 
+        // Outside the weighing system the payments list filtered on a client keeps that client's payments
+        // (matched on ClientID, not on the payment's own ID).
+        [Fact]
+        public void PaymentsFilter_OutsideTheWeighingSystem_MatchesTheClientOnClientID()
+        {
+            UseShippedDatabase();
+            var client = new Client { RefNo = 41, Name = "Payer", Company = BOLibrary.CurrentCompany };
+            client.Write();
+            var filter = new PaymentsFilter(BOLibrary.CurrentCompany);
+            ((QuickSelectorControl)Find(filter, "clientQuickSelector")).SelectedObject = client;
+            Assert.Contains("(ClientID = " + client.ID + ")", filter.Filter);
+        }
+
         // A transport zone the base save refuses (no name) is not closed as saved, and its vehicle-type
         // prices are not written without it.
         [Fact]

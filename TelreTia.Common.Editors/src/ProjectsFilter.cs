@@ -69,11 +69,10 @@ namespace TelreTia.Common.Editors
                         sb.Append((sb.Length <= 1 ? " " : " OR (") + "Address1 LIKE '" + (EDLibrary.SearchAnyhereInString ? "%" : string.Empty) + txtFilter.Text.Replace("'", "''") + "%'" + (sb.Length > 1 ? ")" : string.Empty));
                         sb.Append((sb.Length <= 1 ? " " : " OR (") + "Address2 LIKE '" + (EDLibrary.SearchAnyhereInString ? "%" : string.Empty) + txtFilter.Text.Replace("'", "''") + "%'" + (sb.Length > 1 ? ")" : string.Empty));
                     }
-                    sb.Append(") ");
 
-                    // This term is appended after the group's closing parenthesis.
                     if (BOLibrary.CurrentDepartment.BusinessType == BusinessTypes.QualityControl)
                         sb.Append((sb.Length <= 1 ? " " : " OR (") + "Code LIKE '" + (EDLibrary.SearchAnyhereInString ? "%" : string.Empty) + txtFilter.Text.Replace("'", "''") + "%'" + (sb.Length > 1 ? ")" : string.Empty));
+                    sb.Append(") ");
 
                 }//if (txtFilter.Text.Trim().Length > 0
 

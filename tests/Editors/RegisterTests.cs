@@ -205,6 +205,23 @@ namespace Tests.Editors
             Assert.Contains("(ClientID = " + client.ID + ")", filter.Filter);
         }
 
+        // In a quality control department a project search under a company, subprojects hidden, lists only
+        // the top projects: the Code term stood outside the text group, so a subproject matching by name was listed.
+        [Fact]
+        public void ProjectsFilter_InAQualityControlDepartment_HidesMatchingSubprojects()
+        {
+            UseShippedDatabase();
+            var lab = new Department { RefNo = 57, Name = "Lab", Company = BOLibrary.CurrentCompany };
+            lab.Write();
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES ('BusinessType', '57', " + lab.ID + ")"));
+            BOLibrary.CurrentDepartment = lab;
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO Projects (RefNo, Name) VALUES (57, 'Zeta')"));
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO Projects (RefNo, Name, ProjectID) VALUES (58, 'Zeta North', (SELECT ID FROM Projects WHERE RefNo = 57))"));
+            var filter = new ProjectsFilter(BOLibrary.CurrentCompany);
+            Find(filter, "txtFilter").Text = "Zeta";
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM Projects WHERE " + filter.Filter));
+        }
+
         // A transport zone the base save refuses (no name) is not closed as saved, and its vehicle-type
         // prices are not written without it.
         [Fact]

@@ -241,6 +241,9 @@ namespace TelreTia.Common.Editors
                 DepartmentProductRestriction newRestriction = new DepartmentProductRestriction();
                 newRestriction.Department = BOLibrary.CurrentDepartment;
                 newRestriction.ProductGroup = m_ProductGroup;
+                // Stored flagged, as every group row: live, this row without a product would bar
+                // all the department's products (ID NOT IN the department's live restrictions).
+                newRestriction.IsDeleted = true;
                 colRestrictions.Add(newRestriction);
             }
         }

@@ -269,6 +269,9 @@ namespace TelreTia.Common.Editors
                 DepartmentProductRestriction restriction = new DepartmentProductRestriction();
                 restriction.Department = BOLibrary.CurrentDepartment;
                 restriction.ProductType = m_ProductType;
+                // Stored flagged, as every type row: live, this row without a product would bar
+                // all the department's products (ID NOT IN the department's live restrictions).
+                restriction.IsDeleted = true;
                 colRestrictions.Add(restriction);
             }
         }

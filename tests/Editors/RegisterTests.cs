@@ -32,6 +32,7 @@ namespace Tests.Editors
         {
             forms.ForEach(f => f.Dispose());
             EDLibrary.UseInventory = false;
+            BOLibrary.UseProductGroupDeliveryTrigger = BOLibrary.UseProductTypeDeliveryTrigger = false;
             BOLibrary.CurrentDepartment = null;
             BOLibrary.CurrentCompany = null;
             BOLibrary.AppSettings = null;
@@ -333,6 +334,31 @@ namespace Tests.Editors
             Find(editor, "txtUnitPrice").Text = "12.50";
             Assert.True(editor.SaveObject());
             Assert.Equal(1, Count("SELECT COUNT(*) FROM ProductPriceHistory WHERE Price = 12.5 AND ProductID = (SELECT ID FROM Products WHERE Name = 'Gravel')"));
+        }
+
+        // With the delivery triggers on, a product group's and a product type's trigger is stored without barring
+        // the department's products on the terminals (which list the products NOT IN the department's live
+        // restrictions): the row added for the department has no product, so stored live it barred them all.
+        // Saved again, the trigger is kept.
+        [Fact]
+        public void ProductGroupAndTypeEditors_StoreTheTrigger_WithoutBarringTheProducts()
+        {
+            UseShippedDatabase();
+            BOLibrary.UseProductGroupDeliveryTrigger = BOLibrary.UseProductTypeDeliveryTrigger = true;
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO Products (RefNo, Name, CompanyID) VALUES (31, 'Washed sand', 1)"));
+            var group = new ProductGroup { RefNo = 31, Name = "Sand", Company = BOLibrary.CurrentCompany };
+            group.Write();
+            var type = new ProductType { RefNo = 31, Name = "Loose", Company = BOLibrary.CurrentCompany };
+            type.Write();
+            for (int save = 0; save < 2; save++)
+                foreach (EditorControl editor in new EditorControl[] { OnForm(new ProductGroupEditorControl(group)), OnForm(new ProductTypeEditorControl(type)) })
+                {
+                    ((NumericUpDown)Find(editor, "nupWeighingsWarning")).Value = 5;
+                    Assert.True(editor.SaveObject());
+                    Assert.Equal(1, Count("SELECT COUNT(*) FROM Products WHERE Name = 'Washed sand' AND ID NOT IN (SELECT ProductID FROM DepartmentProductRestrictions WHERE RecordDeleted = 0 AND DepartmentID = 1)"));
+                }
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM DepartmentProductRestrictions WHERE UsesCountTrigger = 5 AND ProductGroupID = " + group.ID));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM DepartmentProductRestrictions WHERE UsesCountTrigger = 5 AND ProductTypeID = " + type.ID));
         }
 
         // A client's Print ticket box (ticked for a new client) is stored, so a saved client's

@@ -32,6 +32,7 @@ namespace Tests.Editors
         {
             forms.ForEach(f => f.Dispose());
             EDLibrary.UseInventory = false;
+            BOLibrary.UseProductGroupDeliveryTrigger = BOLibrary.UseProductTypeDeliveryTrigger = false;
             BOLibrary.CurrentDepartment = null;
             BOLibrary.CurrentCompany = null;
             BOLibrary.AppSettings = null;
@@ -192,6 +193,36 @@ namespace Tests.Editors
             Assert.Equal("1 - Demolition", combo.GetItemText(Assert.Single(combo.Items.Cast<object>())));
         }
 
+        // Outside the weighing system the payments list filtered on a client keeps that client's payments
+        // (matched on ClientID, not on the payment's own ID).
+        [Fact]
+        public void PaymentsFilter_OutsideTheWeighingSystem_MatchesTheClientOnClientID()
+        {
+            UseShippedDatabase();
+            var client = new Client { RefNo = 41, Name = "Payer", Company = BOLibrary.CurrentCompany };
+            client.Write();
+            var filter = new PaymentsFilter(BOLibrary.CurrentCompany);
+            ((QuickSelectorControl)Find(filter, "clientQuickSelector")).SelectedObject = client;
+            Assert.Contains("(ClientID = " + client.ID + ")", filter.Filter);
+        }
+
+        // In a quality control department a project search under a company, subprojects hidden, lists only
+        // the top projects: the Code term stood outside the text group, so a subproject matching by name was listed.
+        [Fact]
+        public void ProjectsFilter_InAQualityControlDepartment_HidesMatchingSubprojects()
+        {
+            UseShippedDatabase();
+            var lab = new Department { RefNo = 57, Name = "Lab", Company = BOLibrary.CurrentCompany };
+            lab.Write();
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES ('BusinessType', '57', " + lab.ID + ")"));
+            BOLibrary.CurrentDepartment = lab;
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO Projects (RefNo, Name) VALUES (57, 'Zeta')"));
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO Projects (RefNo, Name, ProjectID) VALUES (58, 'Zeta North', (SELECT ID FROM Projects WHERE RefNo = 57))"));
+            var filter = new ProjectsFilter(BOLibrary.CurrentCompany);
+            Find(filter, "txtFilter").Text = "Zeta";
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM Projects WHERE " + filter.Filter));
+        }
+
         // A transport zone the base save refuses (no name) is not closed as saved, and its vehicle-type
         // prices are not written without it.
         [Fact]
@@ -235,6 +266,16 @@ namespace Tests.Editors
             var editor = OnForm(new CashDrawerEditorControl(drawer));
             Find(editor, "txtRefNo").Text = "";
             Assert.Equal(0, drawer.RefNo);
+        }
+
+        // A cash drawer editor made without a drawer (as the designer makes it) comes up with its log's columns
+        // and no log read.
+        [Fact]
+        public void CashDrawerEditor_WithoutADrawer_ComesUpWithItsLogColumns()
+        {
+            var log = (DataGridView)Find(OnForm(new CashDrawerEditorControl()), "dgLog");
+            Assert.Contains("colRemarks", log.Columns.Cast<DataGridViewColumn>().Select(c => c.Name));
+            Assert.Null(log.DataSource);
         }
 
         // A client group's cleared Ref. No. is refused on OK as an empty required box: neither the parse at
@@ -293,6 +334,31 @@ namespace Tests.Editors
             Find(editor, "txtUnitPrice").Text = "12.50";
             Assert.True(editor.SaveObject());
             Assert.Equal(1, Count("SELECT COUNT(*) FROM ProductPriceHistory WHERE Price = 12.5 AND ProductID = (SELECT ID FROM Products WHERE Name = 'Gravel')"));
+        }
+
+        // With the delivery triggers on, a product group's and a product type's trigger is stored without barring
+        // the department's products on the terminals (which list the products NOT IN the department's live
+        // restrictions): the row added for the department has no product, so stored live it barred them all.
+        // Saved again, the trigger is kept.
+        [Fact]
+        public void ProductGroupAndTypeEditors_StoreTheTrigger_WithoutBarringTheProducts()
+        {
+            UseShippedDatabase();
+            BOLibrary.UseProductGroupDeliveryTrigger = BOLibrary.UseProductTypeDeliveryTrigger = true;
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO Products (RefNo, Name, CompanyID) VALUES (31, 'Washed sand', 1)"));
+            var group = new ProductGroup { RefNo = 31, Name = "Sand", Company = BOLibrary.CurrentCompany };
+            group.Write();
+            var type = new ProductType { RefNo = 31, Name = "Loose", Company = BOLibrary.CurrentCompany };
+            type.Write();
+            for (int save = 0; save < 2; save++)
+                foreach (EditorControl editor in new EditorControl[] { OnForm(new ProductGroupEditorControl(group)), OnForm(new ProductTypeEditorControl(type)) })
+                {
+                    ((NumericUpDown)Find(editor, "nupWeighingsWarning")).Value = 5;
+                    Assert.True(editor.SaveObject());
+                    Assert.Equal(1, Count("SELECT COUNT(*) FROM Products WHERE Name = 'Washed sand' AND ID NOT IN (SELECT ProductID FROM DepartmentProductRestrictions WHERE RecordDeleted = 0 AND DepartmentID = 1)"));
+                }
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM DepartmentProductRestrictions WHERE UsesCountTrigger = 5 AND ProductGroupID = " + group.ID));
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM DepartmentProductRestrictions WHERE UsesCountTrigger = 5 AND ProductTypeID = " + type.ID));
         }
 
         // A client's Print ticket box (ticked for a new client) is stored, so a saved client's

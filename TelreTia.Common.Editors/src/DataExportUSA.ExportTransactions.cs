@@ -203,10 +203,9 @@ namespace TelreTia.Common.Editors
         {
             if (EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem)
             {
-                // The SelectedIndex values in both switches below, and the index checks in
-                // AutoExportDaily, point at positions in this list. Inserting, removing or
-                // reordering an item shifts every later position, so those numbers must be updated
-                // together.
+                // Both switches below, and the check in AutoExportDaily, find their entry in
+                // this list by its display text, which ddlFormat_SelectedIndexChanged also reads.
+                // An export type with no entry here selects nothing.
                 ddlFormat.Items.Add(new ListItemNew("RemoteOrderQuickBooks", "QuickBooks"));
                 ddlFormat.Items.Add(new ListItemNew("RemoteOrderTexasDPS", "Texas DPS"));
                 ddlFormat.Items.Add(new ListItemNew("FINDER", "FINDER Daily Upload"));
@@ -247,64 +246,64 @@ namespace TelreTia.Common.Editors
                 switch (BOLibrary.CurrentDepartment.ExportType)
                 {
                     case ExportTypes.QuickBooks:
-                        ddlFormat.SelectedIndex = 0;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("QuickBooks");
                         break;
                     case ExportTypes.FinderDaily:
-                        ddlFormat.SelectedIndex = 4;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("FINDER Daily Upload");
                         break;
                     case ExportTypes.DleDaily:
-                        ddlFormat.SelectedIndex = 5;
+                        ddlFormat.SelectedIndex = -1;
                         break;
                     case ExportTypes.JsoDaily:
-                        ddlFormat.SelectedIndex = 8;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("JSO Daily Upload");
                         break;
                     case ExportTypes.TexasDPS:
-                        ddlFormat.SelectedIndex = 10;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("Texas DPS");
                         break;
                     case ExportTypes.TexasDMS:
-                        ddlFormat.SelectedIndex = 11;
+                        ddlFormat.SelectedIndex = -1;
                         break;
                     case ExportTypes.BWI:
-                        ddlFormat.SelectedIndex = 14;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("BWI");
                         break;
                     case ExportTypes.Spectrum:
-                        ddlFormat.SelectedIndex = 17;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("Spectrum");
                         break;
                     case ExportTypes.LeadsOnline:
-                        ddlFormat.SelectedIndex = 18;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("LeadsOnline");
                         break;
                     case ExportTypes.SageSoftware:
-                        ddlFormat.SelectedIndex = 19;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("SageSoftware");
                         break;
                     case ExportTypes.QuickBooksOnline:
-                        ddlFormat.SelectedIndex = 20;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("QuickBooksOnline");
                         break;
                     case ExportTypes.NFPN:
-                        ddlFormat.SelectedIndex = 21;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("North Florida Pawn Network");
                         break;
                     case ExportTypes.CRDCOnline:
-                        ddlFormat.SelectedIndex = 23;
+                        ddlFormat.SelectedIndex = -1;
                         break;
                     case ExportTypes.Keystone:
-                        ddlFormat.SelectedIndex = 25;
+                        ddlFormat.SelectedIndex = -1;
                         break;
                     case ExportTypes.Exigo:
-                        ddlFormat.SelectedIndex = 26;
+                        ddlFormat.SelectedIndex = -1;
                         break;
                     case ExportTypes.AccountEdge:
-                        ddlFormat.SelectedIndex = 27;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("Account Edge");
                         break;
                     case ExportTypes.LeadsOlineFTP:
-                        ddlFormat.SelectedIndex = 28;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("LeadsOnline FTP");
                         break;
                     case ExportTypes.DrataTraFTP:
-                        ddlFormat.SelectedIndex = 29;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("DrataTra");
                         break;
                     case ExportTypes.ComputerEase:
-                        ddlFormat.SelectedIndex = 30;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("ComputerEase");
                         break;
                     case ExportTypes.Foundations:
-                        ddlFormat.SelectedIndex = 31;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("Foundations");
                         break;
                 }
 
@@ -314,37 +313,37 @@ namespace TelreTia.Common.Editors
                 switch ((ExportTypes)int.Parse(TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("LawExportType", 0, null, TelreTia.Common.BusinessObjects.BOLibrary.CurrentDepartment, null).Value))
                 {
                     case ExportTypes.LawTexasDPS:
-                        ddlFormat.SelectedIndex = 1;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("Texas DPS");
                         break;
                     case ExportTypes.LawTexasDMS:
-                        ddlFormat.SelectedIndex = 2;
+                        ddlFormat.SelectedIndex = -1;
                         break;
                     case ExportTypes.LawDleDaily:
-                        ddlFormat.SelectedIndex = 6;
+                        ddlFormat.SelectedIndex = -1;
                         break;
                     case ExportTypes.LawJsoDaily:
-                        ddlFormat.SelectedIndex = 9;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("JSO Daily Upload");
                         break;
                     case ExportTypes.LawBWI:
-                        ddlFormat.SelectedIndex = 15;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("BWI");
                         break;
                     case ExportTypes.TexasDMS123:
-                        ddlFormat.SelectedIndex = 12;
+                        ddlFormat.SelectedIndex = -1;
                         break;
                     case ExportTypes.LawSpectrum:
-                        ddlFormat.SelectedIndex = 13;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("Spectrum");
                         break;
                     case ExportTypes.NMDaily:
-                        ddlFormat.SelectedIndex = 16;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("New Mexico Daily Upload");
                         break;
                     case ExportTypes.Transwide:
-                        ddlFormat.SelectedIndex = 22;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("Transwide");
                         break;
                     case ExportTypes.OhioDPS:
-                        ddlFormat.SelectedIndex = 3;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("Ohio DPS");
                         break;
                     case ExportTypes.Sage100ERP:
-                        ddlFormat.SelectedIndex = 24;
+                        ddlFormat.SelectedIndex = ddlFormat.FindStringExact("Sage 100 ERP");
                         break;
                 }
 
@@ -406,11 +405,9 @@ namespace TelreTia.Common.Editors
             LoadGrid();
             if (dgResulstView.Rows.Count > 0)
             {
-                // Positions 9, 6 and 15 are the ones the law-setting switch assigns for
-                // LawJsoDaily, LawDleDaily and LawBWI. These formats go out in small batches
-                // through ExportCheck. All other formats export every row at once through the
-                // normal button path.
-                if (ddlFormat.SelectedIndex == 9 || ddlFormat.SelectedIndex == 6 || ddlFormat.SelectedIndex == 15)//JSOdaily
+                // The JSO and BWI formats go out in small batches through ExportCheck. All other
+                // formats export every row at once through the normal button path.
+                if (ddlFormat.Text == "JSO Daily Upload" || ddlFormat.Text == "BWI")//JSOdaily
                 {
                     ExportCheck();
                     

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using TelreTia.Common.BusinessObjects;
@@ -62,6 +63,42 @@ namespace Tests.Editors
             }
 
             Assert.Equal(new[] { "Export" }, captions);
+        }
+
+        // The department's export type picks its own format; a law export type set beside it wins.
+        [Fact]
+        public void DepartmentExportType_PicksItsOwnFormat()
+        {
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
+            Setting("ExportType", ExportTypes.FINDER);
+            Assert.Equal("FINDER Daily Upload", FormatPicked());
+            Setting("LawExportType", ExportTypes.OhioDPS);
+            Assert.Equal("Ohio DPS", FormatPicked());
+        }
+
+        static void Setting(string name, ExportTypes value)
+        {
+            var cmd = new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID, RecordDeleted) VALUES (@n, @v, 1, 0)");
+            cmd.Parameters.AddWithValue("@n", name);
+            cmd.Parameters.AddWithValue("@v", ((int)value).ToString());
+            Engine.ExecuteCommand(cmd);
+        }
+
+        static string FormatPicked()
+        {
+            BOLibrary.AppSettings = null;
+            BOLibrary.CurrentCompany = new Company();
+            BOLibrary.CurrentCompany.Read(1);
+            BOLibrary.CurrentDepartment = new Department();
+            BOLibrary.CurrentDepartment.Read(1);
+            EDLibrary.CurrentApplication = TelreTiaApplications.WeighingSystem;
+            EDLibrary.CurrentUser = new User();
+            EDLibrary.CurrentUser.Read(1);
+            using (var form = new DataExportUSA())
+            {
+                form.Show();
+                return ((ComboBox)form.Controls.Find("ddlFormat", true)[0]).Text;
+            }
         }
     }
 }

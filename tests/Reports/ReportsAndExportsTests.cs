@@ -100,6 +100,47 @@ namespace Tests.Reports
                 Assert.Contains(value, text);
         }
 
+        // A scheduled run of a weighings list whose file name holds "inventory" fetches the day's tickets through
+        // the OrdersDetails call it builds, and exports them to the PDF it mails.
+        [Fact]
+        public void ScheduledInventoryReportExportsTheTicketsOfTheDay()
+        {
+            Directory.CreateDirectory(Path.Combine(m_Folder, "Reports"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "WeighingsList_Weighings.mrt"), Path.Combine(m_Folder, "Reports", "Inventory.mrt"));
+            string mediaPath = BOLibrary.MediaPath;
+            TelreTiaApplications application = EDLibrary.CurrentApplication;
+            BOLibrary.MediaPath = m_Folder;
+            int contact = new Random().Next(100000, 999999);
+            var main = new Form();
+            EDLibrary.MainDockManager = new DockManager { Dock = DockStyle.Fill };
+            main.Controls.Add(EDLibrary.MainDockManager);
+            main.Show();
+            try
+            {
+                var viewer = new ReportsViewer();
+                viewer.Show();
+                EDLibrary.CurrentApplication = TelreTiaApplications.WeighingSystem;
+                // The mailing step, after the PDF is written, reads the entry assembly, which the test host lacks.
+                Assert.IsType<NullReferenceException>(Xunit.Record.Exception(() => viewer.AutoRunReport("Inventory.mrt", null, null, null, string.Empty, contact, 0, DateTime.Today.AddDays(1))));
+                viewer.Close();
+            }
+            finally
+            {
+                main.Close();
+                EDLibrary.MainDockManager = null;
+                EDLibrary.CurrentApplication = application;
+                BOLibrary.MediaPath = mediaPath;
+            }
+
+            string pdf = Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "ScheduledReports"), "Inventory.mrt_*_" + contact + ".pdf").Single();
+            var reader = new iTextSharp.text.pdf.PdfReader(pdf);
+            string text = string.Concat(Enumerable.Range(1, reader.NumberOfPages).Select(n => Encoding.GetEncoding(1252).GetString(reader.GetPageContent(n))));
+            reader.Close();
+            File.Delete(pdf);
+            foreach (string value in new[] { "ClientName=Hill", "ClientName=Lake" })
+                Assert.Contains(value, text);
+        }
+
         // Data export in the Caselle format: one comma-separated line per order line, with the ticket number and
         // date, the customer's and the product's number and name, and the amount.
         [Fact]

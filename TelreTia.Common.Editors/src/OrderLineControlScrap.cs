@@ -59,12 +59,12 @@ namespace TelreTia.Common.Editors
         
         private void OrderLineToControl()
         {
+            // This is built after m_OrderLine holds the new line, because it takes the field by
+            // ref, and before UpdatePrices, whose RefreshTotals prices the line with it.
+            this.PriceManager = new PriceManager(ref m_OrderLine);      
             UpdateMU();         
             UpdatePrices();      
             UpdateLanguage();
-            // This is built after m_OrderLine holds the new line, because it takes the field by
-            // ref.
-            this.PriceManager = new PriceManager(ref m_OrderLine);      
             productQuickSelector.SelectedObject = m_OrderLine.Product;
             RefreshLayout();
             RefreshPrices();

@@ -180,6 +180,28 @@ namespace Tests.Editors
             Assert.True(read.UnFinish_DateTime >= before);
         }
 
+        // A ticket opens in the scrap lines list: its first line is priced by a price manager made for that line
+        // before its prices are refreshed, so 26250 t at 500 per tonne give 13125000, as on the ticket's lines list.
+        [Fact]
+        public void AScrapTicketOpens_AndItsLineIsPriced()
+        {
+            StartOnShippedDatabase();
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            using (var form = new Form())
+            {
+                var lines = new OrderLinesListScrap();
+                form.Controls.Add(lines);
+                lines.Order = order;
+                var product = new Product();
+                product.Read(1);
+                Find<QuickSelectorControl>(lines, "productQuickSelector").SelectedObject = product;
+                Find<TextBox>(lines, "txtWh1").Text = "12400";
+                Find<TextBox>(lines, "txtWh2").Text = "38650";
+            }
+            Assert.Equal(13125000m, order.Lines[0].BaseAmount);
+        }
+
         // A scale weight with the decimals the department shows is valid input, so the ticket can be saved, and the
         // chosen product's name is drawn opaque when its type holds no colour (Mono drew it transparent).
         [Fact]

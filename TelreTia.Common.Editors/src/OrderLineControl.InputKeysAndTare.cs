@@ -76,6 +76,7 @@ namespace TelreTia.Common.Editors
                 {
                     DeleteLineRequest.Invoke(this, new EventArgs());
                 }
+                else return;
             }
             else
             {
@@ -83,9 +84,10 @@ namespace TelreTia.Common.Editors
                 {
                     DeleteLineRequest.Invoke(this, new EventArgs());
                 }
+                else return;
             }
             // In WeighingSystem mode, an existing line with a product goes onto the inventory
-            // adjustment list whether or not the deletion was confirmed.
+            // adjustment list once its deletion is confirmed.
             if (EDLibrary.CurrentApplication == TelreTia.Common.Editors.TelreTiaApplications.WeighingSystem)
             {
                 if (m_OrderLine.Product.ID != 0 && !m_OrderLine.IsNew) AddLineToInvtryAdjList();

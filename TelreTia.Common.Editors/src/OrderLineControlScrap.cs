@@ -907,11 +907,13 @@ namespace TelreTia.Common.Editors
             {
                 if (MessageBox.Show(Resources.DoYouWantToDeleteThisLineWithPictures, string.Empty, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                     DeleteLineRequest(this, new EventArgs());
+                else return;
             }
             else
             {
                 if (MessageBox.Show(Resources.DoYouWantToDeleteThisLine, string.Empty, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                     DeleteLineRequest(this, new EventArgs());
+                else return;
             }
             if (m_OrderLine.Product.ID != 0 && !m_OrderLine.IsNew) AddLineToInvtryAdjList();
         }

@@ -202,6 +202,38 @@ namespace Tests.Editors
             Assert.Equal(13125000m, order.Lines[0].BaseAmount);
         }
 
+        // Deleting a saved ticket line answered No keeps the line and queues no stock adjustment for it, in the
+        // ticket's lines list and in the scrap lines list.
+        [Fact]
+        public void DeletingASavedLineAnsweredNo_QueuesNoStockAdjustment()
+        {
+            StartOnShippedDatabase();
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            using (var form = new Form())
+            {
+                ChooseProduct(form, order);
+                Find<TextBox>(form, "txtWh1").Text = "12400";
+            }
+            Assert.True(order.Write());
+            BOLibrary.InventoryAdjustmentList.Clear();
+            foreach (Control lines in new Control[] { new OrderLinesList(), new OrderLinesListScrap() })
+                using (var form = new Form())
+                using (var no = new Timer { Interval = 200 })
+                {
+                    form.Controls.Add(lines);
+                    var read = new Order();
+                    read.Read(order.ID);
+                    lines.GetType().GetProperty("Order").SetValue(lines, read);
+                    no.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.DialogResult = DialogResult.No; break; } };
+                    no.Start();
+                    typeof(Button).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(Find<Button>(lines, "btnDelete"), new object[] { EventArgs.Empty });
+                    Assert.False(read.Lines[0].IsDeleted);
+                }
+            Assert.Empty(BOLibrary.InventoryAdjustmentList);
+        }
+
         // A scale weight with the decimals the department shows is valid input, so the ticket can be saved, and the
         // chosen product's name is drawn opaque when its type holds no colour (Mono drew it transparent).
         [Fact]

@@ -560,6 +560,7 @@ namespace TelreTia.Common.Editors
             // an empty Wh1 accepts the tare even for Logistics.
             if (tara != decimal.Zero && this.txtWh1.Text.Trim().Length == 0 | this.m_OrderLine.Order.IsNew && this.m_OrderLine.Order.Department.BusinessType != BusinessTypes.Logistics)
             {
+                this.m_ManualWeight = false;
                 this.txtWh1.Text = BOLibrary.WeightFromDefaultMU(tara).ToString();
                 this.m_OrderLine.TareUsed = true;
 
@@ -572,7 +573,6 @@ namespace TelreTia.Common.Editors
                     this.m_OrderLine.S1_User = vw.User;
                 }
 
-                this.m_ManualWeight = false;
                 this.SetWeighingInfo();
             }
         }
@@ -586,13 +586,13 @@ namespace TelreTia.Common.Editors
                 // Category 2 units take the vehicle volume into the correction field, or clear it
                 // when volume is off. Category 0 takes the weight into Wh1. Other categories
                 // change only the date, user and flag.
+                this.m_ManualWeight = false;
                 if (m_OrderLine.Product.Unit.Category == 2)
                     this.txtCorr.Text = (EDLibrary.UseVolume) ? tara.Volume.ToString() : string.Empty;
                 else if (m_OrderLine.Product.Unit.Category == (int)UnitCategory.Weight) this.txtWh1.Text = BOLibrary.WeightFromDefaultMU(tara.TaraWeight).ToString();
                 this.m_OrderLine.S1_Datetime = tara.TaraDate;
                 if (tara.User != null && !tara.User.IsNew) this.m_OrderLine.S1_User = tara.User;
                 this.m_OrderLine.TareUsed = true;
-                this.m_ManualWeight = false;
                 this.SetWeighingInfo();
             }
         }

@@ -17,8 +17,8 @@ namespace TelreTia.Common.Editors
         private OrderLine m_OrderLine;
         /// <summary>
         /// Copied into Manuel_S1 or Manuel_S2 whenever a weight box changes. SetTara,
-        /// ResetInputControls and an Enter in an empty weight box clear it, and any other key press
-        /// sets it.
+        /// ResetInputControls and an Enter in an empty weight box clear it before the box changes,
+        /// and any other key press sets it.
         /// </summary>
         private bool m_ManualWeight = true;
         /// <summary>
@@ -100,8 +100,9 @@ namespace TelreTia.Common.Editors
             if (tara != decimal.Zero)
             {
                 m_OrderLine.S1_Weight = tara;
-                txtWh1.Text = BOLibrary.WeightFromDefaultMU(tara).ToString();
+                // Cleared before the text, whose change records the flag on the line.
                 m_ManualWeight = false;
+                txtWh1.Text = BOLibrary.WeightFromDefaultMU(tara).ToString();
             }
         }
 

@@ -992,11 +992,11 @@ namespace TelreTia.Common.Editors
             // written wins; on a new order a later call overwrites it.
             if (tara != 0 && txtWh1.Text.Trim().Length == 0 | m_OrderLine.Order.IsNew)
             {
+                m_ManualWeight = false;
                 txtWh1.Text = BOLibrary.WeightFromDefaultMU(tara).ToString();
                 // This must follow the text assignment, because that assignment runs ObjectChanged
                 // for txtWh1, which clears TareUsed.
                 m_OrderLine.TareUsed = true;
-                m_ManualWeight = false;
             }
         }
 
@@ -1009,6 +1009,7 @@ namespace TelreTia.Common.Editors
             // units put the tare weight into the first weighing. Nothing happens under NTEP.
             if (tara.TaraWeight != 0 && txtWh1.Text.Trim().Length == 0 | m_OrderLine.Order.IsNew)
             {
+                m_ManualWeight = false;
                 if (m_OrderLine.Product.Unit.Category == 2 | m_OrderLine.Product.Unit.Category == 1)
                     txtCorr.Text = tara.Volume.ToString();
                 else txtWh1.Text = BOLibrary.WeightFromDefaultMU(tara.TaraWeight).ToString();
@@ -1017,7 +1018,6 @@ namespace TelreTia.Common.Editors
                 m_OrderLine.S1_Datetime = tara.TaraDate;
                 if (tara.User != null && !tara.User.IsNew) m_OrderLine.S1_User = tara.User;
                 m_OrderLine.TareUsed = true;
-                m_ManualWeight = false;
             }
         }
         }

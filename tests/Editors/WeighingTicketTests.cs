@@ -234,6 +234,35 @@ namespace Tests.Editors
             Assert.Empty(BOLibrary.InventoryAdjustmentList);
         }
 
+        // A vehicle's stored tare put in the first weighing after a key was typed there (by a user who may type weights)
+        // is not recorded as typed by hand: on the grain lines list, where the vehicle is picked on the line, and on
+        // the ticket's and scrap lists.
+        [Fact]
+        public void AVehiclesTareAfterAKeyPress_IsNotRecordedAsTypedByHand()
+        {
+            StartOnShippedDatabase();
+            EDLibrary.CurrentUser.AllowManualWeightEntry = true;
+            var vehicle = new Vehicle { RegNo = "AB 123" };
+            vehicle.Write();
+            new VehicleWeight { Vehicle = vehicle, TaraWeight = 9000 }.Write();
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            foreach (Control lines in new Control[] { new OrderLinesListEx2(), new OrderLinesList(), new OrderLinesListScrap() })
+            {
+                var order = new Order();
+                order.Department = BOLibrary.CurrentDepartment;
+                using (var form = new Form())
+                {
+                    form.Controls.Add(lines);
+                    lines.GetType().GetProperty("Order").SetValue(lines, order);
+                    typeof(Control).GetMethod("OnKeyPress", flags).Invoke(Find<TextBox>(lines, "txtWh1"), new object[] { new KeyPressEventArgs('5') });
+                    if (lines is OrderLinesListEx2) Find<QuickSelectorControl>(lines, "vehicleQuickSelector").SelectedObject = vehicle;
+                    else lines.GetType().GetMethod("SetVehicleTara", flags, null, new[] { typeof(decimal) }, null).Invoke(lines, new object[] { 9000m });
+                }
+                Assert.Equal(9000m, order.Lines[0].S1_Weight);
+                Assert.False(order.Lines[0].Manuel_S1, lines.GetType().Name);
+            }
+        }
+
         // A scale weight with the decimals the department shows is valid input, so the ticket can be saved, and the
         // chosen product's name is drawn opaque when its type holds no colour (Mono drew it transparent).
         [Fact]

@@ -59,12 +59,12 @@ namespace TelreTia.Common.Editors
         
         private void OrderLineToControl()
         {
+            // This is built after m_OrderLine holds the new line, because it takes the field by
+            // ref, and before UpdatePrices, whose RefreshTotals prices the line with it.
+            this.PriceManager = new PriceManager(ref m_OrderLine);      
             UpdateMU();         
             UpdatePrices();      
             UpdateLanguage();
-            // This is built after m_OrderLine holds the new line, because it takes the field by
-            // ref.
-            this.PriceManager = new PriceManager(ref m_OrderLine);      
             productQuickSelector.SelectedObject = m_OrderLine.Product;
             RefreshLayout();
             RefreshPrices();
@@ -907,11 +907,13 @@ namespace TelreTia.Common.Editors
             {
                 if (MessageBox.Show(Resources.DoYouWantToDeleteThisLineWithPictures, string.Empty, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                     DeleteLineRequest(this, new EventArgs());
+                else return;
             }
             else
             {
                 if (MessageBox.Show(Resources.DoYouWantToDeleteThisLine, string.Empty, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                     DeleteLineRequest(this, new EventArgs());
+                else return;
             }
             if (m_OrderLine.Product.ID != 0 && !m_OrderLine.IsNew) AddLineToInvtryAdjList();
         }
@@ -990,11 +992,11 @@ namespace TelreTia.Common.Editors
             // written wins; on a new order a later call overwrites it.
             if (tara != 0 && txtWh1.Text.Trim().Length == 0 | m_OrderLine.Order.IsNew)
             {
+                m_ManualWeight = false;
                 txtWh1.Text = BOLibrary.WeightFromDefaultMU(tara).ToString();
                 // This must follow the text assignment, because that assignment runs ObjectChanged
                 // for txtWh1, which clears TareUsed.
                 m_OrderLine.TareUsed = true;
-                m_ManualWeight = false;
             }
         }
 
@@ -1007,6 +1009,7 @@ namespace TelreTia.Common.Editors
             // units put the tare weight into the first weighing. Nothing happens under NTEP.
             if (tara.TaraWeight != 0 && txtWh1.Text.Trim().Length == 0 | m_OrderLine.Order.IsNew)
             {
+                m_ManualWeight = false;
                 if (m_OrderLine.Product.Unit.Category == 2 | m_OrderLine.Product.Unit.Category == 1)
                     txtCorr.Text = tara.Volume.ToString();
                 else txtWh1.Text = BOLibrary.WeightFromDefaultMU(tara.TaraWeight).ToString();
@@ -1015,7 +1018,6 @@ namespace TelreTia.Common.Editors
                 m_OrderLine.S1_Datetime = tara.TaraDate;
                 if (tara.User != null && !tara.User.IsNew) m_OrderLine.S1_User = tara.User;
                 m_OrderLine.TareUsed = true;
-                m_ManualWeight = false;
             }
         }
         }

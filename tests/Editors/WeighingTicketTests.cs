@@ -180,6 +180,89 @@ namespace Tests.Editors
             Assert.True(read.UnFinish_DateTime >= before);
         }
 
+        // A ticket opens in the scrap lines list: its first line is priced by a price manager made for that line
+        // before its prices are refreshed, so 26250 t at 500 per tonne give 13125000, as on the ticket's lines list.
+        [Fact]
+        public void AScrapTicketOpens_AndItsLineIsPriced()
+        {
+            StartOnShippedDatabase();
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            using (var form = new Form())
+            {
+                var lines = new OrderLinesListScrap();
+                form.Controls.Add(lines);
+                lines.Order = order;
+                var product = new Product();
+                product.Read(1);
+                Find<QuickSelectorControl>(lines, "productQuickSelector").SelectedObject = product;
+                Find<TextBox>(lines, "txtWh1").Text = "12400";
+                Find<TextBox>(lines, "txtWh2").Text = "38650";
+            }
+            Assert.Equal(13125000m, order.Lines[0].BaseAmount);
+        }
+
+        // Deleting a saved ticket line answered No keeps the line and queues no stock adjustment for it, in the
+        // ticket's lines list and in the scrap lines list.
+        [Fact]
+        public void DeletingASavedLineAnsweredNo_QueuesNoStockAdjustment()
+        {
+            StartOnShippedDatabase();
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            using (var form = new Form())
+            {
+                ChooseProduct(form, order);
+                Find<TextBox>(form, "txtWh1").Text = "12400";
+            }
+            Assert.True(order.Write());
+            BOLibrary.InventoryAdjustmentList.Clear();
+            foreach (Control lines in new Control[] { new OrderLinesList(), new OrderLinesListScrap() })
+                using (var form = new Form())
+                using (var no = new Timer { Interval = 200 })
+                {
+                    form.Controls.Add(lines);
+                    var read = new Order();
+                    read.Read(order.ID);
+                    lines.GetType().GetProperty("Order").SetValue(lines, read);
+                    no.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.DialogResult = DialogResult.No; break; } };
+                    no.Start();
+                    typeof(Button).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(Find<Button>(lines, "btnDelete"), new object[] { EventArgs.Empty });
+                    Assert.False(read.Lines[0].IsDeleted);
+                }
+            Assert.Empty(BOLibrary.InventoryAdjustmentList);
+        }
+
+        // A vehicle's stored tare put in the first weighing after a key was typed there (by a user who may type weights)
+        // is not recorded as typed by hand: on the grain lines list, where the vehicle is picked on the line, and on
+        // the ticket's and scrap lists.
+        [Fact]
+        public void AVehiclesTareAfterAKeyPress_IsNotRecordedAsTypedByHand()
+        {
+            StartOnShippedDatabase();
+            EDLibrary.CurrentUser.AllowManualWeightEntry = true;
+            var vehicle = new Vehicle { RegNo = "AB 123" };
+            vehicle.Write();
+            new VehicleWeight { Vehicle = vehicle, TaraWeight = 9000 }.Write();
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            foreach (Control lines in new Control[] { new OrderLinesListEx2(), new OrderLinesList(), new OrderLinesListScrap() })
+            {
+                var order = new Order();
+                order.Department = BOLibrary.CurrentDepartment;
+                using (var form = new Form())
+                {
+                    form.Controls.Add(lines);
+                    lines.GetType().GetProperty("Order").SetValue(lines, order);
+                    typeof(Control).GetMethod("OnKeyPress", flags).Invoke(Find<TextBox>(lines, "txtWh1"), new object[] { new KeyPressEventArgs('5') });
+                    if (lines is OrderLinesListEx2) Find<QuickSelectorControl>(lines, "vehicleQuickSelector").SelectedObject = vehicle;
+                    else lines.GetType().GetMethod("SetVehicleTara", flags, null, new[] { typeof(decimal) }, null).Invoke(lines, new object[] { 9000m });
+                }
+                Assert.Equal(9000m, order.Lines[0].S1_Weight);
+                Assert.False(order.Lines[0].Manuel_S1, lines.GetType().Name);
+            }
+        }
+
         // A scale weight with the decimals the department shows is valid input, so the ticket can be saved, and the
         // chosen product's name is drawn opaque when its type holds no colour (Mono drew it transparent).
         [Fact]

@@ -423,13 +423,14 @@ namespace TelreTia.Common.Editors
         }
               /// <summary>
               /// Exports the grid through remote orders in batches of about ten rows, reloading the
-              /// grid after each batch. The loop ends only when a reload returns ten rows or fewer.
-              /// If exported tickets still appear after the reload, the row count never drops and
-              /// the loop does not end.
+              /// grid after each batch. The loop ends when a reload returns ten rows or fewer, or
+              /// when a batch comes back after its export (it failed or marked no ticket); the rows
+              /// left then go out in the final call.
               /// </summary>
               private void ExportCheck()
               {
                  string strTicketIDs = string.Empty;
+                 string strLastTicketIDs = null;
                     if (dgResulstView.Rows.Count >= 10)
                     {
                         while (dgResulstView.Rows.Count > 10)
@@ -442,6 +443,9 @@ namespace TelreTia.Common.Editors
                         }
 
                             strTicketIDs = GetSelectedTicketIDs();
+                            if (strTicketIDs == strLastTicketIDs)
+                                break;
+                            strLastTicketIDs = strTicketIDs;
                             ExportUsingRemoteOrders(0, strTicketIDs);
                         
                         LoadGrid();

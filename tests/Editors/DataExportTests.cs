@@ -107,6 +107,42 @@ namespace Tests.Editors
             Assert.Equal("Ohio DPS", FormatPicked());
         }
 
+        // The daily JSO run over twelve of today's tickets whose export marks none (no seller is exportable)
+        // tries them once in a batch and once all together, then ends.
+        [Fact]
+        public void DailyRun_WhoseExportMarksNoTicket_Ends()
+        {
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
+            Setting("ExportType", ExportTypes.JsoDaily);
+            string folder = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "jso-" + Guid.NewGuid().ToString("N").Substring(0, 8))).FullName;
+            var path = new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID, RecordDeleted) VALUES ('LawExportPath', @v, 1, 0)");
+            path.Parameters.AddWithValue("@v", folder);
+            Engine.ExecuteCommand(path);
+            for (int i = 0; i < 12; i++)
+                Engine.ExecuteCommand(new SqlCommand("INSERT INTO Orders (DepartmentID, Status, RecordDeleted, S2_DateTime) VALUES (1, 2, 0, GETDATE())"));
+            LogIn();
+
+            int exports = 0;
+            using (var answer = new Timer { Interval = 50 })
+            using (var form = new DataExportUSA())
+            {
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+                    {
+                        if (box.Text == "Data export" && ++exports == 6)
+                            Engine.ExecuteCommand(new SqlCommand("UPDATE Orders SET RecordDeleted = 1"));
+                        box.Close();
+                    }
+                };
+                answer.Start();
+                form.AutoExportDaily();
+            }
+            System.IO.Directory.Delete(folder, true);
+
+            Assert.Equal(2, exports);
+        }
+
         static void Setting(string name, ExportTypes value)
         {
             var cmd = new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID, RecordDeleted) VALUES (@n, @v, 1, 0)");

@@ -96,7 +96,7 @@ namespace TelreTia.Common.Payments
         }
         public void StartAdjustment(string savedData, decimal amount)
         {
-            Write("Paypoint|" + m_COMPort + "|StartAdjustment|" + m_TransactionDetails + "|" + amount.ToString(CultureInfo.InvariantCulture) + "|" + ManagerLibrary.EOF);
+            Write("Paypoint|" + m_COMPort + "|StartAdjustment|" + savedData + "|" + amount.ToString(CultureInfo.InvariantCulture) + "|" + ManagerLibrary.EOF);
         }
         public void StartReconciliation()
         {

@@ -130,5 +130,36 @@ namespace Tests.Payments
                 listener.Stop();
             }
         }
+
+        [Fact]
+        public void PayPointEx_adjustment_sends_the_saved_transaction_data()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            var payment = new PayPointPaymentEx { COMPort = "127.0.0.1:" + port };
+            try
+            {
+                payment.StartCommunication("SDM_R5");
+                using (var server = listener.AcceptTcpClient())
+                {
+                    var stream = server.GetStream();
+                    payment.StartAdjustment("A1;4711;2500", 18.4m);
+
+                    var buffer = new byte[256];
+                    var received = new StringBuilder();
+                    stream.ReadTimeout = 5000;
+                    int n = 1;
+                    while (n > 0 && !received.ToString().Contains("###!!!"))
+                        received.Append(Encoding.ASCII.GetString(buffer, 0, n = stream.Read(buffer, 0, buffer.Length)));
+                    Assert.Equal("Paypoint|127.0.0.1:" + port + "|StartAdjustment|A1;4711;2500|18.4|###!!!", received.ToString());
+                }
+            }
+            finally
+            {
+                payment.StopCommunication();
+                listener.Stop();
+            }
+        }
     }
 }

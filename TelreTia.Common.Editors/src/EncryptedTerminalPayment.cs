@@ -182,7 +182,7 @@ namespace TelreTia.Common.Editors
             if (httpClient == null)
             {
                 httpClient = new HttpClient();
-                httpClient.Timeout = new TimeSpan(0, 0, 30);
+                httpClient.Timeout = new TimeSpan(0, 2, 0);
             }
             // With a debugger attached, requests go to the test host with test credentials.
             // Otherwise they go to production with the department's merchant ID.
@@ -209,7 +209,7 @@ namespace TelreTia.Common.Editors
                 // every path except the catch block.
                 UnsubscribeEvents();
 
-                // Wait blocks the UI thread until the request finishes; the 30 second HttpClient
+                // Wait blocks the UI thread until the request finishes; the 2 minute HttpClient
                 // timeout bounds it and surfaces as an exception handled in the catch block.
                 transactionResponse.Wait();
                 // The result is flagged as a sale before listeners receive it. The authorize
@@ -285,7 +285,7 @@ namespace TelreTia.Common.Editors
             if (httpClient == null)
             {
                 httpClient = new HttpClient();
-                httpClient.Timeout = new TimeSpan(0, 0, 30);
+                httpClient.Timeout = new TimeSpan(0, 2, 0);
             }
             if (Debugger.IsAttached)
             {

@@ -263,7 +263,7 @@ namespace TelreTia.Common.Editors
                 if (httpClient == null)
                     httpClient = new System.Net.Http.HttpClient
                     {
-                        Timeout = TimeSpan.FromSeconds(30)
+                        Timeout = TimeSpan.FromMinutes(2)
                     };
 
                 if (System.Diagnostics.Debugger.IsAttached == true)
@@ -335,7 +335,7 @@ namespace TelreTia.Common.Editors
                 if (httpClient == null)
                     httpClient = new System.Net.Http.HttpClient
                     {
-                        Timeout = TimeSpan.FromSeconds(30)
+                        Timeout = TimeSpan.FromMinutes(2)
                     };
 
                 if (System.Diagnostics.Debugger.IsAttached == true)

@@ -740,8 +740,6 @@ namespace TelreTia.Devices
             try
             {
                 Bitmap image = m_CameraController.GetPicture(Convert.ToInt32(nupCameraNoTest.Value));
-                if (m_CameraController.Touchless)
-                    image = m_Image; 
                 // nupCompressionTest ranges from 0 to 100 in steps of 10 and is passed as the
                 // encoder Quality.
                 long quality = Convert.ToInt32(nupCompressionTest.Value);

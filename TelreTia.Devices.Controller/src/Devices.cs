@@ -13,7 +13,7 @@ namespace TelreTia.Devices.Controller
     public class Devices : IEnumerable<Device>
     {
         #region Private Variable
-        private ArrayList m_Devices = new ArrayList();
+        private ArrayList m_Devices = ArrayList.Synchronized(new ArrayList());
         #endregion
 
         #region Constructors
@@ -774,10 +774,10 @@ namespace TelreTia.Devices.Controller
             ArrayList parameters = (ArrayList)param;
             Scale hereScale = parameters[0] as Scale;
             Queue<string> pictureFileNames = new Queue<string>();
-            // Walks every device through this collection's own enumerator, on the worker thread,
-            // so cameras are found however they were added, whether loaded from disk or passed to
-            // Add later.
-            foreach (Device device in this)
+            // Walks a copy of every device taken on the worker thread, so cameras are found however
+            // they were added, whether loaded from disk or passed to Add later, and a device added
+            // or removed meanwhile does not break the walk.
+            foreach (Device device in m_Devices.ToArray())
             {
                 // A failing camera is skipped silently so the remaining cameras still take their
                 // photos.

@@ -1,9 +1,11 @@
 using System;
+using System.Collections;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading.Tasks;
 using TelreTia.Devices;
 using Xunit;
@@ -92,6 +94,43 @@ namespace Tests.Devices
             {
                 camera.Stop();
                 listener.Close();
+            }
+        }
+
+        // A device added in Settings while a scale's pictures are being taken: the pictures thread
+        // goes on to the next device instead of ending the program on a changed collection.
+        [Fact]
+        public void PicturesRequest_WhileADeviceIsAdded_Completes()
+        {
+            int port;
+            HttpListener listener = StartListener(out port);
+            byte[] picture = PictureOf3x2();
+            Scale scale = new Scale { Guid = Guid.NewGuid() };
+            Camera camera = new Camera { Name = "Gate", CameraClass = CameraClasses.Axis, IPAddress = "127.0.0.1:" + port, Target1 = scale };
+            // The picture taken goes to a folder of the test's own.
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            typeof(Camera).GetField("m_DefaultPicturesPath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(camera, Path.Combine(folder, "Media"));
+            TelreTia.Devices.Controller.Devices devices = new TelreTia.Devices.Controller.Devices();
+            devices.Add(camera);
+            try
+            {
+                camera.Start();
+                MethodInfo takePictures = typeof(TelreTia.Devices.Controller.Devices).GetMethod("TakePictures", BindingFlags.Instance | BindingFlags.NonPublic);
+                Task pictures = Task.Run(() => takePictures.Invoke(devices, new object[] { new ArrayList { scale } }));
+                HttpListenerContext context = listener.GetContext();
+                devices.Add(new Camera { Name = "Exit" });
+                camera.Stop(); // so the picture is not moved on after it is saved
+                context.Response.ContentLength64 = picture.Length;
+                context.Response.OutputStream.Write(picture, 0, picture.Length);
+                context.Response.Close();
+
+                Assert.True(pictures.Wait(5000));
+            }
+            finally
+            {
+                camera.Stop();
+                listener.Close();
+                Directory.Delete(folder, true);
             }
         }
 

@@ -72,10 +72,9 @@ namespace TelreTia.Devices
 
         public override void Write(object objectToWrite)
         {
-            // Sends to every client sharing this TCP port, so several clients on one port all
-            // receive the text.
+            // Sends only to the client on this terminal's own address and port.
             foreach (SocketClient socketClient in ManagerLibrary.SocketClients.Values)
-                if (socketClient.SocketTCPPort == TCPPort)
+                if (socketClient.SocketIPAddress == IPAddress && socketClient.SocketTCPPort == TCPPort)
                     socketClient.Send(objectToWrite.ToString());
         }
 

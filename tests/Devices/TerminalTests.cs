@@ -93,6 +93,39 @@ namespace Tests.Devices
             }
         }
 
+        // Two terminals on one port at different addresses: what is written to one goes out on
+        // its own link only, not on the other terminal's.
+        [Fact]
+        public void Write_GoesOnlyToTheTerminalsOwnAddress()
+        {
+            TcpListener listener = ListenInSocketRange();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            TerminalHardwareTCPIPCommunication here = new TerminalHardwareTCPIPCommunication { IPAddress = "127.0.0.1", TCPPort = port };
+            TerminalHardwareTCPIPCommunication there = new TerminalHardwareTCPIPCommunication { IPAddress = "127.0.0.4", TCPPort = port };
+            try
+            {
+                here.Start();
+                using (TcpClient link = listener.AcceptTcpClient())
+                {
+                    there.Write("for there" + ManagerLibrary.EOF);
+                    here.Write("for here" + ManagerLibrary.EOF);
+                    link.ReceiveTimeout = 5000;
+                    StringBuilder received = new StringBuilder();
+                    byte[] buffer = new byte[256];
+                    for (int n; received.ToString().IndexOf("for here", StringComparison.Ordinal) < 0 && (n = link.GetStream().Read(buffer, 0, buffer.Length)) > 0; )
+                        received.Append(Encoding.ASCII.GetString(buffer, 0, n));
+                    Assert.Contains("for here", received.ToString());
+                    Assert.DoesNotContain("for there", received.ToString());
+                }
+            }
+            finally
+            {
+                here.Stop();
+                listener.Stop();
+                ManagerLibrary.SocketClients.Clear();
+            }
+        }
+
         // A networked terminal set up with the shipped Generic class starts, announces itself
         // to the terminal program and asks the driver for the card.
         [Fact]

@@ -137,7 +137,7 @@ namespace TelreTia.Common.Payments
         private void Write(object objectToWrite)
         {
             foreach (SocketClient client in ManagerLibrary.SocketClients.Values)
-                if(client.SocketTCPPort == m_TCPPort) client.Send(objectToWrite.ToString());
+                if(client.SocketIPAddress == m_COMPort.Split(':')[0] && client.SocketTCPPort == m_TCPPort) client.Send(objectToWrite.ToString());
         }
 
         private void SocketClient_DataReceived(object sender, SocketMessageEventArgs e)

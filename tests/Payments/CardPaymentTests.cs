@@ -130,5 +130,42 @@ namespace Tests.Payments
                 listener.Stop();
             }
         }
+
+        // Two PayPoint terminals on one port at different addresses: a request to one goes out on
+        // its own link only, not on the other terminal's.
+        [Fact]
+        public void PayPointEx_sends_a_request_only_to_its_own_address()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            var here = new PayPointPaymentEx { COMPort = "127.0.0.1:" + port };
+            var there = new PayPointPaymentEx { COMPort = "127.0.0.4:" + port };
+            try
+            {
+                here.StartCommunication("SDM_R5");
+                using (var server = listener.AcceptTcpClient())
+                {
+                    var stream = server.GetStream();
+                    there.StartCommunication("SDM_R5");
+                    there.StartTransaction(7m);
+                    here.StartTransaction(12.5m);
+
+                    var buffer = new byte[256];
+                    var received = new StringBuilder();
+                    stream.ReadTimeout = 5000;
+                    int n = 1;
+                    while (n > 0 && !received.ToString().Contains("|12.5|###!!!"))
+                        received.Append(Encoding.ASCII.GetString(buffer, 0, n = stream.Read(buffer, 0, buffer.Length)));
+                    Assert.Equal("Paypoint|127.0.0.1:" + port + "|StartTransaction|12.5|###!!!", received.ToString());
+                }
+            }
+            finally
+            {
+                there.StopCommunication();
+                here.StopCommunication();
+                listener.Stop();
+            }
+        }
     }
 }

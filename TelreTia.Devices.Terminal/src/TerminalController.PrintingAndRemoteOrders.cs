@@ -380,7 +380,7 @@ namespace TelreTia.Devices
             // difference of its two weighings, and is later subtracted from this ticket's net.
             if (m_Order.LinkedOrder != null && m_Order.LinkedOrder.ID > 0)
             {
-                net = Math.Abs(m_Order.LinkedOrder.Lines[0].S1_Weight - m_Order.LinkedOrder.Lines[0].S2_Weight) * m_DefaultUnit.Factor;
+                net = Math.Abs(m_Order.LinkedOrder.Lines[0].S1_Weight - m_Order.LinkedOrder.Lines[0].S2_Weight);
             }
             else net = 0;
 

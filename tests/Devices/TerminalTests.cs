@@ -270,6 +270,51 @@ namespace Tests.Devices
             Assert.Equal(trip.ProdUnitPrice * trip.Product.Unit.Factor, trip.BaseAmount);
         }
 
+        // The ticket of an order linked to another, printed with a database unit whose factor is
+        // not 1, takes the linked order's net off in the same unit as its own weights.
+        [Fact]
+        public void Ticket_OfALinkedOrder_TakesTheLinkedNetOffInTheUnitOfTheWeights()
+        {
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
+            Department department = new Department();
+            department.Read(1);
+            Product gravel = new Product { Name = "Gravel", RefNo = 10 };
+            gravel.Write();
+            Order linked = new Order { Department = department, Status = OrderStatuses.Closed };
+            OrderLine linkedLine = new OrderLine { Order = linked };
+            linked.Lines.AddLine(linkedLine);
+            linkedLine.Product = gravel;
+            linkedLine.S1_Weight = 30m;
+            linkedLine.S2_Weight = 10m;
+            Assert.True(linked.Write());
+            Order order = new Order { Department = department, Status = OrderStatuses.Closed, LinkedOrder = linked };
+            OrderLine line = new OrderLine { Order = order };
+            order.Lines.AddLine(line);
+            line.Product = gravel;
+            line.S1_Weight = 40m;
+            line.S2_Weight = 12m;
+            Assert.True(order.Write());
+
+            string printed = null;
+            Terminal terminal = new Terminal { Name = "Gate 5", IntegratedDevices = false, HardwareCommunicator = new PrintCapture(text => printed = text.ToString()) };
+            TerminalController controller = new TerminalController(terminal);
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(TerminalController).GetField("m_Order", flags).SetValue(controller, order);
+            typeof(TerminalController).GetField("m_OrderLine", flags).SetValue(controller, line);
+            typeof(TerminalController).GetField("m_DefaultUnit", flags).SetValue(controller, new Unit { Symbol = "kg", Factor = 1000m });
+            typeof(TerminalController).GetMethod("PrintTicket", flags).Invoke(controller, null);
+
+            Assert.Contains(" " + 20000m.ToString("#0.00") + " kg\n", printed);
+            Assert.Contains(" " + 8000m.ToString("#0.00") + " kg\n", printed);
+        }
+
+        class PrintCapture : TerminalHardwareTCPIPCommunication
+        {
+            readonly Action<object> written;
+            public PrintCapture(Action<object> written) { this.written = written; }
+            public override void Write(object objectToWrite) { written(objectToWrite); }
+        }
+
         // A driver whose card has no vehicle, on a layout with the Department step, is asked for
         // the vehicle once: the program holds one Vehicle step.
         [Fact]

@@ -93,6 +93,39 @@ namespace Tests.Devices
             }
         }
 
+        // Two terminals on one port at different addresses: what is written to one goes out on
+        // its own link only, not on the other terminal's.
+        [Fact]
+        public void Write_GoesOnlyToTheTerminalsOwnAddress()
+        {
+            TcpListener listener = ListenInSocketRange();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            TerminalHardwareTCPIPCommunication here = new TerminalHardwareTCPIPCommunication { IPAddress = "127.0.0.1", TCPPort = port };
+            TerminalHardwareTCPIPCommunication there = new TerminalHardwareTCPIPCommunication { IPAddress = "127.0.0.4", TCPPort = port };
+            try
+            {
+                here.Start();
+                using (TcpClient link = listener.AcceptTcpClient())
+                {
+                    there.Write("for there" + ManagerLibrary.EOF);
+                    here.Write("for here" + ManagerLibrary.EOF);
+                    link.ReceiveTimeout = 5000;
+                    StringBuilder received = new StringBuilder();
+                    byte[] buffer = new byte[256];
+                    for (int n; received.ToString().IndexOf("for here", StringComparison.Ordinal) < 0 && (n = link.GetStream().Read(buffer, 0, buffer.Length)) > 0; )
+                        received.Append(Encoding.ASCII.GetString(buffer, 0, n));
+                    Assert.Contains("for here", received.ToString());
+                    Assert.DoesNotContain("for there", received.ToString());
+                }
+            }
+            finally
+            {
+                here.Stop();
+                listener.Stop();
+                ManagerLibrary.SocketClients.Clear();
+            }
+        }
+
         // A networked terminal set up with the shipped Generic class starts, announces itself
         // to the terminal program and asks the driver for the card.
         [Fact]
@@ -235,6 +268,51 @@ namespace Tests.Devices
             Assert.Equal(1m, trip.M3stk);
             Assert.NotEqual(0m, trip.ProdUnitPrice);
             Assert.Equal(trip.ProdUnitPrice * trip.Product.Unit.Factor, trip.BaseAmount);
+        }
+
+        // The ticket of an order linked to another, printed with a database unit whose factor is
+        // not 1, takes the linked order's net off in the same unit as its own weights.
+        [Fact]
+        public void Ticket_OfALinkedOrder_TakesTheLinkedNetOffInTheUnitOfTheWeights()
+        {
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
+            Department department = new Department();
+            department.Read(1);
+            Product gravel = new Product { Name = "Gravel", RefNo = 10 };
+            gravel.Write();
+            Order linked = new Order { Department = department, Status = OrderStatuses.Closed };
+            OrderLine linkedLine = new OrderLine { Order = linked };
+            linked.Lines.AddLine(linkedLine);
+            linkedLine.Product = gravel;
+            linkedLine.S1_Weight = 30m;
+            linkedLine.S2_Weight = 10m;
+            Assert.True(linked.Write());
+            Order order = new Order { Department = department, Status = OrderStatuses.Closed, LinkedOrder = linked };
+            OrderLine line = new OrderLine { Order = order };
+            order.Lines.AddLine(line);
+            line.Product = gravel;
+            line.S1_Weight = 40m;
+            line.S2_Weight = 12m;
+            Assert.True(order.Write());
+
+            string printed = null;
+            Terminal terminal = new Terminal { Name = "Gate 5", IntegratedDevices = false, HardwareCommunicator = new PrintCapture(text => printed = text.ToString()) };
+            TerminalController controller = new TerminalController(terminal);
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(TerminalController).GetField("m_Order", flags).SetValue(controller, order);
+            typeof(TerminalController).GetField("m_OrderLine", flags).SetValue(controller, line);
+            typeof(TerminalController).GetField("m_DefaultUnit", flags).SetValue(controller, new Unit { Symbol = "kg", Factor = 1000m });
+            typeof(TerminalController).GetMethod("PrintTicket", flags).Invoke(controller, null);
+
+            Assert.Contains(" " + 20000m.ToString("#0.00") + " kg\n", printed);
+            Assert.Contains(" " + 8000m.ToString("#0.00") + " kg\n", printed);
+        }
+
+        class PrintCapture : TerminalHardwareTCPIPCommunication
+        {
+            readonly Action<object> written;
+            public PrintCapture(Action<object> written) { this.written = written; }
+            public override void Write(object objectToWrite) { written(objectToWrite); }
         }
 
         // A driver whose card has no vehicle, on a layout with the Department step, is asked for

@@ -740,6 +740,8 @@ namespace TelreTia.Devices
             try
             {
                 Bitmap image = m_CameraController.GetPicture(Convert.ToInt32(nupCameraNoTest.Value));
+                if (m_CameraController.Touchless)
+                    m_Image = image; 
                 // nupCompressionTest ranges from 0 to 100 in steps of 10 and is passed as the
                 // encoder Quality.
                 long quality = Convert.ToInt32(nupCompressionTest.Value);

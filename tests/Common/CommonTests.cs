@@ -1,4 +1,5 @@
 using TelreTia.Common.Cryptography;
+using TelreTia.Common.Helpers;
 using TelreTia.Common.Tools;
 using Xunit;
 
@@ -39,6 +40,17 @@ namespace Tests.Common
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             }
+        }
+
+        // A leading minus is the sign of a single number, and a date written with dashes is one
+        // date; a dash between two values is still an interval.
+        [Fact]
+        public void FilterValueFormater_KeepsANegativeNumberAndADashedDate()
+        {
+            Assert.Equal("  (Weight = -5) ", FilterValueFormater.Format("-5", FilterValueFormater.ValueType.Integer, "Weight"));
+            Assert.Equal("  (Weight BETWEEN 1 AND 3) ", FilterValueFormater.Format("1-3", FilterValueFormater.ValueType.Integer, "Weight"));
+            Assert.Equal("  (S2_DateTime = CONVERT(DATETIME, '2024-3-15 0:0:0', 120)) ",
+                FilterValueFormater.Format("2024-03-15", FilterValueFormater.ValueType.DateTime, "S2_DateTime"));
         }
 
         private static string SafeDecrypt(Encryptor e, string cipher)

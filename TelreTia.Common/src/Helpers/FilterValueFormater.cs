@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace TelreTia.Common.Helpers
 {
@@ -46,7 +47,11 @@ namespace TelreTia.Common.Helpers
                 {
                     string partialFormat = null;
 
-                    partialValues = values[i].Split(new char[] { '-' });
+                    // A dash at the start or after another dash is a minus sign, and a value that reads
+                    // as one date is not split at the dashes of its date.
+                    DateTime date;
+                    partialValues = type == ValueType.DateTime && DateTime.TryParse(values[i], CultureInfo.CurrentUICulture.DateTimeFormat, DateTimeStyles.None, out date)
+                        ? new string[] { values[i] } : Regex.Split(values[i], "(?<=[^-])-");
                     if (partialValues.Length >= 2 && !string.IsNullOrEmpty(partialValues[0]) && !string.IsNullOrEmpty(partialValues[1]))//intervall
                         partialFormat = " ({0} BETWEEN " + FormatValue(partialValues[0], type) + " " +
                                                     ConditionalOperators.ConvertOperatorToString(ConditionalOperators.Operators.And) + " " +
@@ -106,7 +111,7 @@ namespace TelreTia.Common.Helpers
                 for (int i = 0; i < values.Length; i++)
                 {
                     //split into a range
-                    rangeValues = values[i].Split(new char[] { '-' });
+                    rangeValues = Regex.Split(values[i], "(?<=[^-])-");
                     if (rangeValues.Length >= 2)
                     {
                         // Checks if [1-3]

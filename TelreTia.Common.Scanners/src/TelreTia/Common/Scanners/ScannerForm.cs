@@ -155,8 +155,10 @@ namespace TelreTia.Common.Scanners
                 {
                     case 0:
                         // Both thumbnails are decoded from the same open stream before it is
-                        // closed. Image.FromStream needs the stream to stay open while it decodes.
+                        // closed. Image.FromStream needs the stream to stay open while it decodes,
+                        // and reads from the stream's position, so the second decode starts again at 0.
                         pbScanOneSide.Image = Image.FromStream(imgStream).GetThumbnailImage(640, 326, null, new IntPtr());
+                        imgStream.Position = 0;
                         pbScanFront.Image = Image.FromStream(imgStream).GetThumbnailImage(315, 326, null, new IntPtr());
                         break;
                     case 1:

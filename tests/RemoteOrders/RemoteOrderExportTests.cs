@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -249,6 +250,21 @@ namespace Tests.RemoteOrders
 
             string[] lines = File.ReadAllLines(Directory.GetFiles(m_Folder, "*.csv")[0]);
             Assert.Equal(3, lines.Length);
+        }
+
+        [Fact]
+        public void ComputerEaseInvoiceWritesTheOrdersOfEachOfTwoClientsThatShareAName()
+        {
+            Department department = ShippedDepartment();
+            Product product = NewProduct("Gravel", ProductCategory.OrdinaryArticle);
+            Order first = Ticket(department, NewClient("Hill Contractors"), null, product);
+            Order second = Ticket(department, NewClient("Hill Contractors"), null, product);
+
+            RemoteOrderComputerEaseCustomerInvoice export = new RemoteOrderComputerEaseCustomerInvoice(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.Equal(2, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, first.ID + "," + second.ID, 1));
+
+            Assert.Equal(2, System.Xml.Linq.XDocument.Load(Directory.GetFiles(m_Folder, "*.xml")[0]).Descendants("invoice").Count());
         }
 
         [Fact]

@@ -216,10 +216,12 @@ namespace TelreTia.Common.RemoteOrders
 				SqlCommand removeProductsCommand = new SqlCommand("UPDATE Products SET RecordDeleted = 1 WHERE RecordDeleted = 0 AND CompanyID = " + BOLibrary.CurrentCompany.ID.ToString() + " AND RecordEdited < @LastEdit");
 				removeProductsCommand.CommandType = System.Data.CommandType.Text;
 				removeProductsCommand.Parameters.AddWithValue("@LastEdit", lastEdit);
+				Engine.ExecuteCommand(removeProductsCommand);
 
 				SqlCommand removeExternalOrdersCommand = new SqlCommand("UPDATE ExternalOrders SET RecordDeleted = 1 WHERE RecordDeleted = 0 AND CompanyID = " + BOLibrary.CurrentCompany.ID.ToString() + " AND GroupOrderNo IS NULL AND RecordEdited < @LastEdit");
 				removeExternalOrdersCommand.CommandType = System.Data.CommandType.Text;
 				removeExternalOrdersCommand.Parameters.AddWithValue("@LastEdit", lastEdit);
+				Engine.ExecuteCommand(removeExternalOrdersCommand);
 			}
 			catch (Exception exc)
 			{

@@ -25,6 +25,7 @@ namespace Tests.RemoteOrders
         public void Dispose()
         {
             BOLibrary.CurrentDepartment = null;
+            BOLibrary.CurrentCompany = null;
             if (Directory.Exists(folder))
                 Directory.Delete(folder, true);
         }
@@ -109,6 +110,25 @@ namespace Tests.RemoteOrders
             new RemoteOrderMScales(department, true).StartProcessPrimaryData();
 
             Assert.Equal("2026-01-05", Engine.ExtecuteSQLReturnResult("SELECT Value FROM AppSettings WHERE Name = 'WSDateFormat'"));
+        }
+
+        // A primary-data run soft-deletes the company's products that the run did not bring in.
+        [Fact]
+        public void KeystoneImportDeletesProductsTheServiceNoLongerSends()
+        {
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
+            var department = BOLibrary.CurrentDepartment = new Department();
+            department.Read(1);
+            BOLibrary.CurrentCompany = department.Company;
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO Products (Name, CompanyID, RecordEdited) VALUES ('Old gravel', 1, '2020-01-01')"));
+            const string empty = "{\"status_code\":200,\"data\":[]}";
+            using (var service = new FakeRestServer("{\"status_code\":200,\"access_token\":\"t\",\"device_id\":\"d\"}", empty, empty, empty))
+            {
+                Setting("WSUrl", service.BaseUrl);
+                new RemoteOrderKeystone(department, true).StartProcessPrimaryData();
+            }
+
+            Assert.Equal("True", Engine.ExtecuteSQLReturnResult("SELECT RecordDeleted FROM Products WHERE Name = 'Old gravel'"));
         }
 
         // A complete XML file dropped into the watched folder (SynevelFileImport) becomes an

@@ -23,11 +23,13 @@ namespace TelreTia.Common.RemoteOrders
         string m_WSUserName;
         string m_WSPassword;
         bool m_DontExportDirectly = false;
+        Department m_Department;
 
         public RemoteOrderBribefen(Department department, bool importLocally)
             : base(department, importLocally)
         {
             ReadWebServiceParameters(department);
+            m_Department = department;
         }
 
         private void ReadWebServiceParameters(Department department)
@@ -76,6 +78,7 @@ namespace TelreTia.Common.RemoteOrders
                 try
                 {
                     Order order = new Order();
+                    order.Department = m_Department;
                     order.ExternalOrder = (colExternalOrders[0] as ExternalOrder);
                     // Any failure while asking the service counts as "not editable".
                     canEdit = CanEditWeighing(order);

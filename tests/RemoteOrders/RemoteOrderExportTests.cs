@@ -15,8 +15,8 @@ using Xunit;
 namespace Tests.RemoteOrders
 {
     /// <summary>
-    /// A server on 127.0.0.1 that answers the given bodies in turn and records each request's raw
-    /// URL and Authorization header.
+    /// A server on 127.0.0.1 that answers the given bodies in turn (as ContentType) and records each
+    /// request's raw URL, Authorization header and body.
     /// </summary>
     internal sealed class FakeRestServer : IDisposable
     {
@@ -26,6 +26,8 @@ namespace Tests.RemoteOrders
         public string BaseUrl { get; }
         public readonly List<string> Urls = new List<string>();
         public readonly List<string> Authorizations = new List<string>();
+        public readonly List<string> Bodies = new List<string>();
+        public string ContentType = "application/json";
 
         public FakeRestServer(params string[] answers)
         {
@@ -45,9 +47,10 @@ namespace Tests.RemoteOrders
                     {
                         Urls.Add(ctx.Request.RawUrl);
                         Authorizations.Add(ctx.Request.Headers["Authorization"]);
+                        Bodies.Add(new StreamReader(ctx.Request.InputStream).ReadToEnd());
                     }
                     byte[] body = Encoding.UTF8.GetBytes(answer);
-                    ctx.Response.ContentType = "application/json";
+                    ctx.Response.ContentType = ContentType;
                     ctx.Response.OutputStream.Write(body, 0, body.Length);
                     ctx.Response.Close();
                 }

@@ -112,6 +112,28 @@ namespace Tests.RemoteOrders
             Assert.Equal("2026-01-05", Engine.ExtecuteSQLReturnResult("SELECT Value FROM AppSettings WHERE Name = 'WSDateFormat'"));
         }
 
+        // An order taken onto a ticket is first cleared with the ERP service, which is asked
+        // about a weighing of the remote order's department.
+        [Fact]
+        public void BribefenAsksTheServiceAboutTheDepartmentOfTheOrder()
+        {
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
+            var department = BOLibrary.CurrentDepartment = new Department();
+            department.Read(1);
+            var service = new FakeRestServer("<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>" +
+                "<CanChangeWeightResponse xmlns=\"http://tempuri.org/\"><CanChangeWeightResult/></CanChangeWeightResponse></s:Body></s:Envelope>");
+            service.ContentType = "text/xml; charset=utf-8";
+            using (service)
+            {
+                Setting("WSUrl", service.BaseUrl);
+                var remoteOrder = new RemoteOrderBribefen(department, true);
+                Assert.True(remoteOrder.CheckRemoteOrder("", "4711", ""));
+
+                Assert.Equal("4711", remoteOrder.ReadRemoteOrder("4711", "4711", "")?.ExternalOrder?.OrderNo);
+            }
+            Assert.Contains("<department>1</department>", service.Bodies.Single());
+        }
+
         // A primary-data run soft-deletes the company's products that the run did not bring in.
         [Fact]
         public void KeystoneImportDeletesProductsTheServiceNoLongerSends()

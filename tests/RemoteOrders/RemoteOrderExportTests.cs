@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -14,8 +15,8 @@ using Xunit;
 namespace Tests.RemoteOrders
 {
     /// <summary>
-    /// A server on 127.0.0.1 that answers the given bodies in turn and records each request's raw
-    /// URL and Authorization header.
+    /// A server on 127.0.0.1 that answers the given bodies in turn (as ContentType) and records each
+    /// request's raw URL, Authorization header and body.
     /// </summary>
     internal sealed class FakeRestServer : IDisposable
     {
@@ -25,6 +26,8 @@ namespace Tests.RemoteOrders
         public string BaseUrl { get; }
         public readonly List<string> Urls = new List<string>();
         public readonly List<string> Authorizations = new List<string>();
+        public readonly List<string> Bodies = new List<string>();
+        public string ContentType = "application/json";
 
         public FakeRestServer(params string[] answers)
         {
@@ -44,9 +47,10 @@ namespace Tests.RemoteOrders
                     {
                         Urls.Add(ctx.Request.RawUrl);
                         Authorizations.Add(ctx.Request.Headers["Authorization"]);
+                        Bodies.Add(new StreamReader(ctx.Request.InputStream).ReadToEnd());
                     }
                     byte[] body = Encoding.UTF8.GetBytes(answer);
-                    ctx.Response.ContentType = "application/json";
+                    ctx.Response.ContentType = ContentType;
                     ctx.Response.OutputStream.Write(body, 0, body.Length);
                     ctx.Response.Close();
                 }
@@ -249,6 +253,21 @@ namespace Tests.RemoteOrders
 
             string[] lines = File.ReadAllLines(Directory.GetFiles(m_Folder, "*.csv")[0]);
             Assert.Equal(3, lines.Length);
+        }
+
+        [Fact]
+        public void ComputerEaseInvoiceWritesTheOrdersOfEachOfTwoClientsThatShareAName()
+        {
+            Department department = ShippedDepartment();
+            Product product = NewProduct("Gravel", ProductCategory.OrdinaryArticle);
+            Order first = Ticket(department, NewClient("Hill Contractors"), null, product);
+            Order second = Ticket(department, NewClient("Hill Contractors"), null, product);
+
+            RemoteOrderComputerEaseCustomerInvoice export = new RemoteOrderComputerEaseCustomerInvoice(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.Equal(2, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, first.ID + "," + second.ID, 1));
+
+            Assert.Equal(2, System.Xml.Linq.XDocument.Load(Directory.GetFiles(m_Folder, "*.xml")[0]).Descendants("invoice").Count());
         }
 
         [Fact]

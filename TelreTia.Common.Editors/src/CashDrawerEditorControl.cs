@@ -46,8 +46,8 @@ namespace TelreTia.Common.Editors
         {
             InitializeComponent();
             m_CashDrawer = cashdrawer as CashDrawer;
-            // Snapshot taken before IsLoaded is set. These fields are assigned only here, so every
-            // save compares against the values the drawer had when the editor opened.
+            // Snapshot taken before IsLoaded is set. Each save takes a new one, so the next save
+            // compares against the values that save stored.
             oldWarningLevel = m_CashDrawer.WarningLevel;
             oldName = m_CashDrawer.Name;
             oldBalance = m_CashDrawer.Balance;
@@ -243,6 +243,9 @@ namespace TelreTia.Common.Editors
                 d.CashDrawerID = m_CashDrawer.ID;
                 d.Write();
             }
+            oldWarningLevel = m_CashDrawer.WarningLevel;
+            oldName = m_CashDrawer.Name;
+            oldBalance = m_CashDrawer.Balance;
         }
 
         protected override void Dispose(bool disposing)

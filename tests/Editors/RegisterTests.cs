@@ -268,6 +268,23 @@ namespace Tests.Editors
             Assert.Equal(0, drawer.RefNo);
         }
 
+        // A cash drawer's balance change saved twice is logged once: the second save compared against the
+        // balance the editor opened with and logged the change again.
+        [Fact]
+        public void CashDrawerEditor_SavedAgain_LogsTheBalanceChangeOnce()
+        {
+            UseShippedDatabase();
+            EDLibrary.CurrentUser = new User();
+            EDLibrary.CurrentUser.Read(1);
+            var drawer = new CashDrawer { RefNo = 8, Name = "Back" };
+            drawer.Write();
+            var editor = OnForm(new CashDrawerEditorControl(drawer));
+            Find(editor, "txtBalance").Text = "120";
+            Assert.True(editor.SaveObject());
+            Assert.True(editor.SaveObject());
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM CashDrawerDetails WHERE Remarks = 'BALANCE CHANGE' AND CashDrawerID = " + drawer.ID));
+        }
+
         // A cash drawer editor made without a drawer (as the designer makes it) comes up with its log's columns
         // and no log read.
         [Fact]

@@ -195,7 +195,7 @@ namespace TelreTia.Common.Editors
 						return false;
 					}
 					m_Payment.Write();
-					int paymentID = Convert.ToInt32(Engine.ExtecuteSQLReturnResult("SELECT TOP (1) ID FROM Payments ORDER BY ID DESC"));
+					int paymentID = m_Payment.ID;
 					m_Client.Write();
 					if (m_PaymentDetails.Count > 0)
 					{

@@ -44,8 +44,8 @@ namespace TelreTia.Common.Editors
             {
                 // A new vehicle weight is replaced by a stored one only when the first line
                 // already has a first weighing, the vehicle has stored weights, and exactly one
-                // VehicleWeights record has a tare equal to that first weighing. Zero matches or
-                // several matches leave it unchanged.
+                // of this vehicle's VehicleWeights records has a tare equal to that first weighing.
+                // Zero matches or several matches leave it unchanged.
                 if (m_Order.VehicleWeight.IsNew && m_Order.Lines.Count > 0 && m_Order.Lines[0].S1_Weight > 0M
                     && m_Order.Vehicle.VehicleWeights.Count > 0)
                 {
@@ -54,8 +54,9 @@ namespace TelreTia.Common.Editors
                     // 1200.5 is always written as "1200.5".
                     vehicleWeightsCollection.Criteria = "TareWeight = " + m_Order.Lines[0].S1_Weight.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     vehicleWeightsCollection.ReadCollection();
-                    if (vehicleWeightsCollection.Count == 1)
-                        m_Order.VehicleWeight = vehicleWeightsCollection[0] as VehicleWeight;
+                    VehicleWeight[] vehicleWeights = vehicleWeightsCollection.ToList<VehicleWeight>().Where(vw => vw.Vehicle.ID == m_Order.Vehicle.ID).ToArray();
+                    if (vehicleWeights.Length == 1)
+                        m_Order.VehicleWeight = vehicleWeights[0];
                 }
                 BatchOrderQuantity dialog = null;
                 // The product offered in the dialog comes from the line control that owns the

@@ -333,6 +333,36 @@ namespace Tests.Editors
             }
         }
 
+        // A batch start takes a stored weight whose tare is the ticket's first weighing only from the ticket's
+        // own vehicle, not another vehicle's record with that tare.
+        [Fact]
+        public void ABatchStart_TakesNoOtherVehiclesWeightWithTheSameTare()
+        {
+            StartOnShippedDatabase();
+            var vehicle = new Vehicle { RegNo = "AB 123" };
+            vehicle.Write();
+            new VehicleWeight { Vehicle = vehicle, TaraWeight = 9000 }.Write();
+            var other = new Vehicle { RegNo = "CD 456" };
+            other.Write();
+            new VehicleWeight { Vehicle = other, TaraWeight = 12400 }.Write();
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            order.Vehicle = vehicle;
+            using (var form = new Form())
+            using (var cancel = new Timer { Interval = 200 })
+            {
+                var editor = new OrderEditorControlEx(order, BOLibrary.CurrentDepartment);
+                form.Controls.Add(editor);
+                order.Lines[0].S1_Weight = 12400;
+                typeof(OrderEditorControlEx).GetField("m_WeightRequestControl", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .SetValue(editor, Find<InputTextBox>(editor, "txtWh2"));
+                cancel.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.DialogResult = DialogResult.Cancel; break; } };
+                cancel.Start();
+                editor.TakeWeight(new ScaleAquiredData(-1m, "1", "1"));
+            }
+            Assert.True(order.VehicleWeight.IsNew);
+        }
+
         // A client who pays by check puts the check flag on the ticket, not the at-the-gate (cash) one.
         [Fact]
         public void AClientWhoPaysByCheck_GetsTheCheckFlagOnTheTicket()

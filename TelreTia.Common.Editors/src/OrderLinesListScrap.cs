@@ -362,11 +362,12 @@ namespace TelreTia.Common.Editors
                     m_Order.Lines.RemoveLine(m_Order.Lines[i]);
                 }
 
-            // Every control in the panel is treated as a line control here.
+            // The panel holds line controls and assay controls; both go with their auto-add line.
             for (int i = listPanel.Controls.Count - 1; i >= 0; i--)
             {
                 Control c = listPanel.Controls[i];
-                if (!(c as OrderLineControlScrap).OrderLine.Product.AutoAddProduct) continue;
+                OrderLine line = (c is OrderLineAssayControl) ? ((OrderLineAssayControl)c).OrderLine : ((OrderLineControlScrap)c).OrderLine;
+                if (!line.Product.AutoAddProduct) continue;
                 listPanel.Controls.Remove(c);
                 c.Dispose();
             }

@@ -363,6 +363,35 @@ namespace Tests.Editors
             Assert.True(order.VehicleWeight.IsNew);
         }
 
+        // Clearing the auto-add lines of a laboratory ticket in the scrap lines list passes over the assay
+        // controls that stand in its panel with the line controls.
+        [Fact]
+        public void ClearingAutoAddLines_WithAssayControlsInTheScrapList()
+        {
+            StartOnShippedDatabase();
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES ('SpecialType', '" +
+                (int)SpecialTypes.Laboratory + "', " + BOLibrary.CurrentDepartment.ID + ")"));
+            BOLibrary.AppSettings = null;
+            EDLibrary.CurrentApplication = TelreTiaApplications.TelreTiaLaboratory;
+            var order = new Order();
+            order.Department = new Department();
+            order.Department.Read(BOLibrary.CurrentDepartment.ID);
+            var product = new Product();
+            product.Read(1);
+            order.Lines.AddLine(new OrderLine { Product = product });
+            using (var form = new Form())
+            {
+                var lines = new OrderLinesListScrap();
+                form.Controls.Add(lines);
+                lines.Order = order;
+                Control panel = Find<Control>(lines, "listPanel");
+                Assert.Contains(panel.Controls.Cast<Control>(), c => c is OrderLineAssayControl);
+                int count = panel.Controls.Count;
+                lines.ClearAutoAddLinesControls();
+                Assert.Equal(count, panel.Controls.Count);
+            }
+        }
+
         // A client who pays by check puts the check flag on the ticket, not the at-the-gate (cash) one.
         [Fact]
         public void AClientWhoPaysByCheck_GetsTheCheckFlagOnTheTicket()

@@ -32,6 +32,7 @@ namespace TelreTia.Common.Editors
         private string m_Title = string.Empty;
         private string m_SubTitle = string.Empty;
         private string m_FileName = string.Empty;
+        private int m_Page = 0;
 
         private string m_TextToDisplay = string.Empty;
 
@@ -86,6 +87,7 @@ namespace TelreTia.Common.Editors
             PrintDocument pd; pd = new PrintDocument();
             PrinterSettings.PaperSizeCollection printerPaperSizes = pd.PrinterSettings.PaperSizes;
             pd.PrintPage += new PrintPageEventHandler(pd_PrintPage);
+            pd.BeginPrint += delegate { m_Page = 0; };
             // PaperSize and Margins are in hundredths of an inch: 827x1169 is 8.27x11.69 in (A4),
             // and 100 is a one-inch margin.
             pd.DefaultPageSettings.PaperSize = new PaperSize("A4", 827, 1169);
@@ -169,11 +171,16 @@ namespace TelreTia.Common.Editors
                             foreach (OrderMedia olm in olin.Media)
                             {
                                 FileInfo fi = new FileInfo(m_MediaPath + @"\" + olm.MediaName);
-                                // Odd image numbers go to the left column (x 30) and even ones to
-                                // the right (x 430). Images 1 and 2 sit at y 300 and every later
-                                // image at y 690. For example, image 3 is drawn at (30, 690).
+                                // Four images go on a page. Odd image numbers go to the left
+                                // column (x 30) and even ones to the right (x 430). The first two
+                                // of a page sit at y 300 and the other two at y 690. For example,
+                                // image 3 is drawn at (30, 690) and image 5 at (30, 300) of page 2.
+                                // Images of earlier pages are skipped, and one of a later page asks
+                                // for another page.
+                                if ((imageCount - 1) / 4 < m_Page) { imageCount++; continue; }
+                                if ((imageCount - 1) / 4 > m_Page) { ev.HasMorePages = true; break; }
                                 int xPosition = (imageCount % 2 == 0) ? xBottomPosition : xTopPosition;
-                                int yCorrection = (imageCount < 3) ? 0 : 390;
+                                int yCorrection = ((imageCount - 1) % 4 < 2) ? 0 : 390;
 
                                 // This blank size is kept when the file is missing, so the caption
                                 // still sits 288 + 15 below the "X" marker.
@@ -210,6 +217,7 @@ namespace TelreTia.Common.Editors
                     {
                         MessageBox.Show(ex.Message, Resources.Warning, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
+                    if (ev.HasMorePages) m_Page++;
             }
         }
 

@@ -392,6 +392,34 @@ namespace Tests.Editors
             }
         }
 
+        // The media report of a ticket with five photos puts four on its first page and asks for a second page,
+        // which holds the fifth and asks for no more.
+        [Fact]
+        public void AMediaReportWithFivePhotos_GoesOnTwoPages()
+        {
+            StartOnShippedDatabase();
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            var line = new OrderLine();
+            order.Lines.AddLine(line);
+            for (int i = 1; i <= 5; i++)
+                line.Media.AddMedia(new OrderMedia { OrderLine = line, MediaName = "cam" + i + ".jpg", ScaleName = "Scale 1" });
+            var viewer = new OrderReceiptViewer { Order = order };
+            var printPage = typeof(OrderReceiptViewer).GetMethod("pd_PrintPage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var pages = new System.Collections.Generic.List<bool>();
+            using (var bitmap = new System.Drawing.Bitmap(827, 1169))
+            using (var g = System.Drawing.Graphics.FromImage(bitmap))
+                for (int page = 0; page < 3; page++)
+                {
+                    var e = new System.Drawing.Printing.PrintPageEventArgs(g, new System.Drawing.Rectangle(100, 100, 627, 969),
+                        new System.Drawing.Rectangle(0, 0, 827, 1169), new System.Drawing.Printing.PageSettings());
+                    printPage.Invoke(viewer, new object[] { null, e });
+                    pages.Add(e.HasMorePages);
+                    if (!e.HasMorePages) break;
+                }
+            Assert.Equal(new[] { true, false }, pages);
+        }
+
         // A client who pays by check puts the check flag on the ticket, not the at-the-gate (cash) one.
         [Fact]
         public void AClientWhoPaysByCheck_GetsTheCheckFlagOnTheTicket()

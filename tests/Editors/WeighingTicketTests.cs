@@ -333,6 +333,93 @@ namespace Tests.Editors
             }
         }
 
+        // A batch start takes a stored weight whose tare is the ticket's first weighing only from the ticket's
+        // own vehicle, not another vehicle's record with that tare.
+        [Fact]
+        public void ABatchStart_TakesNoOtherVehiclesWeightWithTheSameTare()
+        {
+            StartOnShippedDatabase();
+            var vehicle = new Vehicle { RegNo = "AB 123" };
+            vehicle.Write();
+            new VehicleWeight { Vehicle = vehicle, TaraWeight = 9000 }.Write();
+            var other = new Vehicle { RegNo = "CD 456" };
+            other.Write();
+            new VehicleWeight { Vehicle = other, TaraWeight = 12400 }.Write();
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            order.Vehicle = vehicle;
+            using (var form = new Form())
+            using (var cancel = new Timer { Interval = 200 })
+            {
+                var editor = new OrderEditorControlEx(order, BOLibrary.CurrentDepartment);
+                form.Controls.Add(editor);
+                order.Lines[0].S1_Weight = 12400;
+                typeof(OrderEditorControlEx).GetField("m_WeightRequestControl", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .SetValue(editor, Find<InputTextBox>(editor, "txtWh2"));
+                cancel.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.DialogResult = DialogResult.Cancel; break; } };
+                cancel.Start();
+                editor.TakeWeight(new ScaleAquiredData(-1m, "1", "1"));
+            }
+            Assert.True(order.VehicleWeight.IsNew);
+        }
+
+        // Clearing the auto-add lines of a laboratory ticket in the scrap lines list passes over the assay
+        // controls that stand in its panel with the line controls.
+        [Fact]
+        public void ClearingAutoAddLines_WithAssayControlsInTheScrapList()
+        {
+            StartOnShippedDatabase();
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES ('SpecialType', '" +
+                (int)SpecialTypes.Laboratory + "', " + BOLibrary.CurrentDepartment.ID + ")"));
+            BOLibrary.AppSettings = null;
+            EDLibrary.CurrentApplication = TelreTiaApplications.TelreTiaLaboratory;
+            var order = new Order();
+            order.Department = new Department();
+            order.Department.Read(BOLibrary.CurrentDepartment.ID);
+            var product = new Product();
+            product.Read(1);
+            order.Lines.AddLine(new OrderLine { Product = product });
+            using (var form = new Form())
+            {
+                var lines = new OrderLinesListScrap();
+                form.Controls.Add(lines);
+                lines.Order = order;
+                Control panel = Find<Control>(lines, "listPanel");
+                Assert.Contains(panel.Controls.Cast<Control>(), c => c is OrderLineAssayControl);
+                int count = panel.Controls.Count;
+                lines.ClearAutoAddLinesControls();
+                Assert.Equal(count, panel.Controls.Count);
+            }
+        }
+
+        // The media report of a ticket with five photos puts four on its first page and asks for a second page,
+        // which holds the fifth and asks for no more.
+        [Fact]
+        public void AMediaReportWithFivePhotos_GoesOnTwoPages()
+        {
+            StartOnShippedDatabase();
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            var line = new OrderLine();
+            order.Lines.AddLine(line);
+            for (int i = 1; i <= 5; i++)
+                line.Media.AddMedia(new OrderMedia { OrderLine = line, MediaName = "cam" + i + ".jpg", ScaleName = "Scale 1" });
+            var viewer = new OrderReceiptViewer { Order = order };
+            var printPage = typeof(OrderReceiptViewer).GetMethod("pd_PrintPage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            var pages = new System.Collections.Generic.List<bool>();
+            using (var bitmap = new System.Drawing.Bitmap(827, 1169))
+            using (var g = System.Drawing.Graphics.FromImage(bitmap))
+                for (int page = 0; page < 3; page++)
+                {
+                    var e = new System.Drawing.Printing.PrintPageEventArgs(g, new System.Drawing.Rectangle(100, 100, 627, 969),
+                        new System.Drawing.Rectangle(0, 0, 827, 1169), new System.Drawing.Printing.PageSettings());
+                    printPage.Invoke(viewer, new object[] { null, e });
+                    pages.Add(e.HasMorePages);
+                    if (!e.HasMorePages) break;
+                }
+            Assert.Equal(new[] { true, false }, pages);
+        }
+
         // A client who pays by check puts the check flag on the ticket, not the at-the-gate (cash) one.
         [Fact]
         public void AClientWhoPaysByCheck_GetsTheCheckFlagOnTheTicket()

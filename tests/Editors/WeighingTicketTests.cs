@@ -28,6 +28,7 @@ namespace Tests.Editors
             EDLibrary.CurrentUser = null;
             EDLibrary.UseInventory = false;
             EDLibrary.CalculateNetUsingMC = false;
+            EDLibrary.MakeSamples = false;
             BOLibrary.CurrentDepartment = null;
             BOLibrary.CurrentCompany = null;
             BOLibrary.AppSettings = null;
@@ -363,7 +364,7 @@ namespace Tests.Editors
             Assert.True(order.VehicleWeight.IsNew);
         }
 
-        // Clearing the auto-add lines of a laboratory ticket in the scrap lines list passes over the assay
+        // Clearing the auto-add lines of a closed laboratory ticket used for samples passes over the assay
         // controls that stand in its panel with the line controls.
         [Fact]
         public void ClearingAutoAddLines_WithAssayControlsInTheScrapList()
@@ -372,8 +373,8 @@ namespace Tests.Editors
             Engine.ExecuteCommand(new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES ('SpecialType', '" +
                 (int)SpecialTypes.Laboratory + "', " + BOLibrary.CurrentDepartment.ID + ")"));
             BOLibrary.AppSettings = null;
-            EDLibrary.CurrentApplication = TelreTiaApplications.TelreTiaLaboratory;
-            var order = new Order();
+            EDLibrary.MakeSamples = true;
+            var order = new Order { Status = OrderStatuses.Closed };
             order.Department = new Department();
             order.Department.Read(BOLibrary.CurrentDepartment.ID);
             var product = new Product();

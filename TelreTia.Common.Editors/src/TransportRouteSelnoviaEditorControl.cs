@@ -307,7 +307,9 @@ namespace TelreTia.Common.Editors
             dgvcID.DataPropertyName = "ID";
             DataGridViewTextBoxCell dtcID = new DataGridViewTextBoxCell();
             dgvcID.CellTemplate = dtcID;
-            dgvcID.Width = 0;
+            // As narrow as it may be: Mono refuses a width under MinimumWidth, where .NET takes
+            // MinimumWidth for it.
+            dgvcID.Width = dgvcID.MinimumWidth;
             dgvcID.ReadOnly = true;
             dgvcID.SortMode = DataGridViewColumnSortMode.Programmatic;
             dgvcID.Visible = false;

@@ -103,8 +103,8 @@ namespace TelreTia.Common.Editors.Picker
 		/// </summary>
 		public override void ControlToObject()
 		{
-			// int.Parse throws if the text is empty or not an integer.
-			m_ClientGroup.RefNo = int.Parse(txtRefNo.Text);
+			// An emptied box is 0, which the required-field check refuses on OK.
+			m_ClientGroup.RefNo = txtRefNo.Text.Length == 0 ? 0 : int.Parse(txtRefNo.Text);
             m_ClientGroup.Name = txtName.Text;
             m_ClientGroup.Remarks = txtRemarks.Text;
             m_ClientGroup.RGB = pnlColor.BackColor;

@@ -142,9 +142,9 @@ namespace TelreTia.Common.Editors
 
 		public override void ControlToObject()
 		{
-			// int.Parse throws on empty or non-numeric text; the box is masked to unsigned
-			// integers and required.
-			m_TransportRoute.RefNo = int.Parse(txtRefNo.Text);
+			// The box is masked to unsigned integers and required; an emptied box is 0, which the
+			// required-field check refuses on OK.
+			m_TransportRoute.RefNo = txtRefNo.Text.Length == 0 ? 0 : int.Parse(txtRefNo.Text);
 			m_TransportRoute.Name = txtName.Text;
 			m_TransportRoute.Remarks = txtRemarks.Text;			
 			m_TransportRoute.RGB = pnlColor.BackColor;

@@ -303,6 +303,23 @@ namespace Tests.Editors
             Assert.Equal(0, group.TermsOfPayment);
         }
 
+        // A picker group's and a transport route's cleared Ref. No. is taken as 0 (refused on OK as an empty
+        // required box): the parse at each change threw on the empty box.
+        [Fact]
+        public void PickerGroupAndTransportRouteEditors_TakeAClearedRefNoAsZero()
+        {
+            UseShippedDatabase();
+            var group = new ClientGroup { RefNo = 7, Name = "Pickers" };
+            group.Write();
+            Find(OnForm(new TelreTia.Common.Editors.Picker.PickerGroupEditorControl(group)), "txtRefNo").Text = "";
+            Assert.Equal(0, group.RefNo);
+
+            var route = new TransportRoute { RefNo = 7, Name = "North", RouteDate = DateTime.Today };
+            route.Write();
+            Find(OnForm(new TransportRouteSelnoviaEditorControl(route)), "txtRefNo").Text = "";
+            Assert.Equal(0, route.RefNo);
+        }
+
         // On the start settings a product's price takes cents (nothing set the currency decimals, so the price
         // box took no decimal point and 4800.50 typed was stored as 48005).
         [Fact]

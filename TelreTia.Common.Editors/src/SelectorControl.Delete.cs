@@ -61,9 +61,16 @@ namespace TelreTia.Common.Editors
                     if (multipleVoidingRes == System.Windows.Forms.DialogResult.Cancel) return;
                 }
 
-                foreach (DataGridViewRow orderRow in dgList.SelectedRows)
+                // Each row handled reads the list again, which replaces the grid's rows and its
+                // selection, so the rows' IDs are taken first.
+                List<int> rowIDs = dgList.SelectedRows.Cast<DataGridViewRow>().Select(r => Convert.ToInt32(r.Cells["ID"].Value)).ToList();
+                PersistentObject selected = (PersistentObject)SelectedObject;
+                foreach (int rowID in rowIDs)
                 {
-                    PersistentObject obj = (PersistentObject)SelectedObject;
+                    // With several rows SelectedObject reads only the first (an order or an invoice,
+                    // read anew by ID), so each row reads its own record.
+                    PersistentObject obj = selected;
+                    if (rowIDs.Count > 1 && (obj is Order || obj is Invoices)) { obj = (PersistentObject)Activator.CreateInstance(obj.GetType()); obj.Read(rowID); }
                     bool wasDeleted = obj != null && obj.IsDeleted;
 
                     // A Yes to the multi-row prompt voids each order without the delete popup and

@@ -320,6 +320,31 @@ namespace Tests.Editors
             Assert.Equal(0, route.RefNo);
         }
 
+        // Two invoices selected in the invoices list and deleted (Yes: no reason asked for each) are the two deleted:
+        // each row took the grid's first selected row, after the first delete the first row of the list read again.
+        [Fact]
+        public void InvoicesList_DeletesTheSelectedInvoices()
+        {
+            UseShippedDatabase();
+            EDLibrary.CurrentUser = new User();
+            EDLibrary.CurrentUser.Read(1);
+            foreach (string number in new[] { "1001", "1002", "1003" })
+                Engine.ExecuteCommand(new SqlCommand("INSERT INTO Invoices (InvoiceNumber, InvoiceAmount, Status) VALUES ('" + number + "', 100, 'Unpaid')"));
+            var list = OnForm(new SelectorControl(TelreTia.Common.Editors.Editors.Invoices, BOLibrary.CurrentCompany, false));
+            list.FindForm().Show();
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(SelectorControl).GetMethod("FindObjects", flags).Invoke(list, null);
+            foreach (DataGridViewRow row in list.dgList.Rows) row.Selected = row.Index > 0;
+            using (var yes = new Timer { Interval = 200 })
+            {
+                yes.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.DialogResult = DialogResult.Yes; break; } };
+                yes.Start();
+                typeof(SelectorControl).GetMethod("tsbDelete_Click", flags).Invoke(list, new object[] { null, EventArgs.Empty });
+            }
+            Assert.Equal(2, Count("SELECT COUNT(*) FROM Invoices WHERE RecordDeleted = 1 AND InvoiceNumber IN ('1002', '1003')"));
+            Assert.Equal(0, Count("SELECT COUNT(*) FROM Invoices WHERE RecordDeleted = 1 AND InvoiceNumber = '1001'"));
+        }
+
         // On the start settings a product's price takes cents (nothing set the currency decimals, so the price
         // box took no decimal point and 4800.50 typed was stored as 48005).
         [Fact]

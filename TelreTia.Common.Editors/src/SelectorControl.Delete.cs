@@ -509,7 +509,7 @@ namespace TelreTia.Common.Editors
                         {
                             // With several rows answered No, each invoice first gets a plain
                             // confirmation and then its own popup.
-                            if (dgList.SelectedRows.Count > 1)
+                            if (rowIDs.Count > 1)
                             {
                                 if (multipleVoidingRes == System.Windows.Forms.DialogResult.No)
                                 {
@@ -522,7 +522,7 @@ namespace TelreTia.Common.Editors
                             DialogResult delPopUpRes = DialogResult.None;
                             // The popup is shown only for one row or a multi-row No. A multi-row
                             // Yes deletes without it.
-                            if (multipleVoidingRes == System.Windows.Forms.DialogResult.No || dgList.SelectedRows.Count == 1) delPopUpRes = delPopUp.ShowDialog();
+                            if (multipleVoidingRes == System.Windows.Forms.DialogResult.No || rowIDs.Count == 1) delPopUpRes = delPopUp.ShowDialog();
                             if (delPopUp.DialogResult == DialogResult.OK || multipleVoidingRes == System.Windows.Forms.DialogResult.Yes)
                             {
                                 int ID = Convert.ToInt32(delInvoice.InvoiceNumber);

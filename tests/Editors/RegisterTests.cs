@@ -337,8 +337,9 @@ namespace Tests.Editors
             Assert.Equal(0, route.RefNo);
         }
 
-        // Two invoices selected in the invoices list and deleted (Yes: no reason asked for each) are the two deleted:
-        // each row took the grid's first selected row, after the first delete the first row of the list read again.
+        // Two invoices selected in the invoices list and deleted (Yes: no reason asked for each) are the two deleted,
+        // with no reason asked: each row took the grid's first selected row, after the first delete the first row of
+        // the list read again, and the second row counted that one selected row as a single delete and asked its reason.
         [Fact]
         public void InvoicesList_DeletesTheSelectedInvoices()
         {
@@ -352,12 +353,14 @@ namespace Tests.Editors
             var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
             typeof(SelectorControl).GetMethod("FindObjects", flags).Invoke(list, null);
             foreach (DataGridViewRow row in list.dgList.Rows) row.Selected = row.Index > 0;
+            int asked = 0;
             using (var yes = new Timer { Interval = 200 })
             {
-                yes.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.DialogResult = DialogResult.Yes; break; } };
+                yes.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.DialogResult = DialogResult.Yes; asked++; break; } };
                 yes.Start();
                 typeof(SelectorControl).GetMethod("tsbDelete_Click", flags).Invoke(list, new object[] { null, EventArgs.Empty });
             }
+            Assert.Equal(1, asked);
             Assert.Equal(2, Count("SELECT COUNT(*) FROM Invoices WHERE RecordDeleted = 1 AND InvoiceNumber IN ('1002', '1003')"));
             Assert.Equal(0, Count("SELECT COUNT(*) FROM Invoices WHERE RecordDeleted = 1 AND InvoiceNumber = '1001'"));
         }

@@ -54,7 +54,7 @@ namespace TelreTia.Common.Editors
                     // 1200.5 is always written as "1200.5".
                     vehicleWeightsCollection.Criteria = "TareWeight = " + m_Order.Lines[0].S1_Weight.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     vehicleWeightsCollection.ReadCollection();
-                    VehicleWeight[] vehicleWeights = vehicleWeightsCollection.ToList<VehicleWeight>().Where(vw => vw.Vehicle.ID == m_Order.Vehicle.ID).ToArray();
+                    VehicleWeight[] vehicleWeights = vehicleWeightsCollection.ToList<VehicleWeight>().Where(vw => vw["VehicleID"].ValueAsInt32() == m_Order.Vehicle.ID).ToArray();
                     if (vehicleWeights.Length == 1)
                         m_Order.VehicleWeight = vehicleWeights[0];
                 }

@@ -353,9 +353,20 @@ namespace TelreTia.Devices.Controller
         public void RemoveAll()
         {
             // Walks backwards so removing an entry does not shift the indices still to be visited.
+            // Each device is stopped and unhooked as Remove does, so a dropped device no longer
+            // runs or raises events into this collection; one failing to stop does not keep the
+            // rest in.
             for (int i = m_Devices.Count - 1; i >= 0; i--)
             {
-                m_Devices.Remove(m_Devices[i]);
+                Device device = (Device)m_Devices[i];
+                try
+                {
+                    if (device.IsStarted == true)
+                        device.Stop();
+                }
+                catch (Exception) { }
+                ManageEventHandlersForDevice(device, false);
+                m_Devices.Remove(device);
             }
 
             // Empties every shared table that Load fills, so a following Load can add the same

@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using TelreTia.Common.AppManagement;
 using TelreTia.Devices;
 using TelreTia.Devices.Common;
 using Xunit;
@@ -61,6 +64,37 @@ namespace Tests.Devices
             Assert.Null(display.FileName);
             Assert.Equal("Exit display", display.Name);
             Assert.Equal(5, display.StartChar);
+        }
+
+        // The scale wizard drops the whole set before loading it again: a dropped scale is
+        // stopped, and what it raises later no longer reaches the set.
+        [Fact]
+        public void Devices_RemoveAll_StopsAndUnhooksTheDevices()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Scale scale = new Scale { Name = "Bridge 1" };
+            TcpScaleTests.UseShippedClass(scale);
+            scale.HardwareCommunicator = new ScaleHardwareTCPIPCommunication { IPAddress = "127.0.0.1", TCPPort = ((IPEndPoint)listener.LocalEndpoint).Port };
+            TelreTia.Devices.Controller.Devices devices = new TelreTia.Devices.Controller.Devices();
+            devices.Add(scale);
+            int events = 0;
+            try
+            {
+                scale.Start();
+                devices.RemoveAll();
+                Assert.False(scale.IsStarted);
+
+                devices.DeviceGenericEvent += delegate { events++; };
+                scale.Start();
+                Assert.Equal(0, events);
+            }
+            finally
+            {
+                scale.Stop();
+                listener.Stop();
+                ManagerLibrary.SocketClients.Clear();
+            }
         }
 
         // Unit conversion goes through grams: 2 lb is 0.90718474 kg, 1 t is 1000 kg.

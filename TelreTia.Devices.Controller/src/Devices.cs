@@ -563,6 +563,7 @@ namespace TelreTia.Devices.Controller
                 {
                     RFIDLibrary.Scales.Add(sender.Guid, sender as Scale);
                     TerminalLibrary.Scales.Add(sender.Guid, sender as Scale);
+                    BatchControllerLibrary.Scales.Add(sender.Guid, sender as Scale);
                     BatcherLibrary.Scales.Add(sender.Guid, sender as Scale);
                     CameraLibrary.Scales.Add(sender.Guid, sender as Scale);
                 }
@@ -570,6 +571,7 @@ namespace TelreTia.Devices.Controller
                 {
                     RFIDLibrary.Scales.Remove(sender.Guid);
                     TerminalLibrary.Scales.Remove(sender.Guid);
+                    BatchControllerLibrary.Scales.Remove(sender.Guid);
                     BatcherLibrary.Scales.Remove(sender.Guid);
                     CameraLibrary.Scales.Remove(sender.Guid);
                 }
@@ -584,6 +586,7 @@ namespace TelreTia.Devices.Controller
                 if (e.Event == DeviceEvents.DeviceAdded)
                 {
                     ScaleLibrary.DigitalIOs.Add(sender.Guid, sender as DigitalIO);
+                    BatchControllerLibrary.DigitalIOs.Add(sender.Guid, sender as DigitalIO);
                     BatcherLibrary.DigitalIOs.Add(sender.Guid, sender as DigitalIO);
                     CardReaderLibrary.DigitalIOs.Add(sender.Guid, sender as DigitalIO);
                     RadiationMonitorLibrary.DigitalIOs.Add(sender.Guid, sender as DigitalIO);
@@ -591,6 +594,7 @@ namespace TelreTia.Devices.Controller
                 else if (e.Event == DeviceEvents.DeviceRemoved)
                 {
                     ScaleLibrary.DigitalIOs.Remove(sender.Guid);
+                    BatchControllerLibrary.DigitalIOs.Remove(sender.Guid);
                     BatcherLibrary.DigitalIOs.Remove(sender.Guid);
                     CardReaderLibrary.DigitalIOs.Remove(sender.Guid);
                     RadiationMonitorLibrary.DigitalIOs.Remove(sender.Guid);

@@ -66,6 +66,26 @@ namespace Tests.Devices
             Assert.Equal(5, display.StartChar);
         }
 
+        // A scale or digital I/O added in Settings is offered to the batch controllers as a loaded
+        // one is, and once deleted it is no longer.
+        [Fact]
+        public void Devices_AddedAndRemoved_BatchControllerTablesFollow()
+        {
+            Scale scale = new Scale { Guid = Guid.NewGuid() };
+            DigitalIO io = new DigitalIO { Guid = Guid.NewGuid() };
+            TelreTia.Devices.Controller.Devices devices = new TelreTia.Devices.Controller.Devices();
+
+            devices.Add(scale);
+            devices.Add(io);
+            bool added = BatchControllerLibrary.Scales[scale.Guid] == scale && BatchControllerLibrary.DigitalIOs[io.Guid] == io;
+            devices.Remove(scale);
+            devices.Remove(io);
+
+            Assert.True(added);
+            Assert.False(BatchControllerLibrary.Scales.ContainsKey(scale.Guid));
+            Assert.False(BatchControllerLibrary.DigitalIOs.ContainsKey(io.Guid));
+        }
+
         // The scale wizard drops the whole set before loading it again: a dropped scale is
         // stopped, and what it raises later no longer reaches the set.
         [Fact]

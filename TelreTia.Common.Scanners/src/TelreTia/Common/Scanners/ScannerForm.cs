@@ -122,10 +122,11 @@ namespace TelreTia.Common.Scanners
                 BackupFiles();
                 this.Cursor = Cursors.Default;
                 DialogResult dialogResult = MessageBox.Show("Scan Complete!\nWould you like to scan another document?", "Scan Complete", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                // Yes clears the previews for another scan. The stored paths are not reset, so
-                // WriteData still sees the previous back image path.
+                // Yes clears the previews and the back image path for another scan, so a
+                // one-side scan after a duplex one stores and backs up no back image.
                 if (dialogResult == DialogResult.Yes)
                 {
+                    m_ScanBackImagePath = "";
                     pbScanBack.Image = null;
                     pbScanFront.Image = null;
                     pbScanOneSide.Image = null;

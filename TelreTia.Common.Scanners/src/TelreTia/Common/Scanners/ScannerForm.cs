@@ -97,8 +97,10 @@ namespace TelreTia.Common.Scanners
                 // The back path is derived from the front path by replacing "." with "-back.", so
                 // "C:\Media\scan.bmp" becomes "C:\Media\scan-back.bmp". Every "." in the path is
                 // replaced, so a dot in a folder name also gets the suffix. The view-full link
-                // derives the back path the same way, and the two must stay in step.
-                m_ScanBackImagePath = m_ScanImagePath.Replace(m_ScanImagePath.Substring(m_ScanImagePath.LastIndexOf("."), 1), "-back.");
+                // derives the back path the same way, and the two must stay in step. A failed
+                // scan (empty path) has no back path to derive.
+                if (m_ScanImagePath != String.Empty)
+                    m_ScanBackImagePath = m_ScanImagePath.Replace(m_ScanImagePath.Substring(m_ScanImagePath.LastIndexOf("."), 1), "-back.");
             }
 
             // An empty path from Scan means nothing was scanned. Nothing is then written,

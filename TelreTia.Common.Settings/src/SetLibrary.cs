@@ -217,7 +217,7 @@ namespace TelreTia.Common.Settings
                     // defers to the department.
                     return GetAppSettingRecursive(appSetting, 1, 1, SettingsGroups.User, SettingsGroups.Department);
                 case AppSettingsItems.WSDateFormat:
-                    return GetAppSettingRecursive(appSetting, "dd/MM/yyyy hh:mm", string.Empty, SettingsGroups.Company, SettingsGroups.Application);
+                    return GetAppSettingRecursive(appSetting, "dd/MM/yyyy HH:mm", string.Empty, SettingsGroups.Company, SettingsGroups.Application);
                 case AppSettingsItems.TransportPricingMode:
                     return GetAppSettingRecursive(appSetting, 0, false, SettingsGroups.Company, SettingsGroups.Application);
                 case AppSettingsItems.SignatureOption:

@@ -155,6 +155,16 @@ namespace Tests.Settings
             Assert.Equal("1", SetLibrary.GetAppSetting(AppSettingsItems.DatabaseUnit).Value);
         }
 
+        // Without a stored value the web services' date format tells an afternoon time from the
+        // morning's.
+        [Fact]
+        public void WSDateFormat_Default_KeepsAfternoonApartFromMorning()
+        {
+            NewDatabase();
+            string format = SetLibrary.GetAppSetting(AppSettingsItems.WSDateFormat).Value;
+            Assert.Equal("05/01/2026 14:30", new DateTime(2026, 1, 5, 14, 30, 0).ToString(format, CultureInfo.InvariantCulture));
+        }
+
         // The department's transport weight limits are written in the writing computer's culture;
         // a computer with the other decimal separator reads the same numbers.
         [Fact]

@@ -90,7 +90,7 @@ namespace TelreTia.Common.Payments
         public void StartTransaction(decimal amount)
         {
             int result = m_PayPoint.startTransaction((int)PayPointTransactionType.Purchase, Convert.ToInt32(amount*100), 0, (int)PayPointTransactionType.Purchase, 0, 0);
-            CheckResult(result);
+            CheckStarted(result);
         }
         /// <summary>
         /// Attaches the terminal's answer and status events and opens the COM port; appName is the
@@ -111,7 +111,7 @@ namespace TelreTia.Common.Payments
         public void StartReturn(decimal amount)
         {
             int result = m_PayPoint.startTransaction((int)PayPointTransactionType.ReturnOfGoods, Convert.ToInt32(amount*100), 0, (int)PayPointTransactionType.ReturnOfGoods, 0, 0);
-            CheckResult(result);
+            CheckStarted(result);
         }
         public void CancelTransaction()
         {
@@ -120,7 +120,7 @@ namespace TelreTia.Common.Payments
         public string StartAuthorisation()
         {
             int result = m_PayPoint.startTransaction((int)PayPointTransactionType.PSSAuthorisation, 0, 0, (int)PayPointTransactionType.Purchase, 0, 0);
-            CheckResult(result);
+            CheckStarted(result);
             return string.Empty;
         }
         public void StartAdjustment(string savedData, decimal amount)
@@ -128,12 +128,12 @@ namespace TelreTia.Common.Payments
             int result = m_PayPoint.setTransactionData(savedData, (int)PayPointTransactionType.ReturnOfGoods);
             CheckResult(result);
             result = m_PayPoint.startTransaction((int)PayPointTransactionType.PSSAdjustment, Convert.ToInt32(amount*100), 0, (int)PayPointTransactionType.ReturnOfGoods, 0, 0);
-            CheckResult(result);
+            CheckStarted(result);
         }
         public void StartReconciliation()
         {
             int result = m_PayPoint.startAdmin(12592);
-            CheckResult(result);
+            CheckStarted(result);
         }
 
         public void ActivateReader()
@@ -169,6 +169,16 @@ namespace TelreTia.Common.Payments
                 }
             }
             catch (Exception) { }
+        }
+
+        /// <summary>
+        /// A start the terminal refused gets no answer event, so it is logged and reported
+        /// through TransactionFailed with its code, as a declined answer is.
+        /// </summary>
+        private void CheckStarted(int result)
+        {
+            CheckResult(result);
+            if (TransactionFailed != null && result != 0) TransactionFailed(result, new EventArgs());
         }
 
         private string GetErrorDescription(int code)

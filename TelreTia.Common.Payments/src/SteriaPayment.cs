@@ -156,8 +156,9 @@ namespace TelreTia.Common.Payments
             // half to even, so 12.345 becomes 1234. Amounts above 21,474,836.47 throw
             // OverflowException. An empty authorization is sent as "0000".
             int iRes = m_Steria.startTransaction((short)SteriaTransactionType.Purchase, Convert.ToInt32(amount * 100), 0, (short)SteriaTransactionMode.NormalTransaction, string.IsNullOrEmpty(m_Authorization) ? "0000" : m_Authorization);
-            // A failed start is only logged. No exception reaches the caller.
-            CheckResult(iRes); 
+            // A failed start is logged and reported through TransactionFailed. No exception
+            // reaches the caller.
+            CheckStarted(iRes); 
         }
 
         public void StartReturn(decimal amount)
@@ -182,7 +183,7 @@ namespace TelreTia.Common.Payments
         public void StartReconciliation()
         {
             int iRes = m_Steria.startAdmin((short)SteriaAdministrationType.Reconciliation);
-            CheckResult(iRes);
+            CheckStarted(iRes);
         }
 
         public void ActivateReader()
@@ -237,6 +238,17 @@ namespace TelreTia.Common.Payments
             {
             }
 
+        }
+
+        /// <summary>
+        /// A start the terminal refused gets no answer event, so it is logged and reported
+        /// through TransactionFailed with its code, as a declined answer is.
+        /// </summary>
+        private void CheckStarted(int result)
+        {
+            CheckResult(result);
+            if (TransactionFailed != null && result != 0)
+                TransactionFailed(result, new EventArgs());
         }
 
         /// <summary>

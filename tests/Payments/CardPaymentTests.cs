@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Text;
 using System.Threading;
 using TelreTia.Common.Payments;
@@ -41,6 +43,25 @@ namespace Tests.Payments
 
             Assert.Equal((short)51, failed);
             Assert.False(done);
+        }
+
+        // A purchase the terminal refuses to start (here "Com port not found") gets no answer
+        // event, so it is reported through TransactionFailed with its code. The PayPoint component
+        // is COM-activated, which Mono cannot do, so its stand-in is put in directly.
+        [Fact]
+        public void PayPoint_and_Steria_purchase_the_terminal_refuses_raises_TransactionFailed_with_its_code()
+        {
+            var payPoint = (PayPointPayment)FormatterServices.GetUninitializedObject(typeof(PayPointPayment));
+            typeof(PayPointPayment).GetField("m_PayPoint", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(payPoint, new PAYPOINTAPILib.paypointClass());
+            var steria = new SteriaPayment();
+            var failed = new List<object>();
+            payPoint.TransactionFailed += (s, e) => failed.Add(s);
+            steria.TransactionFailed += (s, e) => failed.Add(s);
+
+            payPoint.StartTransaction(12.34m);
+            steria.StartTransaction(12.34m);
+
+            Assert.Equal(new object[] { PAYPOINTAPILib.paypointClass.NotConnected, STERIAPAYLib.SteriaPayApiClass.NotConnected }, failed);
         }
 
         [Fact]

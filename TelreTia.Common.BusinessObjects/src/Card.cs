@@ -80,11 +80,12 @@ namespace TelreTia.Common.BusinessObjects
                 if (IsNew)
                 {
                     // Reading RefNo on a new card reserves the next number for the current company
-                    // and stores it in the row. IsDirty is then reset, so simply looking at the
+                    // and stores it in the row. IsDirty is then restored, so simply looking at the
                     // number does not make the card count as edited. Each read while the card is
                     // still new fetches a fresh number.
+                    bool wasDirty = IsDirty;
                     this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
-                    IsDirty = false;
+                    IsDirty = wasDirty;
                 }
                 return this[m_RefNo_ColumnName].ValueAsInt32();
             }

@@ -120,8 +120,9 @@ namespace TelreTia.Common.BusinessObjects
             {
                 if (IsNew && this[m_RefNo_ColumnName].ValueAsInt64() <= 0)
                 {
+                    bool wasDirty = IsDirty;
                     this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
-                    IsDirty = false;
+                    IsDirty = wasDirty;
                 }
                 return this[m_RefNo_ColumnName].ValueAsInt64();
             }

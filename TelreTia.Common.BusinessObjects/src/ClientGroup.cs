@@ -45,10 +45,11 @@ namespace TelreTia.Common.BusinessObjects
         if(IsNew && this[m_RefNo_ColumnName].ValueAsInt32() <= 0)
         {
           // Reading RefNo on a new group with no number yet draws the next number for the current
-          // company and stores it in the row. IsDirty is then reset so that merely reading the number does not mark
+          // company and stores it in the row. IsDirty is then restored so that merely reading the number does not mark
           // the group as changed.
+          bool wasDirty = IsDirty;
           this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
-          IsDirty = false;
+          IsDirty = wasDirty;
         }
         return this[m_RefNo_ColumnName].ValueAsInt32();
       }

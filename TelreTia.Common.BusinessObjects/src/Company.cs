@@ -38,8 +38,9 @@ namespace TelreTia.Common.BusinessObjects
             {
                 if (this.IsNew && this[m_RefNo_ColumnName].ValueAsInt32() <= 0)
                 {
+                    bool wasDirty = this.IsDirty;
                     this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, null);
-                    this.IsDirty = false;
+                    this.IsDirty = wasDirty;
                 }
                 return this[m_RefNo_ColumnName].ValueAsInt32();
             }

@@ -37,10 +37,11 @@ namespace TelreTia.Common.BusinessObjects
         if(IsNew)
         {
           // Same rule as ClientGroup.RefNo. Reading the number on a new record fetches the next
-          // value for the current company and leaves IsDirty false, so the fetch alone never
+          // value for the current company and leaves IsDirty as it was, so the fetch alone never
           // counts as an edit.
+          bool wasDirty = IsDirty;
           this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
-          IsDirty = false;
+          IsDirty = wasDirty;
         }
         return this[m_RefNo_ColumnName].ValueAsInt32();
       }

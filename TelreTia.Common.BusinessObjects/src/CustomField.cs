@@ -71,11 +71,12 @@ namespace TelreTia.Common.BusinessObjects {
         public int RefNo {
             get {
                 // While the object is new and has no number, a read of RefNo fetches a number from
-                // DBAccess.GetNextRefNo and then clears IsDirty. Looking at the number alone
+                // DBAccess.GetNextRefNo and then restores IsDirty. Looking at the number alone
                 // therefore does not mark the object changed.
                 if(IsNew && this[m_RefNo_ColumnName].ValueAsInt32() <= 0) {
+                    bool wasDirty = IsDirty;
                     this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
-                    IsDirty = false;
+                    IsDirty = wasDirty;
                 }
 
                 return this[m_RefNo_ColumnName].ValueAsInt32();

@@ -98,12 +98,13 @@ namespace TelreTia.Common.BusinessObjects
 			get
 			{
 				// Reading RefNo on a new department assigns the next number for its Company and
-				// then clears IsDirty. Just looking at the value therefore does not mark the
+				// then restores IsDirty. Just looking at the value therefore does not mark the
 				// record as changed.
 				if (IsNew)
 				{
+					bool wasDirty = IsDirty;
 					this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, Company);
-					IsDirty = false;
+					IsDirty = wasDirty;
 				}
 				return this[m_RefNo_ColumnName].ValueAsInt32();
 			}

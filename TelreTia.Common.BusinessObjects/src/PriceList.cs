@@ -32,12 +32,13 @@ namespace TelreTia.Common.BusinessObjects
 		{
 			get
             {
-                // A new list takes the next reference number on first read. IsDirty is cleared so
+                // A new list takes the next reference number on first read. IsDirty is restored so
                 // that just reading RefNo does not count as an edit.
                 if(base.IsNew && base[m_RefNo_ColumnName].ValueAsInt32() <= 0)
                 {
+                    bool wasDirty = base.IsDirty;
                     (base[m_RefNo_ColumnName]).Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
-                    base.IsDirty = false;
+                    base.IsDirty = wasDirty;
                 }
                 // This returns the stored number, or the newly assigned one on an unsaved list.
                 return (this[m_RefNo_ColumnName]).ValueAsInt32();

@@ -53,10 +53,11 @@ namespace TelreTia.Common.BusinessObjects
                 // reserves a number in memory.
                 if (IsNew && this[m_RefNo_ColumnName].ValueAsInt32() <= 0)
                 {
+                    bool wasDirty = IsDirty;
                     this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
-                    // Cleared so that assigning the generated number does not by itself mark the
+                    // Restored so that assigning the generated number does not by itself mark the
                     // object as changed.
-                    IsDirty = false;
+                    IsDirty = wasDirty;
                 }
 
                 return this[m_RefNo_ColumnName].ValueAsInt32();

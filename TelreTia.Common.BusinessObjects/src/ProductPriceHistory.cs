@@ -43,11 +43,12 @@ namespace TelreTia.Common.BusinessObjects
         public int RefNo {
             get {
                 // While the object is new and has no number, a read fetches a number from
-                // DBAccess.GetNextRefNo for the current company and then clears IsDirty. Reading
+                // DBAccess.GetNextRefNo for the current company and then restores IsDirty. Reading
                 // the number alone does not mark the object changed.
                 if(IsNew && this[m_RefNo_ColumnName].ValueAsInt32() <= 0) {
+                    bool wasDirty = IsDirty;
                     this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
-                    IsDirty = false;
+                    IsDirty = wasDirty;
                 }
 
                 return this[m_RefNo_ColumnName].ValueAsInt32();

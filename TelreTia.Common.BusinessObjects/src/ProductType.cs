@@ -57,9 +57,10 @@ namespace TelreTia.Common.BusinessObjects
                 // without a number fetches the next number for the current company.
                 if (IsNew && this[m_RefNo_ColumnName].ValueAsInt32() <= 0)
                 {
+                    bool wasDirty = IsDirty;
                     this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
-                    // Reset so the generated number alone does not count as an edit.
-                    IsDirty = false;
+                    // Restored so the generated number alone does not count as an edit.
+                    IsDirty = wasDirty;
                 }
 
                 return this[m_RefNo_ColumnName].ValueAsInt32();

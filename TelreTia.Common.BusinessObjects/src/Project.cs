@@ -105,9 +105,9 @@ namespace TelreTia.Common.BusinessObjects
 			get
 			{
 				// An unsaved project is given the next reference number for its client on every
-				// read. IsDirty is reset so that merely reading the number does not mark the
+				// read. IsDirty is restored so that merely reading the number does not mark the
 				// object as changed.
-				if (IsNew) { this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, this.Client); IsDirty = false; }
+				if (IsNew) { bool wasDirty = IsDirty; this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, this.Client); IsDirty = wasDirty; }
 
 				return this[m_RefNo_ColumnName].ValueAsInt32();
 			}

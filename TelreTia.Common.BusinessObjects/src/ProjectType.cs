@@ -32,12 +32,13 @@ namespace TelreTia.Common.BusinessObjects
 			get
 			{
 				// While the object is new and no number has been assigned, the first read of RefNo
-				// asks for the next reference number for the current company. IsDirty is then cleared,
+				// asks for the next reference number for the current company. IsDirty is then restored,
 				// so merely showing the number does not mark the object as changed.
 				if(this.IsNew && this[m_RefNo_ColumnName].ValueAsInt32() <= 0)
 				{
+					bool wasDirty = this.IsDirty;
 					this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
-					this.IsDirty = false;
+					this.IsDirty = wasDirty;
 				}
 				return this[m_RefNo_ColumnName].ValueAsInt32();
 			}

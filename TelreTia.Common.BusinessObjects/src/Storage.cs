@@ -48,11 +48,12 @@ namespace TelreTia.Common.BusinessObjects
 			get
 			{
 				// Same rule as ProjectType.RefNo: a new storage with no number fetches one on
-				// read and stays clean.
+				// read and keeps its IsDirty.
 				if(this.IsNew && this[m_RefNo_ColumnName].ValueAsInt32() <= 0)
 				{
+					bool wasDirty = this.IsDirty;
 					this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
-					this.IsDirty = false;
+					this.IsDirty = wasDirty;
 				}
 				return this[m_RefNo_ColumnName].ValueAsInt32();
 			}

@@ -52,8 +52,9 @@ namespace TelreTia.Common.BusinessObjects
             {
                 if (IsNew)
                 {
+                    bool wasDirty = IsDirty;
                     this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, Storage);
-                    IsDirty = false;
+                    IsDirty = wasDirty;
                 }
                 return this[m_RefNo_ColumnName].ValueAsInt32();
             }

@@ -55,13 +55,14 @@ namespace TelreTia.Common.BusinessObjects
                     // otherwise numbering is shared across the company. Example: if the
                     // department's highest RefNo is 7 the new zone gets 8, and with no zones yet
                     // the null maximum becomes 0 and the result is 1.
+                    bool wasDirty = IsDirty;
                     if (BOLibrary.RestrictedTransportZones)
                         this[m_RefNo_ColumnName].Value = Convert.ToInt32(DBEngine.Engine.ExtecuteSQLReturnResult("SELECT isnull(max(RefNo), 0) + 1 FROM TransportZones WHERE DepartmentID = " + BOLibrary.CurrentDepartment.ID));
                     else
                         this[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName, BOLibrary.CurrentCompany);
 
-                    // Cleared so fetching the number alone leaves the object unchanged.
-                    IsDirty = false;
+                    // Restored so fetching the number alone leaves the object unchanged.
+                    IsDirty = wasDirty;
                 }
 
                 return this[m_RefNo_ColumnName].ValueAsInt32();

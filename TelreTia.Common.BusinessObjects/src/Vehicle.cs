@@ -90,10 +90,11 @@ public class Vehicle : PersistentObject, ITimeScheduler
 			if (IsNew)
 			{
 				// The first read of RefNo on a new vehicle reserves the next number for the
-				// current company, and clearing IsDirty keeps that reservation alone from marking
+				// current company, and restoring IsDirty keeps that reservation alone from marking
 				// the object as changed. Every later read returns the stored number.
+				bool wasDirty = IsDirty;
 				base[m_RefNo_ColumnName].Value = DBAccess.GetNextRefNo(m_TableName , BOLibrary.CurrentCompany);
-				IsDirty = false;
+				IsDirty = wasDirty;
 			}
 			return base[m_RefNo_ColumnName].ValueAsInt32();
 		}

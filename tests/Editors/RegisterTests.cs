@@ -234,6 +234,19 @@ namespace Tests.Editors
             Assert.Equal(0, Count("SELECT COUNT(*) FROM TransportZones"));
         }
 
+        // A new zone named before its Ref. No. is first read is written: the read marked the zone
+        // unchanged, so the write skipped it and still reported success.
+        [Fact]
+        public void TransportZone_NamedBeforeItsRefNoIsRead_IsWritten()
+        {
+            UseShippedDatabase();
+            var zone = new TransportZone { Name = "South", Company = BOLibrary.CurrentCompany };
+            Assert.True(zone.RefNo > 0);
+            Assert.True(zone.Write());
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM TransportZones WHERE Name = 'South'"));
+            Engine.ExecuteCommand(new SqlCommand("DELETE FROM TransportZones WHERE Name = 'South'"));
+        }
+
         // A zone's vehicle-type price cleared and then entered again is stored: the cleared price's delete mark
         // stayed on the link, so saving deleted it and the new price was lost.
         [Fact]

@@ -671,7 +671,7 @@ namespace TelreTia.Common.Updater
 					twFlag.WriteLine("false");
 					twFlag.WriteLine(m_RemotePath);
 					twFlag.Close();
-					return true;
+					return false;
 				}
 				else
 				{

@@ -10,6 +10,24 @@ namespace Tests.Updater
 {
     public class UpdaterTests
     {
+        // The first read of the auto-update flag, which writes the flag file, reads as the later reads of
+        // that file do.
+        [Fact]
+        public void AutoUpdateEnabled_FirstRead_ReadsAsTheFlagItWrites()
+        {
+            string flag = Path.Combine(System.Windows.Forms.Application.StartupPath, "Logs", "Update.txt");
+            if (File.Exists(flag)) File.Delete(flag);
+            try
+            {
+                bool first = TelreTia.Common.Updater.Updater.AutoUpdateEnabled;
+                Assert.Equal(first, TelreTia.Common.Updater.Updater.AutoUpdateEnabled);
+            }
+            finally
+            {
+                if (File.Exists(flag)) File.Delete(flag);
+            }
+        }
+
         // A package made by the updater itself (no arguments: the selection dialog, accepted as it opens)
         // from a folder with a sub-folder is applied by the four-argument update from a local folder (the
         // caller is stopped, the files replaced, the old ones kept), and the one-argument rollback puts them back.

@@ -97,8 +97,10 @@ namespace TelreTia.Common.Scanners
                 // The back path is derived from the front path by replacing "." with "-back.", so
                 // "C:\Media\scan.bmp" becomes "C:\Media\scan-back.bmp". Every "." in the path is
                 // replaced, so a dot in a folder name also gets the suffix. The view-full link
-                // derives the back path the same way, and the two must stay in step.
-                m_ScanBackImagePath = m_ScanImagePath.Replace(m_ScanImagePath.Substring(m_ScanImagePath.LastIndexOf("."), 1), "-back.");
+                // derives the back path the same way, and the two must stay in step. A failed
+                // scan (empty path) has no back path to derive.
+                if (m_ScanImagePath != String.Empty)
+                    m_ScanBackImagePath = m_ScanImagePath.Replace(m_ScanImagePath.Substring(m_ScanImagePath.LastIndexOf("."), 1), "-back.");
             }
 
             // An empty path from Scan means nothing was scanned. Nothing is then written,
@@ -122,10 +124,11 @@ namespace TelreTia.Common.Scanners
                 BackupFiles();
                 this.Cursor = Cursors.Default;
                 DialogResult dialogResult = MessageBox.Show("Scan Complete!\nWould you like to scan another document?", "Scan Complete", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                // Yes clears the previews for another scan. The stored paths are not reset, so
-                // WriteData still sees the previous back image path.
+                // Yes clears the previews and the back image path for another scan, so a
+                // one-side scan after a duplex one stores and backs up no back image.
                 if (dialogResult == DialogResult.Yes)
                 {
+                    m_ScanBackImagePath = "";
                     pbScanBack.Image = null;
                     pbScanFront.Image = null;
                     pbScanOneSide.Image = null;

@@ -100,7 +100,7 @@ namespace TelreTia.Common.Editors
 
         /// <summary>
         /// int.Parse and Convert.ToInt32 throw FormatException on non-numeric text, Convert.ToInt32
-        /// on empty text too; an emptied Ref No is 0. Both boxes use the Digit mask.
+        /// on empty text too; an emptied Ref No or hold days box is 0. Both boxes use the Digit mask.
         /// </summary>
         public override void ControlToObject()
         {
@@ -110,7 +110,7 @@ namespace TelreTia.Common.Editors
             m_ProductType.Flag2 = chkFlag2.Checked;
             m_ProductType.Remarks = txtRemarks.Text;
             m_ProductType.RGB = pnlColor.BackColor;
-            m_ProductType.HoldPaymentDays = Convert.ToInt32(txtHoldDays.Text);
+            m_ProductType.HoldPaymentDays = txtHoldDays.Text.Length == 0 ? 0 : Convert.ToInt32(txtHoldDays.Text);
             m_ProductType.PaymentType = cmbPaymentType.SelectedIndex;
             m_ProductType.AccumulateProjectDelivered = chkAccumulateProjectDelivered.Checked;
         }

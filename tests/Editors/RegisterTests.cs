@@ -337,6 +337,17 @@ namespace Tests.Editors
             Assert.Equal(0, route.RefNo);
         }
 
+        // A product type's cleared hold days are taken as 0: the parse at each change threw on the empty box.
+        [Fact]
+        public void ProductTypeEditor_TakesClearedHoldDaysAsZero()
+        {
+            UseShippedDatabase();
+            var type = new ProductType { RefNo = 9, Name = "Held", HoldPaymentDays = 14, Company = BOLibrary.CurrentCompany };
+            type.Write();
+            Find(OnForm(new ProductTypeEditorControl(type)), "txtHoldDays").Text = "";
+            Assert.Equal(0, type.HoldPaymentDays);
+        }
+
         // Two invoices selected in the invoices list and deleted (Yes: no reason asked for each) are the two deleted,
         // with no reason asked: each row took the grid's first selected row, after the first delete the first row of
         // the list read again, and the second row counted that one selected row as a single delete and asked its reason.

@@ -348,6 +348,26 @@ namespace Tests.Editors
             Assert.Equal(0, type.HoldPaymentDays);
         }
 
+        // A picker chosen in a picker group's editor is moved to the group when the group is saved, not when it is
+        // chosen: the choice wrote the picker at once, so a cancelled edit still moved it.
+        [Fact]
+        public void PickerGroupEditor_MovesAChosenPickerOnlyOnSave()
+        {
+            UseShippedDatabase();
+            var old = new ClientGroup { RefNo = 11, Name = "Morning", Company = BOLibrary.CurrentCompany };
+            old.Write();
+            var group = new ClientGroup { RefNo = 12, Name = "Evening", Company = BOLibrary.CurrentCompany };
+            group.Write();
+            var picker = new Client { RefNo = 51, Name = "Picker", ClientGroup = old, Company = BOLibrary.CurrentCompany };
+            picker.Write();
+            var editor = OnForm(new TelreTia.Common.Editors.Picker.PickerGroupEditorControl(group));
+            ((QuickSelectorControl)Find(editor, "pickersQuickSelector")).SelectedObjects = new List<PersistentObject> { picker };
+            Find(editor, "txtRemarks").Text = "late shift";
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM Clients WHERE ClientGroupID = " + old.ID));
+            Assert.True(editor.SaveObject());
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM Clients WHERE ClientGroupID = " + group.ID));
+        }
+
         // Two invoices selected in the invoices list and deleted (Yes: no reason asked for each) are the two deleted,
         // with no reason asked: each row took the grid's first selected row, after the first delete the first row of
         // the list read again, and the second row counted that one selected row as a single delete and asked its reason.

@@ -111,15 +111,28 @@ namespace TelreTia.Common.Editors.Picker
 
             if (pickersQuickSelector.SelectedObjects != null)
             {
-                // Each selected picker is moved to this group and written at once; pickers dropped
-                // from the selection keep their current group.
+                // Each selected picker is moved to this group; SaveObject writes them. Pickers
+                // dropped from the selection keep their current group.
                 foreach (PersistentObject item in pickersQuickSelector.SelectedObjects)
                 {
                     (item as Client).ClientGroup = m_ClientGroup;
-                    (item as Client).Write(false);
                 }
             }
         }
+
+		/// <summary>
+		/// The selected pickers are written only once the group is saved, so a cancelled edit leaves them as
+		/// they were.
+		/// </summary>
+		public override bool SaveObject()
+		{
+			if (!base.SaveObject())
+				return false;
+			if (pickersQuickSelector.SelectedObjects != null)
+				foreach (PersistentObject item in pickersQuickSelector.SelectedObjects)
+					(item as Client).Write(false);
+			return true;
+		}
 
 		void ObjectChanged(object sender, EventArgs e)
 		{
@@ -127,8 +140,7 @@ namespace TelreTia.Common.Editors.Picker
             // after InitializeComponent and the group cast.
             if (IsLoaded)
             {
-                // Every edit copies all fields back, and that also rewrites the selected pickers
-                // below.
+                // Every edit copies all fields back, the selected pickers' group too.
                 ControlToObject();
                 // Strip any asterisk before adding one, so the title ends with exactly one however
                 // many edits occur, e.g. "Group A*" stays "Group A*".

@@ -405,7 +405,8 @@ namespace TelreTia.Common.Editors
             {
                 foreach (DataGridViewRow dr in routeDetailsList.Rows)
                 {
-                    if (rd.ExternalOrder.ID == Convert.ToInt32(dr.Cells["colID"].Value))
+                    // Details unticked since the route was read (flagged deleted) stay unticked.
+                    if (!rd.IsDeleted && rd.ExternalOrder.ID == Convert.ToInt32(dr.Cells["colID"].Value))
                     {
                         ((dr.Cells[0] as DataGridViewCheckBoxCell).Value) = true;
                         // A ticked order locks the route date.

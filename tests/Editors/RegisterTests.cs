@@ -368,6 +368,27 @@ namespace Tests.Editors
             Assert.Equal(1, Count("SELECT COUNT(*) FROM Clients WHERE ClientGroupID = " + group.ID));
         }
 
+        // An order taken off a transport route stays unticked, and the route date free, when the list is read
+        // again (Show all ticked): the reload ticked the removed order again and locked the date.
+        [Fact]
+        public void TransportRouteEditor_AnOrderTakenOffStaysUntickedOnReload()
+        {
+            UseShippedDatabase();
+            var route = new TransportRoute { RefNo = 8, Name = "South", RouteDate = DateTime.Today };
+            route.Write();
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO ExternalOrders (OrderNo, DeliveryDate, Processed) VALUES ('E1', CONVERT(date, GETDATE()), 1)"));
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO TransportRouteDetails (TransportRouteID, ExternalOrderID, RouteOrder) VALUES (" + route.ID + ", (SELECT ID FROM ExternalOrders WHERE OrderNo = 'E1'), 1)"));
+            var editor = OnForm(new TransportRouteSelnoviaEditorControl(route));
+            var grid = (DataGridView)Find(editor, "routeDetailsList");
+            Assert.True(Convert.ToBoolean(grid.Rows[0].Cells[0].Value));
+            grid.Rows[0].Cells[0].Value = false;
+            typeof(TransportRouteSelnoviaEditorControl).GetMethod("SynchronizeRouteDetails", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(editor, new object[] { Convert.ToInt32(grid.Rows[0].Cells["colID"].Value), false });
+            ((CheckBox)Find(editor, "chkShowAll")).Checked = true;
+            Assert.False(Convert.ToBoolean(grid.Rows[0].Cells[0].Value));
+            Assert.True(Find(editor, "dtpDeliveryDate").Enabled);
+        }
+
         // Two invoices selected in the invoices list and deleted (Yes: no reason asked for each) are the two deleted,
         // with no reason asked: each row took the grid's first selected row, after the first delete the first row of
         // the list read again, and the second row counted that one selected row as a single delete and asked its reason.

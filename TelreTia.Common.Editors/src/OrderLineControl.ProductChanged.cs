@@ -510,13 +510,13 @@ namespace TelreTia.Common.Editors
                         // category, lock the combo to that unit.
                         if (m_OrderLine.Product.PriceOnSecondUnit)
                         {
-                            cmbChooseUnit.SelectedIndex = m_OrderLine.Product.Unit2.ID;
+                            cmbChooseUnit.SelectedValue = m_OrderLine.Product.Unit2.ID;
                             m_OrderLine.ChosenUnit = m_OrderLine.Product.Unit2;
                             cmbChooseUnit.Enabled = false;
                         }
                         else if (m_OrderLine.Product.Unit.Category != (int)UnitCategory.Weight)
                         {
-                            cmbChooseUnit.SelectedIndex = m_OrderLine.Product.Unit.ID;
+                            cmbChooseUnit.SelectedValue = m_OrderLine.Product.Unit.ID;
                             m_OrderLine.ChosenUnit = m_OrderLine.Product.Unit;
                             cmbChooseUnit.Enabled = false;
                         }
@@ -528,7 +528,7 @@ namespace TelreTia.Common.Editors
                             cmbChooseUnit.SelectedIndexChanged += new EventHandler(cmbChooseUnit_SelectedIndex);
                             if (m_OrderLine.ChosenUnit.ID == 0)
                             {
-                                cmbChooseUnit.SelectedIndex = m_OrderLine.Product.Unit.ID;
+                                cmbChooseUnit.SelectedValue = m_OrderLine.Product.Unit.ID;
                                 m_OrderLine.ChosenUnit = m_OrderLine.Product.Unit;
                                 cmbChooseUnit.Enabled = true;
                             }
@@ -542,7 +542,7 @@ namespace TelreTia.Common.Editors
                     // From the first weighing on, an unset combo falls back to the chosen unit, or
                     // to the product unit when no unit was chosen.
                     if (cmbChooseUnit.SelectedIndex <= 0 && m_OrderLine.WheighingNo >= 1)
-                        cmbChooseUnit.SelectedIndex = m_OrderLine.ChosenUnit.ID > 0
+                        cmbChooseUnit.SelectedValue = m_OrderLine.ChosenUnit.ID > 0
                                                                        ? m_OrderLine.ChosenUnit.ID
                                                                        : m_OrderLine.Product.Unit.ID;
                 }

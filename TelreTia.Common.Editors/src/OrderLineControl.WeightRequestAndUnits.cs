@@ -505,10 +505,9 @@ namespace TelreTia.Common.Editors
                         {
                             setChosenUnit.Read(Convert.ToInt32(ds.Tables[0].Rows[0]["UnitID"]));
                             m_OrderLine.ChosenUnit = setChosenUnit;
-                            // The combo index is set to the unit ID, which works only because
-                            // index 0 is the blank row and the remaining rows line up with their
-                            // IDs.
-                            cmbChooseUnit.SelectedIndex = setChosenUnit.ID;
+                            // The combo selects the row whose value is the unit ID; index 0 is
+                            // the blank row.
+                            cmbChooseUnit.SelectedValue = setChosenUnit.ID;
                         }
                         else
                             return;
@@ -518,7 +517,7 @@ namespace TelreTia.Common.Editors
                     {
                         setChosenUnit.Read(Convert.ToInt32(ds.Tables[0].Rows[0]["ChosenUnitID"]));
                         m_OrderLine.ChosenUnit = setChosenUnit;
-                        cmbChooseUnit.SelectedIndex = setChosenUnit.ID;
+                        cmbChooseUnit.SelectedValue = setChosenUnit.ID;
                     }
                 }
             }
@@ -555,9 +554,8 @@ namespace TelreTia.Common.Editors
             previousChosenUnit = m_OrderLine.ChosenUnit;
             if (((ComboBox)sender).SelectedIndex > 0)
             {
-                // The selected index is read as a unit ID, which relies on the same index-to-ID
-                // alignment as the data source.
-                curUnit.Read(cmbChooseUnit.SelectedIndex);
+                // The selected row's unit ID (the value member) is read, not its position.
+                curUnit.Read(Convert.ToInt32(cmbChooseUnit.SelectedValue));
                 OrderLine.ChosenUnit = curUnit;
             }
 
@@ -626,13 +624,13 @@ namespace TelreTia.Common.Editors
 
             if (m_OrderLine.Product.PriceOnSecondUnit)
             {
-                cmbChooseUnit.SelectedIndex = m_OrderLine.Product.Unit2.ID;
+                cmbChooseUnit.SelectedValue = m_OrderLine.Product.Unit2.ID;
                 m_OrderLine.ChosenUnit = m_OrderLine.Product.Unit2;
 
             }
             else
             {
-                cmbChooseUnit.SelectedIndex = m_OrderLine.Product.Unit.ID;
+                cmbChooseUnit.SelectedValue = m_OrderLine.Product.Unit.ID;
                 m_OrderLine.ChosenUnit = m_OrderLine.Product.Unit;
             }
             // This is zero rounded to the currency decimals, for example "0.00" with 2 decimals; a

@@ -581,13 +581,13 @@ namespace TelreTia.Common.Editors
                         txtCorr.Text = m_OrderLine.M3stk.ToString();
                     }
                 }
-                // The negation reads as index 6 or 10. So this runs when the product has its own
-                // unit or the unit combo index is 6, 10 or 11. In that case a numeric correction
-                // replaces the net text written above.
+                // The negation reads as unit 6 or 10. So this runs when the product has its own
+                // unit or the unit chosen in the combo is unit 6, 10 or 11. In that case a numeric
+                // correction replaces the net text written above.
                 if (EDLibrary.CurrentApplication == TelreTiaApplications.WeighingSystem && 
                     (m_OrderLine.Product.Unit.Category != (int)BusinessObjects.UnitCategory.NotSelected 
-                    || !(cmbChooseUnit.SelectedIndex != 6 && cmbChooseUnit.SelectedIndex != 10)
-                    || cmbChooseUnit.SelectedIndex == 11))
+                    || !(Convert.ToInt32(cmbChooseUnit.SelectedValue) != 6 && Convert.ToInt32(cmbChooseUnit.SelectedValue) != 10)
+                    || Convert.ToInt32(cmbChooseUnit.SelectedValue) == 11))
                 {
                     if (EDLibrary.IsNumeric(txtCorr.Text))
                     txtNet.Text = txtCorr.Text;

@@ -29,6 +29,7 @@ namespace Tests.Editors
             EDLibrary.UseInventory = false;
             EDLibrary.CalculateNetUsingMC = false;
             EDLibrary.MakeSamples = false;
+            BOLibrary.ChooseUnit = false;
             BOLibrary.CurrentDepartment = null;
             BOLibrary.CurrentCompany = null;
             BOLibrary.AppSettings = null;
@@ -391,6 +392,25 @@ namespace Tests.Editors
                 lines.ClearAutoAddLinesControls();
                 Assert.Equal(count, panel.Controls.Count);
             }
+        }
+
+        // With the unit chosen on the line, a unit picked in the list is the one on its row, where the units' IDs
+        // have a gap: the row's position was read as the unit's ID (no unit 3 here, so none was chosen).
+        [Fact]
+        public void AUnitPickedOnTheLine_IsTheUnitOnItsRow()
+        {
+            StartOnShippedDatabase();
+            Engine.ExecuteCommand(new SqlCommand("SET IDENTITY_INSERT Units ON; INSERT Units (ID, Name, Symbol, Factor, BaseFactor, BaseIndex, Category) " +
+                "VALUES (5, N'Pound', N'lb', 0.45359237, 453.59237, 1, 0); SET IDENTITY_INSERT Units OFF"));
+            BOLibrary.ChooseUnit = true;
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            using (var form = new Form())
+            {
+                ChooseProduct(form, order);
+                Find<ComboBox>(form, "cmbChooseUnit").SelectedIndex = 3;
+            }
+            Assert.Equal("Pound", order.Lines[0].ChosenUnit.Name);
         }
 
         // The media report of a ticket with five photos puts four on its first page and asks for a second page,

@@ -323,16 +323,17 @@ namespace TelreTia.Common.Editors
 					txtPostOffice.Text = m_Order.Client.PostCode.PostOffice;
 					contactQuickSelector.SelectedObject = m_Order.Client.Contacts.Count > 0 ? m_Order.Client.Contacts[0] : null;
 					txtContactPhone.Text = m_Order.Client.Contacts.Count > 0 ? (m_Order.Client.Contacts[0] as ClientContact).Tel1 : string.Empty;
-
-					if (m_Order.Direction)
-						chkNotClassified.Checked = true;
-
-					TransporterChanged(null, null);
 				}
 				catch
 				{
+					// Without the default producer and receiver set for this computer (HWDefaultProducer,
+					// HWDefaultReceiver) the parties are not defaulted; the rest below still is.
 				}
-				
+
+				if (m_Order.Direction)
+					chkNotClassified.Checked = true;
+
+				TransporterChanged(null, null);
             }
 			else
 			{

@@ -413,6 +413,21 @@ namespace Tests.Editors
             Assert.Equal("Pound", order.Lines[0].ChosenUnit.Name);
         }
 
+        // A new incoming hazardous waste ticket is marked not classified when no default producer and receiver are
+        // set for the computer: reading the missing defaults threw, and the catch skipped the mark.
+        [Fact]
+        public void AnIncomingHazardousWasteTicket_WithoutDefaultParties_IsMarkedNotClassified()
+        {
+            StartOnShippedDatabase();
+            using (var form = new Form())
+            {
+                var panel = new OrderHazardousWaste();
+                form.Controls.Add(panel);
+                panel.Order = new Order { Direction = true };
+                Assert.True(Find<CheckBox>(panel, "chkNotClassified").Checked);
+            }
+        }
+
         // The media report of a ticket with five photos puts four on its first page and asks for a second page,
         // which holds the fifth and asks for no more.
         [Fact]

@@ -25,16 +25,14 @@ namespace TelreTia.Common.Editors
 		public void AddNewOrderLine()
 		{
 			// Check if a new order form is opened and activate it if so
-			foreach (IDockContent content in EDLibrary.MainDockManager.Contents)
+			foreach (PickerMainOrderLineEditor ed in this)
 			{
-				// The cast assumes every docked content is a Content, so any other IDockContent
-				// would throw here.
-				Content c = (Content)content;
-				// When an OrderEditorForm is already docked, it is brought forward and no second
-				// editor is created, so this method opens at most one new editor at a time.
-				if (c is OrderEditorForm)
+				// When the editor of a new line is already open, it is brought forward and no second
+				// editor is created, so this method opens at most one new editor at a time; editors of
+				// existing lines do not count.
+				if (ed.EditedOrderLine.IsNew)
 				{
-					c.Activate();
+					ed.ContentEditor.Activate();
 					return;
 				}
 			}

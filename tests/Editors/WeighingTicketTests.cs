@@ -428,6 +428,38 @@ namespace Tests.Editors
             }
         }
 
+        // A new line asked for while the editor of a saved line is open gets its own editor: any open line editor
+        // was brought forward instead, so no new line could be started.
+        [Fact]
+        public void ANewPickerLine_WhileASavedLineIsOpen_GetsItsOwnEditor()
+        {
+            StartOnShippedDatabase();
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            order.Lines.AddLine(new OrderLine());
+            Assert.True(order.Write());
+            var saved = EDLibrary.MainDockManager;
+            using (var form = new Form())
+            {
+                EDLibrary.MainDockManager = new TelreTia.Common.UIControls.DockManager();
+                form.Controls.Add(EDLibrary.MainDockManager);
+                form.Show();
+                var editors = new PickerMainOrderLineEditorCollection();
+                try
+                {
+                    editors.EditOrderLine(order.Lines[0]);
+                    editors.AddNewOrderLine();
+                    Assert.Equal(2, editors.Count);
+                    Assert.True(editors[1].EditedOrderLine.IsNew);
+                }
+                finally
+                {
+                    editors.CloseAll();
+                    EDLibrary.MainDockManager = saved;
+                }
+            }
+        }
+
         // The media report of a ticket with five photos puts four on its first page and asks for a second page,
         // which holds the fifth and asks for no more.
         [Fact]

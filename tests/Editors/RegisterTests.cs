@@ -350,6 +350,58 @@ namespace Tests.Editors
             Assert.Equal(0, route.RefNo);
         }
 
+        // A product type's cleared hold days are taken as 0: the parse at each change threw on the empty box.
+        [Fact]
+        public void ProductTypeEditor_TakesClearedHoldDaysAsZero()
+        {
+            UseShippedDatabase();
+            var type = new ProductType { RefNo = 9, Name = "Held", HoldPaymentDays = 14, Company = BOLibrary.CurrentCompany };
+            type.Write();
+            Find(OnForm(new ProductTypeEditorControl(type)), "txtHoldDays").Text = "";
+            Assert.Equal(0, type.HoldPaymentDays);
+        }
+
+        // A picker chosen in a picker group's editor is moved to the group when the group is saved, not when it is
+        // chosen: the choice wrote the picker at once, so a cancelled edit still moved it.
+        [Fact]
+        public void PickerGroupEditor_MovesAChosenPickerOnlyOnSave()
+        {
+            UseShippedDatabase();
+            var old = new ClientGroup { RefNo = 11, Name = "Morning", Company = BOLibrary.CurrentCompany };
+            old.Write();
+            var group = new ClientGroup { RefNo = 12, Name = "Evening", Company = BOLibrary.CurrentCompany };
+            group.Write();
+            var picker = new Client { RefNo = 51, Name = "Picker", ClientGroup = old, Company = BOLibrary.CurrentCompany };
+            picker.Write();
+            var editor = OnForm(new TelreTia.Common.Editors.Picker.PickerGroupEditorControl(group));
+            ((QuickSelectorControl)Find(editor, "pickersQuickSelector")).SelectedObjects = new List<PersistentObject> { picker };
+            Find(editor, "txtRemarks").Text = "late shift";
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM Clients WHERE ClientGroupID = " + old.ID));
+            Assert.True(editor.SaveObject());
+            Assert.Equal(1, Count("SELECT COUNT(*) FROM Clients WHERE ClientGroupID = " + group.ID));
+        }
+
+        // An order taken off a transport route stays unticked, and the route date free, when the list is read
+        // again (Show all ticked): the reload ticked the removed order again and locked the date.
+        [Fact]
+        public void TransportRouteEditor_AnOrderTakenOffStaysUntickedOnReload()
+        {
+            UseShippedDatabase();
+            var route = new TransportRoute { RefNo = 8, Name = "South", RouteDate = DateTime.Today };
+            route.Write();
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO ExternalOrders (OrderNo, DeliveryDate, Processed) VALUES ('E1', CONVERT(date, GETDATE()), 1)"));
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO TransportRouteDetails (TransportRouteID, ExternalOrderID, RouteOrder) VALUES (" + route.ID + ", (SELECT ID FROM ExternalOrders WHERE OrderNo = 'E1'), 1)"));
+            var editor = OnForm(new TransportRouteSelnoviaEditorControl(route));
+            var grid = (DataGridView)Find(editor, "routeDetailsList");
+            Assert.True(Convert.ToBoolean(grid.Rows[0].Cells[0].Value));
+            grid.Rows[0].Cells[0].Value = false;
+            typeof(TransportRouteSelnoviaEditorControl).GetMethod("SynchronizeRouteDetails", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(editor, new object[] { Convert.ToInt32(grid.Rows[0].Cells["colID"].Value), false });
+            ((CheckBox)Find(editor, "chkShowAll")).Checked = true;
+            Assert.False(Convert.ToBoolean(grid.Rows[0].Cells[0].Value));
+            Assert.True(Find(editor, "dtpDeliveryDate").Enabled);
+        }
+
         // Two invoices selected in the invoices list and deleted (Yes: no reason asked for each) are the two deleted,
         // with no reason asked: each row took the grid's first selected row, after the first delete the first row of
         // the list read again, and the second row counted that one selected row as a single delete and asked its reason.

@@ -29,6 +29,7 @@ namespace Tests.Editors
             EDLibrary.UseInventory = false;
             EDLibrary.CalculateNetUsingMC = false;
             EDLibrary.MakeSamples = false;
+            BOLibrary.ChooseUnit = false;
             BOLibrary.CurrentDepartment = null;
             BOLibrary.CurrentCompany = null;
             BOLibrary.AppSettings = null;
@@ -390,6 +391,72 @@ namespace Tests.Editors
                 int count = panel.Controls.Count;
                 lines.ClearAutoAddLinesControls();
                 Assert.Equal(count, panel.Controls.Count);
+            }
+        }
+
+        // With the unit chosen on the line, a unit picked in the list is the one on its row, where the units' IDs
+        // have a gap: the row's position was read as the unit's ID (no unit 3 here, so none was chosen).
+        [Fact]
+        public void AUnitPickedOnTheLine_IsTheUnitOnItsRow()
+        {
+            StartOnShippedDatabase();
+            Engine.ExecuteCommand(new SqlCommand("SET IDENTITY_INSERT Units ON; INSERT Units (ID, Name, Symbol, Factor, BaseFactor, BaseIndex, Category) " +
+                "VALUES (5, N'Pound', N'lb', 0.45359237, 453.59237, 1, 0); SET IDENTITY_INSERT Units OFF"));
+            BOLibrary.ChooseUnit = true;
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            using (var form = new Form())
+            {
+                ChooseProduct(form, order);
+                Find<ComboBox>(form, "cmbChooseUnit").SelectedIndex = 3;
+            }
+            Assert.Equal("Pound", order.Lines[0].ChosenUnit.Name);
+        }
+
+        // A new incoming hazardous waste ticket is marked not classified when no default producer and receiver are
+        // set for the computer: reading the missing defaults threw, and the catch skipped the mark.
+        [Fact]
+        public void AnIncomingHazardousWasteTicket_WithoutDefaultParties_IsMarkedNotClassified()
+        {
+            StartOnShippedDatabase();
+            using (var form = new Form())
+            {
+                var panel = new OrderHazardousWaste();
+                form.Controls.Add(panel);
+                panel.Order = new Order { Direction = true };
+                Assert.True(Find<CheckBox>(panel, "chkNotClassified").Checked);
+            }
+        }
+
+        // A new line asked for while the editor of a saved line is open gets its own editor: any open line editor
+        // was brought forward instead, so no new line could be started.
+        [Fact]
+        public void ANewPickerLine_WhileASavedLineIsOpen_GetsItsOwnEditor()
+        {
+            StartOnShippedDatabase();
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            order.Lines.AddLine(new OrderLine());
+            Assert.True(order.Write());
+            var saved = EDLibrary.MainDockManager;
+            using (var form = new Form())
+            {
+                EDLibrary.MainDockManager = new TelreTia.Common.UIControls.DockManager();
+                form.Controls.Add(EDLibrary.MainDockManager);
+                form.Show();
+                var editors = new PickerMainOrderLineEditorCollection();
+                try
+                {
+                    editors.EditOrderLine(order.Lines[0]);
+                    editors.AddNewOrderLine();
+                    Assert.Equal(2, editors.Count);
+                    Assert.True(editors[1].EditedOrderLine.IsNew);
+                }
+                finally
+                {
+                    editors.CloseAll();
+                    EDLibrary.MainDockManager = saved;
+                }
             }
         }
 

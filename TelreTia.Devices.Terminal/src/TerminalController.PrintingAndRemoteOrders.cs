@@ -591,10 +591,10 @@ namespace TelreTia.Devices
             switch ((m_Terminal.Scale.Guid == Guid.Empty ? (m_Terminal.BatchController.Guid == Guid.Empty ? m_Terminal.Batcher.Scale.MeasurementUnit : m_Terminal.BatchController.MeasurementUnit) : m_Terminal.Scale.MeasurementUnit))
             {
                 case TelreTia.Devices.Common.MeasurementUnits.lb:
-                    // Conversion factors are relative to a pound reading of 1. Kilograms give
-                    // 1000, metric tons give 1,000,000, and US tons give 0.00045359237 * 10^6 =
-                    // 453.59237. An unlisted unit leaves the previous factor unchanged.
-                    m_DisplayUnitConversionFactor = 1M;
+                    // Conversion factors are grams per scale unit: pounds give 453.59237,
+                    // kilograms 1000, metric tons 1,000,000 and US tons (2000 lb) 907,184.74.
+                    // An unlisted unit leaves the previous factor unchanged.
+                    m_DisplayUnitConversionFactor = 453.59237M;
                     break;
                 case TelreTia.Devices.Common.MeasurementUnits.Kg:
                     m_DisplayUnitConversionFactor = 1000M;
@@ -603,7 +603,7 @@ namespace TelreTia.Devices
                     m_DisplayUnitConversionFactor = 1000000M;
                     break;
                 case TelreTia.Devices.Common.MeasurementUnits.Ton_US:
-                    m_DisplayUnitConversionFactor = 0.00045359237M * 1000 * 1000;
+                    m_DisplayUnitConversionFactor = 907184.74M;
                     break;
             }
 

@@ -308,6 +308,30 @@ namespace Tests.Devices
             Assert.Contains(" " + 8000m.ToString("#0.00") + " kg\n", printed);
         }
 
+        // The terminal takes a scale's reading into the database unit (tonnes, as shipped; a unit's
+        // BaseFactor is in grams) when the scale weighs in pounds or in US tons.
+        [Theory]
+        [InlineData(TelreTia.Devices.Common.MeasurementUnits.lb, 1000, "0.45359237")]
+        [InlineData(TelreTia.Devices.Common.MeasurementUnits.Ton_US, 2, "1.81436948")]
+        public void Reading_InPoundsOrUSTons_IsTakenInTheDatabaseUnit(TelreTia.Devices.Common.MeasurementUnits unit, int reading, string tonnes)
+        {
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
+            Terminal terminal = new Terminal { Name = "Gate 6", Scale = new Scale { Guid = Guid.NewGuid(), MeasurementUnit = unit, Weight = reading } };
+            TerminalController controller = new TerminalController(terminal);
+            System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(TerminalController).GetField("m_OrderLine", flags).SetValue(controller, new OrderLine());
+            try
+            {
+                typeof(TerminalController).GetMethod("SetMeasurementUnits", flags).Invoke(controller, null);
+
+                Assert.Equal(decimal.Parse(tonnes, System.Globalization.CultureInfo.InvariantCulture), (decimal)typeof(TerminalController).GetMethod("AquireWeightInDefaultMU", flags).Invoke(controller, null));
+            }
+            finally
+            {
+                BOLibrary.DatabaseMU = null;
+            }
+        }
+
         class PrintCapture : TerminalHardwareTCPIPCommunication
         {
             readonly Action<object> written;

@@ -997,6 +997,9 @@ namespace Weighing_System
                 case MeasurementUnits.lb:
                     m_DisplayUnitConversionFactor = (decimal)453.59237;
                     break;
+                case MeasurementUnits.Ton_US:
+                    m_DisplayUnitConversionFactor = (decimal)907184.74;
+                    break;
             }
         }
 

@@ -91,6 +91,7 @@ namespace Tests.Devices
         [InlineData(MeasurementUnits.Kg, 2200, "2.2")]
         [InlineData(MeasurementUnits.g, 2200000, "2.2")]
         [InlineData(MeasurementUnits.lb, 1000, "0.45359237")]
+        [InlineData(MeasurementUnits.Ton_US, 2, "1.81436948")]
         public void AutomaticWeighing_TakesTheScalesWeightInTheDatabaseUnit(MeasurementUnits unit, int reading, string tonnes)
         {
             Engine.ConnectionString = Tests.Database.SchemaTests.ShippedDatabase(server);

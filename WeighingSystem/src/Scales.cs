@@ -786,7 +786,9 @@ namespace Weighing_System
             ScaleAquiredData sad = new ScaleAquiredData();
 
             // Sends the acquire request to every client and then reads the cached weight.
-            // ScaleWeighingID comes from the most recent WeightAquired message.
+            // ScaleWeighingID comes from the WeightAquired reply to this request.
+            this.m_WeightAquired = false;
+            this.m_ScaleAquiredData.ScaleWeighingID = string.Empty;
             AquireWeightFromScale(stabileScale);
             
             if (stabileScale.Weight == -1)
@@ -797,6 +799,16 @@ namespace Weighing_System
             }
             else
             {
+                // A scale's reply is waited for (5 seconds at most), the list's updates let
+                // through meanwhile, as the reply comes after them. Without a reply the weighing
+                // has no ID, not the previous weighing's.
+                DateTime asked = DateTime.Now;
+                while (!this.m_WeightAquired && DateTime.Now.Subtract(asked).TotalMilliseconds < 5000)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+
                 // The weight is returned in the current unit, not in grams.
                 sad.Weight = stabileScale.Weight / BOLibrary.CurrentMU.BaseFactor;
                 sad.ScaleWeighingID = this.m_ScaleAquiredData.ScaleWeighingID;

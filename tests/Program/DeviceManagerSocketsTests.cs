@@ -2,6 +2,11 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using TelreTia.Common.BusinessObjects;
+using TelreTia.Common.Editors;
 using TelreTia.Common.AppManagement;
 using TelreTia.Common.DBEngine;
 using TelreTia.Common.UIControls;
@@ -63,6 +68,51 @@ namespace Tests.Program
                 ManagerLibrary.SocketClients.Clear();
                 indicatorPort.Stop();
                 managerPort.Stop();
+            }
+        }
+
+        // A weighing taken from a stable scale carries the weighing ID that the scale's device
+        // manager answers to the acquire request, a moment after it.
+        [Fact]
+        public void AcquiredWeight_CarriesTheWeighingIDOfTheManagersReply()
+        {
+            TcpListener managerPort = new TcpListener(IPAddress.Loopback, 0);
+            managerPort.Start();
+            SocketClient client = new SocketClient { SocketIPAddress = "127.0.0.1", SocketTCPPort = ((IPEndPoint)managerPort.LocalEndpoint).Port };
+            ScaleReader reader = new ScaleReader { RefID = System.Guid.NewGuid().ToString(), Name = "Bridge 2", Weight = 12000m, Stability = 1 };
+            EDLibrary.CurrentUser = new User();
+            EDLibrary.EditedOrdersCollections = new MainOrderEditorCollection();
+            BOLibrary.CurrentMU = new Unit();
+            try
+            {
+                client.Start();
+                ManagerLibrary.SocketClients.Add("manager", client);
+                using (TcpClient manager = managerPort.AcceptTcpClient())
+                using (var scales = new Weighing_System.Scales())
+                {
+                    typeof(Weighing_System.Scales).GetMethod("InitializeSockets", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scales, null);
+                    Thread answer = new Thread(() =>
+                    {
+                        string heard = string.Empty;
+                        byte[] buffer = new byte[256];
+                        while (!heard.Contains(reader.RefID + "|AquireWeight"))
+                            heard += Encoding.ASCII.GetString(buffer, 0, manager.GetStream().Read(buffer, 0, buffer.Length));
+                        Thread.Sleep(200);
+                        TcpScaleTests.Send(manager, "12.00|" + reader.RefID + "|W-42|WeightAquired" + ManagerLibrary.EOF);
+                    });
+                    answer.Start();
+
+                    Assert.Equal("W-42", scales.GetScaleAquiredData(reader).ScaleWeighingID);
+                }
+            }
+            finally
+            {
+                client.Stop();
+                ManagerLibrary.SocketClients.Clear();
+                managerPort.Stop();
+                EDLibrary.CurrentUser = null;
+                EDLibrary.EditedOrdersCollections = null;
+                BOLibrary.CurrentMU = null;
             }
         }
     }

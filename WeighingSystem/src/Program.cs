@@ -128,9 +128,9 @@ namespace Weighing_System
                 //Do login
                 if (Properties.Settings.Default.UseWS)
                 {
-                    // DoWSLogin returns false only when an exception escapes it. Any such failure,
-                    // even one raised after the main window has run, falls through to the direct
-                    // database login.
+                    // DoWSLogin returns false only when the web-service login fails with an
+                    // exception; that failure falls through to the direct database login. A
+                    // failure of the main window is thrown on to the catch below.
                     if (!DoWSLogin())
                         DOSQLLogin();
                 }
@@ -295,6 +295,7 @@ namespace Weighing_System
         {
             //First is the MakeConnection, then Login off MainForm
             bool isDBValid = true;
+            bool mainFormStarted = false;
             try
             {
                 using (Connectivity.Connectivity cw = new Connectivity.Connectivity())
@@ -396,6 +397,7 @@ namespace Weighing_System
 
                                     SetLibrary.InitializeCultureInfo();
 
+                                    mainFormStarted = true;
                                     Application.Run(new MainForm());
                                 }
                             }
@@ -405,6 +407,10 @@ namespace Weighing_System
             }
             catch (Exception)
             {
+                // A failure of the main window goes on to Run, which shows it, as in the direct
+                // database login; only a failed web-service login falls back to that login.
+                if (mainFormStarted)
+                    throw;
                 m_WSLoginFailed = true;
                 return false;
             }

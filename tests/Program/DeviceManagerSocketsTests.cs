@@ -80,6 +80,7 @@ namespace Tests.Program
             managerPort.Start();
             SocketClient client = new SocketClient { SocketIPAddress = "127.0.0.1", SocketTCPPort = ((IPEndPoint)managerPort.LocalEndpoint).Port };
             ScaleReader reader = new ScaleReader { RefID = System.Guid.NewGuid().ToString(), Name = "Bridge 2", Weight = 12000m, Stability = 1 };
+            Engine.ConnectionString = Tests.Database.SchemaTests.ShippedDatabase(server);
             EDLibrary.CurrentUser = new User();
             EDLibrary.EditedOrdersCollections = new MainOrderEditorCollection();
             BOLibrary.CurrentMU = new Unit();

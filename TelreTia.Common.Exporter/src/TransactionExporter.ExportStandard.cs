@@ -200,25 +200,26 @@ namespace TelreTia.Common.Exporter
                             // Position 9999 is written only for the first record.
                             if (current.GivenPos == 9999 & rowCount > 1)
                                 continue;
-                            // For records after the first, the value at position 8888 is compared
+                            // The value at position 8888 is stored from every record and compared
                             // with the previous one; when it is unchanged, lineHeadSkip makes
                             // position 8889 print only its separator. The comparison uses the
                             // record value's ToString form.
-                            if (rowCount > 1 && current.GivenPos == 8888)
+                            if (current.GivenPos == 8888)
                             {
                                 //frist pos {9999} is the uniq identifier of the line, {8888} is displayed in 2nd line
                                 //so if present: skip the second line for repetitions of the uniq identifier
+                                string lineHeadColumn = current.AliasName.Length > 0 ? current.AliasName : current.FieldName;
                                 if (string.IsNullOrEmpty(this.lineHead))
                                 {
-                                    this.lineHead = ((IDataRecord)this.mReader)[current.AliasName].ToString();
+                                    this.lineHead = ((IDataRecord)this.mReader)[lineHeadColumn].ToString();
                                     this.lineHeadSkip = false;
                                 }
-                                else if (Operators.CompareString(((IDataRecord)this.mReader)[current.AliasName].ToString(), this.lineHead, false) != 0)
+                                else if (Operators.CompareString(((IDataRecord)this.mReader)[lineHeadColumn].ToString(), this.lineHead, false) != 0)
                                 {
-                                    this.lineHead = ((IDataRecord)this.mReader)[current.AliasName].ToString();
+                                    this.lineHead = ((IDataRecord)this.mReader)[lineHeadColumn].ToString();
                                     this.lineHeadSkip = false;
                                 }
-                                else if (Operators.CompareString(((IDataRecord)this.mReader)[current.AliasName].ToString(), this.lineHead, false) == 0)
+                                else if (Operators.CompareString(((IDataRecord)this.mReader)[lineHeadColumn].ToString(), this.lineHead, false) == 0)
                                     this.lineHeadSkip = true;
                                 else
                                     this.lineHeadSkip = false;

@@ -172,6 +172,18 @@ namespace Tests.Exporter
             Assert.Equal(new[] { "1", "10", "1;11", "2;12", "20", "1;15", "SLUTT" }, lines);
         }
 
+        // A line head (position 8888) repeated from the record before leaves out the field at
+        // position 8889, from the second record on.
+        [Fact]
+        public void Export_Standard_ARepeatedLineHeadLeavesOutTheSecondLineField()
+        {
+            string[] lines = ExportInFormat("gtNoGroup",
+                "<Field Name=\"DepartmentID\" Type=\"ftNumeric\" Format=\"0\" PostSeparator=\";\" Position=\"8888\" />" +
+                "<Field Name=\"DepRunningNo\" Type=\"ftNumeric\" Format=\"0\" PostSeparator=\";\" Position=\"8889\" />");
+
+            Assert.Equal(new[] { "3;11;", "3;;" }, lines);
+        }
+
         // A placeholder this version does not know, here a short one, adds no text.
         [Fact]
         public void Export_GroupDetail_AShortUnknownPlaceholderAddsNoText()

@@ -157,13 +157,13 @@ namespace TelreTia.Common.RemoteOrders
                     else
                     {
                         #region Create dictionaries
-                        if (!m_Clients.ContainsKey(acceptedLoad.Client.ID) && acceptedLoad.ProjectName != string.Empty && acceptedLoad.SupplierName == string.Empty)
+                        if (!m_Clients.ContainsKey(acceptedLoad.Client.ID) && acceptedLoad.ProjectName != string.Empty)
                             m_Clients.Add(acceptedLoad.Client.ID, acceptedLoad.Client);
 
                         if (!m_ClientsWithSellers.ContainsKey(acceptedLoad.Client.ID) && acceptedLoad.SupplierName != string.Empty)
                             m_ClientsWithSellers.Add(acceptedLoad.Client.ID, acceptedLoad.Client);
 
-                        if (!m_Projects.ContainsKey(acceptedLoad.Project.ID) && acceptedLoad.SupplierName == string.Empty)
+                        if (!m_Projects.ContainsKey(acceptedLoad.Project.ID))
                             m_Projects.Add(acceptedLoad.Project.ID, acceptedLoad.Project);
 
                         if (!m_ProjectsWithSellers.ContainsKey(acceptedLoad.Project.ID) && acceptedLoad.SupplierName != string.Empty)

@@ -190,6 +190,40 @@ namespace Tests.RemoteOrders
             Assert.Single(lines, l => l == "ENDTRNS");
         }
 
+        /// <summary>Gives the order an invoice of the given number.</summary>
+        private static void Invoice(Order order, int number)
+        {
+            Invoices invoice = new Invoices();
+            invoice.InvoiceNumber = number.ToString();
+            invoice.ClientID = order.Client.ID;
+            Assert.True(invoice.Write());
+            order.InvoiceNumber = number;
+            Assert.True(order.Write());
+        }
+
+        [Fact]
+        public void QuickBooksDradeVelExportOfASupplierTicketOnAProjectWritesItsInvoice()
+        {
+            Department department = ShippedDepartment();
+            Client client = NewClient("Hill Contractors");
+            client.Fax2 = "Hill Contractors";
+            Assert.True(client.Write());
+            Order order = Ticket(department, client, NewClient("Ridge Aggregates"), NewProduct("Gravel", ProductCategory.Item));
+            Project project = new Project();
+            project.Name = "North Pit";
+            project.Client = client;
+            Assert.True(project.Write());
+            order.Project = project;
+            Invoice(order, 5001);
+
+            RemoteOrderDradeVel export = new RemoteOrderDradeVel(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.Equal(1, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, order.ID.ToString(), 1));
+
+            string[] lines = File.ReadAllLines(Directory.GetFiles(m_Folder, "*.IIF")[0]);
+            Assert.Single(lines, l => l.StartsWith("TRNS\t"));
+        }
+
         [Fact]
         public void SageSoftwareSalesRowQuotesAProductNameWithACommaAndKeepsItsColumns()
         {

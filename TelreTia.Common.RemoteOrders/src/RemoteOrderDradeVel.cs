@@ -1316,7 +1316,17 @@ namespace TelreTia.Common.RemoteOrders
                 #region write docnum
                 DataSet dsInvNumber = Engine.ExtecuteSQLReturnDataset("SELECT InvoiceNumber FROM Invoices WHERE InvoiceNumber in (SELECT InvoiceNumber From Orders WHERE ID = " + order.ID.ToString() + ")");
 
-                return m_CurrentInvoiceNumber = dsInvNumber.Tables[0].Rows[0][0].ToString();
+                m_CurrentInvoiceNumber = dsInvNumber.Tables[0].Rows[0][0].ToString();
+                // The first and last invoice numbers written are the range that
+                // RegisterExportTransactions stores with AutoAssignInvoiceNumbers.
+                int invoiceNbr;
+                if (int.TryParse(m_CurrentInvoiceNumber, out invoiceNbr))
+                {
+                    if (m_startingInvoiceNbr == 0)
+                        m_startingInvoiceNbr = invoiceNbr;
+                    m_lastInvoiceNbr = invoiceNbr;
+                }
+                return m_CurrentInvoiceNumber;
                 #endregion
 
             }
@@ -1457,7 +1467,7 @@ namespace TelreTia.Common.RemoteOrders
         /// </summary>
         private void RegisterExportTransactions(GenericCollection colOrders, int firstInvNbr, int lastInvNbr)
         {
-            string newExpId = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks'," + m_startingInvoiceNbr.ToString() + "," + m_lastInvoiceNbr.ToString() + ") SELECT SCOPE_IDENTITY()");
+            string newExpId = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks'," + firstInvNbr.ToString() + "," + lastInvNbr.ToString() + ") SELECT SCOPE_IDENTITY()");
 
             foreach (Order order in colOrders)
                 order.ExportedID = Convert.ToInt32(newExpId);

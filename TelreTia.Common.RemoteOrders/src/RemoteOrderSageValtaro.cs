@@ -395,6 +395,15 @@ namespace TelreTia.Common.RemoteOrders
 				// No invoice row makes Rows[0] throw. The document number is then empty and the
 				// whole export is flagged as bad.
 				m_CurrentInvoiceNumber = invoiceData.Tables[0].Rows[0][0].ToString();
+				// The first and last invoice numbers written are the range that
+				// RegisterExportTransactions stores with AutoAssignInvoiceNumbers.
+				int invoiceNbr;
+				if (int.TryParse(m_CurrentInvoiceNumber, out invoiceNbr))
+				{
+					if (m_startingInvoiceNbr == 0)
+						m_startingInvoiceNbr = invoiceNbr;
+					m_lastInvoiceNbr = invoiceNbr;
+				}
 				return "T" + m_CurrentInvoiceNumber;
 			}
 			catch(System.Exception)
@@ -562,8 +571,8 @@ namespace TelreTia.Common.RemoteOrders
 				this.m_UserId.ToString() + ",'" + 
 				this.m_FileName + "'," + 
 				"'SageSoftware'," + 
-				this.m_startingInvoiceNbr.ToString() + "," +
-				this.m_lastInvoiceNbr.ToString() + ") SELECT SCOPE_IDENTITY()");
+				firstInvNbr.ToString() + "," +
+				lastInvNbr.ToString() + ") SELECT SCOPE_IDENTITY()");
 
 			foreach(TelreTia.Common.BusinessObjects.Order order in colOrders)
 				order.ExportedID = System.Convert.ToInt32(exportedID);

@@ -630,9 +630,14 @@ namespace TelreTia.Common.RemoteOrders
                 int i = 0;
                 // A new client is created for each line. The first line the service rejects stops
                 // the loop, so lines sent before it keep their ExportedID and the remaining lines
-                // are not sent.
+                // are not sent; a later attempt sends only the lines without an ExportedID.
                 foreach (string strLine in this.m_AxaptaOutput)
                 {
+                    if (order.Lines[i].ExportedID > DateTime.MinValue)
+                    {
+                        i++;
+                        continue;
+                    }
                     //Init Axapta Webservice
                     this.m_AxaptaClient = new WSLibrary();
                     this.m_AxaptaClient.Initialize(this.m_WSAddress);
@@ -646,6 +651,7 @@ namespace TelreTia.Common.RemoteOrders
                         throw new Exception(strAnswer);
                     }
                     order.Lines[i].ExportedID = DateTime.Now;
+                    order.Lines[i].Write();
                     if (this.m_LogType == LogType.FullLog)
                         ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.SuccessAudit, "Axapta", "<Web service answer :  CreateWeight> " + strAnswer, string.Empty, order.Department, order, string.Empty);
                     

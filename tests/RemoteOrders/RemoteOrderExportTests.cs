@@ -242,6 +242,45 @@ namespace Tests.RemoteOrders
             Assert.Equal("5001-5002", Engine.ExtecuteSQLReturnResult("SELECT CAST(FirstInvoiceNumber AS nvarchar) + '-' + CAST(LastInvoiceNumber AS nvarchar) FROM ExportedData"));
         }
 
+        private static string CreateWeightAnswer(string result)
+        {
+            return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
+                "<CreateWeightResponse xmlns=\"http://www.transport-ws.example/transport/htws\"><CreateWeightResult>" + result +
+                "</CreateWeightResult></CreateWeightResponse></soap:Body></soap:Envelope>";
+        }
+
+        [Fact]
+        public void AxaptaV2WeighingSentAgainAfterARejectedLineSendsOnlyTheLinesNotYetAccepted()
+        {
+            Department department = ShippedDepartment();
+            Product product = NewProduct("Gravel", ProductCategory.Item);
+            Order order = Ticket(department, NewClient("Hill Contractors"), null, product);
+            OrderLine second = new OrderLine();
+            second.Order = order;
+            order.Lines.AddLine(second);
+            second.WheighingNo = 2;
+            second.Product = product;
+            second.S1_Weight = 10000;
+            second.S2_Weight = 30000;
+            Assert.True(order.Write());
+
+            FakeRestServer server = new FakeRestServer(CreateWeightAnswer("OK"), CreateWeightAnswer("error: line refused"), CreateWeightAnswer("OK"), CreateWeightAnswer("OK"));
+            server.ContentType = "text/xml; charset=utf-8";
+            using (server)
+            {
+                Engine.ExecuteCommand(new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES ('WSUrl', '" + server.BaseUrl + "htws', " + department.ID + ")"));
+                RemoteOrderAxaptaInAxaptaOutV2 remoteOrder = new RemoteOrderAxaptaInAxaptaOutV2(department, false);
+                Assert.ThrowsAny<Exception>(() => remoteOrder.EndWeighing(order));
+
+                Order again = new Order();
+                again.Read(order.ID);
+                Assert.True(remoteOrder.EndWeighing(again));
+                // The first line, accepted the first time, is not sent again.
+                lock (server.Urls)
+                    Assert.Equal(3, server.Bodies.Count);
+            }
+        }
+
         [Fact]
         public void SageSoftwareSalesRowQuotesAProductNameWithACommaAndKeepsItsColumns()
         {

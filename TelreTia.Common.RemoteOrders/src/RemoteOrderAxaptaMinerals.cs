@@ -747,6 +747,12 @@ namespace TelreTia.Common.RemoteOrders
 				int i = 0;
 				foreach (string output in m_AxaptaOutput)
 				{
+					// A line the service accepted on an earlier attempt is not sent again.
+					if (order.Lines[i].ExportedID > DateTime.MinValue)
+					{
+						i++;
+						continue;
+					}
 					m_AxaptaClient = new WSLibrary();
 					m_AxaptaClient.Initialize(m_WSAddress);
 					if (m_LogType == LogType.All) ManagerLibrary.LogEventIntoDatabase(EventLogEntryType.SuccessAudit, "Axapta", "<Web service output :  CreateWeight> ", output, order.Department, order, string.Empty);

@@ -500,6 +500,12 @@ namespace TelreTia.Common.RemoteOrders
                 // marked exported.
                 foreach (string command in m_AxaptaOutput)
                 {
+                    // A line the service accepted on an earlier attempt is not sent again.
+                    if (order.Lines[i].ExportedID > DateTime.MinValue)
+                    {
+                        i++;
+                        continue;
+                    }
                     m_AxaptaClient = new WSLibrary();
                     m_AxaptaClient.Initialize(m_WSAddress);
                     if (m_LogType == TelreTia.Common.BusinessObjects.LogType.Complete)

@@ -190,6 +190,97 @@ namespace Tests.RemoteOrders
             Assert.Single(lines, l => l == "ENDTRNS");
         }
 
+        /// <summary>Gives the order an invoice of the given number.</summary>
+        private static void Invoice(Order order, int number)
+        {
+            Invoices invoice = new Invoices();
+            invoice.InvoiceNumber = number.ToString();
+            invoice.ClientID = order.Client.ID;
+            Assert.True(invoice.Write());
+            order.InvoiceNumber = number;
+            Assert.True(order.Write());
+        }
+
+        [Fact]
+        public void QuickBooksDradeVelExportOfASupplierTicketOnAProjectWritesItsInvoice()
+        {
+            Department department = ShippedDepartment();
+            Client client = NewClient("Hill Contractors");
+            client.Fax2 = "Hill Contractors";
+            Assert.True(client.Write());
+            Order order = Ticket(department, client, NewClient("Ridge Aggregates"), NewProduct("Gravel", ProductCategory.Item));
+            Project project = new Project();
+            project.Name = "North Pit";
+            project.Client = client;
+            Assert.True(project.Write());
+            order.Project = project;
+            Invoice(order, 5001);
+
+            RemoteOrderDradeVel export = new RemoteOrderDradeVel(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.Equal(1, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, order.ID.ToString(), 1));
+
+            string[] lines = File.ReadAllLines(Directory.GetFiles(m_Folder, "*.IIF")[0]);
+            Assert.Single(lines, l => l.StartsWith("TRNS\t"));
+        }
+
+        [Fact]
+        public void SageValtaroExportWithAutoAssignedInvoiceNumbersStoresTheFirstAndLastInvoiceNumber()
+        {
+            Department department = ShippedDepartment();
+            Product product = NewProduct("Gravel", ProductCategory.Item);
+            Order first = Ticket(department, NewClient("Hill Contractors"), null, product);
+            Order second = Ticket(department, NewClient("Ridge Aggregates"), null, product);
+            Invoice(first, 5001);
+            Invoice(second, 5002);
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES ('AutoAssignInvoiceNumbers', 'True', " + department.ID + ")"));
+
+            RemoteOrderSageValtaro export = new RemoteOrderSageValtaro(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.Equal(2, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, first.ID + "," + second.ID, 1));
+
+            Assert.Equal("5001-5002", Engine.ExtecuteSQLReturnResult("SELECT CAST(FirstInvoiceNumber AS nvarchar) + '-' + CAST(LastInvoiceNumber AS nvarchar) FROM ExportedData"));
+        }
+
+        private static string CreateWeightAnswer(string result)
+        {
+            return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
+                "<CreateWeightResponse xmlns=\"http://www.transport-ws.example/transport/htws\"><CreateWeightResult>" + result +
+                "</CreateWeightResult></CreateWeightResponse></soap:Body></soap:Envelope>";
+        }
+
+        [Fact]
+        public void AxaptaV2WeighingSentAgainAfterARejectedLineSendsOnlyTheLinesNotYetAccepted()
+        {
+            Department department = ShippedDepartment();
+            Product product = NewProduct("Gravel", ProductCategory.Item);
+            Order order = Ticket(department, NewClient("Hill Contractors"), null, product);
+            OrderLine second = new OrderLine();
+            second.Order = order;
+            order.Lines.AddLine(second);
+            second.WheighingNo = 2;
+            second.Product = product;
+            second.S1_Weight = 10000;
+            second.S2_Weight = 30000;
+            Assert.True(order.Write());
+
+            FakeRestServer server = new FakeRestServer(CreateWeightAnswer("OK"), CreateWeightAnswer("error: line refused"), CreateWeightAnswer("OK"), CreateWeightAnswer("OK"));
+            server.ContentType = "text/xml; charset=utf-8";
+            using (server)
+            {
+                Engine.ExecuteCommand(new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES ('WSUrl', '" + server.BaseUrl + "htws', " + department.ID + ")"));
+                RemoteOrderAxaptaInAxaptaOutV2 remoteOrder = new RemoteOrderAxaptaInAxaptaOutV2(department, false);
+                Assert.ThrowsAny<Exception>(() => remoteOrder.EndWeighing(order));
+
+                Order again = new Order();
+                again.Read(order.ID);
+                Assert.True(remoteOrder.EndWeighing(again));
+                // The first line, accepted the first time, is not sent again.
+                lock (server.Urls)
+                    Assert.Equal(3, server.Bodies.Count);
+            }
+        }
+
         [Fact]
         public void SageSoftwareSalesRowQuotesAProductNameWithACommaAndKeepsItsColumns()
         {

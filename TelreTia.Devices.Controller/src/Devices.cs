@@ -621,6 +621,47 @@ namespace TelreTia.Devices.Controller
                 else if (e.Event == DeviceEvents.DeviceRemoved)
                     TerminalLibrary.Batchers.Remove(sender.Guid);
             }
+            if (sender is Camera)
+            {
+                if (e.Event == DeviceEvents.DeviceAdded)
+                {
+                    TerminalLibrary.CameraControllers.Add(sender.Guid, sender as Camera);
+                    RFIDLibrary.CameraControllers.Add(sender.Guid, sender as Camera);
+                }
+                else if (e.Event == DeviceEvents.DeviceRemoved)
+                {
+                    TerminalLibrary.CameraControllers.Remove(sender.Guid);
+                    RFIDLibrary.CameraControllers.Remove(sender.Guid);
+                }
+            }
+            if (sender is MoistureReader)
+            {
+                if (e.Event == DeviceEvents.DeviceAdded)
+                    MoistureReaderLibrary.MoistureReaders.Add(sender.Guid, sender as MoistureReader);
+                else if (e.Event == DeviceEvents.DeviceRemoved)
+                    MoistureReaderLibrary.MoistureReaders.Remove(sender.Guid);
+            }
+            if (sender is BatchController)
+            {
+                if (e.Event == DeviceEvents.DeviceAdded)
+                    TerminalLibrary.BatchControllers.Add(sender.Guid, sender as BatchController);
+                else if (e.Event == DeviceEvents.DeviceRemoved)
+                    TerminalLibrary.BatchControllers.Remove(sender.Guid);
+            }
+            if (sender is Terminal)
+            {
+                if (e.Event == DeviceEvents.DeviceAdded)
+                    TerminalLibrary.Terminals.Add(sender.Guid, sender as Terminal);
+                else if (e.Event == DeviceEvents.DeviceRemoved)
+                    TerminalLibrary.Terminals.Remove(sender.Guid);
+            }
+            if (sender is RFID)
+            {
+                if (e.Event == DeviceEvents.DeviceAdded)
+                    RFIDLibrary.RFIDs.Add(sender.Guid, sender as RFID);
+                else if (e.Event == DeviceEvents.DeviceRemoved)
+                    RFIDLibrary.RFIDs.Remove(sender.Guid);
+            }
         }
 
         // EVENTS HANDLERS

@@ -118,7 +118,7 @@ namespace Tests.Devices
                 MethodInfo takePictures = typeof(TelreTia.Devices.Controller.Devices).GetMethod("TakePictures", BindingFlags.Instance | BindingFlags.NonPublic);
                 Task pictures = Task.Run(() => takePictures.Invoke(devices, new object[] { new ArrayList { scale } }));
                 HttpListenerContext context = listener.GetContext();
-                devices.Add(new Camera { Name = "Exit" });
+                devices.Add(new Camera { Guid = Guid.NewGuid(), Name = "Exit" });
                 camera.Stop(); // so the picture is not moved on after it is saved
                 context.Response.ContentLength64 = picture.Length;
                 context.Response.OutputStream.Write(picture, 0, picture.Length);

@@ -86,6 +86,31 @@ namespace Tests.Devices
             Assert.False(BatchControllerLibrary.DigitalIOs.ContainsKey(io.Guid));
         }
 
+        // A camera, moisture reader, batch controller or RFID reader added in Settings is listed
+        // for the windows that use it as a loaded one is, and once deleted it is no longer.
+        [Fact]
+        public void Devices_AddedAndRemoved_SharedTablesFollow()
+        {
+            Camera camera = new Camera { Guid = Guid.NewGuid() };
+            MoistureReader moisture = new MoistureReader { Guid = Guid.NewGuid() };
+            BatchController controller = new BatchController { Guid = Guid.NewGuid() };
+            RFID rfid = new RFID { Guid = Guid.NewGuid() };
+            TelreTia.Devices.Controller.Devices devices = new TelreTia.Devices.Controller.Devices();
+
+            foreach (Device device in new Device[] { camera, moisture, controller, rfid })
+                devices.Add(device);
+            bool added = TerminalLibrary.CameraControllers[camera.Guid] == camera && RFIDLibrary.CameraControllers[camera.Guid] == camera
+                && MoistureReaderLibrary.MoistureReaders[moisture.Guid] == moisture && TerminalLibrary.BatchControllers[controller.Guid] == controller
+                && RFIDLibrary.RFIDs[rfid.Guid] == rfid;
+            foreach (Device device in new Device[] { camera, moisture, controller, rfid })
+                devices.Remove(device);
+
+            Assert.True(added);
+            Assert.False(TerminalLibrary.CameraControllers.ContainsKey(camera.Guid) || RFIDLibrary.CameraControllers.ContainsKey(camera.Guid));
+            Assert.False(MoistureReaderLibrary.MoistureReaders.ContainsKey(moisture.Guid) || TerminalLibrary.BatchControllers.ContainsKey(controller.Guid));
+            Assert.False(RFIDLibrary.RFIDs.ContainsKey(rfid.Guid));
+        }
+
         // The scale wizard drops the whole set before loading it again: a dropped scale is
         // stopped, and what it raises later no longer reaches the set.
         [Fact]

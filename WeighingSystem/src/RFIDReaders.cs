@@ -390,11 +390,13 @@ namespace Weighing_System
                                         // reader does not queue further reads during the dialogs
                                         // and database work; the buffer is cleared before resuming
                                         // so a read taken in that time is not handled as a new
-                                        // arrival.
+                                        // arrival. After an automatic weighing WaitToScan's timer
+                                        // resumes it once the truck has left.
                                         m_RFID.PauseScanning();
                                         LoadCardData(rfidReader.CardID);
                                         m_RFID.ClearBuffer();
-                                        m_RFID.ResumeScanning(m_RFID.CardType);
+                                        if (!signalTimer.Enabled)
+                                            m_RFID.ResumeScanning(m_RFID.CardType);
 
                                         tmpListItem.BackColor = System.Drawing.Color.White;
                                     }

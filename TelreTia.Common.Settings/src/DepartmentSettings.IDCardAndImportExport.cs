@@ -16,8 +16,8 @@ namespace TelreTia.Common.Settings
 	public partial class DepartmentSettings:GlobalizedObject
 	{
 		/// <summary>
-		/// Each option follows the same lazy pattern. On the first get, the row is fetched for this
-		/// department, using the given default when it does not exist. The row is then added to
+		/// Each option follows the same lazy pattern. On the first get or set, the row is fetched for
+		/// this department, using the given default when it does not exist. The row is then added to
 		/// m_DepartmentSettings so it is saved with the others, and cached in its field so later
 		/// gets skip the database.
 		/// </summary>
@@ -40,15 +40,19 @@ namespace TelreTia.Common.Settings
 
 			set
 			{
-				// This setter writes through the cached field, so it relies on the getter having
-				// already loaded the row. A property editor that shows the value first meets that
-				// condition.
+                if (m_AllowZeroNetWeight == null)
+                {
+                    m_AllowZeroNetWeight = DBAccess.GetAppSetting("AllowZeroNetWeight", false, department: m_Department);
+                    m_DepartmentSettings.Add(m_AllowZeroNetWeight);
+                }
+				// This setter writes through the cached field, loading the row first when no get
+				// has done so yet.
 				m_AllowZeroNetWeight.Value = Convert.ToString(value);				
 			}
 		}
 
 		/// <summary>
-		/// Unlike the boolean options, this setter loads the row itself when needed, so the printer
+		/// Like the other options, this setter loads the row itself when needed, so the printer
 		/// name can be set before it has been read.
 		/// </summary>
 		[Browsable(false), Editor(typeof(PrinterProperty), typeof(UITypeEditor))]
@@ -99,6 +103,11 @@ namespace TelreTia.Common.Settings
 
 			set
 			{
+                if (m_CTCMagStripe == null)
+                {
+                    m_CTCMagStripe = DBAccess.GetAppSetting("CTCMagStripe", 0, department: m_Department);
+                    m_DepartmentSettings.Add(m_CTCMagStripe);
+                }
 				// This stores the integer form and not the member name, because the getter reads
 				// it back with int.Parse.
 				m_CTCMagStripe.Value = Convert.ToString((int)value);				
@@ -213,6 +222,11 @@ namespace TelreTia.Common.Settings
 
 			set
 			{
+                if (m_ExportVoidedTickets == null)
+                {
+                    m_ExportVoidedTickets = DBAccess.GetAppSetting("ExportVoidedTickets", 0, department: m_Department);
+                    m_DepartmentSettings.Add(m_ExportVoidedTickets);
+                }
 				m_ExportVoidedTickets.Value = Convert.ToString((int)value);				
 			}
 		}
@@ -234,6 +248,11 @@ namespace TelreTia.Common.Settings
 
 			set
 			{
+                if (m_ShowCorrectionWarning == null)
+                {
+                    m_ShowCorrectionWarning = DBAccess.GetAppSetting("ShowCorrectionWarning", 0, department: m_Department);
+                    m_DepartmentSettings.Add(m_ShowCorrectionWarning);
+                }
 				m_ShowCorrectionWarning.Value = Convert.ToString((int)value);				
 			}
 		}
@@ -255,6 +274,11 @@ namespace TelreTia.Common.Settings
 			
 			set
 			{
+                if (m_DisableCorrectionField == null)
+                {
+                    m_DisableCorrectionField = DBAccess.GetAppSetting("DisableCorrectionField", 0, department: m_Department);
+                    m_DepartmentSettings.Add(m_DisableCorrectionField);
+                }
 				m_DisableCorrectionField.Value = Convert.ToString((int)value);				
 			}
 		}
@@ -276,6 +300,11 @@ namespace TelreTia.Common.Settings
 
 			set
 			{
+                if (m_InverseDiscountPercentage == null)
+                {
+                    m_InverseDiscountPercentage = DBAccess.GetAppSetting("InverseDiscountPercentage", 0, department: m_Department);
+                    m_DepartmentSettings.Add(m_InverseDiscountPercentage);
+                }
 				m_InverseDiscountPercentage.Value = Convert.ToString((int)value);				
 			}
 		}
@@ -297,6 +326,11 @@ namespace TelreTia.Common.Settings
 
 			set
 			{
+                if (m_PercentageBasedWeightReduction == null)
+                {
+                    m_PercentageBasedWeightReduction = DBAccess.GetAppSetting("PercentageBasedWeightReduction", 0, department: m_Department);
+                    m_DepartmentSettings.Add(m_PercentageBasedWeightReduction);
+                }
 				m_PercentageBasedWeightReduction.Value = Convert.ToString((int)value);				
 			}
 		}
@@ -318,6 +352,11 @@ namespace TelreTia.Common.Settings
 
 			set
 			{
+                if (m_ShowWeight2Units == null)
+                {
+                    m_ShowWeight2Units = DBAccess.GetAppSetting("ShowWeight2Units", 0, department: m_Department);
+                    m_DepartmentSettings.Add(m_ShowWeight2Units);
+                }
 				m_ShowWeight2Units.Value = Convert.ToString((int)value);				
 			}
 		}
@@ -340,6 +379,11 @@ namespace TelreTia.Common.Settings
 			}
 			set
 			{
+                if (m_ShowWeight2UnitsUnit == null)
+                {
+                    m_ShowWeight2UnitsUnit = DBAccess.GetAppSetting("ShowWeight2UnitsUnit", string.Empty, department: m_Department);
+                    m_DepartmentSettings.Add(m_ShowWeight2UnitsUnit);
+                }
 				m_ShowWeight2UnitsUnit.Value = Convert.ToString(value);
 			}
 		}
@@ -364,6 +408,11 @@ namespace TelreTia.Common.Settings
 			}
 			set
 			{
+                if (m_ImportFolderName == null)
+                {
+                    m_ImportFolderName = DBAccess.GetAppSetting("ImportFolderName", string.Empty, department: m_Department);
+                    m_DepartmentSettings.Add(m_ImportFolderName);
+                }
 				m_ImportFolderName.Value = Convert.ToString(value);
 			}
 		}
@@ -384,6 +433,11 @@ namespace TelreTia.Common.Settings
 			}
 			set
 			{
+                if (m_ImportFolderFileName == null)
+                {
+                    m_ImportFolderFileName = DBAccess.GetAppSetting("ImportFolderFileName", string.Empty, department: m_Department);
+                    m_DepartmentSettings.Add(m_ImportFolderFileName);
+                }
 				m_ImportFolderFileName.Value = Convert.ToString(value);
 			}
 		}
@@ -405,6 +459,11 @@ namespace TelreTia.Common.Settings
 
 			set
 			{
+                if (m_SearchRefNoOnly == null)
+                {
+                    m_SearchRefNoOnly = DBAccess.GetAppSetting("SearchRefNoOnly", 0, department: m_Department);
+                    m_DepartmentSettings.Add(m_SearchRefNoOnly);
+                }
 				m_SearchRefNoOnly.Value = Convert.ToString((int)value);				
 			}
 		}
@@ -426,6 +485,11 @@ namespace TelreTia.Common.Settings
 
 			set
 			{
+                if (m_ChooseUnit == null)
+                {
+                    m_ChooseUnit = DBAccess.GetAppSetting("ChooseUnit", 0, department: m_Department);
+                    m_DepartmentSettings.Add(m_ChooseUnit);
+                }
 				m_ChooseUnit.Value = Convert.ToString((int)value);				
 			}
 		}
@@ -447,6 +511,11 @@ namespace TelreTia.Common.Settings
 
 			set
 			{
+                if (m_ShortenedProductLine == null)
+                {
+                    m_ShortenedProductLine = DBAccess.GetAppSetting("ShortenedProductLine", 0, department: m_Department);
+                    m_DepartmentSettings.Add(m_ShortenedProductLine);
+                }
 				m_ShortenedProductLine.Value = Convert.ToString((int)value);				
 			}
 		}
@@ -468,6 +537,11 @@ namespace TelreTia.Common.Settings
 
 			set
 			{
+                if (m_PLCreationOnAccCreation == null)
+                {
+                    m_PLCreationOnAccCreation = DBAccess.GetAppSetting("PLCreationOnAccCreation", 0, department: m_Department);
+                    m_DepartmentSettings.Add(m_PLCreationOnAccCreation);
+                }
 				m_PLCreationOnAccCreation.Value = Convert.ToString((int)value);				
 			}
 		}
@@ -492,6 +566,11 @@ namespace TelreTia.Common.Settings
 			}
 			set
 			{
+                if (m_ExportClientView == null)
+                {
+                    m_ExportClientView = DBAccess.GetAppSetting("ExportClientView", string.Empty, department: m_Department);
+                    m_DepartmentSettings.Add(m_ExportClientView);
+                }
 				m_ExportClientView.Value = Convert.ToString(value);
 			}
 		}
@@ -512,6 +591,11 @@ namespace TelreTia.Common.Settings
 			}
 			set
 			{
+                if (m_ExportProductView == null)
+                {
+                    m_ExportProductView = DBAccess.GetAppSetting("ExportProductView", string.Empty, department: m_Department);
+                    m_DepartmentSettings.Add(m_ExportProductView);
+                }
 				m_ExportProductView.Value = Convert.ToString(value);
 			}
 		}
@@ -536,6 +620,11 @@ namespace TelreTia.Common.Settings
 			}
 			set
 			{
+                if (m_ExportParameters == null)
+                {
+                    m_ExportParameters = DBAccess.GetAppSetting("ExportParameters", string.Empty, department: m_Department);
+                    m_DepartmentSettings.Add(m_ExportParameters);
+                }
 				m_ExportParameters.Value = Convert.ToString(value);
 			}
 		}
@@ -561,6 +650,11 @@ namespace TelreTia.Common.Settings
 
 			set
 			{
+                if (m_ShowPrintPopup == null)
+                {
+                    m_ShowPrintPopup = DBAccess.GetAppSetting("ShowPrintPopup", false, department: m_Department);
+                    m_DepartmentSettings.Add(m_ShowPrintPopup);
+                }
 				m_ShowPrintPopup.Value = Convert.ToString(value);				
 			}
 		}
@@ -586,6 +680,11 @@ namespace TelreTia.Common.Settings
 
 			set
 			{
+                if (m_EnableFolderMonitoring == null)
+                {
+                    m_EnableFolderMonitoring = DBAccess.GetAppSetting("EnableFolderMonitoring", false, department: m_Department);
+                    m_DepartmentSettings.Add(m_EnableFolderMonitoring);
+                }
 				m_EnableFolderMonitoring.Value = Convert.ToString(value);				
 			}
 		}
@@ -610,6 +709,11 @@ namespace TelreTia.Common.Settings
 
 			set
 			{
+                if (m_DoNotBuyCheck == null)
+                {
+                    m_DoNotBuyCheck = DBAccess.GetAppSetting("DoNotBuyCheck", false, department: m_Department);
+                    m_DepartmentSettings.Add(m_DoNotBuyCheck);
+                }
 				m_DoNotBuyCheck.Value = Convert.ToString(value);				
 			}
 		}
@@ -634,6 +738,11 @@ namespace TelreTia.Common.Settings
 
 			set
 			{
+                if (m_UseInvoicesForBalance == null)
+                {
+                    m_UseInvoicesForBalance = DBAccess.GetAppSetting("UseInvoicesForBalance", 0, department: m_Department);
+                    m_DepartmentSettings.Add(m_UseInvoicesForBalance);
+                }
 				m_UseInvoicesForBalance.Value = Convert.ToString((int)value);				
 			}
 		}
@@ -659,6 +768,11 @@ namespace TelreTia.Common.Settings
 
 			set
 			{
+                if (m_DisableQBCharLimits == null)
+                {
+                    m_DisableQBCharLimits = DBAccess.GetAppSetting("DisableQBCharLimits", false, department: m_Department);
+                    m_DepartmentSettings.Add(m_DisableQBCharLimits);
+                }
 				m_DisableQBCharLimits.Value = Convert.ToString(value);				
 			}
 		}

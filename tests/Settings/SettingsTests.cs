@@ -181,6 +181,25 @@ namespace Tests.Settings
             Assert.Equal(40.5m, settings.MaximumWeightAllowed);
         }
 
+        // Department options set by code before any read (the import folder, a bool option) are
+        // stored, and the next page shows them.
+        [Fact]
+        public void DepartmentOptions_SetBeforeAnyRead_AreSaved()
+        {
+            NewDatabase();
+            var department = new Department();
+            department.ID = 1;
+            var rm = new ResourceManager("TelreTia.Common.Settings.Properties.Resources", typeof(ApplicationSettings).Assembly);
+            var settings = new DepartmentSettings(rm, new CultureInfo("en-US"), department);
+            settings.ImportFolderName = "Import";
+            settings.AllowZeroNetWeight = true;
+            settings.Save();
+
+            var reread = new DepartmentSettings(rm, new CultureInfo("en-US"), department);
+            Assert.Equal("Import", reread.ImportFolderName);
+            Assert.True(reread.AllowZeroNetWeight);
+        }
+
         // The print paths' names for the receipt's template and printer are the ticket template and
         // printer the settings pages keep: this computer's value before the department's.
         [Fact]

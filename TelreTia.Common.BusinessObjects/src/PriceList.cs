@@ -241,21 +241,25 @@ namespace TelreTia.Common.BusinessObjects
                 // The time of day is cut out as a string and reparsed, so only the clock time is
                 // compared with ValidFromTime and ValidToTime.
                 string dt = date.ToLongTimeString();
+                // A time left empty does not limit its side of the day: the window then starts at
+                // 00:00 or ends at 23:59:59.
+                string fromTime = string.IsNullOrEmpty(this.ValidFromTime) ? "00:00" : this.ValidFromTime;
+                string toTime = string.IsNullOrEmpty(this.ValidToTime) ? "23:59:59" : this.ValidToTime;
                 // If the window does not cross midnight, any time outside from..to is rejected.
-                if (Convert.ToDateTime(this.ValidFromTime) < Convert.ToDateTime(this.ValidToTime))
+                if (Convert.ToDateTime(fromTime) < Convert.ToDateTime(toTime))
                 {
-                    if (Convert.ToDateTime(dt) < Convert.ToDateTime(this.ValidFromTime)
-                        || Convert.ToDateTime(dt) > Convert.ToDateTime(this.ValidToTime))
+                    if (Convert.ToDateTime(dt) < Convert.ToDateTime(fromTime)
+                        || Convert.ToDateTime(dt) > Convert.ToDateTime(toTime))
                         return false;
                 }
                 else
                 {
                     // If the window crosses midnight, only times between the end and the start are
                     // rejected. With 22:00 to 06:00, 12:00 fails while 23:00 and 03:00 pass.
-                    if ((Convert.ToDateTime(dt) < Convert.ToDateTime(this.ValidFromTime)
+                    if ((Convert.ToDateTime(dt) < Convert.ToDateTime(fromTime)
                         && Convert.ToDateTime(dt) > Convert.ToDateTime("23:59"))
-                        || (Convert.ToDateTime(dt) < Convert.ToDateTime(this.ValidFromTime)
-                        && Convert.ToDateTime(dt) > Convert.ToDateTime(this.ValidToTime)))
+                        || (Convert.ToDateTime(dt) < Convert.ToDateTime(fromTime)
+                        && Convert.ToDateTime(dt) > Convert.ToDateTime(toTime)))
                         return false;
                 }
             }

@@ -137,6 +137,23 @@ namespace Tests.BusinessObjects
             Assert.False(fromApril.IsValid(new DateTime(2026, 3, 15, 14, 0, 0)));
         }
 
+        // A list limited to weekdays with only a start time is valid from that time to the end of
+        // the day.
+        [Fact]
+        public void PriceListIsValid_TakesAnEmptyEndTimeAsTheEndOfTheDay()
+        {
+            NewDatabase(
+                "CREATE TABLE PriceLists (ID int IDENTITY(1,1) NOT NULL PRIMARY KEY, RefNo int NULL, Name nvarchar(255) NULL, ValidFromDate datetime NULL, ValidToDate datetime NULL, " +
+                "ValidDays int NULL, ValidFromTime nvarchar(10) NULL, ValidToTime nvarchar(10) NULL, " + Record + ")",
+                "INSERT INTO PriceLists (Name, ValidDays, ValidFromTime, ValidToTime) VALUES ('Mornings off', 255, '08:00', '')");
+
+            var list = new PriceList();
+            list.Read(1);
+
+            Assert.True(list.IsValid(new DateTime(2026, 3, 4, 14, 0, 0)));
+            Assert.False(list.IsValid(new DateTime(2026, 3, 4, 7, 0, 0)));
+        }
+
         // With campaign prices on, a product without a valid campaign price keeps its own
         // unit price; an expired campaign price does not apply.
         [Fact]

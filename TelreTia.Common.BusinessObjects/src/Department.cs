@@ -1174,7 +1174,7 @@ namespace TelreTia.Common.BusinessObjects
 		public int SaveAndGetLastRunningNoEx()
 		{
 			// Here the counter lives in the "DepRunningNo" app setting on Engine.SQLServerName
-			// rather than in the Departments row. Each pass reads it, adds one, writes it back,
+			// rather than in the Departments row. Each pass adds one to it, takes the new value,
 			// and stops at the first value that no order of this department uses. Example: setting
 			// 41 with orders 42 and 43 already present writes 42, then 43, then 44, and returns
 			// 44.
@@ -1182,11 +1182,12 @@ namespace TelreTia.Common.BusinessObjects
 			bool InUse = true;
 			while (InUse)
 			{
-				// Each read goes back to the database through the property getter, so a value
-				// written by another client between passes is picked up. The read and the write
-				// are still separate steps.
-				Runno = this.LastRunningNoOnSQLServer + 1;
-				this.LastRunningNoOnSQLServer = Runno;
+				// The add and the read are one UPDATE with OUTPUT, so two clients never get the
+				// same value. A department without the setting yet starts it at 0 first.
+				Runno = Convert.ToInt32(Order.Scalar("IF NOT EXISTS (SELECT * FROM AppSettings WHERE Name = 'DepRunningNo' AND RecordDeleted = 0 AND CompanyID IS NULL AND DepartmentID = @p0 AND UserID IS NULL AND MachineID = @p1) "
+					+ "INSERT AppSettings (Name, MachineID, Value, DepartmentID) VALUES ('DepRunningNo', @p1, '0', @p0); "
+					+ "UPDATE AppSettings SET Value = CAST(CAST(Value AS int) + 1 AS nvarchar(50)) OUTPUT INSERTED.Value WHERE Name = 'DepRunningNo' AND RecordDeleted = 0 AND CompanyID IS NULL AND DepartmentID = @p0 AND UserID IS NULL AND MachineID = @p1",
+					this.ID, Engine.SQLServerName.Trim()));
 				InUse = Engine.Exists("Orders",string.Format("DepartmentID = {0} AND DepRunningNo = {1}", this.ID, Runno));
 			}
 			return Runno;

@@ -1214,16 +1214,16 @@ namespace TelreTia.Common.BusinessObjects
 
         public int SaveAndGetNextCheckNumber()
         {
-            // The next check number is read first and then written as an absolute value. It is not
-            // incremented in place, so two callers at once can both store the same number.
-            // Example: a stored 1000 becomes 1001.
+            // The number is incremented in place by the UPDATE below, which also returns the new
+            // value, so two callers at once never get the same number. Example: a stored 1000
+            // becomes 1001.
             int RefNo = 1 + Convert.ToInt32(Engine.ExtecuteSQLReturnResult("SELECT CurrentCheckNumber FROM Departments WHERE ID = " + this.ID.ToString()));
             // For a new department the ID is not a saved row, so the SELECT above finds nothing.
             // Throwing here keeps the UPDATE from running.
             if (this.IsNew)
                 throw new Exception("Cannot get Check Number for a new department!");
 
-            string n = Engine.ExtecuteSQLReturnResult("Declare @outputTable table(CurrentCheckNumber Int);  UPDATE Departments SET CurrentCheckNumber = " + RefNo.ToString() + " OUTPUT INSERTED.CurrentCheckNumber INTO @outputTable WHERE ID = " + this.ID.ToString() + " SELECT CurrentCheckNumber from @outputTable");
+            string n = Engine.ExtecuteSQLReturnResult("Declare @outputTable table(CurrentCheckNumber Int);  UPDATE Departments SET CurrentCheckNumber = CurrentCheckNumber + 1 OUTPUT INSERTED.CurrentCheckNumber INTO @outputTable WHERE ID = " + this.ID.ToString() + " SELECT CurrentCheckNumber from @outputTable");
 
             //No uniquness checking. When using an external printer, it's not the app that printing the check, 
             //so we can't rely on the app to update the CurrentCheckNumber. We need to check the CurrentCheckNumber before 

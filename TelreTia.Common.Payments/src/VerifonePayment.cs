@@ -109,15 +109,17 @@ namespace TelreTia.Common.Payments
         }
 
         /// <summary>
-        /// Every purchase tears down and reinitialises the SDK before paying. The returned status
-        /// is not checked here, so the outcome is known only from listener messages.
+        /// Every purchase tears down and reinitialises the SDK before paying. A login, session or
+        /// payment start the terminal refuses gets no listener message, so it is reported through
+        /// TransactionFailed; otherwise the outcome is known from listener messages.
         /// </summary>
         public void StartTransaction(decimal amount)
         {
-            InitializeSdk();
+            if (!InitializeSdk()) return;
             AmountTotals amt = new AmountTotals() { Total = VerifoneSdk.Decimal.FromDecimal(ref amount) };
             VerifoneSdk.Payment p = new VerifoneSdk.Payment() { RequestedAmounts = amt, PaymentType = PaymentType.Card };
             VerifoneSdk.Status r = payment_sdk_.TransactionManager.StartPayment(p);
+            CheckStarted(r);
         }
 
         public void StartReturn(decimal amount)
@@ -170,7 +172,17 @@ namespace TelreTia.Common.Payments
                 TransactionFailed?.Invoke(this, EventArgs.Empty); ;
         }
 
-        private void InitializeSdk()
+        /// <summary>
+        /// A refused start is reported through TransactionFailed with its status code.
+        /// </summary>
+        private bool CheckStarted(Status status)
+        {
+            if (status.StatusCode != 0)
+                TransactionFailed?.Invoke(status.StatusCode, EventArgs.Empty);
+            return status.StatusCode == 0;
+        }
+
+        private bool InitializeSdk()
         {
             // Tear down first so that a repeated call starts from a fresh SDK state.
             payment_sdk_.TearDown();
@@ -194,7 +206,7 @@ namespace TelreTia.Common.Payments
             payment_sdk_.InitializeFromValues(listener_, settings);
 
             // This and the later fixed waits add 4 seconds (2000 + 1000 + 1000 ms) to every
-            // purchase, on the calling thread.
+            // purchase the terminal accepts, on the calling thread.
             System.Threading.Thread.Sleep(2000);
 
             LoginCredentials creds = LoginCredentials.Create();
@@ -202,14 +214,21 @@ namespace TelreTia.Common.Payments
             creds.Password = "password";
             creds.ShiftNumber = "shift";
             Status status = payment_sdk_.TransactionManager.LoginWithCredentials(creds);
+            if (!CheckStarted(status)) return false;
 
             System.Threading.Thread.Sleep(1000);
 
             Transaction transaction = Transaction.Create();
             transaction.InvoiceId = "abc123";
             bool success = payment_sdk_.TransactionManager.StartSession(transaction);
+            if (!success)
+            {
+                TransactionFailed?.Invoke(this, EventArgs.Empty);
+                return false;
+            }
 
             System.Threading.Thread.Sleep(1000);
+            return true;
         }
     }
 }

@@ -113,6 +113,20 @@ namespace Tests.Payments
             Assert.Equal("RECEIPT 12.50", receipt);
         }
 
+        // A purchase whose login the terminal refuses (here no terminal is connected) gets no
+        // listener message, so it is reported once through TransactionFailed with its status code.
+        [Fact]
+        public void Verifone_purchase_the_terminal_refuses_raises_TransactionFailed_with_its_code()
+        {
+            var payment = new VerifonePayment();
+            var failed = new List<object>();
+            payment.TransactionFailed += (s, e) => failed.Add(s);
+
+            payment.StartTransaction(12.34m);
+
+            Assert.Equal(new object[] { -1 }, failed);
+        }
+
         [Fact]
         public void PayPointEx_sends_the_request_over_its_socket_and_reads_a_declined_answer()
         {

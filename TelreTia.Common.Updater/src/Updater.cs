@@ -344,6 +344,7 @@ namespace TelreTia.Common.Updater
 					Process.GetProcessById(Convert.ToInt32(launchProcessID)).Kill();
 					System.Threading.Thread.Sleep(1000);
 
+					Boolean copied = true;
 					foreach (FileInfo fileUpdate in updateFilesInfo)
 					{
 						try
@@ -359,10 +360,11 @@ namespace TelreTia.Common.Updater
 						}
 						catch (Exception)
 						{
+							copied = false;
 						}
 					}
 
-					frm.ShowMessage("Update completed");
+					frm.ShowMessage(copied ? "Update completed" : "Update failed");
 					frm.Refresh();
 					System.Threading.Thread.Sleep(1000);
 					frm.Close();
@@ -378,8 +380,14 @@ namespace TelreTia.Common.Updater
 					twRollback.WriteLine(@"start """" ..\TelreTia.Common.Updater.exe Update" + now);
 					twRollback.Close();
 
-					RegisterUpdate(exeVersion, updateFiles[0]);
-					RegisterUpdateToWebSite(exeVersion, updateFiles[0]);
+					// A file that could not be put in place leaves the program with mixed versions, so
+					// the files already replaced are put back from their backups instead.
+					if (copied)
+					{
+						RegisterUpdate(exeVersion, updateFiles[0]);
+						RegisterUpdateToWebSite(exeVersion, updateFiles[0]);
+					}
+					else RollbackUpdate("Update" + now);
 
 					Process.Start(Application.StartupPath + @"\" + exeFile);
 					return true;

@@ -25,6 +25,9 @@ namespace TelreTia.Devices
             // then fails when it forwards data.
             m_cashMachine = Device as CashMachine;
             base.Start();
+            // The protocol is binary: each byte is read and written as the one char of the same
+            // value, so bytes above 0x7F are kept.
+            m_SerialPort.Encoding = Encoding.GetEncoding(28591);
 
 
         }
@@ -66,9 +69,7 @@ namespace TelreTia.Devices
             Thread.Sleep(500);
 
             string inData = m_SerialPort.ReadExisting();
-            // ASCII encoding turns any incoming char above 0x7F into '?', so such bytes reach the
-            // hex text as 3F.
-            byte[] byteData = Encoding.ASCII.GetBytes(inData);
+            byte[] byteData = m_SerialPort.Encoding.GetBytes(inData);
             string readCode = ByteToHex(byteData);
             m_cashMachine.DataRecieved(readCode);
         }

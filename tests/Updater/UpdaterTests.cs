@@ -47,6 +47,7 @@ namespace Tests.Updater
                         if (File.Exists(Path.Combine(bin, f))) File.Copy(Path.Combine(bin, f), Path.Combine(dir, f));
 
                 File.WriteAllText(Path.Combine(app, "App.dll"), "version 1");
+                File.WriteAllText(Path.Combine(app, "Locked"), "not a folder");
                 File.WriteAllText(Path.Combine(app, "Reports", "Ticket.txt"), "ticket 1");
                 File.WriteAllText(Path.Combine(build, "App.dll"), "version 2");
                 File.WriteAllText(Path.Combine(build, "Reports", "Ticket.txt"), "ticket 2");
@@ -83,15 +84,15 @@ namespace Tests.Updater
             }
         }
 
-        // A file of the package that cannot be put in place (here a new report in a locked folder)
-        // fails the update: the files already replaced are put back and the update is not registered.
+        // A file of the package that cannot be put in place (here a report whose folder's
+        // place a file takes) fails the update: the files already replaced are put back and the update is not registered.
         [Fact]
         public void Package_WithAFileThatCannotBePutInPlace_IsRolledBack_AndNotRegistered()
         {
             string root = Path.Combine(Path.GetTempPath(), "updater-test-" + Guid.NewGuid().ToString("N"));
             string app = Path.Combine(root, "app");
             string package = Path.Combine(root, "package");
-            Directory.CreateDirectory(Path.Combine(app, "Locked"));
+            Directory.CreateDirectory(app);
             Directory.CreateDirectory(Path.Combine(package, "Locked"));
             try
             {
@@ -99,12 +100,12 @@ namespace Tests.Updater
                 foreach (string f in new[] { "TelreTia.Common.Updater.exe", "TelreTia.Common.Cryptography.dll", "TelreTia.Common.DBEngine.dll", "BouncyCastle.Cryptography.dll" })
                     if (File.Exists(Path.Combine(bin, f))) File.Copy(Path.Combine(bin, f), Path.Combine(app, f));
                 File.WriteAllText(Path.Combine(app, "App.dll"), "version 1");
+                File.WriteAllText(Path.Combine(app, "Locked"), "not a folder");
                 File.WriteAllText(Path.Combine(root, "App.dll"), "version 2");
                 File.WriteAllText(Path.Combine(root, "Report.txt"), "report 2");
                 TelreTia.Common.Updater.Updater.CompressFile(Path.Combine(root, "App.dll"), Path.Combine(package, "App.dll.upd"));
                 TelreTia.Common.Updater.Updater.CompressFile(Path.Combine(root, "Report.txt"), Path.Combine(package, "Locked", "Report.txt.upd"));
                 File.WriteAllText(Path.Combine(package, "version.txt"), "1.0.0.1\nApp.dll.upd\nLocked/Report.txt.upd\n");
-                Run("chattr", "+i Locked", app);
 
                 Process caller = Process.Start(new ProcessStartInfo("sleep", "120") { UseShellExecute = false });
                 RunUpdater(app, "App.exe \"" + new Uri(package).AbsoluteUri + "\" " + caller.Id + " 1.0.0.0");
@@ -117,7 +118,6 @@ namespace Tests.Updater
             }
             finally
             {
-                Run("chattr", "-i Locked", app);
                 try { Directory.Delete(root, true); } catch { }
             }
         }

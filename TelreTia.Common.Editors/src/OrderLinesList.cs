@@ -941,8 +941,8 @@ namespace TelreTia.Common.Editors
             OrderLine line = NewProductOrderLine();
             OrderLineToList(line);
 
-            ((listPanel.Controls[listPanel.Controls.Count - 1]) as OrderLineControl).SetProduct(product);
-            ((listPanel.Controls[listPanel.Controls.Count - 1]) as OrderLineControl).RefreshLayout();
+            GetLineControl(line).SetProduct(product);
+            GetLineControl(line).RefreshLayout();
             listPanel.Controls[listPanel.Controls.Count - 1].Focus();
             (listPanel.Controls[0] as OrderLineControl).SetDeleteAction(m_Order.Lines.CountNotDeleted > 1);
             if (EDLibrary.SaveTicketWithNewLineItem)
@@ -960,7 +960,7 @@ namespace TelreTia.Common.Editors
             this.SuspendLayout();
             OrderLine line = NewProductOrderLine();
             OrderLineToList(line);
-            ((listPanel.Controls[listPanel.Controls.Count - 1]) as OrderLineControl).RefreshLayout();
+            GetLineControl(line).RefreshLayout();
             listPanel.Controls[listPanel.Controls.Count - 1].Focus();
             (listPanel.Controls[0] as OrderLineControl).SetDeleteAction(m_Order.Lines.CountNotDeleted > 1);
 

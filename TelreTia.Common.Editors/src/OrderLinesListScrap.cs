@@ -590,7 +590,7 @@ namespace TelreTia.Common.Editors
             SuspendLayout();
             OrderLine line = NewProductOrderLine();
             OrderLineToList(line);
-            ((OrderLineControlScrap)listPanel.Controls[listPanel.Controls.Count - 1]).RefreshLayout();
+            GetLineControl(line).RefreshLayout();
             listPanel.Controls[listPanel.Controls.Count - 1].Focus();
             ((OrderLineControlScrap)listPanel.Controls[0]).SetDeleteAction(m_Order.Lines.CountNotDeleted > 1);
             // With SaveTicketWithNewLineItem, adding a line marks the ticket to be saved.

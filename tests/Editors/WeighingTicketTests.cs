@@ -394,6 +394,34 @@ namespace Tests.Editors
             }
         }
 
+        // In the laboratory application, where each line's assay controls follow its control in the panel, a line
+        // added to a laboratory ticket gets its own control and assay controls: on the scrap lines list (laboratory
+        // department) and on the ticket's lines list (sunflower department).
+        [Fact]
+        public void AddingALine_WithAssayControlsInTheList()
+        {
+            StartOnShippedDatabase();
+            EDLibrary.CurrentApplication = TelreTiaApplications.TelreTiaLaboratory;
+            foreach (SpecialTypes type in new[] { SpecialTypes.Laboratory, SpecialTypes.SunFlower })
+            {
+                Engine.ExecuteCommand(new SqlCommand("DELETE FROM AppSettings WHERE Name = 'SpecialType'; INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES ('SpecialType', '" +
+                    (int)type + "', " + BOLibrary.CurrentDepartment.ID + ")"));
+                BOLibrary.AppSettings = null;
+                var order = new Order();
+                order.Department = new Department();
+                order.Department.Read(BOLibrary.CurrentDepartment.ID);
+                using (var form = new Form())
+                {
+                    Control lines = type == SpecialTypes.Laboratory ? (Control)new OrderLinesListScrap() : new OrderLinesList();
+                    form.Controls.Add(lines);
+                    lines.GetType().GetProperty("Order").SetValue(lines, order);
+                    if (lines is OrderLinesListScrap) ((OrderLinesListScrap)lines).AddNewOrderLine(true);
+                    else ((OrderLinesList)lines).AddNewOrderLine(true);
+                    Assert.Equal(2, Find<Control>(lines, "listPanel").Controls.OfType<OrderLineAssayControl>().Select(c => c.OrderLine).Distinct().Count());
+                }
+            }
+        }
+
         // With the unit chosen on the line, a unit picked in the list is the one on its row, where the units' IDs
         // have a gap: the row's position was read as the unit's ID (no unit 3 here, so none was chosen).
         [Fact]

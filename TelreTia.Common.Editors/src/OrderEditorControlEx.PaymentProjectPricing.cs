@@ -629,10 +629,10 @@ namespace TelreTia.Common.Editors
                             m_Order.PriceStructure = newStructure;
                         }
                     }
-                    // The line lists are refreshed with the new structure even when the user chose
-                    // to keep the old one. The order's own PriceStructure then stays as it was.
-                    if (m_EDT_OrderLinesList != null) m_EDT_OrderLinesList.RefreshPriceManager(newStructure, true);
-                    if (m_EDT_OrderLinesListEx != null) m_EDT_OrderLinesListEx.RefreshPriceManager(newStructure, true);
+                    // The line lists are refreshed with the structure the order now holds: the new
+                    // one, or the old one when the user chose to keep it.
+                    if (m_EDT_OrderLinesList != null) m_EDT_OrderLinesList.RefreshPriceManager(m_Order.PriceStructure, true);
+                    if (m_EDT_OrderLinesListEx != null) m_EDT_OrderLinesListEx.RefreshPriceManager(m_Order.PriceStructure, true);
                 }
             }
         }

@@ -422,6 +422,30 @@ namespace Tests.Editors
             }
         }
 
+        // Keep Old in the price structure dialog, shown when a ticket's client brings another structure, keeps the
+        // ticket's own structure: the lines list was given the new one, and it put that on the ticket too.
+        [Fact]
+        public void KeepOldInThePriceStructureDialog_KeepsTheTicketsStructure()
+        {
+            StartOnShippedDatabase();
+            var order = new Order { Status = OrderStatuses.OnHold };
+            order.Department = BOLibrary.CurrentDepartment;
+            var old = new[] { PricingMethod.Manual, PricingMethod.Standard };
+            order.PriceStructure = old;
+            using (var form = new Form())
+            using (var keepOld = new Timer { Interval = 200 })
+            {
+                var editor = new OrderEditorControlEx(order, BOLibrary.CurrentDepartment);
+                form.Controls.Add(editor);
+                // Keep Old closes the dialog with Abort.
+                keepOld.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.DialogResult = DialogResult.Abort; break; } };
+                keepOld.Start();
+                typeof(OrderEditorControlEx).GetMethod("RefreshPriceStucture", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(editor, null);
+            }
+            Assert.Equal(old, order.PriceStructure);
+        }
+
         // With the unit chosen on the line, a unit picked in the list is the one on its row, where the units' IDs
         // have a gap: the row's position was read as the unit's ID (no unit 3 here, so none was chosen).
         [Fact]

@@ -533,7 +533,8 @@ namespace TelreTia.Common.Editors
             // for the current department. The values are numeric IDs joined into the filter text.
             string filter = "RecordDeleted = 0 AND ProductID = " + this.m_OrderLine.Product.ID.ToString() + " AND CompanyID = " + BOLibrary.CurrentCompany.ID.ToString() + " AND ID NOT IN (SELECT StorageID FROM DepartmentStorageRestrictions WHERE RecordDeleted = 0 AND DepartmentID = " + BOLibrary.CurrentDepartment.ID.ToString() + ")";
             Storage stg = Selector.ShowSelector(PT.StoragesView, this,  BOLibrary.CurrentCompany, true, false, true, filter) as Storage;
-            // Cancelling the selector may assign null as the storage.
+            // Cancelling the selector keeps the line's storage.
+            if (stg == null) return;
             this.m_OrderLine.Storage = stg;
             this.SetInventoryStatus();
             if (this.LineChanged != null) this.LineChanged(this, new EventArgs());

@@ -212,6 +212,7 @@ namespace TelreTia.Common.Editors
                                                 " WHERE RecordDeleted = 0" +
                                                 " AND DepartmentID = " + BOLibrary.CurrentDepartment.ID.ToString() + ")";
             Storage stg =  Selector.ShowSelector( Editors.StoragesView, this, BOLibrary.CurrentCompany, true, false, true, filter) as Storage;
+            if (stg == null) return;
              m_OrderLine.Storage=stg;
             SetInventoryStatus2();
         }

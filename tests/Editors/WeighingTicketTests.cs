@@ -446,6 +446,37 @@ namespace Tests.Editors
             Assert.Equal(old, order.PriceStructure);
         }
 
+        // Cancelling the storage selector opened from a ticket line's inventory label keeps the line's storage.
+        [Fact]
+        public void CancellingTheStorageSelector_KeepsTheLinesStorage()
+        {
+            StartOnShippedDatabase();
+            Engine.ExecuteCommand(new SqlCommand("UPDATE Products SET InventoryProduct = 1 WHERE ID = 1; INSERT INTO Storages (RefNo, Name, StorageType, CompanyID, ProductID) " +
+                "VALUES (7, 'Silo 7', 0, 1, 1), (8, 'Silo 8', 0, 1, 1)"));
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            var saved = EDLibrary.MainDockManager;
+            using (var form = new Form())
+            using (var cancel = new Timer { Interval = 200 })
+            {
+                EDLibrary.MainDockManager = new TelreTia.Common.UIControls.DockManager();
+                form.Controls.Add(EDLibrary.MainDockManager);
+                try
+                {
+                    var productBox = ChooseProduct(form, order);
+                    var storage = new Storage();
+                    storage.Read(2);
+                    order.Lines[0].Storage = storage;
+                    cancel.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.DialogResult = DialogResult.Cancel; break; } };
+                    cancel.Start();
+                    typeof(OrderLineControl).GetMethod("m_InventoryLabel_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(productBox.Parent, new object[] { null, EventArgs.Empty });
+                }
+                finally { EDLibrary.MainDockManager = saved; }
+            }
+            Assert.Equal(2, order.Lines[0].Storage.ID);
+        }
+
         // With the unit chosen on the line, a unit picked in the list is the one on its row, where the units' IDs
         // have a gap: the row's position was read as the unit's ID (no unit 3 here, so none was chosen).
         [Fact]

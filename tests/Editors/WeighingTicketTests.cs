@@ -394,6 +394,89 @@ namespace Tests.Editors
             }
         }
 
+        // In the laboratory application, where each line's assay controls follow its control in the panel, a line
+        // added to a laboratory ticket gets its own control and assay controls: on the scrap lines list (laboratory
+        // department) and on the ticket's lines list (sunflower department).
+        [Fact]
+        public void AddingALine_WithAssayControlsInTheList()
+        {
+            StartOnShippedDatabase();
+            EDLibrary.CurrentApplication = TelreTiaApplications.TelreTiaLaboratory;
+            foreach (SpecialTypes type in new[] { SpecialTypes.Laboratory, SpecialTypes.SunFlower })
+            {
+                Engine.ExecuteCommand(new SqlCommand("DELETE FROM AppSettings WHERE Name = 'SpecialType'; INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES ('SpecialType', '" +
+                    (int)type + "', " + BOLibrary.CurrentDepartment.ID + ")"));
+                BOLibrary.AppSettings = null;
+                var order = new Order();
+                order.Department = new Department();
+                order.Department.Read(BOLibrary.CurrentDepartment.ID);
+                using (var form = new Form())
+                {
+                    Control lines = type == SpecialTypes.Laboratory ? (Control)new OrderLinesListScrap() : new OrderLinesList();
+                    form.Controls.Add(lines);
+                    lines.GetType().GetProperty("Order").SetValue(lines, order);
+                    if (lines is OrderLinesListScrap) ((OrderLinesListScrap)lines).AddNewOrderLine(true);
+                    else ((OrderLinesList)lines).AddNewOrderLine(true);
+                    Assert.Equal(2, Find<Control>(lines, "listPanel").Controls.OfType<OrderLineAssayControl>().Select(c => c.OrderLine).Distinct().Count());
+                }
+            }
+        }
+
+        // Keep Old in the price structure dialog, shown when a ticket's client brings another structure, keeps the
+        // ticket's own structure: the lines list was given the new one, and it put that on the ticket too.
+        [Fact]
+        public void KeepOldInThePriceStructureDialog_KeepsTheTicketsStructure()
+        {
+            StartOnShippedDatabase();
+            var order = new Order { Status = OrderStatuses.OnHold };
+            order.Department = BOLibrary.CurrentDepartment;
+            var old = new[] { PricingMethod.Manual, PricingMethod.Standard };
+            order.PriceStructure = old;
+            using (var form = new Form())
+            using (var keepOld = new Timer { Interval = 200 })
+            {
+                var editor = new OrderEditorControlEx(order, BOLibrary.CurrentDepartment);
+                form.Controls.Add(editor);
+                // Keep Old closes the dialog with Abort.
+                keepOld.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.DialogResult = DialogResult.Abort; break; } };
+                keepOld.Start();
+                typeof(OrderEditorControlEx).GetMethod("RefreshPriceStucture", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(editor, null);
+            }
+            Assert.Equal(old, order.PriceStructure);
+        }
+
+        // Cancelling the storage selector opened from a ticket line's inventory label keeps the line's storage.
+        [Fact]
+        public void CancellingTheStorageSelector_KeepsTheLinesStorage()
+        {
+            StartOnShippedDatabase();
+            Engine.ExecuteCommand(new SqlCommand("UPDATE Products SET InventoryProduct = 1 WHERE ID = 1; INSERT INTO Storages (RefNo, Name, StorageType, CompanyID, ProductID) " +
+                "VALUES (7, 'Silo 7', 0, 1, 1), (8, 'Silo 8', 0, 1, 1)"));
+            var order = new Order();
+            order.Department = BOLibrary.CurrentDepartment;
+            var saved = EDLibrary.MainDockManager;
+            using (var form = new Form())
+            using (var cancel = new Timer { Interval = 200 })
+            {
+                EDLibrary.MainDockManager = new TelreTia.Common.UIControls.DockManager();
+                form.Controls.Add(EDLibrary.MainDockManager);
+                try
+                {
+                    var productBox = ChooseProduct(form, order);
+                    var storage = new Storage();
+                    storage.Read(2);
+                    order.Lines[0].Storage = storage;
+                    cancel.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.DialogResult = DialogResult.Cancel; break; } };
+                    cancel.Start();
+                    typeof(OrderLineControl).GetMethod("m_InventoryLabel_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(productBox.Parent, new object[] { null, EventArgs.Empty });
+                }
+                finally { EDLibrary.MainDockManager = saved; }
+            }
+            Assert.Equal(2, order.Lines[0].Storage.ID);
+        }
+
         // With the unit chosen on the line, a unit picked in the list is the one on its row, where the units' IDs
         // have a gap: the row's position was read as the unit's ID (no unit 3 here, so none was chosen).
         [Fact]

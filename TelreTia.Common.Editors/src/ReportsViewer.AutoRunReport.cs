@@ -242,7 +242,7 @@ namespace TelreTia.Common.Editors
                 if (report.Dictionary.Variables.Contains("AverageProductPrice"))
                 {
                     report.Dictionary.Variables["AverageProductPrice"].Value =
-                        DBAccess.GetSum("Orders", "AmountPaidCash", "RecordDeleted = 0 AND Status = 2 AND (S2_DateTime > '" + dateFromFormatted.ToString(iv) + "' AND S2_DateTime < '" + dateToFormatted.ToString(iv) + "')").ToString();
+                        Engine.GetAgregateFunction("AVG", "OrderLines", "ProdUnitPrice", "RecordDeleted = 0 AND OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status = 2) AND (S2_DateTime > '" + dateFromFormatted.ToString(iv) + "' AND S2_DateTime < '" + dateToFormatted.ToString(iv) + "')").ToString();
                 }
                 if (report.Dictionary.Variables.Contains("MediaPath"))
                     report.Dictionary.Variables["MediaPath"].Value = BOLibrary.MediaPath;

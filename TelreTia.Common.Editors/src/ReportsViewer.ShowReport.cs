@@ -409,15 +409,15 @@ namespace TelreTia.Common.Editors
                     }
                     if (report.Dictionary.Variables.Contains("TotalCashAmount"))
                     {
-                        report.Dictionary.Variables["TotalCashAmount"].Value = DBAccess.GetSum("Orders",
-                            "AmountPaidCash", "RecordDeleted = 0 AND Status = 2" +
+                        report.Dictionary.Variables["TotalCashAmount"].Value = Engine.GetAgregateFunction("AVG", "OrderLines",
+                            "ProdUnitPrice", "RecordDeleted = 0 AND OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status = 2)" +
                              " AND (S2_DateTime > '" + pDateFrom.ToString(iv) +
                             "' AND S2_DateTime < '" + pDateTo.ToString(iv) + "')").ToString();
                     }
                     if (report.Dictionary.Variables.Contains("AverageProductPrice"))
                     {
-                        report.Dictionary.Variables["AverageProductPrice"].Value = DBAccess.GetSum("Orders",
-                            "AmountPaidCash", "RecordDeleted = 0 AND Status = 2" +
+                        report.Dictionary.Variables["AverageProductPrice"].Value = Engine.GetAgregateFunction("AVG", "OrderLines",
+                            "ProdUnitPrice", "RecordDeleted = 0 AND OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status = 2)" +
                              " AND (S2_DateTime > '" + pDateFrom.ToString(iv) +
                             "' AND S2_DateTime < '" + pDateTo.ToString(iv) + "')").ToString();
                     }

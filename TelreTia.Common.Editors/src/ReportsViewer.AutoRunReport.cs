@@ -415,7 +415,7 @@ namespace TelreTia.Common.Editors
                 else if (report.DataSources.Items[0].Dictionary.DataSources.Items[0].Name.ToLower() == "datasourcesp")
                 {
                     (report.Dictionary.DataSources.Items[0] as StiSqlSource).SqlCommand = (report.Dictionary.DataSources.Items[0] as StiSqlSource).SqlCommand
-                                                                    .Replace("@EndDate", "@EndDate='" + dateTo.Value.ToString(formatSQL + ":ss.fff") + "'")
+                                                                    .Replace("@EndDate", "@EndDate='" + dateToFormatted.ToString(formatSQL + ":ss.fff") + "'")
                                                                     .Replace("@ProductID", "@ProductID=" + productID)
                                                                     .Replace("@StorageID", "@StorageID=" + storageID);
                 }

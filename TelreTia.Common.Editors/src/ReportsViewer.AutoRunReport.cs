@@ -499,12 +499,11 @@ namespace TelreTia.Common.Editors
 
                     GenericCollection orderLines = new GenericCollection("OrderLines");
                     // With the date filter, both ends of the range are inclusive. Without it, the
-                    // last 30 days up to now are used. In that case the bounds are written with
-                    // the default DateTime string, not the iv format.
+                    // last 30 days up to now are used.
                     if (m_UseDateFilter)
                         orderLines.Criteria = "RecordDeleted = 0 AND ProductRefNo = " + p.RefNo.ToString() + " AND (S2_DateTime >= '" + dateFromFormatted.ToString(iv) + "' AND S2_DateTime <= '" + dateToFormatted.ToString(iv) + "')";
                     else
-                        orderLines.Criteria = "RecordDeleted = 0 AND ProductRefNo = " + p.RefNo.ToString() + " AND (S2_DateTime >= '" + DateTime.Now.AddDays(-30) + "' AND S2_DateTime <= '" + DateTime.Now + "')";
+                        orderLines.Criteria = "RecordDeleted = 0 AND ProductRefNo = " + p.RefNo.ToString() + " AND (S2_DateTime >= '" + DateTime.Now.AddDays(-30).ToString(iv) + "' AND S2_DateTime <= '" + DateTime.Now.ToString(iv) + "')";
                     orderLines.ReadCollection();
                     decimal avgCostTot;
                     avgCostTot = 0;

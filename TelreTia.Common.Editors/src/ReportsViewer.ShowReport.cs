@@ -409,8 +409,8 @@ namespace TelreTia.Common.Editors
                     }
                     if (report.Dictionary.Variables.Contains("TotalCashAmount"))
                     {
-                        report.Dictionary.Variables["TotalCashAmount"].Value = Engine.GetAgregateFunction("AVG", "OrderLines",
-                            "ProdUnitPrice", "RecordDeleted = 0 AND OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status = 2)" +
+                        report.Dictionary.Variables["TotalCashAmount"].Value = DBAccess.GetSum("Orders",
+                            "AmountPaidCash", "RecordDeleted = 0 AND Status = 2" +
                              " AND (S2_DateTime > '" + pDateFrom.ToString(iv) +
                             "' AND S2_DateTime < '" + pDateTo.ToString(iv) + "')").ToString();
                     }
@@ -809,7 +809,7 @@ namespace TelreTia.Common.Editors
                         if (m_UseDateFilter)
                             orderLines.Criteria = "RecordDeleted = 0 AND ProductRefNo = " + prod.RefNo.ToString() + " AND (S2_DateTime >= '" + pDateFrom.ToString(iv) + "' AND S2_DateTime <= '" + pDateTo.ToString(iv) + "')";
                         else
-                            orderLines.Criteria = "RecordDeleted = 0 AND ProductRefNo = " + prod.RefNo.ToString() + " AND (S2_DateTime >= '" + DateTime.Now.AddDays(-30).ToString() + "' AND S2_DateTime <= '" + DateTime.Now.ToString() + "')";
+                            orderLines.Criteria = "RecordDeleted = 0 AND ProductRefNo = " + prod.RefNo.ToString() + " AND (S2_DateTime >= '" + DateTime.Now.AddDays(-30).ToString(iv) + "' AND S2_DateTime <= '" + DateTime.Now.ToString(iv) + "')";
 
                         orderLines.ReadCollection();
 

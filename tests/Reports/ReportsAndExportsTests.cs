@@ -1,7 +1,10 @@
 using System;
+using System.Data.SqlClient;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using TelreTia.Common.BusinessObjects;
 using TelreTia.Common.DBEngine;
@@ -65,6 +68,77 @@ namespace Tests.Reports
             line.S2_Datetime = order.S2_Datetime = order.Finish_DateTime = DateTime.Today.AddHours(8);
             line.BaseAmount = (s1 - s2) / 1000m * 12.5m;
             Assert.True(order.Write());
+        }
+
+        // Puts the tickets' lines a day back, at unit prices 10 and 20.
+        void LinesOfYesterday()
+        {
+            using (var connection = new SqlConnection(Engine.ConnectionString))
+            using (var command = new SqlCommand("UPDATE OrderLines SET S2_DateTime = @Yesterday, ProdUnitPrice = 10 * OrderID", connection))
+            {
+                command.Parameters.AddWithValue("@Yesterday", DateTime.Today.AddDays(-1).AddHours(8));
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+        }
+
+        // A report template with the one data source and the variables given.
+        static string Template(string source, string sql, params string[] variables)
+        {
+            return "<?xml version=\"1.0\" encoding=\"utf-8\"?><StiSerializer version=\"1.02\" type=\"Net\" application=\"StiReport\"><Dictionary>" +
+                "<Databases><Connection><Name>Connection</Name><ConnectionString /></Connection></Databases>" +
+                "<DataSources><" + source + "><Name>" + source + "</Name><NameInSource>Connection</NameInSource><SqlCommand>" + sql + "</SqlCommand></" + source + "></DataSources>" +
+                "<Variables>" + string.Concat(variables.Select(v => "<value>," + v + "," + v + ",,System.String,,False,False</value>")) + "</Variables>" +
+                "</Dictionary><Pages><Page1><Alias>Page1</Alias></Page1></Pages></StiSerializer>";
+        }
+
+        static string PdfText(string pdf)
+        {
+            var reader = new iTextSharp.text.pdf.PdfReader(pdf);
+            string text = string.Concat(Enumerable.Range(1, reader.NumberOfPages).Select(n => Encoding.GetEncoding(1252).GetString(reader.GetPageContent(n))));
+            reader.Close();
+            return text;
+        }
+
+        // Runs the given template as a weekly scheduled report up to tomorrow, with the viewer's own dates a week back and
+        // the culture given, and returns the text of the PDF it exports.
+        string Scheduled(string template, string culture)
+        {
+            Directory.CreateDirectory(Path.Combine(m_Folder, "Reports"));
+            File.WriteAllText(Path.Combine(m_Folder, "Reports", "Scheduled.mrt"), template);
+            string mediaPath = BOLibrary.MediaPath;
+            TelreTiaApplications application = EDLibrary.CurrentApplication;
+            CultureInfo current = Thread.CurrentThread.CurrentCulture;
+            BOLibrary.MediaPath = m_Folder;
+            int contact = new Random().Next(100000, 999999);
+            var main = new Form();
+            EDLibrary.MainDockManager = new DockManager { Dock = DockStyle.Fill };
+            main.Controls.Add(EDLibrary.MainDockManager);
+            main.Show();
+            try
+            {
+                var viewer = new ReportsViewer();
+                viewer.Show();
+                viewer.DateFromDataExport = DateTime.Today.AddDays(-8);
+                viewer.DateToFromDataExport = DateTime.Today.AddDays(-7);
+                EDLibrary.CurrentApplication = TelreTiaApplications.WeighingSystem;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+                // The mailing step, after the PDF is written, reads the entry assembly, which the test host lacks.
+                Assert.IsType<NullReferenceException>(Xunit.Record.Exception(() => viewer.AutoRunReport("Scheduled.mrt", null, null, null, string.Empty, contact, 1, DateTime.Today.AddDays(1))));
+                viewer.Close();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = current;
+                main.Close();
+                EDLibrary.MainDockManager = null;
+                EDLibrary.CurrentApplication = application;
+                BOLibrary.MediaPath = mediaPath;
+            }
+            string pdf = Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "ScheduledReports"), "Scheduled.mrt_*_" + contact + ".pdf").Single();
+            string text = PdfText(pdf);
+            File.Delete(pdf);
+            return text;
         }
 
         // A shipped weighings list, exported to PDF for the tickets as the PDF export window asks for it, holds the
@@ -139,6 +213,74 @@ namespace Tests.Reports
             File.Delete(pdf);
             foreach (string value in new[] { "ClientName=Hill", "ClientName=Lake" })
                 Assert.Contains(value, text);
+        }
+
+        // A weighings list asking for the average product price and the inventory, run where dates are written in the
+        // Thai calendar, shows the mean unit price of the period's ticket lines and gives each product the average price
+        // of its last 30 days' lines.
+        [Fact]
+        public void WeighingsListShowsTheAverageUnitPriceAndTheInventorysAveragePrices()
+        {
+            LinesOfYesterday();
+            string template = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports", "AveragePrices.mrt");
+            File.WriteAllText(template, Template("DataSource1", "EXEC OrdersDetails", "AverageProductPrice", "INVENTORY"));
+            CultureInfo current = Thread.CurrentThread.CurrentCulture;
+            var main = new Form();
+            EDLibrary.MainDockManager = new DockManager { Dock = DockStyle.Fill };
+            main.Controls.Add(EDLibrary.MainDockManager);
+            main.Show();
+            var orders = new GenericCollection("Orders") { Criteria = "RecordDeleted = 0" };
+            orders.ReadCollection();
+            string pdf = Path.Combine(m_Folder, "AveragePrices.pdf");
+            try
+            {
+                var viewer = new ReportsViewer();
+                viewer.Show();
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("th-TH");
+                viewer.ExportOrdersToPDF("AveragePrices.mrt", pdf, orders, m_Department);
+                viewer.Close();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = current;
+                main.Close();
+                EDLibrary.MainDockManager = null;
+                File.Delete(template);
+            }
+
+            Assert.Contains("AverageProductPrice: 15", PdfText(pdf));
+            Assert.Equal(0.0125m, DBAccess.GetSum("Products", "AveragePrice", "RefNo = 101"));
+        }
+
+        // A scheduled report whose data source is a procedure taking the end date gets the end of the scheduled period,
+        // not the viewer's own end date, and its average product price is the mean unit price of the period's lines.
+        [Fact]
+        public void ScheduledProcedureReportRunsToTheScheduledEndDate()
+        {
+            LinesOfYesterday();
+            using (var connection = new SqlConnection(Engine.ConnectionString))
+            using (var command = new SqlCommand("CREATE PROCEDURE LinesUntil @EndDate datetime AS SELECT ProductName FROM OrderLines WHERE S2_DateTime < @EndDate", connection))
+            {
+                connection.Open();
+                command.ExecuteNonQuery();
+            }
+
+            string text = Scheduled(Template("DataSourceSP", "EXEC LinesUntil @EndDate", "AverageProductPrice"), "en-US");
+
+            Assert.Contains("ProductName=Gravel", text);
+            Assert.Contains("AverageProductPrice: 15", text);
+        }
+
+        // A scheduled inventory report, run where dates are written in the Thai calendar, gives each product the average
+        // price of its last 30 days' lines.
+        [Fact]
+        public void ScheduledInventoryGivesTheProductsTheAveragePriceOfTheirLines()
+        {
+            LinesOfYesterday();
+
+            Scheduled(Template("DataSource1", "EXEC OrdersDetails", "INVENTORY"), "th-TH");
+
+            Assert.Equal(0.0125m, DBAccess.GetSum("Products", "AveragePrice", "RefNo = 101"));
         }
 
         // Data export in the Caselle format: one comma-separated line per order line, with the ticket number and

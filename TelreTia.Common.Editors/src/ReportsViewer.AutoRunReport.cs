@@ -242,7 +242,7 @@ namespace TelreTia.Common.Editors
                 if (report.Dictionary.Variables.Contains("AverageProductPrice"))
                 {
                     report.Dictionary.Variables["AverageProductPrice"].Value =
-                        DBAccess.GetSum("Orders", "AmountPaidCash", "RecordDeleted = 0 AND Status = 2 AND (S2_DateTime > '" + dateFromFormatted.ToString(iv) + "' AND S2_DateTime < '" + dateToFormatted.ToString(iv) + "')").ToString();
+                        Engine.GetAgregateFunction("AVG", "OrderLines", "ProdUnitPrice", "RecordDeleted = 0 AND OrderID IN (SELECT ID FROM Orders WHERE RecordDeleted = 0 AND Status = 2) AND (S2_DateTime > '" + dateFromFormatted.ToString(iv) + "' AND S2_DateTime < '" + dateToFormatted.ToString(iv) + "')").ToString();
                 }
                 if (report.Dictionary.Variables.Contains("MediaPath"))
                     report.Dictionary.Variables["MediaPath"].Value = BOLibrary.MediaPath;
@@ -415,7 +415,7 @@ namespace TelreTia.Common.Editors
                 else if (report.DataSources.Items[0].Dictionary.DataSources.Items[0].Name.ToLower() == "datasourcesp")
                 {
                     (report.Dictionary.DataSources.Items[0] as StiSqlSource).SqlCommand = (report.Dictionary.DataSources.Items[0] as StiSqlSource).SqlCommand
-                                                                    .Replace("@EndDate", "@EndDate='" + dateTo.Value.ToString(formatSQL + ":ss.fff") + "'")
+                                                                    .Replace("@EndDate", "@EndDate='" + dateToFormatted.ToString(formatSQL + ":ss.fff") + "'")
                                                                     .Replace("@ProductID", "@ProductID=" + productID)
                                                                     .Replace("@StorageID", "@StorageID=" + storageID);
                 }
@@ -499,12 +499,11 @@ namespace TelreTia.Common.Editors
 
                     GenericCollection orderLines = new GenericCollection("OrderLines");
                     // With the date filter, both ends of the range are inclusive. Without it, the
-                    // last 30 days up to now are used. In that case the bounds are written with
-                    // the default DateTime string, not the iv format.
+                    // last 30 days up to now are used.
                     if (m_UseDateFilter)
                         orderLines.Criteria = "RecordDeleted = 0 AND ProductRefNo = " + p.RefNo.ToString() + " AND (S2_DateTime >= '" + dateFromFormatted.ToString(iv) + "' AND S2_DateTime <= '" + dateToFormatted.ToString(iv) + "')";
                     else
-                        orderLines.Criteria = "RecordDeleted = 0 AND ProductRefNo = " + p.RefNo.ToString() + " AND (S2_DateTime >= '" + DateTime.Now.AddDays(-30) + "' AND S2_DateTime <= '" + DateTime.Now + "')";
+                        orderLines.Criteria = "RecordDeleted = 0 AND ProductRefNo = " + p.RefNo.ToString() + " AND (S2_DateTime >= '" + DateTime.Now.AddDays(-30).ToString(iv) + "' AND S2_DateTime <= '" + DateTime.Now.ToString(iv) + "')";
                     orderLines.ReadCollection();
                     decimal avgCostTot;
                     avgCostTot = 0;

@@ -100,6 +100,9 @@ namespace TelreTia.Common.RemoteOrders
             }
             catch (Exception ex)
             {
+                // The rollback comes first so the event below is not written inside, and undone
+                // with, the failed export's transaction.
+                Engine.RollbackTransaction();
 
                 Event _event = new Event();
                 _event.ApplicationName = BOLibrary.CurrentApplication.ToString();

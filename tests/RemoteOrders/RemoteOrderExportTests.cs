@@ -242,6 +242,23 @@ namespace Tests.RemoteOrders
             Assert.Equal("5001-5002", Engine.ExtecuteSQLReturnResult("SELECT CAST(FirstInvoiceNumber AS nvarchar) + '-' + CAST(LastInvoiceNumber AS nvarchar) FROM ExportedData"));
         }
 
+        [Fact]
+        public void TranswideExportThatFailsOnAnOrderWithoutLinesLeavesNoTransactionOpen()
+        {
+            Department department = ShippedDepartment();
+            Order order = new Order();
+            order.Department = department;
+            order.Status = OrderStatuses.CompletelyDone;
+            order.Custom1 = "4711";
+            Assert.True(order.Write());
+
+            RemoteOrderTranswide export = new RemoteOrderTranswide(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.ThrowsAny<Exception>(() => export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, order.ID.ToString(), 1));
+
+            Assert.False(Engine.TransactionInProgress);
+        }
+
         private static string CreateWeightAnswer(string result)
         {
             return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +

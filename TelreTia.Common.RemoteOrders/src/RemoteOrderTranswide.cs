@@ -93,8 +93,8 @@ namespace TelreTia.Common.RemoteOrders
                 if (exportedID == 0)
                     RegisterExportTransactions(colOrders);
 
-                // This commits the transaction begun inside ExportTransaction, which is begun once
-                // per exported order.
+                // This commits the transaction begun inside ExportTransaction by the first exported
+                // order.
                 Engine.CommitTransaction();
                 return count;
             }
@@ -211,9 +211,10 @@ namespace TelreTia.Common.RemoteOrders
 
             m_XmlExportWriter.WriteStartDocument();
 
-            // The transaction opened here is committed by ExportTransactionsWithIDs after all
-            // orders, not by this method.
-            Engine.BeginTransaction();
+            // The transaction opened here, by the first exported order only, is committed by
+            // ExportTransactionsWithIDs after all orders, not by this method.
+            if (!Engine.TransactionInProgress)
+                Engine.BeginTransaction();
 
 
             // <Slot_update>

@@ -259,6 +259,25 @@ namespace Tests.RemoteOrders
             Assert.False(Engine.TransactionInProgress);
         }
 
+        [Fact]
+        public void TranswideExportOfTwoOrdersCommitsItsRegistration()
+        {
+            Department department = ShippedDepartment();
+            Product product = NewProduct("Gravel", ProductCategory.Item);
+            Order first = Ticket(department, NewClient("Hill Contractors"), null, product);
+            Order second = Ticket(department, NewClient("Ridge Aggregates"), null, product);
+            first.Custom1 = "4711";
+            second.Custom1 = "4712";
+            Assert.True(first.Write());
+            Assert.True(second.Write());
+
+            RemoteOrderTranswide export = new RemoteOrderTranswide(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.Equal(2, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, first.ID + "," + second.ID, 1));
+
+            Assert.False(Engine.TransactionInProgress);
+        }
+
         private static string CreateWeightAnswer(string result)
         {
             return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +

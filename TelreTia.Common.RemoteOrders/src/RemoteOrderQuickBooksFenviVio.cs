@@ -153,8 +153,8 @@ namespace TelreTia.Common.RemoteOrders
                     WriteEndTransaction();
                 }
 
-                // The invoice range fields passed here are never assigned in this class, so they
-                // stay at zero.
+                // The invoice range passed here is the first and last invoice number GetDocNum
+                // wrote.
                 if (Convert.ToBoolean(TelreTia.Common.BusinessObjects.DBAccess.GetAppSetting("AutoAssignInvoiceNumbers", false, null, department, null).Value))
                 {
                     // Orders are linked to a new export record only on a first export; re-exports
@@ -480,7 +480,17 @@ namespace TelreTia.Common.RemoteOrders
                 System.Data.DataSet ds1 = Engine.ExtecuteSQLReturnDataset("SELECT InvoiceNumber FROM Invoices WHERE InvoiceNumber in (SELECT InvoiceNumber From Orders WHERE ID = " + order.ID.ToString() + ")");
                 // The assignment records the last invoice number read; a lookup failure marks the
                 // export bad instead of throwing.
-                return (m_CurrentInvoiceNumber = ds1.Tables[0].Rows[0][0].ToString());
+                m_CurrentInvoiceNumber = ds1.Tables[0].Rows[0][0].ToString();
+                // The first and last invoice numbers written are the range that
+                // RegisterExportTransactions stores with AutoAssignInvoiceNumbers.
+                int invoiceNbr;
+                if (int.TryParse(m_CurrentInvoiceNumber, out invoiceNbr))
+                {
+                    if (m_startingInvoiceNbr == 0)
+                        m_startingInvoiceNbr = invoiceNbr;
+                    m_lastInvoiceNbr = invoiceNbr;
+                }
+                return m_CurrentInvoiceNumber;
             }
             catch (Exception)
             {
@@ -841,7 +851,7 @@ namespace TelreTia.Common.RemoteOrders
 
         private void RegisterExportTransactions(TelreTia.Common.BusinessObjects.GenericCollection colOrders, int firstInvNbr, int lastInvNbr)
         {
-            string resultset = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks'," + m_startingInvoiceNbr.ToString() + "," + m_lastInvoiceNbr.ToString() + ") SELECT SCOPE_IDENTITY()");
+            string resultset = Engine.ExtecuteSQLReturnResult("INSERT INTO ExportedData (ToID, FromDate, ToDate, UserID, FileName, ExportType, FirstInvoiceNumber, LastInvoiceNumber) VALUES (" + m_departmentID.ToString() + ",'" + m_FromDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "','" + m_ToDate.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "'," + m_UserId.ToString() + ",'" + m_FileName + "','QuickBooks'," + firstInvNbr.ToString() + "," + lastInvNbr.ToString() + ") SELECT SCOPE_IDENTITY()");
             foreach (Order orders in colOrders)
                 orders.ExportedID = Convert.ToInt32(resultset);
             colOrders.WriteCollection();

@@ -243,6 +243,25 @@ namespace Tests.RemoteOrders
         }
 
         [Fact]
+        public void QuickBooksFenviVioExportWithAutoAssignedInvoiceNumbersStoresTheFirstAndLastInvoiceNumber()
+        {
+            Department department = ShippedDepartment();
+            Product product = NewProduct("Gravel", ProductCategory.Item);
+            Order first = Ticket(department, NewClient("Hill Contractors"), null, product);
+            Order second = Ticket(department, NewClient("Ridge Aggregates"), null, product);
+            Invoice(first, 5001);
+            Invoice(second, 5002);
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES ('AutoAssignInvoiceNumbers', 'True', " + department.ID + ")"));
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES ('SalesTax', 'NO TAX', " + department.ID + ")"));
+
+            RemoteOrderQuickBooksFenviVio export = new RemoteOrderQuickBooksFenviVio(department, false);
+            export.WorkingPath = m_Folder;
+            export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, first.ID + "," + second.ID, 1);
+
+            Assert.Equal("5001-5002", Engine.ExtecuteSQLReturnResult("SELECT CAST(FirstInvoiceNumber AS nvarchar) + '-' + CAST(LastInvoiceNumber AS nvarchar) FROM ExportedData"));
+        }
+
+        [Fact]
         public void TranswideExportThatFailsOnAnOrderWithoutLinesLeavesNoTransactionOpen()
         {
             Department department = ShippedDepartment();

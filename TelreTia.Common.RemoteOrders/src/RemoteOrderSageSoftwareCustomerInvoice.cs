@@ -572,9 +572,9 @@ namespace TelreTia.Common.RemoteOrders
                 transaction += Escape(order.Project.Address2) + ",";
                 transaction += GetDueDate(order, order.Client) + ",";
                 transaction += m_GLAccount + ",";
-                transaction += Escape(order.Project.OrderTxt) + ",";
                 // This leaves the sales tax ID column empty for this layout.
                 transaction += string.Empty + ",";
+                transaction += Escape(order.Project.OrderTxt) + ",";
                 transaction += m_NbrOfDistributions.ToString() + ",";
                 transaction += GetQuantity(orderLine) + ",";
                 transaction += GetProductName(orderLine.Product) + ",";
@@ -694,8 +694,8 @@ namespace TelreTia.Common.RemoteOrders
                 transaction += m_CustomerPO + ",";
                 transaction += GetDueDate(null, customer) + ",";
                 transaction += m_GLAccount + ",";
-                transaction += project.OrderTxt + ",";
                 transaction += string.Empty + ",";
+                transaction += project.OrderTxt + ",";
                 transaction += m_NbrOfDistributions.ToString() + ",";
                 transaction += "0" + ",";
                 transaction += string.Empty + ",";

@@ -355,6 +355,36 @@ namespace Tests.RemoteOrders
         }
 
         [Fact]
+        public void SageSoftwareCustomerInvoiceOfBelnevioWritesTheOrderTextUnderInvoiceNote()
+        {
+            Department department = ShippedDepartment();
+            BOLibrary.CurrentCompany.Name = "Belnevio";
+            Assert.True(BOLibrary.CurrentCompany.Write());
+            Client client = NewClient("Hill Contractors");
+            Order order = Ticket(department, client, null, NewProduct("Gravel", ProductCategory.Item));
+            Project project = new Project();
+            project.Name = "North Pit";
+            project.Client = client;
+            project.OrderTxt = "PO 77";
+            Assert.True(project.Write());
+            order.Project = project;
+            Assert.True(order.Write());
+
+            RemoteOrderSageSoftwareCustomerInvoice export = new RemoteOrderSageSoftwareCustomerInvoice(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.Equal(1, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, order.ID.ToString(), 1));
+
+            // Header, tax row, sales row: the order text under Invoice Note, Sales Tax ID empty.
+            string[] lines = File.ReadAllLines(Directory.GetFiles(m_Folder, "SALES_*.csv")[0]);
+            int note = Array.IndexOf(lines[0].Split(','), "Invoice Note");
+            foreach (string row in new[] { lines[1], lines[2] })
+            {
+                Assert.Equal("PO 77", row.Split(',')[note]);
+                Assert.Equal(string.Empty, row.Split(',')[note - 1]);
+            }
+        }
+
+        [Fact]
         public void QuickBooksOnlineProductInvoiceCarriesTheWholeTaxOnItsFirstLine()
         {
             Department department = ShippedDepartment();

@@ -695,7 +695,7 @@ namespace TelreTia.Common.RemoteOrders
                 transaction += GetDueDate(null, customer) + ",";
                 transaction += m_GLAccount + ",";
                 transaction += string.Empty + ",";
-                transaction += project.OrderTxt + ",";
+                transaction += Escape(project.OrderTxt) + ",";
                 transaction += m_NbrOfDistributions.ToString() + ",";
                 transaction += "0" + ",";
                 transaction += string.Empty + ",";
@@ -705,7 +705,7 @@ namespace TelreTia.Common.RemoteOrders
                 transaction += "0" + ",";
                 transaction += (-1 * totalTax).ToString("0.00") + ",";
                 // The last column holds the project's order text in place of the agency ID.
-                transaction += project.OrderTxt;
+                transaction += Escape(project.OrderTxt);
             }
             else
             {

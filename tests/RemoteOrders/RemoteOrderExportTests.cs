@@ -365,7 +365,7 @@ namespace Tests.RemoteOrders
             Project project = new Project();
             project.Name = "North Pit";
             project.Client = client;
-            project.OrderTxt = "PO 77";
+            project.OrderTxt = "PO 77, phase 2";
             Assert.True(project.Write());
             order.Project = project;
             Assert.True(order.Write());
@@ -374,13 +374,17 @@ namespace Tests.RemoteOrders
             export.WorkingPath = m_Folder;
             Assert.Equal(1, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, order.ID.ToString(), 1));
 
-            // Header, tax row, sales row: the order text under Invoice Note, Sales Tax ID empty.
+            // Header, tax row, sales row: the quoted order text under Invoice Note, Sales Tax ID
+            // empty, and the header's columns.
             string[] lines = File.ReadAllLines(Directory.GetFiles(m_Folder, "SALES_*.csv")[0]);
-            int note = Array.IndexOf(lines[0].Split(','), "Invoice Note");
+            string[] header = lines[0].Split(',');
+            int note = Array.IndexOf(header, "Invoice Note");
             foreach (string row in new[] { lines[1], lines[2] })
             {
-                Assert.Equal("PO 77", row.Split(',')[note]);
-                Assert.Equal(string.Empty, row.Split(',')[note - 1]);
+                string[] fields = row.Replace("\"PO 77, phase 2\"", "PO 77").Split(',');
+                Assert.Equal(header.Length, fields.Length);
+                Assert.Equal("PO 77", fields[note]);
+                Assert.Equal(string.Empty, fields[note - 1]);
             }
         }
 

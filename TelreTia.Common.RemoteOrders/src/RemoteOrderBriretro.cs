@@ -328,12 +328,12 @@ namespace TelreTia.Common.RemoteOrders
             foreach (Department department in m_Departments)
 			{
                 // This unconditional update runs once per department in the loop, but it does not
-                // use the loop variable, so every pass does the same work. It restores
-                // soft-deleted rows that link the product to the department whose RefNo equals the
-                // NK column.
-                Engine.ExtecuteSQLReturnResult("UPDATE DepartmentProductRestrictions SET RecordDeleted = 0, RecordEdited = getdate() WHERE RecordDeleted = 1 AND DepartmentID = (SELECT ID FROM Departments WHERE RecordDeleted = 0 AND RefNo = " + SqlNumber(departmentRef) + " AND CompanyID = " + BOLibrary.CurrentDepartment.Company.ID.ToString() + ") AND ProductID = " + product.ID.ToString());
+                // use the loop variable, so every pass does the same work. It soft-deletes the
+                // active rows that restrict the product in the department whose RefNo equals the
+                // NK column, so the product stays allowed there.
+                Engine.ExtecuteSQLReturnResult("UPDATE DepartmentProductRestrictions SET RecordDeleted = 1, RecordEdited = getdate() WHERE RecordDeleted = 0 AND DepartmentID = (SELECT ID FROM Departments WHERE RecordDeleted = 0 AND RefNo = " + SqlNumber(departmentRef) + " AND CompanyID = " + BOLibrary.CurrentDepartment.Company.ID.ToString() + ") AND ProductID = " + product.ID.ToString());
 
-                // For every other department of the company, the product is allowed again. A
+                // For every other department of the company, the product is restricted again. A
                 // soft-deleted row is revived, or a row is inserted if no active one exists.
                 // Running it repeatedly never adds a duplicate active row.
                 if (department.RefNo.ToString() != departmentRef)

@@ -134,6 +134,27 @@ namespace Tests.RemoteOrders
             Assert.Contains("<department>1</department>", service.Bodies.Single());
         }
 
+        // A product imported for its own department (the NK column) is not restricted there, even
+        // when that department has an old, deleted restriction row for it.
+        [Fact]
+        public void BriretroProductStaysAllowedInItsOwnDepartment()
+        {
+            Engine.ConnectionString = SchemaTests.ShippedDatabase(server);
+            var department = BOLibrary.CurrentDepartment = new Department();
+            department.Read(1);
+            BOLibrary.CurrentCompany = department.Company;
+            Setting("InterfacePath", folder);
+            Engine.ExecuteCommand(new SqlCommand("UPDATE Departments SET RefNo = 7 WHERE ID = 1"));
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO Products (Name, CompanyID, RefNo) VALUES ('Gravel', 1, 100)"));
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO DepartmentProductRestrictions (DepartmentID, ProductID, RecordDeleted) SELECT 1, ID, 1 FROM Products WHERE RefNo = 100"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "resepter.csv"), "Nr;Navn;NK;Forurensning\r\n100;Gravel;7;0,5\r\n", Encoding.GetEncoding(1252));
+
+            new RemoteOrderBriretro(department, true).StartProcessPrimaryData();
+
+            Assert.Equal("0", Engine.ExtecuteSQLReturnResult("SELECT COUNT(*) FROM DepartmentProductRestrictions WHERE RecordDeleted = 0 AND DepartmentID = 1"));
+        }
+
         // A primary-data run soft-deletes the company's products that the run did not bring in.
         [Fact]
         public void KeystoneImportDeletesProductsTheServiceNoLongerSends()

@@ -1022,12 +1022,17 @@ namespace TelreTia.Common.RemoteOrders
 			m_InvoiceLineAdd.ItemRef.FullName.SetValue(GetProductName (orderLine.Product));
 			//<Desc> 
 			m_InvoiceLineAdd.Desc.SetValue(GetDescription (orderLine));
-			//<ORRate> 
-			//<Rate> 
-			m_InvoiceLineAdd.ORRatePriceLevel.Rate.SetValue(Convert.ToDouble(GetLineUnitPrice (orderLine)));
+			// The fuel surcharge line has a percent for its price and no quantity, neither of
+			// them a number, so it is sent with its amount alone.
+			if (orderLine.Product.Name != "PINECREST SUPPLY FUEL SURCHARGE")
+			{
+				//<ORRate> 
+				//<Rate> 
+				m_InvoiceLineAdd.ORRatePriceLevel.Rate.SetValue(Convert.ToDouble(GetLineUnitPrice (orderLine)));
 
-			//<Quantity> 
-			m_InvoiceLineAdd.Quantity.SetValue(Convert.ToDouble(GetQnty (orderLine)));
+				//<Quantity> 
+				m_InvoiceLineAdd.Quantity.SetValue(Convert.ToDouble(GetQnty (orderLine)));
+			}
 			//<Amount> 
 			m_InvoiceLineAdd.Amount.SetValue(Convert.ToDouble(orderLine.BaseAmount.ToString("0.00")));
 

@@ -78,10 +78,11 @@ namespace TelreTia.Common.RemoteOrders
         #region RemoteOrder
 
         /// <summary>
-        /// This connects to the service and then imports customers and products. It is async void,
-        /// so callers cannot await it, and an exception before the imports is not caught here.
+        /// This connects to the service and then imports customers and products. It returns when
+        /// the import is done, and an exception before the imports reaches the caller, wrapped in
+        /// an AggregateException when the connection fails.
         /// </summary>
-        public override async void StartProcessPrimaryData()
+        public override void StartProcessPrimaryData()
         {
             var authorizationSettings = new AuthorizationSettings()
             {
@@ -95,7 +96,7 @@ namespace TelreTia.Common.RemoteOrders
             if (m_WSUserType == "Production") authorizationSettings.EndPointHost = new GoApi.Core.Global.Settings.Host(GoApi.Core.Global.Settings.EndPointMode.Production, m_WSAddress);
             else authorizationSettings.EndPointHost = new GoApi.Core.Global.Settings.Host(GoApi.Core.Global.Settings.EndPointMode.Custom, m_WSAddress);
 
-            api = await Go.CreateAsync(authorizationSettings, null);
+            api = Task.Run(() => Go.CreateAsync(authorizationSettings, null)).Result;
 
             m_ProductTypes = new GenericCollection("ProductTypes");
             m_ProductTypes.Criteria = "RecordDeleted = 0  AND CompanyID = " + m_Department.Company.ID.ToString();

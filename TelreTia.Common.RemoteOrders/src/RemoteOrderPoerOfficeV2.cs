@@ -85,9 +85,10 @@ namespace TelreTia.Common.RemoteOrders
         /// <summary>
         /// Opens a fresh connection to the service, loads the local lookup tables, then imports
         /// customers and then products. Each import logs and swallows its own errors, so a failed
-        /// customer import does not stop the product import.
+        /// customer import does not stop the product import. It returns when the import is done;
+        /// a failed connection reaches the caller, wrapped in an AggregateException.
         /// </summary>
-        public async override void StartProcessPrimaryData()
+        public override void StartProcessPrimaryData()
         {
             // prepare connection
             AuthorizationSettings settings = new AuthorizationSettings
@@ -103,7 +104,9 @@ namespace TelreTia.Common.RemoteOrders
             else
                 settings.EndPointHost = new Host(EndPointMode.Demo, m_WSAddress);
 
-            api = await GoApi.Go.CreateAsync(settings);
+            // Run on the thread pool, as EndWeighings does, so waiting here does not deadlock a UI
+            // thread.
+            api = Task.Run(() => GoApi.Go.CreateAsync(settings)).Result;
 
 
 

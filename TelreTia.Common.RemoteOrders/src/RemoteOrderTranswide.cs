@@ -93,13 +93,16 @@ namespace TelreTia.Common.RemoteOrders
                 if (exportedID == 0)
                     RegisterExportTransactions(colOrders);
 
-                // This commits the transaction begun inside ExportTransaction, which is begun once
-                // per exported order.
+                // This commits the transaction begun inside ExportTransaction by the first exported
+                // order.
                 Engine.CommitTransaction();
                 return count;
             }
             catch (Exception ex)
             {
+                // The rollback comes first so the event below is not written inside, and undone
+                // with, the failed export's transaction.
+                Engine.RollbackTransaction();
 
                 Event _event = new Event();
                 _event.ApplicationName = BOLibrary.CurrentApplication.ToString();
@@ -208,9 +211,10 @@ namespace TelreTia.Common.RemoteOrders
 
             m_XmlExportWriter.WriteStartDocument();
 
-            // The transaction opened here is committed by ExportTransactionsWithIDs after all
-            // orders, not by this method.
-            Engine.BeginTransaction();
+            // The transaction opened here, by the first exported order only, is committed by
+            // ExportTransactionsWithIDs after all orders, not by this method.
+            if (!Engine.TransactionInProgress)
+                Engine.BeginTransaction();
 
 
             // <Slot_update>

@@ -242,6 +242,61 @@ namespace Tests.RemoteOrders
             Assert.Equal("5001-5002", Engine.ExtecuteSQLReturnResult("SELECT CAST(FirstInvoiceNumber AS nvarchar) + '-' + CAST(LastInvoiceNumber AS nvarchar) FROM ExportedData"));
         }
 
+        [Fact]
+        public void QuickBooksFenviVioExportWithAutoAssignedInvoiceNumbersStoresTheFirstAndLastInvoiceNumber()
+        {
+            Department department = ShippedDepartment();
+            Product product = NewProduct("Gravel", ProductCategory.Item);
+            Order first = Ticket(department, NewClient("Hill Contractors"), null, product);
+            Order second = Ticket(department, NewClient("Ridge Aggregates"), null, product);
+            Invoice(first, 5001);
+            Invoice(second, 5002);
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES ('AutoAssignInvoiceNumbers', 'True', " + department.ID + ")"));
+            Engine.ExecuteCommand(new SqlCommand("INSERT INTO AppSettings (Name, Value, DepartmentID) VALUES ('SalesTax', 'NO TAX', " + department.ID + ")"));
+
+            RemoteOrderQuickBooksFenviVio export = new RemoteOrderQuickBooksFenviVio(department, false);
+            export.WorkingPath = m_Folder;
+            export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, first.ID + "," + second.ID, 1);
+
+            Assert.Equal("5001-5002", Engine.ExtecuteSQLReturnResult("SELECT CAST(FirstInvoiceNumber AS nvarchar) + '-' + CAST(LastInvoiceNumber AS nvarchar) FROM ExportedData"));
+        }
+
+        [Fact]
+        public void TranswideExportThatFailsOnAnOrderWithoutLinesLeavesNoTransactionOpen()
+        {
+            Department department = ShippedDepartment();
+            Order order = new Order();
+            order.Department = department;
+            order.Status = OrderStatuses.CompletelyDone;
+            order.Custom1 = "4711";
+            Assert.True(order.Write());
+
+            RemoteOrderTranswide export = new RemoteOrderTranswide(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.ThrowsAny<Exception>(() => export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, order.ID.ToString(), 1));
+
+            Assert.False(Engine.TransactionInProgress);
+        }
+
+        [Fact]
+        public void TranswideExportOfTwoOrdersCommitsItsRegistration()
+        {
+            Department department = ShippedDepartment();
+            Product product = NewProduct("Gravel", ProductCategory.Item);
+            Order first = Ticket(department, NewClient("Hill Contractors"), null, product);
+            Order second = Ticket(department, NewClient("Ridge Aggregates"), null, product);
+            first.Custom1 = "4711";
+            second.Custom1 = "4712";
+            Assert.True(first.Write());
+            Assert.True(second.Write());
+
+            RemoteOrderTranswide export = new RemoteOrderTranswide(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.Equal(2, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, first.ID + "," + second.ID, 1));
+
+            Assert.False(Engine.TransactionInProgress);
+        }
+
         private static string CreateWeightAnswer(string result)
         {
             return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" +
@@ -297,6 +352,40 @@ namespace Tests.RemoteOrders
             string[] fields = lines[2].Replace("\"Gravel, washed\"", "Gravel").Split(',');
             Assert.Equal(lines[0].Split(',').Length, fields.Length);
             Assert.Equal("Gravel", fields[17]);
+        }
+
+        [Fact]
+        public void SageSoftwareCustomerInvoiceOfBelnevioWritesTheOrderTextUnderInvoiceNote()
+        {
+            Department department = ShippedDepartment();
+            BOLibrary.CurrentCompany.Name = "Belnevio";
+            Assert.True(BOLibrary.CurrentCompany.Write());
+            Client client = NewClient("Hill Contractors");
+            Order order = Ticket(department, client, null, NewProduct("Gravel", ProductCategory.Item));
+            Project project = new Project();
+            project.Name = "North Pit";
+            project.Client = client;
+            project.OrderTxt = "PO 77, phase 2";
+            Assert.True(project.Write());
+            order.Project = project;
+            Assert.True(order.Write());
+
+            RemoteOrderSageSoftwareCustomerInvoice export = new RemoteOrderSageSoftwareCustomerInvoice(department, false);
+            export.WorkingPath = m_Folder;
+            Assert.Equal(1, export.ExportTransactionsWithIDs(department, new DateTime(2026, 3, 1), new DateTime(2026, 3, 31), 0, order.ID.ToString(), 1));
+
+            // Header, tax row, sales row: the quoted order text under Invoice Note, Sales Tax ID
+            // empty, and the header's columns.
+            string[] lines = File.ReadAllLines(Directory.GetFiles(m_Folder, "SALES_*.csv")[0]);
+            string[] header = lines[0].Split(',');
+            int note = Array.IndexOf(header, "Invoice Note");
+            foreach (string row in new[] { lines[1], lines[2] })
+            {
+                string[] fields = row.Replace("\"PO 77, phase 2\"", "PO 77").Split(',');
+                Assert.Equal(header.Length, fields.Length);
+                Assert.Equal("PO 77", fields[note]);
+                Assert.Equal(string.Empty, fields[note - 1]);
+            }
         }
 
         [Fact]

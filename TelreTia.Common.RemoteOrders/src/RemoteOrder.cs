@@ -394,6 +394,20 @@ namespace TelreTia.Common.RemoteOrders
         protected abstract BusinessObjects.ExternalOrder ProcessInput(string remoteOrderGroupNumber, string remoteOrderNumber, string remoteOrderLineNumber);
         protected abstract void ProcessOutput();
 
+        /// <summary>
+        /// Widens the range of the first and last invoice numbers an export writes, which
+        /// RegisterExportTransactions stores with AutoAssignInvoiceNumbers. A number that is not
+        /// numeric leaves the range as it is.
+        /// </summary>
+        protected static void AddToInvoiceRange(string invoiceNumber, ref int first, ref int last)
+        {
+            int invoiceNbr;
+            if (!int.TryParse(invoiceNumber, out invoiceNbr)) return;
+            if (first == 0)
+                first = invoiceNbr;
+            last = invoiceNbr;
+        }
+
         protected virtual void ProcessVehicle()
         {
 

@@ -1317,15 +1317,7 @@ namespace TelreTia.Common.RemoteOrders
                 DataSet dsInvNumber = Engine.ExtecuteSQLReturnDataset("SELECT InvoiceNumber FROM Invoices WHERE InvoiceNumber in (SELECT InvoiceNumber From Orders WHERE ID = " + order.ID.ToString() + ")");
 
                 m_CurrentInvoiceNumber = dsInvNumber.Tables[0].Rows[0][0].ToString();
-                // The first and last invoice numbers written are the range that
-                // RegisterExportTransactions stores with AutoAssignInvoiceNumbers.
-                int invoiceNbr;
-                if (int.TryParse(m_CurrentInvoiceNumber, out invoiceNbr))
-                {
-                    if (m_startingInvoiceNbr == 0)
-                        m_startingInvoiceNbr = invoiceNbr;
-                    m_lastInvoiceNbr = invoiceNbr;
-                }
+                AddToInvoiceRange(m_CurrentInvoiceNumber, ref m_startingInvoiceNbr, ref m_lastInvoiceNbr);
                 return m_CurrentInvoiceNumber;
                 #endregion
 

@@ -481,15 +481,7 @@ namespace TelreTia.Common.RemoteOrders
                 // The assignment records the last invoice number read; a lookup failure marks the
                 // export bad instead of throwing.
                 m_CurrentInvoiceNumber = ds1.Tables[0].Rows[0][0].ToString();
-                // The first and last invoice numbers written are the range that
-                // RegisterExportTransactions stores with AutoAssignInvoiceNumbers.
-                int invoiceNbr;
-                if (int.TryParse(m_CurrentInvoiceNumber, out invoiceNbr))
-                {
-                    if (m_startingInvoiceNbr == 0)
-                        m_startingInvoiceNbr = invoiceNbr;
-                    m_lastInvoiceNbr = invoiceNbr;
-                }
+                AddToInvoiceRange(m_CurrentInvoiceNumber, ref m_startingInvoiceNbr, ref m_lastInvoiceNbr);
                 return m_CurrentInvoiceNumber;
             }
             catch (Exception)

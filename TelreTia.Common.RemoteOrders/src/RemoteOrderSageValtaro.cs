@@ -395,15 +395,7 @@ namespace TelreTia.Common.RemoteOrders
 				// No invoice row makes Rows[0] throw. The document number is then empty and the
 				// whole export is flagged as bad.
 				m_CurrentInvoiceNumber = invoiceData.Tables[0].Rows[0][0].ToString();
-				// The first and last invoice numbers written are the range that
-				// RegisterExportTransactions stores with AutoAssignInvoiceNumbers.
-				int invoiceNbr;
-				if (int.TryParse(m_CurrentInvoiceNumber, out invoiceNbr))
-				{
-					if (m_startingInvoiceNbr == 0)
-						m_startingInvoiceNbr = invoiceNbr;
-					m_lastInvoiceNbr = invoiceNbr;
-				}
+				AddToInvoiceRange(m_CurrentInvoiceNumber, ref m_startingInvoiceNbr, ref m_lastInvoiceNbr);
 				return "T" + m_CurrentInvoiceNumber;
 			}
 			catch(System.Exception)
